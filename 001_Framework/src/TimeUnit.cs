@@ -1,0 +1,10 @@
+/// <summary>
+/// Unit for time amounts.
+/// </summary>
+public enum TimeUnit
+{
+    Second,
+    Minute,
+    Hour,
+    Day,
+}

@@ -1,0 +1,7 @@
+public static class ABTestConst
+{
+    /// <summary>
+    /// Key naming the number A/B test.
+    /// </summary>
+    public const string NumberTestKey = "numbertest";
+}

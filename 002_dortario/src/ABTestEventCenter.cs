@@ -1,0 +1,21 @@
+using Dortario.Framework;
+using UnityEngine;
+
+public class ABTestEventCenter : MonoEventBinder
+{
+    [EventBinding(LocalEvents.Event_UserValueType_Change)]
+    private void OnUserIAPValueTypeChange(BaseEventArgs args)
+    {
+        // The IAP value type change only locks the A/B result while a window is open; it unlocks
+        // once no window remains.
+        if (GameEntity.UICtrl.HasOpenWindow())
+        {
+            GameEntity.ABTest.SetIAPABTestValueCanUse(false);
+        }
+    }
+    [EventBinding(LocalEvents.Event_NoWindow)]
+    private void OnNoWindow(BaseEventArgs args)
+    {
+        GameEntity.ABTest.SetIAPABTestValueCanUse(true);
+    }
+}

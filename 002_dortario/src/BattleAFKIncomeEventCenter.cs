@@ -1,0 +1,38 @@
+using Cysharp.Threading.Tasks;
+using Dortario.Framework;
+using Dortario.PB;
+using Newtonsoft.Json;
+using DG.Tweening;
+using UnityEngine;
+using BehaviorDesigner.Runtime.Tasks;
+
+
+
+/// <summary>
+/// Both handlers are bound to their events but currently do nothing.
+/// </summary>
+public class BattleAFKIncomeEventCenter: MonoEventBinder
+{   
+    #region EventRegion
+    private bool isCanGet = true;
+    #endregion
+    
+    #region EventProc
+    [EventBinding(EventIDEnum.LoadTerrain_OnLoadDone)]
+    void OnEnterGame(BaseEventArgs args)
+    {
+
+    }
+    /// <summary>
+    /// Runs on a battle level change, filtered by the AFK income system status binding.
+    /// </summary>
+    [EventBinding(EventIDEnum.Battle_Lv_Change)]
+    [SystemStatusEventBinding(SystemIDEnum.Afkincome)]
+    void OnAfkIncomeOpen(BaseEventArgs args)
+    {
+
+    }
+
+
+    #endregion
+}

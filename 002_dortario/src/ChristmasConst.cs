@@ -1,0 +1,7 @@
+public static class ChristmasConst
+{
+    /// <summary>
+    /// Number of Christmas types.
+    /// </summary>
+    public const int ChristmasTypeCount = 4;
+}

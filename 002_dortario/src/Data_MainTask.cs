@@ -1,0 +1,19 @@
+using System;
+using Dortario.Framework;
+using Dortario.PB;
+
+
+public class Data_MainTask : Data_Task
+{
+	public Int32 TerrainID;
+
+	/// <summary>
+	/// Columns 0 to 7 are read by the Data_Task base constructor, so this type's own column starts
+	/// at index 8.
+	/// </summary>
+	public Data_MainTask(string[] dataStrs) : base(dataStrs)
+	{
+		TerrainID = ConfigConvertExtend.ParseInt(dataStrs[8]);
+	}
+
+}

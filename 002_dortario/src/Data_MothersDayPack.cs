@@ -1,0 +1,29 @@
+using System;
+using Dortario.Framework;
+using Dortario.PB;
+
+/// <summary>
+/// A Mother's Day pack; each RewardNums entry pairs with the RewardIds entry at the same index.
+/// </summary>
+public class Data_MothersDayPack
+{
+	public Int32 Id;
+	public String Paytag;
+	public String Name;
+	public Int32[] RewardIds;
+	public Double[] RewardNums;
+	public SprintActLimitType SprintActLimitType;
+	public Int32 LimitNum;
+
+	public Data_MothersDayPack(string[] dataStrs)
+	{
+		Id = ConfigConvertExtend.ParseInt(dataStrs[0]);
+		Paytag = ConfigConvertExtend.ParseString(dataStrs[1]);
+		Name = ConfigConvertExtend.ParseString(dataStrs[2]);
+		RewardIds = ConfigConvertExtend.ParseIntArray(dataStrs[3]);
+		RewardNums = ConfigConvertExtend.ParseDoubleArray(dataStrs[4]);
+		SprintActLimitType = ConfigConvertExtend.ParseEnum<SprintActLimitType>(dataStrs[5]);
+		LimitNum = ConfigConvertExtend.ParseInt(dataStrs[6]);
+	}
+
+}

@@ -1,0 +1,69 @@
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Pop-up tip for money gained or an income multiplier, sized 180 by 60.
+/// </summary>
+class GetMoneyTip:AutoFollowEntity
+{
+    #region 控件 
+    private RectTransform animTrans;
+    private Text text;
+    private Image coinImg;
+    #endregion
+
+    #region 函数
+    protected override void OnAwake()
+    {
+         animTrans = transform.Find("kuang").GetComponent<RectTransform>();
+         // Takes the first Image and Text found under the frame, so child order decides which are
+         // used.
+         coinImg = animTrans.GetComponentInChildren<Image>();
+         text = animTrans.GetComponentInChildren<Text>();
+         //限定大小
+        RectSize = new Vector2(180, 60);
+        AnchorPos =new Vector2(0.5f, 0.5f);
+    }
+
+    protected override void OnInScreenView()
+    {
+        coinImg.enabled = true;
+        text.enabled = true;
+    }
+
+    protected override void OnOutScreenView()
+    {
+        coinImg.enabled = false;
+        text.enabled = false;
+    }
+
+    /// <summary>
+    /// Resets to centre at 0.4 scale, then rises 60 units and grows to full size over 0.8 seconds.
+    /// </summary>
+    protected override void OnInit()
+    {
+        if (animTrans != null)
+        {
+            animTrans.localPosition = new Vector3(0, 0, 0);
+            animTrans.localScale = Vector3.one * 0.4f;
+            animTrans.DOKill();
+            animTrans.DOLocalMoveY(60, 0.8f).SetEase(Ease.OutBack);
+            animTrans.DOScale(1, 0.8f).SetEase(Ease.OutBack);
+        }
+    }
+    #endregion
+
+    public void SetMoney(double money)
+    {
+        text.text = $"+{UnitUtils.ConvertCurrencyFormat(money)}";
+    }
+    
+    /// <summary>
+    /// Multiplier shows one decimal place, so 1.25 becomes "x1.3" or "x1.2" by rounding.
+    /// </summary>
+    public void SetIncomeAdd(float multiply)
+    {
+        text.text = "x" + string.Format("{0:f1}", multiply);
+    }
+}

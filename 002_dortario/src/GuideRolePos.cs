@@ -1,0 +1,8 @@
+/// <summary>
+/// Left is 0, the default position.
+/// </summary>
+public enum GuideRolePos
+{
+    Left,
+    Right
+}

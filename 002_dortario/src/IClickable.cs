@@ -1,0 +1,7 @@
+/// <summary>
+/// Single click callback for scene objects.
+/// </summary>
+public interface IClickable
+{
+    void OnClick();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Story playback entry point.
+/// </summary>
+public interface IStoryPlayer
+{
+    void Play();
+}

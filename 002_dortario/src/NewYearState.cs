@@ -1,0 +1,10 @@
+/// <summary>
+/// Same state sequence as HallowmasState.
+/// </summary>
+public enum NewYearState
+{
+    None,
+    Open,
+    CloseAndShow,
+    Close
+}

@@ -1,0 +1,13 @@
+using DG.Tweening;
+using DG.Tweening.Core;
+using DG.Tweening.Plugins.Options;
+using UnityEngine;
+using UnityEngine.U2D;
+using UnityEngine.UI;
+
+/// <summary>
+/// Holds no members; the using directives above are not referenced by anything in this file.
+/// </summary>
+public class PathSprite
+{
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// Ordered by lifecycle, from waiting to reward collection.
+/// </summary>
+public enum SprintActState 
+{
+    None,
+    WaitOpen,
+    Open,
+    CountDown,
+    WaitGetReward,
+}

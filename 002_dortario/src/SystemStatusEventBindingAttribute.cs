@@ -1,0 +1,31 @@
+using System;
+using Dortario.Framework;
+using Dortario.PB;
+
+[AttributeUsage(AttributeTargets.Method, AllowMultiple = true, Inherited = true)]
+internal class SystemStatusEventBindingAttribute : EventBindingAttribute
+{
+    public SystemIDEnum checkSystemID;
+
+    public SystemStatusEventBindingAttribute(SystemIDEnum sysID) : base(GameEvent.Event_SystemStatus_Change)
+    {
+        checkSystemID = sysID;
+    }
+
+    public override Action<BaseEventArgs> CreateDelegate(Action<BaseEventArgs> oldDelegate)
+    {
+        // The id is captured in a local, so the delegate does not read the field later.
+        var cacheID = checkSystemID;
+        return args =>
+               {
+                   var eventArg = args as GameEventArgs1;
+                   if (eventArg == null)
+                       return;
+
+                   SystemIDEnum[] targetSysIDs = eventArg.arg1 as SystemIDEnum[];
+                   // The wrapped handler runs only when the event's id array contains this system.
+                   if (targetSysIDs != null && Array.IndexOf(targetSysIDs, cacheID) >= 0 && oldDelegate != null)
+                       oldDelegate(args);
+               };
+    }
+}

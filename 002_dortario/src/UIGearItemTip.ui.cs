@@ -1,0 +1,25 @@
+using UnityEngine;
+using Spine.Unity;
+using UnityEngine.UI;
+using UnityEngine.UIElements;
+using TMPro;
+using BehaviorDesigner.Runtime.Tasks.Unity.UnityWindow;
+using EasyPool;
+using Text = TMPro.TextMeshProUGUI;
+
+
+/// <summary>
+/// View holder for the slot tip bubble: background, message text and pointer arrow.
+/// </summary>
+public class uiUIGearItemTip : MonoBehaviour
+{
+    public UnityEngine.UI.Image bg;
+    public MyText message;
+    public UnityEngine.UI.Image Arrow;
+    private void Awake()
+    {
+        bg = transform.Find("bg").GetComponent<UnityEngine.UI.Image>();
+        message = transform.Find("bg/message").GetComponent<MyText>();
+        Arrow = transform.Find("bg/Arrow").GetComponent<UnityEngine.UI.Image>();
+    }
+}

@@ -1,0 +1,22 @@
+using ET;
+using Dortario.Framework;
+using UnityEngine;
+using UnityEngine.UI;
+
+[UIWindowConfigBinding((int)UIWindowNameEnum.UISavingPotTipWindow)]
+public class UISavingPotTipWindow : UIWindow
+{
+    [UIViewBinding]
+    private uiUISavingPotTipWindow ui;
+
+    protected override async ETTask OnAwake()
+    {
+        // A lambda wraps ToCloseWindow, so the listener takes no click arguments.
+        ui.CloseBtn.onClick.AddListener(() => { ToCloseWindow(); });
+    }
+
+    protected override void OnDestroy()
+    {
+        
+    }
+}

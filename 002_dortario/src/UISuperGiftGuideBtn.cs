@@ -1,0 +1,30 @@
+using Cysharp.Threading.Tasks;
+using Dortario.Framework;
+using TINY;
+using UnityEngine;
+using UnityEngine.UI;
+using ET;
+
+public class UISuperGiftGuideBtn : UISuperGiftBtnBase
+{
+	[UIViewBindingAttribute] private uiUISuperGiftGuideBtn ui;
+
+	protected override async ETTask OnAwake()
+	{
+		Init();
+	}
+
+	protected override void OnDestroy()
+	{
+	}
+
+	/// <summary>
+	/// Runs the base click behaviour first, then closes the guide window that hosts this button.
+	/// </summary>
+	protected override void OnClickBtn()
+	{
+		base.OnClickBtn();
+
+		GameEntity.UICtrl.CloseWindow<UIBundleGuideWindow>();
+	}
+}

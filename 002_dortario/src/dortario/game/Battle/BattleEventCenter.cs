@@ -1,0 +1,15 @@
+using Dortario.Framework;
+using ET;
+using Dortario.Game.Ability;
+using Dortario.PB;
+
+
+namespace Dortario.Game.Battle
+{
+    /// <summary>
+    /// A battle-scoped event binder that adds nothing to MonoEventBinder.
+    /// </summary>
+    public class BattleEventCenter : MonoEventBinder
+    {
+    }
+}

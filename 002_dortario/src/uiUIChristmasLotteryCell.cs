@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.UI;
+#if KINGIDIOM_JUMP
+#elif KINGIDIOM
+#elif MODEL_BALL
+#elif LINK
+#elif SORT
+using Sorting;
+#endif
+
+public class uiUIChristmasLotteryCell : MonoBehaviour{
+    public Image Icon;
+    private void Awake ()
+	{
+		this.Icon = this.transform.Find("Icon").GetComponent<Image>();
+	}
+}

@@ -1,0 +1,21 @@
+using DG.Tweening;
+using ET;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Dortario.Framework;
+using PolyNav.Demo;
+using UIEffect;
+using EventType = Dortario.PB.EventType;
+
+public class uiUIMainCoinItem : MonoBehaviour
+{
+    public UnityEngine.UI.Image CoinsTarget;
+    public UnityEngine.UI.Text TotalCoins;
+
+    private void Awake()
+    {
+        CoinsTarget = this.transform.Find("CoinsTarget").GetComponent<UnityEngine.UI.Image>();
+        TotalCoins = this.transform.Find("TotalCoins").GetComponent<UnityEngine.UI.Text>();
+    }
+}

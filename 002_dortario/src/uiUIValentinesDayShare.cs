@@ -1,0 +1,41 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+
+/// <summary>
+/// Paths beginning with '#' must match prefab names that include that character.
+/// </summary>
+public class uiUIValentinesDayShare : MonoBehaviour
+{
+    public MyText CurrentPropCount;
+    public ButtonPress RedeemCodeButton;
+    public MyText RedeemLimitText;
+    public ButtonPress ShareTipButton;
+    public ScrollRect RewardScrollView;
+    public ButtonPress InviteButton;
+    public MyText MyCodeText;
+    public Button CopyCodeButton;
+    public MyText InviteCount;
+    public Image InviteAwardArea;
+    public ButtonPress AwardIcon;
+    public MyText AwardCount;
+
+    private void Awake()
+    {
+        CurrentPropCount = transform.Find("#PropBackground/CurrentPropCount").GetComponent<MyText>();
+        RedeemCodeButton = transform.Find("RedeemCodeButton").GetComponent<ButtonPress>();
+        RedeemLimitText = transform.Find("RedeemCodeButton/RedeemLimitText").GetComponent<MyText>();
+        ShareTipButton = transform.Find("#Title/ShareTipButton").GetComponent<ButtonPress>();
+        RewardScrollView = transform.Find("RewardScrollView").GetComponent<ScrollRect>();
+        InviteButton = transform.Find("RewardScrollView/InviteButton").GetComponent<ButtonPress>();
+        MyCodeText = transform.Find("#MyRedeemCodeArea/#Background/MyCodeText").GetComponent<MyText>();
+        // CopyCodeButton is a plain Button, unlike the ButtonPress controls around it, so
+        // listeners are attached through the Button API.
+        CopyCodeButton = transform.Find("#MyRedeemCodeArea/CopyCodeButton").GetComponent<Button>();
+        InviteCount = transform.Find("#MyRedeemCodeArea/InviteCount").GetComponent<MyText>();
+        InviteAwardArea = transform.Find("#MyRedeemCodeArea/InviteAwardArea").GetComponent<Image>();
+        AwardIcon = transform.Find("#MyRedeemCodeArea/InviteAwardArea/AwardIcon").GetComponent<ButtonPress>();
+        AwardCount = transform.Find("#MyRedeemCodeArea/InviteAwardArea/AwardCount").GetComponent<MyText>();
+    }
+}
