@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// 数组拓展类，提供一系列常用的拓展方法
 /// </summary>
-public static class ArrayExtension
+public static partial class ArrayExtension
 {
     /// <summary>
     /// 查找符合指定条件的第一个元素

@@ -53,10 +53,18 @@ public class AudioCtrl : BaseCtrl
         }
     }
 
-    public void PlayAudio(int audioID, bool is3D, Vector3 posIn3D = default)
+    public void PlayAudio(int audioID, bool is3D = false, Vector3 posIn3D = default)
     {
         // Fire-and-forget wrapper for callers that do not need the controller.
         PlayAudioAsync(audioID, is3D, posIn3D).Coroutine();
+    }
+
+    /// <summary>
+    /// Plays at a world position; is3D false plays it as a 2D sound instead.
+    /// </summary>
+    public void PlayAudio3D(int audioID, Vector3 pos, bool is3D)
+    {
+        PlayAudio(audioID, is3D, pos);
     }
 
     public async ETTask<AudioController> PlayAudioAsync(int audioID, bool is3D, Vector3 posIn3D = default)

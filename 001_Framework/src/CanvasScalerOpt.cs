@@ -1,5 +1,4 @@
 using Dortario.Framework;
-using static Dortario.Framework.BaseEntity;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -43,6 +42,6 @@ public class CanvasScalerOpt : MonoBehaviour
         // This is read in Start, after the scaler has resized the canvas in Awake, so it holds the
         // scaled size.
         CanvasSize = (transform as RectTransform).sizeDelta;
-        UIFitHelper.FitHeader(UICtrl.GetGroupNode(UIGroupEnum.Main) as RectTransform);
+        UIFitHelper.FitHeader(BaseEntity.UICtrl.GetGroupNode(UIGroupEnum.Main) as RectTransform);
     }
 }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Dortario.Framework;
-using static Dortario.Framework.BaseEntity;
 using System.Reflection;
 
 /// <summary>
@@ -95,7 +94,7 @@ public class MyText : Text
 
         showTextId = textID;
 
-        string value = LanguageCtrl.GetById(showTextId, args);
+        string value = BaseEntity.LanguageCtrl.GetById(showTextId, args);
         text = value;
     }
 
@@ -118,7 +117,7 @@ public class MyText : Text
             return;
         }
 
-        _mFontDataFieldInfo?.SetValue(this, GetFontData(LanguageCtrl.CurrentLanguage));
+        _mFontDataFieldInfo?.SetValue(this, GetFontData(BaseEntity.LanguageCtrl.CurrentLanguage));
     }
 
     /// <summary>
@@ -143,6 +142,6 @@ public class MyText : Text
     {
         base.OnDestroy();
         if (Application.isPlaying)
-            EventCtrl.RemoveListener("Event_Change_Language", OnChangeLanguage);
+            BaseEntity.EventCtrl.RemoveListener("Event_Change_Language", OnChangeLanguage);
     }
 }

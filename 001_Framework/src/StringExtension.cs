@@ -1,6 +1,6 @@
 using System.Globalization;
 
-public static class StringExtension
+public static partial class StringExtension
 {
     /// <summary>
     /// 将一个字符串转换为双精度浮点数

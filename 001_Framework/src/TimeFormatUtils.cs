@@ -1,5 +1,4 @@
 using Dortario.Framework;
-using Dortario.Framework.BaseEntity;
 
 /// <summary>
 /// 时间格式化工具
@@ -30,7 +29,7 @@ public static class TimeFormatUtils
     public static string ToSecondString(double second, int digit = 1, bool placeHolder = true, bool isRound = false)
     {
         var string_s = UnitUtils.ConvertToString(second, digit, placeHolder, isRound);
-        return TextUtils.Format(LanguageCtrl.GetById("TimeS"), string_s);
+        return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeS"), string_s);
     }
 
     /// <summary>
@@ -42,7 +41,7 @@ public static class TimeFormatUtils
         // Converts to minutes before number formatting. With the default digit 0, ConvertToString
         // uses "N0", so 150 s truncates 2.5 to "2".
         var string_s = UnitUtils.ConvertToString(seconds / 60, digit, placeHolder, isRound);
-        return TextUtils.Format(LanguageCtrl.GetById("TimeM"), string_s);
+        return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeM"), string_s);
     }
 
     /// <summary>
@@ -52,7 +51,7 @@ public static class TimeFormatUtils
     public static string ToHourString(double seconds, int digit = 0, bool placeHolder = true, bool isRound = false)
     {
         var string_s = UnitUtils.ConvertToString(seconds / 3600, digit, placeHolder, isRound);
-        return TextUtils.Format(LanguageCtrl.GetById("TimeH"), string_s);
+        return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeH"), string_s);
     }
 
     /// <summary>
@@ -89,27 +88,27 @@ public static class TimeFormatUtils
 
         if (d >= 1)
         {
-            if (h >= 1) return TextUtils.Format(LanguageCtrl.GetById("TimeDH", lang), d.ToString("0"), h.ToString("0"));
-            if (m >= 1) return TextUtils.Format(LanguageCtrl.GetById("TimeDM", lang), d.ToString("0"), m.ToString("0"));
-            if (s >= 1) return TextUtils.Format(LanguageCtrl.GetById("TimeDS", lang), d.ToString("0"), s.ToString("0"));
-            return TextUtils.Format(LanguageCtrl.GetById("TimeD", lang), d.ToString("0"));
+            if (h >= 1) return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeDH", lang), d.ToString("0"), h.ToString("0"));
+            if (m >= 1) return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeDM", lang), d.ToString("0"), m.ToString("0"));
+            if (s >= 1) return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeDS", lang), d.ToString("0"), s.ToString("0"));
+            return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeD", lang), d.ToString("0"));
         }
         if (h >= 1)
         {
-            if (m >= 1) return TextUtils.Format(LanguageCtrl.GetById("TimeHM", lang), h.ToString("0"), m.ToString("0"));
+            if (m >= 1) return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeHM", lang), h.ToString("0"), m.ToString("0"));
 
-            if (s >= 1) return TextUtils.Format(LanguageCtrl.GetById("TimeHS", lang), h.ToString("0"), s.ToString("0"));
-            return TextUtils.Format(LanguageCtrl.GetById("TimeH", lang), h.ToString("0"));
+            if (s >= 1) return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeHS", lang), h.ToString("0"), s.ToString("0"));
+            return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeH", lang), h.ToString("0"));
         }
         if (m >= 1)
         {
-            if (s >= 1) return TextUtils.Format(LanguageCtrl.GetById("TimeMS", lang), m.ToString("0"), s.ToString("0"));
+            if (s >= 1) return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeMS", lang), m.ToString("0"), s.ToString("0"));
 
-            return TextUtils.Format(LanguageCtrl.GetById("TimeM", lang), m.ToString("0"));
+            return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeM", lang), m.ToString("0"));
         }
         // Also reached for zero, which formats as "0" seconds. A negative input reaches here too:
         // -90 gives m = -1, which fails m >= 1, so the output is "-30" seconds.
-        return TextUtils.Format(LanguageCtrl.GetById("TimeS", lang), s.ToString("0"));
+        return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeS", lang), s.ToString("0"));
     }
 
     /// <summary>
@@ -144,19 +143,19 @@ public static class TimeFormatUtils
 
         if (h >= 1)
         {
-            if (m >= 1) return TextUtils.Format(LanguageCtrl.GetById("TimeHM"), h.ToString("0"), m.ToString("0"));
+            if (m >= 1) return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeHM"), h.ToString("0"), m.ToString("0"));
 
-            if (s >= 1) return TextUtils.Format(LanguageCtrl.GetById("TimeHS"), h.ToString("0"), s.ToString("0"));
+            if (s >= 1) return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeHS"), h.ToString("0"), s.ToString("0"));
 
-            return TextUtils.Format(LanguageCtrl.GetById("TimeH"), h.ToString("0"));
+            return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeH"), h.ToString("0"));
         }
         if (m >= 1)
         {
-            if (s >= 1) return TextUtils.Format(LanguageCtrl.GetById("TimeMS"), m.ToString("0"), s.ToString("0"));
+            if (s >= 1) return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeMS"), m.ToString("0"), s.ToString("0"));
 
-            return TextUtils.Format(LanguageCtrl.GetById("TimeM"), m.ToString("0"));
+            return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeM"), m.ToString("0"));
         }
-        return TextUtils.Format(LanguageCtrl.GetById("TimeS"), s.ToString("0"));
+        return TextUtils.Format(BaseEntity.LanguageCtrl.GetById("TimeS"), s.ToString("0"));
     }
 
     public static string ToStringFullDate(ulong ticket)
@@ -196,7 +195,7 @@ public static class TimeFormatUtils
         int nonZeroUnitsCount = 0;
         if (d > 0)
         {
-            sb.Append(LanguageCtrl.GetById("TimeD", d));
+            sb.Append(BaseEntity.LanguageCtrl.GetById("TimeD", d));
             nonZeroUnitsCount++;
             // Stops once nonZeroUnitsTotal units are written. A total of 1 or less returns after
             // the day part.
@@ -207,21 +206,21 @@ public static class TimeFormatUtils
         // minutes.
         if (h > 0 && nonZeroUnitsCount > 0)
         {
-            sb.Append(LanguageCtrl.GetById("TimeH", h));
+            sb.Append(BaseEntity.LanguageCtrl.GetById("TimeH", h));
             nonZeroUnitsCount++;
             if (nonZeroUnitsCount >= nonZeroUnitsTotal)
                 return sb.ToString();
         }
         if (m > 0 && nonZeroUnitsCount > 0)
         {
-            sb.Append(LanguageCtrl.GetById("TimeM", m));
+            sb.Append(BaseEntity.LanguageCtrl.GetById("TimeM", m));
             nonZeroUnitsCount++;
             if (nonZeroUnitsCount >= nonZeroUnitsTotal)
                 return sb.ToString();
         }
         if (s > 0 && nonZeroUnitsCount > 0)
         {
-            sb.Append(LanguageCtrl.GetById("TimeS", s));
+            sb.Append(BaseEntity.LanguageCtrl.GetById("TimeS", s));
             nonZeroUnitsCount++;
             return sb.ToString();
         }

@@ -7,4 +7,8 @@ public enum TimeUnit
     Minute,
     Hour,
     Day,
+    H_M_S,
+    HH_MM_SS,
+    Auto,
+    Millisecond,
 }

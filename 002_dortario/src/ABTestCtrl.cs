@@ -68,7 +68,7 @@ public class ABTestCtrl : BaseCtrl
         {
             GameEntity.DataCtrl.ABTest.SaveABTestParam(param);
             
-            GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args2(LocalEvents.ABTest_ParameterSaved, param.params_name,groupNet));
+            GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args2(GameEventDefines.ABTest_ParameterSaved, param.params_name,groupNet));
         }
     }
     private void CachedIsDataTableABTest()
@@ -106,7 +106,7 @@ public class ABTestCtrl : BaseCtrl
             return;
         }
         GameEntity.DataCtrl.PlayerData.SetUserIAPValueType(newType);
-        GameEntity.EventCtrl.TriggerEvent(LocalEvents.Event_UserValueType_Change);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Event_UserIAPValueType_Change);
     }
 
 

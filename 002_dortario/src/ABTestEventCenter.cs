@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class ABTestEventCenter : MonoEventBinder
 {
-    [EventBinding(LocalEvents.Event_UserValueType_Change)]
+    [EventBinding(GameEventDefines.Event_UserIAPValueType_Change)]
     private void OnUserIAPValueTypeChange(BaseEventArgs args)
     {
         // The IAP value type change only locks the A/B result while a window is open; it unlocks
@@ -13,7 +13,7 @@ public class ABTestEventCenter : MonoEventBinder
             GameEntity.ABTest.SetIAPABTestValueCanUse(false);
         }
     }
-    [EventBinding(LocalEvents.Event_NoWindow)]
+    [EventBinding(GameEventDefines.Event_NoWindow)]
     private void OnNoWindow(BaseEventArgs args)
     {
         GameEntity.ABTest.SetIAPABTestValueCanUse(true);

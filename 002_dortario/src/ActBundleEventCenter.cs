@@ -1,4 +1,3 @@
-using Dortario.DyEvent.Cfg;
 using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;

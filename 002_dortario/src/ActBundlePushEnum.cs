@@ -13,4 +13,5 @@ public enum ActBundlePushEnum
 
     [EnumName("活动窗口显示")]
     Push                    = 2,
+    Refuse,
 }

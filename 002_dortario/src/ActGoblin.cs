@@ -3,7 +3,6 @@ using Dortario.Framework;
 using Spine;
 using Spine.Unity;
 using ET;
-using ET.Client;
 using UnityEngine;
 
 public class ActGoblin : GameObjectPoolItem, IClickable

@@ -74,7 +74,7 @@ public class ActGrowthPackCtrl : BaseCtrl
         if (isAnyAvailableReward != IsAnyAvailableGrowthPackReward)
         {
             IsAnyAvailableGrowthPackReward = isAnyAvailableReward;
-            GameEntity.EventCtrl.TriggerEvent(nameof(EventEnum.ActGrowthPack_IsAnyAvailableReward_Change));
+            GameEntity.EventCtrl.TriggerEvent(nameof(GameEventDefines.ActGrowthPack_IsAnyAvailableReward_Change));
         }
     }
 
@@ -110,7 +110,7 @@ public class ActGrowthPackCtrl : BaseCtrl
             canvas.sortingOrder = 401; //主界面之上，一级界面之下
             // Removes the temporary Canvas after 0.6 seconds, once the icons have finished flying.
             GameEntity.TimerCtrl.Delay(0.6f, () => { Object.Destroy(canvas); }); //等奖励图标飞完
-            GameEntity.EventCtrl.TriggerEvent(nameof(EventEnum.ActGrowthPack_RewardClaimed));
+            GameEntity.EventCtrl.TriggerEvent(nameof(GameEventDefines.ActGrowthPack_RewardClaimed));
         }
     }
     void GetAvailableGrowthPackReward(int terrainID, int id)
@@ -130,7 +130,7 @@ public class ActGrowthPackCtrl : BaseCtrl
         if (GameEntity.DataCtrl.ActivityTerrain.IsBuyGrowthPack) return;
         // Marks the pack as bought and raises the event before the store confirm window opens.
         GameEntity.DataCtrl.ActivityTerrain.SetBuyGrowthPack(true);//先修改为已购买成长礼包
-        GameEntity.EventCtrl.TriggerEvent(nameof(EventEnum.ActGrowthPack_BuySuccess));//先触发事件
+        GameEntity.EventCtrl.TriggerEvent(nameof(GameEventDefines.ActGrowthPack_BuySuccess));//先触发事件
         GameEntity.Store.PopCommonConfirmWindow(true, productKey, null);
     }
 }

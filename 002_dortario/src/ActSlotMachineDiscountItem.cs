@@ -45,13 +45,13 @@ public class ActSlotMachineDiscountItem : UIElement
         GameEntity.UICtrl.OpenWindow<UISlotMachineDiscount>();
     }
 
-    [EventBinding(EventIdDefine.Event_OnSlotMachineDiscount_CountDown)]
+    [EventBinding(GameEventDefines.Event_OnSlotMachineDiscount_CountDown)]
     private void OnRankCountDown(BaseEventArgs args = null)
     {
         ui.CountDownTxt.SetText(TimeFormatUtils.ToClockString(GameEntity.DataCtrl.SlotMachine.GetDiscountSecond(), true));
     }
 
-    [EventBinding(EventIdDefine.Event_OnSlotMachine_DiscountStatusChange)]
+    [EventBinding(GameEventDefines.Event_OnSlotMachine_DiscountStatusChange)]
     private void OnDiscountStatusChange(BaseEventArgs args)
     {
         // Assumes this event always carries EventArgsOne<bool>; any other payload leaves tmp null

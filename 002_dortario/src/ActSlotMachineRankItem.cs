@@ -112,13 +112,13 @@ public class ActSlotMachineRankItem : UIElement
         isAnim = false;
     }
 
-    [EventBinding(EventIdDefine.Event_OnSlotMachineRank_CountDown)]
+    [EventBinding(GameEventDefines.Event_OnSlotMachineRank_CountDown)]
     private void OnRankCountDown(BaseEventArgs args = null)
     {
         ui.CountDownTxt.SetText(TimeFormatUtils.ToClockString(GameEntity.DataCtrl.SlotMachine.GetRankSecond(), true));
     }
 
-    [EventBinding(EventIdDefine.Event_OnSlotMachine_RankDuringChange)]
+    [EventBinding(GameEventDefines.Event_OnSlotMachine_RankDuringChange)]
     private void OnDiscountStatusChange(BaseEventArgs args)
     {
         var tmp = args as EventArgsOne<bool>;
@@ -132,7 +132,7 @@ public class ActSlotMachineRankItem : UIElement
         }
     }
     
-    [EventBinding(EventIdDefine.Event_OnSlotMachineRank_GetReward)]
+    [EventBinding(GameEventDefines.Event_OnSlotMachineRank_GetReward)]
     private void OnGetReward(BaseEventArgs args)
     {
         Init();

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using Dortario.Framework;
-using Dortario.Log;
 using Dortario.PB;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using System.Linq;
 using DG.Tweening;
 using ET;
-using GameEntity;
 using Dortario.Framework;
 using Spine.Unity;
 using UnityEngine;

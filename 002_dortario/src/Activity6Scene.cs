@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
 using ET;
-using GameEntity;
 using Dortario.Framework;
 using UnityEngine;
 
@@ -46,14 +45,14 @@ public class Activity6Scene : MonoEventBinder
     {
         const int elevatorId = 10035;
         // The elevator is force-built at level 1 on load if it is not unlocked yet.
-        bool isUnlocked = DataCtrl.TerrainData.IsDeviceUnlocked(DataCtrl.TerrainData.CurrentScene, elevatorId);
+        bool isUnlocked = GameEntity.DataCtrl.TerrainData.IsDeviceUnlocked(GameEntity.DataCtrl.TerrainData.CurrentScene, elevatorId);
         if (isUnlocked)
         {
             return;
         }
         
-        DataCtrl.TerrainData.UpgradeDeviceLvl(GameEntity.Terrain.CurrentTerrainId, elevatorId, 1);
-        EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", elevatorId));
+        GameEntity.DataCtrl.TerrainData.UpgradeDeviceLvl(GameEntity.Terrain.CurrentTerrainId, elevatorId, 1);
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", elevatorId));
         Device.GetDeviceById(elevatorId).Build();
     }
     
@@ -68,12 +67,12 @@ public class Activity6Scene : MonoEventBinder
         }
         
         var managerId = managerCfg.managerID;
-        if (!DataCtrl.Manager.IsManagerUnlocked(managerId))
+        if (!GameEntity.DataCtrl.Manager.IsManagerUnlocked(managerId))
         {
             Manager.TryUpgradeManager(managerId);
         }
         
-        if (!DataCtrl.Manager.IsManagerActiveAutomatic(managerId))
+        if (!GameEntity.DataCtrl.Manager.IsManagerActiveAutomatic(managerId))
         {
             Manager.TryEnableManagerAutomatic(managerId);
         }

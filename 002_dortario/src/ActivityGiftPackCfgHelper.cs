@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RandAd;
 using UnityEngine;
 
 public static class ActivityGiftPackCfgHelper

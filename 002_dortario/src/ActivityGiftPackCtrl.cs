@@ -1,5 +1,4 @@
 using Dortario.Framework;
-using RandAd;
 using UnityEngine;
 using UnityEngine.Purchasing;
 

@@ -1,8 +1,6 @@
 using DG.Tweening;
-using EasyPool;
 using ET;
 using Dortario.Framework;
-using Dortario.Framework.Extension;
 using UnityEngine;
 
 /// <summary>

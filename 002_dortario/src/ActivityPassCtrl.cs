@@ -342,7 +342,7 @@ public class ActivityPassCtrl : BaseCtrl
         {
             reward.RewardGet(true, 1, startPos, default);
             dataCtrl.AddInNormalRewardSet(level);
-            GameEntity.EventTrackCtrl.Event(Dortario.PB.EventTrackType.activepass_levelup, "activepass_id", GameEntity.DataCtrl.ActivityPass.CurPassId.ToString()
+            GameEntity.EventTrackCtrl.Event(EventTrackType.activepass_levelup, "activepass_id", GameEntity.DataCtrl.ActivityPass.CurPassId.ToString()
                 , "activepass_level", level.ToString(), "method", "1");
         }
         if (dataCtrl.IsVip && !dataCtrl.IsVipGetReward(level))
@@ -350,7 +350,7 @@ public class ActivityPassCtrl : BaseCtrl
             reward.MultiplyCount(ActivityPassCfgHelper.Const.VIPAwardCountRate - 1);
             reward.RewardGet(true, 1, startPos, default);
             dataCtrl.AddInVipRewardSet(level);
-            GameEntity.EventTrackCtrl.Event(Dortario.PB.EventTrackType.activepass_levelup, "activepass_id", GameEntity.DataCtrl.ActivityPass.CurPassId.ToString()
+            GameEntity.EventTrackCtrl.Event(EventTrackType.activepass_levelup, "activepass_id", GameEntity.DataCtrl.ActivityPass.CurPassId.ToString()
                 , "activepass_level", level.ToString(), "method", "2");
         }
 
@@ -428,7 +428,7 @@ public class ActivityPassCtrl : BaseCtrl
         {
             itemList[i].RewardGet(false);
         }
-        GameEntity.EventTrackCtrl.Event(Dortario.PB.EventTrackType.activepass_levelup, "activepass_id", GameEntity.DataCtrl.ActivityPass.CurPassId.ToString()
+        GameEntity.EventTrackCtrl.Event(EventTrackType.activepass_levelup, "activepass_id", GameEntity.DataCtrl.ActivityPass.CurPassId.ToString()
             , "activepass_level", dataCtrl.CurrentLevel.ToString(), "method", "3");
 
         dataCtrl.SetActivityEndRewardMap(null);

@@ -4,7 +4,6 @@ using System.Linq;
 using EasyPoolKit;
 using ET;
 using Dortario.Framework;
-using Dortario.HotUpdate;
 using Dortario.PB;
 using UnityEngine;
 
@@ -88,7 +87,7 @@ public partial class ActivityTerrainCtrl : BaseCtrl
             if (value != _state)
             {
                 _state = value;
-                GameEntity.EventCtrl.TriggerEvent(EventTypeDefine.ActivityTerrain_StateChange);
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.ActivityTerrain_StateChange);
             }
         }
     }
@@ -320,7 +319,7 @@ public partial class ActivityTerrainCtrl : BaseCtrl
             }
             else
             {
-                GameEntity.EventCtrl.TriggerEvent(EventTypeDefine.ActivityTerrain_CountDown);
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.ActivityTerrain_CountDown);
             }
         });
     }
@@ -439,7 +438,7 @@ public partial class ActivityTerrainCtrl : BaseCtrl
 
         if (cur < next)
         {
-            GameEntity.EventCtrl.TriggerEvent(EventTypeDefine.ActivityTerrain_MilestoneUpgradePhase);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.ActivityTerrain_MilestoneUpgradePhase);
             GameEntity.EventTrackCtrl.Event_Phase_Up(cur, next);
         }
 
@@ -599,14 +598,14 @@ public partial class ActivityTerrainCtrl : BaseCtrl
     public void AddHaveNewDevice(int deviceId)
     {
         GameEntity.DataCtrl.ActivityTerrain.AddHaveNewDevice(deviceId);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventTypeDefine.ActivityTerrain_HaveNewDevice_Change, deviceId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.ActivityTerrain_DeviceHaveNew_Change, deviceId));
     }
 
 
     public void RemoveHaveNewDevice(int deviceId)
     {
         GameEntity.DataCtrl.ActivityTerrain.RemoveHaveNewDevice(deviceId);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventTypeDefine.ActivityTerrain_HaveNewDevice_Change, deviceId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.ActivityTerrain_DeviceHaveNew_Change, deviceId));
     }
 
     public bool HasEnterCurActivityTerrain => GameEntity.DataCtrl.TerrainData.IsTerrainUnlock(GameEntity.DataCtrl.ActivityTerrain.CurTerrainId);
@@ -626,7 +625,7 @@ public partial class ActivityTerrainCtrl : BaseCtrl
         if (IsShowActTerrainIntroductionGuide != isShow)
         {
             IsShowActTerrainIntroductionGuide = isShow;
-            GameEntity.EventCtrl.TriggerEvent(EventTypeDefine.ActivityTerrain_EntranceUIShouldUpdate);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.ActivityTerrain_EntranceUIShouldUpdate);
         }
     }
 
@@ -635,7 +634,7 @@ public partial class ActivityTerrainCtrl : BaseCtrl
         if (IsOpenedUIActivityTerrainEntryWindow != isClick)
         {
             IsOpenedUIActivityTerrainEntryWindow = isClick;
-            GameEntity.EventCtrl.TriggerEvent(EventTypeDefine.ActivityTerrain_EntranceUIShouldUpdate);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.ActivityTerrain_EntranceUIShouldUpdate);
         }
     }
     
@@ -677,7 +676,7 @@ public partial class ActivityTerrainCtrl : BaseCtrl
             return;
         
         GameEntity.DataCtrl.ActivityTerrain.AddDeviceRenovateLv(deviceID, 1);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventTypeDefine.DeviceRenovate_LvChange, deviceID));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.DeviceRenovate_LvChange, deviceID));
     }
 
     #endregion

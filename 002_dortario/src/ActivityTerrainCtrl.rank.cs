@@ -232,7 +232,7 @@ public partial class ActivityTerrainCtrl
         RankInfoData.RankList.Clear();
         RankInfoData.RankList.AddRange(tempList);
         
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args0(EventTypeDefine.ActivityTerrain_SelfRankChange));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args0(GameEventDefines.ActivityTerrain_SelfRankChange));
     }
 
 

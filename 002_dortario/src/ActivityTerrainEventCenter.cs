@@ -86,7 +86,7 @@ public class ActivityTerrainEventCenter : MonoEventBinder
         var actMilestoneSceneObject = GameEntity.ActivityTerrain.ActMilestoneSceneObject;
         // The Flyer group stays visible while the rest of the UI is hidden, so the progress bar
         // and tips are moved into it to stay on screen.
-        List<UIGroupEnum> ignoreGroupNode = new List<UIGroupEnum> {UIGroupEnum.Flyer};
+        List<UIGroupEnum> ignoreGroupNode = new List<UIGroupEnum> {UIGroupEnum.Effect};
         var phaseProgress = actMilestoneSceneObject.PhaseProgress;
         var milestoneName =  actMilestoneSceneObject.MilestoneName;
         var upgradePhaseTips = actMilestoneSceneObject.UpgradePhaseTips;
@@ -105,11 +105,11 @@ public class ActivityTerrainEventCenter : MonoEventBinder
             // the UI is reparented and the animation starts.
             GameEntity.TimerCtrl.Delay(0.5f, () =>
             {
-                SetTransformToGroupNode(UIGroupEnum.Flyer, phaseProgress.transform);
-                SetTransformToGroupNode(UIGroupEnum.Flyer, upgradePhaseTips.transform);
+                SetTransformToGroupNode(UIGroupEnum.Effect, phaseProgress.transform);
+                SetTransformToGroupNode(UIGroupEnum.Effect, upgradePhaseTips.transform);
                 if (milestoneName != null)
                 {
-                    SetTransformToGroupNode(UIGroupEnum.Flyer, milestoneName.transform);
+                    SetTransformToGroupNode(UIGroupEnum.Effect, milestoneName.transform);
                 }
 
                 // 更新话术显示文本，并显示话术

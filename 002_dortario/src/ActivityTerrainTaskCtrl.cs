@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Config;
 using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;

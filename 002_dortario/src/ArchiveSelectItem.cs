@@ -41,9 +41,9 @@ public class ArchiveSelectItem : UIElement
     //保存的时间前缀文本 和时间
     public void UpdateInfo(UserUpdateData data, ulong saveTime)
     {
-        // Prefix is fetched with Language.Empty and wrapped in a rich-text colour tag, so the text
+        // Prefix is fetched with Language.Default and wrapped in a rich-text colour tag, so the text
         // component needs rich text enabled.
-        string localStr = "<color=#DCD5BC>" + GameEntity.LanguageCtrl.GetById("Account_10", Language.Empty) + "</color>";
+        string localStr = "<color=#DCD5BC>" + GameEntity.LanguageCtrl.GetById("Account_10", Language.Default) + "</color>";
         ui.txt_saveTime.text = localStr + "   " + TimeFormatUtils.ToStringFullDate(saveTime);
         if (_type==0)
         {

@@ -81,7 +81,7 @@ public class ArenaRankItem : UIElement {
     /// <summary>
     /// Keeps the name current when the local player renames themselves.
     /// </summary>
-    [EventBinding(EventType.Player_Name_Change)]
+    [EventBinding(GameEventDefines.Player_Name_Change)]
     void OnPlayerNameChange(BaseEventArgs args) {
         ui.txt_name.SetText(IsMyself
             ? GameEntity.DataCtrl.PlayerData.GetName()

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Card for one season in the preview list, marking the season that is currently running.
 /// </summary>
-[UIWindowConfigBinding(HotfixUIDepth.M2)]
+[UIWindowConfigBinding((int)UIWindowEnum.ArenaSeasonPreviewItem)]
 public class ArenaSeasonPreviewItem : UIWindow{
     [UIViewBinding]
     uiArenaSeasonPreviewItem ui;

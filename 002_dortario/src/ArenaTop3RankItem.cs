@@ -100,14 +100,14 @@ public class ArenaTop3RankItem : UIElement{
         ui.spine_role.ShowPlayerRoleSpine(roleId, skillEquips, "normal/idle", isShowSkin);
     }
     
-    [EventBinding(EventType.Player_Name_Change)]
+    [EventBinding(GameEventDefines.Player_Name_Change)]
     void OnPlayerNameChange(BaseEventArgs args) {
         UpdateName();
     }
     
-    [EventBinding(EventType.Player_Role_Change)]
-    [EventBinding(EventType.Pet_UsingPet_Change)]
-    [EventBinding(EventType.Player_Role_IsShowSkin_Change)]
+    [EventBinding(GameEventDefines.Player_Role_Change)]
+    [EventBinding(GameEventDefines.Pet_UsingPet_Change)]
+    [EventBinding(GameEventDefines.Player_Role_IsShowSkin_Change)]
     void OnRoleOrPetChange(BaseEventArgs args) {
         // Local role and pet events only matter when this slot shows the local player.
         if (!IsMyself) return;

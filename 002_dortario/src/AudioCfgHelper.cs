@@ -25,7 +25,7 @@ public class AudioCfgHelper
                 for (var i = 0; i < data.AutoPlayTag.Length; ++i)
                 {
                     var tag = data.AutoPlayTag[i];
-                    if (tag != AutoPlayTag.None && !tagDic.ContainsKey(tag))
+                    if (tag != AutoPlayTag.none && !tagDic.ContainsKey(tag))
                     {
                         tagDic[tag] = data.ID;
                     }

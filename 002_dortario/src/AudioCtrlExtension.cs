@@ -117,7 +117,7 @@ public static class AudioCtrlExtension
         }
     }
     
-    static readonly UIGroupEnum[] CheckGroups = new[] { UIGroupEnum.Dialogue_100, UIGroupEnum.DynamicMessageBox_500 };
+    static readonly UIGroupEnum[] CheckGroups = new[] { UIGroupEnum.Main, UIGroupEnum.MessageBox };
     
     static bool? IsAudioMute = null;
     static bool? IsBgmMute = null;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using cfg;
 using Dortario.Framework;
 
 /// <summary>

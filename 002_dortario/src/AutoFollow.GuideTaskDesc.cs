@@ -54,7 +54,7 @@ public class UIGuideTaskDescItem_AutoFollow : SceneAutoFollowEntityBase
     private void CheckToClose()
     {
         // A press anywhere outside this item closes the bubble. A press on the item keeps it open.
-        if (InputUtility.IsPointerDown() && !GameEntity.UICtrl.IsPointerOverUI(UIGroupEnum.Default, item))
+        if (InputUtility.IsPointerDown() && !GameEntity.UICtrl.IsPointerOverUI(UIGroupEnum.Main, item))
         {
             Show(false);
         }

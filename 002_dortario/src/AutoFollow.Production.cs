@@ -1,5 +1,4 @@
 using DG.Tweening;
-using Framework;
 using Dortario.Framework;
 using Sirenix.Utilities;
 using UnityEngine;

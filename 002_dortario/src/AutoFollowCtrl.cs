@@ -162,7 +162,7 @@ public class AutoFollowCtrl : BaseCtrl
         if (_root != null)
             return;
 
-        _root = GameEntity.UICtrl.GetGroupNode(UIGroupEnum.Bubble);
+        _root = GameEntity.UICtrl.GetGroupNode(UIGroupEnum.Tip);
     }
 
     private void Init3DRoot()

@@ -175,4 +175,6 @@ public enum AutoPlayTag
     SlotMachineAct5_3 = 158,
     [EnumName("摇杆第五次选4")]
     SlotMachineAct5_4 = 159,
+    DeviceSpriteAppear,
+    ManagerAppearUI,
 }

@@ -64,7 +64,7 @@ public class AutomaticItem: UIElement
 
 	#region 事件
 
-	[EventBinding(EventId.Manager_Lv_Change)]
+	[EventBinding(GameEventDefines.Manager_Lv_Change)]
 	private void OnManagerLvChange(BaseEventArgs args)
 	{
 		var arg = args as EventArgsOne<int>;
@@ -81,7 +81,7 @@ public class AutomaticItem: UIElement
 		SetCanActiveAutomatic(canActiveAutomatic);
 	}
 
-	[EventBinding(EventId.Event_Currency_Change)]
+	[EventBinding(GameEventDefines.Event_Currency_Change)]
 	private void OnCurrencyChanged(BaseEventArgs baseEventArgs)
 	{
 		var args = baseEventArgs as EventArgsThree<CurrencyEnum, bool, double>;

@@ -2,11 +2,8 @@ using System;
 using System.Linq;
 using BehaviorDesigner.Runtime;
 using DG.Tweening;
-using EasyPool;
 using ET;
 using Dortario.Framework;
-using Dortario.Framework.Audio;
-using Dortario.Framework.Extension;
 using UnityEngine;
 using UnityEngine.Rendering.Universal;
 

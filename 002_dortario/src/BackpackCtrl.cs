@@ -312,7 +312,7 @@ public class BackpackCtrl : Dortario.Framework.BaseCtrl
             TriggerEvent(propsId, false, changedNum);
             return canCost;
         }
-        var arg = GameEventArgsPool.Args2(GameEventArgsConst.Event_GamePropsNotEnough, propsId, changedNum);
+        var arg = GameEventArgsPool.Args2(GameEventDefines.Event_GamePropsNotEnough, propsId, changedNum);
         GameEntity.EventCtrl.TriggerEvent(arg);
         
         return canCost;
@@ -440,67 +440,67 @@ public class BackpackCtrl : Dortario.Framework.BaseCtrl
                 break;
             case GamePropsTypeEnum.GearMaterial:
                 {
-                    var arg = GameEventArgsPool.Args3(GameEventArgsConst.Event_GearMaterialNumChanged, propsId, isAdd, changedNum);
+                    var arg = GameEventArgsPool.Args3(GameEventDefines.Event_GearMaterialNumChanged, propsId, isAdd, changedNum);
                     GameEntity.EventCtrl.TriggerEvent(arg);
                     break;
                 }
             case GamePropsTypeEnum.BlueprintChest:
                 {
-                    var arg = GameEventArgsPool.Args3(GameEventArgsConst.Event_BlueprintChestNumChanged, propsId, isAdd, changedNum);
+                    var arg = GameEventArgsPool.Args3(GameEventDefines.Event_BlueprintChestNumChanged, propsId, isAdd, changedNum);
                     GameEntity.EventCtrl.TriggerEvent(arg);
                     break; 
                 }
             case GamePropsTypeEnum.ProficiencyLvMaterial:
                 {
-                    var arg = GameEventArgsPool.Args3(GameEventArgsConst.Event_ProficiencyLvMaterialNumChanged, propsId, isAdd, changedNum);
+                    var arg = GameEventArgsPool.Args3(GameEventDefines.Event_ProficiencyLvMaterialNumChanged, propsId, isAdd, changedNum);
                     GameEntity.EventCtrl.TriggerEvent(arg);
                     break;
                 }   
             case GamePropsTypeEnum.ArenaFlag:
                 {
-                    var arg = GameEventArgsPool.Args3(GameEventArgsConst.Event_ArenaFlagNumChanged, propsId, isAdd, changedNum);
+                    var arg = GameEventArgsPool.Args3(GameEventDefines.Event_ArenaFlagNumChanged, propsId, isAdd, changedNum);
                     GameEntity.EventCtrl.TriggerEvent(arg);
                     break;
                 }   
             case GamePropsTypeEnum.RandomPet:
                 {
-                    var arg = GameEventArgsPool.Args3(GameEventArgsConst.Event_PetRandomChestNumChanged, propsId, isAdd, changedNum);
+                    var arg = GameEventArgsPool.Args3(GameEventDefines.Event_PetRandomChestNumChanged, propsId, isAdd, changedNum);
                     GameEntity.EventCtrl.TriggerEvent(arg);
                     break;
                 }
             case GamePropsTypeEnum.DevicePiece:
             {
-                var arg = GameEventArgsPool.Args3(GameEventArgsConst.Event_DevicePieceNumChanged, propsId, isAdd, changedNum);
+                var arg = GameEventArgsPool.Args3(GameEventDefines.Event_DevicePieceNumChanged, propsId, isAdd, changedNum);
                 GameEntity.EventCtrl.TriggerEvent(arg);
                 break;
             }
             case GamePropsTypeEnum.UpgradeProp:
                 {
-                    var arg = GameEventArgsPool.Args3(GameEventArgsConst.Event_UpgradePropNumChange, propsId, isAdd, changedNum);
+                    var arg = GameEventArgsPool.Args3(GameEventDefines.Event_UpgradePropNumChange, propsId, isAdd, changedNum);
                     GameEntity.EventCtrl.TriggerEvent(arg);
                     break;
                 }
             case GamePropsTypeEnum.ManagerPiece:
             {
-                var arg = GameEventArgsPool.Args3(GameEventArgsConst.Manager_Piece_Change, propsId, isAdd, changedNum);
+                var arg = GameEventArgsPool.Args3(GameEventDefines.Manager_Piece_Change, propsId, isAdd, changedNum);
                 GameEntity.EventCtrl.TriggerEvent(arg);
                 break;
             }
             case GamePropsTypeEnum.SupervisorCommonTicket:
             {
-                var arg = GameEventArgsPool.Args3(GameEventArgsConst.Supervisor_PropDataChanged, propsId, isAdd, changedNum);
+                var arg = GameEventArgsPool.Args3(GameEventDefines.Supervisor_PropDataChanged, propsId, isAdd, changedNum);
                 GameEntity.EventCtrl.TriggerEvent(arg);
                 break;
             }
             case GamePropsTypeEnum.SupervisorPremiumTicket:
             {
-                var arg = GameEventArgsPool.Args3(GameEventArgsConst.Supervisor_PropDataChanged, propsId, isAdd, changedNum);
+                var arg = GameEventArgsPool.Args3(GameEventDefines.Supervisor_PropDataChanged, propsId, isAdd, changedNum);
                 GameEntity.EventCtrl.TriggerEvent(arg);
                 break;
             }
             case GamePropsTypeEnum.SupervisorSystemPiece:
             {
-                var arg = GameEventArgsPool.Args3(GameEventArgsConst.Supervisor_Piece_Change, propsId, isAdd, changedNum);
+                var arg = GameEventArgsPool.Args3(GameEventDefines.Supervisor_Piece_Change, propsId, isAdd, changedNum);
                 GameEntity.EventCtrl.TriggerEvent(arg);
                 break;
             }
@@ -512,54 +512,54 @@ public class BackpackCtrl : Dortario.Framework.BaseCtrl
             }
             case GamePropsTypeEnum.DrawCoin:
             {
-                var arg = GameEventArgsPool.Args3(GameEventArgsConst.Event_DrawCoinNumChanged, propsId, isAdd, changedNum);
+                var arg = GameEventArgsPool.Args3(GameEventDefines.Event_DrawCoinNumChanged, propsId, isAdd, changedNum);
                 GameEntity.EventCtrl.TriggerEvent(arg);
                 break;
             }
             case GamePropsTypeEnum.DungeonTicket:
             {
-                var arg = GameEventArgsPool.Args3(GameEventArgsConst.Event_DungeonTicketChanged, propsId, isAdd, changedNum);
+                var arg = GameEventArgsPool.Args3(GameEventDefines.Event_DungeonTicketChanged, propsId, isAdd, changedNum);
                 GameEntity.EventCtrl.TriggerEvent(arg);
                 break;
             }
             case GamePropsTypeEnum.Statue:
             {
-                var arg = GameEventArgsPool.Args3(GameEventArgsConst.Event_StatueChanged, propsId, isAdd, changedNum);
+                var arg = GameEventArgsPool.Args3(GameEventDefines.Event_StatueChanged, propsId, isAdd, changedNum);
                 GameEntity.EventCtrl.TriggerEvent(arg);
                 break;
             }
             case GamePropsTypeEnum.WeeklyRankPoint:
             {
-                var arg = GameEventArgsPool.Args3(GameEventArgsConst.Event_WeeklyRankPointChanged, propsId, isAdd, changedNum);
+                var arg = GameEventArgsPool.Args3(GameEventDefines.Event_WeeklyRankPointChanged, propsId, isAdd, changedNum);
                 GameEntity.EventCtrl.TriggerEvent(arg);
                 break;
             }
             case GamePropsTypeEnum.GearPiece:
             {
-                var arg = GameEventArgsPool.Args3(GameEventArgsConst.Event_GearPieceNumChanged, propsId, isAdd, changedNum);
+                var arg = GameEventArgsPool.Args3(GameEventDefines.Event_GearPieceNumChanged, propsId, isAdd, changedNum);
                 GameEntity.EventCtrl.TriggerEvent(arg);
                 break;
             }
             case GamePropsTypeEnum.RolePiece:
             {
-                var arg = GameEventArgsPool.Args3(GameEventArgsConst.Event_RolePieceNumChanged, propsId, isAdd, changedNum);
+                var arg = GameEventArgsPool.Args3(GameEventDefines.Event_RolePieceNumChanged, propsId, isAdd, changedNum);
                 GameEntity.EventCtrl.TriggerEvent(arg);
                 break;
             }
             case GamePropsTypeEnum.FestivalActivityCoin:
             {
-                var arg = GameEventArgsPool.Args3(GameEventArgsConst.Event_FestivalActivityCoinNumChanged, propsId, isAdd, changedNum);
+                var arg = GameEventArgsPool.Args3(GameEventDefines.Event_FestivalActivityCoinNumChanged, propsId, isAdd, changedNum);
                 GameEntity.EventCtrl.TriggerEvent(arg);
                 break;
             }
             case GamePropsTypeEnum.Decoration:
             {
-                var arg = GameEventArgsPool.Args3(GameEventArgsConst.Event_DecorationNumChanged, propsId, isAdd, changedNum);
+                var arg = GameEventArgsPool.Args3(GameEventDefines.Event_DecorationNumChanged, propsId, isAdd, changedNum);
                 GameEntity.EventCtrl.TriggerEvent(arg);
                 break;
             }
         }
-        var arg2 = GameEventArgsPool.Args3(GameEventArgsConst.Event_GamePropsNumChanged, propsId, isAdd, changedNum);
+        var arg2 = GameEventArgsPool.Args3(GameEventDefines.Event_GamePropsNumChanged, propsId, isAdd, changedNum);
         GameEntity.EventCtrl.TriggerEvent(arg2);
         
         // Started with no await, as fire-and-forget; the event dispatch above does not wait on it.
@@ -580,7 +580,7 @@ public class BackpackCtrl : Dortario.Framework.BaseCtrl
         // analytics record. The other currencies raise only their own event.
         void TriggerCurrencyChangeEvent(CurrencyEnum currencyType, bool isAdd, double changedNum)
         {
-            var arg = GameEventArgsPool.Args3(GameEventArgsConst.Event_Currency_Change,
+            var arg = GameEventArgsPool.Args3(GameEventDefines.Event_Currency_Change,
                 currencyType, isAdd, changedNum);
             GameEntity.EventCtrl.TriggerEvent(arg);
             TrackAppLovinEvent(currencyType, isAdd, changedNum);
@@ -589,52 +589,52 @@ public class BackpackCtrl : Dortario.Framework.BaseCtrl
         switch (currencyType)
         {
             case CurrencyEnum.Coin:
-                TriggerCurrencyEvent(GameEventArgsConst.Event_Money_Change, isAdd, changedNum);
+                TriggerCurrencyEvent(GameEventDefines.Event_Money_Change, isAdd, changedNum);
                 TriggerCurrencyChangeEvent(currencyType, isAdd, changedNum);
                 break;
             case CurrencyEnum.Diamond:
-                TriggerCurrencyEvent(GameEventArgsConst.Event_Diamond_Change, isAdd, changedNum);
+                TriggerCurrencyEvent(GameEventDefines.Event_Diamond_Change, isAdd, changedNum);
                 TriggerCurrencyChangeEvent(currencyType, isAdd, changedNum);
                 break;
             case CurrencyEnum.Shovel:
-                TriggerCurrencyEvent(GameEventArgsConst.Event_Shovel_Change, isAdd, changedNum);
+                TriggerCurrencyEvent(GameEventDefines.Event_Shovel_Change, isAdd, changedNum);
                 break;
             case CurrencyEnum.SkipADTicket:
-                TriggerCurrencyEvent(GameEventArgsConst.Event_SkipADTicket_Change, isAdd, changedNum);
+                TriggerCurrencyEvent(GameEventDefines.Event_SkipADTicket_Change, isAdd, changedNum);
                 TriggerCurrencyChangeEvent(currencyType, isAdd, changedNum);
                 break;
             case CurrencyEnum.TacticalEquipTicket:
-                TriggerCurrencyEvent(GameEventArgsConst.Event_TacticalEquipTicket_Change, isAdd, changedNum);
+                TriggerCurrencyEvent(GameEventDefines.Event_TacticalEquipTicket_Change, isAdd, changedNum);
                 break;
             case CurrencyEnum.PetTicket:
-                TriggerCurrencyEvent(GameEventArgsConst.Event_PetTicket_Change, isAdd, changedNum);
+                TriggerCurrencyEvent(GameEventDefines.Event_PetTicket_Change, isAdd, changedNum);
                 break;
             case CurrencyEnum.ArenaTicket:
-                TriggerCurrencyEvent(GameEventArgsConst.Event_ArenaTicket_Change, isAdd, changedNum);
+                TriggerCurrencyEvent(GameEventDefines.Event_ArenaTicket_Change, isAdd, changedNum);
                 break;
             case CurrencyEnum.RoleTicket:
-                TriggerCurrencyEvent(GameEventArgsConst.Event_RoleTicket_Change, isAdd, changedNum);
+                TriggerCurrencyEvent(GameEventDefines.Event_RoleTicket_Change, isAdd, changedNum);
                 break;
             case CurrencyEnum.PetBone:
-                TriggerCurrencyEvent(GameEventArgsConst.Event_PetBone_Change, isAdd, changedNum);
+                TriggerCurrencyEvent(GameEventDefines.Event_PetBone_Change, isAdd, changedNum);
                 break;
             case CurrencyEnum.Thread:
-                TriggerCurrencyEvent(GameEventArgsConst.Event_Thread_Change, isAdd, changedNum);
+                TriggerCurrencyEvent(GameEventDefines.Event_Thread_Change, isAdd, changedNum);
                 break;
             case CurrencyEnum.GoldThread:
-                TriggerCurrencyEvent(GameEventArgsConst.Event_GoldThread_Change, isAdd, changedNum);
+                TriggerCurrencyEvent(GameEventDefines.Event_GoldThread_Change, isAdd, changedNum);
                 break;
             case CurrencyEnum.ArenaPoints:
-                TriggerCurrencyEvent(GameEventArgsConst.Event_ArenaPoints_Change, isAdd, changedNum);
+                TriggerCurrencyEvent(GameEventDefines.Event_ArenaPoints_Change, isAdd, changedNum);
                 break;
             case CurrencyEnum.SprintActProp1:
-                TriggerCurrencyEvent(GameEventArgsConst.SprintAct_Prop_Change, isAdd, changedNum);
+                TriggerCurrencyEvent(GameEventDefines.SprintAct_Prop_Change, isAdd, changedNum);
                 break;
             case CurrencyEnum.SupervisorCommon:
-                TriggerCurrencyEvent(GameEventArgsConst.Event_Supervisor_Conmmon_Change, isAdd, changedNum);
+                TriggerCurrencyEvent(GameEventDefines.Event_Supervisor_Conmmon_Change, isAdd, changedNum);
                 break;
             case CurrencyEnum.SupervisorSenior:
-                TriggerCurrencyEvent(GameEventArgsConst.Event_Supervisor_Senior_Change, isAdd, changedNum);
+                TriggerCurrencyEvent(GameEventDefines.Event_Supervisor_Senior_Change, isAdd, changedNum);
                 break;
             case CurrencyEnum.None:
                 break;

@@ -9,7 +9,7 @@ using UnityEngine;
 /// </summary>
 public class BackpackEventCenter : MonoEventBinder
 {
-    [EventBinding(UIEvents.Event_GamePropsNotEnough)]
+    [EventBinding(GameEventDefines.Event_GamePropsNotEnough)]
     public void OnPropNotEnough(BaseEventArgs args)
     {
         // Payload is the item id and the amount the caller needs; any other payload shape is
@@ -125,13 +125,13 @@ public class BackpackEventCenter : MonoEventBinder
         GameEntity.TipCtrl.CommonTipBox(
             GameEntity.LanguageCtrl.GetById(GameDataKey.Tips_1, GamePropCfgHelper.GetPropName(propId)),
             GameEntity.LanguageCtrl.GetById(GameDataKey.Tips_42, GamePropCfgHelper.GetPropName(propId)),
-            GameEntity.LanguageCtrl.GetById(GameDataKey.Common_44, Language.Unsupported),
-            GameEntity.LanguageCtrl.GetById(GameDataKey.Common_1, Language.Unsupported), null,
+            GameEntity.LanguageCtrl.GetById(GameDataKey.Common_44, Language.Default),
+            GameEntity.LanguageCtrl.GetById(GameDataKey.Common_1, Language.Default), null,
             callBack, btnYesColorType: UICommonNotification.BtnColor.Red,
             btnNoColorType: UICommonNotification.BtnColor.Green);
     }
 
-    [EventBinding(UIEvents.Event_DecorationNumChanged)]
+    [EventBinding(GameEventDefines.Event_DecorationNumChanged)]
     private void OnDecorationChange(BaseEventArgs args)
     {
         if (args is EventArgsThree<int, bool, double> arg)
@@ -147,7 +147,7 @@ public class BackpackEventCenter : MonoEventBinder
         }
     }
 
-    [EventBinding(UIEvents.Blueprint_OpenBlueprintChest)]
+    [EventBinding(GameEventDefines.Blueprint_OpenBlueprintChest)]
     private void OpenBlueprintChest(BaseEventArgs args)
     {
         // Payload is item id, number of chests and a source value forwarded to the chest window.
@@ -164,7 +164,7 @@ public class BackpackEventCenter : MonoEventBinder
         GameEntity.UICtrl.OpenWindow<UIOpenChestWindow>(win => { win.InitViewWithScale(openHelper, ChestType.Print, chestCfg.SpineScale, source); });
     }
 
-    [EventBinding(UIEvents.Event_OpenPropsChest)]
+    [EventBinding(GameEventDefines.OpenPropsChest)]
     private void OpenPropChest(BaseEventArgs args)
     {
         if (args is not EventArgsTwo<int, int> arg) return;
@@ -179,7 +179,7 @@ public class BackpackEventCenter : MonoEventBinder
         });
     }
 
-    [EventBinding(UIEvents.Event_PetRandomChestNumChanged)]
+    [EventBinding(GameEventDefines.Event_PetRandomChestNumChanged)]
     private void OnPetRandomChestNumChange(BaseEventArgs args)
     {
         if (args is EventArgsThree<int, bool, double> arg)
@@ -202,7 +202,7 @@ public class BackpackEventCenter : MonoEventBinder
         }
     }
 
-    [EventBinding(UIEvents.Event_Open_ActivityStoreChest)]
+    [EventBinding(GameEventDefines.Event_Open_ActivityStoreChest)]
     private void OnOpenActivityStoreChest(BaseEventArgs args)
     {
         if (args is EventArgsOne<int> arg)
@@ -212,7 +212,7 @@ public class BackpackEventCenter : MonoEventBinder
         }
     }
 
-    [EventBinding(UIEvents.Pet_OpenPetChest)]
+    [EventBinding(GameEventDefines.Pet_OpenPetChest)]
     private void OpenPetBoxChest(BaseEventArgs args)
     {
         if (args is not EventArgsThree<int, int, int> arg) return;
@@ -226,7 +226,7 @@ public class BackpackEventCenter : MonoEventBinder
         GameEntity.UICtrl.OpenWindow<UIOpenChestWindow>(win => { win.InitViewWithScale(openHelper, ChestType.Pet, chestCfg.SpineScale, source); });
     }
 
-    [EventBinding(UIEvents.Tactical_OpenTacticalChest)]
+    [EventBinding(GameEventDefines.Tactical_OpenTacticalChest)]
     private void OpenTacticalChest(BaseEventArgs args)
     {
         if (args is not EventArgsThree<int, int, int> arg) return;

@@ -1,4 +1,3 @@
-using cfg;
 using Dortario.Framework;
 using UnityEngine;
 using UnityEngine.Events;

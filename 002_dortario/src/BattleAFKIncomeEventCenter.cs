@@ -1,4 +1,3 @@
-using Cysharp.Threading.Tasks;
 using Dortario.Framework;
 using Dortario.PB;
 using Newtonsoft.Json;
@@ -18,7 +17,7 @@ public class BattleAFKIncomeEventCenter: MonoEventBinder
     #endregion
     
     #region EventProc
-    [EventBinding(EventIDEnum.LoadTerrain_OnLoadDone)]
+    [EventBinding(GameEventDefines.LoadTerrain_OnLoadDone)]
     void OnEnterGame(BaseEventArgs args)
     {
 
@@ -26,7 +25,7 @@ public class BattleAFKIncomeEventCenter: MonoEventBinder
     /// <summary>
     /// Runs on a battle level change, filtered by the AFK income system status binding.
     /// </summary>
-    [EventBinding(EventIDEnum.Battle_Lv_Change)]
+    [EventBinding(GameEventDefines.Battle_Lv_Change)]
     [SystemStatusEventBinding(SystemIDEnum.Afkincome)]
     void OnAfkIncomeOpen(BaseEventArgs args)
     {

@@ -63,7 +63,7 @@ public static class BattleAttributeCfgHelper
 
         // Text is always looked up in English, whatever language the player has picked.
         return GameEntity.LanguageCtrl.GetById(config.Name,
-            Language.english);
+            Language.English);
     }
 
     public static string GetAttrDesc(BattleAttributeEnum battleAttribute)
@@ -73,7 +73,7 @@ public static class BattleAttributeCfgHelper
             return string.Empty;
 
         return GameEntity.LanguageCtrl.GetById(config.Desc,
-            Language.english);
+            Language.English);
     }
 
     public static string GetAttrPetSkillDesc(BattleAttributeEnum battleAttribute)
@@ -83,7 +83,7 @@ public static class BattleAttributeCfgHelper
             return string.Empty;
 
         return GameEntity.LanguageCtrl.GetById(config.PetSkillDesc,
-            Language.english);
+            Language.English);
     }
 
     public static string GetAttrEffectPrefabPath(BattleAttributeEnum battleAttribute)
@@ -113,8 +113,8 @@ public static class BattleAttributeCfgHelper
         // a percentage, e.g. 12.345 shows as "12.35%".
         switch (battleAttr)
         {
-            case BattleAttributeEnum.Atk:
-            case BattleAttributeEnum.Hp:
+            case BattleAttributeEnum.ATK:
+            case BattleAttributeEnum.HP:
                 return UnitUtils.ConvertCurrencyFormatDynamic(value);
             default:
                 return $"{System.Math.Round(value, 2)}%";

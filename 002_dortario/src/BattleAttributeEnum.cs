@@ -48,4 +48,5 @@ public enum BattleAttributeEnum
     ANTI_CRIT = 26,
     [EnumName("抗中毒")]
     ANTI_POISON = 27,
+    BuffReceiveRate,
 }

@@ -552,14 +552,14 @@ public abstract class BattleCharacterBase : GameObjectPoolItem
         // The pop text spawns 3.5 above the fighter with up to 0.4 random x offset, so stacked
         // texts do not overlap exactly.
         Vector3 pos = GetTextEffectRandomPos(transform.position + offset, 0.4f);
-        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args2(EventIDEnum.Battle_TextEffect_Show, effect, pos));
+        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args2(GameEventDefines.Battle_TextEffect_Show, effect, pos));
     }
     public void ShowHPTextEffect(BattleTextEffectEnum effect, double value)
     {
         // HP numbers sit lower, at 2.6, with a narrower random x offset of 0.2.
         var offset = new Vector3(0f, 2.6f, 0);
         Vector3 pos = GetTextEffectRandomPos(transform.position + offset, 0.2f);
-        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3(EventIDEnum.Battle_TextEffect_Show, effect, pos, value));
+        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3(GameEventDefines.Battle_TextEffect_Show, effect, pos, value));
     }
 
     private Vector3 GetTextEffectRandomPos(Vector3 originPos,float xRandomOffset)

@@ -71,11 +71,11 @@ public class BattlePassCtrl : BaseCtrl
             {
                 var timeDuration = GameEntity.DataCtrl.BattlePassData.BattlePassRemainingTime;
                 if (timeDuration > 0)
-                    GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventNameEnum.BattlePass_TimerDuration.ToString(), timeDuration));
+                    GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.BattlePass_TimerDuration.ToString(), timeDuration));
                 else
                 {
                     GameEntity.TimerCtrl.RemoveTimerByKey(TK_BATTLEPASS);
-                    GameEntity.EventCtrl.TriggerEvent(EventNameEnum.BattlePass_TimerEnd);
+                    GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BattlePass_TimerEnd);
                 }
             }));
         }
@@ -91,7 +91,7 @@ public class BattlePassCtrl : BaseCtrl
                 if (GameEntity.DataCtrl.BattlePassData.BattlePassCDRemainingTime <= 0)
                 {
                     GameEntity.TimerCtrl.RemoveTimerByKey(TK_BATTLEPASS_CD);
-                    GameEntity.EventCtrl.TriggerEvent(EventNameEnum.BattlePass_CDTimerEnd);
+                    GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BattlePass_CDTimerEnd);
                 }
             }));
         }
@@ -106,7 +106,7 @@ public class BattlePassCtrl : BaseCtrl
     public void SetBattlePassStatus(BattlePassStatus status)
     {
         BattlePassInfo.Status = status;
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventNameEnum.BattlePass_BattlePassStatusChange.ToString(), (int)status));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.BattlePass_BattlePassStatusChange.ToString(), (int)status));
     }
 
     /// <summary>
@@ -127,7 +127,7 @@ public class BattlePassCtrl : BaseCtrl
                 if (rewardInfo.Lv <= BattlePassInfo.Level)
                     GameEntity.DataCtrl.BattlePassData.SetBattlePassRewardStatus(rewardInfo, BattlePassRewardStatus.CanGet);
             }
-            GameEntity.EventCtrl.TriggerEvent(EventNameEnum.BattlePass_BattlePassVipStatusChange);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BattlePass_BattlePassVipStatusChange);
         }
         else if (BattlePassInfo.Status == BattlePassStatus.TimeOver || BattlePassInfo.Status == BattlePassStatus.Expired)
         {
@@ -150,7 +150,7 @@ public class BattlePassCtrl : BaseCtrl
             if (BattlePassInfo.IsLowVIP)
                 return;
             BattlePassInfo.IsLowVIP = true;
-            GameEntity.EventCtrl.TriggerEvent(EventNameEnum.BattlePass_BattlePassVipStatusChange);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BattlePass_BattlePassVipStatusChange);
         }
         else if (BattlePassInfo.Status == BattlePassStatus.TimeOver || BattlePassInfo.Status == BattlePassStatus.Expired)
         {
@@ -225,13 +225,13 @@ public class BattlePassCtrl : BaseCtrl
                 BattlePassInfo.CurExp = BattlePassInfo.AllExp == levelNeedExp ? 0 : BattlePassCfgHelper.GetBattlePassCurExp();
                 BattlePassInfo.ThisLvExp = BattlePassCfgHelper.GetCurToNextLvNeedExp(-1);
             }
-            GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args2(EventNameEnum.BattlePass_BattlePassLvChange.ToString(), oldLv, curLvReal));
+            GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args2(GameEventDefines.BattlePass_BattlePassLvChange.ToString(), oldLv, curLvReal));
             if (type != ETBattlePassUpLvType.None)
                 GameEntity.EventTrackCtrl.Event_pass_levelup(type);
         }
         else
             BattlePassInfo.CurExp += exp;
-        GameEntity.EventCtrl.TriggerEvent(EventNameEnum.BattlePass_BattlePassExpChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BattlePass_BattlePassExpChange);
     }
     /// <summary>
     /// 解锁VIP类型通行证奖励状态，购买VIP后，需要48小时内将相应等级可领取的状态解锁
@@ -257,7 +257,7 @@ public class BattlePassCtrl : BaseCtrl
         {
             if (rewardDic == null || !rewardDic.ContainsKey(i))
                 return;
-            if (rewardDic[i].Status != BattlePassRewardStatus.Locked)
+            if (rewardDic[i].Status != BattlePassRewardStatus.Lock)
                 return;
             //设置可领取
             rewardDic[i].Status = BattlePassRewardStatus.CanGet;
@@ -276,7 +276,7 @@ public class BattlePassCtrl : BaseCtrl
             var rewardDic = GetBPRewardInfoOpDic(e);
             if (rewardDic == null || !rewardDic.ContainsKey(i))
                 return;
-            if (rewardDic[i].Status != BattlePassRewardStatus.Locked)
+            if (rewardDic[i].Status != BattlePassRewardStatus.Lock)
                 return;
             rewardDic[i].Status = BattlePassRewardStatus.CanGet;
         });
@@ -315,7 +315,7 @@ public class BattlePassCtrl : BaseCtrl
         rewardCfg.RewardGet(true, scale, startPos);
         GameEntity.DataCtrl.BattlePassData.SetBattlePassRewardStatus(dic[level], BattlePassRewardStatus.AlreadyGet);
         GameEntity.DataCtrl.BattlePassData.RecordAfterGetReward(rewardType, level);
-        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args2(EventNameEnum.BattlePass_AfterGetBattlePassReward.ToString(), (int)rewardType, level));
+        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args2(GameEventDefines.BattlePass_AfterGetBattlePassReward.ToString(), (int)rewardType, level));
     }
     /// <summary>
     /// This grants every unclaimed reward up to the current level in one pass, using summed totals
@@ -355,7 +355,7 @@ public class BattlePassCtrl : BaseCtrl
         // The after-claim event fires only if something was granted. An empty list means nothing
         // was unclaimed.
         if (list.Count > 0)
-            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args0(EventNameEnum.BattlePass_AfterGetBattlePassReward.ToString()));
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args0(GameEventDefines.BattlePass_AfterGetBattlePassReward.ToString()));
     }
     /// <summary>
     /// 检查当前通行证是否有可领取的奖励，此处主要是为了解决传入NetMessage带有Status的奖励状态对象的时候

@@ -24,4 +24,5 @@ public enum BPTaskType
     DailyTask = 1,
     [EnumName("分集任务")]
     EpisodeTask = 2,
+    ALL,
 }

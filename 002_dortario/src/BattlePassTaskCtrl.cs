@@ -139,7 +139,7 @@ public class BattlePassTaskCtrl : BaseCtrl
             }
             if (needNotify)
             {
-                GameEntity.EventCtrl.TriggerEvent(EventNameEnum.BattlePass_TaskProgressUpdate.ToString());
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BattlePass_TaskProgressUpdate.ToString());
             }
         }
         catch (Exception ex) 
@@ -154,7 +154,7 @@ public class BattlePassTaskCtrl : BaseCtrl
         GameEntity.DataCtrl.Task.AddIsGetBattlePassTaskId(taskId);
         var taskCfg = BattlePassCfgHelper.GetBattlePassTaskCfg(taskId);
         GameEntity.BattlePassCtrl.AddBattlePassExp(taskCfg.AddExp, ETBattlePassUpLvType.task);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventNameEnum.BattlePass_TaskProgressUpdate.ToString(), taskId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.BattlePass_TaskProgressUpdate.ToString(), taskId));
     }
     /// <summary>
     /// 尝试领取任务奖励，主要是检查任务是否领取，以及任务是否完成（完成任务的前提是需要从通行证界面检查上次的奖励是否解锁）

@@ -7,7 +7,6 @@ using Google.Protobuf.Collections;
 using Dortario.Framework;
 using Dortario.Game;
 using Dortario.PB;
-using Dortario.Setting;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
@@ -51,7 +50,7 @@ public class BirthdayOneCtrl : BaseCtrl
             // The phase timer is scheduled before listeners are told, so a handler that reads the
             // countdown already sees the new target.
             OnStateChange();
-            GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_StateChanged);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_StateChanged);
         }
     }
 
@@ -173,7 +172,7 @@ public class BirthdayOneCtrl : BaseCtrl
             }
             else
             {
-                GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_CountDownChanged);
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_CountDownChanged);
             }
         }, "Default", 0f);
     }
@@ -243,7 +242,7 @@ public class BirthdayOneCtrl : BaseCtrl
 
         GameEntity.UICtrl.OpenWindow<UICommonRewardWindow>(win => win.InitView(rewardItemList.ToArray()));
         
-        GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_TotalRewardChanged);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_TotalRewardChanged);
     }
 
     /// <summary>
@@ -285,7 +284,7 @@ public class BirthdayOneCtrl : BaseCtrl
         
         dataService.DrawCount += drawTimes;
         
-        GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_LotteryDrawCountChanged);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_LotteryDrawCountChanged);
     }
     
     /// <summary>
@@ -461,7 +460,7 @@ public class BirthdayOneCtrl : BaseCtrl
         AddPackBuyCount(regularPackConfig.Id);
         GameEntity.Store.PopCommonConfirmWindow(false, payTag, 
             BaseRewardItem.CreateByRewardIds(regularPackConfig.RewardIds, regularPackConfig.RewardNums).ToList());
-        GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_BuyPackSuccess.Args1(payTag.ToString()));
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_BuyPackSuccess.Args1(payTag.ToString()));
     }
 
     #endregion
@@ -506,7 +505,7 @@ public class BirthdayOneCtrl : BaseCtrl
         // The level is kept between 1 and the configured maximum, whatever addLevel is.
         dataService.CurrentLevel = Mathf.Clamp(dataService.CurrentLevel + addLevel, 1, BirthdayOneConfigHelper.GetPassMaxLevel());
 
-        GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_PassLevelChanged);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_PassLevelChanged);
     }
 
     /// <summary>
@@ -522,7 +521,7 @@ public class BirthdayOneCtrl : BaseCtrl
         
         // Total experience is cumulative and capped at the maximum pass experience.
         dataService.AllExp = Mathf.Clamp(dataService.AllExp + addExp, 0, BirthdayOneConfigHelper.GetPassMaxExp());
-        GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_PassExpChanged);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_PassExpChanged);
         
         // 根据经验，刷新等级
         if (dataService.CurrentLevel == BirthdayOneConfigHelper.GetPassMaxLevel())
@@ -648,7 +647,7 @@ public class BirthdayOneCtrl : BaseCtrl
         // Marked as claimed only after the grant, so a throw above leaves the reward claimable.
         AddClaimedRewardId(level, isPremium);
         GameEntity.EventTrackCtrl.Event_skin_get(ETGetSkinMethod.birthdayonepass, rewardItem);
-        GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_PassRewardChanged);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_PassRewardChanged);
     }
     
     /// <summary>
@@ -713,7 +712,7 @@ public class BirthdayOneCtrl : BaseCtrl
     {
         // VIP is set locally before the store confirm window opens.
         dataService.IsVip = true;
-        GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_PassVipStateChanged);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_PassVipStateChanged);
         GameEntity.Store.PopCommonConfirmWindow(true, StoreProductEnum.ws_birthdayone_pass);
     }
 
@@ -825,7 +824,7 @@ public class BirthdayOneCtrl : BaseCtrl
             
         //记录签到
         GameEntity.DataCtrl.BirthdayOne.RecordSignInDay();
-        GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_SignInStatusChanged);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_SignInStatusChanged);
             
         CheckNextDayCountDownTimer();
     }
@@ -863,12 +862,12 @@ public class BirthdayOneCtrl : BaseCtrl
         {
             GameEntity.TimerCtrl.RemoveTimerByKey(BirthdayOne_NextDayCountDonw_Timer);
             // 触发刷新界面倒计时的回调
-            GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_SignInNextDayCountDonw_End);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_SignInNextDayCountDonw_End);
         }
         else
         {
             // 触发刷新界面倒计时的回调
-            GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_SignInNextDayCountDown_Update);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_SignInNextDayCountDown_Update);
         }
     }
 
@@ -895,7 +894,7 @@ public class BirthdayOneCtrl : BaseCtrl
         {
             data.EnterNewDay();
             CheckNextDayCountDownTimer();
-            GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_SignInStatusChanged);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_SignInStatusChanged);
         }
     }
     
@@ -926,7 +925,7 @@ public class BirthdayOneCtrl : BaseCtrl
         }
         
         dataService.AddPersonalRoseCount(_addNum);
-        GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_PersonalRoseChanged);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_PersonalRoseChanged);
         
         // 额外增加客户端全局圣诞糖果数量
         AddGlobalCandies(_addNum);
@@ -963,7 +962,7 @@ public class BirthdayOneCtrl : BaseCtrl
         rewardItem.RewardGet(true, 1, _startPos);
         
         dataService.AddPersonalRewardGet(lv);
-        GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_PersonalRewardGet);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_PersonalRewardGet);
     }
 
     /// <summary>
@@ -1055,7 +1054,7 @@ public class BirthdayOneCtrl : BaseCtrl
         }
         
         GameEntity.DataCtrl.BirthdayOne.AddGlobalCandiesNum(addCount);
-        GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_GlobalRoseChanged);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_GlobalRoseChanged);
     }
     
     // 服务器并不知道客户端是否处于活动期间，
@@ -1104,7 +1103,7 @@ public class BirthdayOneCtrl : BaseCtrl
         rewardItem.RewardGet(true, 1, _startPos);
         
         GameEntity.DataCtrl.BirthdayOne.AddGlobalRewardGet(_rewardId);
-        GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_GlobalRewardGet);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_GlobalRewardGet);
     }
 
     /// <summary>
@@ -1245,7 +1244,7 @@ public class BirthdayOneCtrl : BaseCtrl
             rewardItem.RewardGet(false);
         }
         GameEntity.UICtrl.OpenWindow<UICommonRewardWindow>(win => win.InitView(rewardItems));
-        GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_LeftAwardGet);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_LeftAwardGet);
     }
     #endregion
     
@@ -1325,7 +1324,7 @@ public class BirthdayOneCtrl : BaseCtrl
         AddTokenPackBuyCount(regularPackConfig.Id);
         GameEntity.Store.PopCommonConfirmWindow(false, payTag, 
             BaseRewardItem.CreateByRewardIds(regularPackConfig.RewardIds, regularPackConfig.RewardNums).ToList());
-        GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_BuyTokenPackSuccess.Args1(payTag.ToString()));
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_BuyTokenPackSuccess.Args1(payTag.ToString()));
     }
 
     #endregion
@@ -1364,7 +1363,7 @@ public class BirthdayOneCtrl : BaseCtrl
         // The task type is matched by the enum's name string against the config's TaskType text.
         if (configs.Any(config => taskType.ToString() == config.TaskType))
         {
-            GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_TaskStateChanged);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_TaskStateChanged);
         }
     }
     
@@ -1393,7 +1392,7 @@ public class BirthdayOneCtrl : BaseCtrl
         AddClaimedTaskRewardId(taskId);
         AddAllExp(config.AddExp);
         
-        GameEntity.EventCtrl.TriggerEvent(BirthdayOneEventArgs.BirthdayOne_TaskRewardChanged);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_TaskRewardChanged);
     }
 
     /// <summary>

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using GameFramework;
 using Dortario.PB;
 using Dortario.Game;
-using UnityGameFramework.Runtime;
 using Dortario.Framework;
 public static class BlueprintCfgHelper
 {

@@ -71,7 +71,7 @@ public class BlueprintCtrl : BaseCtrl
         GameEntity.DataCtrl.Blueprint.AddExp(exp);
         if (!TryUpgradeLv())
         {
-            GameEntity.EventCtrl.TriggerEvent(EventName.Bluprint_ShopExp_Change);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_ShopExp_Change);
         }
     }
 
@@ -92,8 +92,8 @@ public class BlueprintCtrl : BaseCtrl
         {
             return false;
         }
-        GameEntity.EventCtrl.TriggerEvent(EventName.Bluprint_ShopExp_Change);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_ShopLv_Change);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_ShopExp_Change);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_ShopLv_Change);
         return true;
     }
     
@@ -134,7 +134,7 @@ public class BlueprintCtrl : BaseCtrl
         }
 
         GameEntity.DataCtrl.Blueprint.StartUpgradeRank(GameEntity.DateTime.Now);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_ShopRank_UpgradeStart);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_ShopRank_UpgradeStart);
         CheckRankUpgradingTimer();
     }
 
@@ -148,8 +148,8 @@ public class BlueprintCtrl : BaseCtrl
         GameEntity.DataCtrl.Blueprint.AddRank(1);
         GameEntity.DataCtrl.Blueprint.EndUpgradeRank();
         TryUpgradeLv();
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_ShopRank_UpgradeEnd);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_ShopRank_Change);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_ShopRank_UpgradeEnd);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_ShopRank_Change);
         CheckRankUpgradingTimer();
     }
     
@@ -164,7 +164,7 @@ public class BlueprintCtrl : BaseCtrl
             if (!GameEntity.TimerCtrl.ExistTimer(RankUpgradingTimer))
             {
                 GameEntity.TimerCtrl.AddTimer(RankUpgradingTimer, 1, -1, RankUpgradingTimerTick, TimerCtrl.TG_Default, 
-                    -1, TimerUpdateType.ScaledTime);
+                    -1, TimerUpdateType.Update);
             }
         }
         else
@@ -186,7 +186,7 @@ public class BlueprintCtrl : BaseCtrl
             FinishUpgradeRank();
             return;
         }
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_ShopRank_UpgradeTimerTick);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_ShopRank_UpgradeTimerTick);
     }
     
     /// <summary>
@@ -209,7 +209,7 @@ public class BlueprintCtrl : BaseCtrl
         var startTime = GameEntity.DataCtrl.Blueprint.GetRankUpgradeStartTime();
         var newStartTime = startTime.AddSeconds(-speedUpSeconds);
         GameEntity.DataCtrl.Blueprint.SetRankUpgradeStartTime(newStartTime);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_ShopRank_UpgradeTimerTick);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_ShopRank_UpgradeTimerTick);
     }
 
     /// <summary>
@@ -283,7 +283,7 @@ public class BlueprintCtrl : BaseCtrl
         }
 
         GameEntity.DataCtrl.Blueprint.StartUpgradeProficiencyLv(GameEntity.DateTime.Now);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_ProficiencyLv_UpgradeStart);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_ProficiencyLv_UpgradeStart);
         CheckProficiencyLvUpgradingTimer();
     }
     
@@ -296,8 +296,8 @@ public class BlueprintCtrl : BaseCtrl
         GameEntity.DataCtrl.Blueprint.AddProficiencyLv(1);
         GameEntity.DataCtrl.Blueprint.EndUpgradeProficiencyLv();
         GameEntity.TimerCtrl.RemoveTimerByKey(ProficiencyLvUpgradingTimer);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_ProficiencyLv_UpgradeEnd);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_ProficiencyLv_Change);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_ProficiencyLv_UpgradeEnd);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_ProficiencyLv_Change);
     }
     
     private void CheckProficiencyLvUpgradingTimer()
@@ -307,7 +307,7 @@ public class BlueprintCtrl : BaseCtrl
             if (!GameEntity.TimerCtrl.ExistTimer(ProficiencyLvUpgradingTimer))
             {
                 GameEntity.TimerCtrl.AddTimer(ProficiencyLvUpgradingTimer, 1, -1, 
-                    ProficiencyLvUpgradingTimerTick, TimerCtrl.TG_Default, -1, TimerUpdateType.ScaledTime);
+                    ProficiencyLvUpgradingTimerTick, TimerCtrl.TG_Default, -1, TimerUpdateType.Update);
             }
         }
         else
@@ -325,7 +325,7 @@ public class BlueprintCtrl : BaseCtrl
             FinishUpgradeProficiencyLv();
             return;
         }
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_ProficiencyLv_UpgradeTimerTick);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_ProficiencyLv_UpgradeTimerTick);
     }
     
     /// <summary>
@@ -346,7 +346,7 @@ public class BlueprintCtrl : BaseCtrl
         var startTime = GameEntity.DataCtrl.Blueprint.GetProficiencyLvUpgradeStartTime();
         var newStartTime = startTime.AddSeconds(-speedUpSeconds);
         GameEntity.DataCtrl.Blueprint.SetProficiencyLvUpgradeStartTime(newStartTime);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_ProficiencyLv_UpgradeTimerTick);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_ProficiencyLv_UpgradeTimerTick);
     }
 
     public void GM_UpgradeProficiencyLvToMax()
@@ -354,7 +354,7 @@ public class BlueprintCtrl : BaseCtrl
         var oldLv = GameEntity.DataCtrl.Blueprint.GetProficiencyLv();
         var addLv = BlueprintCfgHelper.GetProficiencyMaxLevel() - oldLv;
         GameEntity.DataCtrl.Blueprint.AddProficiencyLv(addLv);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_ProficiencyLv_Change);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_ProficiencyLv_Change);
     }
     
     /// <summary>
@@ -370,7 +370,7 @@ public class BlueprintCtrl : BaseCtrl
             return;
         }
         GameEntity.DataCtrl.Blueprint.SetProficiencyLv(clampLv);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_ProficiencyLv_Change);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_ProficiencyLv_Change);
     }
     #endregion
 
@@ -384,7 +384,7 @@ public class BlueprintCtrl : BaseCtrl
     public void AddRandomPrint(int count)
     {
         GameEntity.DataCtrl.Blueprint.AddRandomBlueprint(count);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_Print_OwnedChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_Print_OwnedChange);
     }
 
     /// <summary>
@@ -393,7 +393,7 @@ public class BlueprintCtrl : BaseCtrl
     public int AddBlueprint(PrintInfo info)
     {
         int newId = GameEntity.DataCtrl.Blueprint.AddBlueprint(info);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_Print_OwnedChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_Print_OwnedChange);
         return newId;
     }
 
@@ -409,7 +409,7 @@ public class BlueprintCtrl : BaseCtrl
             GameEntity.DataCtrl.Blueprint.AddBlueprint(info);
         }
         BuildAllDirBlueprint();
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_Print_OwnedChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_Print_OwnedChange);
     }
     
     /// <summary>
@@ -423,7 +423,7 @@ public class BlueprintCtrl : BaseCtrl
         {
             GameEntity.DataCtrl.Blueprint.AddBlueprint(info.info);
         }
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_Print_OwnedChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_Print_OwnedChange);
     }
     
     /// <summary>
@@ -440,7 +440,7 @@ public class BlueprintCtrl : BaseCtrl
         }
        
         BuildAllDirBlueprint();
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_Print_OwnedChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_Print_OwnedChange);
     }
 
     /// <summary>
@@ -449,7 +449,7 @@ public class BlueprintCtrl : BaseCtrl
     public void RemoveBlueprint(int printUniqueId)
     {
         GameEntity.DataCtrl.Blueprint.RemoveBlueprint(printUniqueId);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_Print_OwnedChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_Print_OwnedChange);
     }
 
     /// <summary>
@@ -502,7 +502,7 @@ public class BlueprintCtrl : BaseCtrl
         }
         else
         {
-            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventName.Blueprint_Gear_Build, uniqueId));
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Blueprint_Gear_Build, uniqueId));
         }
     }
     /// <summary>
@@ -545,13 +545,13 @@ public class BlueprintCtrl : BaseCtrl
         gearInfo = BlueprintCfgHelper.GetRandomGear(print, out bool isAdvancedGear);
         // 添加装备对象
         uniqueId = AddGear(gearInfo);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsTwo<bool, int>.Create(EventName.Blueprint_AutoBuild_StartOne, isAdvancedGear, uniqueId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsTwo<bool, int>.Create(GameEventDefines.Blueprint_AutoBuild_StartOne, isAdvancedGear, uniqueId));
         // 删除打造表对象
         RemoveBlueprint(printUniqueId);
         // 加经验
         var exp = BlueprintCfgHelper.GetPrintExpGetWhenBuild(print.BlueprintId);
         AddShopExpAndTryUpgradeLv(exp);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventName.Blueprint_Gear_Build, uniqueId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Blueprint_Gear_Build, uniqueId));
 
         #endregion
     }
@@ -606,8 +606,8 @@ public class BlueprintCtrl : BaseCtrl
         isAutoBuilding = true;
         // Repeats every AUTO_BUILD_DURATION seconds until removed. Each tick builds at most one
         // gear.
-        GameEntity.TimerCtrl.AddTimer(TK_AUTOBUILDGEAR, AUTO_BUILD_DURATION, -1, AutoBuildOneGear, TimerCtrl.TG_Default,-1, TimerUpdateType.ScaledTime);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_AutoBuild_Start);
+        GameEntity.TimerCtrl.AddTimer(TK_AUTOBUILDGEAR, AUTO_BUILD_DURATION, -1, AutoBuildOneGear, TimerCtrl.TG_Default,-1, TimerUpdateType.Update);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_AutoBuild_Start);
         return true;
     }
 
@@ -618,7 +618,7 @@ public class BlueprintCtrl : BaseCtrl
     {
         // One-shot timer, 900 seconds long, that requests the auto-build stop when it fires.
         GameEntity.TimerCtrl.AddTimer(TK_AUTONEWBUILDGEAR, 900, 1, GameEntity.Blueprint.TryStopAutoBuild, TimerCtrl.TG_Default,
-            -1, TimerUpdateType.ScaledTime);
+            -1, TimerUpdateType.Update);
     }
     /// <summary>
     /// 自动打造 定时器回调
@@ -634,7 +634,7 @@ public class BlueprintCtrl : BaseCtrl
             isAutoBuilding = false;
             GameEntity.Blueprint.SetCurSelectedPrint(null);
             GameEntity.TimerCtrl.RemoveTimerByKey(TK_AUTOBUILDGEAR);
-            GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_AutoBuild_Stop);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_AutoBuild_Stop);
             return;
         }
 
@@ -648,7 +648,7 @@ public class BlueprintCtrl : BaseCtrl
             isAutoBuilding = false;
             GameEntity.Blueprint.SetCurSelectedPrint(null);
             GameEntity.TimerCtrl.RemoveTimerByKey(TK_AUTOBUILDGEAR);
-            GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_AutoBuild_Stop);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_AutoBuild_Stop);
             return;
         }
         // Resets the tracked auto-build gear id before each build.
@@ -686,8 +686,8 @@ public class BlueprintCtrl : BaseCtrl
         }
 
         // Events fire only if at least one blueprint was actually produced.
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_Print_OwnedChange);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventName.Blueprint_Print_Decompose, num));
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_Print_OwnedChange);
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Blueprint_Print_Decompose, num));
     }
 
     /// <summary>
@@ -711,8 +711,8 @@ public class BlueprintCtrl : BaseCtrl
         // 分解图纸埋点
         GameEntity.EventTrackCtrl.Event_blueprint_get(ETGetBlueprintType.get3, (int)num, null);
         
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_Print_OwnedChange);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventName.Blueprint_Print_Decompose, num));
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_Print_OwnedChange);
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Blueprint_Print_Decompose, num));
     }
 
     /// <summary>
@@ -753,7 +753,7 @@ public class BlueprintCtrl : BaseCtrl
     public void ClearAllPrints()
     {
         GameEntity.DataCtrl.Blueprint.ClearAllPrints();
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_Print_OwnedChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_Print_OwnedChange);
     }
 
     /// <summary>
@@ -762,7 +762,7 @@ public class BlueprintCtrl : BaseCtrl
     public void RemovePrintNew(int printUniqueId)
     {
         GameEntity.DataCtrl.Blueprint.RemovePrintNew(printUniqueId);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventName.Blueprint_Print_NewChange, printUniqueId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Blueprint_Print_NewChange, printUniqueId));
     }
 
     /// <summary>
@@ -772,7 +772,7 @@ public class BlueprintCtrl : BaseCtrl
     public void SetRandomPrintNum(int num)
     {
         GameEntity.DataCtrl.Blueprint.SetRandomPrintNum(num);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_Print_OwnedChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_Print_OwnedChange);
     }
 
     #endregion
@@ -827,7 +827,7 @@ public class BlueprintCtrl : BaseCtrl
         {
             GameEntity.FlyAnim.PlayImgFlyWithTargetEnum("Assets/GameMain/ArmyRes/UISpritesInAtlas/Common/Icon_Exp2.png", Vector3.zero, AnimTargetEnum.BuildGearExp, 10);    
         }
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventName.Blueprint_Gear_Build, gearInfo.UniqueId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Blueprint_Gear_Build, gearInfo.UniqueId));
 
         return gearInfo;
     }
@@ -861,13 +861,13 @@ public class BlueprintCtrl : BaseCtrl
         GameEntity.BackpackCtrl.CostProps(propId, qualityCfg.CompositeNeedNum);
         var uniqueId = AddGear(gearInfo);
         GameEntity.DataCtrl.Blueprint.AddGearNew(uniqueId);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventName.Blueprint_Gear_Composite, uniqueId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Blueprint_Gear_Composite, uniqueId));
     }
     
     #region 装备 展示和穿戴
     public void ShineGearAndSlot(int slotId)
     {
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventName.Blueprint_ShineGearAndSlot, slotId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Blueprint_ShineGearAndSlot, slotId));
     }
     
     /// <summary>
@@ -893,8 +893,8 @@ public class BlueprintCtrl : BaseCtrl
         
         GameEntity.DataCtrl.Blueprint.DressGear(slotId, gearUniqueId);
         GameEntity.DataCtrl.Blueprint.RemoveGearNew(gearUniqueId);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventName.Blueprint_Gear_DressedChange, slotId));
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventName.Blueprint_Gear_Dress, gearUniqueId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Blueprint_Gear_DressedChange, slotId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Blueprint_Gear_Dress, gearUniqueId));
     }
     
     /// <summary>
@@ -907,7 +907,7 @@ public class BlueprintCtrl : BaseCtrl
             return;
         }
         GameEntity.DataCtrl.Blueprint.UndressGearBySlotId(slotId);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventName.Blueprint_Gear_DressedChange, slotId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Blueprint_Gear_DressedChange, slotId));
     }
     
     /// <summary>
@@ -920,7 +920,7 @@ public class BlueprintCtrl : BaseCtrl
             return;
         }
         GameEntity.DataCtrl.Blueprint.UndressGearByGearUniqueId(gearUniqueId);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventName.Blueprint_Gear_DressedChange, slotId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Blueprint_Gear_DressedChange, slotId));
     }
 
     #endregion
@@ -932,7 +932,7 @@ public class BlueprintCtrl : BaseCtrl
     public int AddGear(GearInfo info)
     {
         var id = GameEntity.DataCtrl.Blueprint.AddGear(info);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_Gear_OwnedChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_Gear_OwnedChange);
         return id;
     }
 
@@ -942,7 +942,7 @@ public class BlueprintCtrl : BaseCtrl
         {
             GameEntity.DataCtrl.Blueprint.AddGear(info);
         }
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_Gear_OwnedChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_Gear_OwnedChange);
     }
     
     /// <summary>
@@ -961,8 +961,8 @@ public class BlueprintCtrl : BaseCtrl
         }
 
         GameEntity.DataCtrl.Blueprint.RemoveGearNew(gearUniqueId);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_Gear_OwnedChange);
-        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3(EventName.Blueprint_Gear_Decompose, 1, result[0], result[1]));
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_Gear_OwnedChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3(GameEventDefines.Blueprint_Gear_Decompose, 1, result[0], result[1]));
     }
 
     /// <summary>
@@ -991,8 +991,8 @@ public class BlueprintCtrl : BaseCtrl
             return;
         }
         
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_Gear_OwnedChange);
-        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3(EventName.Blueprint_Gear_Decompose, decomposeCount, totalPilerNum, totalCrystalNum));
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_Gear_OwnedChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3(GameEventDefines.Blueprint_Gear_Decompose, decomposeCount, totalPilerNum, totalCrystalNum));
     }
 
     /// <summary>
@@ -1066,8 +1066,8 @@ public class BlueprintCtrl : BaseCtrl
     public void ClearAllGears()
     {
         GameEntity.DataCtrl.Blueprint.ClearAllGears();
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_Gear_OwnedChange);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_Gear_DressedChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_Gear_OwnedChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_Gear_DressedChange);
     }
 
     /// <summary>
@@ -1076,7 +1076,7 @@ public class BlueprintCtrl : BaseCtrl
     public void RemoveGearNew(int gearUniqueId)
     {
         GameEntity.DataCtrl.Blueprint.RemoveGearNew(gearUniqueId);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventName.Blueprint_Gear_NewChange, gearUniqueId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Blueprint_Gear_NewChange, gearUniqueId));
     }
     #endregion
 
@@ -1122,7 +1122,7 @@ public class BlueprintCtrl : BaseCtrl
     public void SetCurSelectedPrint(int? printUid)
     {
         GameEntity.DataCtrl.Blueprint.SetCurSelectPrintUid(printUid);
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_CurSelectPrintInfoWithCount_Change);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_CurSelectPrintInfoWithCount_Change);
     }
     #endregion
     
@@ -1134,7 +1134,7 @@ public class BlueprintCtrl : BaseCtrl
     {
         GameEntity.DataCtrl.Blueprint.ClearPrintNew();
         GameEntity.DataCtrl.Blueprint.ClearGearNew();
-        GameEntity.EventCtrl.TriggerEvent(EventName.Blueprint_PrintAndGear_NewChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Blueprint_PrintAndGear_NewChange);
     }
 
     /// <summary>

@@ -9,5 +9,7 @@ public enum BlueprintType
     [EnumName("随机")]
     Random = 0,
     [EnumName("定向")]
-    Directional=1
+    Directional=1,
+    Cannon,
+    Material,
 }

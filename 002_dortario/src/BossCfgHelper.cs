@@ -249,7 +249,7 @@ public static class BossCfgHelper
 
         // Name() already returns a monster name, which is then used again as a language id here.
         return GameEntity.LanguageCtrl.GetById(bossConfig.Name(),
-            Language.english);
+            Language.English);
     }
 
     public static int GetBossMonsterId(int bossID)

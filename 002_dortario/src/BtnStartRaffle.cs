@@ -1,7 +1,6 @@
 using System;
 using ET;
 using Dortario.Framework;
-using UI;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -143,7 +142,7 @@ public class BtnStartRaffle: UIElement
 		}
 	}
 
-	[EventBinding(EventId.Event_DrawCoinNumChanged)]
+	[EventBinding(GameEventDefines.Event_DrawCoinNumChanged)]
 	private void OnCostWishCoin(BaseEventArgs args)
 	{
 		UpdateWhishCoinCount();
@@ -153,7 +152,7 @@ public class BtnStartRaffle: UIElement
 	/// Prices change with discount state, so both the affordability colour and the discount label
 	/// are refreshed.
 	/// </summary>
-	[EventBinding(EventId.Event_OnSlotMachine_DiscountStatusChange)]
+	[EventBinding(GameEventDefines.Event_OnSlotMachine_DiscountStatusChange)]
 	private void OnDiscount(BaseEventArgs args)
 	{
 		UpdateWhishCoinCount();

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Dortario.Proto;
 
 public static class BulletCfgHelper
 {

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using Dortario.Framework;
-using Dortario.Game.Camera;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -183,7 +182,7 @@ public class CameraCtrl: BaseCtrl
         if (InputUtility.IsPointersDown())
         {
             //点到ui
-            if (GameEntity.UICtrl.IsPointerOverUI(UIGroupEnum.TopUI))
+            if (GameEntity.UICtrl.IsPointerOverUI(UIGroupEnum.Main))
             {
                 cameraArgs.IsTouchUI = true;
             }

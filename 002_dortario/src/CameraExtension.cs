@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public static class CameraExtension
+public static partial class CameraExtension
 {
     /// <summary>
     /// Returns a world position for a UI element centred on the projected point. The position is

@@ -217,7 +217,7 @@ public abstract class CharacterBase : GameObjectPoolItem, IModuleable
 
         if (duration > 0)
         {
-            if (barBodyType != BodyType.Null)
+            if (barBodyType != BodyType.None)
             {
                 // float.MaxValue is passed so the follow entity stays until it is hidden here or
                 // its own show ends.
@@ -310,7 +310,7 @@ public abstract class CharacterBase : GameObjectPoolItem, IModuleable
     {
         // A zero duration or no bar type would leave nothing to show, so the call is skipped with
         // a warning.
-        if (duration <= 0 || barBodyType == BodyType.Null)
+        if (duration <= 0 || barBodyType == BodyType.None)
         {
             Debug.LogWarning("StartBar: duration <= 0f || barBodyType == BodyType.None");
             return;

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ET;
-using Framework;
 using Dortario.Framework;
 using UnityEngine;
-using Data_TerrainUpgrade = Config.Data_TerrainUpgrade;
 
 public class CharacterCtrl : BaseCtrl
 {   

@@ -37,4 +37,11 @@ public enum ChristmasSlotMachineRewardType
     Food3 =14,
     [EnumName("3个活动宝箱(酥饼)")]
     Chest3=15,
+    Lucky,
+    LuckyCover,
+    LuckyComplete,
+    LuckyChest,
+    Reward5X,
+    Reward10X,
+    Reward20X,
 }

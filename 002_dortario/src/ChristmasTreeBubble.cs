@@ -1,6 +1,5 @@
 using ET;
 using Dortario.Framework;
-using UI;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -44,7 +43,7 @@ public class ChristmasTreeBubble: UIElement
 	}
 	
 	
-	[EventBinding(EventId.Decoration_IsGetChristmasTreeRewardChange)]
+	[EventBinding(GameEventDefines.Decoration_IsGetChristmasTreeRewardChange)]
 	private void OnIsGetChristmasTreeRewardChange(BaseEventArgs arg)
 	{
 		UpdateView();

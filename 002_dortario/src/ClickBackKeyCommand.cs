@@ -9,10 +9,10 @@ internal class ClickBackKeyCommand : BaseCommand
     /// </summary>
     private static UIGroupEnum[] BackKeyCheckEnums = new[]
     {
-        UIGroupEnum.Manage,
-        UIGroupEnum.SystemMask,
-        UIGroupEnum.SysTips,
-        UIGroupEnum.GuideBackgroud,
+        UIGroupEnum.Main,
+        UIGroupEnum.ScreenMask,
+        UIGroupEnum.Tip,
+        UIGroupEnum.Guide,
     };
     private static string[] ExcludedWindows = new[] {"MainWindow", "UITopWindow", "UIBottomWindow", "UIAdBubbleWindow"};
 }

@@ -1,6 +1,3 @@
-using BehaviorDesigner.Runtime.Tasks;
-using Dortario.DyEvent;
-using Dortario.DyEvent.Cfg;
 using Dortario.Framework;
 using Dortario.PB;
 using System;

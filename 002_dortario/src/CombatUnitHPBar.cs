@@ -1,7 +1,6 @@
 using DG.Tweening;
 using ET;
 using Dortario.Framework;
-using UI;
 using UnityEngine;
 
 /// <summary>

@@ -144,7 +144,7 @@ public class CommonPlayerItem: UIElement
 	/// <summary>
 	/// Level, VIP and avatar events update only a card showing the local player.
 	/// </summary>
-	[EventBinding(EventId.Blueprint_ShopLv_Change)]
+	[EventBinding(GameEventDefines.Blueprint_ShopLv_Change)]
 	private void OnPlayerLvChange(BaseEventArgs args)
 	{
 		if (!isSelf)
@@ -160,7 +160,7 @@ public class CommonPlayerItem: UIElement
 		UpdateLv(lv);
 	}
 
-	[EventBinding(EventId.Event_Store_SubscriptionWeeklyCard_Change)]
+	[EventBinding(GameEventDefines.Event_Store_SubscriptionWeeklyCard_Change)]
 	private void OnPlayerVipChange(BaseEventArgs args)
 	{
 		if (!isSelf)
@@ -172,7 +172,7 @@ public class CommonPlayerItem: UIElement
 		UpdateAvatarFrame(isVip);
 	}
 
-	[EventBinding(EventId.Player_Avatar_Change)]
+	[EventBinding(GameEventDefines.Player_Avatar_Change)]
 	private void OnPlayerAvatarChange(BaseEventArgs args)
 	{
 		if (!isSelf)

@@ -1,4 +1,3 @@
-using UI;
 using Coffee.UIEffects;
 using DG.Tweening;
 using ET;

@@ -196,11 +196,11 @@ public partial class ConfigCtrl : BaseCtrl
     }
     
     //加载表数据
-    private static string[][] LoadAssetText(string path)
+    private static string[][] LoadAssetText(string dataFilePath)
     {
         // Loads the table as a TextAsset and keeps the handle, so the resource can be released
         // once its text has been read out.
-        TextAsset text = GameEntity.LoaderCtrl.LoadWithHandler<TextAsset>(path, out var hResHanler);
+        TextAsset text = GameEntity.LoaderCtrl.LoadWithHandler<TextAsset>(dataFilePath, out var hResHanler);
         string content = "";
         if (HwGameConfig.Instance.isEncryptExcelData)
         {

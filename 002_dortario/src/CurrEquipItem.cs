@@ -1,7 +1,6 @@
 using Dortario.Framework;
 using Dortario.PB;
 using ET;
-using UMP.DD;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -52,4 +52,6 @@ public enum CurrencyEnum
 
     [EnumName("活动1升级所需")]
     SprintActProp1 = 901,
+    MeritPoints,
+    Metal,
 }

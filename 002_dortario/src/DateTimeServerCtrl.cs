@@ -138,10 +138,10 @@ public class DateTimeServerCtrl : BaseCtrl
     /// <param name="targetTimestamp">目标时间</param>
     /// <param name="lang">格式语言</param>
     /// <returns></returns>
-    public string GetRemainingTimeString(long targetTimestamp, Language lang = Language.NONE)
+    public string GetRemainingTimeString(long targetTimestamp, Language lang = Language.Default)
     {
         var remainderTimeSpan = targetTimestamp - TimeStamp;
-        var remainingTime = TimeFormatUtils.ToString(remainderTimeSpan, TimeUnit.D, lang);
+        var remainingTime = TimeFormatUtils.ToString(remainderTimeSpan, TimeUnit.Day, lang);
         return remainingTime;
     }
     /// <summary>

@@ -1054,8 +1054,8 @@ public partial class Device : GameObjectPoolItem, IClickable
             case TerrainUpgradeType.DeviceSpeedAdd:
                 UpdateProcessingDuration();
                 break;
-            case TerrainUpgradeType.DeviceProfit:
-            case TerrainUpgradeType.AllDeviceProfit:
+            case TerrainUpgradeType.DeviceIncomeAdd:
+            case TerrainUpgradeType.GlobalIncomeAdd:
                 UpdateProfit();
                 break;
             default:

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Crosstales;
 using Dortario.Framework;
-using ManagerCfg;
 using Sirenix.Utilities;
 using UnityEngine;
-using AdventurerType = dortario.game.AdventurerType;
 
 /// <summary>
 /// Static lookup over equipment configuration. Init must run exactly once before any getter; a
@@ -283,7 +281,7 @@ public static class DeviceCfgHelper
             return string.Empty;
         }
 
-        return GameEntity.LanguageCtrl.GetById( deviceTableCfg.Name , Language.defaultlanguage );
+        return GameEntity.LanguageCtrl.GetById( deviceTableCfg.Name , Language.Default );
     }
 
     public static string GetDeviceTableNameByDeviceId(int deviceId)

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System;
 using static DG.Tweening.Plugins.Core.PathCore.Path;
-using cfg;
 using DG.Tweening.Plugins.Options;
 
 /// <summary>

@@ -1,7 +1,7 @@
 using ET;
 using Dortario.Framework;
+using DarkRoom.Game;
 using Dortario.Game.Battle;
-using Dortario.Game.Dungeon;
 using UnityEngine;
 
 public class Dungeon2BattleWorld : BattleWorld
@@ -243,7 +243,7 @@ public class Dungeon2BattleWorld : BattleWorld
 
     public override async ETTask EndBattle(BattleResult result)
     {
-        if (result == BattleResult.Win)
+        if (result == BattleResult.PlayerWin)
         {
             // Only a win on the last monster ends the dungeon; any earlier win chains into the
             // next fight, and any non-win ends it at once.

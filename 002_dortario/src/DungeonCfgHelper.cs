@@ -116,7 +116,7 @@ public static class DungeonCfgHelper
             return true;
         }
         if (dungeonID == ArenaCfgHelper.ARENA_DUNGEON_ID)
-            GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args2(GameEvent.Event_GamePropsNotEnough, 7, num - curNum));
+            GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args2(GameEventDefines.Event_GamePropsNotEnough, 7, num - curNum));
         return false;
     }
     public static int GetDailyNaturalTicketUplimit(int dungeonId)

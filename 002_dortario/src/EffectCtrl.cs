@@ -11,7 +11,7 @@ public class EffectCtrl : BaseCtrl
     /// </summary>
     public Transform Root(bool isUIFx)
     {
-        return isUIFx ? GameEntity.UICtrl.GetGroupNode(UIGroupEnum.Top) : transform;
+        return isUIFx ? GameEntity.UICtrl.GetGroupNode(UIGroupEnum.Effect) : transform;
     }
 
     /// <summary>

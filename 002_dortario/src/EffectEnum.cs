@@ -45,5 +45,10 @@ public enum EffectEnum
     FlowerGodShowUp = 67,
 
     [EnumName("生产装置升级")]
-    DeviceUpgrade = 68
+    DeviceUpgrade = 68,
+    HarvestAppleEffect,
+    Dust_21,
+    GuideFade,
+    Archer_Attack,
+    Bear_Trail,
 }

@@ -106,7 +106,7 @@ public class EmailCtrl : BaseCtrl
         }
         else Debug.LogError($"GetRemoteEmailData fail:{errorInfo}");
 
-        GameEntity.EventCtrl.TriggerEvent(GameEventPath.Event_OnEmailStateChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Event_OnEmailStateChange);
     }
 
     /// <summary>
@@ -264,7 +264,7 @@ public class EmailCtrl : BaseCtrl
         if (sortEmail)
             SortEmail();
         if (fireEvent)
-            GameEntity.EventCtrl.TriggerEvent(GameEventPath.Event_OnEmailStateChange);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Event_OnEmailStateChange);
     }
 
     public void SetEmailState(string emailUID, EmailStateEnum emailStateEnumNew, bool fireEvent = true,bool sortEmail = true, bool deleteEmail = false)
@@ -295,7 +295,7 @@ public class EmailCtrl : BaseCtrl
             return;
         }
         SortEmail();
-        GameEntity.EventCtrl.TriggerEvent(GameEventPath.Event_OnEmailStateChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Event_OnEmailStateChange);
     }
 
     public void ClearRewardCache()
@@ -395,7 +395,7 @@ public class EmailCtrl : BaseCtrl
             return;
         }
         SortEmail();
-        GameEntity.EventCtrl.TriggerEvent(GameEventPath.Event_OnEmailStateChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Event_OnEmailStateChange);
     }
 
     /// <summary>
@@ -652,9 +652,9 @@ public class EmailCtrl : BaseCtrl
          // strings.
          mailData.Multilingual[(int)currentLanguage] = new MultilingualData
         {
-            Title = GameEntity.LanguageCtrl.GetById(LanguageKeys.LocalMail_2, Language.CH),
-            Content = GameEntity.LanguageCtrl.GetById(LanguageKeys.LocalMail_1, Language.CH),
-            Inscribe = GameEntity.LanguageCtrl.GetById(LanguageKeys.LocalMail_3, Language.CH)
+            Title = GameEntity.LanguageCtrl.GetById(LanguageKeys.LocalMail_2, Language.ChineseSimplified),
+            Content = GameEntity.LanguageCtrl.GetById(LanguageKeys.LocalMail_1, Language.ChineseSimplified),
+            Inscribe = GameEntity.LanguageCtrl.GetById(LanguageKeys.LocalMail_3, Language.ChineseSimplified)
         };
         
         return mailData;

@@ -1,7 +1,6 @@
 using System;
 using BehaviorDesigner.Runtime.Tasks;
 using ET;
-using Febucci.UI.Core.Parsing;
 using Dortario.Framework;
 using Pathfinding;
 using UnityEngine;
@@ -141,7 +140,7 @@ public class Employee : HumanoidBase
         // the closest reachable border point.
         base.Go(position);
 
-        PlayAnimation(IsPickUpProduct ? CharacterAnim.Run_Product : CharacterAnim.Run, true);
+        PlayAnimation(IsPickUpProduct ? CharacterAnim.Walk_HandsUp : CharacterAnim.Walk, true);
     }
     #endregion
 
@@ -273,7 +272,7 @@ public class Employee : HumanoidBase
         {
             SetEmployeeMoveSpeed();
         }
-        else if (upgradeType == TerrainUpgradeType.ProductionEfficiencyAdd || upgradeType == TerrainUpgradeType.ProductionOutputAdd)
+        else if (upgradeType == TerrainUpgradeType.DeviceSpeedAdd || upgradeType == TerrainUpgradeType.ProductionOutputAdd)
         {
             if (EmployeeType == EmployeeType.Production && TryGetModule<ProductionModule>(out var productionModule))
             {

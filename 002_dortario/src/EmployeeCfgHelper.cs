@@ -28,7 +28,7 @@ public static class EmployeeCfgHelper
         var cfg = GetEmployeeCfg(employeeId);
         if (cfg == null) return string.Empty;
         var roleCfg = RoleCfgHelper.GetRoleCfg(cfg.RoleId);
-        return GameEntity.LanguageCtrl.GetById(roleCfg.Name, Language.Translation);
+        return GameEntity.LanguageCtrl.GetById(roleCfg.Name, Language.Default);
     }
     public static float GetEmployeeMoveSpeed(int employeeId)
     {

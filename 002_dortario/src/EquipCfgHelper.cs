@@ -140,6 +140,6 @@ public static class EquipCfgHelper
             return string.Empty;
         
         // Names are always resolved in zh_cn whatever the current language is.
-        return GameEntity.LanguageCtrl.GetById(cfg.Name, Language.zh_cn);
+        return GameEntity.LanguageCtrl.GetById(cfg.Name, Language.ChineseSimplified);
     }
 }

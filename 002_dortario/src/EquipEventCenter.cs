@@ -5,7 +5,7 @@ using Dortario.Framework;
 /// </summary>
 public class EquipEventCenter : MonoEventBinder
 {
-    [EventBinding(GameEventPath.Equip_SlotEquip_Change)]
+    [EventBinding(GameEventDefines.Equip_SlotEquip_Change)]
     void OnEquipDataChange(BaseEventArgs args)
     {
         BattleCfgHelper.RefreshPlayerBattleInfo();

@@ -3,7 +3,6 @@ using _root = global::dortario.game;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Lorbelio.Framework;
 using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;

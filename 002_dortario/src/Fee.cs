@@ -74,7 +74,7 @@ public class Fee : GameObjectPoolItem,IClickable
     /// </summary>
     public void OnClick()
     {
-        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3(GameEventNames.Event_OnFee,PropsIdEnum.Coin,m_FeeNum,(Vector2)transform.position));
+        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3(GameEventDefines.Event_OnFee,PropsIdEnum.Coin,m_FeeNum,(Vector2)transform.position));
         Hide();
     }
 }

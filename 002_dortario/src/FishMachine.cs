@@ -1,5 +1,4 @@
 using System;
-using AsyncAwaitUtil;
 using ET;
 using UnityEngine;
 

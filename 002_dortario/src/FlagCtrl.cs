@@ -19,7 +19,7 @@ public class FlagCtrl : BaseCtrl
             if (_uiSelectFlagId != value)
             {
                 _uiSelectFlagId = value;
-                GameEntity.EventCtrl.TriggerEvent(GameEventNames.Flag_UISelectFlag_Change);
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Flag_UISelectFlag_Change);
             }
         }
     }
@@ -67,7 +67,7 @@ public class FlagCtrl : BaseCtrl
 
         if (hasUnlockFlag)
         {
-            GameEntity.EventCtrl.TriggerEvent(GameEventNames.Flag_Unlock_Batch);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Flag_Unlock_Batch);
         }
     }
 
@@ -80,7 +80,7 @@ public class FlagCtrl : BaseCtrl
         }
 
         GameEntity.DataCtrl.Flag.UnlockFlag(flagId);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventNames.Flag_Unlock, flagId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Flag_Unlock, flagId));
     }
 
     /// <summary>
@@ -95,7 +95,7 @@ public class FlagCtrl : BaseCtrl
         }
 
         GameEntity.DataCtrl.Flag.SetUsingFlag(flagId);
-        GameEntity.EventCtrl.TriggerEvent(GameEventNames.Flag_UsingFlag_Change);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Flag_UsingFlag_Change);
     }
 
     /// <summary>
@@ -111,7 +111,7 @@ public class FlagCtrl : BaseCtrl
         }
 
         GameEntity.DataCtrl.Flag.AddLv(1);
-        GameEntity.EventCtrl.TriggerEvent(GameEventNames.Flag_Lv_Change);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Flag_Lv_Change);
     }
 
     /// <summary>
@@ -127,6 +127,6 @@ public class FlagCtrl : BaseCtrl
         }
         
         GameEntity.DataCtrl.Flag.AddRank(1);
-        GameEntity.EventCtrl.TriggerEvent(GameEventNames.Flag_Rank_Change);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Flag_Rank_Change);
     }
 }

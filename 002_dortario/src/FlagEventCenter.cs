@@ -13,9 +13,9 @@ public class FlagEventCenter : MonoEventBinder
     /// <summary>
     /// Any change to level, rank or the flag in use affects battle stats, so they are rebuilt.
     /// </summary>
-    [EventBinding(GameEventNames.Flag_Lv_Change)]
-    [EventBinding(GameEventNames.Flag_Rank_Change)]
-    [EventBinding(GameEventNames.Flag_UsingFlag_Change)]
+    [EventBinding(GameEventDefines.Flag_Lv_Change)]
+    [EventBinding(GameEventDefines.Flag_Rank_Change)]
+    [EventBinding(GameEventDefines.Flag_UsingFlag_Change)]
     private void OnFlagDataChange(BaseEventArgs args)
     {
         BattleCfgHelper.RefreshPlayerBattleInfo();

@@ -39,7 +39,7 @@ public class FlipBoxDataService
     {
         data.TodayFlipTime = 0;
         data.LastFlipTime = DateTime.MinValue.ToTimeStramp();
-        GameEntity.EventCtrl.TriggerEvent(GameEventNames.FlipBox_DailyTimeRecover);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.FlipBox_DailyTimeRecover);
     }
 
     public Timestamp GetLastFlipTime()

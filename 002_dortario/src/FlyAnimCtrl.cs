@@ -19,7 +19,7 @@ public class FlyAnimCtrl : BaseCtrl
     {
         //创建对象池
         GameEntity.GameObjectPool.AddNewPool(FLY_PROP_ANIM, "Assets/ResBundles/Prefabs/UI/UIImageFlyAnim.prefab", int.MaxValue,
-            PoolIsFullGetStrategy.GetItemWhenFull, PoolAutoClearType.None);
+            PoolIsFullGetStrategy.ReturnFirst, PoolAutoClearType.Never);
     }
 
     #region 实物属性飞出动画对象池
@@ -173,7 +173,7 @@ public class FlyAnimCtrl : BaseCtrl
         var item = await GetPieceItem();
         // A pooled item may come back with an old parent or transform, so it is moved to the top
         // of the group node and reset before it plays.
-        item.transform.SetParent(GameEntity.UICtrl.GetGroupNode(UIGroupEnum.NotA_700));
+        item.transform.SetParent(GameEntity.UICtrl.GetGroupNode(UIGroupEnum.Effect));
         item.transform.SetAsLastSibling();
         item.transform.localPosition = Vector3.zero;
         item.transform.localRotation = Quaternion.identity;
@@ -193,7 +193,7 @@ public class FlyAnimCtrl : BaseCtrl
         // Same reset as for pieces: reparent, put it on top, and zero the transform before
         // playing.
         var item = await GetDelayFlyItem();
-        item.transform.SetParent(GameEntity.UICtrl.GetGroupNode(UIGroupEnum.NotA_700));
+        item.transform.SetParent(GameEntity.UICtrl.GetGroupNode(UIGroupEnum.Effect));
         item.transform.SetAsLastSibling();
         item.transform.localPosition = Vector3.zero;
         item.transform.localRotation = Quaternion.identity;
@@ -212,7 +212,7 @@ public class FlyAnimCtrl : BaseCtrl
         UIImgFlyItem item;
         if (m_PropsCollectingItemPool.Count == 0)
         {
-            var UINode = GameEntity.UICtrl.GetGroupNode(UIGroupEnum.NotA_700);
+            var UINode = GameEntity.UICtrl.GetGroupNode(UIGroupEnum.Effect);
             item = await GameEntity.UICtrl.CreateElement<UIImgFlyItem>(UINode, "Assets/ResBundles/Prefabs/UI/Common/UIImgFlyItem.prefab");
         }
         else
@@ -229,7 +229,7 @@ public class FlyAnimCtrl : BaseCtrl
         UIPrefabFlyItem item;
         if (m_PrefabFlyItemPool.Count == 0)
         {
-            var UINode = GameEntity.UICtrl.GetGroupNode(UIGroupEnum.NotA_700);
+            var UINode = GameEntity.UICtrl.GetGroupNode(UIGroupEnum.Effect);
             item = await GameEntity.UICtrl.CreateElement<UIPrefabFlyItem>(UINode, "Assets/ResBundles/Prefabs/UI/Common/UIPrefabFlyItem.prefab");
         }
         else
@@ -246,7 +246,7 @@ public class FlyAnimCtrl : BaseCtrl
         UIDropItem item;
         if (m_DropItemsPool.Count == 0)
         {
-            var UINode = GameEntity.UICtrl.GetGroupNode(UIGroupEnum.NotA_700);
+            var UINode = GameEntity.UICtrl.GetGroupNode(UIGroupEnum.Effect);
             item = await GameEntity.UICtrl.CreateElement<UIDropItem>(UINode, "Assets/ResBundles/Prefabs/UI/Common/UIDropItem.prefab");
         }
         else
@@ -263,7 +263,7 @@ public class FlyAnimCtrl : BaseCtrl
         UIPieceFlyItem item;
         if (m_PieceItemsPool.Count == 0)
         {
-            var UINode = GameEntity.UICtrl.GetGroupNode(UIGroupEnum.NotA_700);
+            var UINode = GameEntity.UICtrl.GetGroupNode(UIGroupEnum.Effect);
             item = await GameEntity.UICtrl.CreateElement<UIPieceFlyItem>(UINode, "Assets/ResBundles/Prefabs/UI/Common/UIPieceFlyItem.prefab");
         }
         else
@@ -280,7 +280,7 @@ public class FlyAnimCtrl : BaseCtrl
         UIDelayFlyItem item;
         if (m_DelayFlyItemPool.Count == 0)
         {
-            var UINode = GameEntity.UICtrl.GetGroupNode(UIGroupEnum.NotA_700);
+            var UINode = GameEntity.UICtrl.GetGroupNode(UIGroupEnum.Effect);
             item = await GameEntity.UICtrl.CreateElement<UIDelayFlyItem>(UINode, "Assets/ResBundles/Prefabs/UI/Common/UIDelayFlyItem.prefab");
         }
         else

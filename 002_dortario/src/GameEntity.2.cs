@@ -4,14 +4,13 @@ using EasyPoolKit;
 using Dortario.Framework;
 using Dortario.Game;
 using UnityEngine;
-using Utilities;
 
 /// <summary>
 /// Static service locator for every subsystem. Each property is filled once from Awake through
 /// GetCtrlByType and stays null until then, so nothing may read these before this object has
 /// awoken.
 /// </summary>
-public class GameEntity : Entity
+public partial class GameEntity : Entity
 {
     /// <summary>
     /// 音频

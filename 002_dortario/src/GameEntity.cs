@@ -1,11 +1,7 @@
 using Dortario.Framework;
 using UnityEngine;
 using UnityEngine.UI;
-using AsyncAwaitUtil;
 using Dortario.PB;
-using Framework;
-using AOT;
-using UnityEngine.Assertions;
 using UnityEngine.Rendering.Universal;
 using UnityEngine.Rendering;
 using Google.Protobuf.Collections;
@@ -13,12 +9,8 @@ using Google.Protobuf.Reflection;
 using DG.Tweening;
 using MoreMountains.Feedbacks;
 using EasyPoolKit;
-using UIProgressBarComponents;
 using Coffee.UIExtensions;
-using UIShadow;
-using Crosstales.RTVoice.Model.Enum;
 using Dortario.Game;
-using Dortario.Game.Camera;
 using Dortario.Game.Order;
 
 // ReSharper disable InconsistentNaming
@@ -32,7 +24,7 @@ public partial class GameEntity
     {
         #region 场景加载
       
-        [EventBinding(EventBindingName.LoadTerrain_OnLoadDone)]
+        [EventBinding(GameEventDefines.LoadTerrain_OnLoadDone)]
         private void OnFinishLoadScene(BaseEventArgs args)
         {
             // Camera args for the current terrain are registered before CameraCtrl.InitCtrl, so
@@ -94,7 +86,7 @@ public partial class GameEntity
             GameSceneCtrl.InvokeOnFinishLoadAction(SceneType.Terrain);
         }
 
-        [EventBinding(EventBindingName.LoadTerrain_OnStartLoad)]
+        [EventBinding(GameEventDefines.LoadTerrain_OnStartLoad)]
         private void OnStartLoad(BaseEventArgs args)
         {
             if (args is not EventArgsOne<bool> argsOne) return;
@@ -124,7 +116,7 @@ public partial class GameEntity
 
         #region 离线或活动结算收益
 
-        [EventBinding(EventBindingName.Event_ResumeFromOffline)]
+        [EventBinding(GameEventDefines.Event_ResumeFromOffline)]
         private void ResumeFromOffline(BaseEventArgs args)
         {
             if (args is not EventArgsOne<double> argsOne) return; 
@@ -147,7 +139,7 @@ public partial class GameEntity
         
         #region 主场景切换
 
-        [EventBinding(EventBindingName.Event_MainTerrain_Change)]
+        [EventBinding(GameEventDefines.Event_MainTerrain_Change)]
         private void OnMainTerrainChange(BaseEventArgs args)
         {
             DataCtrl.TerrainData.ClearMonsterClickTimes();
@@ -156,8 +148,8 @@ public partial class GameEntity
         #endregion
 
         #region 飞金币动效
-        [EventBinding(EventBindingName.Event_ClickMonster)]
-        [EventBinding(EventBindingName.Event_OnFee)]
+        [EventBinding(GameEventDefines.Event_ClickMonster)]
+        [EventBinding(GameEventDefines.Event_OnFee)]
         private void OnFee(BaseEventArgs args)
         {
             // Both the monster click and the fee event must send (prop id, amount, position); the
@@ -188,7 +180,7 @@ public partial class GameEntity
         #region 商店充值
 
         // 商店购买教练：穿上衣服
-        [EventBinding(EventBindingName.Event_Store_PurchaseCoach_Succ)]
+        [EventBinding(GameEventDefines.Event_Store_PurchaseCoach_Succ)]
         private void onPurchaseCoachSucc(BaseEventArgs args)
         {
             Terrain.CreateOfflineManagerInTerrain(true).Coroutine();
@@ -203,26 +195,26 @@ public partial class GameEntity
         // 购买永久双倍资源 更新
         // 购买满级圆桌或经理，有更新（教练和技能在逻辑上有绑定）
         // 购买双倍广告次数、三倍广告次数，无需更新(新手礼包、周末巅峰、高级通行证)，依赖广告次数的永久buff由Event_Ad_Measure_Change驱动更新
-        [EventBinding(EventBindingName.AD_OnlineRevenueOpen)]
-        [EventBinding(EventBindingName.AD_OnlineRevenueOver)]
-        [EventBinding(EventBindingName.Event_Store_ForeverDoubleRevenue_Purchase_Succ)]
-        [EventBinding(EventBindingName.Event_Store_QuadrupleRevenue_Purchase_Succ)]
-        [EventBinding(EventBindingName.Event_Store_DoubleRevenuePayInDiamond_Exchange_Succ)]
-        [EventBinding(EventBindingName.Event_Store_DoubleRevenuePayInDiamond_CountDown_End)]
-        [EventBinding(EventBindingName.Blueprint_Gear_DressedChange)]
-        [EventBinding(EventBindingName.Blueprint_ShopRank_Change)]
+        [EventBinding(GameEventDefines.AD_OnlineRevenueOpen)]
+        [EventBinding(GameEventDefines.AD_OnlineRevenueOver)]
+        [EventBinding(GameEventDefines.Event_Store_ForeverDoubleRevenue_Purchase_Succ)]
+        [EventBinding(GameEventDefines.Event_Store_QuadrupleRevenue_Purchase_Succ)]
+        [EventBinding(GameEventDefines.Event_Store_DoubleRevenuePayInDiamond_Exchange_Succ)]
+        [EventBinding(GameEventDefines.Event_Store_DoubleRevenuePayInDiamond_CountDown_End)]
+        [EventBinding(GameEventDefines.Blueprint_Gear_DressedChange)]
+        [EventBinding(GameEventDefines.Blueprint_ShopRank_Change)]
         private void OnTotalIncomeAdditionMayChange(BaseEventArgs args)
         {
             // Each bound event is passed on as one TotalIncomeAdditionMayChange, so listeners
             // recompute the total bonus from a single event.
-            EventCtrl.TriggerEvent(EventBindingName.TotalIncomeAdditionMayChange);
+            EventCtrl.TriggerEvent(GameEventDefines.TotalIncomeAdditionMayChange);
         }
         
         #endregion
         
         #region 活动场景收益相关 经理或者圆桌等级提升；切换活动；购买双倍buff
         // 经理或者圆桌等级提升
-        [EventBinding(EventBindingName.Manager_Lv_Change)]
+        [EventBinding(GameEventDefines.Manager_Lv_Change)]
         private void OnManagerLvChange(BaseEventArgs args)
         {
             // Manager level changes matter here only inside an activity scene.
@@ -244,7 +236,7 @@ public partial class GameEntity
                 // ignored.
                 if (managerType is ManagerType.Ordinary or ManagerType.Middle)
                 {
-                    EventCtrl.TriggerEvent(EventBindingName.TotalIncomeAdditionMayChange);
+                    EventCtrl.TriggerEvent(GameEventDefines.TotalIncomeAdditionMayChange);
                 }
             }
         }
@@ -252,7 +244,7 @@ public partial class GameEntity
         
         #region 全五星引导
 
-        [EventBinding(EventBindingName.UnlockTerrain)]
+        [EventBinding(GameEventDefines.UnlockTerrain)]
         private void OnUnlockTerrain(BaseEventArgs args)
         {
             if (args is EventArgsOne<int> argsOne)
@@ -266,7 +258,7 @@ public partial class GameEntity
                 FiveStarGuide.CheckCanShowFiveStar();
             }
         }
-        [EventBinding(EventBindingName.Pet_GetNew)]
+        [EventBinding(GameEventDefines.Pet_GetNew)]
         private void OnGetNewPet(BaseEventArgs args)
         {
             if (args is EventArgsOne<int> argsOne)
@@ -280,7 +272,7 @@ public partial class GameEntity
             }
         }
 
-        [EventBinding(EventBindingName.Blueprint_Gear_Add)]
+        [EventBinding(GameEventDefines.Blueprint_Gear_Add)]
         private void OnGetNewGear(BaseEventArgs args)
         {
             if (args is EventArgsOne<int> argsOne)
@@ -296,13 +288,13 @@ public partial class GameEntity
             }
         }
         
-        [EventBinding(EventBindingName.Event_OnDeviceBuild)]
+        [EventBinding(GameEventDefines.Event_OnDeviceBuild)]
         private void OnUnlockDevice(BaseEventArgs args)
         {
             FiveStarGuide.CheckCanShowFiveStar();
         }
         
-        [EventBinding(EventBindingName.Event_OnDeviceUpgradeLvl)]
+        [EventBinding(GameEventDefines.Event_OnDeviceUpgradeLvl)]
         private void OnDeviceUpgrade(BaseEventArgs args)
         {
             if (args is EventArgsOne<int> argsOne)
@@ -352,7 +344,7 @@ public partial class GameEntity
 
         #region 日期切换
 
-        [EventBinding(EventBindingName.Event_Time_Day_Change)]
+        [EventBinding(GameEventDefines.Event_Time_Day_Change)]
         private void OnChangeNextDay(BaseEventArgs args)
         {
             // Daily resets for every system run together on the client day change; a new system
@@ -409,7 +401,7 @@ public partial class GameEntity
             Supervisor.NewDay();
         }
 
-        [EventBinding(EventBindingName.Event_Time_Week_Change)]
+        [EventBinding(GameEventDefines.Event_Time_Week_Change)]
         private void OnChangeNectWeek(BaseEventArgs args)
         {
             // Weekly resets follow the client clock; the server-time week event below resets only
@@ -426,13 +418,13 @@ public partial class GameEntity
             WorldBoss.ClearWeekData();
         }
         
-        [EventBinding(EventBindingName.DateTimeServer_Day_Change)]
+        [EventBinding(GameEventDefines.UTC_Day_Change)]
         private void OnChangeNextDay_ServerTime(BaseEventArgs args)
         {
 
         }
         
-        [EventBinding(EventBindingName.DateTimeServer_Week_Change)]
+        [EventBinding(GameEventDefines.UTC_Week_Change)]
         private void OnChangeNectWeek_ServerTime(BaseEventArgs args)
         {
             ThirdChannelPay.ResetWeeklyData();

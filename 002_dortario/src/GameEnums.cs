@@ -124,6 +124,7 @@ public enum TerrainUpgradeType
     RawmaterialSpeedAdd = 8,
     WarehouseCapacityAdd = 9,
     AddEmployeeAndAddAdventure = 10,
+    ProductionOutputAdd,
 }
 
 public enum ThanksgivingState

@@ -4,7 +4,7 @@ using Dortario.Framework;
 using UnityEngine;
 using UnityEngine.UI;
 
-[UIWindowConfigBinding(UIWindowConfigEnum.GameLoadingWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.GameLoadingWindow)]
 public class GameLoadingWindow : UIWindow
 {
     [UIViewBinding] private uiGameLoadingWindow ui;

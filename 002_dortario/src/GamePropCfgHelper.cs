@@ -204,7 +204,7 @@ public class GamePropCfgHelper
         {
             return "";
         }
-         return GameEntity.LanguageCtrl.GetById(cfg.name, Language.None);
+         return GameEntity.LanguageCtrl.GetById(cfg.name, Language.Default);
      }
 
     public static string GetPropDesc(int propID)
@@ -214,7 +214,7 @@ public class GamePropCfgHelper
         {
             return "";
         }
-        return GameEntity.LanguageCtrl.GetById(cfg.desc, Language.None);
+        return GameEntity.LanguageCtrl.GetById(cfg.desc, Language.Default);
     }
 
     public static string GetFinalPropDesc(int propId)
@@ -230,11 +230,11 @@ public class GamePropCfgHelper
         if (cfg.id == 1002)
         {
             string val = string.Format("{0}%", cfg.PropParams2[0]);
-            desc = string.Format(GameEntity.LanguageCtrl.GetById(cfg.desc, Language.None), val);
+            desc = string.Format(GameEntity.LanguageCtrl.GetById(cfg.desc, Language.Default), val);
         }
         else
         {
-            desc = GameEntity.LanguageCtrl.GetById(cfg.desc, Language.None);
+            desc = GameEntity.LanguageCtrl.GetById(cfg.desc, Language.Default);
         }
         return desc;
     }
@@ -246,7 +246,7 @@ public class GamePropCfgHelper
         { 
             return "";
         }
-        return GameEntity.LanguageCtrl.GetById(cfg.gainDesc, Language.None);
+        return GameEntity.LanguageCtrl.GetById(cfg.gainDesc, Language.Default);
     }
 
     public static int[] GetPropParams(int propID)

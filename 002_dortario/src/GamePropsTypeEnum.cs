@@ -45,5 +45,10 @@ public enum GamePropsTypeEnum
     CurrencyTimeIncome_TimeText = 101,
     RolePiece = 102, // 角色碎片
     SupervisorPiece = 110, // 飞船角色碎片
-    None =999
+    None =999,
+    ActivityCurrency,
+    ActivityPoint,
+    ActRankIntegral,
+    StoreToken,
+    UnlockParam,
 }

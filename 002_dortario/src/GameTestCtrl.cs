@@ -1,6 +1,5 @@
 using Dortario.Framework;
 using UnityEngine;
-using UnityEngine.Serialization;
 
 #if !UNITY_EDITOR
 using OPS.Obfuscator.Attribute;

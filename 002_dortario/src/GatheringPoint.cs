@@ -4,10 +4,8 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using DG.Tweening;
 using ET;
-using ET.Client;
 using Dortario.Framework;
 using Spine.Unity;
-using TriInspector;
 using UnityEngine;
 using UnityEngine.U2D;
 

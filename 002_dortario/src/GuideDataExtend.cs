@@ -3,13 +3,10 @@ using Dortario.Game;
 using Dortario.PB;
 using DG.Tweening;
 using Dortario;
-using Dortario.DataService;
 using Dortario.Framework;
-using SensorToolkit;
 using UnityEngine;
 using Random = UnityEngine.Random;
 using UnityEngine.UI;
-using Device = Dortario.Game.Device;
 
 public static class GuideDataExtend
 {        

@@ -3,6 +3,7 @@ using Google.Protobuf;
 using Dortario.Framework;
 using UnityEngine;
 using UnityEngine.UI;
+using static GameEventDefines;
 
 // <summary>
   /// 新手引导相关事件监听
@@ -105,7 +106,7 @@ using UnityEngine.UI;
       }
     }
 
-    [EventBinding(EventName.AD_OnlineRevenueOpen)]
+    [EventBinding(GameEventDefines.AD_OnlineRevenueOpen)]
     private void OnGetDoubleIncome(BaseEventArgs args)
     {
         GameEntity.GuideCtrl.CheckGuide(GuideCheckType.AfterGetDoubleIncome);
@@ -114,7 +115,7 @@ using UnityEngine.UI;
     /// <summary>
     /// 系统开启后
     /// </summary>
-    [EventBinding(Event_SystemStatus_Change)]
+    [EventBinding(Event_SystemStatus_Unlock)]
     private void OnSystemStatusUnlock(BaseEventArgs args)
     {
       GameEntity.GuideCtrl.CheckGuide(GuideCheckType.UnlockSystem);
@@ -165,7 +166,7 @@ using UnityEngine.UI;
     /// 探索领地状态变化
     /// </summary>
     /// <param name="args"></param>
-    [EventBinding(EventName.ActivityTerrain_StateChange)]
+    [EventBinding(GameEventDefines.ActivityTerrain_StateChange)]
     private void OnActivityTerrainStateChange(BaseEventArgs args)
     {
       GameEntity.GuideCtrl.CheckGuide(GuideCheckType.ActivityTerrainState);
@@ -174,7 +175,7 @@ using UnityEngine.UI;
     /// <summary>
     /// 老虎机排名活动状态
     /// </summary>
-    [EventBinding(EventName.Event_OnSlotMachine_RankDuringChange)]
+    [EventBinding(GameEventDefines.Event_OnSlotMachine_RankDuringChange)]
     private void OnSlotMachineRankDuingChange(BaseEventArgs args)
     {
       GameEntity.GuideCtrl.CheckGuide(GuideCheckType.ActTimedRankingActivityState);
@@ -183,7 +184,7 @@ using UnityEngine.UI;
     /// <summary>
     /// 探索区域5Boss击败
     /// </summary>
-    [EventBinding(EventName.ActivityTerrain_ChallengBossVictory)]
+    [EventBinding(GameEventDefines.ActivityTerrain_ChallengBossVictory)]
     private void OnActTerrain5BossDefeat(BaseEventArgs args)
     {
       var eventArgs = args as EventArgsOne<int>;
@@ -196,7 +197,7 @@ using UnityEngine.UI;
     /// <summary>
     /// 当前引导任务组的引导结束时
     /// </summary>
-    [EventBinding(EventName.GuideTask_TaskGroup_End)]
+    [EventBinding(GameEventDefines.GuideTask_TaskGroup_End)]
     private void OnGuideTaskGroupEnd(BaseEventArgs args)
     {
       // Ending the task group always removes the hint bubble, including one shown by the
@@ -207,7 +208,7 @@ using UnityEngine.UI;
     /// <summary>
     /// 引导任务组当前引导任务阶段变化
     /// </summary>
-    [EventBinding(EventName.GuideTask_TaskPhase_Change)]
+    [EventBinding(GameEventDefines.GuideTask_TaskPhase_Change)]
     private void OnGuideTaskPhaseChange(BaseEventArgs args)
     {
       GameEntity.GuideCtrl.TryShowGuideTaskBubble();
@@ -227,7 +228,7 @@ using UnityEngine.UI;
     /// <summary>
     /// 主场景/探索场景切换
     /// </summary>
-    [EventBinding(EventName.LoadTerrain_OnStartLoad)]
+    [EventBinding(GameEventDefines.LoadTerrain_OnStartLoad)]
     private void OnMainTerrainChange(BaseEventArgs args)
     {
       // 探索地形中不触发

@@ -8,6 +8,7 @@ using UnityEngine.EventSystems;
 using Event = Spine.Event;
 using Random = UnityEngine.Random;
 using DG.Tweening;
+using static GameEventDefines;
 
 /// <summary>
 /// Scripted rescue scene: two wolves and a vulture attack wood props and an NPC asks for help until
@@ -241,7 +242,7 @@ public class GuideStoryNode1_2 : MonoEventBinder
         }
     }
     
-    [EventBinding(EventName.GuideTask_TaskGroup_Start)]
+    [EventBinding(GameEventDefines.GuideTask_TaskGroup_Start)]
     private void OnTaskGroupStart(BaseEventArgs args)
     {
         InitTaskAutoFollow();

@@ -2,7 +2,6 @@ using Dortario.Framework;
 using ET;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.Serialization;
 
 /// <summary>
 /// Scene controller for story node 1-5: task hints, the magic circle changing into a box, and the

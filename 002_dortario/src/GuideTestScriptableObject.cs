@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using AfterLoadTilemap;
-using Data;
 using Dortario.Framework;
 
 /// <summary>

@@ -1,10 +1,8 @@
 using System;
 using ET;
-using Febucci.UI.Core.Parsing;
 using UnityEngine;
 using Spine.Unity;
 using Spine;
-using Febucci.UI;
 using Pathfinding;
 using Action = System.Action;
 

@@ -231,7 +231,7 @@ public class IAPCtrl : BaseCtrl
             {
                 DeleteVerifyInfo(productId, recepit);
             }
-            GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3(E_Event.Event_OnTradeVerifySuccess, productId, recepit, isReplenish));
+            GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3(GameEventDefines.Event_OnTradeVerifySuccess, productId, recepit, isReplenish));
         }
         else
         {
@@ -250,7 +250,7 @@ public class IAPCtrl : BaseCtrl
             DeleteVerifyInfo(productId, receipt);
             //服务器这边报错了要清除本地数据库重试无效订单
         }
-        GameEntity.EventCtrl.TriggerEvent(EventArgsThree<string, VerifyCode, string>.Create(E_Event.Event_OnTradeVerifyFail, productId, code, receipt));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsThree<string, VerifyCode, string>.Create(GameEventDefines.Event_OnTradeVerifyFail, productId, code, receipt));
     }
     public void AddVerifyInfo(string productId, bool isSubscription, string receipt)
     {

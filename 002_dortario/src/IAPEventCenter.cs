@@ -6,13 +6,13 @@ public class IAPEventCenter : MonoEventBinder
 {
     private string curPurchasingProductId = "";
     private bool isCashPurchase = false;
-    [EventBinding(E_Event.Event_OnIAPInitialized)]
+    [EventBinding(GameEventDefines.Event_OnIAPInitialized)]
     private void OnIAPInitialized(BaseEventArgs args)
     {
         //修复 恢复购买后，再购买可能data在RestorePurchase时序上后于购买，导致周卡状态重置
         GameEntity.Store.CheckAndSetWeeklyCardEndTime();
     }
-    [EventBinding(E_Event.Event_StartTrade)]
+    [EventBinding(GameEventDefines.Event_StartTrade)]
     private void OnStartTrade(BaseEventArgs args)
     {
         if (!(args is EventArgsOne<string> eventArgsOne))
@@ -26,7 +26,7 @@ public class IAPEventCenter : MonoEventBinder
         GameEntity.IAPCtrl.Buy(productId);
     }
 
-    [EventBinding(E_Event.Event_OnTradeSuccess)]
+    [EventBinding(GameEventDefines.Event_OnTradeSuccess)]
     private void OnTradeSuccess(BaseEventArgs args)
     {
         if (!(args is EventArgsThree<string, string, bool> eventArgsThree))
@@ -46,7 +46,7 @@ public class IAPEventCenter : MonoEventBinder
         GameEntity.IAPCtrl.StartPurchaseVerify(productId, isSub, recepit, false);
     }
 
-    [EventBinding(E_Event.Event_OnTradeFail)]
+    [EventBinding(GameEventDefines.Event_OnTradeFail)]
     private void OnTradeFail(BaseEventArgs args)
     {
         if (!(args is EventArgsTwo<int, string> eventArgsTwo))
@@ -62,7 +62,7 @@ public class IAPEventCenter : MonoEventBinder
         GameEntity.EventTrackCtrl.Event(EventTrackType.purchase, "paytag", productId, "status", "false", "usprice", price);
     }
 
-    [EventBinding(E_Event.Event_OnTradeVerifySuccess)]
+    [EventBinding(GameEventDefines.Event_OnTradeVerifySuccess)]
     private void OnTradeVerifySuccess(BaseEventArgs args)
     {
         if (!(args is EventArgsThree<string, string, bool> eventArgsThree))
@@ -111,7 +111,7 @@ public class IAPEventCenter : MonoEventBinder
                 }
             }
         }
-        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args2(E_Event.Event_On_PurchaseSuccessGetReward, productId,StorePriceEnum.Cash));
+        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args2(GameEventDefines.Event_On_PurchaseSuccessGetReward, productId,StorePriceEnum.Cash));
         GameEntity.DataCtrl.SaveData(true, false);
 
         //同步数据之前不能return
@@ -179,7 +179,7 @@ public class IAPEventCenter : MonoEventBinder
 
     private bool isIAPRecoveryThisLogin;  
     
-    [EventBinding(E_Event.Event_On_PurchaseSuccessGetReward)]
+    [EventBinding(GameEventDefines.Event_On_PurchaseSuccessGetReward)]
     public void OnPurchaseSuccessGetReward(BaseEventArgs args)
     {
         if (!(args is EventArgsTwo<string, StorePriceEnum> eventArgsTwo))
@@ -196,9 +196,9 @@ public class IAPEventCenter : MonoEventBinder
             GameEntity.Store.RecordPurchase(productEnum);
         }
         GameEntity.UICtrl.CloseWindow<UIChannelPay>();
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventNames.Store.Event_Store_Buy_Success, productId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Event_Store_Buy_Success, productId));
     }
-    [EventBinding(E_Event.Event_OnTradeVerifyFail)]
+    [EventBinding(GameEventDefines.Event_OnTradeVerifyFail)]
     private void OnTradeVerifyFail(BaseEventArgs args)
     {
         if (args is EventArgsThree<string, VerifyCode,string> eventArgsThree)
@@ -210,7 +210,7 @@ public class IAPEventCenter : MonoEventBinder
         }
     }
 
-    [EventBinding(E_Event.Event_Store_RepeatPurchase)]
+    [EventBinding(GameEventDefines.Event_Store_RepeatPurchase)]
     public void OnRepeatPurchase(BaseEventArgs args)
     {
         if (args is EventArgsOne<int> eventArgsTwo)

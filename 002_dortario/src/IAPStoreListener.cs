@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using GameEntity;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.Purchasing.Extension;
@@ -46,7 +45,7 @@ public class IAPStoreListener : IDetailedStoreListener
         var isSubs = product.definition.type == ProductType.Subscription;
         var receipt = product.receipt;
 
-        EventCtrl.TriggerEvent(GameEventArgsPool.Args3("Event_OnTradeSuccess", id, receipt,
+        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3("Event_OnTradeSuccess", id, receipt,
             isSubs)); //安卓端分发延时支付的发货事件
     }
 
@@ -56,7 +55,7 @@ public class IAPStoreListener : IDetailedStoreListener
         Debug.Log("内购初始化成功");
         controller = _controller;
         extensions = _extensions;
-        EventCtrl.TriggerEvent("Event_OnIAPInitialized");  //内购核心，需要初始化成功,然后分发"内购初始化成功"的事件
+        GameEntity.EventCtrl.TriggerEvent("Event_OnIAPInitialized");  //内购核心，需要初始化成功,然后分发"内购初始化成功"的事件
     }
 
     void IStoreListener.OnInitializeFailed(InitializationFailureReason error) //创建监听  内购系统初始化失败时的回调（IStoreListener的回调函数）
@@ -74,7 +73,7 @@ public class IAPStoreListener : IDetailedStoreListener
     }
     PurchaseProcessingResult IStoreListener.ProcessPurchase(PurchaseEventArgs args)//内购商城交易成功后的回调（IStoreListener的回调函数）
     {
-        TipCtrl.HideTipLoading();//关闭花费体力时的Loading，防止体力开启了Loading
+        GameEntity.TipCtrl.HideTipLoading();//关闭花费体力时的Loading，防止体力开启了Loading
 
         //验证商品的延迟支付状态（检查当前商品是否处于延迟支付状态）
         if (IsPurchasedProductDeferred(args.purchasedProduct)) {
@@ -84,7 +83,7 @@ public class IAPStoreListener : IDetailedStoreListener
         var id = args.purchasedProduct.definition.id;
         var isSubs = args.purchasedProduct.definition.type == ProductType.Subscription;
         var receipt = args.purchasedProduct.receipt;
-        EventCtrl.TriggerEvent(GameEventArgsPool.Args3("Event_OnTradeSuccess", id, receipt,
+        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3("Event_OnTradeSuccess", id, receipt,
             isSubs)); //Unity IAP（内购系统）购买商品时凭证其实已经包含了支付平台的回执，也就是说购买成功后，实际上已经可以直接用这个回执向服务器验证购买了。
         return PurchaseProcessingResult.Complete;
     }
@@ -104,7 +103,7 @@ public class IAPStoreListener : IDetailedStoreListener
                   string.Format(" Purchase failure reason: {0},", failureDescription.reason) +
                   " Purchase failure details: " + failureDescription.message);
 
-        EventCtrl.TriggerEvent(GameEventArgsPool.Args2("Event_OnTradeFail", (int)failureDescription.reason, product.definition.id));
+        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args2("Event_OnTradeFail", (int)failureDescription.reason, product.definition.id));
     }
 
     public bool IsInitialize()  //Unity内购（IAP）系统是否已经完成初始化
@@ -152,7 +151,7 @@ public class IAPStoreListener : IDetailedStoreListener
         Debug.Log(string.Format("Restore purchase :{0}", success));
         if (success)
         {
-            DataCtrl.StoreData.SetRestoredPurchase();
+            GameEntity.DataCtrl.StoreData.SetRestoredPurchase();
         }
         else
         {

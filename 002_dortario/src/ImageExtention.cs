@@ -1,6 +1,5 @@
 using ET;
 using Dortario.Framework;
-using cfg;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

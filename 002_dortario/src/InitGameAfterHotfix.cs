@@ -1,6 +1,5 @@
 using System;
 using ET;
-using Dortario.Aot;
 using Coffee.UIExtensions;
 using UnityEngine;
 using UnityEngine.Rendering.Universal;

@@ -1,4 +1,3 @@
-using Framework;
 using Dortario.Framework;
 using UnityEngine;
 using Spine.Unity;

@@ -5,12 +5,8 @@ using BehaviorDesigner.Runtime.Tasks;
 using ET;
 using Dortario.Framework;
 using Dortario.Game;
-using Dortario.Game.Decoration;
-using Dortario.Game.Building;
 using Dortario.Game.Battle;
-using Dortario.Game.Battle.ActivityMechanic;
 using Dortario.Game.Loot;
-using Dortario.Game.Utils;
 using UnityEngine;
 
 /// <summary>

@@ -12,7 +12,7 @@ using Random = UnityEngine.Random;
 /// <summary>
 /// 主界面
 /// </summary>
-[UIWindowConfigBinding(UILayer.Bottom)]
+[UIWindowConfigBinding((int)UIWindowEnum.MainWindow)]
 public partial class MainWindow : UIWindow
 {
     [UIViewBinding]

@@ -5,7 +5,6 @@ using Google.Protobuf.Collections;
 using Dortario.Framework;
 using Dortario.Game;
 using Dortario.PB;
-using JetBrains.Annotations;
 using UnityEngine;
 
 /// <summary>

@@ -48,7 +48,7 @@ public class NewYearCtrl : BaseCtrl
             // The timer is set up or the data is cleared before listeners hear about the change.
             // Listeners therefore see the new phase's data.
             OnActivityStateChange();
-            GameEntity.EventCtrl.TriggerEvent(EventTypeEnums.NewYear_ActivityStateChange);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.NewYear_ActivityStateChange);
         }
     }
 
@@ -163,7 +163,7 @@ public class NewYearCtrl : BaseCtrl
             }
             else
             {
-                GameEntity.EventCtrl.TriggerEvent(EventTypeEnums.NewYear_CountdownChange);
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.NewYear_CountdownChange);
             }
         });
     }
@@ -238,7 +238,7 @@ public class NewYearCtrl : BaseCtrl
         }
 
         dataService.ClearActivityEndRewardData();
-        GameEntity.EventCtrl.TriggerEvent(EventTypeEnums.NewYear_AcitivityEndRewardGet);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.NewYear_AcitivityEndRewardGet);
     }
 
     /// <summary>
@@ -275,7 +275,7 @@ public class NewYearCtrl : BaseCtrl
         }
 
         dataService.TotalDrawTimes += drawTimes;
-        GameEntity.EventCtrl.TriggerEvent(EventTypeEnums.NewYear_LotteryDrawCountChanged);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.NewYear_LotteryDrawCountChanged);
     }
     
     /// <summary>
@@ -434,7 +434,7 @@ public class NewYearCtrl : BaseCtrl
         // window reports a result.
         GameEntity.Store.PopCommonConfirmWindow(false, payTag, rewardItemList.ToList());
         dataService.SetPackBuyCount(config.Id, dataService.GetPackBuyCount(config.Id) + 1);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventTypeEnums.NewYear_BuyPackSuccess, payTag.ToString()));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.NewYear_BuyPackSuccess, payTag.ToString()));
     }
 
     #endregion
@@ -488,7 +488,7 @@ public class NewYearCtrl : BaseCtrl
         // cap.
         dataService.CurrentLevel = Mathf.Clamp(dataService.CurrentLevel + addLevel, 1,
             NewYearConfigHelper.GetPassMaxLevel());
-        GameEntity.EventCtrl.TriggerEvent(EventTypeEnums.NewYear_PassLevelChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.NewYear_PassLevelChange);
     }
     
     /// <summary>
@@ -504,7 +504,7 @@ public class NewYearCtrl : BaseCtrl
         // Experience is cumulative and capped at the pass maximum. The level is recomputed from
         // the new total afterwards.
         dataService.AllExp = Mathf.Clamp(dataService.AllExp + addExp,  0, NewYearConfigHelper.GetPassMaxExp());
-        GameEntity.EventCtrl.TriggerEvent(EventTypeEnums.NewYear_PassExpChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.NewYear_PassExpChange);
         CheckPassLevelChange();
     }
 
@@ -573,7 +573,7 @@ public class NewYearCtrl : BaseCtrl
         if (addLv <= 0)
             return;
         AddCurrentLevel(addLv);
-        GameEntity.EventCtrl.TriggerEvent(EventTypeEnums.NewYear_PassLevelChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.NewYear_PassLevelChange);
     }
 
     /// <summary>
@@ -591,7 +591,7 @@ public class NewYearCtrl : BaseCtrl
         
         AddReceivedCommonRewardId(level);
         
-        GameEntity.EventCtrl.TriggerEvent(EventTypeEnums.NewYear_GetPassReward);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.NewYear_GetPassReward);
     }
     
     /// <summary>
@@ -647,7 +647,7 @@ public class NewYearCtrl : BaseCtrl
         }
 
         AddReceivedVipRewardId(level);
-        GameEntity.EventCtrl.TriggerEvent(EventTypeEnums.NewYear_GetPassReward);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.NewYear_GetPassReward);
     }
 
     /// <summary>
@@ -726,7 +726,7 @@ public class NewYearCtrl : BaseCtrl
         // Buying exactly the missing experience lifts the player one level through
         // CheckPassLevelChange.
         AddAllExp(needExp);
-        GameEntity.EventCtrl.TriggerEvent(EventTypeEnums.NewYear_BuyPassExp);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.NewYear_BuyPassExp);
         return true;
     }
     
@@ -734,7 +734,7 @@ public class NewYearCtrl : BaseCtrl
     {
         // The premium pass is granted before the confirm window opens.
         dataService.IsVip = true;
-        GameEntity.EventCtrl.TriggerEvent(EventTypeEnums.NewYear_BuyPassVip);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.NewYear_BuyPassVip);
         GameEntity.Store.PopCommonConfirmWindow(true, StoreProductEnum.ws_newyear_pass);
     }
 
@@ -843,7 +843,7 @@ public class NewYearCtrl : BaseCtrl
         // config text must be spelled alike.
         var hasTargetTask = configs.Any(config => taskType.ToString() == config.TaskType);
         if (hasTargetTask)
-            GameEntity.EventCtrl.TriggerEvent(EventTypeEnums.NewYear_TaskUpdate);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.NewYear_TaskUpdate);
     }
 
     /// <summary>
@@ -872,7 +872,7 @@ public class NewYearCtrl : BaseCtrl
         //添加经验值
         AddAllExp(taskConfig.AddExp);
 
-        GameEntity.EventCtrl.TriggerEvent(EventTypeEnums.NewYear_TaskGetReward);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.NewYear_TaskGetReward);
     }
 
     /// <summary>

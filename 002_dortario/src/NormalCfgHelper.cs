@@ -1,8 +1,5 @@
-using Dortario.IO;
 using Dortario.Game;
 using System;
-using Dortario.Sensor.UI;
-using Dortario.Game.Camera;
 using UnityEngine;
 using Dortario.PB;
 

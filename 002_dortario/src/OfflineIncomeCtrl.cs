@@ -1,9 +1,7 @@
 using System;
-using Dortario.Game.OpenRule;
 using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;
-using Constant = Dortario.ConstCfg.Constant;
 
 /// <summary>
 /// Works out offline coin and supervisor upgrade-prop income from the time between leaving and

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Dortario.Game.Order;
-using HotFix_Project.Scripts.BehaviourComponents.TradeEvent;
-using SensorToolkits.Serializable;
 using UnityEngine;
 
 /// <summary>

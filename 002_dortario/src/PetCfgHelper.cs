@@ -231,7 +231,7 @@ public static class PetCfgHelper
     public static string GetPetSkillName(int petId)
     {
         Data_Pet cfg = GetPetCfg(petId);
-        return cfg == null ? string.Empty : GameEntity.LanguageCtrl.GetById(cfg.SkillName, Language.Chinese);
+        return cfg == null ? string.Empty : GameEntity.LanguageCtrl.GetById(cfg.SkillName, Language.ChineseSimplified);
     }
 
     /// <summary>
@@ -241,7 +241,7 @@ public static class PetCfgHelper
     public static string GetPetSkillDesc(int petId)
     {
         Data_Pet cfg = GetPetCfg(petId);
-        return cfg == null ? string.Empty : GameEntity.LanguageCtrl.GetById(cfg.SkillDesc, Language.Chinese);
+        return cfg == null ? string.Empty : GameEntity.LanguageCtrl.GetById(cfg.SkillDesc, Language.ChineseSimplified);
     }
 
     /// <summary>
@@ -455,7 +455,7 @@ public static class PetCfgHelper
     public static string GetChestName(int chestId)
     {
         Data_Pet_Chest cfg = GetPetChestCfg(chestId);
-        return cfg == null ? string.Empty : GameEntity.LanguageCtrl.GetById(cfg.Name, Language.Chinese);
+        return cfg == null ? string.Empty : GameEntity.LanguageCtrl.GetById(cfg.Name, Language.ChineseSimplified);
     }
 
 

@@ -12,7 +12,7 @@ public static class PrintDataExtend
             Quality = (EquipQuality)printData.Quality
         };
         // Stored quality 0 (ItemNone) falls back to the configured quality for the blueprint.
-        if (info.Quality == EquipQuality.ItemNone)
+        if (info.Quality == EquipQuality.None)
         {
             info.Quality = BlueprintCfgHelper.GetPrintQuality(info.BlueprintId);
         }

@@ -68,7 +68,7 @@ public class ProductPreferCtrl : BaseCtrl
     private void ChangeState(ProductPreferStateEnum stateEnum)
     {
         GameEntity.DataCtrl.ProductPrefer.SetProductPreferStateEnum(stateEnum);
-        GameEntity.EventCtrl.TriggerEvent(EventCtrl.Event_ProductPrefer_StateChange);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Event_ProductPrefer_StateChange);
     }
 
     private void AddCountDownTimer()
@@ -113,7 +113,7 @@ public class ProductPreferCtrl : BaseCtrl
             }
         }
         
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventCtrl.Event_ProductPrefer_CountDown, time));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Event_ProductPrefer_CountDown, time));
     }
 
     /// <summary>

@@ -1,14 +1,11 @@
 using System.Collections.Generic;
-using Constant;
 using ET;
 using Dortario.Framework;
-using JetBrains.Annotations;
 using Spine;
 using Spine.Unity;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using CommonUI.HeadBar;
 
 /// <summary>
 /// Worker that gathers raw materials at one gathering point, stacks them on itself and unloads them

@@ -12,7 +12,7 @@ public class Prograss : MonoBehaviour
         // The full size is captured once, so every percent scales from it and not from the current
         // size.
         initialVec = new Vector2(prograss.rect.width, prograss.rect.height);
-        if (prograssDirection == PrograssDirection.Left2Right)
+        if (prograssDirection == PrograssDirection.LeftToRight)
         {
             // A left pivot and zero-x anchors keep the left edge fixed while the width changes.
             prograss.pivot = new Vector2(0, prograss.pivot.y);
@@ -30,7 +30,7 @@ public class Prograss : MonoBehaviour
     {
         float x = initialVec.x,
             y = initialVec.y;
-        if (prograssDirection == PrograssDirection.Left2Right)
+        if (prograssDirection == PrograssDirection.LeftToRight)
         {
             // Only the width scales. With a start width of 200, a percent of 0.25 gives 50. Other
             // directions keep the full size.

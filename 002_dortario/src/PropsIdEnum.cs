@@ -458,4 +458,9 @@ public enum PropsIdEnum
     Act9_ManagerPiece7,
     Act9_ManagerPiece8,
     Act9_DrawCoin = 9801,
+    WeeklyRankPointUnlimited,
+    ChristmasPointUnlimited,
+    ValentinesPointUnlimited,
+    BirthdayOnePointUnlimited,
+    None = 0,
 }

@@ -3,7 +3,6 @@ using EasyPoolKit;
 using Google.Protobuf;
 using Dortario.PB;
 using UnityEngine;
-using Utilities;
 
 /// <summary>
 /// Helpers that export and import the user archive for testing.

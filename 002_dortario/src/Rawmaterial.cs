@@ -4,7 +4,6 @@ using UnityEngine;
 using DG.Tweening;
 using System;
 using Dortario.PB;
-using UnityEngine.SocialPlatforms;
 
 public class Rawmaterial : GameObjectPoolItem
 {

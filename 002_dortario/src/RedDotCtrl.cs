@@ -12,12 +12,12 @@ public class RedDotCtrl : BaseCtrl
 
     public override void InitCtrl()
     {
-        GameEntity.EventCtrl.AddListener(EventCtrl.Event_Currency_Change, OnCurrencyChange);
+        GameEntity.EventCtrl.AddListener(GameEventDefines.Event_Currency_Change, OnCurrencyChange);
     }
 
     private void OnDestroy()
     {
-        GameEntity.EventCtrl.RemoveListener(EventCtrl.Event_Currency_Change, OnCurrencyChange);
+        GameEntity.EventCtrl.RemoveListener(GameEventDefines.Event_Currency_Change, OnCurrencyChange);
     }
 
     public void Register(RedDoter redDoter)

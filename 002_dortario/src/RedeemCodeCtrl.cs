@@ -20,7 +20,7 @@ public class RedeemCodeCtrl : BaseCtrl
             if (redeemCodeSwitch != value)
             {
                 redeemCodeSwitch = value;
-                GameEntity.EventCtrl.TriggerEvent(EventCtrl.Event_RedeemSwitchChange);
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Event_RedeemSwitchChange);
             }
         }
     }
@@ -82,7 +82,7 @@ public class RedeemCodeCtrl : BaseCtrl
         GameEntity.EventTrackCtrl.Event_RedeemCode_Use(code);
 
         GameEntity.EventCtrl.TriggerEvent(EventArgsPool
-            .Args1(EventCtrl.Event_RedeemCode_Use, (int)reply.ShareType));
+            .Args1(GameEventDefines.Event_RedeemCode_Use, (int)reply.ShareType));
 
         return true;
     }
@@ -143,7 +143,7 @@ public class RedeemCodeCtrl : BaseCtrl
                 CheckRedeemCodeSwitch,
                 "Default",
                 -1f,
-                TimerUpdateType.Null,
+                TimerUpdateType.Update,
                 true);
         }
     }

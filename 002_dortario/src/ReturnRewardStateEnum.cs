@@ -6,4 +6,5 @@ public enum ReturnRewardStateEnum
     Close = 0,
     Open = 1,
     WaitReward = 2,
+    Init,
 }

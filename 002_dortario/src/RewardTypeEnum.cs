@@ -11,4 +11,11 @@ public enum RewardTypeEnum
     Blueprint_DynamicLv = 41,//图纸类型--指定等级的1级图纸
     Blueprint_Random = 42,//图纸类型--指定等级的随机图纸
     Avatar = 8,//角色
+    TaskToken,
+    ServerGlobalGift,
+    SkinFragment,
+    HeroCoin,
+    CommanderSkinFragment,
+    Effect,
+    GameAuthority,
 }

@@ -95,7 +95,7 @@ public static class RoleCfgHelper
             return string.Empty;
         
         // Like equipment names, resolved in zh_cn only.
-        return GameEntity.LanguageCtrl.GetById(roleCfg.Name, Language.zh_cn);
+        return GameEntity.LanguageCtrl.GetById(roleCfg.Name, Language.ChineseSimplified);
     }
     /// <summary>
     /// 角色描述
@@ -106,7 +106,7 @@ public static class RoleCfgHelper
         if (roleCfg == null)
             return string.Empty;
         
-        return GameEntity.LanguageCtrl.GetById(roleCfg.Desc, Language.zh_cn);
+        return GameEntity.LanguageCtrl.GetById(roleCfg.Desc, Language.ChineseSimplified);
     }
     /// <summary>
     /// 角色立绘

@@ -1,5 +1,4 @@
 using System.Data.SqlTypes;
-using Cysharp.Threading.Tasks;
 using Google.Protobuf.Collections;
 using Dortario.Framework;
 using Dortario.PB;

@@ -1,6 +1,5 @@
 using System;
 using Dortario.Framework;
-using Cysharp.Threading.Tasks;
 using ET;
 using Dortario;
 using UnityEngine;

@@ -33,6 +33,22 @@ public enum SlotMachineRewardType
     Upgeade1Design = 10,
     Manager1Design = 11,
     Device1Design = 12,
+    OnlyPropItem,
+    PropItemAndOther,
+    PureTreasureChest,
+    TreasureChestAndOther,
+    AllEmployees,
+    Treausue,
+    Coin,
+    NiuNiu,
+    powerful_1,
+    powerful_2,
+    powerful_3,
+    powerful_1_3,
+    Chest3,
+    Lucky,
+    LuckyCover,
+    LuckyComplete,
 }
 
 /// <summary>

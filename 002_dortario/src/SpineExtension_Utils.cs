@@ -9,6 +9,7 @@ using Spine.Unity.AttachmentTools;
 using UnityEngine;
 using UnityEngine.UI;
 using Event = Spine.Event;
+using AnimationState = Spine.AnimationState;
 
 /// <summary>
 /// Spine 扩展 - 事件回调和 Attachment 工具方法

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using Cysharp.Threading.Tasks;
 using Dortario;
 using Dortario.PB;
-using Pb;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using cfg;
 using UnityEngine;
 
 internal static class SprintActRobotCfgHelper

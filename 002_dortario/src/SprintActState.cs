@@ -8,4 +8,6 @@ public enum SprintActState
     Open,
     CountDown,
     WaitGetReward,
+    End,
+    Close,
 }

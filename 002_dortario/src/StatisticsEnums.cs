@@ -177,4 +177,6 @@ public enum ETVideoType
     ws_supervisor_adpack_1 = 53,
     ws_supervisor_adpack_2 = 54,
     ws_supervisor_adpack_3 = 55,
+    CoinActivity,
+    Coin,
 }

@@ -124,7 +124,7 @@ public class Statue : GameObjectPoolItem, IClickable
     {
         // When the event is closed or not started, a still-locked statue has nothing to offer and
         // returns itself to the pool.
-        if (GameEntity.Hallowmas.State == HallowmasState.Close || GameEntity.Hallowmas.State == HallowmasState.NoStart)
+        if (GameEntity.Hallowmas.State == HallowmasState.Close || GameEntity.Hallowmas.State == HallowmasState.None)
         {
             if (!GameEntity.Statue.IsUnlockStatue())
             {

@@ -352,7 +352,7 @@ public static partial class StoreCfgHelper
         StringBuilder sb = new StringBuilder();
         // Chinese and Traditional Chinese use a full-width comma. Every other language uses a
         // comma followed by a space.
-        string sep = GameEntity.LanguageCtrl.CurrentLanguage == Language.Cn || GameEntity.LanguageCtrl.CurrentLanguage == Language.Tw ? "，" : ", "; 
+        string sep = GameEntity.LanguageCtrl.CurrentLanguage == Language.ChineseSimplified || GameEntity.LanguageCtrl.CurrentLanguage == Language.ChineseTraditional ? "，" : ", "; 
         Data_StoreSpecialPack cfg = GetProductCfg<Data_StoreSpecialPack>(StoreProductEnum.ws_weeklycard_2);
         // The count array is read at the same index as the id array, so it must be at least as
         // long.
@@ -379,7 +379,7 @@ public static partial class StoreCfgHelper
     public static string GetWeeklyCardDailyRewardStr()
     {
         StringBuilder sb = new StringBuilder();
-        string sep = GameEntity.LanguageCtrl.CurrentLanguage == Language.Cn || GameEntity.LanguageCtrl.CurrentLanguage == Language.Tw ? "，" : ", ";
+        string sep = GameEntity.LanguageCtrl.CurrentLanguage == Language.ChineseSimplified || GameEntity.LanguageCtrl.CurrentLanguage == Language.ChineseTraditional ? "，" : ", ";
         Data_StoreSpecialPack cfg = GetProductCfg<Data_StoreSpecialPack>(StoreProductEnum.ws_weeklycard_2);
         for (int i = 0; i < cfg.EverydayRewardsId.Length; i++)
         {

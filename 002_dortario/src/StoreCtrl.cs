@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using EasyPoolKit.Runtime;
-using EasyUI;
 using ET;
-using Dortario.CfgData;
 using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;

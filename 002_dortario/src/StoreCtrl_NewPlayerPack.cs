@@ -1,5 +1,4 @@
 using System;
-using EasyUI;
 using Dortario.PB;
 
 public partial class StoreCtrl

@@ -4,7 +4,6 @@ using Google.Protobuf;
 using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;
-using BlackFridayData = Dortario.PB.BlackFridayData;
 
 public class StoreDataService
 {

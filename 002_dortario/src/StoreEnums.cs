@@ -21,6 +21,11 @@ public enum StorePageEnum
     OperationStore7 = 107,
     OperationStore8 = 108,
     OperationStore9 = 109,
+    OperationActivity1,
+    OperationActivity2,
+    OperationActivity3,
+    SpringFestivalActivity,
+    WhiteDayActivity,
 }
 
 /// <summary>
@@ -306,6 +311,10 @@ public enum StoreProductEnum
     ws_supervisor_growth_pack = 20009,
     ws_supervisor_growth_pack_2 = 20010,
     ws_supervisor_pass = 20011,
+    ws_everydaypack_1_childproduct_1,
+    ws_everydaypack_1_childproduct_6,
+    ws_growthFund_boundle,
+    ws_fuseGrowthFund_boundle,
 }
 
 /// <summary>

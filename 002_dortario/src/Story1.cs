@@ -35,7 +35,7 @@ public class Story1 : StoryBase
     private void PlayTextAnim()
     {
         this.text.SetActive(true);
-        string str = GameEntity.LanguageCtrl.GetById("Caricature_1", Dortario.Framework.Language.None);
+        string str = GameEntity.LanguageCtrl.GetById("Caricature_1", Dortario.Framework.Language.Default);
 
         // The caption is typed out over one second at a steady pace.
         text.DOText(str, 1).SetEase(Ease.Linear).OnComplete(()=> 

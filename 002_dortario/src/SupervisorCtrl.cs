@@ -4,13 +4,11 @@ using ET;
 using Dortario.Framework;
 using Dortario.Game;
 using Dortario.PB;
-using Dortario.AOT;
 using UnityEngine;
 using Random = UnityEngine.Random;
 using Sirenix.Utilities;
 using System.Linq;
 using DG.Tweening;
-using Dortario.Game.Audio;
 
 public class SupervisorCtrl : BaseCtrl
 {
@@ -164,9 +162,9 @@ public class SupervisorCtrl : BaseCtrl
 
         // Star-up and level-up events are also sent so listeners update the newly unlocked star
         // and level.
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(ClientSideEvent.Supervisor_Unlock, supervisorId));
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(ClientSideEvent.Supervisor_StarUp, supervisorId));
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(ClientSideEvent.Supervisor_LevelUp, supervisorId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Supervisor_Unlock, supervisorId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Supervisor_StarUp, supervisorId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Supervisor_LevelUp, supervisorId));
     }
 
     public void TryAddPiece(int supervisorId, int count, out bool hasRemain)
@@ -342,7 +340,7 @@ public class SupervisorCtrl : BaseCtrl
 
         SupervisorDataService.AddSupervisorLevel(supervisorId);
         GameEntity.EventCtrl.TriggerEvent(
-            EventArgsPool.Args1(ClientSideEvent.Supervisor_LevelUp, supervisorId));
+            EventArgsPool.Args1(GameEventDefines.Supervisor_LevelUp, supervisorId));
         GameEntity.EventTrackCtrl.EventSupervisorLvlUp(supervisorId, SupervisorDataService.GetNowLevelById(supervisorId));
     }
 
@@ -384,7 +382,7 @@ public class SupervisorCtrl : BaseCtrl
         int pieceId = SupervisorConfigHelper.GetSupervisorConfigById(supervisorId).PiecePropId;
         GameEntity.BackpackCtrl.CostProps(pieceId, starConfig.UpgradeNeedPieceNum);
         SupervisorDataService.AddSupervisorStar(supervisorId);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(ClientSideEvent.Supervisor_StarUp, supervisorId));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Supervisor_StarUp, supervisorId));
         GameEntity.EventTrackCtrl.EventSupervisorStarUp(supervisorId, SupervisorDataService.GetNowStarById(supervisorId));
     }
 
@@ -1207,10 +1205,10 @@ public class SupervisorCtrl : BaseCtrl
         if (CurrentGrowthPackState != SupervisorDataService.CurrentGrowthPackState)
         {
             SupervisorDataService.CurrentGrowthPackState = CurrentGrowthPackState;
-            GameEntity.EventCtrl.TriggerEvent(ClientSideEvent.Supervisor_OnGrowthPackStateChanged);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Supervisor_OnGrowthPackStateChanged);
         }
 
-        GameEntity.EventCtrl.TriggerEvent(ClientSideEvent.Supervisor_OnGrowthPackTimeChanged);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Supervisor_OnGrowthPackTimeChanged);
     }
 
     private (int, SupervisorGrowthPackState) GetCurrentGrowthPackRoundAndState()
@@ -1273,7 +1271,7 @@ public class SupervisorCtrl : BaseCtrl
             SupervisorDataService.AddClaimableReward(item.RewardId, item.Count);
         }
 
-        GameEntity.EventCtrl.TriggerEvent(ClientSideEvent.Supervisor_OnGrowthClaimableRewardChanged);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Supervisor_OnGrowthClaimableRewardChanged);
     }
 
     public List<int> GetCurrentGrowthPackIdList()
@@ -1294,7 +1292,7 @@ public class SupervisorCtrl : BaseCtrl
         string content = GameEntity.LanguageCtrl.GetById(LanguageKey.ChannelPay_12,
             GameEntity.LanguageCtrl.GetById(LanguageKey.GrowthPack_1));
         GameEntity.TipCtrl.CommonTipBox("", content, GameEntity.LanguageCtrl.GetById(LanguageKey.Common_3), null, 0.5f);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args0(ClientSideEvent.Supervisor_OnPurchasedGrowthPack));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args0(GameEventDefines.Supervisor_OnPurchasedGrowthPack));
     }
 
     public void ClaimGrowthPackByPackId(int packId)
@@ -1329,7 +1327,7 @@ public class SupervisorCtrl : BaseCtrl
         }
 
         SupervisorDataService.AddClaimedGrowthPackId(packId);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args0(ClientSideEvent.Supervisor_OnClaimedGrowthPack));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args0(GameEventDefines.Supervisor_OnClaimedGrowthPack));
     }
 
     public void ClaimClaimableReward()
@@ -1347,7 +1345,7 @@ public class SupervisorCtrl : BaseCtrl
         // Saved claimable rewards are cleared only after every item has been paid out.
         SupervisorDataService.ClearClaimableReward();
         GameEntity.UICtrl.OpenWindow<UICommonRewardWindow>((win) => { win.InitView(rewardItemList.ToArray()); });
-        GameEntity.EventCtrl.TriggerEvent(ClientSideEvent.Supervisor_OnGrowthClaimableRewardChanged);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Supervisor_OnGrowthClaimableRewardChanged);
     }
 
     public bool IsShowRedDot()
@@ -1469,7 +1467,7 @@ public class SupervisorCtrl : BaseCtrl
         int maxPassLevel = SupervisorConfigHelper.GetMaxPassLevel();
         //无论是否满级都可以加经验
         SupervisorDataService.AddAllPassExp(addExp);
-        GameEntity.EventCtrl.TriggerEvent(ClientSideEvent.Supervisor_PassDataChanged);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Supervisor_PassDataChanged);
         int curPassExp = SupervisorDataService.GetAllPassExp();
         //已经满级啦
         if (curPassLevel == maxPassLevel)
@@ -1499,7 +1497,7 @@ public class SupervisorCtrl : BaseCtrl
             this.SupervisorDataService.AddPassLevel(diff);
             UpdateLastPassData();
             // A second event is sent so listeners see the level change as well as the exp change.
-            GameEntity.EventCtrl.TriggerEvent(ClientSideEvent.Supervisor_PassDataChanged);;
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Supervisor_PassDataChanged);;
         }
     }
 
@@ -1522,7 +1520,7 @@ public class SupervisorCtrl : BaseCtrl
         else
         {
             SupervisorDataService.BuyPassVip();
-            GameEntity.EventCtrl.TriggerEvent(ClientSideEvent.Supervisor_PassVipStateChanged);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Supervisor_PassVipStateChanged);
             GameEntity.Store.PopCommonConfirmWindow(true, StoreProductEnum.ws_supervisor_pass);
             UpdateLastPassData();
         }
@@ -1589,7 +1587,7 @@ public class SupervisorCtrl : BaseCtrl
             AddAllExp(taskConfig.AddExp);
             GameEntity.TipCtrl.Tip(GameEntity.LanguageCtrl.GetById(LanguageKey.Common_47));
             SupervisorDataService.ClaimPassTaskReward(taskId);
-            GameEntity.EventCtrl.TriggerEvent(ClientSideEvent.Supervisor_PassTaskDataChanged);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Supervisor_PassTaskDataChanged);
         }
     }
 
@@ -1705,7 +1703,7 @@ public class SupervisorCtrl : BaseCtrl
             .Any(config => taskType.ToString() == config.TaskType);
         if (hasTargetTaskType)
         {
-            GameEntity.EventCtrl.TriggerEvent(ClientSideEvent.Supervisor_PassTaskDataChanged);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Supervisor_PassTaskDataChanged);
         }
     }
 

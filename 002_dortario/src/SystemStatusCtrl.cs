@@ -238,7 +238,7 @@ public partial class SystemStatusCtrl : BaseCtrl
         {
             // This event also drives the SystemUnlock checks, so unlocking one system can cascade
             // into unlocking others.
-            GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args1(GameEvent.Event_SystemStatus_Change, list.ToArray()));
+            GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args1(GameEventDefines.Event_SystemStatus_Unlock, list.ToArray()));
         }
     }
 
@@ -255,7 +255,7 @@ public partial class SystemStatusCtrl : BaseCtrl
             UnlockSystem(systemID);
             if (isTriggerEvent)
             {
-                GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args1(GameEvent.Event_SystemStatus_Change, new[] {systemID}));
+                GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args1(GameEventDefines.Event_SystemStatus_Unlock, new[] {systemID}));
             }
         }
     }

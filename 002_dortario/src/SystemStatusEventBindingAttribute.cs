@@ -7,7 +7,7 @@ internal class SystemStatusEventBindingAttribute : EventBindingAttribute
 {
     public SystemIDEnum checkSystemID;
 
-    public SystemStatusEventBindingAttribute(SystemIDEnum sysID) : base(GameEvent.Event_SystemStatus_Change)
+    public SystemStatusEventBindingAttribute(SystemIDEnum sysID) : base(GameEventDefines.Event_SystemStatus_Unlock)
     {
         checkSystemID = sysID;
     }

@@ -3,67 +3,67 @@ using Dortario.Framework;
 public class SystemStatusEventCenter : MonoEventBinder
 {
 
-    [EventBinding(GameEvent.Event_Money_Change)]
+    [EventBinding(GameEventDefines.Event_Money_Change)]
     void OnMoneyChanged(BaseEventArgs args)
     {
         GameEntity.SystemCtrl.TryUnlockSystemByCheckTypes(CheckType_CoinCount);
     }
 
-    [EventBinding(GameEvent.Event_Diamond_Change)]
+    [EventBinding(GameEventDefines.Event_Diamond_Change)]
     void OnDiamondChanged(BaseEventArgs args)
     {
         GameEntity.SystemCtrl.TryUnlockSystemByCheckTypes(CheckType_DiamondCount);
     }
 
-    [EventBinding(GameEvent.Player_Lv_Change)]
+    [EventBinding(GameEventDefines.Player_Lv_Change)]
     void OnPlayerLvChanged(BaseEventArgs args)
     {
         GameEntity.SystemCtrl.TryUnlockSystemByCheckTypes(CheckType_RoleLv);
     }
 
-    [EventBinding(GameEvent.LoadTerrain_OnLoadDone)]
+    [EventBinding(GameEventDefines.LoadTerrain_OnLoadDone)]
     void OnTerrainUnlock(BaseEventArgs args)
     {
         GameEntity.SystemCtrl.TryUnlockSystemByCheckTypes(CheckType_TerrainUnlock);
     }
 
-    [EventBinding(GameEvent.Event_OnDeviceUpgradeLvl)]
+    [EventBinding(GameEventDefines.Event_OnDeviceUpgradeLvl)]
     void OnDeviceUpgradeLv(BaseEventArgs args)
     {
         GameEntity.SystemCtrl.TryUnlockSystemByCheckTypes(CheckType_DeviceLv);
     }
 
-    [EventBinding(GameEvent.Event_Guide_FinishGroup)]
+    [EventBinding(GameEventDefines.Event_Guide_FinishGroup)]
     void OnFinishGuide(BaseEventArgs args)
     {
         GameEntity.SystemCtrl.TryUnlockSystemByCheckTypes(CheckType_Guide);
     }
 
-    [EventBinding(GameEvent.Event_SystemStatus_Change)]
+    [EventBinding(GameEventDefines.Event_SystemStatus_Unlock)]
     void OnUnlockSystem(BaseEventArgs args)
     {
         GameEntity.SystemCtrl.TryUnlockSystemByCheckTypes(CheckType_SystemUnlock);
     }
 
-    [EventBinding(GameEvent.Blueprint_Gear_OwnedChange)]
+    [EventBinding(GameEventDefines.Blueprint_Gear_OwnedChange)]
     void OnEquipCountChange(BaseEventArgs args)
     {
         GameEntity.SystemCtrl.TryUnlockSystemByCheckTypes(CheckType_EquipCountMore);
     }
 
-    [EventBinding(GameEvent.MainTask_StatusChange)]
+    [EventBinding(GameEventDefines.MainTask_StatusChange)]
     void OnTaskCompelete(BaseEventArgs args)
     {
         GameEntity.SystemCtrl.TryUnlockSystemByCheckTypes(CheckType_CompeleteTask);
     }
-    [EventBinding(GameEvent.Manager_Unlock)]
+    [EventBinding(GameEventDefines.Manager_Unlock)]
     void OnManagerChange(BaseEventArgs args)
     {
         GameEntity.SystemCtrl.TryUnlockSystemByCheckTypes(CheckType_Havemanager);
     }
 
     
-    [EventBinding(GameEvent.Battle_Lv_Change)]
+    [EventBinding(GameEventDefines.Battle_Lv_Change)]
     void OnBattleBoosChange(BaseEventArgs args)
     {
         GameEntity.SystemCtrl.TryUnlockSystemByCheckTypes(CheckType_BattleBoosUnlock);

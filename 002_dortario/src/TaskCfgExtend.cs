@@ -1,11 +1,8 @@
-using Cfg;
-using Data;
 using Dortario;
 using Dortario.PB;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using static Cfg.Goods;
 
 public static class TaskCfgExtend
 {
@@ -96,7 +93,7 @@ public static class TaskCfgExtend
                     case TaskEnum.update_device_n_times:
                         // These icons depend on the current activity scene, so the same task can
                         // show a different icon in another scene.
-                        taskIcon = Cfg.ActivityTerrainCfgHelper.GetTaskIconPath_update_device(GameEntity.DataCtrl.TerrainData.CurrentActivityScene);
+                        taskIcon = ActivityTerrainCfgHelper.GetTaskIconPath_update_device(GameEntity.DataCtrl.TerrainData.CurrentActivityScene);
                         break;
                     //升级管理员
                     case TaskEnum.manager_upgrade:
@@ -104,7 +101,7 @@ public static class TaskCfgExtend
                         break;
                     //N次管理员升级
                     case TaskEnum.manager_upgrade_n_times:
-                        taskIcon = Cfg.ActivityTerrainCfgHelper.GetCurManagerPieceIconPath();
+                        taskIcon = ActivityTerrainCfgHelper.GetCurManagerPieceIconPath();
                         break;
                     //设备改造
                     case TaskEnum.device_renovate:
@@ -114,7 +111,7 @@ public static class TaskCfgExtend
                     //获取升级材料
                     case TaskEnum.actupgrade_prop_get:
                     case TaskEnum.actupgrade_prop_cost:
-                        taskIcon = GamePropCfgHelper.GetPropsIconPath(Cfg.ActivityTerrainCfgHelper.GetUpgradePropId(GameEntity.DataCtrl.TerrainData.CurrentActivityScene));
+                        taskIcon = GamePropCfgHelper.GetPropsIconPath(ActivityTerrainCfgHelper.GetUpgradePropId(GameEntity.DataCtrl.TerrainData.CurrentActivityScene));
                         break;
                     // 获得自动化
                     case TaskEnum.device_automation:
@@ -386,7 +383,7 @@ public static class TaskCfgExtend
                         // Amounts for these cases go through ConvertCurrencyFormatDynamic instead
                         // of an int cast, so large values keep the shorter currency display.
                         string propCount = cfg.TaskParams[0].ConvertCurrencyFormatDynamic();
-                        string propName = GamePropCfgHelper.GetPropName(Cfg.ActivityTerrainCfgHelper.GetUpgradePropId(GameEntity.DataCtrl.TerrainData.CurrentActivityScene));
+                        string propName = GamePropCfgHelper.GetPropName(ActivityTerrainCfgHelper.GetUpgradePropId(GameEntity.DataCtrl.TerrainData.CurrentActivityScene));
                         return GameEntity.LanguageCtrl.GetById(taskType, propName, propCount);
                     //获得x金币
                     //获得x个沙盘挑战点

@@ -112,7 +112,7 @@ internal class TaskEventCenter : MonoEventBinder {
                     if (battleType == BattleType.Explore) CheckAllTasks(TaskEnum.challenge_pass);
 
                     break;
-                case BattleResult.PlayerLose:
+                case BattleResult.EnemyWin:
                     break;
             }
         }

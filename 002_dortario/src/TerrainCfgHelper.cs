@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Dortario.Framework;
-using Dortario.Game.Camera;
-using Dortario.MiniGame;
 using Dortario.PB;
 
 
@@ -241,7 +239,7 @@ public static partial class TerrainCfgHelper
         string name = string.Empty;
         if (terrainCfg != null)
         {
-            name = GameEntity.LanguageCtrl.GetById(terrainCfg.Name, Language.Current);
+            name = GameEntity.LanguageCtrl.GetById(terrainCfg.Name, Language.Default);
         }
         var chapterAndLv = GetChapterAndLvString(terrainId);
         // A missing terrain still yields " (-1-<lv>) " with an empty name.

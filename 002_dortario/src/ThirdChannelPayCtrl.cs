@@ -7,6 +7,7 @@ using Dortario.Framework;
 using Dortario.PB;
 using Newtonsoft.Json;
 using UnityEngine;
+using static GameEventDefines;
 
 /// <summary>
 /// 安桌网页付费

@@ -18,7 +18,7 @@ public class TipCtrl : BaseCtrl
         // false when msg is already display text.
         if (languageNeedFormat)
         {
-            msg = GameEntity.LanguageCtrl.GetById(msg, Language.NONE);
+            msg = GameEntity.LanguageCtrl.GetById(msg, Language.Default);
         }
 
         GameEntity.UICtrl.OpenWindow<TxtTip>((tip) =>
@@ -36,7 +36,7 @@ public class TipCtrl : BaseCtrl
     {
         if (languageNeedFormat)
         {
-            msg = GameEntity.LanguageCtrl.GetById(msg, Language.NONE);
+            msg = GameEntity.LanguageCtrl.GetById(msg, Language.Default);
         }
  
         GameEntity.UICtrl.OpenWindow<UITipWindow>((tip) =>

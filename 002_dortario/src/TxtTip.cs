@@ -45,9 +45,9 @@ public class TxtTip : UIWindow
 
         Language language = GameEntity.LanguageCtrl.CurrentLanguage;
         // Chinese and Korean use 48, all other languages 36.
-        if(language == Language.SimplifiedChinese || 
-           language == Language.TraditionalChinese || 
-           language == Language.ko)
+        if(language == Language.ChineseSimplified || 
+           language == Language.ChineseTraditional || 
+           language == Language.Korean)
         {
             ui.msg.fontSize = 48;
         }

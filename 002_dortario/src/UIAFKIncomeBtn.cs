@@ -1,5 +1,4 @@
 using ET;
-using Fight.Common;
 using Google.Protobuf.Collections;
 using Dortario;
 using Dortario.Framework;
@@ -73,19 +72,19 @@ public class UIAFKIncomeBtn : UIElement
     {
     }
 
-    [EventBinding(EventIDEnum.Event_AFKIncome_OnPropAdd)]
-    [EventBinding(EventIDEnum.Event_AFKIncome_OnPropGet)]
-    [EventBinding(EventIDEnum.Battle_Lv_Change)]
+    [EventBinding(GameEventDefines.Event_AFKIncome_OnPropAdd)]
+    [EventBinding(GameEventDefines.Event_AFKIncome_OnPropGet)]
+    [EventBinding(GameEventDefines.Battle_Lv_Change)]
     private void OnAFKIncomeChange(BaseEventArgs args)
     {
     }
 
-    [EventBinding(EventIDEnum.Battle_Click_FightBtn)]
+    [EventBinding(GameEventDefines.Battle_Click_FightBtn)]
     private void OnBattleStart(BaseEventArgs args)
     {
     }
 
-    [EventBinding(EventIDEnum.Battle_End)]
+    [EventBinding(GameEventDefines.Battle_End)]
     private void OnBattleEnd(BaseEventArgs args)
     {
     }

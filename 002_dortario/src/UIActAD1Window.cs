@@ -1,6 +1,5 @@
 using DG.Tweening;
 using ET;
-using Dortario.Aot;
 using Dortario.Framework;
 using UnityEngine;
 using UnityEngine.UI;

@@ -121,10 +121,10 @@ public class UIActActivePassItem : UIElement
         GameEntity.UICtrl.OpenWindow<UIActivityPassActWindow>();
     }
 
-    [EventBinding(EventIdDefine.ActivityPassAct_GetPassReward)]
-    [EventBinding(EventIdDefine.ActivityPassAct_PassExp_Change)]
-    [EventBinding(EventIdDefine.ActivityPassAct_PassLevel_Change)]
-    [EventBinding(EventIdDefine.ActivityPassAct_BuyPassVip)]
+    [EventBinding(GameEventDefines.ActivityPassAct_GetPassReward)]
+    [EventBinding(GameEventDefines.ActivityPassAct_PassExp_Change)]
+    [EventBinding(GameEventDefines.ActivityPassAct_PassLevel_Change)]
+    [EventBinding(GameEventDefines.ActivityPassAct_BuyPassVip)]
     private void onUpdateRedDot(BaseEventArgs arg)
     {
         UpdateRedDot();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CircularScrollView;
 using ET;
-using Dortario.Aot;
 using Dortario.Framework;
 using UnityEngine;
 using UnityEngine.UI;

@@ -6,7 +6,7 @@ using Dortario.Framework;
 /// Detail window for one activity-area device. It shows income, cycle time, automation state and
 /// the managers that boost the device.
 /// </summary>
-[UIWindowConfigBinding(UIWindowDefine.UIACTDeviceInfoWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIACTDeviceInfoWindow)]
 public class UIActDeviceInfoWindow : UIWindow
 {
     [UIViewBinding] uiUIActDeviceInfoWindow ui;

@@ -299,11 +299,11 @@ public class UIActMainDeviceItem : UIMainTabItemBase
     /// 刷新红点
     /// </summary>
     /// <param name="args"></param>
-    [EventBinding(EventConstDefines.Event_OnDeviceBuild)]
-    [EventBinding(EventConstDefines.DeviceRenovate_LvChange)]
-    [EventBinding(EventConstDefines.Event_DevicePieceNumChanged)]
-    [EventBinding(EventConstDefines.Event_UpgradePropNumChange)]
-    [EventBinding(EventConstDefines.ActivityTerrain_HaveNewDevice_Change)]
+    [EventBinding(GameEventDefines.Event_OnDeviceBuild)]
+    [EventBinding(GameEventDefines.DeviceRenovate_LvChange)]
+    [EventBinding(GameEventDefines.Event_DevicePieceNumChanged)]
+    [EventBinding(GameEventDefines.Event_UpgradePropNumChange)]
+    [EventBinding(GameEventDefines.ActivityTerrain_DeviceHaveNew_Change)]
     private void OnNeedUpdateRedDot(BaseEventArgs args)
     {
         // These events can fire while the player is on a normal terrain. The badges are refreshed

@@ -55,8 +55,8 @@ public class UIActMainLeaderboardItem : UIMainTabItemBase
         ui.rankNode.SetActive(curRank > 0);
     }
 
-    [EventBinding(EventConstDefines.ActivityTerrain_SelfRankChange)]
-    [EventBinding(EventConstDefines.ActivityTerrain_StateChange)]
+    [EventBinding(GameEventDefines.ActivityTerrain_SelfRankChange)]
+    [EventBinding(GameEventDefines.ActivityTerrain_StateChange)]
     private void onSelfRankChange(BaseEventArgs args)
     {
         UpdateSelfRank();

@@ -123,10 +123,10 @@ public class UIActMainManagerItem : UIMainTabItemBase
     /// 刷新红点
     /// </summary>
     /// <param name="args"></param>
-    [EventBinding(EventConstDefines.Event_UpgradePropNumChange)]
-    [EventBinding(EventConstDefines.Manager_Piece_Change)]
-    [EventBinding(EventConstDefines.Manager_NewLabel_Change)]
-    [EventBinding(EventConstDefines.Manager_Lv_Change)]
+    [EventBinding(GameEventDefines.Event_UpgradePropNumChange)]
+    [EventBinding(GameEventDefines.Manager_Piece_Change)]
+    [EventBinding(GameEventDefines.Manager_NewLabel_Change)]
+    [EventBinding(GameEventDefines.Manager_Lv_Change)]
     private void OnNeedRefreshRed(BaseEventArgs args)
     {
         UpdateRedDot();

@@ -89,13 +89,13 @@ public class UIActMainMilestoneItem : UIElement
 		}
 	}
 
-	[EventBinding(EventIdDefine.ActivityTerrain_MilestoneScoreChange)]
+	[EventBinding(GameEventDefines.ActivityTerrain_MilestoneScoreChange)]
 	private void onMilestoneScoreChange(BaseEventArgs args)
 	{
 		updateView();
 	}
 	
-	[EventBinding(EventIdDefine.ActivityTerrain_CountDown)]
+	[EventBinding(GameEventDefines.ActivityTerrain_CountDown)]
 	private void OnTimeCountDown(BaseEventArgs args)
 	{
 		showCountDowm();

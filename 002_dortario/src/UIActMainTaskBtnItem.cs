@@ -176,7 +176,7 @@ public class UIActMainTaskBtnItem : UIElement
         GameEntity.ActivityTerrainTask.GetTaskAwardAndClearTaskUselessData(taskCfg.ID, 1);
     }
 
-    [EventBinding(EventConstDefines.Event_Change_Language)]
+    [EventBinding(GameEventDefines.Event_Change_Language)]
     private void OnLanguageChange(BaseEventArgs args)
     {
         UpdateDesc();

@@ -8,7 +8,6 @@ using Spine.Unity;
 using ET;
 using DG.Tweening;
 using Dortario.Framework;
-using UnityEngine.Serialization;
 
 //Auto Generate
 public class UIActMainTaskItem : UIElement
@@ -120,13 +119,13 @@ public class UIActMainTaskItem : UIElement
 		ui.CompleteTip.SetActive(false);
 	}
 	
-	[EventBinding(EventIdDefine.ActTask_AfterGetTaskAward)]
+	[EventBinding(GameEventDefines.ActTask_AfterGetTaskAward)]
 	private void OnAfterGetTaskReward(BaseEventArgs args)
 	{
 		InitView();
 	}
 
-	[EventBinding(EventIdDefine.ActTask_StatusChange)]
+	[EventBinding(GameEventDefines.ActTask_StatusChange)]
 	private void OnTaskStatusChange(BaseEventArgs args)
 	{
 		if (args is EventArgsOne<int> argsOne)
@@ -136,7 +135,7 @@ public class UIActMainTaskItem : UIElement
 		}
 	}
 	
-	[EventBinding(EventIdDefine.ActTask_ProgressUpdate)]
+	[EventBinding(GameEventDefines.ActTask_ProgressUpdate)]
 	private void OnTaskProgressUpdate(BaseEventArgs args)
 	{
 		if (args is EventArgsOne<int> argsOne)

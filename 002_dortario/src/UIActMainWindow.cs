@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ET;
-using FixMath.NET;
 using Dortario.Framework;
 using Spine.Unity;
 using UnityEngine;
@@ -20,7 +19,7 @@ using PB = Dortario.PB;
 /// Main event screen. Child entries are created once here, awaited or fired off in OnAwake, and
 /// torn down in OnDestroy.
 /// </summary>
-[UIWindowConfigBinding((int) PB.UIWindowIDEnum.GUIActMain)]
+[UIWindowConfigBinding((int) UIWindowEnum.UIActMainWindow)]
 public class UIActMainWindow : UIWindow
 {
     [UIViewBinding]
@@ -192,7 +191,7 @@ public class UIActMainWindow : UIWindow
     /// When every slot is busy, the new bundle takes the slot of the bundle it replaces, and that
     /// bundle's sale is ended. If no slot holds the replaced id, nothing is shown.
     /// </summary>
-    [EventBinding(EventID.ActBundle_BundleSellStart)]
+    [EventBinding(GameEventDefines.ActBundle_BundleSellStart)]
     private void OnCoachBundleStartSell(BaseEventArgs args)
     {
         var eventArgs = args as EventArgsOne<int>;
@@ -235,7 +234,7 @@ public class UIActMainWindow : UIWindow
     /// Frees only the first visible slot showing this id. The return ends enumeration right after
     /// the dictionary write.
     /// </summary>
-    [EventBinding(EventID.ActBundle_BundleSellEnd)]
+    [EventBinding(GameEventDefines.ActBundle_BundleSellEnd)]
     private void OnCoachBundleEndSell(BaseEventArgs args)
     {
         var eventArgs = args as EventArgsOne<int>;
@@ -257,7 +256,7 @@ public class UIActMainWindow : UIWindow
     /// <summary>
     /// 通用礼包倒计时
     /// </summary>
-    [EventBinding(EventID.ActBundle_SellingBundle_TimerTick)]
+    [EventBinding(GameEventDefines.ActBundle_SellingBundle_TimerTick)]
     private void OnTimerTick(BaseEventArgs args)
     {
         // Skips ticking while the window is hidden. Buttons also skip themselves when inactive.
@@ -278,7 +277,7 @@ public class UIActMainWindow : UIWindow
     /// <summary>
     /// 购买合并礼包成功
     /// </summary>
-    [EventBinding(EventID.ActBundle_BuyCombineBundleSuccess)]
+    [EventBinding(GameEventDefines.ActBundle_BuyCombineBundleSuccess)]
     private void OnBuyCombineBundle(BaseEventArgs args)
     {
         var eventArgs = args as EventArgsOne<StoreProductEnum>;

@@ -8,7 +8,7 @@ using ET;
 /// <summary>
 /// 重置确认界面
 /// </summary>
-[UIWindowConfigBinding(WindowNameID.UIActRenovateConfirmWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIActRenovateConfirmWindow)]
 public class UIActRenovateConfirmWindow : UIWindow
 {
     [UIViewBinding]

@@ -51,11 +51,11 @@ public class UIActSavingPotItem : UIElement
     /// <summary>
     /// Each listed event triggers a complete redraw. The icon path depends on language and terrain.
     /// </summary>
-    [EventBinding(EventID.Event_ActSavingPot_RewardGet)]
-    [EventBinding(EventID.Event_ActSavingPot_NumChange)]
+    [EventBinding(GameEventDefines.Event_ActSavingPot_RewardGet)]
+    [EventBinding(GameEventDefines.Event_ActSavingPot_NumChange)]
     [SystemStatusEventBinding(SystemIDEnum.ActSavingPot)]
-    [EventBinding(EventID.Event_ActSavingPot_PurchaseSucc)]
-    [EventBinding(EventID.Event_Change_Language)]
+    [EventBinding(GameEventDefines.Event_ActSavingPot_PurchaseSucc)]
+    [EventBinding(GameEventDefines.Event_Change_Language)]
     void OnUpdateUI(BaseEventArgs args)
     {
         RefreshUI();

@@ -34,7 +34,7 @@ public class UIActTerrIncomeMultipleWindow : UIWindow
         ui.tranItem.alpha = 0;
 
         bool isElevator = DeviceCfgHelper.IsElevatorDevice(deviceId);
-        ImageExtention.SetDynamicIconPath(ui.imgIncomeIcon_Image, isElevator ? DynamicImageEnum.Time : DynamicImageEnum.Coin);
+        ImageExtention.SetDynamicIconPath(ui.imgIncomeIcon_Image, isElevator ? DynamicImageEnum.Elevator : DynamicImageEnum.Coin);
 
         int curlv = GameEntity.DataCtrl.ActivityTerrain.GetDeviceRenovateLv(deviceId);
         // Compares the previous level with the current one, so the level must already be raised

@@ -7,7 +7,7 @@ using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;
 
-[UIWindowConfigBinding(WindowConfiglId.UIActTerrRank)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIActTerrRank)]
 public class UIActTerrRankWindow : UIWindow
 {
     [UIViewBinding]

@@ -1,13 +1,11 @@
 using DG.Tweening;
 using ET;
-using FixMath.NET;
 using Dortario.Framework;
 using Dortario.PB;
 using Spine.Unity;
 using UnityEngine;
 using UnityEngine.U2D;
 using UnityEngine.UI;
-using UnityEngine.Windows;
 
 #region 视图对象
 
@@ -112,7 +110,7 @@ public class UIActZombieBossItem : UIElement
         GameEntity.ZombieTD.ClickChallengeBossBtn();
     }
 
-    [EventBinding(EventID.ActivityTerrain_KillZombieCountChange)]
+    [EventBinding(GameEventDefines.ActivityTerrain_KillZombieCountChange)]
     private void onKillZombieCountChange(BaseEventArgs args)
     {
         updateProgress();
@@ -125,7 +123,7 @@ public class UIActZombieBossItem : UIElement
         }
     }
 
-    [EventBinding(EventID.ActivityTerrain_IsChallengingBossChange)]
+    [EventBinding(GameEventDefines.ActivityTerrain_IsChallengingBossChange)]
     private void onIsChallengingBossChange(BaseEventArgs args)
     {
         updateTxtShow();
@@ -140,7 +138,7 @@ public class UIActZombieBossItem : UIElement
         }
     }
     
-    [EventBinding(EventID.ActivityTerrain_CurLevelChange)]
+    [EventBinding(GameEventDefines.ActivityTerrain_CurLevelChange)]
     private void onCurLevelChange(BaseEventArgs args)
     {
         updateLevelInfo();

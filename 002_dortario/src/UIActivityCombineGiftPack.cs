@@ -303,7 +303,7 @@ public class UIActivityCombineGiftPack : UIWindow
     /// Fires for any store purchase; the window only reacts while open and when the pay tag matches
     /// one of its three offers.
     /// </summary>
-    [EventBinding(nameof(GameEventEnum.Event_Store_Buy_Success))]
+    [EventBinding(nameof(GameEventDefines.Event_Store_Buy_Success))]
     private void OnBuySuccess(BaseEventArgs args)
     {
         if (!IsOpening)

@@ -1,7 +1,6 @@
 using System;
 using ET;
 using Dortario.Framework;
-using MyUnity.DataDriven;
 using UnityEngine;
 using UnityEngine.UI;
 using Debug = UnityEngine.Debug;
@@ -9,7 +8,7 @@ using Debug = UnityEngine.Debug;
 /// <summary>
 /// 活动通行证VIP购买窗口
 /// </summary>
-[UIWindowConfigBinding(WindowID.UIActivityPassActVIPWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIActivityPassActVIPWindow)]
 public class UIActivityPassActVIPWindow : UIWindow
 {
     #region 成员变量
@@ -163,7 +162,7 @@ public class UIActivityPassActVIPWindow : UIWindow
     /// Every successful purchase raises this event, so the paytag is compared to close the window
     /// only for the pass product.
     /// </summary>
-    [EventBinding(EventID.Event_On_PurchaseSuccessGetReward)]
+    [EventBinding(GameEventDefines.Event_On_PurchaseSuccessGetReward)]
     private void BuySuccess(BaseEventArgs args)
     {
         string passReachPaytag = StoreCfgHelper.GetProductPaytagByEnum(StoreProductEnum.ws_activitypass_act_pass);

@@ -2,17 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CircularScrollView;
-using CoffeeFramework;
 using ET;
 using Dortario.Framework;
-using MyUnity.DataDriven;
 using Sirenix.Utilities;
-using UIEffect;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 
-[UIWindowConfigBinding(WindowID.UIActivityPassActWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIActivityPassActWindow)]
 public class UIActivityPassActWindow : UIWindow
 {
     #region 数据定义
@@ -368,7 +365,7 @@ public class UIActivityPassActWindow : UIWindow
         ui.ScrollDownShadow_Image.SetActive(ui.AwardScrollView.velocity.y > 20);
     }
     
-    [EventBinding(EventID.ActivityPassAct_GetPassReward)]
+    [EventBinding(GameEventDefines.ActivityPassAct_GetPassReward)]
     private void OnAfterGetReward(BaseEventArgs args)
     {
         UpdateTopSlider();
@@ -379,7 +376,7 @@ public class UIActivityPassActWindow : UIWindow
     /// <summary>
     /// Buying VIP changes the row states, hides the footer and changes the top reward multiplier.
     /// </summary>
-    [EventBinding(EventID.ActivityPassAct_BuyPassVip)]
+    [EventBinding(GameEventDefines.ActivityPassAct_BuyPassVip)]
     private void OnActivityPassBuyPassVIP(BaseEventArgs args)
     {
         mainSV.UpdateList();
@@ -387,8 +384,8 @@ public class UIActivityPassActWindow : UIWindow
         UpdateTopReward();
     }
     
-    [EventBinding(EventID.ActivityPassAct_PassExp_Change)]
-    [EventBinding(EventID.ActivityPassAct_PassLevel_Change)]
+    [EventBinding(GameEventDefines.ActivityPassAct_PassExp_Change)]
+    [EventBinding(GameEventDefines.ActivityPassAct_PassLevel_Change)]
     private void OnLevelOrExpChange(BaseEventArgs args)
     {
         UpdateTopSlider();
@@ -400,7 +397,7 @@ public class UIActivityPassActWindow : UIWindow
     /// A change of activity state can change the pass, theme and time left, so everything is
     /// redrawn, but the list is not scrolled again.
     /// </summary>
-    [EventBinding(EventID.ActivityPassAct_ActivityStateChange)]
+    [EventBinding(GameEventDefines.ActivityPassAct_ActivityStateChange)]
     private void OnActivityStateChange(BaseEventArgs args)
     {
         InitView();

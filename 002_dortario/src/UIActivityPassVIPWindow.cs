@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Spine.Unity;
 
-[UIWindowConfigBinding(UIConfigDefine.UIActivityPassVIPWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIActivityPassVIPWindow)]
 public class UIActivityPassVIPWindow : UIWindow
 {
 	[UIViewBinding]

@@ -7,7 +7,7 @@ using Dortario.Framework;
 using CircularScrollView;
 using Sirenix.Utilities;
 
-[UIWindowConfigBinding(UIConfigDefine.UIActivityPassNewWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIActivityPassNewWindow)]
 public class UIActivityPassWindow : UIWindow
 {
 	[UIViewBinding]

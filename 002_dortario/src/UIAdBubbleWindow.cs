@@ -1,7 +1,4 @@
 using ET;
-using ET.UI;
-using Dortario.Cfg;
-using Dortario.Consts;
 using Dortario.Framework;
 using Dortario.Game;
 using Spine.Unity;

@@ -1,9 +1,5 @@
 using DG.Tweening;
 using ET;
-using ET.UI;
-using Force.AsyncAwaitUtil;
-using Dortario.Cfg;
-using Dortario.Consts;
 using Dortario.Framework;
 using Dortario.Game;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using ET;
 using Dortario;
 using Dortario.Framework;
-using Dortario.Core;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using ET;
 using Dortario;
 using Dortario.Framework;
-using Dortario.Core;
 using Dortario.Game.Battle;
 using UnityEngine;
 using EasyPoolKit;

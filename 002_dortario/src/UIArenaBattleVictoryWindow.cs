@@ -1,7 +1,6 @@
 using ET;
 using Dortario;
 using Dortario.Framework;
-using Dortario.Core;
 using UnityEngine;
 using EasyPoolKit;
 using UnityEngine.UI;

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// Window for arena battle text effects; the only child it owns is one battle text effect item, set
 /// up on awake and released on destroy.
 /// </summary>
-[UIWindowConfigBinding((int)WindowNameEnum.ArenaBattle)]
+[UIWindowConfigBinding((int)UIWindowEnum.ArenaBattle)]
 public class UIArenaBattleWindow: UIWindow
 {
     [UIViewBinding]

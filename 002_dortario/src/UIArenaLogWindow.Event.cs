@@ -11,7 +11,7 @@ using UnityEngine.UI;
 /// Battle log list. The first page comes in through the show arguments; older pages are requested
 /// while the player scrolls near the bottom.
 /// </summary>
-[UIWindowConfigBinding((int)WindowNameEnum.ArenaLog)]
+[UIWindowConfigBinding((int)UIWindowEnum.ArenaLog)]
 public class UIArenaLogWindow: UIWindow
 {
     [UIViewBinding]

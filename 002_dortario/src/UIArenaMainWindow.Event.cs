@@ -11,7 +11,7 @@ using UnityEngine.UI;
 /// Main arena screen: season, player info, top three, opponent list, paid refresh and reward
 /// markers.
 /// </summary>
-[UIWindowConfigBinding((int)WindowNameEnum.ArenaMain)]
+[UIWindowConfigBinding((int)UIWindowEnum.ArenaMain)]
 public class UIArenaMainWindow: UIWindow
 {
     [UIViewBinding]
@@ -156,13 +156,13 @@ public class UIArenaMainWindow: UIWindow
     /// <summary>
     /// Milestone marker is true when any task can be claimed or the arena flags a milestone reward.
     /// </summary>
-    [EventBinding(EventIdEnum.ArenaTask_AfterGetTaskAward)]
-    [EventBinding(EventIdEnum.ArenaTask_StatusChange)]
+    [EventBinding(GameEventDefines.ArenaTask_AfterGetTaskAward)]
+    [EventBinding(GameEventDefines.ArenaTask_StatusChange)]
     private void OnMilestoneTaskStateChange(BaseEventArgs args)
     {
         RefreshMilestoneRed();
     }
-    [EventBinding(EventIdEnum.Event_UIAfterHide)]
+    [EventBinding(GameEventDefines.Event_UIAfterHide)]
     private void OnMilestoneWindowClose(BaseEventArgs args)
     {
         // Each window hide raises this event; only the milestone and season reward windows refresh
@@ -331,13 +331,13 @@ public class UIArenaMainWindow: UIWindow
         return minIndex;
     }
 
-    [EventBinding(EventIdEnum.Arena_DailyRewardGet)]
-    [EventBinding(EventIdEnum.DateTimeServer_Day_Change)]
+    [EventBinding(GameEventDefines.Arena_DailyRewardGet)]
+    [EventBinding(GameEventDefines.UTC_Day_Change)]
     private void OnServerDayChange(BaseEventArgs args)
     {
         RefreshRankRewardRed();
     }
-    [EventBinding(EventIdEnum.Player_Name_Change)]
+    [EventBinding(GameEventDefines.Player_Name_Change)]
     private void OnPlayerNameChange(BaseEventArgs args)
     {
         ui.txt_player_name.text = GameEntity.DataCtrl.PlayerData.GetName();

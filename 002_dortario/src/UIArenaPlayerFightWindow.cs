@@ -1,18 +1,14 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using Framework.AOT;
-using GameAOT.TGFramework;
 using Google.Protobuf.Collections;
-using Dortario.AOT;
 using Dortario.Framework;
 using Dortario.Game.Battle;
-using Dortario.Game.View;
 using Dortario.PB;
 using UnityEngine;
 using UnityEngine.UI;
 
-[UIWindowConfigBinding(ConfigCfg.window_ui_arena_player_fight)]
+[UIWindowConfigBinding((int)UIWindowEnum.window_ui_arena_player_fight)]
 public class UIArenaPlayerFightWindow : UIWindow
 {
     [UIViewBinding] private uiUIArenaPlayerFightWindow ui;
@@ -509,7 +505,7 @@ public class UIArenaPlayerFightWindow : UIWindow
 
     #region Event
 
-    [EventBinding(EventId.Player_Name_Change)]
+    [EventBinding(GameEventDefines.Player_Name_Change)]
     private void OnPlayerNameChange(BaseEventArgs args)
     {
         // Only the local player's own profile follows name changes.
@@ -519,8 +515,8 @@ public class UIArenaPlayerFightWindow : UIWindow
         ui.txt_name.text = GameEntity.DataCtrl.PlayerData.GetName();
     }
 
-    [EventBinding(EventId.Player_Role_Change)]
-    [EventBinding(EventId.Player_Role_IsShowSkin_Change)]
+    [EventBinding(GameEventDefines.Player_Role_Change)]
+    [EventBinding(GameEventDefines.Player_Role_IsShowSkin_Change)]
     private void OnRoleChange(BaseEventArgs args)
     {
         // Role and skin events can fire while the window is closed or before InitView has set

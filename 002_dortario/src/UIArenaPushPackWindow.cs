@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Sirenix.OdinInspector;
-using Sirenix.Serialization;
 using Dortario.Framework;
 using Dortario.PB;
 using DG.Tweening;
@@ -11,7 +9,7 @@ using ET;
 /// Shows the arena reward pack offer: the reward icons, the local store price and the value
 /// percentage.
 /// </summary>
-[UIWindowConfigBinding((int)UIEnum.UIArenaPushPackWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIArenaPushPackWindow)]
 public class UIArenaPushPackWindow : UIWindow
 {
     [UIViewBinding] private uiUIArenaPushPackWindow ui = null;

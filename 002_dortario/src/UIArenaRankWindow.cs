@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using CircularScrollView;
-using Sirenix.OdinInspector;
-using Sirenix.Serialization;
 using Dortario.Framework;
 using Google.Protobuf.Collections;
 using ET;
@@ -11,7 +9,7 @@ using ET;
 /// Season leaderboard with a countdown to season end. A pinned row shows the player's own rank
 /// whenever their row is not visible in the list.
 /// </summary>
-[UIWindowConfigBinding((int)UIEnum.UIArenaRankWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIArenaRankWindow)]
 public class UIArenaRankWindow : UIWindow
 {
     [UIViewBinding] private uiUIArenaRankWindow ui = null;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Sirenix.OdinInspector;
-using Sirenix.Serialization;
 using Dortario.Framework;
 using ET;
 
@@ -9,7 +7,7 @@ using ET;
 /// Shown on the first entry into a season. It shows only the current tier if the level is
 /// unchanged, or else the old tier and the new tier side by side.
 /// </summary>
-[UIWindowConfigBinding((int)UIEnum.UIArenaSeasonFirstEnterWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIArenaSeasonFirstEnterWindow)]
 public class UIArenaSeasonFirstEnterWindow : UIWindow
 {
     [UIViewBinding] private uiUIArenaSeasonFirstEnterWindow ui = null;

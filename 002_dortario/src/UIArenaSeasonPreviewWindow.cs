@@ -9,7 +9,7 @@ using ET;
 /// Lists every configured season up to the server's current season, and sizes the background for
 /// one season or several.
 /// </summary>
-[UIWindowConfigBinding((int)UIEnum.UIArenaSeasonPreviewWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIArenaSeasonPreviewWindow)]
 public class UIArenaSeasonPreviewWindow : UIWindow
 {
     [UIViewBinding] private uiUIArenaSeasonPreviewWindow ui = null;

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using Dortario.Framework;
 using Dortario.PB;
 using Spine.Unity;
-using UnityEngine.UI.Extensions;
 using ET;
 
 public class UIArenaSeasonRewardIconItem : UIElement 

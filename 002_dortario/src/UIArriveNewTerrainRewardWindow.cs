@@ -21,7 +21,7 @@ public class uiUIArriveNewTerrainRewardWindow : MonoBehaviour
 
 }
 		
-[UIWindowConfigBinding(UIWindowConfig.UIArriveNewTerrainRewardWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIArriveNewTerrainRewardWindow)]
 public class UIArriveNewTerrainRewardWindow : UIWindow
 {
     [UIViewBinding] private uiUIArriveNewTerrainRewardWindow ui;

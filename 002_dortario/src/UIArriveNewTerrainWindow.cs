@@ -24,7 +24,7 @@ public class uiUIArriveNewTerrainWindow : MonoBehaviour
 
 }
 		
-[UIWindowConfigBinding(UIWindowConfig.UIArriveNewTerrainWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIArriveNewTerrainWindow)]
 public class UIArriveNewTerrainWindow : UIWindow
 {
     [UIViewBinding] private uiUIArriveNewTerrainWindow ui;

@@ -39,7 +39,7 @@ public class uiUIAutoBuildGearNewWindow : MonoBehaviour
 
 }
 		
-[UIWindowConfigBinding(UIWindowConfig.UIAutoBuildGearNewWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIAutoBuildGearNewWindow)]
 public class UIAutoBuildGearNewWindow : UIWindow
 {
     [UIViewBinding] private uiUIAutoBuildGearNewWindow ui;

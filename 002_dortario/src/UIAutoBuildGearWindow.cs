@@ -3,7 +3,6 @@ using Dortario.PB;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using static TableBuilder;
 
 
 /// <summary>

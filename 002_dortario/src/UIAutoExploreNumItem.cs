@@ -31,7 +31,7 @@ public class UIAutoExploreNumItem : UIElement
         // An enum value not handled here leaves isUnlock false, so the item shows as locked.
         switch (itemEnum)
         {
-            case AutoNumItemEnum.AutoExplore:
+            case AutoNumItemEnum.Loot:
                 isUnlock = LootCfgHelper.IsCostUnlock(num);
                 break;
             case AutoNumItemEnum.AutoBuild:

@@ -4,7 +4,6 @@ using ET;
 using UnityEngine;
 using UnityEngine.UI;
 using Dortario.Framework;
-using Dortario.Fsm;
 using Dortario.PB;
 
 /// <summary>
@@ -12,7 +11,7 @@ using Dortario.PB;
 /// attributes, and whether quality and attributes must both hold; every choice is stored straight
 /// into AutoLooter.
 /// </summary>
-[UIWindowConfigBinding(WindowEnum.AutoExploreWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.AutoExploreWindow)]
     public class UIAutoExploreWindow : UIWindow
     {
         [UIViewBinding]
@@ -310,7 +309,7 @@ using Dortario.PB;
             // Grays the start button whenever no shovel is owned, matching the check in
             // ToStartAutoExplore.
             var isEnough = GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Shovel) >= 1;
-            UIHelper.SetBtnToColor(ui.BtnStart,isEnough? ButtonColor.lightening : ButtonColor.Gray);
+            UIHelper.SetBtnToColor(ui.BtnStart,isEnough? ButtonColor.Green : ButtonColor.Gray);
             if (!isEnough)
                 UIHelper.SetText2DOutlineColorGray(ui.txtStart.GetComponent<Text2DOutline>());
             else

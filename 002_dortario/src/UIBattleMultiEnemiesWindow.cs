@@ -6,7 +6,7 @@ using UnityEngine;
     /// <summary>
     /// 多怪战斗界面
     /// </summary>
-    [UIWindowConfigBinding(WindowEnum.BattleMultiEnemiesWindow)]
+    [UIWindowConfigBinding((int)UIWindowEnum.BattleMultiEnemiesWindow)]
     public class UIBattleMultiEnemiesWindow:UIWindow
     {
         [UIViewBinding]

@@ -80,8 +80,8 @@ using Dortario.PB;
                     // Only Battle distinguishes tiers; event passes sell one product whatever
                     // BuyType says.
                     buyProductEnum = _buyType == BattlePassVIPEnum.HighVip
-                        ? StoreProductEnum.battlepass_premium_direct
-                        : StoreProductEnum.battlepass_standard_direct;
+                        ? StoreProductEnum.ws_battlepass_vip_high
+                        : StoreProductEnum.ws_battlepass_vip_low;
                     bannerPath = BattlePassCfgHelper.GetBattlePassBuyVIPPicPath(
                         GameEntity.DataCtrl.BattlePassData.curPassID);
                     break;

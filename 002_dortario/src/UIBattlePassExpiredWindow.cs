@@ -5,7 +5,6 @@ using Dortario.Framework;
 
 using Dortario.PB;
 using ET;
-using Dortario.Event.Game;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -276,7 +275,7 @@ public class UIBattlePassExpiredWindow : UIWindow
         {
             return;
         }
-        var enumId = buyType == BattlePassVIPEnum.HighVip ? (int)StoreProductEnum.BattlePassHigh : (int)StoreProductEnum.BattlePassLow;
+        var enumId = buyType == BattlePassVIPEnum.HighVip ? (int)StoreProductEnum.ws_battlepass_vip_high : (int)StoreProductEnum.ws_battlepass_vip_low;
         GameEntity.Store.Buy((StoreProductEnum)enumId);
     }
     
@@ -305,7 +304,7 @@ public class UIBattlePassExpiredWindow : UIWindow
         {
             StoreProductEnum paytag = StoreCfgHelper.GetProductEnumByPaytag(index.param1);
             StoreProductEnum iapPassEnum =
-                buyType == BattlePassVIPEnum.HighVip ? StoreProductEnum.BattlePassHigh : StoreProductEnum.BattlePassLow;
+                buyType == BattlePassVIPEnum.HighVip ? StoreProductEnum.ws_battlepass_vip_high : StoreProductEnum.ws_battlepass_vip_low;
             // Only a purchase of the offered tier's product triggers the claim; other store
             // purchases that raise the same event are ignored.
             if(paytag == iapPassEnum)

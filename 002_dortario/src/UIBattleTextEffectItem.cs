@@ -86,7 +86,7 @@ public class UIBattleTextEffectItem : UIElement
             //具体特效数值设置
             switch (effect)
             {
-                case BattleTextEffectEnum.HPBlood:
+                case BattleTextEffectEnum.HPIncrease:
                     temp.SetText("+" + value.ConvertCurrencyFormatDynamic());
                     break;
                 case BattleTextEffectEnum.HPReduce:
@@ -103,7 +103,7 @@ public class UIBattleTextEffectItem : UIElement
     /// 展示飘字特效的回调
     /// </summary>
     /// <param name="args"></param>
-    [EventBinding(EventIdDefine.Battle_TextEffect_Show)]
+    [EventBinding(GameEventDefines.Battle_TextEffect_Show)]
     void MethodInvoker(BaseEventArgs args)
     {
         // Events arriving while this item is inactive are dropped and never queued.

@@ -4,7 +4,7 @@ using Dortario.Game;
 /// <summary>
 /// Hosts one floating-text item bound to a template under #mask.
 /// </summary>
-[UIWindowConfigBinding(UIWindowID.BattleTextEffect)]
+[UIWindowConfigBinding((int)UIWindowEnum.BattleTextEffect)]
 public class UIBattleTextEffectWindow : UIWindow
 {
     [UIViewBinding]

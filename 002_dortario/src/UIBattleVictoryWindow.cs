@@ -2,12 +2,11 @@ using Dortario.Framework;
 using Dortario.Game;
 using Dortario.Game.Battle;
 using Spine;
-using Utils;
 
 /// <summary>
 /// Victory screen that shows exactly one of three result panels by battle type.
 /// </summary>
-[UIWindowConfigBinding(UIWindowID.BattleVictory)]
+[UIWindowConfigBinding((int)UIWindowEnum.BattleVictory)]
 public class UIBattleVictoryWindow : UIWindow
 {
     [UIViewBinding]

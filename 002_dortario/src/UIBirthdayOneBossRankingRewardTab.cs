@@ -17,7 +17,7 @@ public class UIBirthdayOneBossRankingRewardTab : UIElement
         // event.
         ui.InActiveBackground.AddListener(() =>
         {
-            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventString.WorldBoss_RankingReward_TabChanged, currentTabId));
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.WorldBoss_RankingReward_TabChanged, currentTabId));
         });
     }
 

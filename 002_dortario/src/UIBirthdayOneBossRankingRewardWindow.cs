@@ -182,7 +182,7 @@ public class UIBirthdayOneBossRankingRewardWindow : UIWindow
 
     #region 监听
 
-    [EventBinding(EventString.WorldBoss_RankingReward_TabChanged)]
+    [EventBinding(GameEventDefines.WorldBoss_RankingReward_TabChanged)]
     private void OnTabChanged(BaseEventArgs args)
     {
         if (args is EventArgsOne<int> eventArgsOne)
@@ -196,7 +196,7 @@ public class UIBirthdayOneBossRankingRewardWindow : UIWindow
     /// <summary>
     /// Refreshes only the claim button; the reward list does not change after claiming.
     /// </summary>
-    [EventBinding(EventString.WorldBoss_DailyRewardGet_Change)]
+    [EventBinding(GameEventDefines.WorldBoss_DailyRewardGet_Change)]
     private void OnDailyRewardGetChange(BaseEventArgs args)
     {
         RefreshClaimButton();

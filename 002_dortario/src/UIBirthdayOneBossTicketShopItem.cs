@@ -152,7 +152,7 @@ public class UIBirthdayOneBossTicketShopItem : UIElement
 
     #region 监听
 
-    [EventBinding(EventString.WorldBoss_PackShop_PurchaseSuccess)]
+    [EventBinding(GameEventDefines.WorldBoss_PackShop_PurchaseSuccess)]
     private void OnPackBuySuccess(BaseEventArgs args)
     {
         RefreshView().Coroutine();

@@ -1,5 +1,4 @@
 using CircularScrollView;
-using Cysharp.Threading.Tasks;
 using ET;
 using System;
 using System.Collections.Generic;

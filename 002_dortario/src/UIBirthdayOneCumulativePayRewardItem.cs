@@ -1,4 +1,3 @@
-using Cysharp.Threading.Tasks;
 using ET;
 using System;
 using System.Collections.Generic;

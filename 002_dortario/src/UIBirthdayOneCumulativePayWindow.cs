@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// show, then lists tier rewards with unclaimed ones first and closes once the event state leaves
 /// Open.
 /// </summary>
-[UIWindowConfigBinding(UIWindowID.UIBirthdayOneCumulativePayWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIBirthdayOneCumulativePayWindow)]
 public class UIBirthdayOneCumulativePayWindow : UIWindow
 {
     [UIViewBinding] private uiUIBirthdayOneCumulativePayWindow ui;

@@ -1,17 +1,12 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Dortario.Framework;
-using Framework;
 using ET;
 using DG.Tweening;
 using System.Collections.Generic;
 using System;
 using Dortario.Game;
-using Sirenix.OdinInspector;
-using Dortario.RoleDressing;
-using Dortario.Developer;
 using UnityEngine.Events;
-using Com.Proto;
 
 #region 脚手架脚本
 /// <summary>

@@ -145,7 +145,7 @@ using System.Collections.Generic;
                     GameEntity.BirthdayOne.AddClaimedDrawRewardId(BirthdayOneConfigHelper.LastLotteryTotalItem.Id);
 
                     // 通知已领取大额奖励
-                    GameEntity.EventCtrl.TriggerEvent(GameEventId.BirthdayOne_ReceiveLotteryBigPrize);
+                    GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_ReceiveLotteryBigPrize);
 
                     // 弹出皮肤弹窗
                     GameEntity.UICtrl.OpenWindow<UISkinAwardWindow>(win =>
@@ -411,7 +411,7 @@ using System.Collections.Generic;
             // 扣除道具
             if (GameEntity.BackpackCtrl.CostProps(PropsIdEnum.BirthdayOneCake, drawTimes))
             {
-                GameEntity.EventCtrl.TriggerEvent(GameEventId.BirthdayOne_CakeCountChanged);
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_CakeCountChanged);
                 GameEntity.UICtrl.GetOpenWindow<UIBirthdayOneWindow>().SetDrawingMask(true);
                 return true;
             }
@@ -541,31 +541,31 @@ using System.Collections.Generic;
 
         #region Event
 
-        [EventBinding(GameEventId.BirthdayOne_CakeCountChanged)]
+        [EventBinding(GameEventDefines.BirthdayOne_CakeCountChanged)]
         void OnCandiesCountChanged(BaseEventArgs args)
         {
             RefreshButtonArea();
         }
 
-        [EventBinding(GameEventId.BirthdayOne_LotteryRewardChanged)]
+        [EventBinding(GameEventDefines.BirthdayOne_LotteryRewardChanged)]
         void OnReceiveTotalReward(BaseEventArgs args)
         {
             RefreshRecordArea();
         }
 
-        [EventBinding(GameEventId.BirthdayOne_ReceiveLotteryBigPrize)]
+        [EventBinding(GameEventDefines.BirthdayOne_ReceiveLotteryBigPrize)]
         void OnReceiveBigPrize(BaseEventArgs args)
         {
             RefreshRecordArea();
         }
 
-        [EventBinding(GameEventId.BirthdayOne_LotteryDrawCountChanged)]
+        [EventBinding(GameEventDefines.BirthdayOne_LotteryDrawCountChanged)]
         void OnLotteryDrawCountChanged(BaseEventArgs args)
         {
             RefreshView();
         }
 
-        [EventBinding(GameEventId.BirthdayOne_FocusLotteryBigPrize)]
+        [EventBinding(GameEventDefines.BirthdayOne_FocusLotteryBigPrize)]
         void OnFocusBigPrize(BaseEventArgs args)
         {
             // There is nothing to point at once the final prize has been claimed.

@@ -1,4 +1,3 @@
-using Cfg;
 using Dortario.Framework;
 using UnityEngine;
 /// <summary>

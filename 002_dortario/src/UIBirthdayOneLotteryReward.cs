@@ -1,4 +1,3 @@
-using Cfg;
 using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;

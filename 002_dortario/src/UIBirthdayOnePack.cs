@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Cfg;
 using CircularScrollView;
 using ET;
 using Dortario.Framework;

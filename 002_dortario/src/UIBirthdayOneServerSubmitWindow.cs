@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// Window that hosts three tab pages; each page object is created lazily on first visit and reused
 /// afterwards, so page state survives tab switches.
 /// </summary>
-[UIWindowConfigBinding(UIWindowConfigType.UIBirthdayOneServerSubmitWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIBirthdayOneServerSubmitWindow)]
 /// <summary>
 /// 生日服 提交活动窗口
 /// </summary>

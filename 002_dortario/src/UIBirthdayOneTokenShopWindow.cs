@@ -12,7 +12,7 @@ using CircularScrollView;
 /// Registers this window under the BirthdayOneTokenShop id so the UI controller can open it by that
 /// enum value.
 /// </summary>
-[UIWindowConfigBinding((int)UIEnum.BirthdayOneTokenShop)]
+[UIWindowConfigBinding((int)UIWindowEnum.BirthdayOneTokenShop)]
 public class UIBirthdayOneTokenShopWindow : UIWindow
 {
     [UIViewBinding] private uiUIBirthdayOneTokenShopWindow ui;

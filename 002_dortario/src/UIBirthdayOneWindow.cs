@@ -5,7 +5,7 @@ using ET;
 using Dortario.PB;
 using Dortario.Framework;
 
-[UIWindowConfigBinding((int)UIEnum.BirthdayOne)]
+[UIWindowConfigBinding((int)UIWindowEnum.BirthdayOne)]
 public class UIBirthdayOneWindow : UIWindow
 {
     /// <summary>

@@ -7,7 +7,7 @@ using Object = System.Object;
 using UnityEngine.UI;
 using Dortario.PB;
 
-[UIWindowConfigBinding((int)UIEnum.BlackFridayEntrance)]
+[UIWindowConfigBinding((int)UIWindowEnum.BlackFridayEntrance)]
 public class UIBlackFridayEntrance : UIWindow
 {
     [UIViewBinding] private uiUIBlackFridayEntrance ui;

@@ -14,7 +14,7 @@ using UnityEngine.UI;
 /// Shows every blueprint of one rarity as a grid of slots, four per row, padded with empty slots so
 /// the grid never shows a partial or short layout.
 /// </summary>
-[UIWindowConfigBinding((int)EnumUIWindow.UIBlueprintBoxDetailWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIBlueprintBoxDetailWindow)]
 public class UIBlueprintBoxDetailWindow : UIWindow
 {
     [UIViewBinding] private uiUIBlueprintBoxDetailWindow ui;

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// Shows the experience and stones returned by breaking gear down, then flies both icons to their
 /// counters once the window is hidden.
 /// </summary>
-[UIWindowConfigBinding((int)EnumUIWindow.UIBlueprintGearDecomposeResultWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIBlueprintGearDecomposeResultWindow)]
 public class UIBlueprintGearDecomposeResultWindow : UIWindow
 {
     [UIViewBinding] private uiUIBlueprintGearDecomposeResultWindow ui;

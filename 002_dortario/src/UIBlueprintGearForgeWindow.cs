@@ -14,7 +14,7 @@ using UnityEngine.UI;
 /// Shows freshly forged gear: header, experience gained, affix list, and whether it beats the worn
 /// gear.
 /// </summary>
-[UIWindowConfigBinding((int)EnumUIWindow.UIBlueprintGearForgeWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIBlueprintGearForgeWindow)]
 public class UIBlueprintGearForgeWindow:UIWindow
 {
 	[UIViewBinding] private uiUIBlueprintGearForgeWindow ui;

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// Raises the shop level by spending the stones and experience that the current level's config
 /// requires.
 /// </summary>
-[UIWindowConfigBinding((int)EnumUIWindow.UIBlueprintLevelUpDetailWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIBlueprintLevelUpDetailWindow)]
 public class UIBlueprintLevelUpDetailWindow : UIWindow
 {
     [UIViewBinding] private uiUIBlueprintLevelUpDetailWindow ui;

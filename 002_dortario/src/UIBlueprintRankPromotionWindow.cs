@@ -1,11 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using UniRx;
 using Dortario;
 using Dortario.Framework;
 using ET;
-using AsyncAwaitUtil;
 
 /// <summary>
 /// 视图对象

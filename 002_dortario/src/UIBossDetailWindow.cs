@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 using ET;
 using Dortario.Framework;
-using Dortario.Framework.Res;
 using Dortario.Game.Battle;
 using UnityEngine;
 using UnityEngine.UI;
 
-[UIWindowConfigBinding(UIViewID.UIBossDetailWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIBossDetailWindow)]
 public class UIBossDetailWindow : UIWindow
 {
     [UIViewBinding]

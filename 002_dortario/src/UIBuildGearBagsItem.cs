@@ -1,4 +1,3 @@
-using Game;
 using Dortario.Framework;
 using ET;
 using System;

@@ -328,7 +328,7 @@ public class UIBuildGearBuildItem : UIElement
     {
         GameEntity.DataCtrl.Blueprint.TryGetGearInfo(gearUid, out var gearInfo);
         GameEntity.UICtrl.OpenWindow<UIBlueprintGearForgeWindow>(win => win.InitView(gearInfo, false, null));
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(BlueprintGearForgeWindowEvents.Blueprint_Gear_Build, gearUid));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Blueprint_Gear_Build, gearUid));
     }
 
     private void OnClickBtnGain()	//前往獲取图纸
@@ -399,14 +399,14 @@ public class UIBuildGearBuildItem : UIElement
                     GameEntity.Blueprint.TryStopPause();
                     GameEntity.DataCtrl.Blueprint.SetAutoBuildGearUid(-1);
                 }));
-                GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(BlueprintGearForgeWindowEvents.Blueprint_Gear_Build, gearUid));
+                GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Blueprint_Gear_Build, gearUid));
             }
             isPlayingAnim = false;
         });
     }
 
     #region EventBinding
-    [EventBinding(BlueprintBagEvents.Blueprint_Gear_Build)]
+    [EventBinding(GameEventDefines.Blueprint_Gear_Build)]
     private void OnGearBuild(BaseEventArgs args)
     {
         // During auto-build the selection must stay set so the next round can use the same
@@ -416,14 +416,14 @@ public class UIBuildGearBuildItem : UIElement
         GameEntity.Blueprint.SetCurSelectedPrint(null);
     }
 
-    [EventBinding(BlueprintBagEvents.Blueprint_CurSelectPrintInfoWithCount_Change)]
+    [EventBinding(GameEventDefines.Blueprint_CurSelectPrintInfoWithCount_Change)]
     private void OnCurSelectPrintInfoWithCountChange(BaseEventArgs args)
     {
         UpdateSelectPrint();
         RefreshAutoBtnStyle(IsAutoBuilding);
     }
 
-    [EventBinding(BlueprintGearForgeWindowEvents.Blueprint_GearNotEnough_BuyInDimaond)]
+    [EventBinding(GameEventDefines.Blueprint_GearNotEnough_BuyInDimaond)]
     private void OnBuyBlueprintPropByDimaond(BaseEventArgs args)
     {
         // After buying the missing material with diamonds, retry the same build with the same
@@ -431,26 +431,26 @@ public class UIBuildGearBuildItem : UIElement
         BtnBuild();
     }
     
-    [EventBinding(GearForgeEvents.Event_GearMaterialNumChanged)]
+    [EventBinding(GameEventDefines.Event_GearMaterialNumChanged)]
     private void OnBuyGift(BaseEventArgs args)
     {
         UpdateSelectPrint();
     }
 
-    [EventBinding(BlueprintBagEvents.Blueprint_AutoBuild_Start)]
+    [EventBinding(GameEventDefines.Blueprint_AutoBuild_Start)]
     private void OnStartAutoBuildGear(BaseEventArgs args)
     {
         RefreshAutoBtnStyle(true);
     }
     
-    [EventBinding(BlueprintBagEvents.Blueprint_AutoBuild_Stop)]
+    [EventBinding(GameEventDefines.Blueprint_AutoBuild_Stop)]
     private void OnStopAutoBuildGear(BaseEventArgs args)
     {
         RefreshAutoBtnStyle(false);
         RefreshAutoBtnState(false);
     }
     
-    [EventBinding(BlueprintBagEvents.Blueprint_AutoBuild_StartOne)]
+    [EventBinding(GameEventDefines.Blueprint_AutoBuild_StartOne)]
     private void OnOneGearAutoBuild(BaseEventArgs args)
     {
         // Only events carrying (isExplosion, gearUid) are handled; hidden screens skip the

@@ -1,4 +1,3 @@
-using Game;
 using Dortario.Framework;
 using DG.Tweening;
 using ET;

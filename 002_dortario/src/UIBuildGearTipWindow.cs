@@ -1,4 +1,3 @@
-using Game;
 using Dortario.Framework;
 using DG.Tweening;
 using ET;
@@ -6,7 +5,7 @@ using Spine.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 
-[UIWindowConfigBinding(EnumUIWindowType.UIBuildGearResultTipWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIBuildGearResultTipWindow)]
 public class UIBuildGearTipWindow : UIWindow
 {
     [UIViewBinding] uiUIBuildGearTipWindow ui;

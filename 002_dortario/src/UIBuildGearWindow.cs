@@ -2,7 +2,7 @@ using ET;
 using Dortario.Framework;
 using UnityEngine;
 using System;
-[UIWindowConfigBinding(UIType.UIBuildGearWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIBuildGearWindow)]
 public class UIBuildGearWindow : UIWindow
 {
     [UIViewBinding]

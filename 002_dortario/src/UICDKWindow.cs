@@ -1,10 +1,8 @@
 using System;
-using Cysharp.Threading.Tasks;
 using ET;
 using Dortario.Framework;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.UIElements;
 
 [UIWindowConfigBinding(155)]
 public class UICDKWindow: UIWindow

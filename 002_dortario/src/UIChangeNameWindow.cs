@@ -1,4 +1,3 @@
-using Cysharp.Threading.Tasks;
 using ET;
 using Dortario.Framework;
 using UnityEngine;

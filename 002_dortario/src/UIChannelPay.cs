@@ -10,7 +10,7 @@ using ET;
 /// Window bound to the ChannelPay UI id; it shows both payment routes for one product and this
 /// week's web payment milestones.
 /// </summary>
-[UIWindowConfigBinding((int)UIID.ChannelPay)]
+[UIWindowConfigBinding((int)UIWindowEnum.ChannelPay)]
 public class UIChannelPay : UIWindow
 {
     [UIViewBinding]
@@ -248,7 +248,7 @@ public class UIChannelPay : UIWindow
     /// <summary>
     /// After a reward is claimed, only the matching item is refreshed, found by its threshold.
     /// </summary>
-    [EventBinding(EventID.Event_ChannelPay_GetReward)]
+    [EventBinding(GameEventDefines.Event_ChannelPay_GetReward)]
     private void OnChannelPayGetReward(BaseEventArgs args)
     {
         if (args is EventArgsOne<int> value)
@@ -267,7 +267,7 @@ public class UIChannelPay : UIWindow
     /// When the weekly count changes, the text, items and bar are all refreshed from the live
     /// count.
     /// </summary>
-    [EventBinding(EventID.Event_ChannelPay_PayTimesThisWeek_Change)]
+    [EventBinding(GameEventDefines.Event_ChannelPay_PayTimesThisWeek_Change)]
     private void OnWebPayTimesThisWeekChange(BaseEventArgs args)
     {
         UpdateWebPayTimes();

@@ -11,7 +11,7 @@ using ET;
 /// Shown after a payment; it animates the bar and rewards from the previous count up to the new
 /// one.
 /// </summary>
-[UIWindowConfigBinding((int)UIID.ChannelPayWeeklyWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.ChannelPayWeeklyWindow)]
 public class UIChannelPayWeeklyWindow : UIWindow
 {
     [UIViewBinding]
@@ -202,7 +202,7 @@ public class UIChannelPayWeeklyWindow : UIWindow
     }
 
     #region EventHandle
-    [EventBinding(EventID.Event_ChannelPay_GetReward)]
+    [EventBinding(GameEventDefines.Event_ChannelPay_GetReward)]
     private void OnChannelPayGetReward(BaseEventArgs args)
     {
         if (args is EventArgsOne<int> value)

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using ET;
 using Sirenix.Utilities;
 using Dortario.Framework;
-[UIWindowConfigBinding(UIWindowID.ChristmasBossRankingReward)]
+[UIWindowConfigBinding((int)UIWindowEnum.ChristmasBossRankingReward)]
 public class UIChristmasBossRankingRewardWindow : UIWindow
 {
     [UIViewBinding]

@@ -542,7 +542,7 @@ public class UIChristmasLottery : UIElement
         // draw are granted without their own spin.
         var resultId = resultIdList[0];
         // 拉霸机中奖
-        if (resultId > ChristmasSlotMachineRewardType.Null)
+        if (resultId > ChristmasSlotMachineRewardType.None)
         {
             ui.clickerMask_Image.SetActive(true);
             CheckIsSpecial(resultId);
@@ -563,8 +563,8 @@ public class UIChristmasLottery : UIElement
 
         // Special results end with the "special" reel animation; the reward is then granted from
         // the "glow" event on slot3 instead of in OnAnimFinish.
-        if (resultId == ChristmasSlotMachineRewardType.SpecialDiamond || resultId == ChristmasSlotMachineRewardType.SpecialSkinTicket || resultId == ChristmasSlotMachineRewardType.SpecialPrint || resultId == ChristmasSlotMachineRewardType.SpecialPetBell
-            || resultId == ChristmasSlotMachineRewardType.SpecialEnergy || resultId == ChristmasSlotMachineRewardType.SpecialFood || resultId == ChristmasSlotMachineRewardType.SpecialChest)
+        if (resultId == ChristmasSlotMachineRewardType.Diamond3 || resultId == ChristmasSlotMachineRewardType.SkinTicket3 || resultId == ChristmasSlotMachineRewardType.Print3 || resultId == ChristmasSlotMachineRewardType.PetBell3
+            || resultId == ChristmasSlotMachineRewardType.Energy3 || resultId == ChristmasSlotMachineRewardType.Food3 || resultId == ChristmasSlotMachineRewardType.Chest3)
         {
             isSpecial = true;
         }

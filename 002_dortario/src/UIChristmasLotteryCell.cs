@@ -1,5 +1,4 @@
 using ET;
-using ET.Client;
 using Dortario;
 using Dortario.Framework;
 

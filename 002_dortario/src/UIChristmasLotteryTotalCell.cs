@@ -1,7 +1,6 @@
 using System;
 using DG.Tweening;
 using ET;
-using ET.Client;
 using Dortario;
 using Dortario.Framework;
 using Dortario.PB;

@@ -7,8 +7,6 @@ using ET;
 using Dortario;
 using Dortario.PB;
 using Sirenix.Utilities;
-using Client.Data;
-using Server.Data;
 using UnityEngine;
 using UnityEngine.UI;
 using Dortario.Framework;
@@ -247,7 +245,7 @@ public class UIChristmasPassElement : UIElement
 
     #region 界面事件监听
 
-    [EventBinding(EventDefine.Christmas_GetPassReward)]
+    [EventBinding(GameEventDefines.Christmas_GetPassReward)]
     private void OnGetPassReward(BaseEventArgs args)
     {
         mainSV.UpdateList();
@@ -257,7 +255,7 @@ public class UIChristmasPassElement : UIElement
     /// Buying exp can change level and reach max, so progress, rows, separator and max state are
     /// all refreshed.
     /// </summary>
-    [EventBinding(EventDefine.Christmas_Buy_PassExp)]
+    [EventBinding(GameEventDefines.Christmas_Buy_PassExp)]
     private void OnBuyPassExp(BaseEventArgs args)
     {
         UpdateExpNode();
@@ -269,7 +267,7 @@ public class UIChristmasPassElement : UIElement
     /// <summary>
     /// Premium unlocks the VIP column on every row and removes the buy button.
     /// </summary>
-    [EventBinding(EventDefine.Christmas_BuyPassVip)]
+    [EventBinding(GameEventDefines.Christmas_BuyPassVip)]
     private void OnBuyVip(BaseEventArgs args)
     {
         UpdateExpNode();
@@ -278,7 +276,7 @@ public class UIChristmasPassElement : UIElement
         RefreshBuyBtn();
     }
 
-    [EventBinding(EventDefine.Christmas_PassLevel_Change)]
+    [EventBinding(GameEventDefines.Christmas_PassLevel_Change)]
     private void OnExpChange(BaseEventArgs args)
     {
         UpdateShowItem();
@@ -287,7 +285,7 @@ public class UIChristmasPassElement : UIElement
     /// <summary>
     /// Jumps back to the first tier, where the featured reward sits.
     /// </summary>
-    [EventBinding(EventDefine.Christmas_FocusPassBigPrize)]
+    [EventBinding(GameEventDefines.Christmas_FocusPassBigPrize)]
     private void OnFocusPassBigPrice(BaseEventArgs args)
     {
         mainSV.ShowList(passCfgList.Count, true);

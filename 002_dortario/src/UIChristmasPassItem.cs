@@ -3,7 +3,6 @@ using ET;
 using Spine.Unity;
 using Dortario;
 using Dortario.PB;
-using Client.Data;
 using UnityEngine;
 using UnityEngine.UI;
 using Dortario.Framework;
@@ -227,7 +226,7 @@ public class UIChristmasPassItem : UIElement
         }
     }
 
-    [EventBinding(EventDefine.Christmas_FocusPassBigPrize)]
+    [EventBinding(GameEventDefines.Christmas_FocusPassBigPrize)]
     private void OnFocusPetReward(BaseEventArgs args)
     {
         // Only the unclaimed premium reward of tier 1 pulses. DOKill and the scale reset stop
@@ -242,7 +241,7 @@ public class UIChristmasPassItem : UIElement
         }
     }
 
-    [EventBinding(EventDefine.Event_UIBeofreHide)]
+    [EventBinding(GameEventDefines.Event_UIBeofreHide)]
     private void OnWindoBeforeHide(BaseEventArgs args)
     {
         var hideArgs = args as EventArgsOne<int>;

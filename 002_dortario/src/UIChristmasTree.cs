@@ -7,7 +7,6 @@ using UnityEngine.UI;
 using Spine;
 using DG.Tweening;
 using Dortario.Framework;
-using Dortario.Framework.Extension;
 using Dortario.PB;
 
 [UIWindowConfigBinding(224)]
@@ -103,7 +102,7 @@ public class UIChristmasTree:UIWindow
         GameEntity.AudioCtrl.PlayCurrentTabBGM();
     }
 
-    [EventBinding(ChristmasEventExtension.Christmas_CountdownChange)]
+    [EventBinding(GameEventDefines.Christmas_CountdownChange)]
     private void onChristmasCountDown(BaseEventArgs arg)
     {
         // Events can arrive while the window is hidden, and every handler here returns early then;
@@ -112,8 +111,8 @@ public class UIChristmasTree:UIWindow
         UpdateCountdown();
     }
 
-    [EventBinding(ChristmasEventExtension.Christmas_TreePersonalCandiesChanged)]
-    [EventBinding(ChristmasEventExtension.Christmas_TreePersonalRewardGet)]
+    [EventBinding(GameEventDefines.Christmas_TreePersonalCandiesChanged)]
+    [EventBinding(GameEventDefines.Christmas_TreePersonalRewardGet)]
     private void onChristmasTreePersonalSocksChanged(BaseEventArgs arg)
     {
         if (!IsOpening)
@@ -122,7 +121,7 @@ public class UIChristmasTree:UIWindow
         UpdateTabRedDot(UIChristmasTreeTabEnum.Personal);
     }
 
-    [EventBinding(ChristmasEventExtension.Christmas_TreeServerCandiesChanged)]
+    [EventBinding(GameEventDefines.Christmas_TreeServerCandiesChanged)]
     private void onChristmasTreeServerCandiesChanged(BaseEventArgs arg)
     {
         if (!IsOpening)
@@ -134,7 +133,7 @@ public class UIChristmasTree:UIWindow
         UpdateChristmasTree();
     }
     
-    [EventBinding(ChristmasEventExtension.Christmas_TreeServerRewardGet)]
+    [EventBinding(GameEventDefines.Christmas_TreeServerRewardGet)]
     private void onChristmasTreeServerRewardGet(BaseEventArgs arg)
     {
         if (!IsOpening)
@@ -143,7 +142,7 @@ public class UIChristmasTree:UIWindow
         UpdateTabRedDot(UIChristmasTreeTabEnum.Server);
     }
     
-    [EventBinding(ChristmasEventExtension.Christmas_ActivityStateChange)]
+    [EventBinding(GameEventDefines.Christmas_ActivityStateChange)]
     private void OnStateChange(BaseEventArgs args)
     {
         if (!IsOpening)
@@ -155,9 +154,9 @@ public class UIChristmasTree:UIWindow
     }
     
 
-    [EventBinding(ChristmasEventExtension.Christmas_TreeInviteCountChanged)]
-    [EventBinding(ChristmasEventExtension.Christmas_TreeInviteNewRewardGet)]
-    [EventBinding(ChristmasEventExtension.Christmas_TreeInviteAwardGet)]
+    [EventBinding(GameEventDefines.Christmas_TreeInviteCountChanged)]
+    [EventBinding(GameEventDefines.Christmas_TreeInviteNewRewardGet)]
+    [EventBinding(GameEventDefines.Christmas_TreeInviteAwardGet)]
     private void onChristmasTreeInviteCountChanged(BaseEventArgs arg)
     {
         if (!IsOpening)
@@ -167,7 +166,7 @@ public class UIChristmasTree:UIWindow
         UpdateTabRedDot(UIChristmasTreeTabEnum.Invite);
     }
     
-    [EventBinding(GameUIEvent.Event_RedeemCode_Use)]
+    [EventBinding(GameEventDefines.Event_RedeemCode_Use)]
     private void onRedeemCodeUse(BaseEventArgs arg)
     {
         if (!IsOpening)

@@ -4,7 +4,7 @@ using Dortario.Framework;
 /// <summary>
 /// Registers this window under the box entry of the window enum.
 /// </summary>
-[UIWindowConfigBinding(UIWindowEnum.UIChristmasTreeBox)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIChristmasTreeBox)]
 public class UIChristmasTreeBox : UIWindow
 {
     [UIViewBinding] private uiUIChristmasTreeBox ui;

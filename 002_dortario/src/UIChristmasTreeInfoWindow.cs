@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// Window showing the event item (prop id 1015) with its fixed reward list from the Christmas
 /// constants.
 /// </summary>
-[UIWindowConfigBinding(UIWindowCfg.UIChristmasTreeInfoWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIChristmasTreeInfoWindow)]
 public class UIChristmasTreeInfoWindow : UIWindow
 {
     [UIViewBinding] private uiUIChristmasTreeInfoWindow ui;

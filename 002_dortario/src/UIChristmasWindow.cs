@@ -220,12 +220,12 @@ public class UIChristmasWindow : UIWindow
         {
             // Open counts down to the activity end; close-and-show counts down to the window close
             // time.
-            string countDown = GameEntity.DateTimeServer.GetRemainingTimeString(GameEntity.Christmas.ActivityEndTime, Language.Chinese);
+            string countDown = GameEntity.DateTimeServer.GetRemainingTimeString(GameEntity.Christmas.ActivityEndTime, Language.ChineseSimplified);
             ui.txtCountDown.SetTextID("Halloween_19", countDown);
         }
         else if(GameEntity.Christmas.State == ChristmasState.CloseAndShow)
         {
-            string countDown = GameEntity.DateTimeServer.GetRemainingTimeString(GameEntity.Christmas.ActivityCloseTime, Language.Chinese);
+            string countDown = GameEntity.DateTimeServer.GetRemainingTimeString(GameEntity.Christmas.ActivityCloseTime, Language.ChineseSimplified);
             ui.txtCountDown.SetTextID("Halloween_20", countDown);
         }
     }

@@ -1,6 +1,5 @@
 using Dortario.Framework;
 using UnityEngine;
-using CommonExtensions = Dortario.Framework.CommonExtensions;
 using ET;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using ET;
-using FixMath.NET;
 using Dortario.Framework;
 using Dortario.Game;
 using Dortario.PB;

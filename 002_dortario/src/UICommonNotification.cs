@@ -4,7 +4,7 @@ using ET;
 using Dortario.Framework;
 
 
-[UIWindowConfigBinding(WindowConfig.UICommonNotification)]
+[UIWindowConfigBinding((int)UIWindowEnum.UICommonNotification)]
 public class UICommonNotification:UIWindow
 {
     [UIViewBinding]

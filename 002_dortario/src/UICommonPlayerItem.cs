@@ -1,4 +1,3 @@
-using UI;
 using Spine.Unity;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using Coffee.UIExtensions;
-using UI;
 using UnityEngine;
 using UnityEngine.UI;
 

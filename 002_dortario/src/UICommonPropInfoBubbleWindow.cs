@@ -3,7 +3,7 @@ using Dortario.Framework;
 using UnityEngine;
 using UnityEngine.UI;
 
-[UIWindowConfigBinding(WindowConfig.UICommonPropInfoBubbleWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UICommonPropInfoBubbleWindow)]
 public class UICommonPropInfoBubbleWindow : UIWindow
 {
     [UIViewBinding]
@@ -12,7 +12,7 @@ public class UICommonPropInfoBubbleWindow : UIWindow
     protected override async ETTask OnAwake()
     {
         //其他地方点击会关闭界面
-        gameObject.AddComponent<WindowAutoCloser>().Init(UIGroupEnum.InfoBubble, this);
+        gameObject.AddComponent<WindowAutoCloser>().Init(UIGroupEnum.Tip, this);
     }
 
     protected override void OnDestroy()

@@ -3,7 +3,7 @@ using ET;
 using Dortario.Framework;
 using UnityEngine;
 
-[UIWindowConfigBinding(WindowConfig.UICommonRewardWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UICommonRewardWindow)]
 public class UICommonRewardWindow : UIWindow
 {
     [UIViewBinding]

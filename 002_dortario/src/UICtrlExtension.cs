@@ -78,7 +78,7 @@ public static class UICtrlExtension
     /// </summary>
     private static UIGroupEnum[] checkGroups = new[]
     {
-        UIGroupEnum.NormalUI, UIGroupEnum.PopUpUI, UIGroupEnum.ScreenMask, UIGroupEnum.GlobalUI
+        UIGroupEnum.Main, UIGroupEnum.PopUp, UIGroupEnum.ScreenMask, UIGroupEnum.MessageBox
     };
 
     /// <summary>
@@ -86,7 +86,7 @@ public static class UICtrlExtension
     /// </summary>
     private static UIGroupEnum[] checkGroupsForRenderOptimize = new[]
     {
-        UIGroupEnum.NormalUI, UIGroupEnum.PopUpUI
+        UIGroupEnum.Main, UIGroupEnum.PopUp
     };
 
     private static string[] ignoreWindowNames = new[]
@@ -211,7 +211,7 @@ public static class UICtrlExtension
     /// </summary>
     private static UIGroupEnum[] checkGroups1 = new[]
     {
-        UIGroupEnum.NormalUI, UIGroupEnum.PopUpUI, UIGroupEnum.GlobalUI
+        UIGroupEnum.Main, UIGroupEnum.PopUp, UIGroupEnum.MessageBox
     };
 
 
@@ -355,24 +355,24 @@ public static class UICtrlExtension
     {
         // 只需要判断UI基础动作
         // 是否是主界面
-        if (ctrl.IsPointerOverUI(UIGroupEnum.NormalUI, GetOpenMainWindow(ctrl)))
+        if (ctrl.IsPointerOverUI(UIGroupEnum.Main, GetOpenMainWindow(ctrl)))
         {
             return true;
         }
             
         // 是否是顶部界面
-        if (ctrl.IsPointerOverUI(UIGroupEnum.NormalUI, ctrl.GetOpenUITopWindow()))
+        if (ctrl.IsPointerOverUI(UIGroupEnum.Main, ctrl.GetOpenUITopWindow()))
         {
             return true;
         }
             
         // 是否是底部界面
-        if(ctrl.IsPointerOverUI(UIGroupEnum.NormalUI, ctrl.GetOpenUIBottomWindow()))
+        if(ctrl.IsPointerOverUI(UIGroupEnum.Main, ctrl.GetOpenUIBottomWindow()))
         {
             return true;
         }
 
-        if (ctrl.IsPointerOverUI(UIGroupEnum.NormalUI, ctrl.GetOpenWindow<UIAdBubbleWindow>()))
+        if (ctrl.IsPointerOverUI(UIGroupEnum.Main, ctrl.GetOpenWindow<UIAdBubbleWindow>()))
         {
             return true;
         }
@@ -435,7 +435,7 @@ public static class UICtrlExtension
             GameEntity.CameraCtrl.SetCameraEnable(!isCameraOptimize);
 
             // 设置UI Rendering
-            ctrl.GetGroupNode(UIGroupEnum.Back).GetComponent<Canvas>().enabled = !isCameraOptimize;
+            ctrl.GetGroupNode(UIGroupEnum.Bottom).GetComponent<Canvas>().enabled = !isCameraOptimize;
 
             // 设置MainWindow的特效Rendering
             if (GameEntity.GuideCtrl.IsGuiding)

@@ -11,7 +11,7 @@ using UnityEngine.UI;
 /// Cumulative top-up event window: the tier list, preview rewards, the free daily diamond reward,
 /// and the remaining time.
 /// </summary>
-[UIWindowConfigBinding(UIWindowConfigId.UICumulativePayWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UICumulativePayWindow)]
 public class UICumulativePayWindow : UIWindow
 {
     private List<UICumulativePayRewardItem> rewardItems = new();
@@ -182,7 +182,7 @@ public class UICumulativePayWindow : UIWindow
         GameEntity.CumulativePay.GetDailyReward();
     }
 
-    [EventBinding(EventType.CumulativePay_State_Change)]
+    [EventBinding(GameEventDefines.CumulativePay_State_Change)]
     private void OnStateChange(BaseEventArgs args)
     {
         // Any state other than Open, such as the event ending while the window is shown, closes
@@ -193,18 +193,18 @@ public class UICumulativePayWindow : UIWindow
         }
     }
 
-    [EventBinding(EventType.CumulativePay_DailyRewardGet_Change)]
+    [EventBinding(GameEventDefines.CumulativePay_DailyRewardGet_Change)]
     private void OnDailyRewardGet(BaseEventArgs args)
     {
         UpdateDailyRewardItem();
     }
 
-    [EventBinding(EventType.CumulativePay_TimerTick)]
+    [EventBinding(GameEventDefines.CumulativePay_TimerTick)]
     private void OnTimerTick(BaseEventArgs args)
     {
         UpdateTime();
     }
-    [EventBinding(EventType.CumulativePay_RewardGet_Change)]
+    [EventBinding(GameEventDefines.CumulativePay_RewardGet_Change)]
     private void OnRewardClaimed(BaseEventArgs args)
     {
         // A claim can change the sort order, so the whole list is rebuilt instead of refreshing a
@@ -212,7 +212,7 @@ public class UICumulativePayWindow : UIWindow
         UpdateRewards();
     }
     
-    [EventBinding(EventType.CumulativePay_Pay_Change)]
+    [EventBinding(GameEventDefines.CumulativePay_Pay_Change)]
     private void OnCumulativePayChange(BaseEventArgs args)
     {
         // A payment change keeps the current order and only refreshes progress and buttons on the

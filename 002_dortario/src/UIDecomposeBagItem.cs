@@ -236,7 +236,7 @@ public class UIDecomposeBagItem : UIElement
         gearItems.Clear();
     }
 
-    [EventBinding(BlueprintEventDefine.Blueprint_Gear_OwnedChange)]
+    [EventBinding(GameEventDefines.Blueprint_Gear_OwnedChange)]
     private void OnOwnedGearChanged(BaseEventArgs args)
     {
         // The best-per-slot table is rebuilt before the list, because sorting and marking depend

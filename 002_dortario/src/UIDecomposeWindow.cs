@@ -1,11 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using DR;
 using ET;
 using Dortario.Framework;
 using Dortario.PB;
-using DORTARIO.Tools;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -155,10 +153,10 @@ public class UIDecomposeWindow : UIWindow
 
     #region Event
 
-    [EventBinding(BlueprintEventDefine.Blueprint_ProficiencyLv_Change)]
-    [EventBinding(BlueprintEventDefine.Blueprint_ProficiencyLv_UpgradeEnd)]
-    [EventBinding(BlueprintEventDefine.Blueprint_ProficiencyLv_UpgradeStart)]
-    [EventBinding(BlueprintEventDefine.Event_ProficiencyLvMaterialNumChanged)]
+    [EventBinding(GameEventDefines.Blueprint_ProficiencyLv_Change)]
+    [EventBinding(GameEventDefines.Blueprint_ProficiencyLv_UpgradeEnd)]
+    [EventBinding(GameEventDefines.Blueprint_ProficiencyLv_UpgradeStart)]
+    [EventBinding(GameEventDefines.Event_ProficiencyLvMaterialNumChanged)]
     private void OnProficiencyLvChange(BaseEventArgs args)
     {
         UpdateProficiencyBtn();

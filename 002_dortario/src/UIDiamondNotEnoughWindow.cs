@@ -6,7 +6,7 @@ using Dortario.PB;
 /// <summary>
 /// 钻石不足
 /// </summary>
-[UIWindowConfigBinding(UIWindowConfig.UIDiamondNotEnoughWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIDiamondNotEnoughWindow)]
 public class UIDiamondNotEnoughWindow : UIWindow
 {
     [UIViewBinding]

@@ -4,7 +4,7 @@ using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;
 
-[UIWindowConfigBinding(UIWindowConfig.UIDisassemblyDetailWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIDisassemblyDetailWindow)]
 public class UIDisassemblyDetailWindow : UIWindow
 {
     [UIViewBinding] private uiUIDisassemblyDetailWindow ui;

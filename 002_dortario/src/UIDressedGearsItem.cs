@@ -156,7 +156,7 @@ public class UIDressedGearsItem : UIElement
     /// <summary>
     /// 穿戴装备改变
     /// </summary>
-    [EventBinding(EventIdDefine.Blueprint_Gear_DressedChange)]
+    [EventBinding(GameEventDefines.Blueprint_Gear_DressedChange)]
     private void OnDressedGearChange(BaseEventArgs args)
     {
         // One int argument updates just that slot; any other args shape redraws every slot.
@@ -180,7 +180,7 @@ public class UIDressedGearsItem : UIElement
     /// <summary>
     /// 穿戴装备
     /// </summary>
-    [EventBinding(EventIdDefine.Blueprint_Gear_Dress)]
+    [EventBinding(GameEventDefines.Blueprint_Gear_Dress)]
     private void OnGearDressed(BaseEventArgs args)
     {
         var msg = args as EventArgsOne<int>;
@@ -195,7 +195,7 @@ public class UIDressedGearsItem : UIElement
     /// <summary>
     /// 拥有的装备变化
     /// </summary>
-    [EventBinding(EventIdDefine.Blueprint_Gear_OwnedChange)]
+    [EventBinding(GameEventDefines.Blueprint_Gear_OwnedChange)]
     private void OnGearOwnedChange(BaseEventArgs args)
     {
         // Only the data is refreshed; items show the change on their next UpdateUI.
@@ -205,7 +205,7 @@ public class UIDressedGearsItem : UIElement
     /// <summary>
     /// 新图纸高亮
     /// </summary>
-    [EventBinding(EventIdDefine.Blueprint_ShineGearAndSlot)]
+    [EventBinding(GameEventDefines.Blueprint_ShineGearAndSlot)]
     private void OnNeedShine(BaseEventArgs args)
     {
         var msg = args as EventArgsOne<int>;
@@ -219,7 +219,7 @@ public class UIDressedGearsItem : UIElement
     /// <summary>
     /// 切换地区
     /// </summary>
-    [EventBinding(EventIdDefine.Event_MainTerrain_Change)]
+    [EventBinding(GameEventDefines.Event_MainTerrain_Change)]
     private void OnTeerainChange(BaseEventArgs args)
     {
         foreach (var target in dressedGearItems.Values)

@@ -1,20 +1,9 @@
-using Sirenix.Serialization;
 using Sirenix.Utilities;
 using Spine.Unity;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using ET;
-using Ilruntime.Adapter.Conversion;
-using Ilruntime.Adapter.Conversion.Unity;
-using Ilruntime.Adapter.Conversion.SystemType;
-using ILRuntime.CLR.Method;
-using ILRuntime.CLR.Utils;
-using ILRuntime.Runtime;
-using ILRuntime.Runtime.Enviorment;
-using ILRuntime.Runtime.Intepreter;
-using ILRuntime.Runtime.Stack;
-using ILRuntime.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 

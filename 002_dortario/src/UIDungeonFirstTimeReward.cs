@@ -1,12 +1,4 @@
 using ET;
-using Ilruntime.Adapter.Conversion.Unity;
-using Ilruntime.Adapter.Conversion.SystemType;
-using ILRuntime.CLR.Method;
-using ILRuntime.CLR.Utils;
-using ILRuntime.Runtime.Enviorment;
-using ILRuntime.Runtime.Intepreter;
-using ILRuntime.Runtime.Stack;
-using ILRuntime.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -67,8 +67,8 @@ public class UIDropItem : UIElement
         {
             return;
         }
-        ui.Particle.transform.localPosition = UICtrl.WorldPos3dToUICameraLocalPoint((Vector3)m_StartPos, ui.Particle.transform.parent as RectTransform);
-        ui.Target.transform.localPosition = UICtrl.WorldPos3dToUICameraLocalPoint((Vector3)m_TargetPos, ui.Target.transform.parent as RectTransform);
+        ui.Particle.transform.localPosition = GameEntity.UICtrl.WorldPos3dToUICameraLocalPoint((Vector3)m_StartPos, ui.Particle.transform.parent as RectTransform);
+        ui.Target.transform.localPosition = GameEntity.UICtrl.WorldPos3dToUICameraLocalPoint((Vector3)m_TargetPos, ui.Target.transform.parent as RectTransform);
     }
     
     
@@ -82,15 +82,15 @@ public class UIDropItem : UIElement
     {
         // The key carries this instance's hash so that several drop items can run their update
         // timers at once.
-        m_Update = TimerCtrl.AddUpdate(string.Format("{0}.{1}", "UIDropItem", this.GetHashCode()), OnUpdate, true);
+        m_Update = GameEntity.TimerCtrl.AddUpdate(string.Format("{0}.{1}", "UIDropItem", this.GetHashCode()), OnUpdate, true);
         ui.Particle.SetTexturePath(spritePath);
         m_StartPos = startPos;
         m_TargetPos = targetPos;
         // Listeners are removed only after the particles stop, so the callback is not carried over
         // when the item is reused.
         ui.Particle.onFirstParticleFinish.AddListener(onFirstArrived.Invoke);
-        ui.Particle.transform.localPosition = UICtrl.WorldPos3dToUICameraLocalPoint((Vector3)startPos, ui.Particle.transform.parent as RectTransform);
-        ui.Target.transform.localPosition = UICtrl.WorldPos3dToUICameraLocalPoint((Vector3)targetPos, ui.Target.transform.parent as RectTransform);
+        ui.Particle.transform.localPosition = GameEntity.UICtrl.WorldPos3dToUICameraLocalPoint((Vector3)startPos, ui.Particle.transform.parent as RectTransform);
+        ui.Target.transform.localPosition = GameEntity.UICtrl.WorldPos3dToUICameraLocalPoint((Vector3)targetPos, ui.Target.transform.parent as RectTransform);
         ui.Particle.Play();
         // Release happens only after every particle has finished. Releasing earlier would cut off
         // the trail of the effect.
@@ -109,9 +109,9 @@ public class UIDropItem : UIElement
     {
         // m_Update is set only in OnShow. Every path that reaches this line needs OnShow to have
         // run first.
-        if (TimerCtrl.ExistTimer(m_Update.m_key))
+        if (GameEntity.TimerCtrl.ExistTimer(m_Update.m_key))
         {
-            TimerCtrl.RemoveTimer(m_Update, false);
+            GameEntity.TimerCtrl.RemoveTimer(m_Update, false);
         }
 
     }
@@ -120,7 +120,7 @@ public class UIDropItem : UIElement
 /// <summary>
 /// Banner that plays once and closes itself. All of its timings scale with the battle speed.
 /// </summary>
-[UIWindowConfigBinding(UIWindowID.DungeonBossComingWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.DungeonBossComingWindow)]
 public class UIDungeonBossComingWindow : UIWindow
 {
     [UIViewBinding]
@@ -145,12 +145,12 @@ public class UIDungeonBossComingWindow : UIWindow
         // At speed 1 the banner holds for 1s, fades over 0.5s and closes at 1.5s. At speed 2 these
         // times halve to 0.5s, 0.25s and 0.75s.
         canvasGroup.DOFade(0, 0.5f/GameEntity.Battle.BattleSpeed).SetDelay(1/GameEntity.Battle.BattleSpeed);
-        TimerCtrl.Delay(1.5f/GameEntity.Battle.BattleSpeed, ToCloseWindow);
+        GameEntity.TimerCtrl.Delay(1.5f/GameEntity.Battle.BattleSpeed, ToCloseWindow);
     }
 
 }
 
-[UIWindowConfigBinding(UIWindowID.DungeonDefeatWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.DungeonDefeatWindow)]
 public class UIDungeonDefeatWindow : UIWindow
 {
     [UIViewBinding]
@@ -197,7 +197,7 @@ public class UIDungeonDefeatWindow : UIWindow
     private void onClickJump()
     {
         Battle.ExitBattleWorld(battleType);
-        UICtrl.CloseAllWindow();
+        GameEntity.UICtrl.CloseAllWindow();
         MainTab.SetTab(MainTabEnum.Explore);
     }
 }
@@ -211,7 +211,7 @@ public class UIDungeonDetail1 : UIElement
     [UIViewBinding]
     private uiUIDungeonDetail1 ui;
 
-    private readonly DungeonDataService dataService = DataCtrl.Dungeon;
+    private readonly DungeonDataService dataService = GameEntity.DataCtrl.Dungeon;
     private readonly List<UIDungeonDetailReward> rewardItemList = new List<UIDungeonDetailReward>();
     private int currentDungeonId;
     protected override async ETTask OnAwake()
@@ -240,7 +240,7 @@ public class UIDungeonDetail1 : UIElement
     {
         foreach (var rewardConfig in DungeonCfgHelper.GetDungeon1RewardCfgs())
         {
-            var rewardItem = await UICtrl.CreateElement<UIDungeonDetailReward>(ui.RewardContainer_ContentSizeFitter.transform,"Assets/ResBundles/Prefabs/UI/Dungeon/UIDungeonDetailReward.prefab");
+            var rewardItem = await GameEntity.UICtrl.CreateElement<UIDungeonDetailReward>(ui.RewardContainer_ContentSizeFitter.transform,"Assets/ResBundles/Prefabs/UI/Dungeon/UIDungeonDetailReward.prefab");
 
             rewardItem.InitView(rewardConfig);
             rewardItemList.Add(rewardItem);
@@ -318,7 +318,7 @@ public class UIDungeonDetail2 : UIElement
     [UIViewBinding]
     private uiUIDungeonDetail2 ui;
     public int CurrentLevelId { get; private set; }
-    private readonly DungeonDataService dataService = DataCtrl.Dungeon;
+    private readonly DungeonDataService dataService = GameEntity.DataCtrl.Dungeon;
     private readonly List<UIDungeonFirstTimeReward> rewardItemList = new List<UIDungeonFirstTimeReward>();
     private int currentDungeonId;
     protected override async ETTask OnAwake()
@@ -384,7 +384,7 @@ public class UIDungeonDetail2 : UIElement
             // If a level has fewer rewards, the extra elements keep their old content.
             if (i > rewardItemList.Count - 1)
             {
-                var rewardItem = await UICtrl.CreateElement<UIDungeonFirstTimeReward>(ui.RewardContainer_ContentSizeFitter.transform,"Assets/ResBundles/Prefabs/UI/Dungeon/UIDungeonFirstTimeReward.prefab");
+                var rewardItem = await GameEntity.UICtrl.CreateElement<UIDungeonFirstTimeReward>(ui.RewardContainer_ContentSizeFitter.transform,"Assets/ResBundles/Prefabs/UI/Dungeon/UIDungeonFirstTimeReward.prefab");
 
                 rewardItemList.Add(rewardItem);
             }
@@ -404,7 +404,7 @@ public class UIDungeonDetail2 : UIElement
         if (CurrentLevelId == dataService.GetLevelCount(currentDungeonId)+1)
         {
             // Paging beyond the first level not yet cleared is blocked.
-            TipCtrl.Tip(LanguageCtrl.GetById("Dungeon_19"), 600f, 700f);
+            GameEntity.TipCtrl.Tip(GameEntity.LanguageCtrl.GetById("Dungeon_19"), 600f, 700f);
             return;
         }
 

@@ -7,7 +7,7 @@ using Dortario.Framework;
 /// Easter cumulative-spending window: daily free diamonds, a preview of the top rewards, a
 /// countdown, and the list of reward tiers.
 /// </summary>
-[UIWindowConfigBinding(UIWindowID.EasterCumulativePay)]
+[UIWindowConfigBinding((int)UIWindowEnum.EasterCumulativePay)]
 public class UIEasterCumulativePayWindow : UIWindow
 {
     [UIViewBinding] private uiUIEasterCumulativePayWindow ui;
@@ -114,7 +114,7 @@ public class UIEasterCumulativePayWindow : UIWindow
     void UpdateTime()
     {
         var showTime = GameEntity.DateTimeServer.GetRemainingTimeString(
-            GameEntity.CumulativePay.ActivityEndTime, Language.LocalID);
+            GameEntity.CumulativePay.ActivityEndTime, Language.Default);
         ui.txtTime.SetTextID("SevenDay_2", showTime);
     }
 
@@ -173,7 +173,7 @@ public class UIEasterCumulativePayWindow : UIWindow
         GameEntity.CumulativePay.GetDailyReward();
     }
 
-    [EventBinding(EventNames.CumulativePay_State_Change)]
+    [EventBinding(GameEventDefines.CumulativePay_State_Change)]
     void OnStateChange(BaseEventArgs args)
     {
         // Any state other than Open, whether ended or not yet started, closes the window.
@@ -183,19 +183,19 @@ public class UIEasterCumulativePayWindow : UIWindow
         }
     }
 
-    [EventBinding(EventNames.CumulativePay_DailyRewardGet_Change)]
+    [EventBinding(GameEventDefines.CumulativePay_DailyRewardGet_Change)]
     void OnDailyRewardGet(BaseEventArgs args)
     {
         UpdateDailyRewardItem();
     }
 
-    [EventBinding(EventNames.CumulativePay_TimerTick)]
+    [EventBinding(GameEventDefines.CumulativePay_TimerTick)]
     void OnTimerTick(BaseEventArgs args)
     {
         UpdateTime();
     }
 
-    [EventBinding(EventNames.CumulativePay_RewardGet_Change)]
+    [EventBinding(GameEventDefines.CumulativePay_RewardGet_Change)]
     void OnRewardClaimed(BaseEventArgs args)
     {
         // A claim changes the sort order, so the whole list is sorted and reassigned, not just the
@@ -203,7 +203,7 @@ public class UIEasterCumulativePayWindow : UIWindow
         UpdateRewards();
     }
 
-    [EventBinding(EventNames.CumulativePay_Pay_Change)]
+    [EventBinding(GameEventDefines.CumulativePay_Pay_Change)]
     void OnCumulativePayChange(BaseEventArgs args)
     {
         // Spending changes affect only progress and buttons, so each row refreshes those parts

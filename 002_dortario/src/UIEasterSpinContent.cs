@@ -370,7 +370,7 @@ public class UIEasterSpinContent : UIElement
         {
             GameEntity.TipCtrl.CommonTipBox(GameEntity.LanguageCtrl.GetById("Tips_1", GamePropCfgHelper.GetPropName(1028)),
                 GameEntity.LanguageCtrl.GetById("Tips_42", GamePropCfgHelper.GetPropName(1028)),
-                GameEntity.LanguageCtrl.GetById("Common_44", Language.Common), GameEntity.LanguageCtrl.GetById("Common_1", Language.Common), null, () =>
+                GameEntity.LanguageCtrl.GetById("Common_44", Language.Default), GameEntity.LanguageCtrl.GetById("Common_1", Language.Default), null, () =>
                 {
                     GameEntity.UICtrl.GetOpenWindow<UIEasterPassWindow>().SetTab(UIEasterPassWindow.TabType.Pack);
                 }, UICommonNotification.BtnColor.Red, UICommonNotification.BtnColor.Green);

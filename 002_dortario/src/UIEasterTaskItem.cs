@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DBDef;
 using ET;
 using Dortario.Framework;
 using Dortario.PB;

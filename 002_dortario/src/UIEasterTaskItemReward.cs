@@ -1,4 +1,3 @@
-using DBDef;
 using DG.Tweening;
 using ET;
 using Dortario.Framework;

@@ -4,7 +4,6 @@ using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;
 using UnityEngine.UI;
-using Event = Dortario.Framework.Event;
 using Object = UnityEngine.Object;
 
     [UIWindowConfigBinding(70)]
@@ -154,7 +153,7 @@ using Object = UnityEngine.Object;
             }
         }
         
-        [EventBinding(nameof(Dortario.Framework.Event_OnEmailStateChange))]
+        [EventBinding(nameof(GameEventDefines.Event_OnEmailStateChange))]
         private void OnEmailStateChange(BaseEventArgs args)
         {
             if (!IsOpening)
@@ -182,7 +181,7 @@ using Object = UnityEngine.Object;
 
         private void SetStateCausedByRead()
         {
-            if (this.State != EmailStateEnum.NoRead)
+            if (this.State != EmailStateEnum.None)
                 return;
             
             // Mail without rewards has nothing to claim, so reading it completes it at once.
@@ -211,7 +210,7 @@ using Object = UnityEngine.Object;
             // The event fires on close only when isStateChange is set.
             if (this.isStateChange)
             {
-                GameEntity.EventCtrl.TriggerEvent(Event_OnEmailStateChange.EventName);
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Event_OnEmailStateChange);
             }
             base.ToCloseWindow();
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ET;
-using Dortario.ConfigData;
 using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;
@@ -111,7 +110,7 @@ using UnityEngine.UI;
 
         private void SetHasRead()
         {
-            bool hasRead = State != EmailStateEnum.NoRead;
+            bool hasRead = State != EmailStateEnum.None;
             
             // The dim mask covers only completed mail; read mail with unclaimed rewards stays
             // bright.

@@ -10,7 +10,7 @@ using Dortario.PB;
 /// Mailbox window: lists the mail to show, claims every reward at once or deletes finished mail,
 /// and refreshes whenever the mail state changes.
 /// </summary>
-[UIWindowConfigBinding(UIWindowConfigEnum.UIEmailWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIEmailWindow)]
 public class UIEmailWindow : UIWindow
 {
     [UIViewBinding]

@@ -1,4 +1,3 @@
-using Coffee.UIParticle;
 using DG.Tweening;
 using ET;
 using Dortario.Framework;

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Popup showing the worn item on top and the dropped item below for side-by-side comparison.
 /// </summary>
-[UIWindowConfigBinding(UIGroupEnum.UIEquipInfoWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIEquipInfoWindow)]
 public class UIEquipInfoWindow : UIWindow
 {
   [UIViewBinding]

@@ -12,7 +12,7 @@ using Spine.Unity;
 /// <summary>
 ///  装备信息提示窗口
 /// </summary>
-[UIWindowConfigBinding(UIGroupEnum.UIEquipTipWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIEquipTipWindow)]
 public class UIEquipTipWindow : UIWindow
 {
   [UIViewBinding] private uiUIEquipTipWindow ui;
@@ -34,7 +34,7 @@ public class UIEquipTipWindow : UIWindow
     // Width is cached once on Awake, so later layout changes to Content_Image are not picked up.
     tipWidth = ui.Content_Image.rectTransform.rect.width;
     qualityOutLine = ui.Quality.GetComponent<Text2DOutline>();
-    ui.gameObject.AddComponent<WindowAutoCloser>().Init(UIGroupEnum.UIGroupC_3, this);
+    ui.gameObject.AddComponent<WindowAutoCloser>().Init(UIGroupEnum.Tip, this);
   }
   
   protected override void OnDestroy()

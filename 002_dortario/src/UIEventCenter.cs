@@ -15,14 +15,14 @@ internal class UIEventCenter : MonoEventBinder
         "UIFlagUpgradeSuccWindow", "UIUpgradeTacticalsResultWindow", "UIPlayerLevelUpWindow" 
     };
 
-    [EventBinding(LocalEvents.Event_Has_FullScreen_Window)]
+    [EventBinding(GameEventDefines.Event_Has_FullScreen_Window)]
     private void CheckShowCamera3d(BaseEventArgs args)
     {
         GameEntity.UICtrl.CheckSetCamera3DEnable();
     }
     
     //窗口隐藏后
-    [EventBinding(LocalEvents.Event_UIAfterHide)]
+    [EventBinding(GameEventDefines.Event_UIAfterHide)]
     private void OnUIAfterHide(BaseEventArgs args)
     {
         if (args is EventArgsOne<int> { param1: var windowID })
@@ -73,13 +73,13 @@ internal class UIEventCenter : MonoEventBinder
             if (!hasWindow)
             {
                 //若没有窗口，直接刷新界面UI
-                GameEntity.EventCtrl.TriggerEvent(LocalEvents.Event_NoWindow);
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Event_NoWindow);
             }
         }
     }
 
     // 观看广告成功回调
-    [EventBinding(LocalEvents.Event_AD_Watch_Success)]
+    [EventBinding(GameEventDefines.Event_AD_Watch_Success)]
     private void OnAdWatchSuccess(BaseEventArgs args)
     {
         // 如果是周卡订阅用户直接返回

@@ -60,7 +60,7 @@ public class UIExploreAllEquipSlotsItem : UIElement
         return null;
     }
 
-    [EventBinding(EventIdDefine.Equip_SlotEquip_Change)]
+    [EventBinding(GameEventDefines.Equip_SlotEquip_Change)]
     private void OnEquipChange(BaseEventArgs args)
     {
         if (args is EventArgsOne<EquipSlot> eventArgs)

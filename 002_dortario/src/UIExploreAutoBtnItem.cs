@@ -50,7 +50,7 @@ public class UIExploreAutoBtnItem : UIElement
         // The order matters: battle wins over everything, then auto digging shows red so the
         // player can stop it.
         UIHelper.SetBtnToColor(ui.Btn, isInBattle ? ButtonColor.Gray :
-            isAutoLooting ? ButtonColor.NoticeRed :
+            isAutoLooting ? ButtonColor.Red :
             isLooting ? ButtonColor.Gray :
             !equipFeatureIsEnough ? ButtonColor.Gray :
             ButtonColor.Blue);
@@ -122,16 +122,16 @@ public class UIExploreAutoBtnItem : UIElement
     }
 
     [SystemStatusEventBinding(SystemIDEnum.ShovelCostItem1)]
-    [EventBinding(EventIdDefine.Event_Shovel_Change)]
-    [EventBinding(EventIdDefine.Loot_IsLooting_ValueChange)]
-    [EventBinding(EventIdDefine.Loot_IsAutoLooting_ValueChange)]
-    [EventBinding(EventIdDefine.Battle_IsInBattle_ValueChange)]
+    [EventBinding(GameEventDefines.Event_Shovel_Change)]
+    [EventBinding(GameEventDefines.Loot_IsLooting_ValueChange)]
+    [EventBinding(GameEventDefines.Loot_IsAutoLooting_ValueChange)]
+    [EventBinding(GameEventDefines.Battle_IsInBattle_ValueChange)]
     private void OnIsAutoLootingValueChange(BaseEventArgs args)
     {
         UpdateBtn();
     }
 
-    [EventBinding(EventIdDefine.Event_Change_Language)]
+    [EventBinding(GameEventDefines.Event_Change_Language)]
     private void OnLanguageChange(BaseEventArgs args)
     {
         UpdateBtn();

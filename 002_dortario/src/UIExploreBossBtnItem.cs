@@ -117,7 +117,7 @@ public class UIExploreBossBtnItem : UIElement
         GameEntity.UICtrl.OpenWindow<UIBossDetailWindow>();
     }
 
-    [EventBinding(EventIdDefine.Battle_Lv_Change)]
+    [EventBinding(GameEventDefines.Battle_Lv_Change)]
     private void OnProgressChange(BaseEventArgs args)
     {
         // The final-level flag is recomputed only on level change, since UpdateShow depends on it.
@@ -125,10 +125,10 @@ public class UIExploreBossBtnItem : UIElement
         UpdateUI();
     }
 
-    [EventBinding(EventIdDefine.Loot_IsLooting_ValueChange)]
-    [EventBinding(EventIdDefine.Loot_IsAutoLooting_ValueChange)]
-    [EventBinding(EventIdDefine.Battle_Start)]
-    [EventBinding(EventIdDefine.Battle_End)]
+    [EventBinding(GameEventDefines.Loot_IsLooting_ValueChange)]
+    [EventBinding(GameEventDefines.Loot_IsAutoLooting_ValueChange)]
+    [EventBinding(GameEventDefines.Battle_Start)]
+    [EventBinding(GameEventDefines.Battle_End)]
     private void OnBtnStatusShouldUpdate(BaseEventArgs args)
     {
         // Only the visibility refreshes here. The power and text refresh on level or player info
@@ -136,7 +136,7 @@ public class UIExploreBossBtnItem : UIElement
         UpdateShow();
     }
 
-    [EventBinding(EventIdDefine.Battle_PlayerInfo_Change)]
+    [EventBinding(GameEventDefines.Battle_PlayerInfo_Change)]
     private void OnBattlePowerChange(BaseEventArgs args)
     {
         UpdateUI();

@@ -104,22 +104,22 @@ public class UIExploreBtnItem : UIElement
         return ui.finger;
     }
 
-    [EventBinding(EventIdDefine.Loot_IsLooting_ValueChange)]
-    [EventBinding(EventIdDefine.Loot_IsAutoLooting_ValueChange)]
-    [EventBinding(EventIdDefine.Battle_IsInBattle_ValueChange)]
+    [EventBinding(GameEventDefines.Loot_IsLooting_ValueChange)]
+    [EventBinding(GameEventDefines.Loot_IsAutoLooting_ValueChange)]
+    [EventBinding(GameEventDefines.Battle_IsInBattle_ValueChange)]
     private void OnBtnStatusShouldUpdate(BaseEventArgs args)
     {
         UpdateBtn();
     }
 
-    [EventBinding(EventIdDefine.Event_Shovel_Change)]
+    [EventBinding(GameEventDefines.Event_Shovel_Change)]
     private void OnShovelCountChange(BaseEventArgs args)
     {
         UpdateShovelCount();
         UpdateBtn();
     }
 
-    [EventBinding(EventIdDefine.Battle_BattleFail_WinClose)]
+    [EventBinding(GameEventDefines.Battle_BattleFail_WinClose)]
     private void OnCloseBattleFailWin(BaseEventArgs args)
     {
         // Points the guide finger at this button after the battle-fail window closes.
@@ -130,7 +130,7 @@ public class UIExploreBtnItem : UIElement
     /// This is a second handler on the same shovel event, which also refreshes the red dot. The dot
     /// shows whenever at least one shovel is held.
     /// </summary>
-    [EventBinding(EventIdDefine.Event_Shovel_Change)]
+    [EventBinding(GameEventDefines.Event_Shovel_Change)]
     private void OnSholveUpdate(BaseEventArgs args)
     {
         UpdateRedDot();

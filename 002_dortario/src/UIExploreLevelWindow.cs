@@ -12,7 +12,7 @@ using UnityEngine.Events;
 /// <summary>
 /// 窥视窗口
 /// </summary>
-[UIWindowConfigBinding(UIWindowConfigID.UIExploreLevelWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIExploreLevelWindow)]
 public class UIExploreLevelWindow : UIWindow
 {
     [UIViewBinding]
@@ -91,7 +91,7 @@ public class UIExploreLevelWindow : UIWindow
         foreach (EquipQuality quality in Enum.GetValues(typeof(EquipQuality)))
         {
             //过滤掉NULL和所有下划线结尾的对象
-            if (quality == EquipQuality.NULL ||
+            if (quality == EquipQuality.None ||
                 quality == EquipQuality.Antiquity1 ||
                 quality == EquipQuality.Tale1 ||
                 quality == EquipQuality.Relic1)
@@ -379,15 +379,15 @@ public class UIExploreLevelWindow : UIWindow
     #endregion
 
     #region 监听事件
-    [EventBinding(EventIDEnum.Player_Rank_UpgradeStart)]
+    [EventBinding(GameEventDefines.Player_Rank_UpgradeStart)]
     private void StartUpgradeSucc(BaseEventArgs args)
     {
         RefreshBottomState();
     }
 
-    [EventBinding(EventIDEnum.Player_Rank_UpgradeEnd)]
-    [EventBinding(EventIDEnum.Player_Lv_Change)]
-    [EventBinding(EventIDEnum.Player_Exp_Change)]
+    [EventBinding(GameEventDefines.Player_Rank_UpgradeEnd)]
+    [EventBinding(GameEventDefines.Player_Lv_Change)]
+    [EventBinding(GameEventDefines.Player_Exp_Change)]
     private void UpgradeComplete(BaseEventArgs args)
     {
         // RefreshUI is not awaited, so the rate list may finish after this handler returns.
@@ -398,7 +398,7 @@ public class UIExploreLevelWindow : UIWindow
     /// 每秒变更更新完整的进度条
     /// </summary>
     /// <param name="args"></param>
-    [EventBinding(EventIDEnum.Player_Rank_UpgradeTimerTick)]
+    [EventBinding(GameEventDefines.Player_Rank_UpgradeTimerTick)]
     private void SubUpgradeTime(BaseEventArgs args)
     {
         // Fires every second during an upgrade and rebuilds the whole bottom state, not only the
@@ -406,7 +406,7 @@ public class UIExploreLevelWindow : UIWindow
         RefreshBottomState();
     }
 
-    [EventBinding(EventIDEnum.Event_Diamond_Change)]
+    [EventBinding(GameEventDefines.Event_Diamond_Change)]
     private void OnDiamondCountChange(BaseEventArgs args)
     {
         // Diamond balance changes the grey state of the cost buttons, so the bottom area is

@@ -1,5 +1,4 @@
 using Dortario.Framework;
-using SensorToolkits;
 using DG.Tweening;
 using Sirenix.Utilities;
 using TMPro;

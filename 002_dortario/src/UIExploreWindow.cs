@@ -6,7 +6,7 @@ using UnityEngine;
 /// Main exploration screen; each panel below pairs a controller with a view object found by the
 /// bound view.
 /// </summary>
-[UIWindowConfigBinding((int)WindowName.UIExploreWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIExploreWindow)]
 public class UIExploreWindow:UIWindow
 {
     [UIViewBinding]

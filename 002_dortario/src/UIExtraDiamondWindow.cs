@@ -4,7 +4,7 @@ using Dortario.Framework;
 /// <summary>
 /// Popup offering bonus diamonds for watching an ad.
 /// </summary>
-[UIWindowConfigBinding((int)WindowName.UIExtraDiamondWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIExtraDiamondWindow)]
 public class UIExtraDiamondWindow:UIWindow
 {
     [UIViewBinding]

@@ -10,7 +10,7 @@ using ET;
 /// Feedback form that posts text and scene as JSON, with a 60-second cooldown and a
 /// remaining-character counter.
 /// </summary>
-[UIWindowConfigBinding((int)WindowName.UIFeedbackWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIFeedbackWindow)]
 public class UIFeedbackWindow:UIWindow
 {
     [UIViewBinding]

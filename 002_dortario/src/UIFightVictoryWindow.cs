@@ -3,7 +3,7 @@ using UnityEngine;
 using ET;
 using Dortario.Framework;
 
-[UIWindowConfigBinding(UIEnum.FightVictoryWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.FightVictoryWindow)]
 public class UIFightVictoryWindow : UIWindow
 {
 	[UIViewBinding]

@@ -1,6 +1,3 @@
-using Framework.AOT;
-using GameAOT.TGFramework;
-using Dortario.AOT;
 using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;

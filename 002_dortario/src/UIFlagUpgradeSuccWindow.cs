@@ -88,7 +88,7 @@ public class UIFlagUpgradeSuccWindow : UIWindow
       MyText attrCurrValue = attrItem.Find("#CurrValue").GetComponent<MyText>();
       
       // The name is looked up in Chinese explicitly, then given a full-width colon.
-      attrName.SetText(GameEntity.LanguageCtrl.GetById(name, Language.ZH) + "：");
+      attrName.SetText(GameEntity.LanguageCtrl.GetById(name, Language.ChineseSimplified) + "：");
       attrPreValue.SetText("+" + preValue);
       attrCurrValue.SetText("+" + currValue);
    }

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using UnityEngine.UI;
 using UnityEngine;
 
-[UIWindowConfigBinding(WindowNames.UIFlagWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIFlagWindow)]
 public class UIFlagWindow : UIWindow
 {
     [UIViewBinding] private uiUIFlagWindow ui;

@@ -6,7 +6,7 @@ using UnityEngine;
 /// <summary>
 /// 	<para> 领取奖励弹窗 页面脚本</para>
 /// </summary>
-[UIWindowConfigBinding(ConstObject.UIFlipBoxAwardWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIFlipBoxAwardWindow)]
 public class UIFlipBoxAwardWindow : UIWindow
 {
 	//Just for code gen,Don't Change This!

@@ -6,7 +6,7 @@ using UnityEngine;
 /// <summary>
 /// 	<para> 失败弹窗 页面脚本</para>
 /// </summary>
-[UIWindowConfigBinding(ConstObject.UIFlipBoxFailWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIFlipBoxFailWindow)]
 public class UIFlipBoxFailWindow : UIWindow
 {
 	//Just for code gen,Don't Change This!

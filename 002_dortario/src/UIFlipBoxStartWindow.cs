@@ -4,7 +4,7 @@ using Dortario.Framework;
 /// <summary>
 /// 	<para> 翻牌入口弹窗 页面脚本</para>
 /// </summary>
-[UIWindowConfigBinding(ConstObject.UIFlipBoxStartWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIFlipBoxStartWindow)]
 public class UIFlipBoxStartWindow : UIWindow
 {
 	//Just for code gen,Don't Change This!

@@ -9,7 +9,6 @@ using ET;
 
 using Dortario.Framework;
 
-using TreasureExploration.Net;
 
 using UnityEngine;
 using UnityEngine.UI;
@@ -227,7 +226,7 @@ public class UIFlipBoxWindow : UIWindow
         GetRewardFinal();
     }
 
-    [EventBinding(nameof(FlipBoxEvent.FlipBox_ContinueGame))]
+    [EventBinding(nameof(GameEventDefines.FlipBox_ContinueGame))]
     void OnContinueGame(BaseEventArgs args)
     {
         if (((EventArgsOne<bool>)args).param1)

@@ -1,5 +1,4 @@
 using ET;
-using Unity.Mathematics;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -11,7 +11,7 @@ using Dortario.PB;
 /// <summary>
 /// Lists free-reward rows and a claim-all button, kept current through the bound events.
 /// </summary>
-[UIWindowConfigBinding(UIWindowResIdEnum.UIWindow_FreeReward)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIWindow_FreeReward)]
 public class UIFreeRewardWindow : UIWindow
 {
     [UIViewBinding]

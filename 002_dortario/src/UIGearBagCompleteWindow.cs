@@ -7,7 +7,7 @@ using UnityEngine;
 /// <summary>
 /// This window shows the bag level-up result.
 /// </summary>
-[UIWindowConfigBinding(UIWindowConfigIDEnum.ActionResultBlueprint)] //装备升级是这个类型
+[UIWindowConfigBinding((int)UIWindowEnum.ActionResultBlueprint)] //装备升级是这个类型
 public class UIGearBagCompleteWindow : UIWindow
 {
     #region Property

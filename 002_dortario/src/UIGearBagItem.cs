@@ -4,8 +4,6 @@ using CircularScrollView;
 using DG.Tweening;
 using ET;
 using Dortario.Framework;
-using Dortario.Framework.Localization;
-using Dortario.JssProto;
 using Dortario.PB;
 using UnityEngine;
 using UnityEngine.UI;

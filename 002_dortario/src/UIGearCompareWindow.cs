@@ -2,7 +2,7 @@ using ET;
 using Dortario.Framework;
 using UnityEngine.UI;
 
-[UIWindowConfigBinding(WindowID.UIGearCompare)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIGearCompare)]
 public class UIGearCompareWindow : UIWindow
 {
     [UIViewBinding] private uiUIGearCompareWindow ui;

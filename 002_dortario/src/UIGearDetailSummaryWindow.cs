@@ -2,7 +2,6 @@ using System.Linq;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Framework;
 using ET;
 using Dortario.PB;
 using Dortario.Framework;

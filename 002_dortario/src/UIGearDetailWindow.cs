@@ -1,7 +1,6 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using Framework;
 using ET;
 using Dortario.PB;
 using System.Collections.Generic;

@@ -52,7 +52,7 @@ public class UIGearIncomeAdditionItem : UIElement
     /// <summary>
     /// Keeps the bonus text current whenever worn gear changes while this item is alive.
     /// </summary>
-    [EventBinding(EventNames.Blueprint_Gear_DressedChange)]
+    [EventBinding(GameEventDefines.Blueprint_Gear_DressedChange)]
     void OnDressedGearChange(BaseEventArgs args)
     {
         UpdateUI();

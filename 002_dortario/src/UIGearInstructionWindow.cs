@@ -1,14 +1,12 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Spine.Unity;
-using BehaviorDesigner.Runtime.Tasks.Unity.UnityWindow;
 using Dortario.Framework;
 using ET;
-using EasyPool;
 using Text = TMPro.TextMeshProUGUI;
 
 
-[UIWindowConfigBinding(WindowID.WindowID_Gear_Instructions)]
+[UIWindowConfigBinding((int)UIWindowEnum.WindowID_Gear_Instructions)]
 public class UIGearInstructionWindow : UIWindow
 {
     [UIViewBinding] private uiUIGearInstructionWindow ui;

@@ -1,10 +1,7 @@
 using UnityEngine;
 using Spine.Unity;
 using UnityEngine.UI;
-using UnityEngine.UIElements;
 using TMPro;
-using BehaviorDesigner.Runtime.Tasks.Unity.UnityWindow;
-using EasyPool;
 using Text = TMPro.TextMeshProUGUI;
 
 

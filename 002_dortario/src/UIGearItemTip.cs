@@ -1,18 +1,16 @@
 using UnityEngine;
 using Spine.Unity;
 using UnityEngine.UI;
-using BehaviorDesigner.Runtime.Tasks.Unity.UnityWindow;
 using Dortario.Framework;
 using ET;
 using DG.Tweening;
-using EasyPool;
 using Text = TMPro.TextMeshProUGUI;
 
 
 /// <summary>
 /// Small tip bubble naming the device that belongs to a gear slot.
 /// </summary>
-[UIWindowConfigBinding(WindowID.WindowID_Gear_ItemTip)]
+[UIWindowConfigBinding((int)UIWindowEnum.WindowID_Gear_ItemTip)]
 public class UIGearItemTip : UIWindow
 {
     [UIViewBinding] private uiUIGearItemTip ui;
@@ -24,7 +22,7 @@ public class UIGearItemTip : UIWindow
     {
         // The auto closer ties this tip to the Tips group, so the window closes itself without an
         // explicit close button.
-        ui.gameObject.AddComponent<WindowAutoCloser>().Init(UIGroupEnum.Tips, this);
+        ui.gameObject.AddComponent<WindowAutoCloser>().Init(UIGroupEnum.Tip, this);
     }
 
     protected override void OnDestroy()

@@ -1,11 +1,9 @@
 using UnityEngine;
 using Spine.Unity;
 using UnityEngine.UI;
-using BehaviorDesigner.Runtime.Tasks.Unity.UnityWindow;
 using Dortario.Framework;
 using ET;
 using DG.Tweening;
-using EasyPool;
 using Text = TMPro.TextMeshProUGUI;
 
 

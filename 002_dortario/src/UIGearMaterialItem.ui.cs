@@ -1,10 +1,7 @@
 using UnityEngine;
 using Spine.Unity;
 using UnityEngine.UI;
-using UnityEngine.UIElements;
 using TMPro;
-using BehaviorDesigner.Runtime.Tasks.Unity.UnityWindow;
-using EasyPool;
 using Text = TMPro.TextMeshProUGUI;
 /// <summary>
 /// View holder for a material tile: HasPropNode and NoPropNode are shown one at a time by the tile

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using Spine.Unity;
 using UnityEngine.UI;
-using BehaviorDesigner.Runtime.Tasks.Unity.UnityWindow;
 using Dortario.Framework;
 using ET;
 using DG.Tweening;
-using EasyPool;
 using Text = TMPro.TextMeshProUGUI;
 
 
@@ -15,7 +13,7 @@ using Text = TMPro.TextMeshProUGUI;
 /// Not-enough prompt for a single prop; the quick buy banner is only considered for the black
 /// crystal shard prop.
 /// </summary>
-[UIWindowConfigBinding(WindowID.WindowID_Gear_NotEnoughNew)]
+[UIWindowConfigBinding((int)UIWindowEnum.WindowID_Gear_NotEnoughNew)]
 public class UIGearNotEnoughNewWindow : UIWindow
 {
     private const int BlackCrystalShardPropId = 301;
@@ -101,7 +99,7 @@ public class UIGearNotEnoughNewWindow : UIWindow
             StoreSubPageEnum subPageEnum = StoreCfgHelper.GetSubPageEnum(productPack);
             // Packs on the everyday sub page are checked against the daily cycle, all others
             // against the weekly one.
-            if (StoreCfgHelper.IsCanPurchaseOnSalePack(productPack, subPageEnum == StoreSubPageEnum.EverydayPack ? TimeCycle.Everyday : TimeCycle.Weekly))
+            if (StoreCfgHelper.IsCanPurchaseOnSalePack(productPack, subPageEnum == StoreSubPageEnum.EverydayPack ? TimeCycle.Day : TimeCycle.Week))
             {
                 scheduleProduct.Add(productPack);
             }

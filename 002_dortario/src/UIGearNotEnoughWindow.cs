@@ -4,9 +4,7 @@ using UnityEngine;
 using Spine.Unity;
 using UnityEngine.UI;
 using MoreMountains.Feedbacks;
-using BehaviorDesigner.Runtime.Tasks.Unity.UnityWindow;
 using DG.Tweening;
-using EasyPool;
 using Dortario.Framework;
 using ET;
 using Text = TMPro.TextMeshProUGUI;
@@ -16,7 +14,7 @@ using Text = TMPro.TextMeshProUGUI;
 /// Blueprint build prompt listing every short material, the diamond price to buy all of them, and
 /// an optional store pack.
 /// </summary>
-[UIWindowConfigBinding(WindowID.WindowID_Gear_NotEnough)]
+[UIWindowConfigBinding((int)UIWindowEnum.WindowID_Gear_NotEnough)]
 public class UIGearNotEnoughWindow : UIWindow
 {
     private const int BlackCrystalShardPropId = 301;
@@ -203,7 +201,7 @@ public class UIGearNotEnoughWindow : UIWindow
         {
             StoreProductEnum productPack = productArray[i];
             StoreSubPageEnum subPageEnum = StoreCfgHelper.GetSubPageEnum(productPack);
-            if (StoreCfgHelper.IsCanPurchaseOnSalePack(productPack, subPageEnum == StoreSubPageEnum.EverydayPack ? TimeCycle.Everyday : TimeCycle.Weekly))
+            if (StoreCfgHelper.IsCanPurchaseOnSalePack(productPack, subPageEnum == StoreSubPageEnum.EverydayPack ? TimeCycle.Day : TimeCycle.Week))
             {
                 scheduleProduct.Add(productPack);
             }

@@ -11,7 +11,7 @@ using Spine;
 /// Window that turns held gear pieces of one quality into gear once the held count reaches the
 /// configured need.
 /// </summary>
-[UIWindowConfigBinding((int)EUIWindowId.GearPieceComposizeWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.GearPieceComposizeWindow)]
 public class UIGearPieceComposizeWindow : UIWindow
 {
     [UIViewBindingAttribute]
@@ -101,7 +101,7 @@ public class UIGearPieceComposizeWindow : UIWindow
         });
     }
     
-    [EventBinding(EventIdDefine.Event_GamePropsNumChanged)]
+    [EventBinding(GameEventDefines.Event_GamePropsNumChanged)]
     private void OnEquipPieceCountChanged(BaseEventArgs args)
     {
         // Only piece-count changes for this window's piece prop id cause a refresh; other props

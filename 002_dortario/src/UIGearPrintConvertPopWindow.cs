@@ -7,14 +7,13 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using Dortario.PB;
-using Coffee.UIParticle;
 using Sirenix.Utilities;
 
 /// <summary>
 /// Popup listing the player's blueprints in one scroll view and the gear each converts into in the
 /// other, row by row.
 /// </summary>
-[UIWindowConfigBinding((int)EUIWindowId.GearPrintConvertPopWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.GearPrintConvertPopWindow)]
 public class UIGearPrintConvertPopWindow : UIWindow
 {
     [UIViewBinding]

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
-[UIWindowConfigBinding(UIWindowConfig.UIGearWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIGearWindow)]
 public class UIGearWindow : UIWindow
 {
     #region Ui组件
@@ -121,7 +121,7 @@ public class UIGearWindow : UIWindow
     }
 
     #region 事件处理
-    [EventBinding(EventNames.Event_GamePropsNumChanged)]
+    [EventBinding(GameEventDefines.Event_GamePropsNumChanged)]
     void OnGamePropsNumChanged(BaseEventArgs args)
     {
         var tempArgs = args as EventArgsThree<int, bool, double>;

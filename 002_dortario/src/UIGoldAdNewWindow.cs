@@ -9,7 +9,7 @@ using UnityEngine.Events;
 /// two and three give multiplied coins for gems. A progress row tracks a streak of ads that pays
 /// out gems.
 /// </summary>
-[UIWindowConfigBinding(UIWindowConfig.UIGoldAdNewWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIGoldAdNewWindow)]
 public class UIGoldAdNewWindow : UIWindow
 {
     [UIViewBinding] uiUIGoldAdNewWindow ui;

@@ -1,15 +1,11 @@
 using DG.Tweening;
-using DG.Tweening.Core.Easing;
 using ET;
-using ET.UI;
 using System;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
-using Dortario.Consts;
-using Dortario.Cfg;
 using Spine.Unity;
 using Dortario.Framework;
 using Dortario.Game;

@@ -103,14 +103,14 @@ public class UIGrowthPackBtn : UIElement
 
     #region 事件
 
-    [EventBinding(EventID.ActGrowthPack_IsAnyAvailableReward_Change)]
-    [EventBinding(EventID.ActGrowthPack_BuySuccess)]
+    [EventBinding(GameEventDefines.ActGrowthPack_IsAnyAvailableReward_Change)]
+    [EventBinding(GameEventDefines.ActGrowthPack_BuySuccess)]
     private void OnIsAnyAvailableRewardChange(BaseEventArgs args)
     {
         UpdateRedDot();
     }
 
-    [EventBinding(EventID.ActGrowthPack_RewardClaimed)]
+    [EventBinding(GameEventDefines.ActGrowthPack_RewardClaimed)]
     private void OnGetReward(BaseEventArgs args)
     {
         if (ActGrowthPackCfgHelper.IsAllRewardsClaimed(GameEntity.DataCtrl.TerrainData.CurrentActivityScene))
@@ -124,7 +124,7 @@ public class UIGrowthPackBtn : UIElement
         }
     }
 
-    [EventBinding(EventID.LoadTerrain_OnLoadDone)]
+    [EventBinding(GameEventDefines.LoadTerrain_OnLoadDone)]
     private void OnTerrainChange(BaseEventArgs args)
     {
         UpdateShowStatus();

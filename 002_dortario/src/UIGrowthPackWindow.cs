@@ -129,14 +129,14 @@ public class UIGrowthPackWindow : UIWindow
     /// <summary>
     /// Rows are refreshed so red dots appear once the pack is bought, and the buy button is hidden.
     /// </summary>
-    [EventBinding(nameof(BaseEventEnum.ActGrowthPack_BuySuccess))]
+    [EventBinding(nameof(GameEventDefines.ActGrowthPack_BuySuccess))]
     private void OnBuySuccess(BaseEventArgs args)
     {
         UpdateAllRewardItems();
         ui.BtnBuy.SetActive(!GameEntity.DataCtrl.ActivityTerrain.IsBuyGrowthPack);
     }
     
-    [EventBinding(nameof(BaseEventEnum.ActGrowthPack_RewardClaimed))]
+    [EventBinding(nameof(GameEventDefines.ActGrowthPack_RewardClaimed))]
     private void OnRewardClaimed(BaseEventArgs args)
     {
         UpdateAllRewardItems();

@@ -147,7 +147,7 @@ public class UIGuideTaskDescItem : UIElement
 
     #region Event
 
-    [EventBinding(nameof(BaseEventEnum.GuideTask_ProgressUpdate))]
+    [EventBinding(nameof(GameEventDefines.GuideTask_ProgressUpdate))]
     private void OnTaskProgressUpdate(BaseEventArgs args)
     {
         // Only events that carry one int task id are handled.
@@ -159,7 +159,7 @@ public class UIGuideTaskDescItem : UIElement
         }
     }
     
-    [EventBinding(nameof(BaseEventEnum.GuideTask_TaskGroup_End))]
+    [EventBinding(nameof(GameEventDefines.GuideTask_TaskGroup_End))]
     private void OnTaskPhaseChange(BaseEventArgs args)
     {
         UpdateTittle();

@@ -116,13 +116,13 @@ public class UIGuideTaskItem : UIElement
 
     #region 事件
 
-    [EventBinding(nameof(BaseEventEnum.GuideTask_ProgressUpdate))]
+    [EventBinding(nameof(GameEventDefines.GuideTask_ProgressUpdate))]
     private void OnProgressChange(BaseEventArgs args)
     {
         UpdateProgress();
     }
 
-    [EventBinding(nameof(BaseEventEnum.GuideTask_TaskPhase_Change))]
+    [EventBinding(nameof(GameEventDefines.GuideTask_TaskPhase_Change))]
     private void OnPhaseChange(BaseEventArgs args)
     {
         UpdateTaskNode();

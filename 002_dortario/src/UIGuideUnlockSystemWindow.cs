@@ -5,7 +5,7 @@ using ET;
 using UnityEngine;
 using UnityEngine.UI;
 
-[UIWindowConfigBinding((int)UIEnum.UIGuideUnlockSystemWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIGuideUnlockSystemWindow)]
 public class UIGuideUnlockSystemWindow : UIWindow
 {
     [UIViewBinding]
@@ -166,7 +166,7 @@ public class UIGuideUnlockSystemWindow : UIWindow
     {
         // Branch priority: an explicit system id first, then cfg.BindedSystem, otherwise a plain
         // close with a guide check.
-        if (currentSystemIdEnum != SystemIDEnum.Null)
+        if (currentSystemIdEnum != SystemIDEnum.None)
         {
             var element = GameEntity.SystemCtrl.GetElementBySystemId(currentSystemIdEnum);
             var supervisorElement = element as UIMainSupervisorItem;
@@ -192,7 +192,7 @@ public class UIGuideUnlockSystemWindow : UIWindow
                     });
             });
         }
-        else if (cfg != null && cfg.BindedSystem != SystemIDEnum.Null)
+        else if (cfg != null && cfg.BindedSystem != SystemIDEnum.None)
         {
             PlayIconFly();
         }

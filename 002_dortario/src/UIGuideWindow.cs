@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// <summary>
 /// 引导窗口
 /// </summary>
-[UIWindowConfigBinding((int)UIEnum.UIGuideWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIGuideWindow)]
 public class UIGuideWindow : UIWindow
 {
     [UIViewBinding]
@@ -358,7 +358,7 @@ public class UIGuideWindow : UIWindow
                         var posInUIGuide = GuideCfgHelper.GetPosInUIGuideByRoleId(guideRole);
                         // 根据配置设置头像位置
                         Vector2 anchor =
-                            (rolePos == GuideRolePos.BottomLeft ? new Vector2(0, 1) : new Vector2(1, 1));
+                            (rolePos == GuideRolePos.Left ? new Vector2(0, 1) : new Vector2(1, 1));
                         ui.icon.rectTransform.anchorMin = anchor;
                         ui.icon.rectTransform.anchorMax = anchor;
 

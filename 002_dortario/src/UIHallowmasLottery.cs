@@ -4,6 +4,7 @@ using System.Linq;
 using DG.Tweening;
 using ET;
 using Dortario.Framework;
+using Dortario.Package.UI;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -130,8 +131,8 @@ public class UIHallowmasLottery : UIElement
                 GameEntity.UICtrl.OpenWindow<UIGuideUnlockSystemWindow>(win =>
                 {
                     win.InitView("Assets/GameMain/ArmyRes/UISpritesInAtlas/Hallowmas/Icon_Halloween_Pumpkin.png",
-                        GameEntity.LanguageCtrl.GetById("Halloween_3", Language.SystemMsg),
-                        GameEntity.LanguageCtrl.GetById("Halloween_4", Language.SystemMsg));
+                        GameEntity.LanguageCtrl.GetById("Halloween_3", Language.Default),
+                        GameEntity.LanguageCtrl.GetById("Halloween_4", Language.Default));
                 });
             }
             else
@@ -352,9 +353,9 @@ public class UIHallowmasLottery : UIElement
 
         //糖果数量不足
         GameEntity.TipCtrl.CommonTipBox(
-            GameEntity.LanguageCtrl.GetById("Tips_1", GameEntity.LanguageCtrl.GetById("Halloween_1", Language.SystemMsg)),
-            GameEntity.LanguageCtrl.GetById("Tips_42", GameEntity.LanguageCtrl.GetById("Halloween_1", Language.SystemMsg)),
-            GameEntity.LanguageCtrl.GetById("Common_44", Language.SystemMsg), GameEntity.LanguageCtrl.GetById("Common_1", Language.SystemMsg), null,
+            GameEntity.LanguageCtrl.GetById("Tips_1", GameEntity.LanguageCtrl.GetById("Halloween_1", Language.Default)),
+            GameEntity.LanguageCtrl.GetById("Tips_42", GameEntity.LanguageCtrl.GetById("Halloween_1", Language.Default)),
+            GameEntity.LanguageCtrl.GetById("Common_44", Language.Default), GameEntity.LanguageCtrl.GetById("Common_1", Language.Default), null,
             () => { GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Hallowmas_TabChanged", 3)); },
             UICommonNotification.BtnColor.Red, UICommonNotification.BtnColor.Green);
 

@@ -4,6 +4,7 @@ using System.Linq;
 using DG.Tweening;
 using ET;
 using Dortario.Framework;
+using Dortario.Package.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = System.Object;
@@ -267,12 +268,12 @@ public class UIHallowmasWindow : UIWindow
     {
         if (GameEntity.Hallowmas.State == HallowmasState.Open)
         {
-            var result = GameEntity.DateTimeServer.GetRemainingTimeString(GameEntity.Hallowmas.ActivityEndTime, Language.zh);
+            var result = GameEntity.DateTimeServer.GetRemainingTimeString(GameEntity.Hallowmas.ActivityEndTime, Language.ChineseSimplified);
             this.ui.txtCountDown.SetTextID("Halloween_19", result);
         }
         else if (GameEntity.Hallowmas.State == HallowmasState.CloseAndShow)
         {
-            var result = GameEntity.DateTimeServer.GetRemainingTimeString(GameEntity.Hallowmas.ActivityCloseTime, Language.zh);
+            var result = GameEntity.DateTimeServer.GetRemainingTimeString(GameEntity.Hallowmas.ActivityCloseTime, Language.ChineseSimplified);
             this.ui.txtCountDown.SetTextID("Halloween_20", result);
         }
     }

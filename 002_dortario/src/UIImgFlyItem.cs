@@ -1,7 +1,6 @@
 using AssetKits.ParticleImage;
 using DG.Tweening;
 using ET;
-using Dortario.AOT;
 using Dortario.Framework;
 using UnityEngine;
 using UnityEngine.Events;

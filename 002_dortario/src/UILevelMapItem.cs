@@ -54,7 +54,7 @@ public class UILevelMapItem : UIElement
         }
     }
 
-    [EventBinding(EventDefine.LoadTerrain_OnLoadDone)]
+    [EventBinding(GameEventDefines.LoadTerrain_OnLoadDone)]
     private void OnTerrainLoadDone(BaseEventArgs args)
     {
         RefreshUI();

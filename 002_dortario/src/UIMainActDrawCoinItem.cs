@@ -46,7 +46,7 @@ public class UIMainActDrawCoinItem : UICurrencyBaseItem
         }
     }
 
-    [EventBinding(EventDefine.Event_DrawCoinNumChanged)]
+    [EventBinding(GameEventDefines.Event_DrawCoinNumChanged)]
     private void OnActUpgradePropCountChange(BaseEventArgs args)
     {
         UpdateValue();

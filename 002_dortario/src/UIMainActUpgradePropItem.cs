@@ -52,7 +52,7 @@ public class UIMainActUpgradePropItem : UICurrencyBaseItem
 
     }
 
-    [EventBinding(EventDefine.Event_UpgradePropNumChange)]
+    [EventBinding(GameEventDefines.Event_UpgradePropNumChange)]
     private void OnActUpgradePropCountChange(BaseEventArgs args)
     {
         UpdateValue();

@@ -2,10 +2,8 @@ using System;
 using DG.Tweening;
 using ET;
 using Dortario.Framework;
-using Dortario.Framework.Res;
 using UnityEngine.EventSystems;
 using Spine.Unity;
-using Dortario.Game.SpineLib;
 using Dortario.PB;
 
 /// <summary>

@@ -84,7 +84,7 @@ public class UIMainAdTicketItem : UICurrencyBaseItem
         RefreshUIActive();
     }
 
-    [EventBinding(EventDefine.Event_SkipADTicket_Change)]
+    [EventBinding(GameEventDefines.Event_SkipADTicket_Change)]
     private void OnCurrencyChanged(BaseEventArgs args)
     {
         UpdateValue();

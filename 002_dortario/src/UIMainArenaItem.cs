@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Dortario.Framework;
 using UnityEngine.UI;
-using DG.Tweening.Core;
 using dortario.game;
 using System.Linq;
 using Dortario.PB;
@@ -132,16 +131,16 @@ public class UIMainArenaItem : UIMainTabItemBase
         UpdateUILock();
     }
 
-    [EventBinding(EventTypeHttpReq.Arena_DailyRewardGet)]
-    [EventBinding(EventTypeHttpReq.DateTimeServer_Day_Change)]
-    [EventBinding(EventTypeHttpReq.Arena_Milestone_RewardRedChange)]
-    [EventBinding(EventTypeHttpReq.ArenaTask_StatusChange)]
-    [EventBinding(EventTypeHttpReq.ArenaTask_AfterGetTaskAward)]
-    [EventBinding(EventTypeHttpReq.Event_ArenaTicket_Change)]
-    [EventBinding(EventTypeHttpReq.DungeonDailyRestock)]
-    [EventBinding(EventTypeHttpReq.DungeonTicketConsume)]
-    [EventBinding(EventTypeHttpReq.DungeonTicketRecover)]
-    [EventBinding(EventTypeHttpReq.OpenedDungeonFlagChanged)]
+    [EventBinding(GameEventDefines.Arena_DailyRewardGet)]
+    [EventBinding(GameEventDefines.UTC_Day_Change)]
+    [EventBinding(GameEventDefines.Arena_Milestone_RewardRedChange)]
+    [EventBinding(GameEventDefines.ArenaTask_StatusChange)]
+    [EventBinding(GameEventDefines.ArenaTask_AfterGetTaskAward)]
+    [EventBinding(GameEventDefines.Event_ArenaTicket_Change)]
+    [EventBinding(GameEventDefines.DungeonDailyRestock)]
+    [EventBinding(GameEventDefines.DungeonTicketConsume)]
+    [EventBinding(GameEventDefines.DungeonTicketRecover)]
+    [EventBinding(GameEventDefines.OpenedDungeonFlagChanged)]
     private void OnNeedUpdateRedDot(BaseEventArgs args)
     {
         UpdateRedDot();

@@ -62,7 +62,7 @@ public class UIMainBirthdayOneCumulativePayItem : UIElement
             return;
         }
 
-        if (GameEntity.CumulativePay.State == CumulativePayActivityState.NotEnabled)
+        if (GameEntity.CumulativePay.State == CumulativePayActivityState.None)
         {
             SetActivatedState(false);
             return;

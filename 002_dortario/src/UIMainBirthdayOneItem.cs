@@ -89,8 +89,8 @@ public class UIMainBirthdayOneItem : UIElement
     }
 
     [SystemStatusEventBinding(SystemIDEnum.BirthdayOne)]
-    [EventBinding(nameof(BirthdayOneEventKeyDefine.BirthdayOne_StateChanged))]
-    [EventBinding(nameof(BirthdayOneEventKeyDefine.BirthdayOne_TotalRewardChanged))]
+    [EventBinding(nameof(GameEventDefines.BirthdayOne_StateChanged))]
+    [EventBinding(nameof(GameEventDefines.BirthdayOne_TotalRewardChanged))]
     private void OnBirthdayOneStateChange(BaseEventArgs arg)
     {
         UpdateSelfShow();
@@ -100,22 +100,22 @@ public class UIMainBirthdayOneItem : UIElement
     /// StateChanged is bound here and in OnBirthdayOneStateChange, so visibility and countdown both
     /// refresh.
     /// </summary>
-    [EventBinding(nameof(BirthdayOneEventKeyDefine.BirthdayOne_StateChanged))]
-    [EventBinding(nameof(BirthdayOneEventKeyDefine.BirthdayOne_CountDownChanged))]
+    [EventBinding(nameof(GameEventDefines.BirthdayOne_StateChanged))]
+    [EventBinding(nameof(GameEventDefines.BirthdayOne_CountDownChanged))]
     private void OnBirthdayOneCountdown(BaseEventArgs arg)
     {
         UpdateCountdown();
     }
 
-    [EventBinding(nameof(BirthdayOneEventKeyDefine.BirthdayOne_PassVipStateChanged))]
-    [EventBinding(nameof(BirthdayOneEventKeyDefine.BirthdayOne_PassLevelChanged))]
-    [EventBinding(nameof(BirthdayOneEventKeyDefine.BirthdayOne_PassExpChanged))]
-    [EventBinding(nameof(BirthdayOneEventKeyDefine.BirthdayOne_PassRewardChanged))]
-    [EventBinding(nameof(BirthdayOneEventKeyDefine.BirthdayOne_TaskStateChanged))]
-    [EventBinding(nameof(BirthdayOneEventKeyDefine.BirthdayOne_TaskRewardChanged))]
-    [EventBinding(nameof(BirthdayOneEventKeyDefine.BirthdayOne_LotteryDrawCountChanged))]
-    [EventBinding(nameof(BirthdayOneEventKeyDefine.BirthdayOne_LotteryRewardChanged))]
-    [EventBinding(nameof(BirthdayOneEventKeyDefine.BirthdayOne_BuyPackSuccess))]
+    [EventBinding(nameof(GameEventDefines.BirthdayOne_PassVipStateChanged))]
+    [EventBinding(nameof(GameEventDefines.BirthdayOne_PassLevelChanged))]
+    [EventBinding(nameof(GameEventDefines.BirthdayOne_PassExpChanged))]
+    [EventBinding(nameof(GameEventDefines.BirthdayOne_PassRewardChanged))]
+    [EventBinding(nameof(GameEventDefines.BirthdayOne_TaskStateChanged))]
+    [EventBinding(nameof(GameEventDefines.BirthdayOne_TaskRewardChanged))]
+    [EventBinding(nameof(GameEventDefines.BirthdayOne_LotteryDrawCountChanged))]
+    [EventBinding(nameof(GameEventDefines.BirthdayOne_LotteryRewardChanged))]
+    [EventBinding(nameof(GameEventDefines.BirthdayOne_BuyPackSuccess))]
     private void OnUpdateRedDot(BaseEventArgs args)
     {
         UpdateRedDot();

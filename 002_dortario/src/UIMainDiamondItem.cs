@@ -3,7 +3,6 @@ using ET;
 using UnityEngine;
 using Dortario.Framework;
 using UnityEngine.UI;
-using DG.Tweening.Core;
 using dortario.game;
 
 

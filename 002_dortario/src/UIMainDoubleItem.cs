@@ -4,7 +4,6 @@ using System;
 using UnityEngine;
 using Dortario.Framework;
 using UnityEngine.UI;
-using DG.Tweening.Core;
 using dortario.game;
 
 

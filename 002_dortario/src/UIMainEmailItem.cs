@@ -2,15 +2,12 @@ using System;
 using DG.Tweening;
 using ET;
 using Dortario.Framework;
-using Dortario.Level;
 using UnityEngine;
 using UnityEngine.UI;
 using Dortario.PB;
 using Object = UnityEngine.Object;
-using UnityEngine.Assertions;
 using UnityEngine.Events;
 using UnityEngine.Rendering;
-using UnityEngine.Serialization;
 
 /// <summary>
 /// Main-screen mail entry; hidden until the mail system unlocks, then shown only while there is

@@ -4,11 +4,9 @@ using System;
 using UnityEngine;
 using Dortario.Framework;
 using UnityEngine.UI;
-using DG.Tweening.Core;
 using dortario.game;
 using Random = UnityEngine.Random;
 using Dortario.PB;
-using EasyPoolKit.Storages;
 
 
 /// <summary>
@@ -93,7 +91,7 @@ public class UIMainExploreItem : UIMainTabItemBase
         ui.battleChestRedDot.SetActive(isShowBattleChestRedDot);
     }
 
-    [EventBinding(EventTypeHttpReq.Loot_CachedLootEquip_Change)]
+    [EventBinding(GameEventDefines.Loot_CachedLootEquip_Change)]
     private void OnCachedLootEquipChange(BaseEventArgs args)
     {
         UpdateRedDot();
@@ -114,9 +112,9 @@ public class UIMainExploreItem : UIMainTabItemBase
      /// <summary>
     /// 战斗章节解锁
     /// </summary>
-    [EventBinding(EventTypeHttpReq.Battle_Lv_Change)]
-    [EventBinding(EventTypeHttpReq.Battle_OpenChest)]
-    [EventBinding(EventTypeHttpReq.Event_Shovel_Change)]
+    [EventBinding(GameEventDefines.Battle_Lv_Change)]
+    [EventBinding(GameEventDefines.Battle_OpenChest)]
+    [EventBinding(GameEventDefines.Event_Shovel_Change)]
     private void OnOpenBattleChest(BaseEventArgs args)
     {
         UpdateRedDot();
@@ -124,8 +122,8 @@ public class UIMainExploreItem : UIMainTabItemBase
     /// <summary>
     /// 离线增加挂机宝箱数量
     /// </summary>
-    [EventBinding(EventTypeHttpReq.Event_AFKIncome_OnPropAdd)]
-    [EventBinding(EventTypeHttpReq.Event_AFKIncome_OnPropGet)]
+    [EventBinding(GameEventDefines.Event_AFKIncome_OnPropAdd)]
+    [EventBinding(GameEventDefines.Event_AFKIncome_OnPropGet)]
     private void OnAFKIncomeChange(BaseEventArgs args)
     {
         UpdateRedDot();

@@ -2,15 +2,12 @@ using System;
 using DG.Tweening;
 using ET;
 using Dortario.Framework;
-using Dortario.Level;
 using UnityEngine;
 using UnityEngine.UI;
 using Dortario.PB;
 using Object = UnityEngine.Object;
-using UnityEngine.Assertions;
 using UnityEngine.Events;
 using UnityEngine.Rendering;
-using UnityEngine.Serialization;
 
 
 /// <summary>
@@ -78,7 +75,7 @@ public class UIMainFlipBoxItem : UIElement
             ui.LeftTimeBg.SetActive(time > 0);
             if (time > 0)
             {
-                ui.leftTime.SetText(TimeFormatUtils.ToString(time, TimeUnit.Hour, Language.Chinese));
+                ui.leftTime.SetText(TimeFormatUtils.ToString(time, TimeUnit.Hour, Language.ChineseSimplified));
             }
         }
         // The red dot is refreshed on every tick because enablement can change when the countdown

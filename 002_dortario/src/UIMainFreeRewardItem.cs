@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Dortario.PB;
 using Object = UnityEngine.Object;
-using UnityEngine.Assertions;
 using UnityEngine.Events;
 using UnityEngine.Rendering;
 

@@ -1,9 +1,5 @@
-using Cysharp.Threading.Tasks;
 using DG.Tweening;
-using Drawing;
 using ET;
-using Framework;
-using Dortario.Build.Print;
 using Dortario.PB;
 using UnityEngine;
 using UnityEngine.UI;
@@ -246,13 +242,13 @@ public class UIMainGearBagItem : UIMainTabItemBase
 
     #region 事件绑定
 
-    [EventBinding(EventId.ShopRankTask_StatusChange, EventId.Bluprint_ShopExp_Change,
-        EventId.Event_ProficiencyLvMaterialNumChanged
-        , EventId.Blueprint_ProficiencyLv_UpgradeStart, EventId.Blueprint_ProficiencyLv_UpgradeEnd
-        , EventId.Event_GearMaterialNumChanged
-        , EventId.Blueprint_Print_OwnedChange, EventId.Blueprint_Gear_OwnedChange
-        , EventId.Blueprint_PrintAndGear_NewChange
-        , EventId.Blueprint_AutoBuildGoodGear)]
+    [EventBinding(GameEventDefines.ShopRankTask_StatusChange, GameEventDefines.Blueprint_ShopExp_Change,
+        GameEventDefines.Event_ProficiencyLvMaterialNumChanged
+        , GameEventDefines.Blueprint_ProficiencyLv_UpgradeStart, GameEventDefines.Blueprint_ProficiencyLv_UpgradeEnd
+        , GameEventDefines.Event_GearMaterialNumChanged
+        , GameEventDefines.Blueprint_Print_OwnedChange, GameEventDefines.Blueprint_Gear_OwnedChange
+        , GameEventDefines.Blueprint_PrintAndGear_NewChange
+        , GameEventDefines.Blueprint_AutoBuildGoodGear)]
     private void OnNeedUpdateNewAndRedDot(BaseEventArgs args)
     {
         UpdateNewAndRedDot();
@@ -264,7 +260,7 @@ public class UIMainGearBagItem : UIMainTabItemBase
         UpdateUILock();
     }
 
-    [EventBinding(EventId.LoadTerrain_OnLoadDone)]
+    [EventBinding(GameEventDefines.LoadTerrain_OnLoadDone)]
     private void OnSceneChange(BaseEventArgs args)
     {
         ui.imgFinger_Image.SetActive(false);
@@ -274,7 +270,7 @@ public class UIMainGearBagItem : UIMainTabItemBase
 
     #region 监听
 
-    [EventBinding(EventId.Event_Guide_FinishGuide)]
+    [EventBinding(GameEventDefines.Event_Guide_FinishGuide)]
     private void OnFishGuide(BaseEventArgs args)
     {
         var evenParams = (EventArgsOne<string>)args;
@@ -286,7 +282,7 @@ public class UIMainGearBagItem : UIMainTabItemBase
         GameEntity.Finger.PlayFingerAuto(ui.imgFinger_Image.rectTransform, 2, 60);
     }
 
-    [EventBinding(EventId.Blueprint_ShopLv_Change)]
+    [EventBinding(GameEventDefines.Blueprint_ShopLv_Change)]
     private void OnShopLvChange(BaseEventArgs args)
     {
         var shopWindow = GameEntity.UICtrl.GetOpenWindow<UIGearWindow>();

@@ -5,10 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Dortario.PB;
 using Object = UnityEngine.Object;
-using UnityEngine.Assertions;
 using UnityEngine.Events;
-using Dortario.Level;
-using Dortario.Net;
 
 /// <summary>
 /// Holiday event entry that stays visible after the event closes while its end reward is unclaimed.
@@ -75,14 +72,14 @@ public class UIMainHallowmasItem : UIElement
         else if (GameEntity.Hallowmas.State == HallowmasState.Open)
         {
             var remainingTimeString = GameEntity.DateTimeServer.GetRemainingTimeString(
-                GameEntity.Hallowmas.ActivityEndTime, Language.Chinese);
+                GameEntity.Hallowmas.ActivityEndTime, Language.ChineseSimplified);
             ui.txtCountDown.SetText(remainingTimeString);
         }
         else if(GameEntity.Hallowmas.State == HallowmasState.CloseAndShow)
         {
             // CloseAndShow counts down to the close time, not the event end time.
             var remainingTimeString = GameEntity.DateTimeServer.GetRemainingTimeString(
-                GameEntity.Hallowmas.ActivityCloseTime, Language.Chinese);
+                GameEntity.Hallowmas.ActivityCloseTime, Language.ChineseSimplified);
             ui.txtCountDown.SetText(remainingTimeString);
         }
     }

@@ -3,16 +3,13 @@ using System.Linq;
 using DG.Tweening;
 using ET;
 using Dortario.Framework;
-using Dortario.Level;
 using UnityEngine;
 using UnityEngine.UI;
 using Dortario.PB;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
-using UnityEngine.Assertions;
 using UnityEngine.Events;
 using UnityEngine.Rendering;
-using UnityEngine.Serialization;
 
 /// <summary>
 /// Entry for travelling to the next map level; it flashes and shows a moving finger when the next

@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Dortario.PB;
 using Object = UnityEngine.Object;
-using UnityEngine.Assertions;
 using UnityEngine.Events;
 
 /// <summary>
@@ -66,7 +65,7 @@ public class UIMainMothersDayItem : UIElement
         else
         {
             var remainingTimeString = GameEntity.DateTimeServer.GetRemainingTimeString(
-                GameEntity.MothersDay.CloseTimestamp, Language.Chinese);
+                GameEntity.MothersDay.CloseTimestamp, Language.ChineseSimplified);
             ui.CountDown.SetText(remainingTimeString);
         }
     }

@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Dortario.PB;
 using Object = UnityEngine.Object;
-using UnityEngine.Assertions;
 
 /// <summary>
 /// Starter pack entry, shown only within its sell window, before purchase, and while its store page
@@ -31,7 +30,7 @@ public class UIMainNewPlayerPackItem : UIElement
     private void updateCountDown()
     {
         // Seconds left until the pack ends; a past end time gives a negative value.
-        string txt = TimeFormatUtils.ToString((GameEntity.Store.NewPlayerPackEndTime - GameEntity.DateTime.Now).TotalSeconds, TimeUnit.Hour, Language.Chinese);
+        string txt = TimeFormatUtils.ToString((GameEntity.Store.NewPlayerPackEndTime - GameEntity.DateTime.Now).TotalSeconds, TimeUnit.Hour, Language.ChineseSimplified);
         ui.txtCountDown.SetText(txt);
     }
     

@@ -1,6 +1,4 @@
-using Cysharp.Threading.Tasks;
 using ET;
-using Framework;
 using Dortario.PB;
 using UnityEngine;
 

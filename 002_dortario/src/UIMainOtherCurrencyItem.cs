@@ -1,7 +1,5 @@
 using System;
-using Cysharp.Threading.Tasks;
 using ET;
-using Framework;
 using Dortario.PB;
 using UnityEngine;
 using UnityEngine.UI;

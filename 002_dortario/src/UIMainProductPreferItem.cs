@@ -3,7 +3,6 @@ using DG.Tweening;
 using ET;
 using Dortario.Framework;
 using Dortario.Game;
-using Dortario.Procedure;
 using UnityEngine;
 
 /// <summary>

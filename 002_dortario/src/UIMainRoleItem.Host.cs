@@ -1,7 +1,6 @@
 using Dortario.Framework;
 using ET;
 using UnityEngine;
-using UnityEngine.AddressableAssets;
 
 public partial class UIMainRoleItem : UIElement
 {

@@ -108,24 +108,24 @@ public class UIMainSevenDayItem : UIElement
         ui.txtCountDown.SetText(TimeFormatUtils.ToString(seconds));
     }
 
-    [EventBinding(EventConst.Event_SevenDay_OnEndGetReward)]
-    [EventBinding(EventConst.Event_SevenDay_OnEnd)]
+    [EventBinding(GameEventDefines.Evene_SevenDay_OnEndGetReward)]
+    [EventBinding(GameEventDefines.Event_SevenDay_OnEnd)]
     [SystemStatusEventBinding(SystemIDEnum.SevenDay)]
     private void OnSystemUnlock(BaseEventArgs args)
     {
         CheckShowSelf();
     }
     
-    [EventBinding(EventConst.Event_SevenDay_OnGetPointsReward)]
-    [EventBinding(EventConst.Event_SevenDay_OnGetPoints)]
-    [EventBinding(EventConst.Event_SevenDayTask_StateChange)]
-    [EventBinding(EventConst.LoadTerrain_OnLoadDone)]
+    [EventBinding(GameEventDefines.Event_SevenDay_OnGetPointsReward)]
+    [EventBinding(GameEventDefines.Event_SevenDay_OnGetPoints)]
+    [EventBinding(GameEventDefines.Event_SevenDayTask_StateChange)]
+    [EventBinding(GameEventDefines.LoadTerrain_OnLoadDone)]
     private void OnUpdateRedDot(BaseEventArgs args)
     {
         UpdateRedDot();
     }
     
-    [EventBinding(EventConst.Event_SevenDay_CountDown)]
+    [EventBinding(GameEventDefines.Event_SevenDay_CountDown)]
     private void OnCountDown(BaseEventArgs args)
     {
         if (args is EventArgsOne<double> countDownArgs)

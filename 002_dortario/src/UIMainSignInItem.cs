@@ -39,7 +39,7 @@ public class UIMainSignInItem : UIElement
         RefreshRedDot();
     }
     
-    [EventBinding(EventConst.Event_SignInStatusChanged)]
+    [EventBinding(GameEventDefines.Event_SignInStatusChanged)]
     private void OnSignInStatusChange(BaseEventArgs args)
     {
         RefreshRedDot();

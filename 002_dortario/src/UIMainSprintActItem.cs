@@ -191,26 +191,26 @@ public class UIMainSprintActItem : UIElement
         RegisterFlyPos();
     }
     
-    [EventBinding(EventConst.SprintAct_Convert_Success)]
-    [EventBinding(EventConst.SprintAct_Prop_Change)]
-    [EventBinding(EventConst.SprintAct_State_Change)]
-    [EventBinding(EventConst.SprintAct_GiftBuy_Success)]
-    [EventBinding(EventConst.SprintAct_Circle_GetReward)]
-    [EventBinding(EventConst.SprintAct_Task_GetReward)]
+    [EventBinding(GameEventDefines.SprintAct_Convert_Success)]
+    [EventBinding(GameEventDefines.SprintAct_Prop_Change)]
+    [EventBinding(GameEventDefines.SprintAct_State_Change)]
+    [EventBinding(GameEventDefines.SprintAct_GiftBuy_Success)]
+    [EventBinding(GameEventDefines.SprintAct_Circle_GetReward)]
+    [EventBinding(GameEventDefines.SprintAct_Task_GetReward)]
     private void OnNeedRefreshReddot(BaseEventArgs args)
     {
         RefreshReddot();
     }
     
-    [EventBinding(EventConst.SprintAct_State_Change)]
-    [EventBinding(EventConst.LoadTerrain_OnLoadDone)]
+    [EventBinding(GameEventDefines.SprintAct_State_Change)]
+    [EventBinding(GameEventDefines.LoadTerrain_OnLoadDone)]
     private void OnStateChange(BaseEventArgs args)
     {
         CheShowBubble();
     }
     
-    [EventBinding(EventConst.SprintAct_RankScore_Change)]
-    [EventBinding(EventConst.SprintAct_RankScore_Distribute)]
+    [EventBinding(GameEventDefines.SprintAct_RankScore_Change)]
+    [EventBinding(GameEventDefines.SprintAct_RankScore_Distribute)]
     private void OnRankChange(BaseEventArgs args)
     {
         RefreshRank();

@@ -1,6 +1,4 @@
-using Cysharp.Threading.Tasks;
 using ET;
-using Framework;
 using Dortario.PB;
 using UnityEngine;
 using UnityEngine.UI;
@@ -59,13 +57,13 @@ public class UIMainStoreItem : UIMainTabItemBase
     /// Refreshes on free-item recoveries, daily resets, scene loads and unlock changes of the store
     /// or its pages.
     /// </summary>
-    [EventBinding(EventId.Event_Store_NonePurchaseProduct_Receive_Succ
-        , EventId.Event_Store_FreeDiamond_Recoverd, EventId.Event_Store_FreeRoleTicket_Recoverd
-        , EventId.Event_Store_FreeSholve_Recoverd, EventId.Event_Store_FreeChest_Recoverd
-        , EventId.Store_DataResetByTime
-        , EventId.Event_Store_FreeChest_Received
-        , EventId.Event_Store_ActivityFreeChest_Recoverd, EventId.Event_ActivityStore_FreeChest_Received
-        , EventId.LoadTerrain_OnLoadDone)]
+    [EventBinding(GameEventDefines.Event_Store_NonePurchaseProduct_Receive_Succ
+        , GameEventDefines.Event_Store_FreeDiamond_Recoverd, GameEventDefines.Event_Store_FreeRoleTicket_Recoverd
+        , GameEventDefines.Event_Store_FreeSholve_Recoverd, GameEventDefines.Event_Store_FreeChest_Recoverd
+        , GameEventDefines.Store_DataResetByTime
+        , GameEventDefines.Event_Store_FreeChest_Received
+        , GameEventDefines.Event_Store_ActivityFreeChest_Recoverd, GameEventDefines.Event_ActivityStore_FreeChest_Received
+        , GameEventDefines.LoadTerrain_OnLoadDone)]
     [SystemStatusEventBinding(SystemIDEnum.Store)]
     [SystemStatusEventBinding(SystemIDEnum.StorePageCombinationBundle)]
     [SystemStatusEventBinding(SystemIDEnum.StorePageSimuEquipChest)]
@@ -96,7 +94,7 @@ public class UIMainStoreItem : UIMainTabItemBase
         UpdateUILock();
     }
 
-    [EventBinding(EventId.Event_UIAfterHide)]
+    [EventBinding(GameEventDefines.Event_UIAfterHide)]
     private void OnCloseWindow(BaseEventArgs args)
     {
         // When the store window hides while the store tab is still current, the tab click runs

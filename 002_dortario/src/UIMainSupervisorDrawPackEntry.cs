@@ -62,7 +62,7 @@ public class UIMainSupervisorDrawPackEntry : UIElement
         });
     }
 
-    [EventBinding(EventConst.SupervisorOpenDrawPackWindow)]
+    [EventBinding(GameEventDefines.Supervisor_OpenDrawPackWindow)]
     private void ReActiveEntry(BaseEventArgs arg)
     {
         // Adds the timer only if it is absent, so a repeated event never creates a second tick.

@@ -60,8 +60,8 @@ public class UIMainSupervisorGrowthPackEntry : UIElement
         GameEntity.UICtrl.OpenWindow<UISupervisorGrowthWindow>(win => { win.Refresh(); });
     }
 
-    [EventBinding(EventConst.SupervisorOnGrowthPackStateChanged)]
-    [EventBinding(EventConst.SupervisorOnGrowthClaimableRewardChanged)]
+    [EventBinding(GameEventDefines.Supervisor_OnGrowthPackStateChanged)]
+    [EventBinding(GameEventDefines.Supervisor_OnGrowthClaimableRewardChanged)]
     [SystemStatusEventBinding(SystemIDEnum.Supervisor)]
     private void OnSupervisorStateChange(BaseEventArgs arg)
     {
@@ -69,14 +69,14 @@ public class UIMainSupervisorGrowthPackEntry : UIElement
         UpdateSelfShow();
     }
 
-    [EventBinding(EventConst.SupervisorOnGrowthPackTimeChanged)]
+    [EventBinding(GameEventDefines.Supervisor_OnGrowthPackTimeChanged)]
     private void OnSupervisorCountdown(BaseEventArgs arg)
     {
         UpdateCountdown();
     }
 
-    [EventBinding(EventConst.SupervisorOnClaimedGrowthPack)]
-    [EventBinding(EventConst.LoadTerrain_OnLoadDone)]
+    [EventBinding(GameEventDefines.Supervisor_OnClaimedGrowthPack)]
+    [EventBinding(GameEventDefines.LoadTerrain_OnLoadDone)]
     private void OnUpdateRedDot(BaseEventArgs args)
     {
         UpdateRedDot();

@@ -72,8 +72,8 @@ public class UIMainSupervisorItem : UIMainTabItemBase
     /// <summary>
     /// Either a piece change or a card check can change whether the red dot shows.
     /// </summary>
-    [EventBinding(nameof(UIEvent.Supervisor_Piece_Change))]
-    [EventBinding(nameof(UIEvent.Supervisor_CheckCard))]
+    [EventBinding(nameof(GameEventDefines.Supervisor_Piece_Change))]
+    [EventBinding(nameof(GameEventDefines.Supervisor_CheckCard))]
     private void OnNeedUpdateRedDot(BaseEventArgs args)
     {
         UpdateRedDot();

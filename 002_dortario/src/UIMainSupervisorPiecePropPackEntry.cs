@@ -72,7 +72,7 @@ public class UIMainSupervisorPiecePropPackEntry : UIElement
         GameEntity.UICtrl.OpenWindow<UISupervisorPiecePackWindow>();
     }
 
-    [EventBinding(EventConst.SupervisorOpenPiecePropPackWindow)]
+    [EventBinding(GameEventDefines.Supervisor_OpenPiecePropPackWindow)]
     private void ReActiveEntry(BaseEventArgs arg)
     {
         // Guard keeps a single timer under this key when the event fires repeatedly.

@@ -6,7 +6,6 @@ using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;
 using UnityEngine.UI;
-using EventArgs = Dortario.Framework.EventArgs;
 
 /// <summary>
 /// Main-screen button for the current main task: shows its icon, description, progress and reward,

@@ -6,7 +6,6 @@ using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;
 using UnityEngine.UI;
-using EventArgs = Dortario.Framework.EventArgs;
 
 /// <summary>
 /// Container that wakes the milestone track and the task button, and hides both until the MainTask

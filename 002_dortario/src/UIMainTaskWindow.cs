@@ -109,7 +109,7 @@ public class UIMainTaskWindow : UIWindow
         GameEntity.MainTaskCtrl.GetTaskRewards();
     }
 
-    [EventBinding(nameof(UIEvent.MainTask_AfterGetTaskAward))]
+    [EventBinding(nameof(GameEventDefines.MainTask_AfterGetTaskAward))]
     private void OnGetTaskReward(BaseEventArgs args)
     {
         // The award event can arrive while the window is closed; rebuilding then is skipped.

@@ -60,7 +60,7 @@ public class UIMainThanksgivingItem : UIElement
     void updateCountdown()
     {
         // The same language value is always passed to the remaining-time format.
-        var language = Language.TR_TR;
+        var language = Language.Turkish;
         if (GameEntity.Thanksgiving.State == ThanksgivingState.None ||
             GameEntity.Thanksgiving.State == ThanksgivingState.Close)
         {

@@ -83,7 +83,7 @@ public class UIMainWeeklyRankItem : UIElement
         }
 
         m_IsParentTipNode = isParentTipNode;
-        transform.SetParent(isParentTipNode ? GameEntity.UICtrl.GetGroupNode(UIGroupEnum.Node_TipNode) : originParent);
+        transform.SetParent(isParentTipNode ? GameEntity.UICtrl.GetGroupNode(UIGroupEnum.Tip) : originParent);
         if (!isParentTipNode)
         {
             transform.SetSiblingIndex(siblingIndex);

@@ -76,7 +76,7 @@ public class UIMainWorldBossItem : UIElement
         //未活动显示 或 活动期间的所有等级排行榜数据
         if (!GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.WorldBoss)
             || GameEntity.WorldBoss.ServerActivityId <= 0
-            || GameEntity.WorldBoss.State == WorldBossActivityState.Close
+            || GameEntity.WorldBoss.State == WorldBossActivityState.None
             || GameEntity.WorldBoss.RankInfoData == null
             || GameEntity.DataCtrl.WorldBoss.CurActivityId <= 0)
         {

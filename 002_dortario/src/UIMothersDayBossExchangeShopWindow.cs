@@ -7,7 +7,7 @@ using Sirenix.Utilities;
 /// Event shop window: coin balance, a countdown during the reward phase, and a recycled list of
 /// store rows.
 /// </summary>
-[UIWindowConfigBinding(UIWindowCfgEnumAct.UIMothersDayBossExchangeShopWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIMothersDayBossExchangeShopWindow)]
 public class UIMothersDayBossExchangeShopWindow : UIWindow
 {
     [UIViewBinding]

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Dortario.Framework;
 using DG.Tweening;
 using ET;
-using Http.Api.Response;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Framework;
 using Dortario.Framework;
 using ET;
-using Http.Api.Response;
 using Sirenix.Utilities;
 using UnityEngine;
 using Text = UnityEngine.UI.Text;
@@ -12,7 +10,7 @@ using Text = UnityEngine.UI.Text;
 /// Ranking reward window with daily and season tabs, a shared reward list, and the player's own
 /// rank, rewards and daily claim button.
 /// </summary>
-[UIWindowConfigBinding(WindowID.UIMothersDayBossRankingReward)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIMothersDayBossRankingReward)]
 public class UIMothersDayBossRankingRewardWindow : UIWindow
 {
     [UIViewBinding] private uiUIMothersDayBossRankingRewardWindow ui;

@@ -4,7 +4,6 @@ using System.Linq;
 using Dortario.Framework;
 using DG.Tweening;
 using ET;
-using Http.Api.Response;
 using UnityEngine.UI;
 
 /// <summary>

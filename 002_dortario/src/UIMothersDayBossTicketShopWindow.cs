@@ -58,7 +58,7 @@ public class UIMothersDayBossTicketShopWindow : UIWindow
         ShowItem().Coroutine();
     }
 
-    [EventBinding(EventIdType.WorldBoss_PackShop_ReachTimeRefresh)]
+    [EventBinding(GameEventDefines.WorldBoss_PackShop_ReachTimeRefresh)]
     private void OnPackShopReachTimeRefresh(BaseEventArgs args)
     {
         // Re-runs the row callbacks so the cached items pick up the refreshed pack data.

@@ -96,7 +96,7 @@ public class UIMothersDayLottery : UIElement
             if (GameEntity.MothersDay.GetTotalDrawTimes() >= MothersDayConfigHelper.LastLotteryTotalItem.TotalCount && !GameEntity.MothersDay.HasClaimedDrawReward(MothersDayConfigHelper.LastLotteryTotalItem.Id))
             {
                 GameEntity.MothersDay.AddClaimedDrawRewardId(MothersDayConfigHelper.LastLotteryTotalItem.Id);
-                GameEntity.EventCtrl.TriggerEvent(EventIdType.MothersDay_ReceiveLotteryBigPrize);
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.MothersDay_ReceiveLotteryBigPrize);
                 GameEntity.UICtrl.OpenWindow<UISkinAwardWindow>(win => win.InitView(GamePropCfgHelper.GetPropParams(MothersDayConfigHelper.LastLotteryTotalItem.RewardId)[0]));
                 GameEntity.BackpackCtrl.AddProps(MothersDayConfigHelper.LastLotteryTotalItem.RewardId, MothersDayConfigHelper.LastLotteryTotalItem.RewardNumber);
                 GameEntity.EventTrackCtrl.Event_skin_get(ETGetSkinMethod.mothersdaylottery, BaseRewardItem.CreateByRewardId(MothersDayConfigHelper.LastLotteryTotalItem.RewardId, MothersDayConfigHelper.LastLotteryTotalItem.RewardNumber));
@@ -311,7 +311,7 @@ private void RefreshTurntableRotation()
         // the pack tab.
         if (GameEntity.BackpackCtrl.CostProps(PropsIdEnum.MothersDayCarnation, drawTimes))
         {
-            GameEntity.EventCtrl.TriggerEvent(EventIdType.MothersDay_CarnationCountChanged);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.MothersDay_CarnationCountChanged);
             GameEntity.UICtrl.GetOpenWindow<UIMothersDayWindow>().SetDrawingMask(true);
             return true;
         }
@@ -395,31 +395,31 @@ private void RefreshTurntableRotation()
 
     #region 事件
 
-    [EventBinding(EventIdType.MothersDay_CarnationCountChanged)]
+    [EventBinding(GameEventDefines.MothersDay_CarnationCountChanged)]
     private void OnCarnationCountChanged(BaseEventArgs args)
     {
         RefreshButtonArea();
     }
 
-    [EventBinding(EventIdType.MothersDay_LotteryRewardChanged)]
+    [EventBinding(GameEventDefines.MothersDay_LotteryRewardChanged)]
     private void OnReceiveTotalReward(BaseEventArgs args)
     {
         RefreshRecordArea();
     }
 
-    [EventBinding(EventIdType.MothersDay_ReceiveLotteryBigPrize)]
+    [EventBinding(GameEventDefines.MothersDay_ReceiveLotteryBigPrize)]
     private void OnReceiveBigPrize(BaseEventArgs args)
     {
         RefreshRecordArea();
     }
 
-    [EventBinding(EventIdType.MothersDay_LotteryDrawCountChanged)]
+    [EventBinding(GameEventDefines.MothersDay_LotteryDrawCountChanged)]
     private void OnLotteryDrawCountChanged(BaseEventArgs args)
     {
         RefreshView();
     }
 
-    [EventBinding(EventIdType.MothersDay_FocusLotteryBigPrize)]
+    [EventBinding(GameEventDefines.MothersDay_FocusLotteryBigPrize)]
     private void OnFocusBigPrize(BaseEventArgs args)
     {
         // Skip the highlight once the grand prize is claimed.

@@ -5,9 +5,7 @@ using ET;
 using Google.Protobuf.WellKnownTypes;
 using Dortario;
 using Dortario.Framework;
-using Pb;
 using UnityEngine;
-using UnityEngine.Serialization;
 using UnityEngine.UI;
 using Image = UnityEngine.UI.Image;
 

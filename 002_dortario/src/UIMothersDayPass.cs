@@ -5,7 +5,6 @@ using DG.Tweening;
 using ET;
 using Dortario;
 using Dortario.Framework;
-using Pb;
 using Sirenix.Utilities;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using DG.Tweening;
 using ET;
 using Dortario;
 using Dortario.Framework;
-using Pb;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using ET;
 using Dortario;
 using Dortario.Framework;
-using Pb;
 
 /// <summary>
 /// Connector bar and level badge for one pass row. Level 1 uses the top bar, the max level uses the

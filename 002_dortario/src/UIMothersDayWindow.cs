@@ -9,7 +9,7 @@ using Dortario.Framework;
 /// Tabbed event window. Tab buttons are created once on awake, while each tab's content element is
 /// created lazily on first selection and kept for reuse.
 /// </summary>
-[UIWindowConfigBinding(UIWindowID.UIMothersDayWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIMothersDayWindow)]
 public class UIMothersDayWindow : UIWindow
 {
     [UIViewBinding] private uiUIMothersDayWindow ui;
@@ -227,7 +227,7 @@ public class UIMothersDayWindow : UIWindow
             GameEntity.UICtrl.CloseWindow<UIMothersDayWindow>();
     }
 
-    [EventBinding(EventId.Event_GamePropsNumChanged)]
+    [EventBinding(GameEventDefines.Event_GamePropsNumChanged)]
     private void OnGamePropsNumChanged(BaseEventArgs args)
     {
         // param1 holds the prop id. Only prop 1029 updates the counter.

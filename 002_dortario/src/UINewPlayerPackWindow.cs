@@ -8,7 +8,7 @@ using UnityEngine;
 /// Starter-pack offer window. InitView must be called after the window opens, because the config is
 /// loaded only there and the other methods read it.
 /// </summary>
-[UIWindowConfigBinding(UIWindowID.UINewPlayerPackWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UINewPlayerPackWindow)]
 public class UINewPlayerPackWindow : UIWindow
 {
     [UIViewBinding] private uiUINewPlayerPackWindow ui;
@@ -100,7 +100,7 @@ public class UINewPlayerPackWindow : UIWindow
         GameEntity.Store.Buy(StoreProductEnum.ws_newplayerpack);
     }
 
-    [EventBinding(EventId.Event_Store_NewPlayerPackTimerUpdate)]
+    [EventBinding(GameEventDefines.Event_Store_NewPlayerPackTimerUpdate)]
     private void onNewPlayerPackTimerUpdate(BaseEventArgs args)
     {
         this.updateCountDown();

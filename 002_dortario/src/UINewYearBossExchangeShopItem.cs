@@ -127,7 +127,7 @@ public class UINewYearBossExchangeShopItem : UIElement
     #region Event Listener
 
     //兑换次数变了 刷新 兑换次数Text 和 兑换按钮是否开启
-    [EventBinding(EventId.WorldBoss_Store_ExchangeTimesChanged)]
+    [EventBinding(GameEventDefines.WorldBoss_Store_ExchangeTimesChanged)]
     private void OnExchangeTimesChanged(BaseEventArgs args)
     {
         if (args is EventArgsOne<int> exchangeTimesChanged)
@@ -141,7 +141,7 @@ public class UINewYearBossExchangeShopItem : UIElement
     }
 
     //道具数量变化 刷新红点
-    [EventBinding(EventId.Event_GamePropsNumChanged)]
+    [EventBinding(GameEventDefines.Event_GamePropsNumChanged)]
     private void OnPropsNumChanged(BaseEventArgs args)
     {
         if (args is EventArgsThree<int, bool, double> funcArgsThree)

@@ -104,7 +104,7 @@ private void RefreshCountDown()
       // The countdown is only visible while the event is in its reward-collection state; text is
       // still refreshed every tick while hidden.
       this.ui.CountDownText_MyText.SetActive(GameEntity.WorldBoss.State == WorldBossActivityState.GetReward);
-this.ui.CountDownText_MyText.SetTextID("ActRanking_5", GameEntity.DateTimeServer.GetRemainingTimeString(GameEntity.WorldBoss.GetRewardEndTime, Language.Current));
+this.ui.CountDownText_MyText.SetTextID("ActRanking_5", GameEntity.DateTimeServer.GetRemainingTimeString(GameEntity.WorldBoss.GetRewardEndTime, Language.Default));
 }
 
 private void RefreshCircularScrollView()

@@ -54,7 +54,7 @@ private void RefreshCountDown()
       this.ui.CdText_MyText.SetActive(GameEntity.WorldBoss.State == WorldBossActivityState.Open);
 if (this.currentTabId == 1)
 {
-this.ui.CdText_MyText.SetTextID("ActRanking_5", TimeFormatUtils.ToString(GameEntity.DateTimeServer.GetServerRemainSecondsInToday(), lang: Language.Current));
+this.ui.CdText_MyText.SetTextID("ActRanking_5", TimeFormatUtils.ToString(GameEntity.DateTimeServer.GetServerRemainSecondsInToday(), lang: Language.Default));
 }
 else
 {
@@ -66,7 +66,7 @@ if (remainingTimeStamp <= 0)
 this.ui.CdText_MyText.SetTextID("Preference_10");
 return;
 }
-this.ui.CdText_MyText.SetTextID("ActRanking_5", TimeFormatUtils.ToString(remainingTimeStamp, lang: Language.Current));
+this.ui.CdText_MyText.SetTextID("ActRanking_5", TimeFormatUtils.ToString(remainingTimeStamp, lang: Language.Default));
 }
 }
 

@@ -7,7 +7,7 @@ using Sirenix.Utilities;
 /// Shows daily or season ranking rewards, the player's own rank with its rewards, and the daily
 /// claim button.
 /// </summary>
-[UIWindowConfigBinding(UIID.UINewYearBossRankingRewardWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UINewYearBossRankingRewardWindow)]
 public class UINewYearBossRankingRewardWindow: UIWindow
 {
     [UIViewBinding]

@@ -8,7 +8,7 @@ using UnityEngine;
 /// <summary>
 /// Lists the event packs in a circular scroll view that recycles row objects.
 /// </summary>
-[UIWindowConfigBinding(UIID.UINewYearBossTicketShopWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UINewYearBossTicketShopWindow)]
 public class UINewYearBossTicketShopWindow: UIWindow
 {
     [UIViewBinding]

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Config;
 using ET;
 using Dortario.Framework;
 using UnityEngine;

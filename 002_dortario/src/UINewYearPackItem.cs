@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Dortario.Framework;
 using ET;
-using fg_util;
 
 /// <summary>
 /// One shop entry for a seasonal pack: its reward row, which of the free, ad or paid buttons shows,

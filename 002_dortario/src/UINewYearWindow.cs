@@ -6,9 +6,8 @@ using Spine;
 using ET;
 using UnityEngine;
 using UnityEngine.UI;
-using Event = Dortario.Framework.Event;
 
-[UIWindowConfigBinding((int)UIWindowId.UINewYearWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UINewYearWindow)]
 public class UINewYearWindow : UIWindow
 {
     #region ui
@@ -245,24 +244,24 @@ public class UINewYearWindow : UIWindow
     private void OnClickRole1()
     {
         ChangeTab(UINewYearTabEnum.Pass);
-        GameEntity.EventCtrl.TriggerEvent(EventName.NewYear_FocusPassBigPrize);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.NewYear_FocusPassBigPrize);
     }
     
     private void OnClickRole2()
     {
         ChangeTab(UINewYearTabEnum.Lottery);
-        GameEntity.EventCtrl.TriggerEvent(EventName.NewYear_FocusLotteryBigPrize);
+        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.NewYear_FocusLotteryBigPrize);
     }
 
     #region EventFunc
 
-    [EventBinding(EventName.NewYear_CountdownChange)]
+    [EventBinding(GameEventDefines.NewYear_CountdownChange)]
     private void OnNewYearCountDown(BaseEventArgs args)
     {
         RefreshCountdown();
     }
 
-    [EventBinding(EventName.Event_GamePropsNumChanged)]
+    [EventBinding(GameEventDefines.Event_GamePropsNumChanged)]
     private void OnCandiesCountChanged(BaseEventArgs args)
     {
         // Only the currency id in param1 is checked, and other item changes are ignored.
@@ -275,7 +274,7 @@ public class UINewYearWindow : UIWindow
         }
     }
 
-    [EventBinding(EventName.NewYear_TabChanged)]
+    [EventBinding(GameEventDefines.NewYear_TabChanged)]
     private void OnNewYearTabChanged(BaseEventArgs args)
     {
         if (args is EventArgsOne<int> one)
@@ -284,7 +283,7 @@ public class UINewYearWindow : UIWindow
         }
     }
 
-    [EventBinding(EventName.NewYear_StartDrawing)]
+    [EventBinding(GameEventDefines.NewYear_StartDrawing)]
     private void OnNewYearStartDrawing(BaseEventArgs args)
     {
         // Closing is blocked during a draw in the same way tab switching is.
@@ -292,7 +291,7 @@ public class UINewYearWindow : UIWindow
         isDrawing = true;
     }
     
-    [EventBinding(EventName.NewYear_EndDrawing)]
+    [EventBinding(GameEventDefines.NewYear_EndDrawing)]
     private void OnNewYearEndDrawing(BaseEventArgs args)
     {
         ui.btnClose.interactable = true;

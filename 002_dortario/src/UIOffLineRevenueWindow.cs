@@ -6,7 +6,7 @@ using ET;
 using UnityEngine;
 using UnityEngine.UI;
 
-[UIWindowConfigBinding((int)UIWindowId.OfflineRevenue)]
+[UIWindowConfigBinding((int)UIWindowEnum.OfflineRevenue)]
 public class UIOffLineRevenueWindow : UIWindow
 {
     #region ui
@@ -149,7 +149,7 @@ public class UIOffLineRevenueWindow : UIWindow
         var curTime = data.GetOfflineTimeMinutes();
         var maxTime = data.GetOfflineMaxMinutes();
         // 2001 分钟
-        var timeFormat0 = TimeFormatUtils.ToString(curTime,       TimeUnit.m);
+        var timeFormat0 = TimeFormatUtils.ToString(curTime,       TimeUnit.Minute);
         ui.curOfflineTimeTxt.SetText(timeFormat0);
         // 2001/5000 -- 进度条组
         var maxBarWidth = SetBarWidth();  // 初始化最大收益bar的宽度
@@ -168,11 +168,11 @@ public class UIOffLineRevenueWindow : UIWindow
         var extraTime = GameEntity.Coach.GetNotBuyCoachAddOfflineTime();
         ui.canAddOfflineTimeTxt.SetActive(extraTime>0);
         if (extraTime>0)
-             ui.canAddOfflineTimeTxt.SetText(TimeFormatUtils.ToString(extraTime,       TimeUnit.m));
+             ui.canAddOfflineTimeTxt.SetText(TimeFormatUtils.ToString(extraTime,       TimeUnit.Minute));
         
         // 2001/5000 -- 描述说明行：你错过了2001分钟的挂机，最大挂机时间上限为5000分钟
         var timeFormat2 = TimeFormatUtils.ToString(GameEntity.OfflineIncome.GetRealTerrainOfflineTimeSec());
-        ui.offlineDescTxt.SetTextID("UIOffLineRevenueWindow_4",timeFormat2??"",TimeFormatUtils.ToString(maxTime,       TimeUnit.m),TimeFormatUtils.ToString(maxTime+extraTime,       TimeUnit.m));
+        ui.offlineDescTxt.SetTextID("UIOffLineRevenueWindow_4",timeFormat2??"",TimeFormatUtils.ToString(maxTime,       TimeUnit.Minute),TimeFormatUtils.ToString(maxTime+extraTime,       TimeUnit.Minute));
     }
     
     private float SetBarWidth()

@@ -6,9 +6,7 @@ using Google.Protobuf.Collections;
 using Spine;
 using Spine.Unity;
 using UnityEngine;
-using UnityEngine.Serialization;
 using UnityEngine.UI;
-using gprotocol;
 
 [UIWindowConfigBinding(82)]
 public class UIOpenChestWindow : UIWindow

@@ -3,7 +3,7 @@ using Dortario.Framework;
 using Spine;
 using Spine.Unity;
 
-[UIWindowConfigBinding(WindowID.UIOpenSkinPackWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIOpenSkinPackWindow)]
 public class UIOpenSkinPackWindow : UIWindow
 {
     [UIViewBinding]

@@ -10,7 +10,7 @@ using Dortario.PB;
 /// Window with four mutually exclusive panels (none, waiting to accept, in progress, cooldown),
 /// chosen by the current order state.
 /// </summary>
-[UIWindowConfigBinding(UIWindowEnum.UIOrderWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIOrderWindow)]
 public class UIOrderWindow : UIWindow
 {
     // 订单

@@ -3,7 +3,7 @@ using ET;
 using Dortario.PB;
 
 /// <summary> 宠物属性显示item </summary>
-[UIWindowConfigBinding(UIWindowEnum.UIPetAttrItem)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIPetAttrItem)]
 public class UIPetAttrItem : UIWindow
 {
     [UIViewBinding] private uiUIPetAttrItem ui;

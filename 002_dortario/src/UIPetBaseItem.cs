@@ -70,7 +70,7 @@ public class UIPetBaseItem : UIElement
     public void UpdateInfo(int petId, EquipQuality quality)
     {
         // Either an id of 0 or ColorNone hides the tile.
-        if (petId == 0 || quality == EquipQuality.ColorNone)
+        if (petId == 0 || quality == EquipQuality.None)
         {
             transform.SetActive(false);
             return;

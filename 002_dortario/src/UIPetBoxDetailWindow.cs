@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 //宠物宝箱详情窗口
-[UIWindowConfigBinding(WindowConfig.UIPetBoxDetailWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIPetBoxDetailWindow)]
 public class UIPetBoxDetailWindow : UIWindow
 {
     [UIViewBinding] private uiUIPetBoxDetailWindow ui;

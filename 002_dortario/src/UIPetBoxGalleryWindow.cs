@@ -7,7 +7,7 @@ using Dortario.PB;
 using UnityEngine;
 
 //宠物宝箱图鉴窗口
-[UIWindowConfigBinding(WindowConfig.UIPetBoxGalleryWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIPetBoxGalleryWindow)]
 public class UIPetBoxGalleryWindow : UIWindow
 {
     [UIViewBinding] private uiUIPetBoxGalleryWindow ui;

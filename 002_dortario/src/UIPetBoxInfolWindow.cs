@@ -6,7 +6,6 @@ using Dortario.Framework;
 using Dortario.PB;
 using Spine.Unity;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -15,7 +14,7 @@ using UnityEngine.UI;
 /// Detail view for one chest: title, icon, the chance of each quality, and the draw cost coloured
 /// by whether the player holds enough.
 /// </summary>
-[UIWindowConfigBinding(UIWindowEnum.UIPetBoxInfolWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIPetBoxInfolWindow)]
 public class UIPetBoxInfolWindow : UIWindow
 {
     [UIViewBinding]

@@ -1,7 +1,6 @@
 using ET;
 using Dortario.Framework;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -10,7 +9,7 @@ using Dortario.PB;
 /// <summary>
 /// One chest card in the shop list, owned and refreshed by the group item.
 /// </summary>
-[UIWindowConfigBinding(WindowLayerEnum.Bottom)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIPetBoxItem)]
 public class UIPetBoxItem : UIWindow
 {
     [UIViewBinding]

@@ -11,7 +11,7 @@ using Event = Spine.Event;
 /// <summary>
 /// 宠物抽卡界面
 /// </summary>
-[UIWindowConfigBinding(UIWindowEnum.UIPetBoxOpenWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIPetBoxOpenWindow)]
 public class UIPetBoxOpenWindow : UIWindow
 {
     [UIViewBinding]

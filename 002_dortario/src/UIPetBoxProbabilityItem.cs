@@ -7,7 +7,7 @@ using UnityEngine;
 /// <summary>
 /// One row of the probability list: the quality name with stars, and its chance.
 /// </summary>
-[UIWindowConfigBinding(WindowLayerEnum.Bottom)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIPetBoxProbabilityItem)]
 public class UIPetBoxProbabilityItem : UIWindow
 {
     [UIViewBinding]
@@ -51,7 +51,7 @@ public class UIPetBoxProbabilityItem : UIWindow
         // The probability arrives as a fraction. Example: 0.12345 becomes 12.35%.
         ui.Probability.SetText(
             $"{Math.Round(probability * 100, 2)}%");
-        ui.Quality_MyText.SetText("x1  " + GameEntity.LanguageCtrl.GetById(qualityCfg.Name, Language.Game));
+        ui.Quality_MyText.SetText("x1  " + GameEntity.LanguageCtrl.GetById(qualityCfg.Name, Language.Default));
         ui.Quality_MyText.color = qualityCfg.NameColor;
 
         qualityNameOutline.OutlineColor = qualityCfg.OutlineColor;

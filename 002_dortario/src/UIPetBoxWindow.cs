@@ -1,6 +1,5 @@
 using Dortario.Framework;
 using Dortario.PB;
-using TEN.FileDownload;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

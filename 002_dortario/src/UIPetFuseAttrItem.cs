@@ -1,7 +1,6 @@
 using Dortario.PB;
 using Dortario.Framework;
 using MoreMountains.Feedbacks;
-using MoreMountains.Tools;
 using UnityEngine;
 using UnityEngine.UI;
 using ET;

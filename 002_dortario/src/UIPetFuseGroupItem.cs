@@ -1,12 +1,10 @@
 using Dortario.Framework;
 using CircularScrollView;
 using Dortario.PB;
-using MoreMountains.Tools;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UIElements;
 
 /// <summary>
 /// 融合界面宠物选择列表

@@ -11,7 +11,7 @@ using System.Linq;
 /// Fuse window: the main pet is fixed by Init, and two resolve pets of the same quality are picked
 /// from a list; fusing plays a Spine animation and then sends the fuse request.
 /// </summary>
-[UIWindowConfigBinding(UIWindowCfgId.UIPetFuseWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIPetFuseWindow)]
 public class UIPetFuseWindow : UIWindow
 {
     #region 生命周期

@@ -10,7 +10,7 @@ using System.Linq;
 /// Pet info window: shows the pet's current quality and a circular list of every quality tier with
 /// what it unlocks.
 /// </summary>
-[UIWindowConfigBinding(UIWindowCfgId.UIPetInfoWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIPetInfoWindow)]
 public class UIPetInfoWindow : UIWindow
 {
     #region 生命周期

@@ -7,7 +7,7 @@ using UnityEngine;
 	/// <summary>
     /// 宠物图鉴 && 宠物信息
     /// </summary>
-    [UIWindowConfigBinding((int)WindowNameEnum.PetWindow)]
+    [UIWindowConfigBinding((int)UIWindowEnum.PetWindow)]
     public class UIPetWindow : UIWindow
     {
         [UIViewBinding] private uiUIPetWindow ui;

@@ -1,4 +1,3 @@
-using Cysharp.Threading.Tasks;
 using DG.Tweening;
 using ET;
 using Dortario.Framework;
@@ -8,7 +7,7 @@ using UnityEngine.UI;
 /// <summary>
 /// 玩家详情界的属性气泡弹窗
 /// </summary>
-[UIWindowConfigBinding(UIWindowEnum.PlayerAttrInfoBubbleWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.PlayerAttrInfoBubbleWindow)]
 public class UIPlayerAttrInfoBubbleWindow : UIWindow
 {
     [UIViewBinding] private uiUIPlayerAttrInfoBubbleWindow ui;
@@ -17,7 +16,7 @@ public class UIPlayerAttrInfoBubbleWindow : UIWindow
     {
         //一进来 就监听自动关闭滑动和按压事件
         var autoCloser = ui.gameObject.AddComponent<WindowAutoCloser>();
-        autoCloser.Init(UIGroupEnum.UINormalWindows, this);
+        autoCloser.Init(UIGroupEnum.Main, this);
     }
     protected override void OnDestroy()
     {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Cysharp.Threading.Tasks;
 using ET;
 using Dortario.Framework;
 using UnityEngine;
@@ -9,7 +8,7 @@ using UnityEngine.UI;
 ///<summary>
 /// 玩家详情界面
 ///</summary>
-[UIWindowConfigBinding(UIWindowEnum.PlayerDataWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.PlayerDataWindow)]
 public class UIPlayerDataWindow : UIWindow
 {
     [UIViewBinding] private uiUIPlayerDataWindow ui;

@@ -1,4 +1,3 @@
-using Cysharp.Threading.Tasks;
 using ET;
 using Dortario.Framework;
 using UnityEngine;
@@ -6,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// 成长达到要求点击解锁的提示界面
 /// </summary>
-[UIWindowConfigBinding(UIWindowEnum.PlayerLevelUnlockTipWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.PlayerLevelUnlockTipWindow)]
 public class UIPlayerLevelUnlockTipWindow : UIWindow
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using Cysharp.Threading.Tasks;
 using ET;
 using DG.Tweening;
 using Dortario.Framework;
@@ -9,7 +8,7 @@ using Spine.Unity;
 /// <summary>
 /// 升级界面
 /// </summary>
-[UIWindowConfigBinding(UIWindowEnum.PlayerLevelUpWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.PlayerLevelUpWindow)]
 public class UIPlayerLevelUpWindow : UIWindow
 {
     [UIViewBinding] private uiUIPlayerLevelUpWindow ui;

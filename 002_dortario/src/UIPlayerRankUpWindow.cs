@@ -1,4 +1,3 @@
-using Cysharp.Threading.Tasks;
 using ET;
 using Dortario.Framework;
 using UnityEngine;
@@ -7,7 +6,7 @@ using UnityEngine.UI;
 /// <summary>
 /// 玩家升阶后成长等级界面
 /// </summary>
-[UIWindowConfigBinding(UIWindowEnum.PlayerRankUpWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.PlayerRankUpWindow)]
 public class UIPlayerRankUpWindow : UIWindow
 {
     [UIViewBinding] private uiUIPlayerRankUpWindow ui;

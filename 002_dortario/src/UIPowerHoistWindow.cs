@@ -6,7 +6,7 @@ using Spine.Unity;
 /// <summary>
 /// Combat power gain pop-up played by a spine clip that closes the window on completion.
 /// </summary>
-[UIWindowConfigBinding(UIWindowEnum.PowerHoistWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.PowerHoistWindow)]
 public class UIPowerHoistWindow : UIWindow
 {
     [UIViewBinding] private uiUIPowerHoistWindow ui;

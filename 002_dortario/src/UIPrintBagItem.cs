@@ -6,7 +6,6 @@ using ET;
 using Dortario;
 using Dortario.Framework;
 using Dortario.PB;
-using UI.Tabs;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,7 @@
 using ET;
 using Dortario.Framework;
 
-[UIWindowConfigBinding(WindowLayer.PopLayerPriority5RankingList)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIPrivilegeNoticeWindow)]
 public class UIPrivilegeNoticeWindow : UIWindow
 {
     [UIViewBinding] private uiUIPrivilegeNoticeWindow ui;

@@ -4,7 +4,7 @@ using Dortario.Framework;
 using Spine.Unity;
 using UnityEngine.UI;
 
-[UIWindowConfigBinding(WindowLayer.PopLayerPriority4)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIPrivilegeWindow)]
 public class UIPrivilegeWindow : UIWindow
 {
     // ====================== UI组件引用，统一用[UIViewBinding]标记 ======================

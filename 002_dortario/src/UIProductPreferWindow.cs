@@ -101,7 +101,7 @@ public class UIProductPreferWindow : UIWindow
         ui.selectTimeSlider.SetActive(false);
         ui.cdTxt.SetActive(false);
         ui.curSelectContinueTxt.SetTextID("Preference_3",
-            TimeFormatUtils.ToString(NormalCfgHelper.Data.ProductPreferDurationTime, TimeUnit.Minute, Language.Current));
+            TimeFormatUtils.ToString(NormalCfgHelper.Data.ProductPreferDurationTime, TimeUnit.Minute, Language.Default));
         ui.curSelectContinueTxt.SetActive(true);
         ui.btnStart.image.SetSpritePath("Assets/GameMain/ArmyRes/UISpritesInAtlas/Common/Btn3.png", false);
         if (outline != null)
@@ -205,7 +205,7 @@ public class UIProductPreferWindow : UIWindow
         if (state == ProductPreferStateEnum.Start)
         {
             double leftSeconds = (GameEntity.DataCtrl.ProductPrefer.GetPreferDurationTime() - GameEntity.DateTime.Now).TotalSeconds;
-            ui.selectTimeTxt.SetTextID("Preference_4", TimeFormatUtils.ToString(leftSeconds, TimeUnit.Second, Language.Current));
+            ui.selectTimeTxt.SetTextID("Preference_4", TimeFormatUtils.ToString(leftSeconds, TimeUnit.Second, Language.Default));
             // Progress is remaining time over total duration, which is configured in minutes; e.g.
             // 15 minutes configured, 450 s left gives 450 / 900 = 0.5.
             float progress = (float)(leftSeconds / (NormalCfgHelper.Data.ProductPreferDurationTime * 60));
@@ -216,7 +216,7 @@ public class UIProductPreferWindow : UIWindow
         if (state == ProductPreferStateEnum.CD)
         {
             double cdSeconds = (GameEntity.DataCtrl.ProductPrefer.GetCDEndTime() - GameEntity.DateTime.Now).TotalSeconds;
-            ui.cdTxt.SetTextID("Preference_5", TimeFormatUtils.ToString(cdSeconds, TimeUnit.Second, Language.Current));
+            ui.cdTxt.SetTextID("Preference_5", TimeFormatUtils.ToString(cdSeconds, TimeUnit.Second, Language.Default));
         }
     }
 

@@ -36,7 +36,7 @@ public class UIRepetitionOnSaleChildPackItem : UIElement
         this.productCfg = productCfg;
         // Despite the name, true means the pack can still be bought; it drives the buy button, and
         // false shows the sold-out button.
-        bool isTheSoldOut = StoreCfgHelper.IsCanPurchaseOnSaleChildPack(productCfg.ProductKey, productCfg.Base.SubPageBelongs ==StoreSubPageEnum.EverydayPack ? TimeCycle.Daily : TimeCycle.Weekly);
+        bool isTheSoldOut = StoreCfgHelper.IsCanPurchaseOnSaleChildPack(productCfg.ProductKey, productCfg.Base.SubPageBelongs ==StoreSubPageEnum.EverydayPack ? TimeCycle.Day : TimeCycle.Week);
         
         ui.Value.SetText($"{productCfg.ValuePercent}%{GameEntity.LanguageCtrl.GetById("BattlePass_27")}");
         ui.SpecialValue_MyText.SetText($"{productCfg.ValuePercent}%");
@@ -44,7 +44,7 @@ public class UIRepetitionOnSaleChildPackItem : UIElement
         ui.Count.SetCurrencyCountText(productCfg.RewardsCount, "");
         // Remaining count is the limit minus purchases in the current cycle, e.g. limit 5 with 2
         // bought shows 3.
-        ui.RemainCount.SetText($"{GameEntity.LanguageCtrl.GetById("Common_73")}：{productCfg.LimitCount - GameEntity.DataCtrl.StoreData.GetPurchasedCount(productCfg.ProductKey, productCfg.Base.SubPageBelongs ==StoreSubPageEnum.EverydayPack ? TimeCycle.Daily : TimeCycle.Weekly)}");
+        ui.RemainCount.SetText($"{GameEntity.LanguageCtrl.GetById("Common_73")}：{productCfg.LimitCount - GameEntity.DataCtrl.StoreData.GetPurchasedCount(productCfg.ProductKey, productCfg.Base.SubPageBelongs ==StoreSubPageEnum.EverydayPack ? TimeCycle.Day : TimeCycle.Week)}");
 
         ui.Value.gameObject.SetActive(!productCfg.IsUseSpecialValueFrame);
         ui.SpecialValueFrame_Image.gameObject.SetActive(productCfg.IsUseSpecialValueFrame);
@@ -82,7 +82,7 @@ public class UIRepetitionOnSaleChildPackItem : UIElement
     {
         // Purchasability is checked again on click, since counts may have changed after the last
         // refresh.
-        bool isTheSoldOut = StoreCfgHelper.IsCanPurchaseOnSaleChildPack(productCfg.ProductKey, productCfg.Base.SubPageBelongs == StoreSubPageEnum.EverydayPack ? TimeCycle.Daily : TimeCycle.Weekly);
+        bool isTheSoldOut = StoreCfgHelper.IsCanPurchaseOnSaleChildPack(productCfg.ProductKey, productCfg.Base.SubPageBelongs == StoreSubPageEnum.EverydayPack ? TimeCycle.Day : TimeCycle.Week);
         if (isTheSoldOut)
         {
             GameEntity.Store.Buy(productCfg.ProductKey, StorePriceEnum.None);

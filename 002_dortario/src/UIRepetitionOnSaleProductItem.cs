@@ -50,7 +50,7 @@ public class UIRepetitionOnSaleProductItem : UIElement
 
     private void RefreshBaseInfo()
     {
-        bool isCanPurchaseOnSalePack = StoreCfgHelper.IsCanPurchaseOnSalePack(productCfg.ProductKey, productCfg.Base.SubPageBelongs ==StoreSubPageEnum.EverydayPack ? TimeCycle.Daily : TimeCycle.Weekly);
+        bool isCanPurchaseOnSalePack = StoreCfgHelper.IsCanPurchaseOnSalePack(productCfg.ProductKey, productCfg.Base.SubPageBelongs ==StoreSubPageEnum.EverydayPack ? TimeCycle.Day : TimeCycle.Week);
         
         ColorUtility.TryParseHtmlString(productCfg.DiscountFrameColor, out Color frameColor);
         
@@ -111,7 +111,7 @@ public class UIRepetitionOnSaleProductItem : UIElement
 
     private void OnBtnClick()
     {
-        bool isCanPurchaseOnSalePack = StoreCfgHelper.IsCanPurchaseOnSalePack(productCfg.ProductKey, productCfg.Base.SubPageBelongs ==StoreSubPageEnum.EverydayPack ? TimeCycle.Daily : TimeCycle.Weekly);
+        bool isCanPurchaseOnSalePack = StoreCfgHelper.IsCanPurchaseOnSalePack(productCfg.ProductKey, productCfg.Base.SubPageBelongs ==StoreSubPageEnum.EverydayPack ? TimeCycle.Day : TimeCycle.Week);
         if (isCanPurchaseOnSalePack)
         {
             GameEntity.Store.Buy(productCfg.ProductKey, StorePriceEnum.None);

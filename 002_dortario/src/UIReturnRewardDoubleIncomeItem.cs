@@ -1,6 +1,4 @@
-using Galdafen;
 using ET;
-using Framework.Fsm;
 using Dortario.Framework;
 using System;
 

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using Galdafen;
 using ET;
-using Framework.Fsm;
 using Dortario.Framework;
 using UnityEngine;
 

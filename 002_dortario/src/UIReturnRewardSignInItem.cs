@@ -71,7 +71,7 @@ public class UIReturnRewardSignInItem : UIElement
     {
         // The label text is always fetched in US; the day count is appended straight after it.
         var stringLanguage =
-            GameEntity.LanguageCtrl.GetById("UISignInWindow_3", Language.US) + returnRewardService.SignInDaysCount;
+            GameEntity.LanguageCtrl.GetById("UISignInWindow_3", Language.English) + returnRewardService.SignInDaysCount;
         ui.DayCountText.SetText(stringLanguage);
     }
 }

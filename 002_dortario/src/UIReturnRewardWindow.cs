@@ -251,7 +251,7 @@ public class UIReturnRewardWindow : UIWindow
     private void UpdateBannerCountDown(double seconds)
     {
         ui.bannerCountDown.SetTextID("Preference_4", 
-        TimeFormatUtils.ToString(seconds, TimeUnit.Second, Language.Global_TextTime));
+        TimeFormatUtils.ToString(seconds, TimeUnit.Second, Language.Default));
     }
 
     #region 事件

@@ -47,7 +47,7 @@ public class UIRewardBubbleWindow : UIWindow
     {
         // Closes on any pointer press that the UI controller reports as over UI for this window in
         // the Common group; the check runs each frame while the window is shown.
-        if (InputUtility.IsPointerDown() && GameEntity.UICtrl.IsPointerOverUI(UIGroupEnum.Common, this))
+        if (InputUtility.IsPointerDown() && GameEntity.UICtrl.IsPointerOverUI(UIGroupEnum.Main, this))
         {
             ToCloseWindow();
         }

@@ -7,7 +7,7 @@ using Sequence = DG.Tweening.Sequence;
 /// <summary>
 /// 通用奖励tip
 /// </summary>
-[UIWindowConfigBinding((int)UIWindowNameEnum.UIRewardTipWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIRewardTipWindow)]
 public class UIRewardTipWindow : UIWindow
 {
     [UIViewBinding]

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// <summary>
 /// 宝箱详情窗口
 /// </summary>
-[UIWindowConfigBinding((int)UIWindowNameEnum.UIRuneBoxDetailWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIRuneBoxDetailWindow)]
 public class UIRuneBoxDetailWindow : UIWindow
 {
     [UIViewBinding]

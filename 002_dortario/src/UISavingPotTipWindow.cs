@@ -3,7 +3,7 @@ using Dortario.Framework;
 using UnityEngine;
 using UnityEngine.UI;
 
-[UIWindowConfigBinding((int)UIWindowNameEnum.UISavingPotTipWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UISavingPotTipWindow)]
 public class UISavingPotTipWindow : UIWindow
 {
     [UIViewBinding]

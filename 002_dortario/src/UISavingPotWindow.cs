@@ -4,7 +4,7 @@ using Dortario.Game;
 using Spine;
 using Spine.Unity;
 
-[UIWindowConfigBinding((int)UIWindowNameEnum.UISavingPotWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UISavingPotWindow)]
 public class UISavingPotWindow : UIWindow
 {
     [UIViewBinding]

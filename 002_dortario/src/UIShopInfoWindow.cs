@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// Window showing shop level, experience progress and the gear dressed in each slot; gear rows are
 /// keyed by slot id so events can refresh a single slot.
 /// </summary>
-[UIWindowConfigBinding(UIWindowClassNameDefineEnum.UIShopInfoWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIShopInfoWindow)]
 public class UIShopInfoWindow : UIWindow
 {
     [UIViewBinding] private uiUIShopInfoWindow ui;
@@ -144,20 +144,20 @@ public class UIShopInfoWindow : UIWindow
 
     #region 事件
 
-    [EventBinding(EventNameEnum.Blueprint_ShopLv_Change)] //店铺等级变化
+    [EventBinding(GameEventDefines.Blueprint_ShopLv_Change)] //店铺等级变化
     private void OnShopLvChange(BaseEventArgs args)
     {
         UpdateName();
         UpdateSlider();
     }
 
-    [EventBinding(EventNameEnum.Bluprint_ShopExp_Change)] //店铺经验变化
+    [EventBinding(GameEventDefines.Blueprint_ShopExp_Change)] //店铺经验变化
     private void OnShopExpChange(BaseEventArgs args)
     {
         UpdateSlider();
     }
 
-    [EventBinding(EventNameEnum.Player_Role_Change)]
+    [EventBinding(GameEventDefines.Player_Role_Change)]
     private void OnPlayerRoleChange(BaseEventArgs args)
     {
         UpdateRole();
@@ -166,7 +166,7 @@ public class UIShopInfoWindow : UIWindow
     /// <summary>
     /// A single int argument refreshes just that slot; any other argument refreshes every row.
     /// </summary>
-    [EventBinding(EventNameEnum.Blueprint_Gear_DressedChange)]
+    [EventBinding(GameEventDefines.Blueprint_Gear_DressedChange)]
     private void OnDressedGearChange(BaseEventArgs args)
     {
         var info = args as EventArgsOne<int>;
@@ -186,7 +186,7 @@ public class UIShopInfoWindow : UIWindow
     /// <summary>
     /// A terrain change refreshes every slot, since each row reads its own data again in UpdateUI.
     /// </summary>
-    [EventBinding(EventNameEnum.Event_MainTerrain_Change)]
+    [EventBinding(GameEventDefines.Event_MainTerrain_Change)]
     private void OnTeerainChange(BaseEventArgs args)
     {
         foreach (var value in this.dressedGearItems.Values)

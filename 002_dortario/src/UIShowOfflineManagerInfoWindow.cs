@@ -3,7 +3,7 @@ using Dortario.Framework;
 using UnityEngine;
 using UnityEngine.UI;
 
-[UIWindowConfigBinding(UIWindowClassNameDefineEnum.UIShowOfflineManagerInfoWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIShowOfflineManagerInfoWindow)]
 public class UIShowOfflineManagerInfoWindow : UIWindow
 {
     [UIViewBinding] private uiUIShowOfflineManagerInfoWindow ui;

@@ -2,10 +2,9 @@ using ET;
 using Dortario.Framework;
 using System;
 using System.Collections.Generic;
-using Game;
 using UnityEngine;
 
-[UIWindowConfigBinding(UIWindowClassNameDefineEnum.UIShowTacRewardWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIShowTacRewardWindow)]
 public class UIShowTacRewardWindow : UIWindow
 {
     [UIViewBinding] private uiUIShowTacRewardWindow ui;

@@ -8,7 +8,7 @@ using Dortario.Framework;
 /// <summary>
 /// Seven-day sign-in calendar; the child at index i of Content stands for day i+1 of the week.
 /// </summary>
-[UIWindowConfigBinding(UIWindowClassNameDefineEnum.UISignInWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UISignInWindow)]
 public class UISignInWindow : UIWindow
 {
     [UIViewBinding] private uiUISignInWindow ui;
@@ -127,7 +127,7 @@ public class UISignInWindow : UIWindow
         var signInService = GameEntity.DataCtrl.SignIn;
         
         //累计天数信息转换
-        var str = GameEntity.LanguageCtrl.GetById("UISignInWindow_3", Language.CurrentUse) + signInService.SignInDays.ToString();
+        var str = GameEntity.LanguageCtrl.GetById("UISignInWindow_3", Language.Default) + signInService.SignInDays.ToString();
         ui.AccumulateDays.SetText(str);
         var realDays = SignInRewardCfgHelper.GetRealDayArray();
         //刷新一周中的显示
@@ -151,7 +151,7 @@ public class UISignInWindow : UIWindow
         // seconds.
         var tomorrow = new DateTime(now.Year, now.Month, now.Day, 0, 0, 0).AddDays(1);
         var timeSpan = tomorrow - now;
-        currShowCountDownDayTxt?.SetText(timeSpan.TotalSeconds.ToString(TimeUnit.S));
+        currShowCountDownDayTxt?.SetText(timeSpan.TotalSeconds.ToString(TimeUnit.Second));
     }
 
     //处理满7天情况
@@ -165,7 +165,7 @@ public class UISignInWindow : UIWindow
         }
         var ctrl = GameEntity.DataCtrl.SignIn;
         //累计天数信息转换
-        var str = GameEntity.LanguageCtrl.GetById("UISignInWindow_3", Language.CurrentUse) + ctrl.SignInDays.ToString();
+        var str = GameEntity.LanguageCtrl.GetById("UISignInWindow_3", Language.Default) + ctrl.SignInDays.ToString();
         ui.AccumulateDays.SetText(str);
         //刷新一周中的显示
         for (int i = 0; i < ui.Content.childCount; i++)
@@ -181,7 +181,7 @@ public class UISignInWindow : UIWindow
         return true;
     }
 
-    [EventBinding(EventNameEnum.Event_SignInNextDayCountDown_Update)]
+    [EventBinding(GameEventDefines.Event_SignInNextDayCountDown_Update)]
     private void OnCountDownUpdate(BaseEventArgs args)
     {
         UpdateCountDown();
@@ -191,15 +191,15 @@ public class UISignInWindow : UIWindow
     /// A status change and the end of the countdown both rebuild the countdown slot and the done
     /// and claimable marks.
     /// </summary>
-    [EventBinding(EventNameEnum.Event_SignInStatusChanged)]
-    [EventBinding(EventNameEnum.Event_SignInNextDayCountDonw_End)]
+    [EventBinding(GameEventDefines.Event_SignInStatusChanged)]
+    [EventBinding(GameEventDefines.Event_SignInNextDayCountDonw_End)]
     private void OnSignInStatusChange(BaseEventArgs args)
     {
         RefreshCountDownInfo();
         RefreshDayItemReceiveState();
     }
     
-    [EventBinding(EventNameEnum.Event_Change_Language)]
+    [EventBinding(GameEventDefines.Event_Change_Language)]
     private void OnLanguageChange(BaseEventArgs args)
     {
         RefreshDayItemReceiveState();

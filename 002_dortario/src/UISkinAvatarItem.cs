@@ -110,10 +110,10 @@ public class UISkinAvatarItem : UIElement
     private void OnAvatarButtonClick()
     {
         playerService.SetAvatarNewFlag(currentConfig.Id);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(UIGameEvent.Player_Avatar_Active_Change, currentConfig.Id));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Player_Avatar_Select_Change, currentConfig.Id));
     }
 
-    [EventBinding(UIGameEvent.Player_Avatar_Unlock)]
+    [EventBinding(GameEventDefines.Player_Avatar_Unlock)]
     private void OnAvatarUnlock(BaseEventArgs args)
     {
         // Only the row for the unlocked id refreshes. Others ignore the event.
@@ -126,7 +126,7 @@ public class UISkinAvatarItem : UIElement
         }
     }
 
-    [EventBinding(UIGameEvent.Player_Avatar_Active_Change)]
+    [EventBinding(GameEventDefines.Player_Avatar_Select_Change)]
     private void OnAvatarActiveChange(BaseEventArgs args)
     {
         if (args is EventArgsOne<int> arg)
@@ -135,13 +135,13 @@ public class UISkinAvatarItem : UIElement
         }
     }
 
-    [EventBinding(UIGameEvent.Player_Avatar_Change)]
+    [EventBinding(GameEventDefines.Player_Avatar_Change)]
     private void OnAvatarChange(BaseEventArgs args)
     {
         RefreshState();
     }
 
-    [EventBinding(UIGameEvent.Player_Avatar_Flag_Change)]
+    [EventBinding(GameEventDefines.Player_Avatar_Flag_Change)]
     private void OnRedDotChange(BaseEventArgs args)
     {
         RefreshNewIcon();

@@ -43,7 +43,7 @@ public class UISkinAvatarTabItem : UIElement
         else
         {
             // The enum is sent as an int, and the window casts it back.
-            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(UIGameEvent.Player_Avatar_Tab_Change, (int)myTabEnum));
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Player_Avatar_Tab_Change, (int)myTabEnum));
         }
     }
 }

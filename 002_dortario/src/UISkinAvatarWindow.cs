@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// Portrait window: a tab strip, a central content per tab, a large preview of the chosen portrait,
 /// and a bottom area that shows the equip button or how to get the portrait.
 /// </summary>
-[UIWindowConfigBinding(UIWindowEnum.UISkinAvatarWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UISkinAvatarWindow)]
 public class UISkinAvatarWindow : UIWindow
 {
     [UIViewBinding]
@@ -202,7 +202,7 @@ public class UISkinAvatarWindow : UIWindow
         GameEntity.Player.ChangeAvatar(activeAvatarConfig.Id);
     }
 
-    [EventBinding(UIGameEvent.Player_Avatar_Tab_Change)]
+    [EventBinding(GameEventDefines.Player_Avatar_Tab_Change)]
     private void OnTabChanged(BaseEventArgs args)
     {
         if (args is EventArgsOne<int> arg)
@@ -214,13 +214,13 @@ public class UISkinAvatarWindow : UIWindow
     /// <summary>
     /// After an equip, the preview snaps back to the equipped avatar.
     /// </summary>
-    [EventBinding(UIGameEvent.Player_Avatar_Change)]
+    [EventBinding(GameEventDefines.Player_Avatar_Change)]
     private void OnAvatarChange(BaseEventArgs args)
     {
         RefreshAvatar(playerService.GetCurrentAvatarId());
     }
 
-    [EventBinding(UIGameEvent.Player_Avatar_Active_Change)]
+    [EventBinding(GameEventDefines.Player_Avatar_Select_Change)]
     public void OnAvatarActiveChange(BaseEventArgs args)
     {
         if (args is EventArgsOne<int> arg)

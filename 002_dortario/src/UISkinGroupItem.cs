@@ -1,5 +1,4 @@
 using ET;
-using Dortario.Aot;
 using Dortario.Framework;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using System;
 using ET;
-using Dortario.Aot;
 using Dortario.Framework;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ET;
-using Dortario.Aot;
 using Dortario.Framework;
 using Sirenix.Utilities;
 using UnityEngine;
@@ -10,7 +9,7 @@ using UnityEngine.UI;
 /// <summary>
 /// 皮肤包详情窗口
 /// </summary>
-[UIWindowConfigBinding(WindowConfigId.UISkinPackDetailWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UISkinPackDetailWindow)]
 public class UISkinPackDetailWindow : UIWindow
 {
     /// <summary>

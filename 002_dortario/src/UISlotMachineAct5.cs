@@ -13,7 +13,7 @@ using Random = System.Random;
 /// Window bound to the SlotMachine type; tokens are spent at a chosen multiplier, the weapon fires,
 /// and zombies are knocked down to hand out rewards.
 /// </summary>
-[UIWindowConfigBinding(UIWindowType.SlotMachine)]
+[UIWindowConfigBinding((int)UIWindowEnum.SlotMachine)]
 public class UISlotMachineAct5 : UIWindow
 {
     [UIViewBinding] uiUISlotMachineAct5 ui;

@@ -15,7 +15,7 @@ using Vector3 = UnityEngine.Vector3;
 /// Main slot-machine window. A spin locks input with notClick until the reward is paid, either by
 /// the rod's "black" event or by the chest animation's completion.
 /// </summary>
-[UIWindowConfigBinding(UIWindowEnum.UISlotMachineFishing)]
+[UIWindowConfigBinding((int)UIWindowEnum.UISlotMachineFishing)]
     public class UISlotMachineFishing : UIWindow
     {
         [UIViewBinding]

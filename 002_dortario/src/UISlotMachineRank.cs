@@ -13,7 +13,7 @@ using UnityEngine.UI;
     /// Weekly ranking window. It shows sorted player rows and randomly replays fishing animations
     /// on them on a repeating timer.
     /// </summary>
-    [UIWindowConfigBinding(UIWindowEnum.UISlotMachineRank)]
+    [UIWindowConfigBinding((int)UIWindowEnum.UISlotMachineRank)]
     public class UISlotMachineRank : UIWindow
     {
         [UIViewBinding]

@@ -9,7 +9,7 @@ using UnityEngine;
     /// <summary>
     /// 老虎机排行奖励
     /// </summary>
-    [UIWindowConfigBinding(UIWindowEnum.UISlotMachineRankGetReward)]
+    [UIWindowConfigBinding((int)UIWindowEnum.UISlotMachineRankGetReward)]
     public class UISlotMachineRankGetReward:UIWindow
     {
         [UIViewBinding]

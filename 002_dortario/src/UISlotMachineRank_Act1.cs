@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// <summary>
 /// 老虎机活动1排行榜
 /// </summary>
-[UIWindowConfigBinding((int) ViewName.UISlotMachineRank_Act1)]
+[UIWindowConfigBinding((int) UIWindowEnum.UISlotMachineRank_Act1)]
 public class UISlotMachineRank_Act1 : UIWindow
 {
     [UIViewBinding] private uiUISlotMachineRank_Act1 ui;

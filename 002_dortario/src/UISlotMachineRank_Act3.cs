@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// <summary>
 /// 老虎机活动3排行榜
 /// </summary>
-[UIWindowConfigBinding((int) ViewName.UISlotMachineRank_Act3)]
+[UIWindowConfigBinding((int) UIWindowEnum.UISlotMachineRank_Act3)]
 public class UISlotMachineRank_Act3 : UIWindow
 {
     [UIViewBinding] private uiUISlotMachineRank_Act3 ui;

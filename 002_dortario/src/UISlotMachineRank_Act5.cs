@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// <summary>
 /// 老虎机活动5排行榜
 /// </summary>
-[UIWindowConfigBinding((int) ViewName.UISlotMachineRank_Act5)]
+[UIWindowConfigBinding((int) UIWindowEnum.UISlotMachineRank_Act5)]
 public class UISlotMachineRank_Act5 : UIWindow
 {
     [UIViewBinding] private uiUISlotMachineRank_Act5 ui;

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using Framework;
 using Dortario.Framework;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening.Core;
-using DG.Tweening.Plugins.Options;
 using ET;
 
 [UIWindowConfigBinding(188)]
@@ -161,7 +158,7 @@ public class UISlotMachineRank_Act7 : UIWindow
 		ui.contentNode.offsetMax = new Vector2(0, value);
 	}
 
-	[EventBinding(UIEventId.Event_OnSlotMachineRank_CountDown)]
+	[EventBinding(GameEventDefines.Event_OnSlotMachineRank_CountDown)]
 	private void OnRankCountDown(BaseEventArgs args = null)
 	{
 		ui.duringTimeTxt.SetTextID("BattlePass_2", TimeFormatUtils.ToClockString(GameEntity.DataCtrl.SlotMachine.GetRankSecond())??"");

@@ -9,7 +9,7 @@ using Event = Spine.Event;
 /// Main wishing screen: picks a multiplier, shows cost with any discount, runs the draw animation
 /// and adds weekly rank points.
 /// </summary>
-[UIWindowConfigBinding((int)UIConfigID.UISlotMachineWishing)]
+[UIWindowConfigBinding((int)UIWindowEnum.UISlotMachineWishing)]
 public class UISlotMachineWishingWindow: UIWindow
 {
 	[UIViewBinding]

@@ -6,7 +6,6 @@ using Dortario.Framework;
 using Sirenix.Utilities;
 using Spine;
 using Spine.Unity;
-using UIEffect;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using System;
-using UI.ActionPanel;
 using UnityEngine;
 
 [Serializable]

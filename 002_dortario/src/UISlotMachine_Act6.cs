@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Dortario.Framework;
 using UnityEngine;
 
-[UIWindowConfigBindingAttribute(UIConfigId.UISlotMachine_Act6)]
+[UIWindowConfigBindingAttribute((int)UIWindowEnum.UISlotMachine_Act6)]
 public class UISlotMachine_Act6 : UIWindow
 {
     const string UISlotMachine_Act6TimerKey = "UISlotMachine_Act6TimerKey";

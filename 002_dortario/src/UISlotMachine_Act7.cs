@@ -3,7 +3,7 @@ using Dortario.Framework;
 using Spine;
 using UnityEngine;
 
-[UIWindowConfigBindingAttribute(UIConfigId.UISlotMachine_Act7)]
+[UIWindowConfigBindingAttribute((int)UIWindowEnum.UISlotMachine_Act7)]
 public class UISlotMachine_Act7 : UIWindow
 {
     const string UISlotMachine_Act7TimerKey = "UISlotMachine_Act7TimerKey";

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ConstHandle = BrabelixEditor.ConstHandle;
 
 /// <summary>
 /// View binding; every path must match the prefab hierarchy or Find returns null and GetComponent

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ConstHandle = BrabelixEditor.ConstHandle;
 
 public class uiUISprintActRankListItem : MonoBehaviour
 {

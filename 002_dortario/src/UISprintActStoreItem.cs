@@ -327,8 +327,8 @@ public class UISprintActStoreItem : UIElement
   /// <summary>
   /// Ignored while the row is hidden; it will refresh on its next SetItem.
   /// </summary>
-  [EventBinding(nameof(EventIdEnum.SprintAct_GiftBuy_Success))]
-  [EventBinding(nameof(EventIdEnum.SprintAct_Convert_Success))]
+  [EventBinding(nameof(GameEventDefines.SprintAct_GiftBuy_Success))]
+  [EventBinding(nameof(GameEventDefines.SprintAct_Convert_Success))]
   void OnGiftBuySuccess(BaseEventArgs args)
   {
     if (gameObject == null || !gameObject.activeInHierarchy)
@@ -339,10 +339,10 @@ public class UISprintActStoreItem : UIElement
   /// <summary>
   /// Runs even while hidden; both calls return early for gift rows.
   /// </summary>
-  [EventBinding(nameof(EventIdEnum.SprintAct_Convert_Success))]
-  [EventBinding(nameof(EventIdEnum.SprintAct_Prop_Change))]
-  [EventBinding(nameof(EventIdEnum.SprintAct_State_Change))]
-  [EventBinding(nameof(EventIdEnum.SprintAct_GiftBuy_Success))]
+  [EventBinding(nameof(GameEventDefines.SprintAct_Convert_Success))]
+  [EventBinding(nameof(GameEventDefines.SprintAct_Prop_Change))]
+  [EventBinding(nameof(GameEventDefines.SprintAct_State_Change))]
+  [EventBinding(nameof(GameEventDefines.SprintAct_GiftBuy_Success))]
   void OnNeedRefreshReddot(BaseEventArgs args)
   {
     RefreshRedeemRed();
@@ -352,7 +352,7 @@ public class UISprintActStoreItem : UIElement
   /// <summary>
   /// Reacts only when the purchased pay tag matches this gift row, since every row hears the event.
   /// </summary>
-  [EventBinding(nameof(EventIdEnum.SprintAct_GiftBuy_Success))]
+  [EventBinding(nameof(GameEventDefines.SprintAct_GiftBuy_Success))]
   void OnBySuccess(BaseEventArgs args)
   {
     if (args is EventArgsOne<string> parambuySuccess && itemType == SprintActTabType.gift &&

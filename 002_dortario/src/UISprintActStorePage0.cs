@@ -216,7 +216,7 @@ public class UISprintActStorePage0 : UIElement
   {
     // Before the event opens, the timer stops and the window closes.
     if ((actInfo.State == SprintActState.CountDown) ||
-        (actInfo.State == SprintActState.WillOpen) ||
+        (actInfo.State == SprintActState.WaitOpen) ||
         (actInfo.State == SprintActState.WaitOpen))
     {
       GameEntity.TimerCtrl.RemoveTimerByKey(TK_SPRINTACT_STORE_PAGE0);
@@ -254,10 +254,10 @@ public class UISprintActStorePage0 : UIElement
 
   #region Event
 
-  [EventBinding(nameof(EventIdEnum.SprintAct_Circle_GetReward))]
-  [EventBinding(nameof(EventIdEnum.SprintAct_TaskCircle_Change))]
-  [EventBinding(nameof(EventIdEnum.SprintAct_Task_GetReward))]
-  [EventBinding(nameof(EventIdEnum.SprintAct_Task_UpdateChange))]
+  [EventBinding(nameof(GameEventDefines.SprintAct_Circle_GetReward))]
+  [EventBinding(nameof(GameEventDefines.SprintAct_TaskCircle_Change))]
+  [EventBinding(nameof(GameEventDefines.SprintAct_Task_GetReward))]
+  [EventBinding(nameof(GameEventDefines.SprintAct_Task_UpdateChange))]
   void OnCircleGetReward(BaseEventArgs args)
   {
     RefreshCircleNode();

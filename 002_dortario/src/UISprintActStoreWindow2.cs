@@ -7,7 +7,7 @@ using Dortario.PB;
 using UnityEngine;
 using UnityEngine.UI;
 
-[UIWindowConfigBinding((int) UIWindowTypes.UISprintActStoreWindow2)]
+[UIWindowConfigBinding((int) UIWindowEnum.UISprintActStoreWindow2)]
 public class UISprintActStoreWindow2 : UIWindow
 {
   #region Fileds

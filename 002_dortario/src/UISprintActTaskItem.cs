@@ -1,5 +1,4 @@
 using ET;
-using Game;
 using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;

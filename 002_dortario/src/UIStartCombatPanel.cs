@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ET;
-using Game;
 using Dortario.Framework;
 using Dortario.PB;
 

@@ -1,13 +1,12 @@
 using System;
 using System.CodeDom;
 using System.Collections.Generic;
-using Config;
-using Entitas;
 using ET;
 using Google.Protobuf.WellKnownTypes;
 using Dortario.Framework;
 using UnityEngine;
 using UnityEngine.UI;
+using static GameEventDefines;
 
 /// <summary>
 /// Sale page of the store: a daily free ticket, a row of value bundles and a row of limited

@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using Config;
-using Entitas;
 using ET;
 using Dortario.Framework;
-using ProjA;
 using UnityEngine;
 using UnityEngine.UI;
-using PropsIdEnum = Config.PropsIdEnum;
+using static GameEventDefines;
 
 /// <summary>
 /// Chest store page: a free chest with ad restore and countdown, then one group per shown sub-page.
@@ -172,7 +169,7 @@ public class UIStoreChestPageItem : UIElement
     /// A language change reloads names and a diamond change the affordability colors, both handled
     /// by refreshing the groups.
     /// </summary>
-    [EventBinding(nameof(Event_Change_Language))]
+    [EventBinding(nameof(GameEventDefines.Event_Change_Language))]
     [EventBinding(nameof(Event_Diamond_Change))]
     public void OnDiamondCountChange(BaseEventArgs args)
     {

@@ -1,5 +1,3 @@
-using Config;
-using Entitas;
 using ET;
 using Dortario.Framework;
 using UnityEngine;
@@ -48,7 +46,7 @@ public class UIStoreChestProductItem : UIElement
     {
         ui.Name.SetText(GamePropCfgHelper.GetPropName(productCfg.PropId));
         ui.ChestIcon.SetSpritePath(productCfg.IconPath);
-        ui.CostIcon.SetPropSprite(Config.PropsIdEnum.Diamond);
+        ui.CostIcon.SetPropSprite(PropsIdEnum.Diamond);
         ui.CostCount.SetCurrencyCountText(productCfg.Base.buyPrice, "");
     }
 
@@ -56,7 +54,7 @@ public class UIStoreChestProductItem : UIElement
     {
         // Rechecked on every refresh, so the diamond-change event must trigger a refresh to keep
         // the color current.
-        var costPropEnough = GameEntity.BackpackCtrl.CheckCountIsEnough((int)Config.PropsIdEnum.Diamond,
+        var costPropEnough = GameEntity.BackpackCtrl.CheckCountIsEnough((int)PropsIdEnum.Diamond,
             productCfg.Base.buyPrice);
         Color targetColor;
         // Red price and gray button when diamonds are short; restored to normal otherwise.

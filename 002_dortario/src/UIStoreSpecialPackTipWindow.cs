@@ -1,7 +1,6 @@
 using System;
 using ET;
 using Dortario.Framework;
-using Dortario.Show;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -90,11 +89,11 @@ public class UIStoreSpecialPackTipWindow : UIWindow
             var offlineTime = CoachCfgHelper.GetOfflineTimeByOfflineCoach();
             var battleTime = CoachCfgHelper.GetBattleMinutesByOfflineCoach();
             // Config times are divided by 60 and shown in hours, so 90 gives "+1.5h".
-            var title = GameEntity.LanguageCtrl.GetById("StoreSonTitle_41", Language.RETURN_RAW) + $" +{(float)offlineTime / 60}h";
+            var title = GameEntity.LanguageCtrl.GetById("StoreSonTitle_41", Language.Default) + $" +{(float)offlineTime / 60}h";
             ui.Desc1.SetText(title);
-            title = GameEntity.LanguageCtrl.GetById("UIIdleWindow_1", Language.RETURN_RAW) + $" +{(float)battleTime / 60}h";
+            title = GameEntity.LanguageCtrl.GetById("UIIdleWindow_1", Language.Default) + $" +{(float)battleTime / 60}h";
             ui.Desc2.SetTextID(title);
-            title = GameEntity.LanguageCtrl.GetById("Common_55", Language.RETURN_RAW) +
+            title = GameEntity.LanguageCtrl.GetById("Common_55", Language.Default) +
                     $" x{CoachCfgHelper.GetIncomeMultiplierByIncomeCoach()}";
             ui.Desc3.SetTextID(title);
         }
@@ -127,9 +126,9 @@ public class UIStoreSpecialPackTipWindow : UIWindow
     /// Any of these purchase events redraws the window, so the buy and bought states follow the
     /// store data.
     /// </summary>
-    [EventBinding(EventID.Event_Store_QuadrupleRevenue_Purchase_Succ)]
-    [EventBinding(EventID.Event_Store_ForeverDoubleRevenue_Purchase_Succ)]
-    [EventBinding(EventID.Event_Store_PurchaseCoach_Succ)]
+    [EventBinding(GameEventDefines.Event_Store_QuadrupleRevenue_Purchase_Succ)]
+    [EventBinding(GameEventDefines.Event_Store_ForeverDoubleRevenue_Purchase_Succ)]
+    [EventBinding(GameEventDefines.Event_Store_PurchaseCoach_Succ)]
     private void OnPurchaseSucc(BaseEventArgs args)
     {
         RefreshUI();

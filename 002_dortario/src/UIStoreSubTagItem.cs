@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ET;
 using Dortario.Framework;
-using Dortario.Show;
 using UnityEngine;
 using UnityEngine.UI;
 

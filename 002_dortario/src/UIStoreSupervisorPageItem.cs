@@ -1,6 +1,5 @@
 using ET;
 using Dortario.Framework;
-using Dortario.Show;
 using UnityEngine.UI;
 
 /// <summary>

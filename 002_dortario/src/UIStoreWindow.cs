@@ -11,7 +11,7 @@ using UnityEngine.UI;
 /// Store screen: one label and one selected-label per shown section, and one page element per
 /// section, created lazily and kept for reuse.
 /// </summary>
-[UIWindowConfigBinding(UIWindowEnum.UIStoreWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIStoreWindow)]
 public class UIStoreWindow : UIWindow
 {
     [UIViewBinding]
@@ -344,11 +344,11 @@ public class UIStoreWindow : UIWindow
     }
 
     //红点刷新
-    [EventBinding(EventId.Event_Store_NonePurchaseProduct_Receive_Succ)]
-    [EventBinding(EventId.Event_Store_FreeDiamond_Recoverd)]
-    [EventBinding(EventId.Event_Store_FreeRoleTicket_Recoverd)]
-    [EventBinding(EventId.Event_Store_FreeSholve_Recoverd)]
-    [EventBinding(EventId.Event_Store_FreeChest_Recoverd)]
+    [EventBinding(GameEventDefines.Event_Store_NonePurchaseProduct_Receive_Succ)]
+    [EventBinding(GameEventDefines.Event_Store_FreeDiamond_Recoverd)]
+    [EventBinding(GameEventDefines.Event_Store_FreeRoleTicket_Recoverd)]
+    [EventBinding(GameEventDefines.Event_Store_FreeSholve_Recoverd)]
+    [EventBinding(GameEventDefines.Event_Store_FreeChest_Recoverd)]
     private void OnRedDotChange(BaseEventArgs args)
     {
         RefreshTagRedDot();
@@ -364,7 +364,7 @@ public class UIStoreWindow : UIWindow
     }
 
     //时间刷新
-    [EventBinding(EventId.Store_DataResetByTime)]
+    [EventBinding(GameEventDefines.Store_DataResetByTime)]
     private void OnDayChange(BaseEventArgs args)
     {
         // Refreshes only the visible page; other cached pages update the next time they are shown.

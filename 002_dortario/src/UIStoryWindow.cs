@@ -2,7 +2,7 @@ using ET;
 using Dortario.Framework;
 using UnityEngine;
 
-[UIWindowConfigBinding(UIWindowEnum.UIStoryWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIStoryWindow)]
 public class UIStoryWindow : UIWindow
 {
     /// <summary>

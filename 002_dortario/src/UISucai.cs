@@ -353,7 +353,7 @@ public class UISucai : MonoBehaviour
         }
 
         string str  = cfg.id.ToString();
-        string name = GameEntity.LanguageCtrl.GetById(cfg.name, Language.zh_CN);
+        string name = GameEntity.LanguageCtrl.GetById(cfg.name, Language.ChineseSimplified);
         return str + " " + name;
     }
 
@@ -580,23 +580,23 @@ public class UISucai : MonoBehaviour
         // nothing.
         if (dropdown.value == 0)
         {
-            GameEntity.LanguageCtrl.ChangeLanguage(Language.zh_CN);
+            GameEntity.LanguageCtrl.ChangeLanguage(Language.ChineseSimplified);
         }
         else if (dropdown.value == 1)
         {
-            GameEntity.LanguageCtrl.ChangeLanguage(Language.en_US);
+            GameEntity.LanguageCtrl.ChangeLanguage(Language.English);
         }
         else if (dropdown.value == 2)
         {
-            GameEntity.LanguageCtrl.ChangeLanguage(Language.zh_TW);
+            GameEntity.LanguageCtrl.ChangeLanguage(Language.ChineseTraditional);
         }
         else if (dropdown.value == 3)
         {
-            GameEntity.LanguageCtrl.ChangeLanguage(Language.ko_KR);
+            GameEntity.LanguageCtrl.ChangeLanguage(Language.Korean);
         }
         else if (dropdown.value == 4)
         {
-            GameEntity.LanguageCtrl.ChangeLanguage(Language.ja_JP);
+            GameEntity.LanguageCtrl.ChangeLanguage(Language.Japanese);
         }
     }
 

@@ -1,6 +1,4 @@
-using Cysharp.Threading.Tasks;
 using Dortario.Framework;
-using TINY;
 using UnityEngine;
 using UnityEngine.UI;
 using ET;

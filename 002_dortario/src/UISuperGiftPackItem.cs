@@ -102,7 +102,7 @@ public class UISuperGiftPackItem : UIElement
             ui.IcomeSkillIcon.SetSpritePath("Assets/GameMain/ArmyRes/UISpritesInAtlas/UpgradeWindow/Icon_Time.png");
         else
             ui.IcomeSkillIcon.SetDynamicIconPath(ManagerCfgHelper.IsElevatorManager(info.propId)
-                ? DynamicImageEnum.ElevatorIncomeMul : DynamicImageEnum.CashRegisterMul);
+                ? DynamicImageEnum.Elevator : DynamicImageEnum.CoinUp);
         SetCommond(level, beforeLevel);
         SetPropIconPath();
     }
@@ -135,7 +135,7 @@ public class UISuperGiftPackItem : UIElement
         ui.ManagerName.SetTextID(mgrCfg.managerName);
         ui.ManagerMask.SetColor(ColorUtils.HexToColor("39C5FF"));
         ui.IcomeSkillIcon.SetDynamicIconPath(ManagerCfgHelper.IsElevatorManager(info.propId)
-            ? DynamicImageEnum.ElevatorIncomeMul : DynamicImageEnum.CashRegisterMul);
+            ? DynamicImageEnum.Elevator : DynamicImageEnum.CoinUp);
         SetCommond(level, beforelevel);
         SetPropIconPath();
     }

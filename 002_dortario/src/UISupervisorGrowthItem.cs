@@ -1,4 +1,3 @@
-using Sirenix.OdinInspector;
 using Dortario.Framework;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Sirenix.OdinInspector;
 using Dortario.Framework;
 using Sirenix.Utilities;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Dortario.Framework;
 using ET;
-using Sirenix.OdinInspector;
 using UnityEngine;
 
 [UIWindowConfigBinding(268)]

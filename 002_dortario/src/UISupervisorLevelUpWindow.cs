@@ -665,15 +665,15 @@ public class UISupervisorLevelUpWindow : UIWindow
 
 
     //监听相关的数据发生了改变
-    [EventBinding(nameof(EventEnum.Supervisor_LevelUp))]
-    [EventBinding(nameof(EventEnum.Supervisor_StarUp))]
-    [EventBinding(nameof(EventEnum.Supervisor_Piece_Change))]
+    [EventBinding(nameof(GameEventDefines.Supervisor_LevelUp))]
+    [EventBinding(nameof(GameEventDefines.Supervisor_StarUp))]
+    [EventBinding(nameof(GameEventDefines.Supervisor_Piece_Change))]
     private void DataChanged(BaseEventArgs args)
     {
         RefreshWindow(supervisorId);
     }
 
-    [EventBinding(nameof(EventEnum.Event_GamePropsNumChanged))]
+    [EventBinding(nameof(GameEventDefines.Event_GamePropsNumChanged))]
     private void OnCostPropCountChanged(BaseEventArgs args)
     {
         int costId = SupervisorConfigHelper.GetLevelUpCommonPropId();

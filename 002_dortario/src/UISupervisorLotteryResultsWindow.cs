@@ -157,7 +157,7 @@ public class UISupervisorLotteryResultsWindow : UIWindow
         {
             // 转化为其他的提示
             GameEntity.TipCtrl.Tip(
-                GameEntity.LanguageCtrl.GetById("Supervisor_MaxStarConvertToOthers", Language.FcllasContent),
+                GameEntity.LanguageCtrl.GetById("Supervisor_MaxStarConvertToOthers", Language.Default),
                 600, 700, 1);
         }
 

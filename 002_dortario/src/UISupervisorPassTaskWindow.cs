@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using DG.Tweening.Core;
 using Dortario.Framework;
 using UnityEngine;
 
@@ -97,7 +96,7 @@ public class UISupervisorPassTaskWindow : UIWindow
         GameEntity.TimerCtrl.AddTimer(TICK_PASS_TASK, -1, -1, () =>
         {
             UpdateTaskTimerText();
-        }, "Default", -1, TimerUpdateType.Frame);
+        }, "Default", -1, TimerUpdateType.Update);
 
     }
 

@@ -1,5 +1,4 @@
 using Sirenix.Utilities;
-using S2JsonData;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,7 +5,6 @@ using Dortario.Framework;
 using ET;
 using UnityEngine;
 using UnityEngine.UI;
-using S2JsonData;
 
 /// <summary>
 /// Scrollable list of featured characters using a circular scroll view that recycles item objects.

@@ -1,8 +1,6 @@
-using Cysharp.Threading.Tasks;
 using DG.Tweening;
 using ET;
 using Dortario.Framework;
-using Sirenix.OdinInspector;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using _Script.Runtime.BuildingNew;
-using ProjectTemp.Ops;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;

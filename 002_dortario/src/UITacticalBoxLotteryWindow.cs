@@ -2,7 +2,7 @@ using ET;
 using Dortario.Framework;
 using UnityEngine;
 
-[UIWindowConfigBinding(UINameEnum.UITacticalBoxLotteryWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UITacticalBoxLotteryWindow)]
 public class UITacticalBoxLotteryWindow : UIWindow
 {
     [UIViewBinding]

@@ -4,7 +4,6 @@ using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityStandard;
 using Debug = UnityEngine.Debug;
 
 /// <summary>

@@ -4,7 +4,6 @@ using ET;
 using Dortario.Framework;
 using Spine.Unity;
 using UnityEngine.UI;
-using UnityStandard;
 
 /// <summary>
 /// Shows the chest level, experience bar and a button that opens the drop-chance window, and plays

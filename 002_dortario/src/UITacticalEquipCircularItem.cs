@@ -1,6 +1,5 @@
 using ET;
 using Dortario.Framework;
-using Dortario.Framework.Data;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,7 +2,6 @@ using System;
 using ET;
 using Dortario.Framework;
 using Dortario.PB;
-using Dortario.Proto;
 using UnityEngine;
 using UnityEngine.UI;
 using Debug = UnityEngine.Debug;

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// <summary>
 /// 启灵界面
 /// </summary>
-[UIWindowConfigBinding((int)Dortario.PB.SystemIDEnum.Tactical)]
+[UIWindowConfigBinding((int)UIWindowEnum.UITacticalEquipWindow)]
 public class UITacticalEquipWindow : UIWindow
 {
     /// <summary>

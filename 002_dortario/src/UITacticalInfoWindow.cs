@@ -2,7 +2,7 @@ using ET;
 using Dortario.Framework;
 using Dortario.PB;
 
-[UIWindowConfigBinding(UIWindowID.UITacticalInfo)]
+[UIWindowConfigBinding((int)UIWindowEnum.UITacticalInfo)]
 public class UITacticalInfoWindow : UIWindow
 {
     [UIViewBinding] uiUITacticalInfoWindow ui;

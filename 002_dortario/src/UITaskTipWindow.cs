@@ -4,7 +4,7 @@ using ET;
 using DG.Tweening;
 using UnityEngine;
 
-[UIWindowConfigBinding(UIWindowID.TaskTipWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.TaskTipWindow)]
 public class UITaskTipWindow : UIWindow
 {
     [UIViewBinding] uiUITaskTipWindow ui;

@@ -2,7 +2,7 @@ using ET;
 using Dortario.Framework;
 using Dortario.PB;
 
-[UIWindowConfigBinding(UIWindowID.UITechnicLevelUpgradeSucc)]
+[UIWindowConfigBinding((int)UIWindowEnum.UITechnicLevelUpgradeSucc)]
 public class UITechnicLevelUpgradeSuccWindow : UIWindow
 {
     [UIViewBinding] uiUITechnicLevelUpgradeSuccWindow ui;

@@ -3,7 +3,7 @@ using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;
 
-[UIWindowConfigBinding(UIWindowID.TechnicLevel)]
+[UIWindowConfigBinding((int)UIWindowEnum.TechnicLevel)]
 public class UITechnicLevelWindow : UIWindow
 {
     [UIViewBinding] uiUITechnicLevelWindow ui;
@@ -76,7 +76,7 @@ public class UITechnicLevelWindow : UIWindow
         }
     }
 
-    [EventBinding(EventID.Blueprint_ProficiencyLv_UpgradeStart)] private void OnStartUpgrade(BaseEventArgs args)
+    [EventBinding(GameEventDefines.Blueprint_ProficiencyLv_UpgradeStart)] private void OnStartUpgrade(BaseEventArgs args)
     {
         RefreshUI();
     }
@@ -85,7 +85,7 @@ public class UITechnicLevelWindow : UIWindow
     /// Refreshes first so the window behind shows the new level, then opens the level-up
     /// celebration.
     /// </summary>
-    [EventBinding(EventID.Blueprint_ProficiencyLv_Change)] private void OnProficiencyLvChange(BaseEventArgs args)
+    [EventBinding(GameEventDefines.Blueprint_ProficiencyLv_Change)] private void OnProficiencyLvChange(BaseEventArgs args)
     {
         RefreshUI();
         GameEntity.UICtrl.OpenWindow<UITechnicLevelUpgradeSuccWindow>();

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// Lists every research item, parenting each under the locked or unlocked grid by its cached level,
 /// and keeps both group counts in step as items unlock.
 /// </summary>
-[UIWindowConfigBindingAttribute(UIWindowIdEnum.UITechnologyWindow)]
+[UIWindowConfigBindingAttribute((int)UIWindowEnum.UITechnologyWindow)]
 public class UITechnologyWindow : UIWindow
 {
     [UIViewBindingAttribute]

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// <summary>
 ///		UITerrainUpgradesWindow
 /// </summary>
-[UIWindowConfigBinding(WindowIDEnum.TerrainUpgradesWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.TerrainUpgradesWindow)]
 public class UITerrainUpgradesWindow : UIWindow
 {
     /// <summary>

@@ -126,12 +126,12 @@ public class UIThanksgivingLotteryTotalCell : UIElement
         // refreshing on the event already see it as claimed.
         dataService.SetTotalRewardState(currentConfig.Id, true);
 
-        GameEntity.EventCtrl.TriggerEvent($"{EventName.Thanksgiving_ReceiveTotalReward}");
+        GameEntity.EventCtrl.TriggerEvent($"{GameEventDefines.Thanksgiving_ReceiveTotalReward}");
 
         // 如果是点击的终极大奖
         if (currentConfig.Id == ThanksgivingCfgHelper.LotteryBigPrize.Id)
         {
-            GameEntity.EventCtrl.TriggerEvent($"{EventName.Thanksgiving_ReceiveBigPrize}");
+            GameEntity.EventCtrl.TriggerEvent($"{GameEventDefines.Thanksgiving_ReceiveBigPrize}");
             GameEntity.BackpackCtrl.AddProps(currentConfig.RewardId, currentConfig.RewardNumber);
             GameEntity.UICtrl.OpenWindow<UISkinAwardWindow>((win) =>
                                                             {
@@ -194,7 +194,7 @@ public class UIThanksgivingLotteryTotalCell : UIElement
     }
 
     // 收到抽终极大奖消息
-    [EventBinding(nameof(EventName.Thanksgiving_ReceiveBigPrize))]
+    [EventBinding(nameof(GameEventDefines.Thanksgiving_ReceiveBigPrize))]
     private void OnReceiveBigPrize(BaseEventArgs args)
     {
         // Every milestone cell refreshes when the grand prize is claimed, not just the cell that

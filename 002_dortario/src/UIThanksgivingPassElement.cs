@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Sirenix.Utilities;
 using DG.Tweening;
 using ET;
-using GameConst;
 using Google.Protobuf.Collections;
 using Dortario.Framework;
 using Dortario.PB;

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using ET;
-using GameConst;
 using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Dortario.Framework;
-using UIEffect;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,11 +1,9 @@
-using Sirenix.OdinInspector;
 using System.Collections.Generic;
 using ET;
 using Dortario.Framework;
 using Dortario.PB;
 using System;
 using System.Linq;
-using UIEffect;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -189,8 +187,8 @@ public class UIThanksgivingPassTaskElement:UIElement
         GameEntity.FlyAnim.PlayImgFly(ThanksgivingCfgHelper.Const.PassExpName, pos, ui.flyNode.rectTransform,10,1);
     }
     
-    [EventBinding(UIThanksgivingEvent.Thanksgiving_PassTask_Update)]
-    [EventBinding(UIThanksgivingEvent.Thanksgiving_PassTask_GetReward)]
+    [EventBinding(GameEventDefines.Thanksgiving_PassTask_Update)]
+    [EventBinding(GameEventDefines.Thanksgiving_PassTask_GetReward)]
     void OnUpdateTask(BaseEventArgs args)
     {
         // Claiming or task progress can change the sort order, so the whole list is re-sorted and
@@ -201,8 +199,8 @@ public class UIThanksgivingPassTaskElement:UIElement
     /// <summary>
     /// Experience and level events only redraw the bar; rows refresh on task events.
     /// </summary>
-    [EventBinding(UIThanksgivingEvent.Thanksgiving_PassExp_Change)]
-    [EventBinding(UIThanksgivingEvent.Thanksgiving_PassLevel_Change)]
+    [EventBinding(GameEventDefines.Thanksgiving_PassExp_Change)]
+    [EventBinding(GameEventDefines.Thanksgiving_PassLevel_Change)]
     void OnExpChange(BaseEventArgs args)
     {
         UpdateExpNode();

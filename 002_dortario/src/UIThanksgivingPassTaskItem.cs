@@ -5,7 +5,6 @@ using Dortario.PB;
 using UnityEngine;
 using System;
 using System.Linq;
-using UIEffect;
 
 /// <summary>
 /// One pass task row: description, progress bar, reward icons and a button that depends on state.
@@ -94,7 +93,7 @@ public class UIThanksgivingPassTaskItem:UIElement
         var progress = cfg.GetProgress(TaskSystemEnum.ThanksgivingPassTask);
         ui.slider.SetValue(progress.Percent());
         // Complete tasks show a localized label instead of cur/target numbers.
-        var progressTxt= progress.isComplete ? GameEntity.LanguageCtrl.GetById(Language.Common_46):$"{progress.curValue}/{progress.targetValue}";
+        var progressTxt= progress.isComplete ? GameEntity.LanguageCtrl.GetById("Common_46"):$"{progress.curValue}/{progress.targetValue}";
         ui.sliderTxt.SetText(progressTxt);
     }
     

@@ -1,6 +1,5 @@
 using ET;
 using Dortario.Framework;
-using Sirenix.OdinInspector;
 using Spine.Unity;
 using UnityEngine;
 

@@ -1,7 +1,5 @@
 using ET;
 using Dortario.Framework;
-using UIEffect;
-using Sirenix.OdinInspector;
 using System;
 using System.Linq;
 using System.Collections.Generic;
@@ -10,7 +8,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Main event window: tab list, countdown, currency count and one lazily created sub page per tab.
 /// </summary>
-[UIWindowConfigBinding((int)UIConfig.UIThanksgiving)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIThanksgiving)]
 public class UIThanksgivingWindow : UIWindow
 {
     [UIViewBinding]
@@ -86,7 +84,7 @@ public class UIThanksgivingWindow : UIWindow
         // The task page is blocked once the event is closed but still shown.
         if(page == UIThanksgivingPageEnum.Task && GameEntity.Thanksgiving.State == ThanksgivingState.CloseAndShow)
         {
-            GameEntity.TipCtrl.Tip(Language.Thanksgiving_3, 600, 700);
+            GameEntity.TipCtrl.Tip("Thanksgiving_3", 600, 700);
             return;
         }
         // Page switches are ignored while a lottery draw is running.
@@ -228,12 +226,12 @@ public class UIThanksgivingWindow : UIWindow
         {
             var remainingTimeStr = GameEntity.DateTimeServer.
                 GetRemainingTimeString(GameEntity.Thanksgiving.ActivityEndTime, Dortario.Framework.Language.English);
-            ui.txtCountDown.SetTextID(Language.Halloween_19, remainingTimeStr);
+            ui.txtCountDown.SetTextID("Halloween_19", remainingTimeStr);
         }
         else if (GameEntity.Thanksgiving.State == ThanksgivingState.CloseAndShow)
         {
             var countdown = GameEntity.DateTimeServer.GetRemainingTimeString(GameEntity.Thanksgiving.ActivityCloseTime,Dortario.Framework.Language.English);
-            ui.txtCountDown.SetTextID(Language.Halloween_20,countdown);
+            ui.txtCountDown.SetTextID("Halloween_20",countdown);
         }
     }
 
@@ -254,14 +252,14 @@ public class UIThanksgivingWindow : UIWindow
         GameEntity.EventCtrl.TriggerEvent("Thanksgiving_FocusPetReward");
     }
 
-    [EventBinding(UIThanksgivingEvent.Thanksgiving_CountdownChange)]
-    [EventBinding(UIThanksgivingEvent.Thanksgiving_ActivityStateChange)]
+    [EventBinding(GameEventDefines.Thanksgiving_CountdownChange)]
+    [EventBinding(GameEventDefines.Thanksgiving_ActivityStateChange)]
     void onThanksgivingCountDown(BaseEventArgs arg)
     {
         updateCountdown();
     }
 
-    [EventBinding(UIThanksgivingEvent.Thanksgiving_TabChanged)]
+    [EventBinding(GameEventDefines.Thanksgiving_TabChanged)]
     void OnThanksgivingTabChanged(BaseEventArgs args)
     {
         // Only an int payload is accepted; it is cast straight to the page enum.
@@ -272,7 +270,7 @@ public class UIThanksgivingWindow : UIWindow
     }
     private bool isDrawing = false;
     
-    [EventBinding(UIThanksgivingEvent.Thanksgiving_StartDrawing)]
+    [EventBinding(GameEventDefines.Thanksgiving_StartDrawing)]
     void OnThanksgivingStartDrawing(BaseEventArgs args)
     {
         // Closing is disabled during a draw, together with the tab lock in setPage.
@@ -280,7 +278,7 @@ public class UIThanksgivingWindow : UIWindow
         isDrawing = true;
     }
     
-    [EventBinding(UIThanksgivingEvent.Thanksgiving_EndDrawing)]
+    [EventBinding(GameEventDefines.Thanksgiving_EndDrawing)]
     void OnThanksgivingEndDrawing(BaseEventArgs args)
     {
         ui.btnClose.interactable = true;
@@ -290,8 +288,8 @@ public class UIThanksgivingWindow : UIWindow
     /// <summary>
     /// Any prop count change refreshes the wheat label, not only wheat changes.
     /// </summary>
-    [EventBinding(UIThanksgivingEvent.Thanksgiving_WheatCountChanged)]
-    [EventBinding(UiEvent.Event_GamePropsNumChanged)]
+    [EventBinding(GameEventDefines.Thanksgiving_WheatCountChanged)]
+    [EventBinding(GameEventDefines.Event_GamePropsNumChanged)]
     void OnCandiesCountChanged(BaseEventArgs args)
     {
         refreshCurrencyCount();

@@ -25,7 +25,7 @@ public partial class UITopPropPoolWindow : UIWindow
     protected override async ETTask OnAwake()
     {
         // Closes the popup through the screen-mask group.
-        ui.gameObject.AddComponent<WindowAutoCloser>().Init(UIGroupEnum.UIGroup_ScreenMask, this);
+        ui.gameObject.AddComponent<WindowAutoCloser>().Init(UIGroupEnum.ScreenMask, this);
     }
 
     /// <summary>

@@ -1,8 +1,6 @@
-using AssetServerForClient;
 using ET;
 using Dortario.Framework;
 using Dortario.PB;
-using Proto;
 using System;
 using UnityEngine;
 using Ctx = System.Threading.SynchronizationContext;

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Shown on the top window layer.
 /// </summary>
-[UIWindowConfigBinding(WindowLayer.Top)]
+[UIWindowConfigBinding((int)UIWindowEnum.UITotalRevenueWindow)]
 public class UITotalRevenueWindow : UIWindow
 {
     [UIViewBinding]

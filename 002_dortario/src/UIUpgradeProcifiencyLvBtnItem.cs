@@ -70,7 +70,7 @@ public class UIUpgradeProcifiencyLvBtnItem : UIElement
     /// A rank change alters the level text and the required material, so both are refreshed. The
     /// red dot waits for the material or upgrade events.
     /// </summary>
-    [EventBinding(EventNames.Blueprint_ProficiencyLv_Change)]
+    [EventBinding(GameEventDefines.Blueprint_ProficiencyLv_Change)]
     void OnProficiencyLvChange(BaseEventArgs args)
     {
         UpdateLv();
@@ -81,9 +81,9 @@ public class UIUpgradeProcifiencyLvBtnItem : UIElement
     /// A material change, or the start or end of an upgrade, can change whether an upgrade is
     /// possible and how far the progress has come.
     /// </summary>
-    [EventBinding(EventNames.Event_ProficiencyLvMaterialNumChanged)]
-    [EventBinding(EventNames.Blueprint_ProficiencyLv_UpgradeStart)]
-    [EventBinding(EventNames.Blueprint_ProficiencyLv_UpgradeEnd)]
+    [EventBinding(GameEventDefines.Event_ProficiencyLvMaterialNumChanged)]
+    [EventBinding(GameEventDefines.Blueprint_ProficiencyLv_UpgradeStart)]
+    [EventBinding(GameEventDefines.Blueprint_ProficiencyLv_UpgradeEnd)]
     void OnProficiencyMaterialChange(BaseEventArgs args)
     {
         UpdateRedDot();

@@ -66,7 +66,7 @@ public class UIUpgradeWindow : UIWindow
     private void CheckToCloseWindow()
     {
         if (InputUtility.IsPointerDown() 
-            && !GameEntity.UICtrl.IsPointerOverUI(UIGroupEnum.ManagerWindow, this)
+            && !GameEntity.UICtrl.IsPointerOverUI(UIGroupEnum.Main, this)
             && !m_MmfPlayer.IsPlaying)
         {
             CloseSetClickable(true);

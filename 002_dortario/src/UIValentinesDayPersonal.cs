@@ -170,7 +170,7 @@ public class UIValentinesDayPersonal : UIElement
 		},true);
 	}
 
-	[EventBinding(EventIdDefine.ValentinesDay_TabChange)]
+	[EventBinding(GameEventDefines.ValentinesDay_TabChange)]
 	private void OnValentinesDayTabChange(BaseEventArgs args)
 	{
 		if (args is not EventArgsOne<int> e1) return;
@@ -179,7 +179,7 @@ public class UIValentinesDayPersonal : UIElement
 		UpdateView();
 	}
 
-	[EventBinding(EventIdDefine.Event_FestivalActivityCoinNumChanged)]
+	[EventBinding(GameEventDefines.Event_FestivalActivityCoinNumChanged)]
 	private void OnValentinesDayCandiesNumChanged(BaseEventArgs args)
 	{
 		if (!IsOpening) return;

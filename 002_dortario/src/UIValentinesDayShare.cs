@@ -141,7 +141,7 @@ public class UIValentinesDayShare : UIElement
 		GameEntity.ValentinesDay.GetInviteAward(ui.AwardIcon.transform.position);
 	}
 
-	[EventBinding(EventIdDefine.ValentinesDay_TabChange)]
+	[EventBinding(GameEventDefines.ValentinesDay_TabChange)]
 	private void OnValentinesDayTabChange(BaseEventArgs args)
 	{
 		if (args is not EventArgsOne<int> e1) return;
@@ -150,7 +150,7 @@ public class UIValentinesDayShare : UIElement
 		UpdateView().Coroutine();
 	}
 
-	[EventBinding(EventIdDefine.Event_FestivalActivityCoinNumChanged)]
+	[EventBinding(GameEventDefines.Event_FestivalActivityCoinNumChanged)]
 	private void OnValentinesDayCandiesNumChanged(BaseEventArgs args)
 	{
 		if (!IsOpening) return;

@@ -144,7 +144,7 @@ public class UIWeaponShopLvItem : UIElement
     /// Refreshed from PlayerPrefs in UpdateRedDot, so it keeps its value across widget instances.
     /// </summary>
     bool isRnakLvChange = false;
-    [EventBinding(EventArgsPool.Blueprint_ShopLv_Change)]
+    [EventBinding(GameEventDefines.Blueprint_ShopLv_Change)]
     private void OnShopLvChange(BaseEventArgs args)
     {
         PlayerPrefs.SetInt("LastState", 0);
@@ -156,21 +156,21 @@ public class UIWeaponShopLvItem : UIElement
     /// Experience changes also trigger OnNeedUpdateRedDot through a second binding to the same
     /// event.
     /// </summary>
-    [EventBinding(EventArgsPool.Bluprint_ShopExp_Change)]
+    [EventBinding(GameEventDefines.Blueprint_ShopExp_Change)]
     private void OnShopExpChange(BaseEventArgs args)
     {
         UpdateSlider();
     }
     
-    [EventBinding(EventArgsPool.ShopRankTask_StatusChange)]
-    [EventBinding(EventArgsPool.Bluprint_ShopExp_Change)]
-    [EventBinding(EventArgsPool.ShopRankTask_AfterGetTaskAward)]
+    [EventBinding(GameEventDefines.ShopRankTask_StatusChange)]
+    [EventBinding(GameEventDefines.Blueprint_ShopExp_Change)]
+    [EventBinding(GameEventDefines.ShopRankTask_AfterGetTaskAward)]
     private void OnNeedUpdateRedDot(BaseEventArgs args)
     {
         UpdateRedDot();
     }
     
-    [EventBinding(EventArgsPool.Blueprint_ShopRank_UpgradeEnd)]
+    [EventBinding(GameEventDefines.Blueprint_ShopRank_UpgradeEnd)]
     private void OnHappenRankLvChange(BaseEventArgs args)
     {
         PlayerPrefs.SetInt("LastState", 1);
@@ -178,13 +178,13 @@ public class UIWeaponShopLvItem : UIElement
         UpdateRedDot();
     }
     
-    [EventBinding(EventArgsPool.Event_Change_Language)]
+    [EventBinding(GameEventDefines.Event_Change_Language)]
     private void OnLanguageChange(BaseEventArgs args)
     {
         UpdateName();
     }
     
-    [EventBinding(EventArgsPool.Event_GamePropsNumChanged)]
+    [EventBinding(GameEventDefines.Event_GamePropsNumChanged)]
     private void OnGamePropsNumChanged(BaseEventArgs args)
     {
         if (args is EventArgsThree<int, bool, double> eventArgs)

@@ -3,7 +3,7 @@ using DG.Tweening;
 using ET;
 using Dortario.Framework;
 
-[UIWindowConfigBinding(WindowType.UIWeeklyRankInstructionWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIWeeklyRankInstructionWindow)]
 public class UIWeeklyRankInstructionWindow : UIWindow
 {
     [UIViewBinding]

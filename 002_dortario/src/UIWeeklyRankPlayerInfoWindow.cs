@@ -2,7 +2,7 @@ using UnityEngine;
 using ET;
 using Dortario.Framework;
 
-[UIWindowConfigBinding(WindowType.UIWeeklyRankPlayerInfoWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIWeeklyRankPlayerInfoWindow)]
 public class UIWeeklyRankPlayerInfoWindow : UIWindow
 {
     [UIViewBinding]

@@ -1,4 +1,3 @@
-using cfg.testgame;
 using DG.Tweening;
 using ET;
 using Google.Protobuf;

@@ -435,7 +435,7 @@ public class UISkinDetailWindow : UIWindow
     /// Fires for any role. Only a matching Id refreshes, and args must carry the role id as
     /// EventArgsOne&lt;int&gt;.
     /// </summary>
-    [EventBindingAttribute(EventIDEnum.Player_RoleOwned_Change)]
+    [EventBindingAttribute(GameEventDefines.Player_Role_Unlock)]
     private void OnRoleUnlock(BaseEventArgs args)
     {
         var cast = args as EventArgsOne<int>;
@@ -452,7 +452,7 @@ public class UISkinDetailWindow : UIWindow
     /// Any role change can switch which skin is equipped, so the use button is refreshed without
     /// filtering.
     /// </summary>
-    [EventBindingAttribute(EventIDEnum.Player_Role_Change)]
+    [EventBindingAttribute(GameEventDefines.Player_Role_Change)]
     private void OnRoleChange(BaseEventArgs args)
     {
         RefreshUseButton();
@@ -462,7 +462,7 @@ public class UISkinDetailWindow : UIWindow
     /// <summary>
     /// Unfiltered, so an upgrade of any role refreshes this screen for the current role.
     /// </summary>
-    [EventBindingAttribute(EventIDEnum.Player_Role_Upgrade)]
+    [EventBindingAttribute(GameEventDefines.Player_Role_Upgrade)]
     private void OnRoleUpgrade(BaseEventArgs args)
     {
         RefreshStarInfo();
@@ -473,7 +473,7 @@ public class UISkinDetailWindow : UIWindow
     /// param1 is the prop id. Both checks run, so one event can refresh both the upgrade and the
     /// get rows.
     /// </summary>
-    [EventBindingAttribute(EventIDEnum.Event_GamePropsNumChanged)]
+    [EventBindingAttribute(GameEventDefines.Event_GamePropsNumChanged)]
     private void OnSkinPieceCountChanged(BaseEventArgs args)
     {
         var cast = args as EventArgsThree<int, bool, double>;

@@ -1,10 +1,7 @@
 using System;
 using UnityEngine;
 using Dortario.Framework;
-using cfg.testgame;
 using DG.Tweening;
-using DG.Tweening.Core;
-using cfg;
 using ET;
 
 /// <summary>

@@ -7,7 +7,7 @@ using Sirenix.Utilities;
 using UnityEngine;
 using UnityEngine.UI;
 
-[UIWindowConfigBinding(UIWindowID.UIWorldBossMainWindow)]
+[UIWindowConfigBinding((int)UIWindowEnum.UIWorldBossMainWindow)]
 public class UIWorldBossMainWindow : UIWindow
 {
     /// <summary>
@@ -218,7 +218,7 @@ public class UIWorldBossMainWindow : UIWindow
         if (State == WorldBossActivityState.Open)
         {
             var timeStr = GameEntity.DateTimeServer.
-                GetRemainingTimeString(GameEntity.WorldBoss.RoundEndTime, Language.en);
+                GetRemainingTimeString(GameEntity.WorldBoss.RoundEndTime, Language.English);
             // Remaining time counts down to the current round end, not the activity end.
             ui.txtActivityTime.SetTextID("SevenDay_2", timeStr);
         }

@@ -184,7 +184,7 @@ public class UIWorldBossShopItem : UIElement
         ui.txtBuyLimit.SetTextID("SprintAct_4", buyCount, limitNum);
     }
     
-    [EventBinding(LocalEvents.WorldBoss_PackShop_PurchaseSuccess)]
+    [EventBinding(GameEventDefines.WorldBoss_PackShop_PurchaseSuccess)]
     private void OnPackBuySuccess(BaseEventArgs args)
     {
         updateView().Coroutine();

@@ -63,7 +63,7 @@ public class UIWorldBossShopWindow : UIWindow
         item.InitView(WorldBossCfgHelper.GetPackShopConfigById(dataService.CurActivityId,number));
     }
     
-    [EventBinding(LocalEvents.WorldBoss_PackShop_ReachTimeRefresh)]
+    [EventBinding(GameEventDefines.WorldBoss_PackShop_ReachTimeRefresh)]
     private void OnPackShopReachTimeRefresh(BaseEventArgs args)
     {
         // Refreshes visible rows so buy limits reset when the refresh time is reached.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Dortario.ConfigData;
 using Dortario.PB;
 
 /// <summary>

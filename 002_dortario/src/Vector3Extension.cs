@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-public static class Vector3Extension
+public static partial class Vector3Extension
 {
     public static Vector3 Rotate(this Vector3 source, Vector3 axis, float angle)
     {

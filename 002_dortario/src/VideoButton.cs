@@ -57,15 +57,15 @@ public class VideoButton : MonoBehaviour
         color_Text2DOutline = descOutline?.OutlineColor ?? Color.white;
         // Both ad readiness and ticket count changes redraw the button; the listeners are removed
         // in OnDestroy to keep the event controller from calling a destroyed object.
-        GameEntity.EventCtrl.AddListener(GameEventEnum.Event_AD_Is_Loaded, UpdateView);
-        GameEntity.EventCtrl.AddListener(GameEventEnum.Event_SkipADTicket_Change, UpdateView);
+        GameEntity.EventCtrl.AddListener(GameEventDefines.Event_AD_Is_Loaded, UpdateView);
+        GameEntity.EventCtrl.AddListener(GameEventDefines.Event_SkipADTicket_Change, UpdateView);
         button.AddListener(OnClickBtn);
     }
 
     private void OnDestroy()
     {
-        GameEntity.EventCtrl.RemoveListener(GameEventEnum.Event_AD_Is_Loaded, UpdateView);
-        GameEntity.EventCtrl.RemoveListener(GameEventEnum.Event_SkipADTicket_Change, UpdateView);
+        GameEntity.EventCtrl.RemoveListener(GameEventDefines.Event_AD_Is_Loaded, UpdateView);
+        GameEntity.EventCtrl.RemoveListener(GameEventDefines.Event_SkipADTicket_Change, UpdateView);
     }
 
     private void OnEnable()
@@ -100,11 +100,11 @@ public class VideoButton : MonoBehaviour
 
     void ShowReport()
     {
-        if (_videoType == ETVideoType.无)
+        if (_videoType == ETVideoType.None)
         {
             return;
         }
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventEnum.Event_ADBtn_Show, (int)_videoType));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Event_ADBtn_Show, (int)_videoType));
     }
 
     public void SetEnable(bool enable)
@@ -152,7 +152,7 @@ public class VideoButton : MonoBehaviour
         _videoType = videoType;
 
         // 首次设置类型
-        if (oldType == ETVideoType.无 && _videoType != ETVideoType.无 && gameObject.activeInHierarchy)
+        if (oldType == ETVideoType.None && _videoType != ETVideoType.None && gameObject.activeInHierarchy)
         {
             ShowReport();
         }
@@ -210,13 +210,13 @@ public class VideoButton : MonoBehaviour
     {
         // Clicks on a button with no video type are refused and logged, so no ad is shown without
         // a tracking type.
-        if (_videoType == ETVideoType.无)
+        if (_videoType == ETVideoType.None)
         {
             Debug.LogError($"VideoButton的_videoType未初始化:");
             return;
         }
         GameEntity.EventCtrl.TriggerEvent(
-            GameEventArgsPool.Args2(GameEventEnum.Event_ADBtn_Click, (int)_videoType, isLoading ? "false" : "true"));
+            GameEventArgsPool.Args2(GameEventDefines.Event_ADBtn_Click, (int)_videoType, isLoading ? "false" : "true"));
 
         // clickAction runs from the reward callback, after the ad flow, not directly on the click.
         GameEntity.AdsCtrl.ShowReward(_videoType, new VideoCallBacks(new VideoCallBack(() => { clickAction?.Invoke(); })));

@@ -1,5 +1,4 @@
 using ET;
-using Dortario.ConfigData;
 using System;
 using UnityEngine;
 using Dortario.Framework;

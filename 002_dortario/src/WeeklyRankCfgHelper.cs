@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Dortario.ConfigData;
 using Dortario;
 using Dortario.PB;
 using Dortario.Framework;

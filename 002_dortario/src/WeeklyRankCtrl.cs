@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Dortario.Framework;
 using Dortario.PB;
-using Dortario.ConfigData;
 using Dortario;
 using ET;
 using UnityEngine;
-using Dortario_game.Runtime.Utils;
 
 public class WeeklyRankCtrl : BaseCtrl 
 {

@@ -12,14 +12,14 @@ public class WeeklyRankEventCenter : MonoEventBinder
         GameEntity.WeeklyRank.TryStartActivity();
     }
 
-    [EventBinding(ConstantEvents.Event_WeeklyRankPointChanged)]
+    [EventBinding(GameEventDefines.Event_WeeklyRankPointChanged)]
     private void OnWeeklyRankPointChange(BaseEventArgs args)
     {
         // Any change in the point count triggers a re-sort of all scores.
         GameEntity.WeeklyRank.SortScoreAll();
     }
 
-    [EventBinding(ConstantEvents.WeeklyRank_State_Change)]
+    [EventBinding(GameEventDefines.WeeklyRank_State_Change)]
     private void OnStateChange(BaseEventArgs args)
     {
         WeeklyRankState state = GameEntity.DataCtrl.WeeklyRank.State;

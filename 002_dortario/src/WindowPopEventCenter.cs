@@ -9,7 +9,7 @@ public class WindowPopEventCenter : MonoEventBinder
     /// 当界面隐藏完成的时候
     /// </summary>
     /// <param name="args"></param>
-    [EventBinding(ConstantEvents.Event_UIAfterHide)]
+    [EventBinding(GameEventDefines.Event_UIAfterHide)]
     private void OnUIAfterHide(BaseEventArgs args)
     {
     }

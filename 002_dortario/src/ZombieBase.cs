@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DG.Tweening;
 using ET;
-using Dortario.Aot.Proto;
 using Dortario.Framework;
 using UnityEngine;
 using Spine.Unity;

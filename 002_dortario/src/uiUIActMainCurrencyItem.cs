@@ -1,4 +1,3 @@
-using ET.Client;
 using Dortario.Game;
 using UnityEngine;
 using UnityEngine.UI;

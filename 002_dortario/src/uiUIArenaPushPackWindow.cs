@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ExtraUIComponents;
 
 /// <summary>
 /// Looks up the widgets by hierarchy path in Awake. Renaming a node in the prefab breaks the

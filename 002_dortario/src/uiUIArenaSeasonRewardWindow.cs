@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Dortario.Framework;
 using ET;
-using Misc;
 
 using System.Runtime.CompilerServices;
 

@@ -1,15 +1,10 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Dortario.Framework;
-using Framework;
 using ET;
 using DG.Tweening;
 using Dortario.Game;
-using Sirenix.OdinInspector;
-using Dortario.RoleDressing;
-using Dortario.Developer;
 using UnityEngine.Events;
-using Com.Proto;
 
 /// <summary>
 /// View binding for the personal submit panel.

@@ -4,7 +4,6 @@ using ET;
 using Dortario;
 using Spine.Unity;
 using Image = UnityEngine.UI.Image;
-using UnityEngine.Serialization;
 
 /// <summary>
 /// View bindings for the bags container, with the blueprint and material tabs. Paths must match the

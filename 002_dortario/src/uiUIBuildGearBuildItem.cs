@@ -4,7 +4,6 @@ using ET;
 using Dortario;
 using Spine.Unity;
 using Image = UnityEngine.UI.Image;
-using UnityEngine.Serialization;
 
 /// <summary>
 /// View bindings for the build area; Find uses exact child paths, so renaming a prefab node breaks

@@ -4,7 +4,6 @@ using ET;
 using Dortario;
 using Spine.Unity;
 using Image = UnityEngine.UI.Image;
-using UnityEngine.Serialization;
 
 /// <summary>
 /// View bindings for the build gear window: shop level bar, close button and sub-panel roots looked

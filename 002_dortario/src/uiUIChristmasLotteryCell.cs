@@ -5,7 +5,6 @@ using UnityEngine.UI;
 #elif MODEL_BALL
 #elif LINK
 #elif SORT
-using Sorting;
 #endif
 
 public class uiUIChristmasLotteryCell : MonoBehaviour{

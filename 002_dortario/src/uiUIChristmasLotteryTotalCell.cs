@@ -6,7 +6,6 @@ using Spine.Unity;
 #elif MODEL_BALL
 #elif LINK
 #elif SORT
-using Sorting;
 #endif
 
 public class uiUIChristmasLotteryTotalCell : MonoBehaviour{

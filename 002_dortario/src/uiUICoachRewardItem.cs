@@ -1,5 +1,4 @@
 using UnityEngine;
-using Dortario.Extends.TEXTSTYPT;
 using Spine.Unity;
 using UnityEngine.UI;
 

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Sirenix.OdinInspector;
-using Sirenix.Serialization;
 using Dortario.Framework;
 using Dortario.PB;
 

@@ -1,9 +1,6 @@
 // Generate Tool , Do Not Modify This File 
 using UnityEngine;
-using QLS;
-using Framework;
 using UnityEngine.UI;
-using Version2.Alpha;
 
 /// <summary>
 /// Binds fixed child paths under this object. Renaming or moving a node in the prefab makes Find

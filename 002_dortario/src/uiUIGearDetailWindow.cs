@@ -1,9 +1,6 @@
 // Generate Tool , Do Not Modify This File 
 using UnityEngine;
-using QLS;
-using Framework;
 using UnityEngine.UI;
-using Version2.Alpha;
 
 /// <summary>
 /// A generated binder: fields are filled from fixed prefab paths in Awake, so the paths must match

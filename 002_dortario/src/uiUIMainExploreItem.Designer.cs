@@ -4,9 +4,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Dortario.Framework;
-using PolyNav.Demo;
-using UIEffect;
-using EventType = Dortario.PB.EventType;
 
 public class uiUIMainExploreItem : MonoBehaviour
 {

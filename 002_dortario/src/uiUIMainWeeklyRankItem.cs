@@ -1,6 +1,4 @@
-using UIEffect;
 using UnityEngine;
-using UnityEngine.Serialization;
 using UnityEngine.UI;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Sirenix.OdinInspector;
 
 /// <summary>
 /// Binds child components by hierarchy path in Awake; renaming or moving a child makes Find return

@@ -1,4 +1,3 @@
-using Sirenix.OdinInspector;
 
 /// <summary>
 /// Resolves the toggle and its icon by path; a renamed child fails at Awake.

@@ -1,4 +1,3 @@
-using Sirenix.OdinInspector;
 
 /// <summary>
 /// Looks up the restore button and its label by path in Awake.

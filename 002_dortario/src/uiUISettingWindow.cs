@@ -1,5 +1,4 @@
 using System;
-using Sirenix.OdinInspector;
 
 /// <summary>
 /// Resolves every settings control under BgImg by path in Awake. The sub-item fields keep only the

@@ -1,4 +1,3 @@
-using Sirenix.OdinInspector;
 
 /// <summary>
 /// Paths must match the prefab. iconBtn carries both the press button and a Spine bone follower.

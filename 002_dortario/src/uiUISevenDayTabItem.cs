@@ -1,4 +1,3 @@
-using Sirenix.OdinInspector;
 
 /// <summary>
 /// Selected and unselected visuals are sibling nodes that UpdateSelect toggles.

@@ -1,4 +1,3 @@
-using Sirenix.OdinInspector;
 
 /// <summary>
 /// Progress text is a child of the slider, and count and icon sit under iconBg.

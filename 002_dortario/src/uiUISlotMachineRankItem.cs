@@ -1,7 +1,5 @@
-using UIEffect;
 using UnityEngine;
 using UnityEngine.UI;
-using Coffee.UIParticle;
 using Spine.Unity;
 
 /// <summary>

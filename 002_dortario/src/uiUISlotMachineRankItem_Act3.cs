@@ -2,7 +2,6 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using Spine.Unity;
-using DG.Tweening.Core;
 
 #pragma warning disable CS0108
 /// <summary>

@@ -1,10 +1,7 @@
-using Crosstales.FB;
 using DG.Tweening;
-using Framework;
 using Dortario.Framework;
 using Sirenix.Utilities;
 using UnityEngine;
-using UnityEngine.AddressableAssets;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.U2D;

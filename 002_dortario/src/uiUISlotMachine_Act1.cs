@@ -1,6 +1,5 @@
 using UnityEngine;
 using Spine.Unity;
-using UIEffect;
 using UnityEngine.UI;
 /// <summary>
 /// 此文件为自动生成，请勿修改，否则将被覆盖 

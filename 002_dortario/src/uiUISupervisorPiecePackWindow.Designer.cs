@@ -1,4 +1,3 @@
-using S2JsonData;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Cysharp.Threading.Tasks;
 using DG.Tweening;
 using Dortario.Framework;
 

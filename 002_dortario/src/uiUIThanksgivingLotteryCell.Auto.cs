@@ -1,5 +1,4 @@
 using Dortario.Framework;
-using Dortario.Framework.Net;
 using UnityEngine;
 using UnityEngine.UI;
 

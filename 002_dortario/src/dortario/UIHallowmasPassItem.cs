@@ -257,7 +257,7 @@ namespace Dortario
             }
         }
 
-        [EventBinding(nameof(GameEventEnum.Hallowmas_FocusPetReward))]
+        [EventBinding(nameof(GameEventDefines.Hallowmas_FocusPetReward))]
         private void OnFocusPetReward(BaseEventArgs args)
         {
             //宠物奖励 聚焦,scale循环2次
@@ -273,7 +273,7 @@ namespace Dortario
             }
         }
 
-        [EventBinding(nameof(GameEventEnum.Event_UIBeofreHide))]
+        [EventBinding(nameof(GameEventDefines.Event_UIBeofreHide))]
         private void OnWindoBeforeHide(BaseEventArgs args)
         {
             // Reacts only to the hide event whose int parameter is 197, and then only on the level

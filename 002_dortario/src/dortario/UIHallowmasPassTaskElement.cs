@@ -187,8 +187,8 @@ namespace Dortario
             }
         }
 
-        [EventBinding(nameof(GameEventEnum.Hallowmas_PassTask_Update))]
-        [EventBinding(nameof(GameEventEnum.Hallowmas_PassTask_GetReward))]
+        [EventBinding(nameof(GameEventDefines.Hallowmas_PassTask_Update))]
+        [EventBinding(nameof(GameEventDefines.Hallowmas_PassTask_GetReward))]
         private void OnUpdateTask(BaseEventArgs args)
         {
             // Fire-and-forget, so overlapping refreshes can interleave around the CreateItem
@@ -197,8 +197,8 @@ namespace Dortario
         }
 
 
-        [EventBinding(nameof(GameEventEnum.Hallowmas_PassExp_Change))]
-        [EventBinding(nameof(GameEventEnum.Hallowmas_PassLevel_Change))]
+        [EventBinding(nameof(GameEventDefines.Hallowmas_PassExp_Change))]
+        [EventBinding(nameof(GameEventDefines.Hallowmas_PassLevel_Change))]
         private void OnExpChange(BaseEventArgs args)
         {
             UpdateExpNode();

@@ -48,7 +48,7 @@ namespace Dortario.Framework{
         public void LoadFinish(object obj)
         {
             // A null result marks Fail, and GetObject then returns null.
-            Status = (obj != null) ? AssetObjectStatus.Success : AssetObjectStatus.Fail;
+            Status = (obj != null) ? AssetObjectStatus.LoadDone : AssetObjectStatus.Error;
             Object = obj;
         }
 

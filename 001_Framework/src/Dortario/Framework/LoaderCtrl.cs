@@ -260,6 +260,21 @@ namespace Dortario.Framework {
             return InnerLoad<T>(path);
         }
 
+        private T InnerLoad<T>(string path) where T : UObject
+        {
+            if (!m_assetOjbectDic.TryGetValue(path, out var assetObject))
+            {
+                // The first load of a path loads the asset once; later loads share this entry.
+                assetObject = AssetObjectFactory.Get(path);
+                m_assetOjbectDic.Add(path, assetObject);
+                assetObject.LoadStart();
+                assetObject.LoadFinish(AssetComponent.Load<T>(path));
+            }
+            // Every load adds one reference, and each Unload takes one away.
+            assetObject.AddRefCount();
+            return assetObject.Object as T;
+        }
+
         private void InitSpriteAtlasLoadCallback()
         {
             SpriteAtlasManager.atlasRequested += RequestAtlas;

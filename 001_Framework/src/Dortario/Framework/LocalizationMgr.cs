@@ -27,7 +27,8 @@ namespace Dortario.Framework
         /// Default is set apart at 999 so that new languages can be added without changing its
         /// value.
         /// </summary>
-        Default = 999
+        Default = 999,
+        FromBackEnd,
     }
 
     public partial class Localization

@@ -14,15 +14,6 @@ namespace Dortario.Framework
     }
 
     /// <summary>
-    /// 时间类型枚举
-    /// </summary>
-    public enum TimeDefineType
-    {
-        Default,
-        UnScaled,
-    }
-
-    /// <summary>
     /// 更新时间速率的定义
     /// </summary>
     public struct TimeRateConfig

@@ -7,6 +7,11 @@ namespace Dortario.Framework
     public partial class TimerCtrl
     {
         /// <summary>
+        /// Timer group (time rate) for AddTimer: game time, scaled by Time.timeScale.
+        /// </summary>
+        public const string TG_Default = BaseTimeRateType.Default;
+
+        /// <summary>
         /// Forwards to TimerMgr. The returned ID is what Kill takes.
         /// </summary>
         public long Add(long time, TimerCallBack action, TimeDefineType timeDefType, bool repeat,
@@ -18,6 +23,17 @@ namespace Dortario.Framework
         public void Kill(long timerID)
         {
             TimerMgr.Instance.KillTimer(timerID);
+        }
+
+        /// <summary>
+        /// Completes after the given milliseconds of game time. The timer survives scene loads, so
+        /// the wait always ends.
+        /// </summary>
+        public ETTask WaitAsync(float milliseconds)
+        {
+            ETTask task = ETTask.Create(true);
+            Delay(milliseconds / 1000f, task.SetResult, false);
+            return task;
         }
     }
 }

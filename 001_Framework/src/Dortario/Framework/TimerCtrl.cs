@@ -10,7 +10,7 @@ namespace Dortario.Framework
     /// Owns every timer in the game; Update and LateUpdate each advance only the timers of their
     /// own update type, then recycle finished timers in the same frame.
     /// </summary>
-    public class TimerCtrl : BaseCtrl
+    public partial class TimerCtrl : BaseCtrl
     {
         //存储这个管理器中的所有计时器
         public GameFrameworkLinkedList<TimerEvent> m_timers = new GameFrameworkLinkedList<TimerEvent>();

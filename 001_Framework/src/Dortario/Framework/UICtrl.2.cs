@@ -72,7 +72,7 @@ namespace Dortario.Framework
         /// <summary>
         /// 关闭一个已经实例化的窗口
         /// </summary>
-        public void CloseWindow(UIWindow window)
+        private void CloseGroupWindow(UIWindow window)
         {
             // Windows that are already hidden are ignored, so closing twice does nothing.
             if (window.IsOpening == false)
@@ -130,7 +130,7 @@ namespace Dortario.Framework
             {
                 // Closes the newest instance with this name.
                 UIWindow window = list.Last.Value;
-                CloseWindow(window);
+                CloseGroupWindow(window);
             }     
             await ETTask.CompletedTask;
         }

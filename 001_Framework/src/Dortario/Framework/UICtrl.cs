@@ -5,13 +5,14 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using ET;
 using System.Reflection;
+using System.Linq;
 
 namespace Dortario.Framework
 {
     /// <summary>
     /// UI管理器
     /// </summary>
-    public class UICtrl : BaseCtrl
+    public partial class UICtrl : BaseCtrl
     {
         private const string AUTO_RELEASE_KEY = "UICtrl.AutoRealse";
         private const string CLICK_BACK_KEY = "UICtrl.ClickBackKey";

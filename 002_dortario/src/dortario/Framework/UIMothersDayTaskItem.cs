@@ -49,7 +49,7 @@ namespace Dortario.Framework
         {
             TaskProgressData progress = currentConfig.GetProgress(Dortario.PB.TaskSystemEnum.MothersDayTask);
             ui.Filler.transform.SetLocalScaleX(progress.Percent());
-            ui.ProgressText.SetText(progress.isComplete ? GameEntity.LanguageCtrl.GetById("Common_46", Language.EN) : $"{progress.curValue}/{progress.targetValue}");
+            ui.ProgressText.SetText(progress.isComplete ? GameEntity.LanguageCtrl.GetById("Common_46", Language.English) : $"{progress.curValue}/{progress.targetValue}");
         }
 
         private void RefreshButtonState()

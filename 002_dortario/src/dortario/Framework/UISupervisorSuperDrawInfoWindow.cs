@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Dortario.PB;
 namespace Dortario.Framework
 {
-    [UIWindowConfigBinding(eUIWindow.UISupervisorSuperDrawInfoWindow)]
+    [UIWindowConfigBinding((int)UIWindowEnum.UISupervisorSuperDrawInfoWindow)]
     public class UISupervisorSuperDrawInfoWindow : UIWindow
     {
         #region Param

@@ -5,7 +5,7 @@ using System;
 
 namespace Dortario.Framework
 {
-    [UIWindowConfigBinding(eUIWindow.UITacticalAwardWindow)]
+    [UIWindowConfigBinding((int)UIWindowEnum.UITacticalAwardWindow)]
     public class UITacticalAwardWindow : UIWindow
     {
         [UIViewBinding]

@@ -5,7 +5,7 @@ using Dortario.PB;
 
 namespace Dortario.Framework
 {
-    [UIWindowConfigBinding(eUIWindow.UITacticalBoxAdLevelInfoWindow)]
+    [UIWindowConfigBinding((int)UIWindowEnum.UITacticalBoxAdLevelInfoWindow)]
 
     /// <summary>
     /// 战术盒子广告等级界面

@@ -7,7 +7,7 @@ using Dortario.PB;
 
 namespace Dortario.Framework
 {
-    [UIWindowConfigBinding(eUIWindow.UITacticalBoxGalleryWindow)]
+    [UIWindowConfigBinding((int)UIWindowEnum.UITacticalBoxGalleryWindow)]
 
     /// <summary>
     /// 战术盒子图鉴界面

@@ -116,6 +116,153 @@ public sealed partial class BattleAFKIncomeData : pb::IMessage<BattleAFKIncomeDa
     }
   }
 
+
+  private static readonly pb::MessageParser<BattleAFKIncomeData> _parser = new pb::MessageParser<BattleAFKIncomeData>(() => new BattleAFKIncomeData());
+  public static pb::MessageParser<BattleAFKIncomeData> Parser { get { return _parser; } }
+
+  public static pbr::MessageDescriptor Descriptor {
+    get { return global::Dortario.PB.BattleAFKIncomeDataReflection.Descriptor.MessageTypes[0]; }
+  }
+
+  pbr::MessageDescriptor pb::IMessage.Descriptor {
+    get { return Descriptor; }
+  }
+
+  public BattleAFKIncomeData() {
+  }
+
+  public BattleAFKIncomeData(BattleAFKIncomeData other) : this() {
+    curIncomeTime_ = other.curIncomeTime_;
+    blueprints_ = other.blueprints_.Clone();
+    props_ = other.props_.Clone();
+    todayUseDiamondCount_ = other.todayUseDiamondCount_;
+    _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+  }
+
+  public BattleAFKIncomeData Clone() {
+    return new BattleAFKIncomeData(this);
+  }
+
+  public override bool Equals(object other) {
+    return Equals(other as BattleAFKIncomeData);
+  }
+
+  public bool Equals(BattleAFKIncomeData other) {
+    if (ReferenceEquals(other, null)) {
+      return false;
+    }
+    if (ReferenceEquals(other, this)) {
+      return true;
+    }
+    if (CurIncomeTime != other.CurIncomeTime) return false;
+    if(!blueprints_.Equals(other.blueprints_)) return false;
+    if (!Props.Equals(other.Props)) return false;
+    if (TodayUseDiamondCount != other.TodayUseDiamondCount) return false;
+    return Equals(_unknownFields, other._unknownFields);
+  }
+
+  public override int GetHashCode() {
+    int hash = 1;
+    if (CurIncomeTime != 0) hash ^= CurIncomeTime.GetHashCode();
+    hash ^= blueprints_.GetHashCode();
+    hash ^= Props.GetHashCode();
+    if (TodayUseDiamondCount != 0) hash ^= TodayUseDiamondCount.GetHashCode();
+    if (_unknownFields != null) {
+      hash ^= _unknownFields.GetHashCode();
+    }
+    return hash;
+  }
+
+  public override string ToString() {
+    return pb::JsonFormatter.ToDiagnosticString(this);
+  }
+
+  public void WriteTo(pb::CodedOutputStream output) {
+    output.WriteRawMessage(this);
+  }
+
+  void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+    if (CurIncomeTime != 0) {
+      output.WriteRawTag(8);
+      output.WriteInt32(CurIncomeTime);
+    }
+    blueprints_.WriteTo(ref output, _repeated_blueprints_codec);
+    props_.WriteTo(ref output, _map_props_codec);
+    if (TodayUseDiamondCount != 0) {
+      output.WriteRawTag(32);
+      output.WriteInt32(TodayUseDiamondCount);
+    }
+    if (_unknownFields != null) {
+      _unknownFields.WriteTo(ref output);
+    }
+  }
+
+  public int CalculateSize() {
+    int size = 0;
+    if (CurIncomeTime != 0) {
+      size += 1 + pb::CodedOutputStream.ComputeInt32Size(CurIncomeTime);
+    }
+    size += blueprints_.CalculateSize(_repeated_blueprints_codec);
+    size += props_.CalculateSize(_map_props_codec);
+    if (TodayUseDiamondCount != 0) {
+      size += 1 + pb::CodedOutputStream.ComputeInt32Size(TodayUseDiamondCount);
+    }
+    if (_unknownFields != null) {
+      size += _unknownFields.CalculateSize();
+    }
+    return size;
+  }
+
+  public void MergeFrom(BattleAFKIncomeData other) {
+    if (other == null) {
+      return;
+    }
+    if (other.CurIncomeTime != 0) {
+      CurIncomeTime = other.CurIncomeTime;
+    }
+    blueprints_.Add(other.blueprints_);
+    props_.MergeFrom(other.props_);
+    if (other.TodayUseDiamondCount != 0) {
+      TodayUseDiamondCount = other.TodayUseDiamondCount;
+    }
+    _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+  }
+
+  public void MergeFrom(pb::CodedInputStream input) {
+    input.ReadRawMessage(this);
+  }
+
+  void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+    uint tag;
+    while ((tag = input.ReadTag()) != 0) {
+    if ((tag & 7) == 4) {
+      // Abort on any end group tag.
+      return;
+    }
+    switch(tag) {
+        default:
+          _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+          break;
+        case 8: {
+          CurIncomeTime = input.ReadInt32();
+          break;
+        }
+        case 18: {
+          blueprints_.AddEntriesFrom(ref input, _repeated_blueprints_codec);
+          break;
+        }
+        case 26: {
+          props_.AddEntriesFrom(ref input, _map_props_codec);
+          break;
+        }
+        case 32: {
+          TodayUseDiamondCount = input.ReadInt32();
+          break;
+        }
+      }
+    }
+  }
+
 }
 
 #endregion

@@ -116,6 +116,208 @@ public sealed partial class BattleData : pb::IMessage<BattleData>
     }
   }
 
+
+  private static readonly pb::MessageParser<BattleData> _parser = new pb::MessageParser<BattleData>(() => new BattleData());
+  public static pb::MessageParser<BattleData> Parser { get { return _parser; } }
+
+  public static pbr::MessageDescriptor Descriptor {
+    get { return global::Dortario.PB.BattleDataReflection.Descriptor.MessageTypes[0]; }
+  }
+
+  pbr::MessageDescriptor pb::IMessage.Descriptor {
+    get { return Descriptor; }
+  }
+
+  public BattleData() {
+  }
+
+  public BattleData(BattleData other) : this() {
+    defeatedBossIds_ = other.defeatedBossIds_ != null ? other.defeatedBossIds_.Clone() : null;
+    challengingChapterIdAndLv_ = other.challengingChapterIdAndLv_ != null ? other.challengingChapterIdAndLv_.Clone() : null;
+    lastChallengeChapterIdAndLv_ = other.lastChallengeChapterIdAndLv_ != null ? other.lastChallengeChapterIdAndLv_.Clone() : null;
+    lastBattleTime_ = other.lastBattleTime_ != null ? other.lastBattleTime_.Clone() : null;
+    isChapterChallengeChestNotReceive_ = other.isChapterChallengeChestNotReceive_;
+    _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+  }
+
+  public BattleData Clone() {
+    return new BattleData(this);
+  }
+
+  public override bool Equals(object other) {
+    return Equals(other as BattleData);
+  }
+
+  public bool Equals(BattleData other) {
+    if (ReferenceEquals(other, null)) {
+      return false;
+    }
+    if (ReferenceEquals(other, this)) {
+      return true;
+    }
+    if (!object.Equals(DefeatedBossIds, other.DefeatedBossIds)) return false;
+    if (!object.Equals(ChallengingChapterIdAndLv, other.ChallengingChapterIdAndLv)) return false;
+    if (!object.Equals(LastChallengeChapterIdAndLv, other.LastChallengeChapterIdAndLv)) return false;
+    if (!object.Equals(LastBattleTime, other.LastBattleTime)) return false;
+    if (IsChapterChallengeChestNotReceive != other.IsChapterChallengeChestNotReceive) return false;
+    return Equals(_unknownFields, other._unknownFields);
+  }
+
+  public override int GetHashCode() {
+    int hash = 1;
+    if (defeatedBossIds_ != null) hash ^= DefeatedBossIds.GetHashCode();
+    if (challengingChapterIdAndLv_ != null) hash ^= ChallengingChapterIdAndLv.GetHashCode();
+    if (lastChallengeChapterIdAndLv_ != null) hash ^= LastChallengeChapterIdAndLv.GetHashCode();
+    if (lastBattleTime_ != null) hash ^= LastBattleTime.GetHashCode();
+    if (IsChapterChallengeChestNotReceive != false) hash ^= IsChapterChallengeChestNotReceive.GetHashCode();
+    if (_unknownFields != null) {
+      hash ^= _unknownFields.GetHashCode();
+    }
+    return hash;
+  }
+
+  public override string ToString() {
+    return pb::JsonFormatter.ToDiagnosticString(this);
+  }
+
+  public void WriteTo(pb::CodedOutputStream output) {
+    output.WriteRawMessage(this);
+  }
+
+  void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+    if (defeatedBossIds_ != null) {
+      output.WriteRawTag(10);
+      output.WriteMessage(DefeatedBossIds);
+    }
+    if (challengingChapterIdAndLv_ != null) {
+      output.WriteRawTag(18);
+      output.WriteMessage(ChallengingChapterIdAndLv);
+    }
+    if (lastChallengeChapterIdAndLv_ != null) {
+      output.WriteRawTag(26);
+      output.WriteMessage(LastChallengeChapterIdAndLv);
+    }
+    if (lastBattleTime_ != null) {
+      output.WriteRawTag(34);
+      output.WriteMessage(LastBattleTime);
+    }
+    if (IsChapterChallengeChestNotReceive != false) {
+      output.WriteRawTag(40);
+      output.WriteBool(IsChapterChallengeChestNotReceive);
+    }
+    if (_unknownFields != null) {
+      _unknownFields.WriteTo(ref output);
+    }
+  }
+
+  public int CalculateSize() {
+    int size = 0;
+    if (defeatedBossIds_ != null) {
+      size += 1 + pb::CodedOutputStream.ComputeMessageSize(DefeatedBossIds);
+    }
+    if (challengingChapterIdAndLv_ != null) {
+      size += 1 + pb::CodedOutputStream.ComputeMessageSize(ChallengingChapterIdAndLv);
+    }
+    if (lastChallengeChapterIdAndLv_ != null) {
+      size += 1 + pb::CodedOutputStream.ComputeMessageSize(LastChallengeChapterIdAndLv);
+    }
+    if (lastBattleTime_ != null) {
+      size += 1 + pb::CodedOutputStream.ComputeMessageSize(LastBattleTime);
+    }
+    if (IsChapterChallengeChestNotReceive != false) {
+      size += 1 + 1;
+    }
+    if (_unknownFields != null) {
+      size += _unknownFields.CalculateSize();
+    }
+    return size;
+  }
+
+  public void MergeFrom(BattleData other) {
+    if (other == null) {
+      return;
+    }
+    if (other.defeatedBossIds_ != null) {
+      if (defeatedBossIds_ == null) {
+        DefeatedBossIds = new global::Dortario.PB.HashSetInt();
+      }
+      DefeatedBossIds.MergeFrom(other.DefeatedBossIds);
+    }
+    if (other.challengingChapterIdAndLv_ != null) {
+      if (challengingChapterIdAndLv_ == null) {
+        ChallengingChapterIdAndLv = new global::Dortario.PB.IntIntPair();
+      }
+      ChallengingChapterIdAndLv.MergeFrom(other.ChallengingChapterIdAndLv);
+    }
+    if (other.lastChallengeChapterIdAndLv_ != null) {
+      if (lastChallengeChapterIdAndLv_ == null) {
+        LastChallengeChapterIdAndLv = new global::Dortario.PB.IntIntPair();
+      }
+      LastChallengeChapterIdAndLv.MergeFrom(other.LastChallengeChapterIdAndLv);
+    }
+    if (other.lastBattleTime_ != null) {
+      if (lastBattleTime_ == null) {
+        LastBattleTime = new global::Google.Protobuf.WellKnownTypes.Timestamp();
+      }
+      LastBattleTime.MergeFrom(other.LastBattleTime);
+    }
+    if (other.IsChapterChallengeChestNotReceive != false) {
+      IsChapterChallengeChestNotReceive = other.IsChapterChallengeChestNotReceive;
+    }
+    _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+  }
+
+  public void MergeFrom(pb::CodedInputStream input) {
+    input.ReadRawMessage(this);
+  }
+
+  void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+    uint tag;
+    while ((tag = input.ReadTag()) != 0) {
+    if ((tag & 7) == 4) {
+      // Abort on any end group tag.
+      return;
+    }
+    switch(tag) {
+        default:
+          _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+          break;
+        case 10: {
+          if (defeatedBossIds_ == null) {
+            DefeatedBossIds = new global::Dortario.PB.HashSetInt();
+          }
+          input.ReadMessage(DefeatedBossIds);
+          break;
+        }
+        case 18: {
+          if (challengingChapterIdAndLv_ == null) {
+            ChallengingChapterIdAndLv = new global::Dortario.PB.IntIntPair();
+          }
+          input.ReadMessage(ChallengingChapterIdAndLv);
+          break;
+        }
+        case 26: {
+          if (lastChallengeChapterIdAndLv_ == null) {
+            LastChallengeChapterIdAndLv = new global::Dortario.PB.IntIntPair();
+          }
+          input.ReadMessage(LastChallengeChapterIdAndLv);
+          break;
+        }
+        case 34: {
+          if (lastBattleTime_ == null) {
+            LastBattleTime = new global::Google.Protobuf.WellKnownTypes.Timestamp();
+          }
+          input.ReadMessage(LastBattleTime);
+          break;
+        }
+        case 40: {
+          IsChapterChallengeChestNotReceive = input.ReadBool();
+          break;
+        }
+      }
+    }
+  }
+
 }
 
 #endregion

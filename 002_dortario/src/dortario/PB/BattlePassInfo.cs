@@ -136,7 +136,7 @@ namespace Dortario.PB {
 
     /// <summary>Field number for the "status" field.</summary>
     public const int StatusFieldNumber = 6;
-    private global::Dortario.PB.BattlePassStatus status_ = global::Dortario.PB.BattlePassStatus.Default;
+    private global::Dortario.PB.BattlePassStatus status_ = global::Dortario.PB.BattlePassStatus.None;
     /// <summary>
     /// 战令状态
     /// </summary>
@@ -385,7 +385,7 @@ namespace Dortario.PB {
       if (IsHighVIP != false) hash ^= IsHighVIP.GetHashCode();
       if (Level != 0) hash ^= Level.GetHashCode();
       if (MaxLevel != 0) hash ^= MaxLevel.GetHashCode();
-      if (Status != global::Dortario.PB.BattlePassStatus.Default) hash ^= Status.GetHashCode();
+      if (Status != global::Dortario.PB.BattlePassStatus.None) hash ^= Status.GetHashCode();
       if (startTime_ != null) hash ^= StartTime.GetHashCode();
       if (expiredTime_ != null) hash ^= ExpiredTime.GetHashCode();
       if (cdOverTime_ != null) hash ^= CdOverTime.GetHashCode();
@@ -436,7 +436,7 @@ namespace Dortario.PB {
         output.WriteRawTag(40);
         output.WriteInt32(MaxLevel);
       }
-      if (Status != global::Dortario.PB.BattlePassStatus.Default) {
+      if (Status != global::Dortario.PB.BattlePassStatus.None) {
         output.WriteRawTag(48);
         output.WriteEnum((int) Status);
       }
@@ -499,7 +499,7 @@ namespace Dortario.PB {
       if (MaxLevel != 0) {
         size += 1 + pb::CodedOutputStream.ComputeInt32Size(MaxLevel);
       }
-      if (Status != global::Dortario.PB.BattlePassStatus.Default) {
+      if (Status != global::Dortario.PB.BattlePassStatus.None) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Status);
       }
       if (startTime_ != null) {
@@ -555,7 +555,7 @@ namespace Dortario.PB {
       if (other.MaxLevel != 0) {
         MaxLevel = other.MaxLevel;
       }
-      if (other.Status != global::Dortario.PB.BattlePassStatus.Default) {
+      if (other.Status != global::Dortario.PB.BattlePassStatus.None) {
         Status = other.Status;
       }
       // Timestamps are merged field by field rather than replaced. A null Timestamp in other

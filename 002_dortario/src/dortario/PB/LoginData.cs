@@ -28,7 +28,7 @@ namespace Dortario.PB {
       byte[] descriptorData = global::System.Convert.FromBase64String(
           string.Concat(
             "ChdhcmNoaXZlL0xvZ2luRGF0YS5wcm90byILCglMb2dpbkRhdGFCEFoELjtw",
-            "YqjRK2ukf8FxQTUhQeDad3IaVa=="));
+            "YqoCB0hsd2QuUEJiBnByb3RvMw=="));
       // No dependencies are listed, and the one message type is registered with its parser. Its
       // index, 0, is the one used by LoginData.Descriptor.
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,

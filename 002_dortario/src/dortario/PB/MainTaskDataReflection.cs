@@ -30,7 +30,7 @@ namespace Dortario.PB {
             "bWVkUmV3YXJkQm94ZERpY0VudHJ5GkQKFUNvbXBsZXRlZFRhc2tEaWNFbnRy",
             "eRILCgNrZXkYASABKAUSGgoFdmFsdWUYAiABKAsyCy5IYXNoU2V0SW50OgI4",
             "ARo7ChlDbGFpbWVkUmV3YXJkQm94ZERpY0VudHJ5EgsKA2tleRgBIAEoBRIN",
-            "CgV2YWx1ZRgCIAEoBToCOAFCEFoELjtwYqjRK2ukf8FxQTUhQeDad3IaVa=="));
+            "CgV2YWx1ZRgCIAEoBToCOAFCEFoELjtwYqoCB0hsd2QuUEJiBnByb3RvMw=="));
       // The property names are listed in field order and must match the generated MainTaskData
       // properties. The two nulls are the map entry types, which get no classes of their own.
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,

@@ -6,7 +6,7 @@ namespace Dortario.PB {
 #region Messages
 /// <summary>
 /// One customer order on the production line. Fields left at their default (0, false, 0.0 or
-/// OrderType.Climb) are never written, hashed or merged, so a default value and an absent field
+/// OrderType.Normal) are never written, hashed or merged, so a default value and an absent field
 /// look the same.
 /// </summary>
 public sealed class SingleOrderData : pb::IMessage<SingleOrderData> {
@@ -23,10 +23,10 @@ public sealed class SingleOrderData : pb::IMessage<SingleOrderData> {
   private float factor_;
   public const int OrderTypeFieldNumber = 5;
   /// <summary>
-  /// OrderType.Climb is the default here, so every check below treats Climb as "not set". Changing
+  /// OrderType.Normal is the default here, so every check below treats Normal as "not set". Changing
   /// this default changes what gets written and merged.
   /// </summary>
-  private global::Dortario.PB.OrderType orderType_ = global::Dortario.PB.OrderType.Climb;
+  private global::Dortario.PB.OrderType orderType_ = global::Dortario.PB.OrderType.Normal;
   public const int RoleIDFieldNumber = 6;
   private int roleID_;
   public const int SavedRewardNumFieldNumber = 7;
@@ -208,7 +208,7 @@ public sealed class SingleOrderData : pb::IMessage<SingleOrderData> {
     if (ProductGetNum != 0) hash ^= ProductGetNum.GetHashCode();
     if (ProductNeedNum != 0) hash ^= ProductNeedNum.GetHashCode();
     if (Factor != 0F) hash ^= pbc::ProtobufEqualityComparers.BitwiseSingleEqualityComparer.GetHashCode(Factor);
-    if (OrderType != global::Dortario.PB.OrderType.Climb) hash ^= OrderType.GetHashCode();
+    if (OrderType != global::Dortario.PB.OrderType.Normal) hash ^= OrderType.GetHashCode();
     if (RoleID != 0) hash ^= RoleID.GetHashCode();
     if (SavedRewardNum != 0D) hash ^= pbc::ProtobufEqualityComparers.BitwiseDoubleEqualityComparer.GetHashCode(SavedRewardNum);
     if (IsIgnoreLvLimit != false) hash ^= IsIgnoreLvLimit.GetHashCode();
@@ -246,7 +246,7 @@ public sealed class SingleOrderData : pb::IMessage<SingleOrderData> {
       output.WriteRawTag(37);
       output.WriteFloat(Factor);
     }
-    if (OrderType != global::Dortario.PB.OrderType.Climb) {
+    if (OrderType != global::Dortario.PB.OrderType.Normal) {
       output.WriteRawTag(40);
       output.WriteEnum((int) OrderType);
     }
@@ -297,7 +297,7 @@ public sealed class SingleOrderData : pb::IMessage<SingleOrderData> {
       // This is one tag byte plus a fixed 4-byte float.
       size += 1 + 4;
     }
-    if (OrderType != global::Dortario.PB.OrderType.Climb) {
+    if (OrderType != global::Dortario.PB.OrderType.Normal) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) OrderType);
     }
     if (RoleID != 0) {
@@ -343,7 +343,7 @@ public sealed class SingleOrderData : pb::IMessage<SingleOrderData> {
     if (other.Factor != 0F) {
       Factor = other.Factor;
     }
-    if (other.OrderType != global::Dortario.PB.OrderType.Climb) {
+    if (other.OrderType != global::Dortario.PB.OrderType.Normal) {
       OrderType = other.OrderType;
     }
     if (other.RoleID != 0) {

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using UnityEngine;
-using DG.Tweening.Core;
 using UnityEngine.EventSystems;
 
 namespace Dortario.Game

@@ -115,8 +115,8 @@ namespace Dortario.Game
                 
                 // Any result other than PlayerWin plays the lose sound.
                 AutoPlayTag resultTag = result == BattleResult.PlayerWin
-                    ? AutoPlayTag.BattleFightWin
-                    : AutoPlayTag.BattleFightLose;
+                    ? AutoPlayTag.BattleWin
+                    : AutoPlayTag.BattleLose;
                 
                 GameEntity.AudioCtrl.Play2DAudioByTag(resultTag);
 

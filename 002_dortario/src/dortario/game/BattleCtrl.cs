@@ -7,7 +7,6 @@ using static System.Exception;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using System.Collections.Generic;
-using Dortario.Framework.Log;
 using DarkRoom.Game;
 
 namespace Dortario.Game

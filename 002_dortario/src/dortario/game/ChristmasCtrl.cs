@@ -36,7 +36,7 @@ namespace Dortario.Game
                 {
                     m_state = value;
                     onActivityStateChange();
-                    GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_ActivityStateChange);
+                    GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_ActivityStateChange);
                 }
             }
         }
@@ -188,7 +188,7 @@ namespace Dortario.Game
                 }
                 else
                 {
-                    GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_CountdownChange);
+                    GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_CountdownChange);
                 }
             });
         }
@@ -289,7 +289,7 @@ namespace Dortario.Game
 
             GameEntity.DataCtrl.Christmas.SetActivityEndRewardMap(null);
             clearData();
-            GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_AcitivityEndRewardGet);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_AcitivityEndRewardGet);
         }
 
         #region 活动-购买礼包
@@ -302,7 +302,7 @@ namespace Dortario.Game
             // The buy count is recorded locally when this runs, right after the confirm popup is
             // shown.
             GameEntity.DataCtrl.Christmas.AddGiftBuyCount(christmasPack.Id);
-            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventHelper.Christmas_BuyPackSuccess, storeProduct.ToString()));
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Christmas_BuyPackSuccess, storeProduct.ToString()));
         }
         #endregion
 
@@ -366,7 +366,7 @@ namespace Dortario.Game
             }
 
             dataTreeInvite.AddInviteNewRewardGet(_rewardId);
-            GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_TreeInviteNewRewardGet);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_TreeInviteNewRewardGet);
         }
 
         // 领取新玩家邀请的奖励
@@ -387,7 +387,7 @@ namespace Dortario.Game
             GameEntity.DataCtrl.Christmas.AddInviteCodeRewardGet(cacheUserRedeemCodeInfo.TodayRedeemCode, cacheUserRedeemCodeInfo.TodayWaitAwardCount);
             GameEntity.DataCtrl.Christmas.AddInviteCodeRewardGet(cacheUserRedeemCodeInfo.YesterdayRedeemCode, cacheUserRedeemCodeInfo.YesterdayWaitAwardCount);
             cacheUserRedeemCodeInfo.ClearWaitAwardCount();
-            GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_TreeInviteAwardGet);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_TreeInviteAwardGet);
         }
 
         /// <summary>
@@ -489,7 +489,7 @@ namespace Dortario.Game
                         YesterdayWaitAwardCount = yesterdayWaitAwardCount
                     };
 
-                    GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_TreeInviteInfoUpdate);
+                    GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_TreeInviteInfoUpdate);
                 }
                 else
                 {
@@ -557,7 +557,7 @@ namespace Dortario.Game
         {
             // 最高等级时，经验值也会继续增加
             GameEntity.DataCtrl.Christmas.AddExp(addExp);
-            GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_PassExp_Change);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_PassExp_Change);
             CheckPassLevelChange();
         }
 
@@ -591,7 +591,7 @@ namespace Dortario.Game
             if (addLvCount > 0)
             {
                 dataChristmas.AddCurrentLevel(addLvCount);
-                GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_PassLevel_Change);
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_PassLevel_Change);
             }
         }
 
@@ -609,7 +609,7 @@ namespace Dortario.Game
             var rewardItem = BaseRewardItem.CreateByRewardId(cfg.NormalReward, cfg.NormalRewardNums);
             rewardItem.RewardGet(true, 1, startPos);
             christmas.AddInNormalRewardSet(level);
-            GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_GetPassReward);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_GetPassReward);
             GameEntity.EventTrackCtrl.Event_skin_get(ETGetSkinMethod.christmaspass, rewardItem);
         }
 
@@ -665,7 +665,7 @@ namespace Dortario.Game
             }
 
             christmas.AddInVipRewardSet(level);
-            GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_GetPassReward);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_GetPassReward);
             GameEntity.EventTrackCtrl.Event_skin_get(ETGetSkinMethod.christmaspass, rewardItem);
         }
 
@@ -772,7 +772,7 @@ namespace Dortario.Game
             if (GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Diamond, needDiamond))
             {
                 AddPassExp(needExp);
-                GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_Buy_PassExp);
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_Buy_PassExp);
                 return true;
             }
 
@@ -853,7 +853,7 @@ namespace Dortario.Game
             // VIP is set before the confirm popup; leftover VIP rewards for levels already reached
             // remain claimable.
             GameEntity.DataCtrl.Christmas.IsVip = true;
-            GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_BuyPassVip);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_BuyPassVip);
             GameEntity.Store.PopCommonConfirmWindow(true, StoreProductEnum.ws_christmas_pass, null);
         }
 
@@ -955,7 +955,7 @@ namespace Dortario.Game
 
                 if (hasTask)
                 {
-                    GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_PassTask_Update);
+                    GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_PassTask_Update);
                 }
             }
             catch (Exception e)
@@ -978,7 +978,7 @@ namespace Dortario.Game
             }
 
             christmas.AddInTaskRewardSet(taskId);
-            GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_PassTask_GetReward);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_PassTask_GetReward);
 
             // Task exp is added after the claim is recorded, so a level-up event sees the task
             // already claimed.
@@ -1028,7 +1028,7 @@ namespace Dortario.Game
             }
 
             GameEntity.UICtrl.OpenWindow<UICommonRewardWindow>((win) => { win.InitView(rewardItems); });
-            GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_BoxClaimed);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_BoxClaimed);
         }
 
         private List<UserInfo> otherUserDetailList = new List<UserInfo>();
@@ -1078,7 +1078,7 @@ namespace Dortario.Game
             }
 
             GameEntity.DataCtrl.Christmas.AddPersonalCandies(_addNum);
-            GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_TreePersonalCandiesChanged);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_TreePersonalCandiesChanged);
 
             //触发服务器进度改变
             AddServerCandies(_addNum);
@@ -1118,7 +1118,7 @@ namespace Dortario.Game
             var rewardItem = BaseRewardItem.CreateByRewardId(cfg.RewardId, cfg.RewardNum);
             rewardItem.RewardGet(true, 1, _startPos);
             dataTreeChange.AddPersonalRewardGet(lv);
-            GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_TreePersonalRewardGet);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_TreePersonalRewardGet);
         }
 
         /// <summary>
@@ -1209,7 +1209,7 @@ namespace Dortario.Game
         {
             if (_addNum <= 0) { return; }
             GameEntity.DataCtrl.Christmas.AddServerCandiesNum(_addNum);
-            GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_TreeServerCandiesChanged);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_TreeServerCandiesChanged);
         }
 
         public void AddServerCandiesToTarget(double _targetNum)
@@ -1252,7 +1252,7 @@ namespace Dortario.Game
             var rewardItem = BaseRewardItem.CreateByRewardId(cfg.RewardId, cfg.RewardNum);
             rewardItem.RewardGet(true, 1, _startPos);
             dataTreeChange.AddServerRewardGet(_rewardId);
-            GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_TreeServerRewardGet);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_TreeServerRewardGet);
         }
 
         /// <summary>
@@ -1384,7 +1384,7 @@ namespace Dortario.Game
             }
 
             GameEntity.UICtrl.OpenWindow<UICommonRewardWindow>((win) => { win.InitView(rewardItems); });
-            GameEntity.EventCtrl.TriggerEvent(GameEventHelper.Christmas_TreeLeftAwardGet);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_TreeLeftAwardGet);
         }
         #endregion
     }

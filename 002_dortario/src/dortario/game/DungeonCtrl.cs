@@ -77,7 +77,7 @@ namespace Dortario.Game
             }
             
             GameEntity.DataCtrl.Dungeon.SetDungeon1Lv(newLv);
-            GameEntity.EventCtrl.TriggerEvent(EventKey.Dungeon_Dungeon1Lv_Change);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Dungeon_Dungeon1Lv_Change);
         }
         
         public void SetDungeon2Lv(int newLv)
@@ -94,7 +94,7 @@ namespace Dortario.Game
             // above the cap saves the cap.
             newLv = Mathf.Clamp(newLv, 0, maxLv);
             GameEntity.DataCtrl.Dungeon.SetDungeon2Lv(newLv);
-            GameEntity.EventCtrl.TriggerEvent(EventKey.Dungeon_Dungeon2Lv_Change);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Dungeon_Dungeon2Lv_Change);
         }
 
         #endregion
@@ -186,7 +186,7 @@ namespace Dortario.Game
             if (GameEntity.DataCtrl.Dungeon.GetTicketNum(dungeonID) <= 0)
             {
                 string dungeonTicketName = GamePropCfgHelper.GetPropName(DungeonCfgHelper.GetTicketPropID(dungeonID));
-                GameEntity.TipCtrl.Tip(GameEntity.LanguageCtrl.GetById(Language.Tips_1, dungeonTicketName));
+                GameEntity.TipCtrl.Tip(GameEntity.LanguageCtrl.GetById(GameDataKey.Tips_1, dungeonTicketName));
                 return;
             }
             
@@ -247,7 +247,7 @@ namespace Dortario.Game
                 }
                 
                 // 触发通关难度更新事件
-                GameEntity.EventCtrl.TriggerEvent((BaseEventArgs)EventArgsPool.Args1(EventKey.OnDungeonDataChanged, dungeon1Id));
+                GameEntity.EventCtrl.TriggerEvent((BaseEventArgs)EventArgsPool.Args1(GameEventDefines.OnDungeonDataChanged, dungeon1Id));
             }
 
             // 记录奖励领取记录（扫荡/通关区分）
@@ -330,7 +330,7 @@ namespace Dortario.Game
                 GameEntity.DataCtrl.Dungeon.SetReceivedReward(dungeon2Id, challengeLv, true);
 
                 // 抛出新记录事件，用于红点刷新等事情
-                GameEntity.EventCtrl.TriggerEvent((BaseEventArgs)EventArgsPool.Args1(EventKey.OnDungeonDataChanged, dungeon2Id));
+                GameEntity.EventCtrl.TriggerEvent((BaseEventArgs)EventArgsPool.Args1(GameEventDefines.OnDungeonDataChanged, dungeon2Id));
                 
                 // 领取弹窗对应奖励
                 (rewardIds, rewardNums) = DungeonCfgHelper.GetDungeon2RewardByLv(challengeLv);

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using ET;
 using Dortario.Framework;
-using Dortario.NetProtocol;
 using Dortario.PB;
 using UnityEngine;
-using EasterState = Dortario.Game.EasterState;
 
 namespace Dortario.Game
 {
@@ -41,7 +39,7 @@ namespace Dortario.Game
                 // OnStateChange runs before the StateChanged event, so listeners see the new timer
                 // and any Close-time reward gathering and data wipe.
                 OnStateChange();
-                GameEntity.EventCtrl.TriggerEvent(EventEnum.Easter_StateChanged);
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Easter_StateChanged);
             }
         }
 
@@ -156,7 +154,7 @@ namespace Dortario.Game
                     return;
                 }
 
-                GameEntity.EventCtrl.TriggerEvent(EventEnum.Easter_CountDownChanged);
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Easter_CountDownChanged);
             });
         }
 
@@ -223,7 +221,7 @@ namespace Dortario.Game
 
             GameEntity.UICtrl.OpenWindow<UICommonRewardWindow>(
                 (win => { win.InitView(rewardItemList.ToArray()); }));
-            GameEntity.EventCtrl.TriggerEvent(EventEnum.Easter_TotalRewardChanged);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Easter_TotalRewardChanged);
         }
 
         #endregion
@@ -331,7 +329,7 @@ namespace Dortario.Game
             GameEntity.Store.PopCommonConfirmWindow(false, payTag,
                 BaseRewardItem.CreateByRewardIds(packConfig.RewardIds, packConfig.RewardNums).ToList());
 
-            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventEnum.Easter_BuyPackSuccess, payTag.ToString()));
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Easter_BuyPackSuccess, payTag.ToString()));
         }
 
         #endregion
@@ -368,7 +366,7 @@ namespace Dortario.Game
             // The level is kept within 1 and the configured max pass level.
             dataService.CurrentLevel =
                 Mathf.Clamp(dataService.CurrentLevel + addLevel, 1, EasterConfigHelper.GetPassMaxLevel());
-            GameEntity.EventCtrl.TriggerEvent(EventEnum.Easter_PassLevelChanged);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Easter_PassLevelChanged);
         }
 
         //添加通行证经验
@@ -385,7 +383,7 @@ namespace Dortario.Game
             dataService.AllExp =
                 Mathf.Clamp(dataService.AllExp + addExp, 0, EasterConfigHelper.GetPassMaxExp());
 
-            GameEntity.EventCtrl.TriggerEvent(EventEnum.Easter_PassExpChanged);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Easter_PassExpChanged);
 
             //如果此时为通行证最高等级，则不需要再添加等级
             if (dataService.CurrentLevel == EasterConfigHelper.GetPassMaxLevel())
@@ -506,7 +504,7 @@ namespace Dortario.Game
             AddClaimedRewardId(level, isPremium);
             //皮肤获取埋点
             GameEntity.EventTrackCtrl.Event_skin_get(ETGetSkinMethod.easterpass, rewardItem);
-            GameEntity.EventCtrl.TriggerEvent(EventEnum.Easter_PassRewardChanged);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Easter_PassRewardChanged);
         }
 
         //尝试购买下一级的通行证经验
@@ -565,7 +563,7 @@ namespace Dortario.Game
             // VIP is set before the confirmation window opens. The pass window gets no reward
             // list.
             dataService.IsVip = true;
-            GameEntity.EventCtrl.TriggerEvent(EventEnum.Easter_PassVipStateChanged);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Easter_PassVipStateChanged);
 
             // 弹出商品购买确认奖励界面
             GameEntity.Store.PopCommonConfirmWindow(true, StoreProductEnum.ws_easter_pass, null);
@@ -666,7 +664,7 @@ namespace Dortario.Game
 
             // The draw count only grows within a season. ClearSpinData resets it.
             dataService.DrawCount += drawTimes;
-            GameEntity.EventCtrl.TriggerEvent(EventEnum.Easter_LotteryDrawCountChanged);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Easter_LotteryDrawCountChanged);
         }
 
         public int GetTotalDrawTimes()
@@ -780,7 +778,7 @@ namespace Dortario.Game
             var exist = configs.Any(config => taskType.ToString() == config.TaskType);
             if (exist)
             {
-                GameEntity.EventCtrl.TriggerEvent(EventEnum.Easter_TaskStateChanged);
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Easter_TaskStateChanged);
             }
         }
 
@@ -809,7 +807,7 @@ namespace Dortario.Game
             // The task's pass exp is added after the task is marked claimed. A non-positive AddExp
             // is only logged by AddAllExp.
             AddAllExp(taskConfig.AddExp);
-            GameEntity.EventCtrl.TriggerEvent(EventEnum.Easter_TaskRewardChanged);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Easter_TaskRewardChanged);
         }
 
         //将通过配置表生成的活动统计任务数据添加到统计任务控制器中

@@ -1,5 +1,4 @@
 using Dortario.Game;
-using Dortario.Game.Camera;
 using Dortario.Framework;
 
 // 每一个新的背包标签页对应一个SetTab事件时的处理

@@ -1,7 +1,6 @@
 using Crosstales;
 using ET;
 using Google.Protobuf.Collections;
-using Dortario.Aot;
 using Dortario.Framework;
 using Dortario.PB;
 using System;
@@ -101,7 +100,7 @@ namespace Dortario.Game
         private void ChangeName(string newName)
         {
             GameEntity.DataCtrl.PlayerData.ChangeName(newName);
-            GameEntity.EventCtrl.TriggerEvent(EventNameConst.Player_Name_Change);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Player_Name_Change);
         }
     }
 
@@ -148,7 +147,7 @@ namespace Dortario.Game
             int avatarId = PlayerCfgHelper.GetRoleAvatarId(roleId);
             UnlockAvatar(avatarId);
 
-            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventNameConst.Player_RoleOwned_Change, roleId));
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Player_Role_Unlock, roleId));
         }
 
         public void ChangeRole(int roleId)
@@ -164,7 +163,7 @@ namespace Dortario.Game
 
             GameEntity.DataCtrl.PlayerData.SetCurrentRoleId(roleId);
 
-            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventNameConst.Player_Role_Change, roleId));
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Player_Role_Change, roleId));
         }
 
         public void UpgradeRole(int roleId)
@@ -179,7 +178,7 @@ namespace Dortario.Game
                 "star", GameEntity.DataCtrl.PlayerData.GetRoleStar(roleId)
             );
 
-            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventNameConst.Player_Role_Upgrade, roleId));
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Player_Role_Upgrade, roleId));
         }
 
         public void SetShowSkin(bool isShowSkin)
@@ -189,7 +188,7 @@ namespace Dortario.Game
 
             GameEntity.DataCtrl.PlayerData.IsShowSkin = isShowSkin;
 
-            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventNameConst.Player_Role_IsShowSkin_Change, isShowSkin));
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Player_Role_IsShowSkin_Change, isShowSkin));
         }
 
         public void GetRoleStarReward(int starPhaseId, Vector3 position)
@@ -203,7 +202,7 @@ namespace Dortario.Game
 
             GameEntity.DataCtrl.PlayerData.GetStarReward(starPhaseId);
 
-            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventNameConst.Player_StarReward_Claimed, starPhaseId));
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Player_StarReward_Claimed, starPhaseId));
         }
     }
 
@@ -224,7 +223,7 @@ namespace Dortario.Game
 
             GameEntity.DataCtrl.PlayerData.UnlockAvatar(avatarId);
 
-            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventNameConst.Player_Avatar_Unlock, avatarId));
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Player_Avatar_Unlock, avatarId));
         }
 
         public void ChangeAvatar(int avatarId)
@@ -234,7 +233,7 @@ namespace Dortario.Game
 
             GameEntity.DataCtrl.PlayerData.SetCurrentAvatarId(avatarId);
 
-            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventNameConst.Player_Avatar_Change, avatarId));
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Player_Avatar_Change, avatarId));
         }
     }
 
@@ -244,7 +243,7 @@ namespace Dortario.Game
         {
             GameEntity.DataCtrl.PlayerData.ActiveRelation(relationId);
 
-            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(EventNameConst.Player_Relation_Active, relationId));
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Player_Relation_Active, relationId));
         }
     }
 
@@ -267,7 +266,7 @@ namespace Dortario.Game
             if (TryUpgradeLv())
                 return;
 
-            GameEntity.EventCtrl.TriggerEvent(EventNameConst.Player_Exp_Change);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Player_Exp_Change);
         }
 
         public bool TryUpgradeLv()
@@ -291,8 +290,8 @@ namespace Dortario.Game
             GameEntity.DataCtrl.PlayerData.SetExp(0);
             GameEntity.DataCtrl.PlayerData.AddLv(lv);
 
-            GameEntity.EventCtrl.TriggerEvent(EventNameConst.Player_Exp_Change);
-            GameEntity.EventCtrl.TriggerEvent(EventNameConst.Player_Lv_Change);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Player_Exp_Change);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Player_Lv_Change);
         }
 
         public void PlayerLevelUpWindowWantShow()
@@ -345,7 +344,7 @@ namespace Dortario.Game
             // can resume after a restart.
             GameEntity.DataCtrl.PlayerData.StartUpgradeRank(GameEntity.DateTime.Now);
 
-            GameEntity.EventCtrl.TriggerEvent(EventNameConst.Player_Rank_UpgradeStart);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Player_Rank_UpgradeStart);
             CheckRankUpgradingTimer();
         }
 
@@ -354,8 +353,8 @@ namespace Dortario.Game
             UpgradeRank();
             GameEntity.DataCtrl.PlayerData.EndUpgradeRank();
 
-            GameEntity.EventCtrl.TriggerEvent(EventNameConst.Player_Rank_UpgradeEnd);
-            GameEntity.EventCtrl.TriggerEvent(EventNameConst.Player_Rank_Change);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Player_Rank_UpgradeEnd);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Player_Rank_Change);
 
             // FinishUpgradeRank runs from the timer tick too, so removing the timer here stops
             // repeated ticks.
@@ -400,7 +399,7 @@ namespace Dortario.Game
                 return;
             }
 
-            GameEntity.EventCtrl.TriggerEvent(EventNameConst.Player_Rank_UpgradeTimerTick);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Player_Rank_UpgradeTimerTick);
         }
 
         public void UpgradeRankSpeedUp(int speedUpSeconds)
@@ -424,7 +423,7 @@ namespace Dortario.Game
 
             GameEntity.DataCtrl.PlayerData.SetRankUpgradeStartTime(newStartTime);
 
-            GameEntity.EventCtrl.TriggerEvent(EventNameConst.Player_Rank_UpgradeTimerTick);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Player_Rank_UpgradeTimerTick);
         }
     }
 
@@ -471,9 +470,9 @@ namespace Dortario.Game
             GameEntity.DataCtrl.PlayerData.SetExp(0);
             
 
-            GameEntity.EventCtrl.TriggerEvent(EventNameConst.Player_Lv_Change);
-            GameEntity.EventCtrl.TriggerEvent(EventNameConst.Player_Rank_Change);
-            GameEntity.EventCtrl.TriggerEvent(EventNameConst.Player_Exp_Change);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Player_Lv_Change);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Player_Rank_Change);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Player_Exp_Change);
         }
     }
 }

@@ -244,7 +244,7 @@ namespace Dortario.Game
 
             roleData.Flag = true;
 
-            GameEntity.EventCtrl.TriggerEvent(EventNameConst.Player_Skin_Flag_Change);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Player_Skin_Flag_Change);
         }
 
         public bool HasNewRole()
@@ -347,7 +347,7 @@ namespace Dortario.Game
 
             avatarData.Flag = true;
 
-            GameEntity.EventCtrl.TriggerEvent(EventNameConst.Player_Avatar_Flag_Change);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Player_Avatar_Flag_Change);
         }
 
         public void SetCurrentAvatarId(int avatarId)
@@ -368,7 +368,7 @@ namespace Dortario.Game
 
         public bool IsIAPHighValueUser()
         {
-            return data.UserIAPValueType == (int)UserIAPValueType.HighValueUser;
+            return data.UserIAPValueType == (int)UserIAPValueType.High;
         }
 
         public UserIAPValueType GetUserIAPValueType()

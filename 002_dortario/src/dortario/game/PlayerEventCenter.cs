@@ -4,14 +4,14 @@ namespace Dortario.Game
 {
     public class PlayerEventCenter : MonoEventBinder
     {
-        [EventBinding(EventNameConst.Player_Lv_Change)]
+        [EventBinding(GameEventDefines.Player_Lv_Change)]
         private void OnPlayerLvChange(BaseEventArgs args)
         {
             BattleCfgHelper.RefreshPlayerBattleInfo();
             GameEntity.Player.PlayerLevelUpWindowWantShow();
         }
 
-        [EventBinding(EventNameConst.Player_Rank_UpgradeEnd)]
+        [EventBinding(GameEventDefines.Player_Rank_UpgradeEnd)]
         private void OnPlayerRankChange(BaseEventArgs args)
         {
             // Every finished rank-up opens this window, and while it is open,
@@ -19,7 +19,7 @@ namespace Dortario.Game
             GameEntity.UICtrl.OpenWindow<UIPlayerRankUpWindow>();
         }
 
-        [EventBinding(EventNameConst.Battle_PlayerInfo_Change)]
+        [EventBinding(GameEventDefines.Battle_PlayerInfo_Change)]
         private void OnPlayerInfoChange(BaseEventArgs args)
         {
             // Only double payloads above zero update the tip value; other argument types are
@@ -33,7 +33,7 @@ namespace Dortario.Game
             }
         }
 
-        [EventBinding(EventNameConst.Event_RolePieceNumChanged)]
+        [EventBinding(GameEventDefines.Event_RolePieceNumChanged)]
         private void OnRolePieceNumChanged(BaseEventArgs args)
         {
             if (args is EventArgsThree<int, bool, double> eventArgsThree)
@@ -52,14 +52,14 @@ namespace Dortario.Game
             }
         }
 
-        [EventBinding(EventNameConst.Player_RoleOwned_Change)]
-        [EventBinding(EventNameConst.Player_Role_Upgrade)]
+        [EventBinding(GameEventDefines.Player_Role_Unlock)]
+        [EventBinding(GameEventDefines.Player_Role_Upgrade)]
         private void OnRoleUnlockAndUpgrade(BaseEventArgs args)
         {
             BattleCfgHelper.RefreshPlayerBattleInfo();
         }
 
-        [EventBinding(EventNameConst.Player_Relation_Active)]
+        [EventBinding(GameEventDefines.Player_Relation_Active)]
         private void OnRelationActive(BaseEventArgs args)
         {
             BattleCfgHelper.RefreshPlayerBattleInfo();

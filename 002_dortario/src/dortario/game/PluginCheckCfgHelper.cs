@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using dortario.cfg;
 using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Dortario.Framework;
-using dortario.aot;
 using Dortario.PB;
 using UnityEngine.UI;
 using UnityEngine;
@@ -9,7 +8,7 @@ using System.Collections.Generic;
 
 namespace dortario.game
 {
-    [UIWindowConfigBinding((int)ResUITypeEnum.UIBossBoxDetailWindow)]
+    [UIWindowConfigBinding((int)UIWindowEnum.UIBossBoxDetailWindow)]
     public class UIBossBoxDetailWindow : UIWindow
     {
         [UIViewBinding]

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Base;
 using ET;
 using Dortario.Framework;
 using Sirenix.Utilities;

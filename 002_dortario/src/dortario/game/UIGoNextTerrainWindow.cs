@@ -8,7 +8,7 @@ using UnityEngine.UI;
 
 namespace Dortario.Game
 {
-    [UIWindowConfigBinding(UIWindowBackMode.HomeUINoLowerwindows)]
+    [UIWindowConfigBinding((int)UIWindowEnum.UIGoNextTerrainWindow)]
     public class UIGoNextTerrainWindow : UIWindow
     {
         [UIViewBinding] private uiUIGoNextTerrainWindow m_UIUI;

@@ -1,5 +1,3 @@
-using Framework;
-using AsyncAwaitUtil;
 using ET;
 using Dortario.Game;
 using Dortario.PB;

@@ -1,5 +1,3 @@
-using Framework;
-using AsyncAwaitUtil;
 using ET;
 using Dortario.Game;
 using Dortario.PB;
@@ -50,7 +48,7 @@ namespace Dortario.Game
                 GameEntity.DataCtrl.PlayerData.HasBindedDiscord = true;
                 // The event makes the group window recompute its settings dot after the flag is
                 // set.
-                GameEntity.EventCtrl.TriggerEvent(EventName.Event_OnSettingStateChange);
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Event_OnSettingStateChange);
                 ui.DiscordBubbleTip.SetActive(false);
             });
         }

@@ -1,5 +1,3 @@
-using Framework;
-using AsyncAwaitUtil;
 using ET;
 using Dortario.Game;
 using Dortario.PB;
@@ -7,11 +5,8 @@ namespace Dortario.Game
 {
     using System;
     using OPS.Obfuscator.Attribute;
-    using Sirenix.OdinInspector;
     using UnityEngine;
     using UnityEngine.UI;
-    using UnityEngine.UI.Extensions;
-    using Framework;
     
     /// <summary>
     /// The window is registered through this enum value, so the binding and the enum entry must
@@ -66,7 +61,7 @@ namespace Dortario.Game
                 GameEntity.UICtrl.OpenWindow<UIAccountWindow>();
             }
             GameEntity.DataCtrl.PlayerData.HasOpenAccountWindow = true;
-            GameEntity.EventCtrl.TriggerEvent(EventName.Event_OnAccountStateChange);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Event_OnAccountStateChange);
         }
 
         private void OnClickMail()
@@ -86,16 +81,16 @@ namespace Dortario.Game
             GameEntity.UICtrl.OpenWindow<UISettingWindow>();
             // The flag is set before the event fires so listeners read the updated state.
             GameEntity.DataCtrl.PlayerData.HasOpenSettingWindow = true;
-            GameEntity.EventCtrl.TriggerEvent(EventName.Event_OnSettingStateChange);
+            GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Event_OnSettingStateChange);
         }
         
         /// <summary>
         /// All three events share one handler because it refreshes every dot at once; it must match
         /// RefreshRed.
         /// </summary>
-        [EventBinding(EventName.Event_OnEmailStateChange)]
-        [EventBinding(EventName.Event_OnAccountStateChange)]
-        [EventBinding(EventName.Event_OnSettingStateChange)]
+        [EventBinding(GameEventDefines.Event_OnEmailStateChange)]
+        [EventBinding(GameEventDefines.Event_OnAccountStateChange)]
+        [EventBinding(GameEventDefines.Event_OnSettingStateChange)]
         void OnEmailStateChange(BaseEventArgs args)
         {
             ui.mailRed.SetActive(GameEntity.Email.IsNeedShowRed);

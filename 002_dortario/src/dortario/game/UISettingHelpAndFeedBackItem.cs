@@ -1,15 +1,11 @@
-using Framework;
-using AsyncAwaitUtil;
 using ET;
 using Dortario.Game;
 using Dortario.PB;
 namespace Dortario.Game
 {
     using OPS.Obfuscator.Attribute;
-    using Sirenix.OdinInspector;
     using UnityEngine;
     using UnityEngine.UI;
-    using UnityEngine.UI.Extensions;
     
     /// <summary>
     /// Community page link with the same one-time 10-diamond reward as the Discord item, tracked by
@@ -51,7 +47,7 @@ namespace Dortario.Game
                 //领取了绑定3方奖励以后
                 GameEntity.DataCtrl.PlayerData.HasBindedFacebook = true;
                 // Setting the flag before the event lets the settings dot clear.
-                GameEntity.EventCtrl.TriggerEvent(EventName.Event_OnSettingStateChange);
+                GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Event_OnSettingStateChange);
                 ui.FacebookBubbleTip.SetActive(false);
             });
         }

@@ -1,9 +1,6 @@
-using Framework;
-using AsyncAwaitUtil;
 using ET;
 using Dortario.Game;
 using Dortario.PB;
-using Dortario.Aot;
 namespace Dortario.Game
 {
     using UnityEngine;
@@ -103,7 +100,7 @@ namespace Dortario.Game
         /// <summary>
         /// Rebuilt on language change because the prefix strings are localized.
         /// </summary>
-        [EventBinding(EventName.Event_Change_Language)]
+        [EventBinding(GameEventDefines.Event_Change_Language)]
         void OnLanguageChange(BaseEventArgs args)
         {
             RefreshVersionInfo().Coroutine();
@@ -160,7 +157,7 @@ namespace Dortario.Game
         /// window exists.
         /// </summary>
         [SystemStatusEventBinding(SystemIDEnum.RedeemCode)]
-        [EventBinding(EventName.Event_RedeemSwitchChange)]
+        [EventBinding(GameEventDefines.Event_RedeemSwitchChange)]
         void OnSystemUnlock(BaseEventArgs args)
         {
             RefreshLayout4CDKBtn();

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using UISevenDayPointsRewardItem = Dortario.Game.UI.UISevenDayPointsRewardItem;
+using static GameEventDefines;
 
 namespace Dortario.Game
 {

@@ -4,12 +4,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using static GameEventDefines;
 using Sequence = DG.Tweening.Sequence;
 
 namespace Dortario.Game
 {
     // Prefab_UI
-    [UIWindowConfigBinding(WindowID.WindowID_SevenDay)]
+    [UIWindowConfigBinding((int)UIWindowEnum.WindowID_SevenDay)]
     public sealed class UISevenDayWindow : UIWindow
     {
         [UIViewBinding]

@@ -1,6 +1,5 @@
 using ET;
 using System;
-using ZalsaRex.Pay;
 using Dortario.PB;
 using System.Collections.Generic;
 using UnityEngine;
@@ -9,7 +8,7 @@ using UnityEngine.UI;
 namespace Dortario.Game
 {
     // Prefab_UI
-    [UIWindowConfigBinding(WindowID.WindowID_SholveUpgradePushPack)]
+    [UIWindowConfigBinding((int)UIWindowEnum.WindowID_SholveUpgradePushPack)]
     public sealed class UISholveUpgradePushPackWindow : UIWindow
     {
         [UIViewBinding]
@@ -74,7 +73,7 @@ namespace Dortario.Game
             List<EquipQuality> qualitys = new List<EquipQuality>();
             foreach (EquipQuality child in values)
             {
-                if (child != EquipQuality.Non)
+                if (child != EquipQuality.None)
                 {
                     qualitys.Add(child);
                 }
@@ -135,7 +134,7 @@ namespace Dortario.Game
             }
         }
         
-        [EventBinding(nameof(Event_Change_Language))]
+        [EventBinding(nameof(GameEventDefines.Event_Change_Language))]
         private void OnLanguageChange(BaseEventArgs args)
         {
             RefreshEndLv();

@@ -75,8 +75,8 @@ public class UISkinCharacterContent : UIElement
     private void RefreshView()
     {
         var battleInfo = PlayerCfgHelper.GetAllOwnedRolesSumBattleInfo();
-        var attrHpText = GameEntity.LanguageCtrl.GetById("Battle_Attribute_1", Language.Current);
-        var attrAtkText = GameEntity.LanguageCtrl.GetById("Battle_Attribute_2", Language.Current);
+        var attrHpText = GameEntity.LanguageCtrl.GetById("Battle_Attribute_1", Language.Default);
+        var attrAtkText = GameEntity.LanguageCtrl.GetById("Battle_Attribute_2", Language.Default);
         ui.BuffInfoLabel1_MyText.SetText(attrHpText + ": " + "<color=\"#85FF4F\">+" + battleInfo.Hp.ConvertCurrencyFormatDynamic() + "</color>");
         ui.BuffInfoLabel2_MyText.SetText(attrAtkText + ": " + "<color=\"#85FF4F\">+" + battleInfo.Atk.ConvertCurrencyFormatDynamic() + "</color>");
         var currentStarNum = PlayerCfgHelper.GetCurrentTotalRoleStar();
@@ -142,7 +142,7 @@ public class UISkinCharacterContent : UIElement
 
     #region EventFunction
 
-    [EventBinding(LocalEvent.Player_Role_Upgrade)]
+    [EventBinding(GameEventDefines.Player_Role_Upgrade)]
     private void OnRoleUpgrade(BaseEventArgs args)
     {
         if (args is not EventArgsOne<int> eventArgs)
@@ -150,7 +150,7 @@ public class UISkinCharacterContent : UIElement
         RefreshView();
     }
 
-    [EventBinding(LocalEvent.Player_RoleOwned_Change)]
+    [EventBinding(GameEventDefines.Player_Role_Unlock)]
     private void OnRoleUnlock(BaseEventArgs args)
     {
         RefreshView();

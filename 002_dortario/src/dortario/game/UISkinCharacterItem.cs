@@ -157,7 +157,7 @@ public class UISkinCharacterItem : UIElement
 
     #region EventFunction
 
-    [EventBinding(LocalEvent.Player_RoleOwned_Change)]
+    [EventBinding(GameEventDefines.Player_Role_Unlock)]
     private void OnRoleUnlock(BaseEventArgs args)
     {
         // Only events for this cell's role are handled. Ownership changes the lock state, stars
@@ -169,7 +169,7 @@ public class UISkinCharacterItem : UIElement
         RefreshNewIcon();
     }
 
-    [EventBinding(LocalEvent.Player_Role_Change)]
+    [EventBinding(GameEventDefines.Player_Role_Change)]
     private void OnRoleChange(BaseEventArgs args)
     {
         if (args is not EventArgsOne<int> eventArgs)
@@ -179,7 +179,7 @@ public class UISkinCharacterItem : UIElement
         RefreshCheckState();
     }
 
-    [EventBinding(LocalEvent.Player_Role_Upgrade)]
+    [EventBinding(GameEventDefines.Player_Role_Upgrade)]
     private void OnRoleUpgrade(BaseEventArgs args)
     {
         if (args is not EventArgsOne<int> eventArgs || eventArgs.param1 != currentConfig.Id)
@@ -188,7 +188,7 @@ public class UISkinCharacterItem : UIElement
         RefreshProgress();
     }
 
-    [EventBinding(LocalEvent.Event_GamePropsNumChanged)]
+    [EventBinding(GameEventDefines.Event_GamePropsNumChanged)]
     private void OnGamePropsNumChanged(BaseEventArgs args)
     {
         // Only piece changes for this role's piece prop update the progress bar.
@@ -197,7 +197,7 @@ public class UISkinCharacterItem : UIElement
         RefreshProgress();
     }
 
-    [EventBinding(LocalEvent.Player_Skin_Flag_Change)]
+    [EventBinding(GameEventDefines.Player_Skin_Flag_Change)]
     private void OnRedDotChange(BaseEventArgs args)
     {
         RefreshNewIcon();

@@ -13,7 +13,7 @@ namespace Dortario.Game
     /// <summary>
     /// Slot machine window: pick a multiplier, spin three Spine reels, then show the reward.
     /// </summary>
-    [UIWindowConfigBinding(UIDefine.UISlotMachine)]
+    [UIWindowConfigBinding((int)UIWindowEnum.UISlotMachine)]
     public class UISlotMachine : UIWindow
     {
         [UIViewBinding]

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using Framework;
 using Dortario.Framework;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening.Core;
-using DG.Tweening.Plugins.Options;
 using ET;
 
 namespace Dortario.Game
@@ -160,7 +157,7 @@ namespace Dortario.Game
 		/// Also called directly from InitView with no args, so the text is correct before the first
 		/// event fires.
 		/// </summary>
-		[EventBinding(UIEventId.Event_OnSlotMachineRank_CountDown)]
+		[EventBinding(GameEventDefines.Event_OnSlotMachineRank_CountDown)]
 		private void OnRankCountDown(BaseEventArgs args = null)
 		{
 			// The null-coalescing fallback passes an empty string when ToClockString returns null.

@@ -5,7 +5,7 @@ using Dortario.PB;
 using System.Collections.Generic;
 namespace Dortario.Game
 {
-    [UIWindowConfigBinding((int)UIWindowName.UISlotMachineRewardInfo)]
+    [UIWindowConfigBinding((int)UIWindowEnum.UISlotMachineRewardInfo)]
     public class UISlotMachineRewardInfo : UIWindow
     {
         [UIViewBinding]

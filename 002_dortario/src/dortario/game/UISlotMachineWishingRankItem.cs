@@ -1,8 +1,6 @@
 namespace Dortario.Game
 {
     using ET;
-    using Framework;
-    using PB;
     using System;
     using System.Collections.Generic;
     using DG.Tweening;

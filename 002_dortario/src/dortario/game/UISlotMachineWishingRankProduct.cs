@@ -2,7 +2,6 @@ namespace Dortario.Game
 {
     using System;
     using ET;
-    using Framework;
     using Spine.Unity;
 
     public class UISlotMachineWishingRankProduct: UIElement

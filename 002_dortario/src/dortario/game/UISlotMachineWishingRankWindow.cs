@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using UnityEngine;
 namespace Dortario.Game
 {
-    [UIWindowConfigBinding((int)UIWindowName.UISlotMachineWishingRankWindow)]
+    [UIWindowConfigBinding((int)UIWindowEnum.UISlotMachineWishingRankWindow)]
     public class UISlotMachineWishingRankWindow : UIWindow
     {
         [UIViewBinding]

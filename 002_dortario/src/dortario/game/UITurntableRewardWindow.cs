@@ -1,5 +1,4 @@
 using Dortario.Framework;
-using Dortario.Protocol.Common;
 using UnityEngine.UI;
 
 namespace Dortario.Game
@@ -7,7 +6,7 @@ namespace Dortario.Game
     /// <summary>
     /// Opened on the layer UIWindow_29, separate from the turntable window's UIWindow_28.
     /// </summary>
-    [UIWindowConfigBinding((int)UIWindowGlobalLayerEnum.UIWindow_29)]
+    [UIWindowConfigBinding((int)UIWindowEnum.UITurntableRewardWindow)]
     public class UITurntableRewardWindow: UIWindow
     {
         [UIViewBinding]

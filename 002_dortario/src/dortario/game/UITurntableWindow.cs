@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 namespace Dortario.Game
 {
-    [UIWindowConfigBinding((int)UIWindowGlobalLayerEnum.UIWindow_28)]
+    [UIWindowConfigBinding((int)UIWindowEnum.UITurntableWindow)]
     public class UITurntableWindow: UIWindow
     {
         /// <summary>

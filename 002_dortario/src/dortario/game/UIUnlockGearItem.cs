@@ -1,5 +1,4 @@
 using Dortario.Framework;
-using Dortario.Protocol.Client;
 
 namespace Dortario.Game
 {

@@ -6,7 +6,7 @@ using Object = UnityEngine.Object;
 
 namespace Dortario.Game
 {
-    [UIWindowConfigBinding((int)UIWindowGlobalLayerEnum.UIWindow_100)]
+    [UIWindowConfigBinding((int)UIWindowEnum.UIUpgradeTacticalsResultWindow)]
     public class UIUpgradeTacticalsResultWindow: UIWindow
     {
         [UIViewBinding] private uiUIUpgradeTacticalsResultWindow ui;

@@ -4,7 +4,7 @@ using Dortario.Framework;
 
 namespace Dortario.Game
 {
-	[UIWindowConfigBinding(UIWindowID.UIUpgradeTipWindow)]
+	[UIWindowConfigBinding((int)UIWindowEnum.UIUpgradeTipWindow)]
 	public class UIUpgradeTipWindow : UIWindow
 	{
         [UIViewBinding]

@@ -19,12 +19,12 @@ namespace Dortario.Game
             // Runs before the listeners are added, so the flag field starts from the backpack
             // contents rather than from whatever the record held.
             ResetArenaFlagData();
-            GameEntity.EventCtrl.AddListener(EventKey.Blueprint_ShopLv_Change, SetLevel);
-            GameEntity.EventCtrl.AddListener(EventKey.Player_Lv_Change,SetBattleLv);
-            GameEntity.EventCtrl.AddListener(EventKey.Player_Avatar_Change,SetAvatar);
-            GameEntity.EventCtrl.AddListener(EventKey.Player_Role_Change,SetRoleId);
-            GameEntity.EventCtrl.AddListener(EventKey.Battle_PlayerInfo_Change,SetPower);
-            GameEntity.EventCtrl.AddListener(EventKey.Event_ArenaFlagNumChanged, SetArenaFlagPropId);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Blueprint_ShopLv_Change, SetLevel);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Player_Lv_Change,SetBattleLv);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Player_Avatar_Change,SetAvatar);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Player_Role_Change,SetRoleId);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Battle_PlayerInfo_Change,SetPower);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Event_ArenaFlagNumChanged, SetArenaFlagPropId);
         }
  
         public void UpdateData()

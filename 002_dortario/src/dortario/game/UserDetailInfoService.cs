@@ -20,18 +20,18 @@ namespace Dortario.Game
             // Rebuilt before the listeners are added, so the snapshot matches current tactical
             // data from the start.
             ResetTacticalEquipData();
-            GameEntity.EventCtrl.AddListener(EventKey.Equip_SlotEquip_Change, SetEquipData);
-            GameEntity.EventCtrl.AddListener(EventKey.Pet_Lv_Change, SetPetData);
-            GameEntity.EventCtrl.AddListener(EventKey.Pet_Quality_Change, SetPetData);
-            GameEntity.EventCtrl.AddListener(EventKey.Pet_UsingPet_Change, SetPetData);
-            GameEntity.EventCtrl.AddListener(EventKey.Flag_UsingFlag_Change, SetFlagData);
-            GameEntity.EventCtrl.AddListener(EventKey.Flag_Lv_Change, SetFlagData);
-            GameEntity.EventCtrl.AddListener(EventKey.Flag_Rank_Change, SetFlagData);
-            GameEntity.EventCtrl.AddListener(EventKey.Tactical_DressedChange, SetGearTacticalEquipData);
-            GameEntity.EventCtrl.AddListener(EventKey.Tactical_Unlock, SetAddTacticalEquipData);
-            GameEntity.EventCtrl.AddListener(EventKey.Player_RoleOwned_Change, SetRoleData);
-            GameEntity.EventCtrl.AddListener(EventKey.Player_Role_Upgrade, SetRoleData);
-            GameEntity.EventCtrl.AddListener(EventKey.Player_Relation_Active, SetRelationData);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Equip_SlotEquip_Change, SetEquipData);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Pet_Lv_Change, SetPetData);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Pet_Quality_Change, SetPetData);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Pet_UsingPet_Change, SetPetData);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Flag_UsingFlag_Change, SetFlagData);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Flag_Lv_Change, SetFlagData);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Flag_Rank_Change, SetFlagData);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Tactical_DressedChange, SetGearTacticalEquipData);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Tactical_Unlock, SetAddTacticalEquipData);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Player_Role_Unlock, SetRoleData);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Player_Role_Upgrade, SetRoleData);
+            GameEntity.EventCtrl.AddListener(GameEventDefines.Player_Relation_Active, SetRelationData);
         }
 
         private void ResetTacticalEquipData()

@@ -57,6 +57,7 @@ namespace Dortario.Game
                     Debug.LogError("注意：未处理的类型" + ServerType.ToString());
                     break;
             }
+            defaultUrl = HwGameConfig.Instance.ServerUrl; // the server address is a setting (this machine by default)
             defaultHeaderDic.Add("Connection", "keep-alive");
             defaultHeaderDic.Add("Content-Type", "application/x-protobuf");
             defaultHeaderDic.Add("encrypt", "1");

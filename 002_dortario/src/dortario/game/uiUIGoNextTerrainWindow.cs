@@ -1,8 +1,6 @@
-using MyCustomClass;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 namespace Dortario.Game
 {
     /// <summary>

@@ -1,11 +1,8 @@
 namespace Dortario.Game
 {
     using OPS.Obfuscator.Attribute;
-    using Sirenix.OdinInspector;
     using UnityEngine;
     using UnityEngine.UI;
-    using UnityEngine.UI.Extensions;
-    using Framework;
     using Spine.Unity;
     
     

@@ -3,7 +3,6 @@ namespace Dortario.Game
     using OPS.Obfuscator.Attribute;
     using UnityEngine;
     using UnityEngine.UI;
-    using Framework;
     
     
     // Generate UI Script

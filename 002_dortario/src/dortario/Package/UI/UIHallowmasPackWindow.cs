@@ -4,8 +4,6 @@ namespace Dortario.Package.UI
 	using System.Linq;
 	using CircularScrollView;
 	using ET;
-	using Framework;
-    using PB;
 	using UnityEngine;
 	using UnityEngine.UI;
 

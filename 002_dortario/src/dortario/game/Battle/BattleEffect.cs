@@ -2,7 +2,6 @@ using Dortario.Framework;
 using ET;
 using Spine.Unity;
 using UnityEngine;
-using DarkRoom.Game.Animation;
 using Spine;
 using Dortario.PB;
 using DarkRoom.Game;

@@ -1,6 +1,5 @@
 using Dortario.Framework;
 using ET;
-using Dortario.Game.Ability;
 using Dortario.PB;
 
 

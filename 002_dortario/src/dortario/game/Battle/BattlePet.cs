@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using DarkRoom.Game;
-using DarkRoom.Game.Animation;
 using ET;
 using Dortario.Framework;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using ET;
-using Dortario.Framework.Log;
 using UnityEngine;
 
 namespace Dortario.Game.Battle

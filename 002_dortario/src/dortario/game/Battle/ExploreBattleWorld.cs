@@ -143,7 +143,7 @@ namespace Dortario.Game.Battle
             await new WaitForSeconds(0.5f);
 
 			// boss 退场
-			if (result == BattleResult.Win)
+			if (result == BattleResult.PlayerWin)
 			{
                 // The boss walks back to its spawn point only on a win; on any other result it
                 // stays where it is.

@@ -1,8 +1,5 @@
-using Battle;
-using Cysharp.Threading.Tasks;
 using ET;
 using Dortario.Framework;
-using SensorToolkit.Examples;
 using Spine;
 using Spine.Unity;
 using System;

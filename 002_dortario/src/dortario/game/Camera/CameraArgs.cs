@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace Dortario.Game.Camera
+namespace Dortario.Game
 {
     /// <summary>
     /// Shared camera state for one finger drag, two finger zoom and target follow, plus the size

@@ -1,4 +1,4 @@
-namespace Dortario.Game.Camera;
+namespace Dortario.Game;
 
 public enum CameraArgsSource
 {

@@ -1,5 +1,3 @@
-namespace dortario.game.cs
-{
 
 	public partial class ConfigCtrl 
     {
@@ -382,4 +380,3 @@ namespace dortario.game.cs
             m_Data_ActivtySuperGiftPack = InitData_ActivtySuperGiftPack();
         }
     }
-}

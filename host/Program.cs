@@ -1,0 +1,23 @@
+// The start: does the engine's part (what a Unity scene and player loop would do) and starts the game.
+using System;
+using System.IO;
+using Dortario.Framework;
+using UnityEngine;
+
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        int frames = args.Length > 0 && int.TryParse(args[0], out int n) ? n : 300;
+        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "dortario-save");
+        Directory.CreateDirectory(Application.persistentDataPath);
+
+        // The boot scene's one object: the framework entity, whose Awake registers the framework controllers.
+        var root = new GameObject("BaseEntity");
+        root.AddComponent<BaseEntity>();
+
+        EngineLoop.Run(frames, 1f / 30f);
+        Debug.Log($"host: ran {Time.frameCount} frames, {Time.time:0.0}s of game time");
+        EngineLoop.ApplicationQuit();
+    }
+}

@@ -1,0 +1,41 @@
+// Stand-in for Crosstales Bad Word Filter (Singleton<T>, BWFManager, ManagerMask).
+using System;
+using System.Collections.Generic;
+
+namespace Crosstales.Common.Util
+{
+    public abstract class Singleton<T> where T : Singleton<T>, new()
+    {
+        static T _instance;
+        public static T Instance => _instance ??= new T();
+    }
+}
+
+namespace Crosstales.BWF.Model.Enum
+{
+    [Flags]
+    public enum ManagerMask { None = 0, BadWord = 1, Domain = 2, Capitalization = 4, Punctuation = 8, All = 15 }
+}
+
+namespace Crosstales.BWF
+{
+    using Crosstales.BWF.Model.Enum;
+
+    /// <summary>Checks text against the loaded bad-word lists. The word lists are assets of the
+    /// plug-in and are not in the repository, so the set is empty until words are added.</summary>
+    public class BWFManager : Crosstales.Common.Util.Singleton<BWFManager>
+    {
+        readonly HashSet<string> _words = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        ManagerMask _loaded;
+
+        public void Load(ManagerMask mask = ManagerMask.All) { _loaded |= mask; }
+
+        public bool Contains(string text, ManagerMask mask = ManagerMask.All)
+        {
+            if (string.IsNullOrEmpty(text) || (_loaded & mask & ManagerMask.BadWord) == 0) return false;
+            foreach (var w in _words)
+                if (text.IndexOf(w, StringComparison.OrdinalIgnoreCase) >= 0) return true;
+            return false;
+        }
+    }
+}

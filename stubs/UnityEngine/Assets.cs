@@ -1,0 +1,127 @@
+// Stand-in for Unity (UnityEngine): ScriptableObject, TextAsset and Resources — assets read from files under Application.dataPath.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+    public class ScriptableObject : Object
+    {
+        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
+        public static ScriptableObject CreateInstance(string className)
+        {
+            foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
+                foreach (var t in SafeTypes(a)) if (t.Name == className && typeof(ScriptableObject).IsAssignableFrom(t)) return CreateInstance(t);
+            return null;
+        }
+        static Type[] SafeTypes(System.Reflection.Assembly a) { try { return a.GetTypes(); } catch { return Type.EmptyTypes; } }
+        public static ScriptableObject CreateInstance(Type type)
+        {
+            var so = (ScriptableObject)Activator.CreateInstance(type, true);
+            so.SendMessageToSelf("Awake");
+            so.SendMessageToSelf("OnEnable");
+            return so;
+        }
+        internal void SendMessageToSelf(string message)
+        {
+            var m = MonoBehaviour.FindMessage(GetType(), message);
+            try { m?.Invoke(this, null); }
+            catch (System.Reflection.TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
+        }
+        public void SetDirty() { }
+    }
+
+    public class TextAsset : Object
+    {
+        readonly byte[] m_Bytes;
+        string m_Text;
+        public TextAsset() : this("") { }
+        public TextAsset(string text) { m_Text = text ?? ""; m_Bytes = Encoding.UTF8.GetBytes(m_Text); }
+        internal TextAsset(byte[] bytes, string name) { m_Bytes = bytes; this.name = name; }
+        public string text => m_Text ??= DecodeText(m_Bytes);
+        public byte[] bytes => m_Bytes;
+        public long dataSize => m_Bytes.Length;
+        public override string ToString() => text;
+        static string DecodeText(byte[] b)
+        {
+            int skip = b.Length >= 3 && b[0] == 0xEF && b[1] == 0xBB && b[2] == 0xBF ? 3 : 0;
+            return Encoding.UTF8.GetString(b, skip, b.Length - skip);
+        }
+    }
+
+    public class ResourceRequest : AsyncOperation
+    {
+        public Object asset { get; internal set; }
+    }
+
+    public static class Resources
+    {
+        /// <summary>The file under dataPath/Resources whose name without extension is path (meta files skipped), or null.</summary>
+        internal static string FindFile(string root, string path)
+        {
+            var full = Path.Combine(root, path.Replace('\\', '/'));
+            var dir = Path.GetDirectoryName(full);
+            if (!Directory.Exists(dir)) return null;
+            if (File.Exists(full) && Path.HasExtension(path) == false) return full;
+            foreach (var f in Directory.GetFiles(dir, Path.GetFileName(full) + ".*"))
+                if (!f.EndsWith(".meta", StringComparison.OrdinalIgnoreCase) && Path.GetFileNameWithoutExtension(f) == Path.GetFileName(full)) return f;
+            return null;
+        }
+
+        /// <summary>Loads an asset from a file: any file as a TextAsset; types that have no file (prefab, sprite, sound, ...) come back as a blank placeholder.</summary>
+        internal static Object LoadFrom(string root, string path, Type type)
+        {
+            var file = FindFile(root, path);
+            string name = Path.GetFileNameWithoutExtension(path);
+            if (type == typeof(TextAsset) || (file != null && (type == typeof(Object) || type == typeof(object))))
+                return file == null ? null : new TextAsset(File.ReadAllBytes(file), name);
+            var o = Placeholder(type, name);
+            if (file != null && (o as Texture2D ?? (o as Sprite)?.texture) is Texture2D tex && tex.LoadImage(File.ReadAllBytes(file)) && o is Sprite)
+                o = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
+            if (o != null) o.name = name;
+            return o;
+        }
+
+        internal static Object Placeholder(Type type, string name)
+        {
+            Object o;
+            if (type == typeof(GameObject) || type == typeof(Object) || type == typeof(object)) o = GameObject.CreateAsset(name);
+            else if (typeof(Component).IsAssignableFrom(type))
+            {
+                var go = GameObject.CreateAsset(name);
+                o = type == typeof(Transform) || type == typeof(RectTransform) ? go.transform : go.AddComponent(type);
+            }
+            else if (type == typeof(Sprite)) o = Sprite.Create(new Texture2D(1, 1) { name = name }, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
+            else if (typeof(ScriptableObject).IsAssignableFrom(type)) o = ScriptableObject.CreateInstance(type);
+            else if (type == typeof(Material)) o = new Material((Shader)null);
+            else if (type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null) return null;
+            else o = (Object)Activator.CreateInstance(type);
+            o.name = name;
+            return o;
+        }
+
+        public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
+        public static Object Load(string path) => Load(path, typeof(Object));
+        public static Object Load(string path, Type systemTypeInstance) => LoadFrom(Path.Combine(Application.dataPath, "Resources"), path, systemTypeInstance);
+        public static T[] LoadAll<T>(string path) where T : Object
+        {
+            var dir = Path.Combine(Application.dataPath, "Resources", path);
+            var list = new List<T>();
+            if (Directory.Exists(dir))
+                foreach (var f in Directory.GetFiles(dir))
+                    if (!f.EndsWith(".meta") && Load(Path.Combine(path, Path.GetFileNameWithoutExtension(f)), typeof(T)) is T t) list.Add(t);
+            return list.ToArray();
+        }
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
+        public static ResourceRequest LoadAsync(string path) => LoadAsync(path, typeof(Object));
+        public static ResourceRequest LoadAsync(string path, Type type)
+        {
+            var r = new ResourceRequest { asset = Load(path, type) };
+            r.Complete();
+            return r;
+        }
+        public static void UnloadAsset(Object assetToUnload) { }
+        public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.Complete(); return op; }
+    }
+}

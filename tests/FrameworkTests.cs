@@ -1,0 +1,29 @@
+using Dortario.Framework;
+using UnityEngine;
+using Xunit;
+
+public class FrameworkTests
+{
+    class Listener : MonoEventBinder
+    {
+        public int a = -1, b;
+        [EventBinding("FrameworkTests_A")] void OnA(BaseEventArgs e) => a = ((EventArgsOne<int>)e).param1;
+        [EventBinding("FrameworkTests_B")] void OnB(BaseEventArgs e) => b++;
+    }
+
+    [Fact]
+    public void TriggerEventReachesOnlyTheHandlerBoundToThatEvent()
+    {
+        if (BaseEntity.EventCtrl == null) new GameObject("Entity").AddComponent<BaseEntity>();
+        var listener = new GameObject("Listener").AddComponent<Listener>();
+
+        BaseEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("FrameworkTests_A", 7));
+        Assert.Equal(7, listener.a);
+        Assert.Equal(0, listener.b);
+
+        // Destroying the binder removes its handlers.
+        Object.DestroyImmediate(listener.gameObject);
+        BaseEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("FrameworkTests_A", 8));
+        Assert.Equal(7, listener.a);
+    }
+}
