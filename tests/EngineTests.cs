@@ -1,4 +1,3 @@
-using System.Collections;
 using Dortario.Framework;
 using UnityEngine;
 using Xunit;
@@ -6,22 +5,18 @@ using Xunit;
 [Collection("EngineLoop")]
 public class EngineTests
 {
-    class Runner : MonoBehaviour { }
-
     [Fact]
-    public void CoroutineWaitingOnAPureCoroutineResumesOnlyAfterFinish()
+    public void TimerDelayFiresOnceItsDelayHasPassedAndNotBefore()
     {
-        PureCoroutine handle = null;
-        var pure = PureCoroutine.Create(h => handle = h);
-        bool resumed = false;
-        IEnumerator Wait() { yield return pure.Start(); resumed = true; }
-        var runner = new GameObject("Runner").AddComponent<Runner>();
-        runner.StartCoroutine(Wait());
-        EngineLoop.Run(5, 0.1f);
-        Assert.False(resumed);
-        handle.Finish();
-        EngineLoop.Step(0.1f);
-        Assert.True(resumed);
-        Object.Destroy(runner.gameObject);
+        if (BaseEntity.TimerCtrl == null) new GameObject("Entity").AddComponent<BaseEntity>();
+        if (!BaseEntity.TimeRateCtrl.IsExistTimeRate(BaseTimeRateType.Default)) BaseEntity.TimeRateCtrl.InitCtrl();
+        int fired = 0;
+        BaseEntity.TimerCtrl.Delay(0.5f, () => fired++);
+        EngineLoop.Run(4, 0.1f);
+        Assert.Equal(0, fired);
+        EngineLoop.Run(2, 0.1f);
+        Assert.Equal(1, fired);
+        EngineLoop.Run(10, 0.1f);
+        Assert.Equal(1, fired);
     }
 }

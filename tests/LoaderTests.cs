@@ -1,25 +1,58 @@
-using System.Collections.Generic;
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using BM;
 using Dortario.Framework;
+using ET;
 using UnityEngine;
 using Xunit;
 
-public class LoaderTests
+[Collection("EngineLoop")]
+public class LoaderTests : IDisposable
 {
-    [Fact]
-    public void DownloadWithNothingToUpdateFinishesOnTheFrameLoop()
+    const string TextPath = "Assets/ResBundles/Configs/LoaderTest.txt";
+    readonly LoaderCtrl loader;
+
+    public LoaderTests() => loader = NewLoader();
+
+    static LoaderCtrl NewLoader([CallerFilePath] string here = "")
     {
-        var ctrl = new GameObject("Download").AddComponent<DownloadCtrl>();
-        int finished = 0, errors = 0;
-        var group = new DownloadActionGroup { OnDownloadFinish = () => finished++, OnDownloadError = () => errors++ };
-        ctrl.StartDownLoad(new Dictionary<string, bool>(), null, group);
+        // The loader reads this test's own Assets folder.
+        AssetComponent.AssetsFolder = Path.Combine(Path.GetDirectoryName(here), "Assets");
+        AssetComponent.UnLoadAllAssets();
+        return new GameObject("Loader").AddComponent<LoaderCtrl>();
+    }
 
-        // The ETTask chain waits for the next frame before the download ends.
-        Assert.Equal(0, finished);
+    public void Dispose()
+    {
+        AssetComponent.UnLoadAllAssets();
+        AssetComponent.AssetsFolder = null;
+        UnityEngine.Object.DestroyImmediate(loader.gameObject);
+    }
+
+    [Fact]
+    public void AsyncLoadOfATextAssetEndsOnTheFrameLoop()
+    {
+        string text = null;
+        async ETTask Read(ETTask<TextAsset> load) => text = (await load).text.Trim();
+        Read(loader.LoadWithHandlerAsync<TextAsset>(TextPath, out var handler)).Coroutine();
+
+        // The load waits for the next frame; then the ETTask chain runs to its end.
+        Assert.Null(text);
         EngineLoop.Step(0.02f);
-        Assert.Equal(1, finished);
+        Assert.Equal("loader test text", text);
+        Assert.Equal(TextPath, handler.ResPath);
+    }
 
-        // Destroying the controller cancels; a finished download reports no error.
-        Object.DestroyImmediate(ctrl.gameObject);
-        Assert.Equal(0, errors);
+    [Fact]
+    public void UnloadReleasesTheAssetOnlyWithItsLastReference()
+    {
+        var first = loader.LoadAndNeverRelease<TextAsset>(TextPath);
+        Assert.Same(first, loader.LoadAndNeverRelease<TextAsset>(TextPath));
+
+        loader.Unload(TextPath);
+        Assert.True(first != null);
+        loader.Unload(TextPath);
+        Assert.True(first == null);
     }
 }

@@ -1,48 +1,32 @@
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-[Collection("EngineLoop")]
 public class UiTests
 {
     [Fact]
-    public void ButtonPressPressedAndReleasedByTheHostRunsTheWindowsListeners()
+    public void MyContentSizeFitterCapsTheLayoutGroupsPreferredHeight()
     {
-        var es = new GameObject("EventSystem");
-        EventSystem.current = es.AddComponent<EventSystem>();
-        es.AddComponent<StandaloneInputModule>();
-        var canvas = new GameObject("Canvas", typeof(RectTransform));
-        canvas.AddComponent<Canvas>();
-        canvas.AddComponent<GraphicRaycaster>();
-        ((RectTransform)canvas.transform).sizeDelta = new Vector2(1080, 1920);
-        var go = new GameObject("Btn", typeof(RectTransform));
-        go.transform.SetParent(canvas.transform, false);
-        ((RectTransform)go.transform).sizeDelta = new Vector2(200, 100);
-        go.AddComponent<Image>();
-        var btn = go.AddComponent<ButtonPress>();
-        btn.isPlayAudio = false;
-        btn.hasScale = false;
+        var list = new GameObject("List", typeof(RectTransform));
+        list.AddComponent<VerticalLayoutGroup>().spacing = 10;
+        var fitter = list.AddComponent<MyContentSizeFitter>();
+        fitter.MaxHeight = 100;
+        for (int i = 0; i < 3; i++)
+        {
+            var item = new GameObject("Item", typeof(RectTransform));
+            item.transform.SetParent(list.transform, false);
+            item.AddComponent<LayoutElement>().preferredHeight = 40;
+        }
+        var rect = (RectTransform)list.transform;
 
-        // What a window does with its button.
-        int clicks = 0, downs = 0, ups = 0;
-        btn.AddListener(() => clicks++);
-        btn.AddListenerDownUp(() => downs++, () => ups++);
+        // Three rows of 40 with two gaps of 10 want 140; the fitter's cap is 100.
+        LayoutRebuilder.ForceRebuildLayoutImmediate(rect);
+        Assert.Equal(100f, rect.rect.height);
 
-        // The host presses and releases the mouse over the button, each held for two frames.
-        void Mouse(bool pressed) { Input.SetMouseButton(0, pressed); EngineLoop.Step(0.02f); EngineLoop.Step(0.02f); }
-        Input.mousePosition = go.transform.position;
-        Mouse(true);
-        Assert.Equal((1, 0, 0), (downs, ups, clicks));
-        Mouse(false);
-        Assert.Equal((1, 1, 1), (downs, ups, clicks));
-
-        // A press that ends off the button is no click.
-        Mouse(true);
-        Input.mousePosition += new Vector3(500, 0);
-        Mouse(false);
-        Assert.Equal((2, 2, 1), (downs, ups, clicks));
-        Object.DestroyImmediate(canvas);
-        Object.DestroyImmediate(es);
+        // A cap of 0 means no cap.
+        fitter.MaxHeight = 0;
+        LayoutRebuilder.ForceRebuildLayoutImmediate(rect);
+        Assert.Equal(140f, rect.rect.height);
+        Object.DestroyImmediate(list);
     }
 }

@@ -28,6 +28,15 @@ public static class GameObjectExtension
     }
 
     /// <summary>
+    /// 在组件所在对象（或其 path 子对象，空为自身）上获取或添加组件
+    /// </summary>
+    public static T GetOrAddComponent<T>(this Component component, string path = "") where T : Component
+    {
+        var target = string.IsNullOrEmpty(path) ? component.transform : component.transform.Find(path);
+        return target.gameObject.GetOrAddComponent<T>();
+    }
+
+    /// <summary>
     /// 获取游戏对象上的指定组件，如果没有找到则添加一个新的组件
     /// </summary>
     /// <param name="gameObject">目标游戏对象</param>

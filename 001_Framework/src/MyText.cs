@@ -64,7 +64,7 @@ public class MyText : Text
         {
             OnChangeLanguage(null);
 
-            EventCtrl?.AddListener("Event_Change_Language", OnChangeLanguage);
+            BaseEntity.EventCtrl?.AddListener("Event_Change_Language", OnChangeLanguage);
         }
     }
 

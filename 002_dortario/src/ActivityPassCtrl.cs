@@ -71,7 +71,7 @@ public class ActivityPassCtrl : BaseCtrl
             }
             if (!GameEntity.DataCtrl.ActivityPass.ContainsCollection(counter.counterId)
                 && !GameEntity.DataCtrl.Supervisor.ContainsUpgradeProp(counter.counterId)
-                && counter.CounterType != Dortario.PB.CounterType.Relay
+                && counter.CounterType != CounterType.Relay
                 && counter.counterId != 0)
             {
                 // 每对生成的个数有上下限，isHigh控制本次生成为高等订单还是低等订单
@@ -93,7 +93,7 @@ public class ActivityPassCtrl : BaseCtrl
         OfflineGenerationCompleted = true;
     }
     #region 活动
-    public Dortario.PB.ActivityCommonTimeInfo ActivityInfo => GameEntity.Activity.GetActivityCommonTimeInfoByActivityIdEnum(Dortario.PB.ActivityIdEnum.ActivityPass);
+    public Dortario.PB.ActivityCommonTimeInfo ActivityInfo => GameEntity.Activity.GetActivityCommonTimeInfoByActivityIdEnum(ActivityIdEnum.ActivityPass);
 
     /// <summary> 当前状态 </summary>
     public ActivityPassState State

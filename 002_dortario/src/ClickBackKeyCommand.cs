@@ -1,3 +1,4 @@
+using System;
 using Dortario.Framework;
 
 [EventCommand("Event_Click_BackKey")]
@@ -15,4 +16,25 @@ internal class ClickBackKeyCommand : BaseCommand
         UIGroupEnum.Guide,
     };
     private static string[] ExcludedWindows = new[] {"MainWindow", "UITopWindow", "UIBottomWindow", "UIAdBubbleWindow"};
+
+    /// <summary>
+    /// Closes the topmost window of the checked groups; with none open, asks whether to quit.
+    /// </summary>
+    protected override void Run(BaseEventArgs args)
+    {
+        if (!BaseEntity.UICtrl.HasOpenWindow(BackKeyCheckEnums, ExcludedWindows))
+        {
+            BaseEntity.UICtrl.OpenWindow<UIQuitGame>();
+            return;
+        }
+        for (int i = BackKeyCheckEnums.Length - 1; i >= 0; i--)
+        {
+            var window = BaseEntity.UICtrl.GetTopOpenWindowByGroup(BackKeyCheckEnums[i]);
+            if (window != null && Array.IndexOf(ExcludedWindows, window.WindowName) < 0)
+            {
+                BaseEntity.UICtrl.CloseWindow(window);
+                return;
+            }
+        }
+    }
 }

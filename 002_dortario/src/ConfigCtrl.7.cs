@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using Dortario.Framework;
-using WorldBoss;
 
 public partial class ConfigCtrl : BaseCtrl
 {

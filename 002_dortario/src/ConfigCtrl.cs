@@ -2,8 +2,6 @@ using UnityEngine;
 using Dortario.Framework;
 using UnityEngine.UI;
 using DG.Tweening;
-using UnityEngine.Assertions;
-using Config;
 using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine.Purchasing;
 

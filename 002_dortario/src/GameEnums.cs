@@ -167,17 +167,6 @@ public enum ValentinesDayState
 }
 
 /// <summary>
-/// X is 0, so X tests as set in every value under HasFlag. Use equality checks for this type.
-/// </summary>
-[System.Flags]
-public enum Vector3Dimension
-{
-    X = 0,
-    Y = 1,
-    Z = 2,
-}
-
-/// <summary>
 /// Success_Sandbox (6) is a success apart from Success (1). Code that checks only for Success
 /// treats it as something else.
 /// </summary>

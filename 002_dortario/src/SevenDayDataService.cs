@@ -1,5 +1,5 @@
 using Google.Protobuf.Collections;
-using Google.Protobuf.WellKnownTypes;
+using Timestamp = Google.Protobuf.WellKnownTypes.Timestamp;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -838,7 +838,7 @@ public partial class StoreCtrl : BaseCtrl
             GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, awardDiamond);
         }
 
-        GameEntity.GuideCtrl.CheckGuide(Dortario.PB.GuideCheckType.AfterPurchasedProduct, new int[] { (int)prodKey });
+        GameEntity.GuideCtrl.CheckGuide(GuideCheckType.AfterPurchasedProduct, new int[] { (int)prodKey });
     }
 
     private void DoFreePackReward(Data_StoreFreeProp productCfg)

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public static class TaskCfgExtend
+public static partial class TaskCfgExtend
 {
     /// <summary>
     /// 是否OK当前数据库ID

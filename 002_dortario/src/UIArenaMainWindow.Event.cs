@@ -168,11 +168,11 @@ public class UIArenaMainWindow: UIWindow
         // Each window hide raises this event; only the milestone and season reward windows refresh
         // a marker.
         var eArgs = args as EventArgsOne<int>;
-        if (eArgs.param1 == (int)WindowNameEnum.ArenaMilestone)
+        if (eArgs.param1 == (int)UIWindowEnum.ArenaMilestone)
         {
             RefreshMilestoneRed();
         }
-        else if (eArgs.param1 == (int)WindowNameEnum.ArenaSeasonReward)
+        else if (eArgs.param1 == (int)UIWindowEnum.ArenaSeasonReward)
         {
             RefreshRankRewardRed();
         }

@@ -4,7 +4,7 @@ using Dortario.Framework;
 using DG.Tweening;
 using Dortario.PB;
 
-[UIWindowConfigBinding(CfgID = 58)]
+[UIWindowConfigBinding(58)]
 public class UIComment : UIWindow
 {
     [UIViewBinding]

@@ -7,7 +7,7 @@ using Dortario.PB;
 /// 通用战斗失败
 /// </summary>
 
-[UIWindowConfigBinding(CfgID = 609)]
+[UIWindowConfigBinding(609)]
 public class UICommonBattleFail : UIWindow
 {
     [UIViewBinding]

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Dortario.Framework;
 using DG.Tweening;
 
-[UIWindowConfigBinding(CfgID = 701)]
+[UIWindowConfigBinding(701)]
 public class UICommonBlockWindow : UIWindow
 {
 	[UIViewBinding]

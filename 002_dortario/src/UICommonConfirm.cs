@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// 通用二次提示弹窗
 /// </summary>
 
-[UIWindowConfigBinding(CfgID = 32)]
+[UIWindowConfigBinding(32)]
 public class UICommonConfirm : UIWindow
 {
     [UIViewBinding]
@@ -29,6 +29,10 @@ public class UICommonConfirm : UIWindow
         ui.LeftBtn.AddListener(OnLeftClick);
         ui.closeBtn.AddListener(ToCloseWindow);
 
+    }
+
+    protected override void OnDestroy()
+    {
     }
 
     protected override async ETTask OnBeforeShow(object[] args)

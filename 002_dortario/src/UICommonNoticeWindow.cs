@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Dortario.Framework;
 using DG.Tweening;
 
-[UIWindowConfigBinding(CfgID = 160)]
+[UIWindowConfigBinding(160)]
 public class UICommonNoticeWindow : UIWindow
 {
     [UIViewBinding]

@@ -115,23 +115,23 @@ public class UIMainBirthdayOneSubmit : UIElement
     /// <summary>
     /// The leftover-award event can hide the entry after the last claim in Close.
     /// </summary>
-    [EventBinding(EventSystem.GlobalEventName.BirthdayOne_StateChanged)]
-    [EventBinding(EventSystem.GlobalEventName.BirthdayOne_LeftAwardGet)]
+    [EventBinding(GameEventDefines.BirthdayOne_StateChanged)]
+    [EventBinding(GameEventDefines.BirthdayOne_LeftAwardGet)]
     [SystemStatusEventBinding(SystemIDEnum.BirthdayOne)]
     void OnBirthdayOneStateChange(BaseEventArgs arg)
     {
         UpdateSelfShow();
     }
-    [EventBinding(EventSystem.GlobalEventName.BirthdayOne_StateChanged)]
-    [EventBinding(EventSystem.GlobalEventName.BirthdayOne_CountDownChanged)]
+    [EventBinding(GameEventDefines.BirthdayOne_StateChanged)]
+    [EventBinding(GameEventDefines.BirthdayOne_CountDownChanged)]
     void OnBirthdayOneCountdown(BaseEventArgs arg)
     {
         UpdateCountdown();
     }
-    [EventBinding(EventSystem.GlobalEventName.BirthdayOne_PersonalRoseChanged)]
-    [EventBinding(EventSystem.GlobalEventName.BirthdayOne_GlobalRoseChanged)]
-    [EventBinding(EventSystem.GlobalEventName.BirthdayOne_PersonalRewardGet)]
-    [EventBinding(EventSystem.GlobalEventName.BirthdayOne_GlobalRewardGet)]
+    [EventBinding(GameEventDefines.BirthdayOne_PersonalRoseChanged)]
+    [EventBinding(GameEventDefines.BirthdayOne_GlobalRoseChanged)]
+    [EventBinding(GameEventDefines.BirthdayOne_PersonalRewardGet)]
+    [EventBinding(GameEventDefines.BirthdayOne_GlobalRewardGet)]
     void OnUpdateRedDot(BaseEventArgs args)
     {
         UpdateRedDot();

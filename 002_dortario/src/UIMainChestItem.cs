@@ -123,7 +123,7 @@ public class UIMainChestItem : UIElement
         return 0;
     }
 
-    [EventBinding(EventSystem.GlobalEventName.Event_GamePropsNumChanged)]
+    [EventBinding(GameEventDefines.Event_GamePropsNumChanged)]
     private void OnPropCountChange(BaseEventArgs args)
     {
         // Events without this argument shape are ignored.
@@ -188,7 +188,7 @@ public class UIMainChestItem : UIElement
     /// <summary>
     /// Unlocking Blueprint can show an entry that already holds chests.
     /// </summary>
-    [SystemStatusEventBinding((int)SystemIDEnum.Blueprint)]
+    [SystemStatusEventBinding(SystemIDEnum.Blueprint)]
     private void OnSystemUnlock(BaseEventArgs args)
     {
         RefreshUI();

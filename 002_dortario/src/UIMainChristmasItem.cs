@@ -110,29 +110,29 @@ public class UIMainChristmasItem : UIElement
         }
     }
 
-    [EventBinding(EventSystem.GlobalEventName.Christmas_ActivityStateChange)]
-    [EventBinding(EventSystem.GlobalEventName.Christmas_AcitivityEndRewardGet)]
-    [SystemStatusEventBinding((int)SystemIDEnum.Christmas)]
+    [EventBinding(GameEventDefines.Christmas_ActivityStateChange)]
+    [EventBinding(GameEventDefines.Christmas_AcitivityEndRewardGet)]
+    [SystemStatusEventBinding(SystemIDEnum.Christmas)]
     void onChristmasStateChange(BaseEventArgs arg)
     {
         updateSelfShow();
     }
 
-    [EventBinding(EventSystem.GlobalEventName.Christmas_CountdownChange)]
-    [EventBinding(EventSystem.GlobalEventName.Christmas_ActivityStateChange)]
+    [EventBinding(GameEventDefines.Christmas_CountdownChange)]
+    [EventBinding(GameEventDefines.Christmas_ActivityStateChange)]
     void onChristmasCountdown(BaseEventArgs arg)
     {
         updateCountdown();
     }
 
-    [EventBinding(EventSystem.GlobalEventName.Christmas_BuyPackSuccess)]
-    [EventBinding(EventSystem.GlobalEventName.Christmas_PassExp_Change)]
-    [EventBinding(EventSystem.GlobalEventName.Christmas_GetPassReward)]
-    [EventBinding(EventSystem.GlobalEventName.Christmas_BuyPassVip)]
-    [EventBinding(EventSystem.GlobalEventName.Christmas_PassTask_Update)]
-    [EventBinding(EventSystem.GlobalEventName.Christmas_PassTask_GetReward)]
-    [EventBinding(EventSystem.GlobalEventName.Christmas_LotteryDrawCountChanged)]
-    [EventBinding(EventSystem.GlobalEventName.Christmas_ReceiveTotalReward)]
+    [EventBinding(GameEventDefines.Christmas_BuyPackSuccess)]
+    [EventBinding(GameEventDefines.Christmas_PassExp_Change)]
+    [EventBinding(GameEventDefines.Christmas_GetPassReward)]
+    [EventBinding(GameEventDefines.Christmas_BuyPassVip)]
+    [EventBinding(GameEventDefines.Christmas_PassTask_Update)]
+    [EventBinding(GameEventDefines.Christmas_PassTask_GetReward)]
+    [EventBinding(GameEventDefines.Christmas_LotteryDrawCountChanged)]
+    [EventBinding(GameEventDefines.Christmas_ReceiveTotalReward)]
     void onUpdateReddot(BaseEventArgs args)
     {
         updateReddot();

@@ -118,27 +118,27 @@ public class UIMainChristmasTree : UIElement
         }
     }
 
-    [EventBinding(EventSystem.GlobalEventName.Christmas_ActivityStateChange)]
-    [EventBinding(EventSystem.GlobalEventName.Christmas_TreeLeftAwardGet)]
-    [SystemStatusEventBinding((int)SystemIDEnum.Christmas)]
+    [EventBinding(GameEventDefines.Christmas_ActivityStateChange)]
+    [EventBinding(GameEventDefines.Christmas_TreeLeftAwardGet)]
+    [SystemStatusEventBinding(SystemIDEnum.Christmas)]
     void onChristmasStateChange(BaseEventArgs arg)
     {
         updateSelfShow();
     }
 
-    [EventBinding(EventSystem.GlobalEventName.Christmas_CountdownChange)]
-    [EventBinding(EventSystem.GlobalEventName.Christmas_ActivityStateChange)]
+    [EventBinding(GameEventDefines.Christmas_CountdownChange)]
+    [EventBinding(GameEventDefines.Christmas_ActivityStateChange)]
     void onChristmasCountdown(BaseEventArgs arg)
     {
         updateCountdown();
     }
 
-    [EventBinding(EventSystem.GlobalEventName.Christmas_TreePersonalCandiesChanged)]
-    [EventBinding(EventSystem.GlobalEventName.Christmas_TreeServerCandiesChanged)]
-    [EventBinding(EventSystem.GlobalEventName.Christmas_TreePersonalRewardGet)]
-    [EventBinding(EventSystem.GlobalEventName.Christmas_TreeServerRewardGet)]
-    [EventBinding(EventSystem.GlobalEventName.Christmas_TreeInviteInfoUpdate)]
-    [EventBinding(EventSystem.GlobalEventName.Event_DecorationNumChanged)]
+    [EventBinding(GameEventDefines.Christmas_TreePersonalCandiesChanged)]
+    [EventBinding(GameEventDefines.Christmas_TreeServerCandiesChanged)]
+    [EventBinding(GameEventDefines.Christmas_TreePersonalRewardGet)]
+    [EventBinding(GameEventDefines.Christmas_TreeServerRewardGet)]
+    [EventBinding(GameEventDefines.Christmas_TreeInviteInfoUpdate)]
+    [EventBinding(GameEventDefines.Event_DecorationNumChanged)]
     void onUpdateReddot(BaseEventArgs args)
     {
         updateReddot();

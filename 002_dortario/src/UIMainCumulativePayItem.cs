@@ -111,22 +111,22 @@ public class UIMainCumulativePayItem : UIElement
         GameEntity.UICtrl.OpenWindow<UICumulativePayWindow>();
     }
 
-    [SystemStatusEventBinding((int)SystemIDEnum.CumulativePay)]
-    [EventBinding(EventSystem.GlobalEventName.CumulativePay_State_Change)]
-    [EventBinding(EventSystem.GlobalEventName.CumulativePay_AnyRewardCanGetAfterActivity_Change)]
+    [SystemStatusEventBinding(SystemIDEnum.CumulativePay)]
+    [EventBinding(GameEventDefines.CumulativePay_State_Change)]
+    [EventBinding(GameEventDefines.CumulativePay_AnyRewardCanGetAfterActivity_Change)]
     private void OnShowStatusChange(BaseEventArgs args)
     {
         UpdateView();
     }
 
-    [EventBinding(EventSystem.GlobalEventName.CumulativePay_TimerTick)]
+    [EventBinding(GameEventDefines.CumulativePay_TimerTick)]
     private void OnTimerTick(BaseEventArgs args)
     {
         UpdateTime();
     }
 
-    [EventBinding(EventSystem.GlobalEventName.CumulativePay_Pay_Change)]
-    [EventBinding(EventSystem.GlobalEventName.CumulativePay_DailyRewardGet_Change)]
+    [EventBinding(GameEventDefines.CumulativePay_Pay_Change)]
+    [EventBinding(GameEventDefines.CumulativePay_DailyRewardGet_Change)]
     private void NeedUpdateRedDot(BaseEventArgs args)
     {
         UpdateRedDot();

@@ -112,15 +112,15 @@ public class UIMainEasterCumulativePayItem : UIElement
         GameEntity.UICtrl.OpenWindow<UIEasterCumulativePayWindow>();
     }
 
-    [SystemStatusEventBinding((int)SystemIDEnum.CumulativePay)]
-    [EventBinding(EventSystem.GlobalEventName.CumulativePay_State_Change)]
-    [EventBinding(EventSystem.GlobalEventName.CumulativePay_AnyRewardCanGetAfterActivity_Change)]
+    [SystemStatusEventBinding(SystemIDEnum.CumulativePay)]
+    [EventBinding(GameEventDefines.CumulativePay_State_Change)]
+    [EventBinding(GameEventDefines.CumulativePay_AnyRewardCanGetAfterActivity_Change)]
     private void OnShowStatusChange(BaseEventArgs args)
     {
         UpdateView();
     }
 
-    [EventBinding(EventSystem.GlobalEventName.CumulativePay_TimerTick)]
+    [EventBinding(GameEventDefines.CumulativePay_TimerTick)]
     private void OnTimerTick(BaseEventArgs args)
     {
         UpdateTime();
@@ -129,9 +129,9 @@ public class UIMainEasterCumulativePayItem : UIElement
     /// <summary>
     /// Reward claims also refresh the dot here, unlike the id-1 entry.
     /// </summary>
-    [EventBinding(EventSystem.GlobalEventName.CumulativePay_RewardGet_Change)]
-    [EventBinding(EventSystem.GlobalEventName.CumulativePay_Pay_Change)]
-    [EventBinding(EventSystem.GlobalEventName.CumulativePay_DailyRewardGet_Change)]
+    [EventBinding(GameEventDefines.CumulativePay_RewardGet_Change)]
+    [EventBinding(GameEventDefines.CumulativePay_Pay_Change)]
+    [EventBinding(GameEventDefines.CumulativePay_DailyRewardGet_Change)]
     private void NeedUpdateRedDot(BaseEventArgs args)
     {
         UpdateRedDot();

@@ -80,30 +80,30 @@ public class UIMainEasterItem : UIElement
     /// <summary>
     /// A total-reward change can hide the entry after the claim.
     /// </summary>
-    [EventBinding(EventSystem.GlobalEventName.Easter_StateChanged)]
-    [EventBinding(EventSystem.GlobalEventName.Easter_TotalRewardChanged)]
-    [SystemStatusEventBinding((int)SystemIDEnum.Easter)]
+    [EventBinding(GameEventDefines.Easter_StateChanged)]
+    [EventBinding(GameEventDefines.Easter_TotalRewardChanged)]
+    [SystemStatusEventBinding(SystemIDEnum.Easter)]
     private void OnEasterStateChange(BaseEventArgs arg)
     {
         UpdateSelfShow();
     }
 
-    [EventBinding(EventSystem.GlobalEventName.Easter_StateChanged)]
-    [EventBinding(EventSystem.GlobalEventName.Easter_CountDownChanged)]
+    [EventBinding(GameEventDefines.Easter_StateChanged)]
+    [EventBinding(GameEventDefines.Easter_CountDownChanged)]
     private void OnEasterCountdown(BaseEventArgs arg)
     {
         UpdateCountdown();
     }
 
-    [EventBinding(EventSystem.GlobalEventName.Easter_PassVipStateChanged)]
-    [EventBinding(EventSystem.GlobalEventName.Easter_PassLevelChanged)]
-    [EventBinding(EventSystem.GlobalEventName.Easter_PassExpChanged)]
-    [EventBinding(EventSystem.GlobalEventName.Easter_PassRewardChanged)]
-    [EventBinding(EventSystem.GlobalEventName.Easter_TaskStateChanged)]
-    [EventBinding(EventSystem.GlobalEventName.Easter_TaskRewardChanged)]
-    [EventBinding(EventSystem.GlobalEventName.Easter_LotteryDrawCountChanged)]
-    [EventBinding(EventSystem.GlobalEventName.Easter_LotteryRewardChanged)]
-    [EventBinding(EventSystem.GlobalEventName.Easter_BuyPackSuccess)]
+    [EventBinding(GameEventDefines.Easter_PassVipStateChanged)]
+    [EventBinding(GameEventDefines.Easter_PassLevelChanged)]
+    [EventBinding(GameEventDefines.Easter_PassExpChanged)]
+    [EventBinding(GameEventDefines.Easter_PassRewardChanged)]
+    [EventBinding(GameEventDefines.Easter_TaskStateChanged)]
+    [EventBinding(GameEventDefines.Easter_TaskRewardChanged)]
+    [EventBinding(GameEventDefines.Easter_LotteryDrawCountChanged)]
+    [EventBinding(GameEventDefines.Easter_LotteryRewardChanged)]
+    [EventBinding(GameEventDefines.Easter_BuyPackSuccess)]
     private void OnUpdateRedDot(BaseEventArgs args)
     {
         UpdateRedDot();

@@ -242,13 +242,13 @@ public class UIMainGearBagItem : UIMainTabItemBase
 
     #region 事件绑定
 
-    [EventBinding(GameEventDefines.ShopRankTask_StatusChange, GameEventDefines.Blueprint_ShopExp_Change,
-        GameEventDefines.Event_ProficiencyLvMaterialNumChanged
-        , GameEventDefines.Blueprint_ProficiencyLv_UpgradeStart, GameEventDefines.Blueprint_ProficiencyLv_UpgradeEnd
-        , GameEventDefines.Event_GearMaterialNumChanged
-        , GameEventDefines.Blueprint_Print_OwnedChange, GameEventDefines.Blueprint_Gear_OwnedChange
-        , GameEventDefines.Blueprint_PrintAndGear_NewChange
-        , GameEventDefines.Blueprint_AutoBuildGoodGear)]
+    [EventBinding(GameEventDefines.ShopRankTask_StatusChange), EventBinding(GameEventDefines.Blueprint_ShopExp_Change),
+        EventBinding(GameEventDefines.Event_ProficiencyLvMaterialNumChanged)
+        , EventBinding(GameEventDefines.Blueprint_ProficiencyLv_UpgradeStart), EventBinding(GameEventDefines.Blueprint_ProficiencyLv_UpgradeEnd)
+        , EventBinding(GameEventDefines.Event_GearMaterialNumChanged)
+        , EventBinding(GameEventDefines.Blueprint_Print_OwnedChange), EventBinding(GameEventDefines.Blueprint_Gear_OwnedChange)
+        , EventBinding(GameEventDefines.Blueprint_PrintAndGear_NewChange)
+        , EventBinding(GameEventDefines.Blueprint_AutoBuildGoodGear)]
     private void OnNeedUpdateNewAndRedDot(BaseEventArgs args)
     {
         UpdateNewAndRedDot();

@@ -57,13 +57,13 @@ public class UIMainStoreItem : UIMainTabItemBase
     /// Refreshes on free-item recoveries, daily resets, scene loads and unlock changes of the store
     /// or its pages.
     /// </summary>
-    [EventBinding(GameEventDefines.Event_Store_NonePurchaseProduct_Receive_Succ
-        , GameEventDefines.Event_Store_FreeDiamond_Recoverd, GameEventDefines.Event_Store_FreeRoleTicket_Recoverd
-        , GameEventDefines.Event_Store_FreeSholve_Recoverd, GameEventDefines.Event_Store_FreeChest_Recoverd
-        , GameEventDefines.Store_DataResetByTime
-        , GameEventDefines.Event_Store_FreeChest_Received
-        , GameEventDefines.Event_Store_ActivityFreeChest_Recoverd, GameEventDefines.Event_ActivityStore_FreeChest_Received
-        , GameEventDefines.LoadTerrain_OnLoadDone)]
+    [EventBinding(GameEventDefines.Event_Store_NonePurchaseProduct_Receive_Succ)
+        , EventBinding(GameEventDefines.Event_Store_FreeDiamond_Recoverd), EventBinding(GameEventDefines.Event_Store_FreeRoleTicket_Recoverd)
+        , EventBinding(GameEventDefines.Event_Store_FreeSholve_Recoverd), EventBinding(GameEventDefines.Event_Store_FreeChest_Recoverd)
+        , EventBinding(GameEventDefines.Store_DataResetByTime)
+        , EventBinding(GameEventDefines.Event_Store_FreeChest_Received)
+        , EventBinding(GameEventDefines.Event_Store_ActivityFreeChest_Recoverd), EventBinding(GameEventDefines.Event_ActivityStore_FreeChest_Received)
+        , EventBinding(GameEventDefines.LoadTerrain_OnLoadDone)]
     [SystemStatusEventBinding(SystemIDEnum.Store)]
     [SystemStatusEventBinding(SystemIDEnum.StorePageCombinationBundle)]
     [SystemStatusEventBinding(SystemIDEnum.StorePageSimuEquipChest)]
@@ -99,7 +99,7 @@ public class UIMainStoreItem : UIMainTabItemBase
     {
         // When the store window hides while the store tab is still current, the tab click runs
         // again.
-        if (((EventArgsOne<int>)args).param1 == (int)WindowID.WINDOW_STORE)
+        if (((EventArgsOne<int>)args).param1 == (int)UIWindowEnum.UIStoreWindow)
             if (GameEntity.MainTab.CurrentTab == MainTabEnum.Store)
                 OnClick();
     }

@@ -4,6 +4,9 @@
 /// </summary>
 public enum UIWindowEnum
 {
+    // Windows that bind a literal id but are also named in code keep that id.
+    ArenaMilestone = 48, // UIArenaMilestoneWindow
+    ArenaSeasonReward = 50, // UIArenaSeasonRewardWindow
     ActionResultBlueprint = 1001,
     ArenaBattle = 1002,
     ArenaLog = 1003,

@@ -1,4 +1,5 @@
 // Generate Tool , Do Not Modify This File 
+using RTLTMPro;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,3 +1,5 @@
+using UnityEngine;
+using UnityEngine.UI;
 public class uiUIGoNextTerrainItem : MonoBehaviour
 {
         public ButtonPress Btn;

@@ -1,3 +1,5 @@
+using UnityEngine;
+using UnityEngine.UI;
 public class uiUIGoldAdWindow : MonoBehaviour
 {
         public Image GoldItem2;

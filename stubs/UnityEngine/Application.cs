@@ -11,11 +11,10 @@ namespace UnityEngine
     public enum DeviceType { Unknown, Handheld, Console, Desktop }
     public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5, Landscape = 3 }
     public enum FullScreenMode { ExclusiveFullScreen, FullScreenWindow, MaximizedWindow, Windowed }
-    public enum ThreadPriority { Low, BelowNormal, Normal, High = 4 }
 
     public static class Application
     {
-        static string s_DataPath, s_PersistentPath, s_StreamingPath;
+        static string s_DataPath, s_PersistentPath, s_StreamingPath, s_Created;
         internal static bool s_Quitting;
 
         /// <summary>The folder holding Game.slnx, found by walking up from the current directory (null if none).</summary>
@@ -44,7 +43,7 @@ namespace UnityEngine
             get
             {
                 s_PersistentPath ??= Path.Combine(Path.GetTempPath(), "unity-persistent", string.IsNullOrEmpty(identifier) ? "app" : identifier);
-                Directory.CreateDirectory(s_PersistentPath);
+                if (s_Created != s_PersistentPath) { Directory.CreateDirectory(s_PersistentPath); s_Created = s_PersistentPath; }
                 return s_PersistentPath;
             }
             set => s_PersistentPath = value;
@@ -68,7 +67,6 @@ namespace UnityEngine
         public static ApplicationInstallMode installMode => ApplicationInstallMode.Unknown;
         public static int targetFrameRate { get; set; } = -1;
         public static bool runInBackground { get; set; }
-        public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
 
@@ -89,6 +87,7 @@ namespace UnityEngine
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         public static event LogCallback logMessageReceived;
         public static event LogCallback logMessageReceivedThreaded;
+        internal static bool HasLogListeners => logMessageReceived != null || logMessageReceivedThreaded != null;
         internal static void RaiseLog(string text, string stack, LogType type)
         {
             logMessageReceived?.Invoke(text, stack, type);

@@ -94,7 +94,8 @@ namespace UnityEngine
             }
             else if (type == typeof(Sprite)) o = Sprite.Create(new Texture2D(1, 1) { name = name }, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
             else if (typeof(ScriptableObject).IsAssignableFrom(type)) o = ScriptableObject.CreateInstance(type);
-            else if (type == typeof(Material)) o = new Material((Shader)null);
+            else if (type == typeof(Material)) o = new Material(Shader.Find("Placeholder"));
+            else if (type == typeof(Texture2D) || type == typeof(Texture)) o = new Texture2D(1, 1);
             else if (type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null) return null;
             else o = (Object)Activator.CreateInstance(type);
             o.name = name;

@@ -14,7 +14,7 @@ namespace UnityEngine
         static void Write(LogType type, object message)
         {
             string text = message is string s ? s : message?.ToString() ?? "Null";
-            Application.RaiseLog(text, type == LogType.Exception || type == LogType.Error ? Environment.StackTrace : "", type);
+            if (Application.HasLogListeners) Application.RaiseLog(text, type == LogType.Exception || type == LogType.Error ? Environment.StackTrace : "", type);
             if (Rank(type) > Rank(consoleLevel)) return;
             if (type == LogType.Log) Console.Out.WriteLine(text);
             else Console.Error.WriteLine("[" + type + "] " + text);

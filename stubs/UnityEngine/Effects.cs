@@ -197,35 +197,17 @@ namespace UnityEngine
         public void Update(float deltaTime) { }
     }
 
-    public sealed class AnimationState
+    public sealed class Animation : Behaviour
     {
-        public string name { get; internal set; }
-        public AnimationClip clip { get; internal set; }
-        public float speed { get; set; } = 1f;
-        public float time { get; set; }
-        public float weight { get; set; } = 1f;
-        public bool enabled { get; set; }
-        public WrapMode wrapMode { get; set; }
-        public float length => clip != null ? clip.length : 0f;
-        public float normalizedTime { get => length > 0 ? time / length : 0; set => time = value * length; }
-    }
-    public sealed class Animation : Behaviour, System.Collections.IEnumerable
-    {
-        readonly Dictionary<string, AnimationState> m_States = new Dictionary<string, AnimationState>();
         string m_Playing; float m_Start;
         public AnimationClip clip { get; set; }
         public bool playAutomatically { get; set; } = true;
         public WrapMode wrapMode { get; set; }
-        public AnimationState this[string name] => m_States.TryGetValue(name, out var s) ? s : null;
-        public void AddClip(AnimationClip c, string newName) => m_States[newName] = new AnimationState { name = newName, clip = c };
-        public int GetClipCount() => m_States.Count;
-        public System.Collections.IEnumerator GetEnumerator() => m_States.Values.GetEnumerator();
-        AnimationClip ClipOf(string n) => n == null ? clip : this[n]?.clip ?? clip;
         public bool isPlaying => m_Playing != null && IsPlaying(m_Playing);
         public bool IsPlaying(string name)
         {
             if (m_Playing != name) return false;
-            var c = ClipOf(name);
+            var c = clip;
             return c == null || c.wrapMode == WrapMode.Loop || wrapMode == WrapMode.Loop || Time.time - m_Start < c.length;
         }
         public bool Play() => Play(clip != null ? clip.name : "");

@@ -76,13 +76,14 @@ namespace UnityEngine
         public IEnumerator GetEnumerator() => m_Children.ToArray().GetEnumerator();
 
         // ---- pose ----
-        public Vector3 localPosition { get => m_LocalPosition; set { m_LocalPosition = value; hasChanged = true; } }
+        public Vector3 localPosition { get => LocalPos; set { LocalPos = value; hasChanged = true; } }
+        internal virtual Vector3 LocalPos { get => m_LocalPosition; set => m_LocalPosition = value; }
         public Quaternion localRotation { get => m_LocalRotation; set { m_LocalRotation = Quaternion.Normalize(value); hasChanged = true; } }
         public Vector3 localScale { get => m_LocalScale; set { m_LocalScale = value; hasChanged = true; } }
         public Vector3 localEulerAngles { get => m_LocalRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
         public Vector3 position
         {
-            get => m_Parent == null ? m_LocalPosition : m_Parent.TransformPoint(m_LocalPosition);
+            get => m_Parent == null ? LocalPos : m_Parent.TransformPoint(LocalPos);
             set => localPosition = m_Parent == null ? value : m_Parent.InverseTransformPoint(value);
         }
         public Quaternion rotation
@@ -95,7 +96,7 @@ namespace UnityEngine
         public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
         public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
         public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
-        public Matrix4x4 localToWorldMatrix => m_Parent == null ? Matrix4x4.TRS(m_LocalPosition, m_LocalRotation, m_LocalScale) : m_Parent.localToWorldMatrix * Matrix4x4.TRS(m_LocalPosition, m_LocalRotation, m_LocalScale);
+        public Matrix4x4 localToWorldMatrix => m_Parent == null ? Matrix4x4.TRS(LocalPos, m_LocalRotation, m_LocalScale) : m_Parent.localToWorldMatrix * Matrix4x4.TRS(LocalPos, m_LocalRotation, m_LocalScale);
         public Matrix4x4 worldToLocalMatrix => localToWorldMatrix.inverse;
         public void SetPositionAndRotation(Vector3 p, Quaternion r) { rotation = r; position = p; }
         public void GetPositionAndRotation(out Vector3 p, out Quaternion r) { p = position; r = rotation; }
@@ -154,12 +155,18 @@ namespace UnityEngine
     {
         public enum Edge { Left, Right, Top, Bottom }
         public enum Axis { Horizontal, Vertical }
-        Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f), m_AnchorMax = new Vector2(0.5f, 0.5f), m_SizeDelta = new Vector2(100, 100), m_Pivot = new Vector2(0.5f, 0.5f);
+        Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f), m_AnchorMax = new Vector2(0.5f, 0.5f), m_SizeDelta = new Vector2(100, 100), m_Pivot = new Vector2(0.5f, 0.5f), m_AnchoredPosition;
 
         internal override void CopyLocalFrom(Transform src)
         {
             base.CopyLocalFrom(src);
-            if (src is RectTransform r) { m_AnchorMin = r.m_AnchorMin; m_AnchorMax = r.m_AnchorMax; m_SizeDelta = r.m_SizeDelta; m_Pivot = r.m_Pivot; }
+            if (src is RectTransform r) { m_AnchorMin = r.m_AnchorMin; m_AnchorMax = r.m_AnchorMax; m_SizeDelta = r.m_SizeDelta; m_Pivot = r.m_Pivot; m_AnchoredPosition = r.m_AnchoredPosition; }
+        }
+        // as in the engine, the anchored position is what is kept: the local position follows the parent's rect
+        internal override Vector3 LocalPos
+        {
+            get { var r = AnchorReference; return new Vector3(r.x + m_AnchoredPosition.x, r.y + m_AnchoredPosition.y, base.LocalPos.z); }
+            set { var r = AnchorReference; m_AnchoredPosition = new Vector2(value.x - r.x, value.y - r.y); base.LocalPos = new Vector3(0, 0, value.z); }
         }
 
         Rect ParentRect => parent is RectTransform p ? p.rect : default;
@@ -174,16 +181,11 @@ namespace UnityEngine
             }
         }
 
-        public Vector2 anchorMin { get => m_AnchorMin; set => SetKeepingPosition(() => m_AnchorMin = value); }
-        public Vector2 anchorMax { get => m_AnchorMax; set => SetKeepingPosition(() => m_AnchorMax = value); }
-        public Vector2 pivot { get => m_Pivot; set => SetKeepingPosition(() => m_Pivot = value); }
-        void SetKeepingPosition(Action change) { var ap = anchoredPosition; change(); anchoredPosition = ap; }
+        public Vector2 anchorMin { get => m_AnchorMin; set => m_AnchorMin = value; }
+        public Vector2 anchorMax { get => m_AnchorMax; set => m_AnchorMax = value; }
+        public Vector2 pivot { get => m_Pivot; set => m_Pivot = value; }
         public Vector2 sizeDelta { get => m_SizeDelta; set { m_SizeDelta = value; hasChanged = true; } }
-        public Vector2 anchoredPosition
-        {
-            get { var lp = localPosition; var r = AnchorReference; return new Vector2(lp.x - r.x, lp.y - r.y); }
-            set { var r = AnchorReference; localPosition = new Vector3(r.x + value.x, r.y + value.y, localPosition.z); }
-        }
+        public Vector2 anchoredPosition { get => m_AnchoredPosition; set { m_AnchoredPosition = value; hasChanged = true; } }
         public Vector3 anchoredPosition3D
         {
             get { var a = anchoredPosition; return new Vector3(a.x, a.y, localPosition.z); }

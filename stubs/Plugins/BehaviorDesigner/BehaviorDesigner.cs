@@ -77,8 +77,8 @@ namespace BehaviorDesigner.Runtime
         public readonly List<Task> Tasks = new List<Task>();
         readonly Dictionary<string, SharedVariable> _variables = new Dictionary<string, SharedVariable>();
         ExternalBehavior _external;
-        int _index;
-        internal bool enabledTree;
+        [NonSerialized] int _index;
+        [NonSerialized] internal bool enabledTree;
 
         public ExternalBehavior ExternalBehavior
         {

@@ -7,14 +7,13 @@ using UnityEngine;
 namespace DG.Tweening
 {
     public delegate void TweenCallback();
-    public delegate void TweenCallback<in T>(T value);
 
     // Eases are computed as linear; the names are kept for the callers.
-    public enum Ease { Unset, Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic, InQuart, OutQuart, InOutQuart, InQuint, OutQuint, InOutQuint, InCirc, OutCirc, InOutCirc, InBack, OutBack, InOutBack, InBounce, OutBounce, InOutBounce }
+    public enum Ease { Unset, Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InQuart, OutQuart, InQuint, InCirc, OutCirc, InBack, OutBack, OutBounce }
     public enum LoopType { Restart, Yoyo, Incremental }
     public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
     public enum PathType { Linear, CatmullRom }
-    public enum PathMode { Ignore, Full3D, TopDown2D, Sidescroller2D }
+    public enum PathMode { Full3D }
 
     public abstract class Tween
     {
@@ -170,19 +169,8 @@ namespace DG.Tweening
         public Sequence Append(Tween t) { _lastStart = duration; return Insert(duration, t, null); }
         public Sequence Join(Tween t) => Insert(_lastStart, t, null);
         public Sequence Insert(float atPosition, Tween t) => Insert(atPosition, t, null);
-        public Sequence Prepend(Tween t)
-        {
-            float shift = t == null ? 0 : t.delay + t.FullDuration;
-            foreach (var i in _items) i.at += shift;
-            duration += shift;
-            _lastStart = 0;
-            return Insert(0, t, null);
-        }
         public Sequence AppendInterval(float interval) { _lastStart = duration; duration += interval; return this; }
-        public Sequence PrependInterval(float interval) { foreach (var i in _items) i.at += interval; duration += interval; return this; }
         public Sequence AppendCallback(TweenCallback callback) => Insert(duration, null, callback);
-        public Sequence InsertCallback(float atPosition, TweenCallback callback) => Insert(atPosition, null, callback);
-        public Sequence JoinCallback(TweenCallback callback) => Insert(_lastStart, null, callback);
 
         internal override void Reset()
         {
@@ -255,12 +243,8 @@ namespace DG.Tweening
 
         public static TweenerCore<float, float, Plugins.Options.FloatOptions> To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
             => new TweenerCore<float, float, Plugins.Options.FloatOptions>(getter, setter, endValue, duration, (a, b, t) => a + (b - a) * t, (a, b) => Math.Abs(b - a), (a, b) => a + b);
-        public static TweenerCore<double, double, Plugins.Options.NoOptions> To(DOGetter<double> getter, DOSetter<double> setter, double endValue, float duration)
-            => new TweenerCore<double, double, Plugins.Options.NoOptions>(getter, setter, endValue, duration, (a, b, t) => a + (b - a) * t, (a, b) => (float)Math.Abs(b - a), (a, b) => a + b);
         public static TweenerCore<int, int, Plugins.Options.NoOptions> To(DOGetter<int> getter, DOSetter<int> setter, int endValue, float duration)
             => new TweenerCore<int, int, Plugins.Options.NoOptions>(getter, setter, endValue, duration, (a, b, t) => (int)Math.Round(a + (b - a) * (double)t), (a, b) => Math.Abs(b - a), (a, b) => a + b);
-        public static TweenerCore<long, long, Plugins.Options.NoOptions> To(DOGetter<long> getter, DOSetter<long> setter, long endValue, float duration)
-            => new TweenerCore<long, long, Plugins.Options.NoOptions>(getter, setter, endValue, duration, (a, b, t) => (long)Math.Round(a + (b - a) * (double)t), (a, b) => Math.Abs(b - a), (a, b) => a + b);
         public static TweenerCore<Vector2, Vector2, Plugins.Options.VectorOptions> To(DOGetter<Vector2> getter, DOSetter<Vector2> setter, Vector2 endValue, float duration)
             => new TweenerCore<Vector2, Vector2, Plugins.Options.VectorOptions>(getter, setter, endValue, duration, Vector2.LerpUnclamped, Vector2.Distance, (a, b) => a + b);
         public static TweenerCore<Vector3, Vector3, Plugins.Options.VectorOptions> To(DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration)
@@ -385,6 +369,5 @@ namespace DG.Tweening.Plugins.Options
     public struct VectorOptions { }
     public struct ColorOptions { }
     public struct StringOptions { }
-    public struct QuaternionOptions { }
     public struct PathOptions { }
 }

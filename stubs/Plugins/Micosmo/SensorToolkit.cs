@@ -9,7 +9,7 @@ namespace Micosmo.SensorToolkit
     {
         public class CapsuleShape { public float Radius = 1; }
 
-        public CapsuleShape Capsule = new CapsuleShape();
+        public readonly CapsuleShape Capsule = new CapsuleShape();
         readonly List<GameObject> _detections = new List<GameObject>();
 
         /// <summary>Detects the active objects (other than this one's own) whose position is within the radius, nearest first.</summary>

@@ -15,7 +15,7 @@ namespace MoreMountains.Feedbacks
     {
         public enum Directions { TopToBottom, BottomToTop }
         public Directions Direction = Directions.TopToBottom;
-        public MMFeedbacksEvents Events = new MMFeedbacksEvents();
+        public readonly MMFeedbacksEvents Events = new MMFeedbacksEvents();
     }
 
     public abstract class MMF_Feedback
@@ -44,7 +44,7 @@ namespace MoreMountains.Feedbacks
     public class MMF_Player : MMFeedbacks
     {
         /// <summary>The feedbacks set in the prefab (missing art: empty until one is asked for).</summary>
-        public List<MMF_Feedback> FeedbacksList = new List<MMF_Feedback>();
+        public readonly List<MMF_Feedback> FeedbacksList = new List<MMF_Feedback>();
         float _time = -1, _duration;
         bool _forward;
 
@@ -74,7 +74,7 @@ namespace MoreMountains.Feedbacks
             Step(0);
         }
 
-        void Update() { if (_time >= 0) Step(Time.unscaledDeltaTime); }
+        void Update() { if (_time >= 0) Step(Time.deltaTime); }
 
         void Step(float dt)
         {

@@ -24,10 +24,8 @@ namespace Spine
         public float TrackTime { get; set; }
         public float TimeScale { get; set; } = 1;
         public float MixDuration { get; set; }
-        public float Alpha { get; set; } = 1;
         public TrackEntry Next { get; internal set; }
         public float AnimationEnd => Animation?.Duration ?? 0;
-        public float AnimationTime => Animation == null || Animation.Duration <= 0 ? 0 : Loop ? TrackTime % Animation.Duration : Math.Min(TrackTime, Animation.Duration);
         public bool IsComplete => TrackTime >= AnimationEnd;
 
         public event AnimationState.TrackEntryDelegate Start, End, Complete;
@@ -99,13 +97,6 @@ namespace Spine
             return entry;
         }
 
-        public TrackEntry AddEmptyAnimation(int trackIndex, float mixDuration, float delay)
-        {
-            var entry = AddAnimation(trackIndex, EmptyAnimation, false, delay);
-            entry.MixDuration = mixDuration;
-            return entry;
-        }
-
         public void ClearTrack(int trackIndex) => Replace(trackIndex, null);
 
         public void ClearTracks()
@@ -140,7 +131,7 @@ namespace Spine
                 var entry = Tracks[i];
                 if (entry == null) continue;
                 if (!entry.started) { entry.started = true; entry.OnStart(); Start?.Invoke(entry); if (Tracks[i] != entry) continue; }
-                float before = entry.TrackTime, end = entry.AnimationEnd;
+                float end = entry.AnimationEnd;
                 entry.TrackTime += delta * entry.TimeScale;
                 int completions = end <= 0 ? (entry.TrackTime >= 0 ? 1 : 0) : (int)(entry.TrackTime / end);
                 if (!entry.Loop) completions = Math.Min(completions, 1);

@@ -157,9 +157,7 @@ namespace Spine
         public Skin Skin { get; set; }
         public float ScaleX { get; set; } = 1;
         public float ScaleY { get; set; } = 1;
-        public float X { get; set; }
-        public float Y { get; set; }
-        public float R = 1, G = 1, B = 1, A = 1;
+        public float A = 1;
 
         public Skeleton(SkeletonData data) { Data = data ?? throw new ArgumentNullException(nameof(data)); }
 
@@ -206,6 +204,5 @@ namespace Spine
         public void SetToSetupPose() { SetBonesToSetupPose(); SetSlotsToSetupPose(); }
         public void SetBonesToSetupPose() { foreach (var b in _bones.Values) { b.X = b.Y = b.Rotation = 0; b.ScaleX = b.ScaleY = 1; } }
         public void SetSlotsToSetupPose() { foreach (var s in _slots.Values) { s.R = s.G = s.B = s.A = 1; } }
-        public void UpdateWorldTransform() { }
     }
 }

@@ -129,7 +129,7 @@ namespace Spine.Unity
     {
         public SkeletonRenderer skeletonRenderer;
         public string boneName;
-        public Bone bone;
+        [NonSerialized] public Bone bone;
 
         public bool SetBone(string name)
         {
@@ -153,7 +153,7 @@ namespace Spine.Unity
     {
         public SkeletonGraphic skeletonGraphic;
         public string boneName;
-        public Bone bone;
+        [NonSerialized] public Bone bone;
 
         public bool SetBone(string name)
         {

@@ -110,6 +110,11 @@ namespace Dortario.Game.Battle
             UpdateGear(slot, equipId);
         }
 
+        protected override string GetAnimName<T>(T anim)
+        {
+            return SpineConst.GetAnimName((CharacterAnim)(object)anim, BodyType);
+        }
+
         protected override async ETTask IdleAnim()
         {
             PlayAnim(CharacterAnim.Idle, true);

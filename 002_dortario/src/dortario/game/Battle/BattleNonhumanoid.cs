@@ -38,6 +38,11 @@ namespace Dortario.Game.Battle
             await LoadSkin();
         }
 
+        protected override string GetAnimName<T>(T anim)
+        {
+            return SpineConst.GetAnimName((MonsterAnim)(object)anim, m_MonsterId);
+        }
+
         protected override async ETTask LoadSkin()
         {
             var (dataAssetPath, skinName) = MonsterCfgHelper.GetMonsterSkeletonDataPathAndSkin(m_MonsterId);

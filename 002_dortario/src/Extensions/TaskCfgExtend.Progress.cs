@@ -8,7 +8,7 @@ using Dortario.PB;
 /// TaskParams follow the task descriptions (TaskCfgExtend.GetTaskDesc): an id first where the type
 /// names a device, product, dungeon, manager or activity, then the target.
 /// </summary>
-public static class TaskProgressExtension
+public static partial class TaskCfgExtend
 {
     public static TaskProgressData GetProgress(this Data_Task cfg, TaskSystemEnum taskSystem)
     {
@@ -29,6 +29,21 @@ public static class TaskProgressExtension
         }
         data.isComplete = data.curValue >= data.targetValue;
         return data;
+    }
+
+    /// <summary>(curValue, targetValue, isComplete).</summary>
+    public static void Deconstruct(this TaskProgressData data, out double curValue, out double targetValue, out bool isComplete)
+    {
+        curValue = data.curValue;
+        targetValue = data.targetValue;
+        isComplete = data.isComplete;
+    }
+
+    /// <summary>(isComplete, Percent()).</summary>
+    public static void Deconstruct(this TaskProgressData data, out bool isComplete, out float percent)
+    {
+        isComplete = data.isComplete;
+        percent = data.Percent();
     }
 
     /// <summary>Counting types whose first param names what is counted, the target following it.</summary>
