@@ -12,9 +12,13 @@ public static class Program
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "dortario-save");
         Directory.CreateDirectory(Application.persistentDataPath);
 
-        // The boot scene's one object: the framework entity, whose Awake registers the framework controllers.
-        var root = new GameObject("BaseEntity");
-        root.AddComponent<BaseEntity>();
+        // The boot scene's objects: the main camera and the framework entity, whose Awake registers the
+        // framework controllers. The boot code that would init the time rates is not in the tree.
+        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+        new GameObject("BaseEntity").AddComponent<BaseEntity>();
+        BaseEntity.TimeRateCtrl.InitCtrl();
+        BaseEntity.TimerCtrl.Delay(1f, () => Debug.Log($"host: a TimerCtrl timer fired at {Time.time:0.00}s"));
+        BaseEntity.TimerCtrl.NextFrame(() => Debug.Log($"host: a TimerCtrl coroutine ran on frame {Time.frameCount}"));
 
         EngineLoop.Run(frames, 1f / 30f);
         Debug.Log($"host: ran {Time.frameCount} frames, {Time.time:0.0}s of game time");

@@ -1,6 +1,9 @@
 using Dortario.Framework;
 using Xunit;
 
+// The stand-in engine is one single-threaded world: tests that drive it must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class ConditionParserTests
 {
     [Fact]

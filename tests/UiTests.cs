@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -28,5 +29,44 @@ public class UiTests
         LayoutRebuilder.ForceRebuildLayoutImmediate(rect);
         Assert.Equal(140f, rect.rect.height);
         Object.DestroyImmediate(list);
+    }
+
+    [Fact]
+    public void ButtonPressPressedAndReleasedByTheHostRunsTheWindowsListeners()
+    {
+        var es = new GameObject("EventSystem");
+        EventSystem.current = es.AddComponent<EventSystem>();
+        es.AddComponent<StandaloneInputModule>();
+        var canvas = new GameObject("Canvas", typeof(RectTransform));
+        canvas.AddComponent<GraphicRaycaster>();
+        ((RectTransform)canvas.transform).sizeDelta = new Vector2(1080, 1920);
+        var go = new GameObject("Btn", typeof(RectTransform));
+        go.transform.SetParent(canvas.transform, false);
+        ((RectTransform)go.transform).sizeDelta = new Vector2(200, 100);
+        go.AddComponent<Image>();
+        var btn = go.AddComponent<ButtonPress>();
+        btn.isPlayAudio = false;
+        btn.hasScale = false;
+
+        // What a window does with its button.
+        int clicks = 0, downs = 0, ups = 0;
+        btn.AddListener(() => clicks++);
+        btn.AddListenerDownUp(() => downs++, () => ups++);
+
+        // The host presses and releases the mouse over the button, each held for two frames.
+        void Mouse(bool pressed) { Input.SetMouseButton(0, pressed); EngineLoop.Step(0.02f); EngineLoop.Step(0.02f); }
+        Input.mousePosition = go.transform.position;
+        Mouse(true);
+        Assert.Equal((1, 0, 0), (downs, ups, clicks));
+        Mouse(false);
+        Assert.Equal((1, 1, 1), (downs, ups, clicks));
+
+        // A press that ends off the button is no click.
+        Mouse(true);
+        Input.mousePosition += new Vector3(500, 0);
+        Mouse(false);
+        Assert.Equal((2, 2, 1), (downs, ups, clicks));
+        Object.DestroyImmediate(canvas);
+        Object.DestroyImmediate(es);
     }
 }

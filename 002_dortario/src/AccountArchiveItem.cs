@@ -48,7 +48,7 @@ public class AccountArchiveItem : UIElement
         var name = data.PlayerData.Name;
         var mainInfo = TerrainCfgHelper.GetChapterIdAndLv(data.TerrainData.CurrentScene);
         // Repacks the named tuple into the plain (chapter, level) pair that UpdateInfo expects.
-        var mainLevel = new ValueTuple<int, int> { Item1 = mainInfo.chapterId, Item2 = mainInfo.level };
+        var mainLevel = new ValueTuple<int, int> { Item1 = mainInfo.chapterId, Item2 = mainInfo.lv };
         var power = data.UserBaseInfo.Power;
         var shopLv = data.BlueprintData.Lv;
         UpdateInfo(name, mainLevel, power, shopLv);

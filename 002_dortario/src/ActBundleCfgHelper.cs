@@ -18,6 +18,32 @@ public static class ActBundleCfgHelper
     private static Dictionary<ActBundleCheckType, Data_ActBundle_CheckType> m_CheckTypeCfgs = new Dictionary<ActBundleCheckType, Data_ActBundle_CheckType>();
 
     private static Data_ActBundle_Const m_ConstCfg;
+
+    public static void Init(Data_ActBundle_Const[] consts, Data_ActBundle_BundleGroup[] groups, Data_ActBundle_Bundle[] bundles, Data_ActBundle_CheckType[] checkTypes)
+    {
+        m_ConstCfg = consts[0];
+        foreach (var item in groups)
+        {
+            m_BundleGroupCfgs.Add(item.GroupId, item);
+        }
+        foreach (var item in bundles)
+        {
+            Data_ActBundleCfg cfg = new Data_ActBundleCfg();
+            cfg.baseCfg = item;
+            // Each condition is the check type followed by its parameters.
+            foreach (var condition in item.TriggerCondition)
+            {
+                cfg.m_TriggerConditionDic[(ActBundleCheckType)condition[0]] = condition.Skip(1).ToArray();
+            }
+            m_BundleCfgs.Add(item.BundleId, cfg);
+            m_ActGroupCfgs.GetOrAdd(item.GroupId).Add(item.BundleId);
+            m_BundleIdInTerrainDic.GetOrAdd(item.TerrainId).Add(item.BundleId);
+        }
+        foreach (var item in checkTypes)
+        {
+            m_CheckTypeCfgs.Add(item.CheckType, item);
+        }
+    }
     
     /// <summary>
     /// Returns the stored set itself, not a copy; modifying it changes the table. An unknown scene

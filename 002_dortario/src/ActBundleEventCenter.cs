@@ -28,7 +28,7 @@ public class ActBundleEventCenter : MonoEventBinder
             if (!GameEntity.TimerCtrl.ExistTimer(ActBundleEventCenterTimerKey))
             {
                 // Polls every 5 s because time-based triggers have no event of their own.
-                GameEntity.TimerCtrl.AddTimer(ActBundleEventCenterTimerKey, 5.0f, -1, OnActivityTimeChange,loop:true);
+                GameEntity.TimerCtrl.AddTimer(ActBundleEventCenterTimerKey, 5.0f, -1, OnActivityTimeChange);
             }
         }
         else

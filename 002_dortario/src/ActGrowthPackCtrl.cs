@@ -117,7 +117,7 @@ public class ActGrowthPackCtrl : BaseCtrl
     {
         foreach (var item in ActGrowthPackCfgHelper.GetGrowthPackRewardItems(terrainID, id))
         {
-            item.RewardGet(isFly: true, 1, Vector3.zero, Vector3.zero, isToPivot: false);
+            item.RewardGet(true, 1, Vector3.zero, Vector3.zero, false);
         }
         GameEntity.DataCtrl.ActivityTerrain.AddClaimedGrowthPack(id);//记录
     }

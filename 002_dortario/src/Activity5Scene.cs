@@ -62,7 +62,7 @@ public class Activity5Scene : MonoEventBinder
             // skeleton with only one skin makes this return 1 and index out of range.
             var randomIndex = UnityEngine.Random.Range(1, skins.Length);
             skeletonAnimation.skeleton.SetSkin(skins[randomIndex]);
-            skeletonAnimation.Play("idle", loop: true);
+            skeletonAnimation.Play("idle", isLoop: true);
             // Random facing, flipped only through the X scale.
             skeletonAnimation.transform.SetLocalScaleX(UnityEngine.Random.value > 0.5 ? -1 : 1);
             wanderZombie(skeletonAnimation);
@@ -97,11 +97,11 @@ public class Activity5Scene : MonoEventBinder
             .OnPlay(() =>
             {
                 zombie.transform.SetLocalScaleX(direction);
-                zombie.Play("walk", loop: true);
+                zombie.Play("walk", isLoop: true);
             })
             .OnComplete(() =>
             {
-                zombie.Play("idle", loop: true);
+                zombie.Play("idle", isLoop: true);
             })
         );
         sequence.AppendCallback(()=>wanderZombie(zombie));
@@ -140,6 +140,6 @@ public class Activity5Scene : MonoEventBinder
     [EventBinding("ActivityTerrain_ChallengBossVictory")]
     private void onChallengeBossVictory(BaseEventArgs args)
     {
-        LevelUpgradeSpine.Play("start", loop: false);
+        LevelUpgradeSpine.Play("start", isLoop: false);
     }
 }

@@ -53,7 +53,7 @@ public class Activity6Scene : MonoEventBinder
         
         GameEntity.DataCtrl.TerrainData.UpgradeDeviceLvl(GameEntity.Terrain.CurrentTerrainId, elevatorId, 1);
         GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", elevatorId));
-        Device.GetDeviceById(elevatorId).Build();
+        GameEntity.Device.GetDeviceById(elevatorId).Build();
     }
     
     private void TryUnlockAndAutomaticElevatorManager()
@@ -69,12 +69,12 @@ public class Activity6Scene : MonoEventBinder
         var managerId = managerCfg.managerID;
         if (!GameEntity.DataCtrl.Manager.IsManagerUnlocked(managerId))
         {
-            Manager.TryUpgradeManager(managerId);
+            GameEntity.Manager.TryUpgradeManager(managerId);
         }
         
         if (!GameEntity.DataCtrl.Manager.IsManagerActiveAutomatic(managerId))
         {
-            Manager.TryEnableManagerAutomatic(managerId);
+            GameEntity.Manager.TryEnableManagerAutomatic(managerId);
         }
     }
 
@@ -83,7 +83,7 @@ public class Activity6Scene : MonoEventBinder
         // DeviceIndex 7 is excluded and the rest are 1-based, so index 3 hides ledge 2; the ledge
         // count must cover every such index.
         m_ledgeList.ForEach(item => item.SetActive(true));
-        Device.GetUnlockedDevices().Select(device => DeviceCfgHelper.GetDeviceCfg(device.Id))
+        GameEntity.Device.GetUnlockedDevices().Select(device => DeviceCfgHelper.GetDeviceCfg(device.Id))
             .Where(deviceCfg => deviceCfg.DeviceIndex != 7)
             .Select(deviceCfg => deviceCfg.DeviceIndex - 1)
             .ToList()
@@ -95,7 +95,7 @@ public class Activity6Scene : MonoEventBinder
         // Exactly one base is shown: base 0 with no devices, otherwise the one at the last
         // unlocked device's DeviceIndex (0-based here, unlike the ledges).
         m_elevatorBaseList.ForEach(item => item.SetActive(false));
-        var unlockedDevices = Device.GetUnlockedDevices().Where(device => DeviceCfgHelper.GetDeviceCfg(device.Id).DeviceIndex != 7);
+        var unlockedDevices = GameEntity.Device.GetUnlockedDevices().Where(device => DeviceCfgHelper.GetDeviceCfg(device.Id).DeviceIndex != 7);
         if (!unlockedDevices.Any())
         {
             m_elevatorBaseList[0].SetActive(true);

@@ -218,8 +218,8 @@ public class ActivityPassActCtrl : BaseCtrl
     public void BuyPassVip()
     {
         BaseRewardItem passRewardItem = BaseRewardItem.CreateByRewardId(2, ActivityPassActCfgHelper.Const.ActivityExtraDiamonds);
-        GameEntity.Store.PopCommonConfirmWindow(isPost: true, storeProduct: StoreProductEnum.ws_activitypass_pass,
-            rewardItemList: new List<BaseRewardItem>() { passRewardItem });
+        GameEntity.Store.PopCommonConfirmWindow(isShowTipBox: true, productEnum: StoreProductEnum.ws_activitypass_pass,
+            rewarditemList: new List<BaseRewardItem>() { passRewardItem });
         
         GameEntity.DataCtrl.ActivityPassAct.IsVip = true;
         GameEntity.EventCtrl.TriggerEvent("ActivityPassAct_BuyPassVip");

@@ -154,7 +154,7 @@ public class ActivityPassActDataService
     {
         if (data.CollectionMap.ContainsKey(deviceId))
         {
-            return data.CollectionMap[deviceId].PositionCollectionMap.GetValueOrDefault(positionId, 0);
+            return data.CollectionMap[deviceId].PositionCollectionMap.TryGetValue(positionId, out var count) ? count : 0;
         }
 
         return 0;
@@ -162,8 +162,8 @@ public class ActivityPassActDataService
 
     public void AddCollection(int deviceId, int positionId, int count)
     {
-        data.CollectionMap.TryAdd(deviceId, new CollectionInfo());
-        data.CollectionMap[deviceId].PositionCollectionMap.TryAdd(positionId, count);
+        if (!data.CollectionMap.ContainsKey(deviceId)) data.CollectionMap[deviceId] = new CollectionInfo();
+        if (!data.CollectionMap[deviceId].PositionCollectionMap.ContainsKey(positionId)) data.CollectionMap[deviceId].PositionCollectionMap[positionId] = count;
     }
 
     public void RemoveCollection(int deviceId, int positionId)

@@ -70,10 +70,10 @@ public class ActivityStoreChestOpener:IOpenChest
             }else if (propType == GamePropsTypeEnum.ManagerPiece)
             {
                 var mgrQuality = ManagerCfgHelper.GetMgrQuality(propDetail.AwardPropID);
-                // Rare1 manager pieces are shown as epic and every other quality as legend.
+                // Rare1 manager pieces are shown as rare and every other quality as epic.
                 infoList.Add(new  UIActivitySuperGiftPackWindow.ItemPropInfo(mgrQuality == EquipQuality.Rare1
-                        ? UIActivitySuperGiftPackWindow.ItemPropType.ManagerEpic
-                        : UIActivitySuperGiftPackWindow.ItemPropType.ManagerLegend, propDetail.AwardPropID,
+                        ? UIActivitySuperGiftPackWindow.ItemPropType.RareMgr
+                        : UIActivitySuperGiftPackWindow.ItemPropType.EpicMgr, propDetail.AwardPropID,
                     propDetail.AwardPropCount));
             }
             else

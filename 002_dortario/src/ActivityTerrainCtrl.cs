@@ -147,7 +147,7 @@ public partial class ActivityTerrainCtrl : BaseCtrl
 
     public async ETTask GetSubsequentActivityTimeInfo()
     {
-        var (isOk, response, error) = await GameEntity.WebRequest.RequestSubsequentActivityTimeInfo();
+        var (isOk, response, error) = await GameEntity.WebRequest.RequestSubsequentActivityTimeInfo((int)ActivityIdEnum.ActivityTerrain, 0);
         if (isOk)
         {
             // Both lists are rebuilt together, so index i of the time info list always matches
@@ -655,7 +655,7 @@ public partial class ActivityTerrainCtrl : BaseCtrl
         // 因为新运营沙盘Id刷新是在外部刷新的，所以需要先获取，防止直接使用出现Id错误问题
         int terrainID = GameEntity.DataCtrl.ActivityTerrain.CurTerrainId;
         // Every unlocked device with a binding upgrade id gets that id added to the terrain again.
-        List<int> unlockedDevices = GameEntity.DataCtrl.TerrainData.GetUnlockedDevices(terrainID);
+        int[] unlockedDevices = GameEntity.DataCtrl.TerrainData.GetUnlockedDevices(terrainID);
         foreach (int deviceID in unlockedDevices)
         {
             var bindingUpgradeId = DeviceCfgHelper.GetDeviceCfg(deviceID).BindingTerrainUpgradeId;

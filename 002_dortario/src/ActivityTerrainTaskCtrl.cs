@@ -67,6 +67,25 @@ public partial class ActivityTerrainTaskCtrl : BaseCtrl
     {
         return showTaskIDs;
     }
+
+    private bool Contains(int taskID)
+    {
+        return showTaskIDs != null && Array.IndexOf(showTaskIDs, taskID) >= 0;
+    }
+
+    /// <summary>
+    /// The finished task's slot takes the next open task after the highest shown one.
+    /// </summary>
+    private int SetNextTask(int taskID)
+    {
+        int nextTaskID = MainTaskCfgHelper.GetNextTask(showTaskIDs, terrainId);
+        showTaskIDs[Array.IndexOf(showTaskIDs, taskID)] = nextTaskID;
+        if (IsValidTaskID(nextTaskID))
+        {
+            GameEntity.TaskCtrl.AddStatisticTask(TASK_SYSTEM, MainTaskCfgHelper.GetTaskCommonInfo(nextTaskID));
+        }
+        return nextTaskID;
+    }
     
 
     /// <summary>
@@ -116,7 +135,7 @@ public partial class ActivityTerrainTaskCtrl : BaseCtrl
         foreach (var d in awardData)
         {
             // 埋点逻辑
-            if (d.AwardPropID == PropIDEnum.PropID2 )
+            if (d.AwardPropID == (int)PropsIdEnum.Diamond )
             {
                 // The gem count tracked includes the multiplier, as the reward itself does.
                 GameEntity.EventTrackCtrl.Event_gem_get(ETGetDiamondType.gem_get15,d.AwardPropCount * mul);

@@ -28,7 +28,7 @@ public class Adventurer : HumanoidBase, IDamageable
     /// Order tuple: device id, production progress, finished count, required count; remaining
     /// amount is Item4 minus Item3.
     /// </summary>
-    public (int, int, int, int) Order;
+    public (int deviceId, int sentProductNum, int productGot, int productNeed) Order;
     public bool Ordering;
     public bool NeedBullet { get; private set; }
     public Vector2 BulletFirePosition => m_BulletFireTrans.position;
@@ -273,7 +273,7 @@ public class Adventurer : HumanoidBase, IDamageable
 
     protected override async ETTask LoadSkin()
     {
-        SkinModule?.LoadBaseEquip_Adventurer(Type);
+        SkinModule?.LoadBaseEquip_Adventurer(Type, true);
     }
 
     public virtual void GenerateOrder()
@@ -290,7 +290,7 @@ public class Adventurer : HumanoidBase, IDamageable
         }
         else
         {
-            var deviceList = GameEntity.Device.GetUseableDevicesByType(Type);
+            var deviceList = GameEntity.Device.GetUnlockedDevices().FindAll(d => Array.IndexOf(d.AdventurerTypes, Type) >= 0);
             // With no usable device of this Type, the first device in the list is used, which the
             // count check above keeps non-empty.
             targetDevice = deviceList.Count == 0 ? GameEntity.Device.Devices[0] : deviceList[UnityEngine.Random.Range(0, deviceList.Count)];

@@ -31,7 +31,7 @@ internal class ApplicationResumeCommand : BaseCommand
         // Offline duration in seconds, passed to Event_ResumeFromOffline listeners.
         double timeDiff = GameEntity.DataCtrl.BaseData.OfflineSeconds;
         //7. 补单
-        GameEntity.ThirdChannelPay.ReplenishOrders();
+        GameEntity.ThirdChannelPay.ReplenishOrders(false);
         //8. 进入游戏
         GameEntity.NativeCtrl.TrackAppLovinEvent("app_open");
         //9. 通知从后台恢复，附带离线时长

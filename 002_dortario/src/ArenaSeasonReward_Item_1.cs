@@ -46,7 +46,7 @@ public class ArenaSeasonReward_Item_1 : UIElement {
     }
 
     private void OnClickDetail() {
-        GameEntity.UICtrl.OpenWindow<UIArenaSeasonRewardDetailWindow>(_cfg, _rewardList, _rankParam);
+        GameEntity.UICtrl.OpenWindow<UIArenaSeasonRewardDetailWindow>(new object[] { _cfg, _rewardList, _rankParam });
     }
     
     private void OnClickPickReward() {

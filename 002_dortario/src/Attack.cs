@@ -73,10 +73,10 @@ public class Attack : Action
             // Bosses without a combat module still play their attack animation.
             if (transform.TryGetComponent(out Dragon monster))
             {
-                monster.PlayAttackAnimationAnyway().Coroutine();
+                monster.PlayAttackAnimationAnyway(null).Coroutine();
             }else if (transform.TryGetComponent(out Thanos thanos))
             {
-                thanos.PlayAttackAnimationAnyway().Coroutine();
+                thanos.PlayAttackAnimationAnyway(null).Coroutine();
             }
         }
     }

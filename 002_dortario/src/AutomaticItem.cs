@@ -36,7 +36,7 @@ public class AutomaticItem: UIElement
 	{
 		// A random wait of 1 to 3 seconds per item, so several bubbles do not all appear at the
 		// same moment.
-		await ET.TimerComponent.Instance.WaitAsync(RandomComponent.NextFloat(1f, 3f).MulThousandToMilliSeconds());
+		await ET.TimerComponent.Instance.WaitAsync((long)(RandomUtils.GetRandom(1f, 3f) * 1000));
 		await IEnumeratorAwaitExtensions.GetAwaiter(new WaitForEndOfFrame());
 		ui.Bubble_CanvasGroup.alpha = 1;
 

@@ -127,8 +127,8 @@ public class BackpackEventCenter : MonoEventBinder
             GameEntity.LanguageCtrl.GetById(GameDataKey.Tips_42, GamePropCfgHelper.GetPropName(propId)),
             GameEntity.LanguageCtrl.GetById(GameDataKey.Common_44, Language.Default),
             GameEntity.LanguageCtrl.GetById(GameDataKey.Common_1, Language.Default), null,
-            callBack, btnYesColorType: UICommonNotification.BtnColor.Red,
-            btnNoColorType: UICommonNotification.BtnColor.Green);
+            callBack, btnOneColor: UICommonNotification.BtnColor.Red,
+            btnTwoColor: UICommonNotification.BtnColor.Green);
     }
 
     [EventBinding(GameEventDefines.Event_DecorationNumChanged)]

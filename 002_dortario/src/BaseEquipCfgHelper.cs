@@ -87,7 +87,7 @@ public static class BaseEquipCfgHelper
     public static string GetEquipName(int equipId)
     {
         var cfg = GetEquipCfg(equipId);
-        return cfg == null ? string.Empty : GameEntity.LanguageCtrl.GetById(cfg.Name(), PublicEnumLanguage.Chinese);
+        return cfg == null ? string.Empty : GameEntity.LanguageCtrl.GetById(cfg.Name(), Dortario.Framework.Language.ChineseSimplified);
     }
 
     //得到装备图像

@@ -17,7 +17,7 @@ public abstract class BaseRewardItem
     /// <param name="startPos"> 飞动效开始位置</param>>
     /// <param name="endPos"> 飞动效结束位置</param>>
     /// <param name="onlyShowAnim"> 只播放飞动效，不产生实际奖励</param>>
-    public abstract void RewardGet(bool showAnimOrEffect, double scale = 1, Vector3 startPos = default, Vector3 endPos = default, bool onlyShowAnim=false);
+    public abstract void RewardGet(bool showAnimOrEffect = false, double scale = 1, Vector3 startPos = default, Vector3 endPos = default, bool onlyShowAnim=false);
 
     /// <summary>
     /// Ids found in the reward table make a typed item; any other id is taken as a game prop id.

@@ -94,8 +94,8 @@ public static class BattleAFKIncomeCfgHelper
     public static double GetGearMaterial1MinuteIncome()
     {
         var maxchapterIdAndLevel = BattleCfgHelper.GetPassedHighestChapterAndLv();
-        var chapterId = maxchapterIdAndLevel.heighestChapter;
-        var lv = maxchapterIdAndLevel.heighestLevel;
+        var chapterId = maxchapterIdAndLevel.chapterId;
+        var lv = maxchapterIdAndLevel.lv;
         // The first fixed prop amount is divided over the settlement duration, e.g. 600 over 3600
         // gives about 0.167 per unit of time.
         return GetAFKFixedProp(chapterId, lv).propNums[0] / GetAFKTime();

@@ -119,7 +119,7 @@ public static class BattleCfgHelper
 
             // A prop id of the ArenaFlag type is assumed to create an ArenaFlagPropDetail; if it
             // doesn't, the cast gives null and the next line throws.
-            var prop = BasePropDetail.Create(propId) as ArenaFlagPropDetail;
+            var prop = BasePropDetail.Create(propId, 1) as ArenaFlagPropDetail;
             foreach (var attrPair in prop.GetAttributeAdditions())
             {
                 if (!attributeDic.ContainsKey(attrPair.Key))
@@ -147,7 +147,7 @@ public static class BattleCfgHelper
         // An id of zero or below means no flag, which gives an empty BattleInfo.
         if (arenaFlagPropId <=0 )
             return battleInfo;
-        var prop = BasePropDetail.Create(arenaFlagPropId) as ArenaFlagPropDetail;
+        var prop = BasePropDetail.Create(arenaFlagPropId, 1) as ArenaFlagPropDetail;
         foreach (var attrPair in prop.GetAttributeAdditions())
         {
             battleInfo.SetValueByAttribute(attrPair.Key, attrPair.Value);

@@ -26,4 +26,15 @@ public static class BattleInfoExtend
         }
         return res;
     }
+
+    /// <summary>
+    /// The attack/defence attributes the info holds (value above 0), highest value first.
+    /// </summary>
+    public static BattleAttributeEnum[] GetBestBattleAttributeEnums(this BattleInfo info)
+    {
+        var attrs = Array.FindAll(BattleAttributeCfgHelper.GetBattleAttrsByAttrType(AttributeType.Attribute),
+            attr => info.GetValueByAttribute(attr) > 0);
+        Array.Sort(attrs, (a, b) => info.GetValueByAttribute(b).CompareTo(info.GetValueByAttribute(a)));
+        return attrs;
+    }
 }

@@ -119,14 +119,14 @@ public static class BattlePassCfgHelper
     public static string GetBattlePassTitleTxt(int passId)
     {
         var cfg = GetBattlePassCfgById(passId);
-        if (cfg != null)    return GameEntity.LanguageCtrl.GetById(cfg.title, GameEntity.LanguageCtrl.Language);
+        if (cfg != null)    return GameEntity.LanguageCtrl.GetById(cfg.title, GameEntity.LanguageCtrl.CurrentLanguage);
         return null;
     }
 
     public static string GetBattlePassExpIconPath(int passId)
     {
         var cfg = GetBattlePassCfgById(passId);
-        if (cfg != null) return GameEntity.LanguageCtrl.GetById(cfg.expIcon, GameEntity.LanguageCtrl.Language);
+        if (cfg != null) return GameEntity.LanguageCtrl.GetById(cfg.expIcon, GameEntity.LanguageCtrl.CurrentLanguage);
         return null;
     }
 
@@ -137,7 +137,7 @@ public static class BattlePassCfgHelper
     public static string GetBattlePassBuyVIPPicPath(int passId)
     {
         var cfg = GetBattlePassCfgById(passId);
-        if (cfg != null) return GameEntity.LanguageCtrl.GetById(cfg.BuyVIPWinPic , GameEntity.LanguageCtrl.Language);
+        if (cfg != null) return GameEntity.LanguageCtrl.GetById(cfg.BuyVIPWinPic , GameEntity.LanguageCtrl.CurrentLanguage);
         return null;
     }
 
@@ -530,7 +530,7 @@ public static class BattlePassCfgHelper
             // A translated description wins; otherwise the text is built from the task type.
             if (!IsStringEmpty(cfg.TaskDesc))
             {
-                name = GameEntity.LanguageCtrl.GetById(cfg.TaskDesc, GameEntity.LanguageCtrl.Language);
+                name = GameEntity.LanguageCtrl.GetById(cfg.TaskDesc, GameEntity.LanguageCtrl.CurrentLanguage);
             }
             else
             {
@@ -553,7 +553,7 @@ public static class BattlePassCfgHelper
                             // The first task parameter fills the description's placeholder; a
                             // missing parameter throws into the catch.
                             int index = (int)cfg.TaskParams[0];
-                            var taskType = cfg.StatisticType == BPTaskType.DailyTask ? GameEntity.LanguageCtrl.GetById("BattlePass_17", GameEntity.LanguageCtrl.Language) : GameEntity.LanguageCtrl.GetById("BattlePass_18", GameEntity.LanguageCtrl.Language);
+                            var taskType = cfg.StatisticType == BPTaskType.DailyTask ? GameEntity.LanguageCtrl.GetById("BattlePass_17", GameEntity.LanguageCtrl.CurrentLanguage) : GameEntity.LanguageCtrl.GetById("BattlePass_18", GameEntity.LanguageCtrl.CurrentLanguage);
                             string strInfo = GameEntity.LanguageCtrl.GetById(desc, index);
                             return "[" + taskType + "]" + strInfo;
                         }

@@ -40,7 +40,7 @@ public class BattlePassCtrl : BaseCtrl
         {
             StartCDTimer();
         }
-        else if (BattlePassInfo.Status == BattlePassStatus.OutBound)
+        else if (BattlePassInfo.Status == BattlePassStatus.None)
         {
             if (GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.BattlePass) && !IsOpen)
                 GameEntity.BattlePassCtrl.StartBattlePass(1);

@@ -83,7 +83,7 @@ public class BattlePassTaskCtrl : BaseCtrl
 
         //通行证开启条件之一为登录游戏，所以进来的这个函数中，就需要自动统计一次
         GameEntity.TaskCtrl.StatisticGainProps(TaskCfgHelper.GetStatisticKeyIDByTask(
-            TaskEnum.game_login_n_times), true);
+            TaskEnum.game_login_n_times), true, 1);
         GameEntity.BattlePassTask.CheckTask(TaskEnum.game_login_n_times);
     }
 

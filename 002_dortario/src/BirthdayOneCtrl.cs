@@ -311,7 +311,7 @@ public class BirthdayOneCtrl : BaseCtrl
         var weights = BirthdayOneConfigHelper.GetAllLotteryWeight();
         // The weight list is zero-based, but the picked index is used as a lottery item id after
         // adding 1. The weight order must therefore line up with item ids 1, 2, 3 and so on.
-        var index = RandomUtils.GetRandomIndexOfWeights(weights) + 1;
+        var index = RandomUtils.GetRandomIndexOfWeights(weights.ToArray()) + 1;
         return BirthdayOneConfigHelper.GetLotteryItemConfigById(index);
     }
 
@@ -460,7 +460,7 @@ public class BirthdayOneCtrl : BaseCtrl
         AddPackBuyCount(regularPackConfig.Id);
         GameEntity.Store.PopCommonConfirmWindow(false, payTag, 
             BaseRewardItem.CreateByRewardIds(regularPackConfig.RewardIds, regularPackConfig.RewardNums).ToList());
-        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_BuyPackSuccess.Args1(payTag.ToString()));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.BirthdayOne_BuyPackSuccess, payTag.ToString()));
     }
 
     #endregion
@@ -1324,7 +1324,7 @@ public class BirthdayOneCtrl : BaseCtrl
         AddTokenPackBuyCount(regularPackConfig.Id);
         GameEntity.Store.PopCommonConfirmWindow(false, payTag, 
             BaseRewardItem.CreateByRewardIds(regularPackConfig.RewardIds, regularPackConfig.RewardNums).ToList());
-        GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_BuyTokenPackSuccess.Args1(payTag.ToString()));
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.BirthdayOne_BuyTokenPackSuccess, payTag.ToString()));
     }
 
     #endregion

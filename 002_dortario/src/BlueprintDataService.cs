@@ -36,7 +36,7 @@ public class BlueprintDataService
             if (TryGetBlueprintInfo(printUid.Value, out var info))
             {
                 // 设置对应图纸配重道具
-                SetCurBuildNeedPropIds(info.GetPrintBuildNeedProps());
+                SetCurBuildNeedPropIds(BlueprintCfgHelper.GetPrintBuildNeedProps(info));
             }
             else
             {
@@ -724,7 +724,8 @@ public class BlueprintDataService
             // pool, and no event is raised.
             return -1;
         }
-        GearData gearData = new GearData(gearUniqueId, info);
+        GearData gearData = new GearData { UniqueId = gearUniqueId, GearId = info.GearId, Lv = info.Lv, Quality = info.Quality, BuildFromPrintId = info.BuildFromPrintId };
+        gearData.Affixes.AddRange(info.Affixes);
         this.data.Gears.Add(gearUniqueId, gearData);
         // The add event is raised only after the gear is in the dictionary, so handlers can look
         // it up.

@@ -75,7 +75,7 @@ public class BlueprintEventCenter : MonoEventBinder
 
         GameEntity.UICtrl.OpenWindow<UIGearDetailWindow>(win =>
         {
-            win.InitView(gearInfo, isForCompositeGear: true);
+            win.InitView(gearInfo);
         });
     }
 

@@ -179,7 +179,7 @@ public class CameraCtrl: BaseCtrl
 
     void ProcessPos()
     {
-        if (InputUtility.IsPointersDown())
+        if (InputUtility.IsPointersDown(1))
         {
             //点到ui
             if (GameEntity.UICtrl.IsPointerOverUI(UIGroupEnum.Main))
@@ -187,7 +187,7 @@ public class CameraCtrl: BaseCtrl
                 cameraArgs.IsTouchUI = true;
             }
         }
-        else if (InputUtility.IsPointersMoved())
+        else if (InputUtility.IsPointersMoved(1))
         {
             // The first move event only records the start point; no pan happens until a second
             // sample can give a delta.

@@ -22,10 +22,10 @@ public class ChoseProduct : Conditional {
             for (var i = 0; i < adventurers.Count; i++) {
                 var adventurer = adventurers[i];
                 // An order item id of 0 means no order, and usage devices are never produced for.
-                if (adventurer == null || adventurer.Order.orderItemId == 0) {
+                if (adventurer == null || adventurer.Order.deviceId == 0) {
                     continue;
                 }
-                var device = GameEntity.Device.GetDeviceById(adventurer.Order.orderItemId);
+                var device = GameEntity.Device.GetDeviceById(adventurer.Order.deviceId);
                 if (device == null) {
                     continue;
                 }
@@ -37,7 +37,7 @@ public class ChoseProduct : Conditional {
                 var result1 = adventurer.AdventurerState == AdventurerState.WaitForProducts;
                 // The adventurer must still be owed products, e.g. an order of 3 with 2 sent
                 // qualifies.
-                var result2 = adventurer.Order.orderItemNum > adventurer.Order.sentProductNum;
+                var result2 = adventurer.Order.productNeed > adventurer.Order.sentProductNum;
                 // Only the first qualifying adventurer in list order is taken, not the nearest
                 // one.
                 var result3 = device.HasAnyEmptyWorkingPlace();
@@ -51,7 +51,7 @@ public class ChoseProduct : Conditional {
                 return;
             }
 
-            var device1 = GameEntity.Device.GetDeviceById(module.CurrentAdventurer.Order.orderItemId);
+            var device1 = GameEntity.Device.GetDeviceById(module.CurrentAdventurer.Order.deviceId);
             if (device1 == null) {
                 return;
             }

@@ -64,7 +64,7 @@ public class CoachCtrl : BaseCtrl
         if (convertDiamond > 0)
         {
             // Reward id 2 is paid at rate 1.
-            BaseRewardItem.CreateByRewardId(2, convertDiamond).RewardGet(rate: 1);
+            BaseRewardItem.CreateByRewardId(2, convertDiamond).RewardGet(scale: 1);
         }
 
         if (isShowWindow)

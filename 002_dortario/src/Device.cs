@@ -686,7 +686,7 @@ public partial class Device : GameObjectPoolItem, IClickable
             // Dust only plays while a processing multiplier is still running.
             if (GameEntity.DataCtrl.TerrainData.GetProcessingMultiplierRemainingTime() > 0) {
                 var position = (Vector2)kvp.Key.position + Vector2.down * 0.5f;
-                GameEntity.EffectCtrl.Play(EffectEnum.Dust_21, position, duration: duration);
+                GameEntity.EffectCtrl.Play(EffectEnum.Dust_21, position, time: duration);
             }
 
             // The terrain may change while the pooled object loads. The object then goes back to
@@ -1094,6 +1094,13 @@ public partial class Device : GameObjectPoolItem, IClickable
     {
         if (obj is not EventArgsOne<int> eventArgs) return;
         if (eventArgs.param1 != SupervisorId) return;
+        UpdateSupervisor(true);
+    }
+
+    private void OnSupervisorSystemUnlock(BaseEventArgs obj)
+    {
+        // Only the unlock of the supervisor system itself brings up this device's supervisor spot.
+        if (obj is not EventArgsOne<SystemIDEnum[]> eventArgs || System.Array.IndexOf(eventArgs.param1, SystemIDEnum.Supervisor) < 0) return;
         UpdateSupervisor(true);
     }
 

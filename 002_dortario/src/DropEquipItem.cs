@@ -205,7 +205,7 @@ public class DropEquipItem : UIElement
         GameEntity.LanguageCtrl.GetById("Tips_28"),
         GameEntity.LanguageCtrl.GetById("Common_39"),
         GameEntity.LanguageCtrl.GetById("Common_44"),
-        DecomposeEquip, btnColorL: UICommonNotification.BtnColor.Red);
+        DecomposeEquip, btnOneColor: UICommonNotification.BtnColor.Red);
     }
     else
     {
@@ -235,7 +235,7 @@ public class DropEquipItem : UIElement
             // before the swap.
             GameEntity.Loot.LootEndWithDropEquip(dressedEquipSlotInfo);
             GameEntity.Equip.Dress(equipInfo.slotInfo);
-          }, btnColorL: UICommonNotification.BtnColor.Red);
+          }, btnOneColor: UICommonNotification.BtnColor.Red);
       }
       else
       {

@@ -281,7 +281,8 @@ public class Dungeon2BattleWorld : BattleWorld
         // and indexes 0 and 1 are regular monsters.
         bool isBoss = _curMonsterIndex == monsterNum-1;
         //先把老的monster的战斗数据清掉
-        combatUnit_monster.ChangeBattleInfo(DungeonCfgHelper.GetDungeon2BossBattleInfo(CurChallengeLv,_curMonsterIndex),true);
+        combatUnit_monster.ChangeBattleInfo(DungeonCfgHelper.GetDungeon2BossBattleInfo(CurChallengeLv,_curMonsterIndex));
+        combatUnit_monster.ResetCombatData();
         // 跳过战斗 只改变怪物的信息 并设置模型位置
         if (IsSkipBattle)
         {

@@ -239,7 +239,7 @@ public static class DungeonCfgHelper
         // grows linearly with the bar id, e.g. id 5, FactorA 10, FactorB 3 gives 53.
         var finalHP = cfg.HP;
         var finalATK = hpBarID * cfg.FactorA + cfg.FactorB;
-        return new BattleInfo(finalHP, finalATK);
+        return new BattleInfo(finalHP, finalATK, 0);
     }
     /// <summary>
     /// 根据当前血条运算真正生效的血条ID

@@ -54,7 +54,7 @@ public class EffectController : GameObjectPoolItem
         {
             // For interface effects the world position is turned into the UI parent's local space,
             // then Z is cleared so it draws on the canvas plane.
-            transform.localPosition = GameEntity.UICtrl.WorldPosToUILocalPos(worldPos);
+            transform.localPosition = GameEntity.UICtrl.WorldPosToUILocalPos(worldPos, true);
             //确保Z轴坐标为0
             transform.SetLocalPositionZ(0);
         }

@@ -60,19 +60,13 @@ public class EffectCtrl : BaseCtrl
         Vector3 eulerAngle = new(), object[] paramsArray = null,
         Transform rootNode = null, bool isOptimize = true, float time = 0) where T : EffectController
     {
-        Data_EffectRes effectRes = GameEntity.DataCtrl.effectDataProvider.GetById((int)effectID);
+        Data_EffectRes effectRes = EffectCfgHelper.GetCfgByID(effectID);
         // Throws if effectID has no row in the effect table, since effectRes is then used without
-        // a check.
-        T _T = await GameEntity.ResourceCtrl.LoadUIGameObjectPoolObject<T>(effectRes.Name, effectRes.AB);
-
-        //注册特效物体
-        _T.Register(isOptimize, effectID);
-
-        //将特效放入指定的父节点
-        (rootNode ?? Root(effectRes.imageEffect == 1)).AddChild(_T);
+        // a check. The pooled object goes straight under the given node or the effect root.
+        T _T = (await GameEntity.GameObjectPool.Show(effectRes.Res, rootNode ?? Root(effectRes.IsUIFx))).GetComponent<T>();
 
         //设置特效持续时间
-        _T.Play(time == 0 ? effectRes.playingDuration : time, effectRes.imageEffect == 1, worldPos, scale,
+        _T.Play(time == 0 ? effectRes.Time : time, effectRes.IsUIFx, worldPos, scale,
             eulerAngle);
 
         //传递参数

@@ -381,7 +381,7 @@ public partial class Elevator
 
     private async ETTask UnloadOre()
     {
-        spineUnload.Play(AnimName_Spine, false).OnComplete((_) => { spineUnload.Stop(); });
+        spineUnload.Play(AnimName_Spine, 0, false).OnComplete((_) => { spineUnload.Stop(); });
         await new WaitForSeconds(0.5f);
         // The ore is passed on partway into the unload animation, before the load is cleared.
         GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("ActivityTerrain6_PipeTransferOre", CurLoad));

@@ -25,7 +25,7 @@ public class EmailCtrl : BaseCtrl
     /// Totals of rewards claimed since the last display, keyed by reward id, so a batch claim shows
     /// one combined reward window.
     /// </summary>
-    private Dictionary<int,int> hasGetRewardCache = new Dictionary<int, int>();
+    private Dictionary<int,double> hasGetRewardCache = new Dictionary<int, double>();
     
     //======Web Data======
     public List<MailData> MailData => CachedEmailData.Data.ToList();

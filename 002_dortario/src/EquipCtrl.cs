@@ -21,6 +21,6 @@ public class EquipCtrl : BaseCtrl
           }
           GameEntity.DataCtrl.Equip.SetEquipDataBySlot(slot,slotInfo.BaseEquipId,slotInfo.Lv);
           // Fired after the write so listeners such as the battle stats refresh see the new item.
-          GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args1<EquipSlot>(GameEventDefines.Equip_SlotEquip_Change,slot));
+          GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args1(GameEventDefines.Equip_SlotEquip_Change,slot));
      }
 }

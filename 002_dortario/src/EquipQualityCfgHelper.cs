@@ -79,6 +79,6 @@ public static class EquipQualityCfgHelper
     {
         var cfg = GetQualityCfg(quality);
         // Name is a language key, resolved here.
-        return cfg == null ? string.Empty : GameEntity.LanguageCtrl.GetById(cfg.Name, PublicEnumLanguage.Chinese);
+        return cfg == null ? string.Empty : GameEntity.LanguageCtrl.GetById(cfg.Name, Dortario.Framework.Language.ChineseSimplified);
     }
 }

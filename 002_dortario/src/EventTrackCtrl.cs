@@ -539,8 +539,16 @@ public class EventTrackCtrl : BaseCtrl
     {
         Event_TA(eventTrackType, dic);
 
-        var json = dic.StringToJson();
+        var json = StringToJson(dic);
         GameEntity.NativeCtrl.Event(eventTrackType.ToString(), json);
+    }
+
+    // Alternating key, value pairs become one JSON object; ("day", 3) gives {"day":3}.
+    private static string StringToJson(object[] dic)
+    {
+        var map = new Dictionary<string, object>();
+        for (int i = 0; i + 1 < dic.Length; i += 2) map[dic[i].ToString()] = dic[i + 1];
+        return Newtonsoft.Json.JsonConvert.SerializeObject(map);
     }
 
     /// <summary>

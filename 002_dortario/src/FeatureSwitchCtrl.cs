@@ -23,7 +23,7 @@ public class FeatureSwitchCtrl : BaseCtrl
         bool result = false;
         if (!isOk)
         {
-            Debug.LogError("Error when request feature switch state, " + webErrorInfo.ErrorInfo);
+            Debug.LogError("Error when request feature switch state, " + webErrorInfo);
             return false;
         }
         

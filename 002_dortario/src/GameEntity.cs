@@ -265,7 +265,7 @@ public partial class GameEntity
             {
                 int petUid = argsOne.param1;
                 // A new pet counts toward five stars only at quality Normal6 or higher.
-                if (DataCtrl.Pet.GetPetByUid(petUid).Quality >= EquipQuality.Normal6)
+                if (DataCtrl.Pet.GetPetByUid(petUid).Quality >= EquipQuality.Epic2)
                 {
                     FiveStarGuide.CheckCanShowFiveStar();
                 }
@@ -281,7 +281,7 @@ public partial class GameEntity
                 // The bool result is ignored, so gearInfo is read even when the lookup finds
                 // nothing.
                 DataCtrl.Blueprint.TryGetGearInfo(gearId, out var gearInfo);
-                if (gearInfo.Quality >= EquipQuality.Red2)
+                if (gearInfo.Quality >= EquipQuality.Exotic2)
                 {
                     FiveStarGuide.CheckCanShowFiveStar();
                 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using Dortario.PB;
 
 public static class GearDataExtend

@@ -58,7 +58,7 @@ public class GoCombatCheck : Action
             {
                 m_IsSuccess = TaskStatus.Success;
                 // Scatters arrivals within 0.5 units so adventurers do not stack on one point.
-                m_Adventurer.Go(GameEntity.Terrain.Positions.CombatCheck + Random.insideUnitCircle * 0.5f);
+                m_Adventurer.Go((Vector2)GameEntity.Terrain.Positions.CombatCheck + Random.insideUnitCircle * 0.5f);
                 break;
             }
         }

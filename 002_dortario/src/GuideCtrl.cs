@@ -102,6 +102,35 @@ public partial class GuideCtrl : BaseCtrl
         });
     }
 
+    /// <summary>
+    /// Inside a running group only the current step is checked. Otherwise the first unfinished
+    /// group whose first step is in its scene and passes the start check begins; it is saved as
+    /// complete at once, so it never starts twice.
+    /// </summary>
+    private void CheckStartGuide(GuideCheckType checkType, params int[] args)
+    {
+        if (IsGuiding)
+        {
+            if (curGuideCfg.IsInMatchScene() && curGuideCfg.CheckStartGuide(checkType, args)) StartGuide(curGuideGroupID, curGuideCfg);
+            return;
+        }
+
+        foreach (var pair in unfinishGuideDic)
+        {
+            var firstCfg = pair.Value[0];
+            if (!firstCfg.IsInMatchScene() || !firstCfg.CheckStartGuide(checkType, args)) continue;
+            unfinishGuideDic.Remove(pair.Key);
+            CompleteGuideGroup(pair.Key);
+            StartGuide(pair.Key, firstCfg);
+            return;
+        }
+    }
+
+    private void CheckFinishGuide(GuideCheckType checkType, params int[] args)
+    {
+        if (curGuideCfg != null && curGuideCfg.CheckEndGuide(checkType, args)) FinishGuide();
+    }
+
 
     public void JumpCurrentGuide(bool isJumpGroupGuide = false)
     {

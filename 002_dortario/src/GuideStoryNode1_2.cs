@@ -95,7 +95,7 @@ public class GuideStoryNode1_2 : MonoEventBinder
         GameEntity.TimerCtrl.AddTimer(monster.GetHashCode().ToString(), 2f, -1,
             () => {
                 monster.PlayAnim(SpineConst.GetAnimName(MonsterAnim.Attack, monsterId), false, () => {
-                    monster.PlayAnim(SpineConst.GetAnimName(MonsterAnim.Idle, monsterId));
+                    monster.PlayAnim(SpineConst.GetAnimName(MonsterAnim.Idle, monsterId), true);
                 });
             });
     }
@@ -213,7 +213,7 @@ public class GuideStoryNode1_2 : MonoEventBinder
 
     private void ShowTaskDesc()
     {
-        taskDesc.Show();
+        taskDesc.Show(true);
     }
 
     private void OnAreaClick(PointerEventData pointEventData)
@@ -269,7 +269,7 @@ public class GuideStoryNode1_2 : MonoEventBinder
                 // The employee is created only after the player clicks the box that appears.
                 GameEntity.Device.CreateClickableBox(employeePos, "skin1", (_) => {
                     GameEntity.Character.CreateEmployee(employeePos, EMPLOYEE_ID, OnEmployeeHired).Coroutine();
-                }, effectType:EffectEnum.Smoke_2).Coroutine();
+                }, effectEnum:EffectEnum.Smoke_2).Coroutine();
             }
         }
     }

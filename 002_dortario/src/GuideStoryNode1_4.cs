@@ -168,7 +168,7 @@ public class GuideStoryNode1_4 : MonoBehaviour
         
         archer.StopBehavior();
         archer.AddGear(11001);
-        EffectController effect = await GameEntity.EffectCtrl.PlayAsync(EffectEnum.Archer_Attack, archer.transform.position, Vector3.one, Vector3.zero, null, archer.transform);
+        EffectController effect = await GameEntity.EffectCtrl.PlayAsync<EffectController>(EffectEnum.Archer_Attack, archer.transform.position, Vector3.one, Vector3.zero, null, archer.transform);
         
         // 然后走到指定位置，攻击
         

@@ -182,7 +182,7 @@ public class GuideStoryNode1_6 : MonoBehaviour
             // finish.
             GameEntity.UICtrl.OpenWindow<UIGuideUnlockSystemWindow>((win) =>
             {
-                win.InitView(eGuideUnLockSystemID.英雄.GetHashCode());
+                win.InitView(106);
             });
             OnDispose();
         }

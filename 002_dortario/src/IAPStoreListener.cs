@@ -132,13 +132,13 @@ public class IAPStoreListener : IDetailedStoreListener
     {
         if (!IsInitialize()) return; //查看Unity商城自动商品初始化时执行的方法是否执行完毕
 
-        if (Platform.IsIOS)
+        if (GameEntity.Platform.IsIOS)
         {
             var apple = extensions.GetExtension<IAppleExtensions>();
 
             apple.RestoreTransactions(OnRestore);
         }
-        else if (Platform.IsAndroid)
+        else if (GameEntity.Platform.IsAndroid)
         {
             var google = extensions.GetExtension<IGooglePlayStoreExtensions>();
 

@@ -188,7 +188,7 @@ public static class LootCfgHelper
         {
             // 如果选择了同时满足的方式，需要与之后才能采纳
             // 如果选择了满足其中一个，需要或之后才能采纳
-            if (GameEntity.Loot.AutoLooter.GetQualityAndPowerSelectType() == QualityOrPower.Both)
+            if (GameEntity.Loot.AutoLooter.GetQualityAndPowerSelectType() == AutoLooterSelectType.And)
             {
                 res &= isPowerMatch;
             }

@@ -136,6 +136,23 @@ public class MainTaskCtrl : BaseCtrl
         }
     }
 
+    /// <summary>
+    /// The props of every finished but unclaimed task, i.e. what GetTaskRewards would pay out.
+    /// </summary>
+    public BasePropDetail[] GetAllCanReceiveRewardData()
+    {
+        List<BasePropDetail> props = new List<BasePropDetail>();
+        foreach (int taskId in MainTaskCfgHelper.GetMainTaskIds())
+        {
+            Data_Task cfg = MainTaskCfgHelper.GetTaskCfg(taskId);
+            if (!GameEntity.DataCtrl.MainTask.IsTaskCompleted(taskId) && cfg.GetProgress(TaskSystemEnum.MainTask).isComplete)
+            {
+                props.AddRange(cfg.GetAwardData());
+            }
+        }
+        return props.ToArray();
+    }
+
     public bool IsCanGetTaskReward()
     {
         List<int> taskIds = MainTaskCfgHelper.GetMainTaskIds();

@@ -99,7 +99,7 @@ public class Monster : CharacterBase, IDamageable, IClickable
     }
     public virtual void OnHit(float damage, CombatModule attacker)
     {
-        var fx = GameEntity.EffectCtrl.Play(EffectEnum.Hit_Default, HitTrans.position);
+        GameEntity.EffectCtrl.Play(EffectEnum.Hit_Default, HitTrans.position);
         // Health is not clamped and can go below zero; OnClick treats any value at or below zero
         // as dead.
         Health -= damage;

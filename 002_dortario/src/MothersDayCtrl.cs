@@ -327,7 +327,7 @@ public class MothersDayCtrl : BaseCtrl
     {
         var weights = MothersDayConfigHelper.GetAllLotteryWeight();
         //随机索引从 0 开始，配置 Id 从 1 开始，所以需要+1
-        var idx = RandomUtils.GetRandomIndexOfWeights(weights) + 1;
+        var idx = RandomUtils.GetRandomIndexOfWeights(weights.ToArray()) + 1;
         return MothersDayConfigHelper.GetLotteryItemConfigById(idx);
     }
 

@@ -42,7 +42,7 @@ public class NeedRawmaterialItem : UIElement
 
 	private void OnClick()
 	{
-		GameEntity.UICtrl.OpenWindowAsync<UIRawmaterialInfoWindow>(m_RawmaterialId);
+		GameEntity.UICtrl.OpenWindowAsync<UIRawmaterialInfoWindow>(new object[] { m_RawmaterialId });
 	}
 
 	private void UpdateNumDisplay(int count)

@@ -301,7 +301,7 @@ public class NewYearCtrl : BaseCtrl
     {
         // The weighted index is 0-based and lottery config ids start at 1, hence the +1. For
         // example, index 0 gives config 1.
-        var configId = NewYearConfigHelper.GetAllLotteryWeight().GetRandomIndexOfWeights() + 1;
+        var configId = RandomUtils.GetRandomIndexOfWeights(NewYearConfigHelper.GetAllLotteryWeight().ToArray()) + 1;
         return NewYearConfigHelper.GetLotteryConfigById(configId);
     }
 
@@ -621,7 +621,7 @@ public class NewYearCtrl : BaseCtrl
             {
                 win.InitView(GamePropCfgHelper.GetPropParams(rewardItem.PropId)[0]);
             });
-            rewardItem.RewardGet(isShowMidRewardEffect: false);
+            rewardItem.RewardGet(false);
         }
         else if(rewardItem.RewardType == RewardTypeEnum.TacticalEquip)
         {
@@ -630,7 +630,7 @@ public class NewYearCtrl : BaseCtrl
             {
                 win.InitView(RewardCfgHelper.GetCfgByID(rewardItem.AwardPropId).PropId);
             });
-            rewardItem.RewardGet(isShowMidRewardEffect: false);
+            rewardItem.RewardGet(false);
         }
         else if(rewardItem.RewardType == RewardTypeEnum.Pet)
         {
@@ -639,7 +639,7 @@ public class NewYearCtrl : BaseCtrl
             {
                 win.InitView(rewardConfig.PropId, (EquipQuality)rewardConfig.Params[0]);
             });
-            rewardItem.RewardGet(isShowMidRewardEffect: false);
+            rewardItem.RewardGet(false);
         }
         else
         {
@@ -887,7 +887,7 @@ public class NewYearCtrl : BaseCtrl
         return configIds.Any(id =>
         {
             var taskConfig = NewYearConfigHelper.GetTaskConfigById(id);
-            var (_, _, isComplete) = taskConfig.GetProgress(TaskSystemEnum.NewYearTask);
+            var isComplete = taskConfig.GetProgress(TaskSystemEnum.NewYearTask).isComplete;
             return isComplete && !dataService.HasReceivedTaskReward(taskConfig.ID);
         });
     }

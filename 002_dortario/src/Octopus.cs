@@ -77,11 +77,11 @@ public class Octopus: ActMilestoneNodeBase
             case 1:
             case 2:
             case 3:
-                m_octopusSpine.Play("idle", loop: true);
+                m_octopusSpine.Play("idle", isLoop: true);
                 break;
             case 4:
             case 5:
-                m_octopusSpine.Play("idle_01", loop: true);
+                m_octopusSpine.Play("idle_01", isLoop: true);
                 break;
             default:
                 Debug.LogError($"不存在 skinIndex = {skinIndex} 的数据！");
@@ -101,7 +101,7 @@ public class Octopus: ActMilestoneNodeBase
             if (animName != m_curAnimName)
             {
                 m_curAnimName = animName;
-                m_octopusSpine.Play(m_curAnimName, loop: true);
+                m_octopusSpine.Play(m_curAnimName, isLoop: true);
             }
         }
 

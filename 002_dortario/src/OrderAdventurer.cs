@@ -120,7 +120,7 @@ public class OrderAdventurer : Adventurer
             return;
         }
         
-        Order.productSell++;
+        Order.sentProductNum++;
         UpdateOrder();
     }
 

@@ -496,7 +496,7 @@ public static class PetCfgHelper
     public static bool IsHighestQuality(EquipQuality quality)
     {
         // Uses >= so that any value at or above Highest counts as top quality.
-        return quality >= EquipQuality.Highest;
+        return quality >= EquipQuality.Relic1;
     }
 
     /// <summary>

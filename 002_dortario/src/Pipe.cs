@@ -51,10 +51,10 @@ public class Pipe : MonoEventBinder
         // The popup follows nothing and is destroyed after one second.
         var entity = await GameEntity.AutoFollowCtrl.CreateAutoFollowEntityAsync<PropsChangeItem_AutoFollow>(
             "Assets/ResBundles/Prefabs/AutoFollow/PropsChangeItem.prefab",
-            follow: null,
-            destroyTime: 1,
-            offset: Vector3.zero,
-            animPos: mileStoneScoreAnimPos
+            target: null,
+            leastTime: 1,
+            offSet: Vector3.zero,
+            followPos: mileStoneScoreAnimPos
         );
 
         entity.OnShow(true, ActivityTerrainCfgHelper.GetMilestonePointIconPath(GameEntity.DataCtrl.ActivityTerrain.CurTerrainId), score);

@@ -91,7 +91,7 @@ public class ProductItem : GameObjectPoolItem
         int tempId = GameEntity.Terrain.CurrentTerrainId;
         m_CurrencyItemAutoFollow =
             await GameEntity.AutoFollowCtrl.CreateAutoFollowEntityAsync<CurrencyItem_AutoFollow>(
-                "Assets/ResBundles/Prefabs/AutoFollow/CurrencyItem.prefab",transform,localPosition:Vector2.up*0.4f);
+                "Assets/ResBundles/Prefabs/AutoFollow/CurrencyItem.prefab",transform,offSet:Vector2.up*0.4f);
         if (tempId != GameEntity.Terrain.CurrentTerrainId)
         {
             Debug.LogWarning($"场景发生变化！{tempId}→{GameEntity.Terrain.CurrentTerrainId}");

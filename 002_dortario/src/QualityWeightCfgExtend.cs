@@ -88,7 +88,7 @@ public static class QualityWeightCfgExtend
             }
         }
 
-        var index = RandomUtils.GetRandomIndexOfWeights(candidateWeights);
+        var index = RandomUtils.GetRandomIndexOfWeights(candidateWeights.ToArray());
         return candidateQualities[index];
     }
 }

@@ -20,8 +20,8 @@ public class RandomPetPropDetail : BasePropDetail
         base.OnCreate();
         ChestID = GamePropCfgHelper.GetPropParams(PropID)[0];
         var randomPetInfo = GameEntity.Pet.GetRandomPetInfo(ChestID, false);
-        petId = randomPetInfo.petId;
-        quality = randomPetInfo.quality;
+        petId = randomPetInfo.Item1;
+        quality = randomPetInfo.Item2;
     }
 
     public (int petId, EquipQuality quality) GetPetReward() => (petId, quality);

@@ -29,14 +29,14 @@ public class SayItem_AutoFollow : SceneAutoFollowEntityBase
     /// </summary>
     public async ETTask OnShow(string content, float duration = 1f, EmojiType emojiType = EmojiType.None)
     {
-        await m_SayItem.PlayAnimation();
+        await m_SayItem.PlayAnimation(true);
         await DisplayEmoji(emojiType);
         await DisplayContentEndWithAnimation(content, duration);
     }
     
     public async ETTask OnShow(string content, string spritePath, float duration = 1f)
     {
-        await m_SayItem.PlayAnimation();
+        await m_SayItem.PlayAnimation(true);
         await DisplaySprite(spritePath);
         await DisplayContentEndWithAnimation(content, duration);
     }
@@ -46,14 +46,14 @@ public class SayItem_AutoFollow : SceneAutoFollowEntityBase
     /// </summary>
     public async ETTask OnShow(EmojiType emojiType, float duration = 1f, bool withBackground = false, bool needFade = true)
     {
-        await m_SayItem.PlayAnimation();
+        await m_SayItem.PlayAnimation(true);
         await DisplayEmoji(emojiType);
         await DisplayContentEndWithAnimation(string.Empty, duration, needFade);
     }
 
     public async ETTask OnShow(EmojiType emojiType, float duration = 1f )
     {
-        await m_SayItem.PlayAnimation();
+        await m_SayItem.PlayAnimation(true);
         await DisplayEmoji(emojiType);
         // Text is hidden here, so only the emoji shows.
         m_SayItem.HideText();

@@ -57,10 +57,10 @@ public class SkinModule : ModuleBase
     public void LoadBaseEquip_Adventurer(AdventurerType type, bool withWeapon)
     {
         //颜色
-        SetSkin(type.GetEyeAndSkinColor());
+        SetSkin(AdventurerCfgHelper.GetEyeAndSkinColor(type));
 
         //装备
-        type.GetBaseEquipByType(ref m_CurrentEquip, withWeapon);
+        AdventurerCfgHelper.GetBaseEquipByType(type, ref m_CurrentEquip, withWeapon);
         // Adds images for every equipped entry, including ones already in the dictionary, but
         // AddEquipSpineSlot skips spine slots that are already cached.
         foreach (var spineConfigId in m_CurrentEquip.Values) AddAllSkinAttachmentsBySpineConfigId(spineConfigId); //遍历装备插槽，循环换装
@@ -72,7 +72,7 @@ public class SkinModule : ModuleBase
     public void LoadBaseEquip_SuperHero()
     {
         //颜色
-        SetSkin(AdventurerType.Warrior.GetEyeAndSkinColor());
+        SetSkin(AdventurerCfgHelper.GetEyeAndSkinColor(AdventurerType.Warrior));
     }
 
     /// <summary>
@@ -88,9 +88,9 @@ public class SkinModule : ModuleBase
 
     public void LoadBaseEquip(int appearanceId)
     {
-        SetSkin(appearanceId.GetRoleSkin());
+        SetSkin(RoleCfgHelper.GetRoleSkin(appearanceId));
 
-        var roleCurrency = appearanceId.GetRoleBaseEquipSpine();
+        var roleCurrency = RoleCfgHelper.GetRoleBaseEquipSpine(appearanceId);
         foreach (var (equipSlot, spineEquipSpineConfigId) in roleCurrency) ChangeSkinAttachment(equipSlot, spineEquipSpineConfigId);
     }
 
@@ -177,7 +177,7 @@ public class SkinModule : ModuleBase
         // were lost.
         foreach (var (eSpineSlot, path) in m_CachedEquipSpineSlots)
         {
-            var spineSlot = eSpineSlot.GetEquipSpineSlot();
+            var spineSlot = EquipCfgHelper.GetEquipSpineSlot(eSpineSlot);
             if (spineSlot == null) continue;
             m_SkeletonAnimation.ChangeSkinAttachment(spineSlot.SlotName, spineSlot.AttachmentName, path).Coroutine();
         }
@@ -189,7 +189,7 @@ public class SkinModule : ModuleBase
         // does not draw over it.
         if (m_CachedEquipSpineSlots.ContainsKey(spineSlot)) return;
 
-        var spine = spineSlot.GetEquipSpineSlot();
+        var spine = EquipCfgHelper.GetEquipSpineSlot(spineSlot);
         m_CachedEquipSpineSlots.Add(spineSlot, spritePath);
         m_SkeletonAnimation.ChangeSkinAttachment(spine.SlotName, spine.AttachmentName, spritePath).Coroutine();
     }
@@ -200,7 +200,7 @@ public class SkinModule : ModuleBase
         // from a different equipment.
         if (!m_CachedEquipSpineSlots.ContainsKey(spineSlot)) return;
 
-        var spine = spineSlot.GetEquipSpineSlot();
+        var spine = EquipCfgHelper.GetEquipSpineSlot(spineSlot);
         m_CachedEquipSpineSlots.Remove(spineSlot);
         m_SkeletonAnimation.ClearAttachment(spine.SlotName, spine.AttachmentName);
     }

@@ -814,7 +814,7 @@ public class SlotMachineCtrl : BaseCtrl
         // The configured count is for a 1x bet and is multiplied by the current multiple before it
         // is granted.
         this.RewardItem.MultiplyCount(this.cfg.Multiples[this.curMultipleIndex]);
-        this.RewardItem.RewardGet();
+        this.RewardItem.RewardGet(false);
 
         // Only rewards that are created as GamePropsRewardItem have a PropDetail to fly.
         var prop = (this.RewardItem as GamePropsRewardItem).PropDetail;
@@ -837,7 +837,7 @@ public class SlotMachineCtrl : BaseCtrl
                 {
                     pos = posList[1];
                 }
-                GameEntity.FlyAnim.PlayDelayFly(prop, 1.12f, pos);
+                GameEntity.FlyAnim.PlayDelayFly(prop, 1.12f, pos, GameEntity.FlyAnim.GetAnimTargetPos(prop.PropID));
                 break;
         }
     }
@@ -872,7 +872,7 @@ public class SlotMachineCtrl : BaseCtrl
         foreach (var detail in result)
         {
             var pos = count > 3 ? posList[i] : flyPos[i];
-            GameEntity.FlyAnim.PlayDelayFly(detail, 1.12f, pos);
+            GameEntity.FlyAnim.PlayDelayFly(detail, 1.12f, pos, GameEntity.FlyAnim.GetAnimTargetPos(detail.PropID));
             i++;
         }
     }

@@ -26,6 +26,55 @@ public class SlotMachinecfgHelper
 
     static Dictionary<int, SlotMachineRewardCfgBase> slotMachineRewardCfgDic = new Dictionary<int, SlotMachineRewardCfgBase>();
 
+    public static void Init(Data_SlotMachine[] slotMachines, Data_SlotMachine_Design[] designs, Data_SlotMachine_CheckType[] checkTypes, Data_SlotMachine_Discount[] discounts, Data_SlotMachineReward[] rewards,
+        Data_ActSlotMachineRankReward[] rankRewards, Data_ActSlotMachineRankNpcInfo[] npcInfos, Data_ActSlotMachineRankDuring[] rankDurings)
+    {
+        foreach (var item in slotMachines)
+        {
+            slotMachineCfgs.Add(item.TerrainId, item);
+        }
+        foreach (var item in designs)
+        {
+            slotMachineDesignCfgs.Add(item.ID, item);
+        }
+        foreach (var item in checkTypes)
+        {
+            slotMachineCheckTypeCfgs.Add(item.CheckType, item);
+        }
+        foreach (var item in discounts)
+        {
+            var cfg = new Data_SlotMachineDiscountCfg();
+            cfg.baseCfg = item;
+            // Each condition is the check type followed by its parameters.
+            foreach (var condition in item.TriggerCondition)
+            {
+                cfg.triggerConditionDic[(SlotMachineCheckType)condition[0]] = condition.Skip(1).ToArray();
+            }
+            slotMachineDisCountCfgs.Add(item.Id, cfg);
+            slotMachineDiscountIds.GetOrAdd(item.SlotMachineId).Add(item.Id);
+        }
+        InitRewardCfg(rewards);
+        foreach (var item in rankRewards)
+        {
+            rankRewardDic.GetOrAdd(item.TerrainId).Add(item);
+        }
+        foreach (var item in npcInfos)
+        {
+            npcInTerrainDic.GetOrAdd(item.TerrainId).GetOrAdd(item.CircleNum).Add(new ActSlotMachineRankNpcInfo(item));
+        }
+        foreach (var item in rankDurings)
+        {
+            var cfg = new Data_SlotMachineRankDuringCfg();
+            cfg.baseCfg = item;
+            foreach (var condition in item.TriggerCondition)
+            {
+                cfg.triggerConditionDic[(SlotMachineCheckType)condition[0]] = condition.Skip(1).ToArray();
+            }
+            slotMachineRankDuringCfgs.Add(item.Id, cfg);
+            slotMachineRankDuringIds.GetOrAdd(item.SlotMachineId).Add(item.Id);
+        }
+    }
+
     public static Data_SlotMachine GetCfg(int actTerrainId)
     {
         if (slotMachineCfgs.TryGetValue(actTerrainId, out var cfg))

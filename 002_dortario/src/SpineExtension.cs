@@ -304,7 +304,7 @@ public static partial class SpineExtension
 	}
 
 	/// 停止动画播放
-	public static TrackEntry Stop (this SkeletonGraphic sg, float mixDuration, int trackIndex = 0)
+	public static TrackEntry Stop (this SkeletonGraphic sg, float mixDuration = 0, int trackIndex = 0)
 	{
 		return sg.AnimationState.SetEmptyAnimation(trackIndex, mixDuration);
 	}
@@ -389,8 +389,8 @@ public static partial class SpineExtension
 		var currSkinName = PlayerCfgHelper.GetRoleSkin(roleId);
 
 		var eyeSkinAndSkinList = ListPool<string>.Get();
-		var eyeSkinName = currSkinName.eyeSkin;
-		var roleSkinName = currSkinName.roleSkin;
+		var eyeSkinName = currSkinName.anlasPath;
+		var roleSkinName = currSkinName.boneAniamtion;
 		eyeSkinAndSkinList.Add("EYE/" + eyeSkinName);
 		eyeSkinAndSkinList.Add("Skin/" + roleSkinName);
 
@@ -475,8 +475,8 @@ public static partial class SpineExtension
 		var currSkinName = PlayerCfgHelper.GetRoleSkin(roleId);
 
 		var eyeSkinAndSkinList = ListPool<string>.Get();
-		var eyeSkinName = currSkinName.eyeSkin;
-		var roleSkinName = currSkinName.roleSkin;
+		var eyeSkinName = currSkinName.anlasPath;
+		var roleSkinName = currSkinName.boneAniamtion;
 		eyeSkinAndSkinList.Add("EYE/" + eyeSkinName);
 		eyeSkinAndSkinList.Add("Skin/" + roleSkinName);
 

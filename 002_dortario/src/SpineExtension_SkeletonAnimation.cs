@@ -272,7 +272,7 @@ public static partial class SpineExtension
 	public static bool IsPlaying (this SkeletonAnimation sa, string animationName) => sa.AnimationState.Tracks.Any(t => t.Animation.Name == animationName);
 
 	/// 停止动画播放
-	public static TrackEntry Stop (this SkeletonAnimation sa, float mixDuration, int trackIndex = 0)
+	public static TrackEntry Stop (this SkeletonAnimation sa, float mixDuration = 0, int trackIndex = 0)
 	{
 		return sa.AnimationState.SetEmptyAnimation(trackIndex, mixDuration);
 	}

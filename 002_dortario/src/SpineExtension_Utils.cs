@@ -78,7 +78,7 @@ public static partial class SpineExtension
 		AssetReleaseHandler resHandler = default;
 		// The sprite is held by the handler only until the clone is built; it is released just
 		// before returning.
-		Sprite icon = await GameEntity.LoaderCtrl.LoadWithHandlerAsync<Sprite>(iconResPath, ref resHandler);
+		Sprite icon = await GameEntity.LoaderCtrl.LoadWithHandlerAsync<Sprite>(iconResPath, out resHandler);
 		UnityEngine.Material removeMaterial = oldAttachment.GetMaterial();
 		var newAttachMent =Spine.Unity.AttachmentTools.AttachmentCloneExtensions.GetRemappedClone(
 			oldAttachment,

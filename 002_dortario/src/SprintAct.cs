@@ -614,7 +614,7 @@ public class SprintAct
         {
             // An unknown task id becomes a placeholder with id -1, so callers always get a
             // non-null info object.
-            return new TaskCommonInfo(-1, "");
+            return new TaskCommonInfo(-1, "", null);
         }
         else
         {

@@ -57,7 +57,7 @@ public class Statue : GameObjectPoolItem, IClickable
         // The terrain id is captured so the loop stops if the player changes terrain during the
         // wait.
         var tempTerrID = GameEntity.Terrain.CurrentTerrainId;
-        SpineStatue.Play("idle",loop:true);
+        SpineStatue.Play("idle",isLoop:true);
         // Integer Range excludes the upper bound, so the idle pose lasts 3, 4 or 5 seconds.
         await new WaitForSeconds(UnityEngine.Random.Range(3, 6));
         // Unity's overloaded null check catches a destroyed statue after the await.

@@ -74,7 +74,7 @@ public class StatueCtrl : BaseCtrl
     {
         var reward = GameEntity.DataCtrl.Statue.CanGetDiamondCount;
         BaseRewardItem.CreateByRewardId(2, reward).RewardGet( 
-            isTriggerEvent:true,
+            true,
             1);   //2:钻石
         // The count is cleared after the grant, then the timer restarts, because it stops itself
         // once the cap is reached.
@@ -102,7 +102,7 @@ public class StatueCtrl : BaseCtrl
         // Example: 7200 s, ratio 0.5, interval 10 min gives floor(6) = 6, times 5 income is 30,
         // then capped at the limit.
         int newDiamondCount = Mathf.FloorToInt(
-            GameEntity.DataCtrl.BaseData.OfflineSeconds * statueCfg.OfflineRatio / 60f / statueCfg.OutputInterval) 
+            (float)(GameEntity.DataCtrl.BaseData.OfflineSeconds * statueCfg.OfflineRatio / 60f / statueCfg.OutputInterval)) 
                                * statueCfg.DiamondIncome;
         int totalDiamondCount = GameEntity.DataCtrl.Statue.CanGetDiamondCount + newDiamondCount;
         GameEntity.DataCtrl.Statue.CanGetDiamondCount = System.Math.Min(totalDiamondCount, statueCfg.DiamondSaveUpperLimit);

@@ -322,7 +322,7 @@ public static partial class StoreCfgHelper
     public static bool IsAllProductsHasBuyOnSubPage(StoreSubPageEnum subPage)
     {
         StoreSubPageConfig subPageConfig = GetStoreSubPage(subPage);
-        List<StoreProductCfg> allProducts = subPageConfig.GetAllProducts();
+        StoreProductCfg[] allProducts = subPageConfig.GetAllProducts();
         foreach (var product in allProducts)
         {
             if (!GameEntity.DataCtrl.StoreData.HasBuyProduct(product.ProductKey, TimeCycle.None))
@@ -401,11 +401,11 @@ public static partial class StoreCfgHelper
     /// </summary>
     public static StoreProductEnum GetWhichOneCardScribe()
     {
-        if (GameEntity.IAPCtrl.CheckSubscribe(StoreProductEnum.ws_monthlycard_3).subscrible)//月卡特权超过周卡特权，优先显示
+        if (GameEntity.IAPCtrl.CheckSubscribe(StoreProductEnum.ws_monthlycard_3).Item1)//月卡特权超过周卡特权，优先显示
         {
             return StoreProductEnum.ws_monthlycard_3;
         }
-        else if (GameEntity.IAPCtrl.CheckSubscribe(StoreProductEnum.ws_weeklycard_2).subscrible)
+        else if (GameEntity.IAPCtrl.CheckSubscribe(StoreProductEnum.ws_weeklycard_2).Item1)
         {
             return StoreProductEnum.ws_weeklycard_2;
         }
@@ -924,6 +924,19 @@ public static partial class StoreCfgHelper
 
         Debug.LogError($"不存在的类型：{product}");
         return StoreSubPageEnum.None;
+    }
+
+    /// <summary>
+    /// A page or sub-page shows once its system is unlocked, except in the terrains it hides in.
+    /// </summary>
+    public static bool IsStorePageShow(StorePageEnum page) => IsShow(GetStorePageUnlockInfo(page));
+
+    public static bool IsStoreSubPageShow(StoreSubPageEnum subPage) => IsShow(GetStoreSubPageUnlockInfo(subPage));
+
+    private static bool IsShow((SystemIDEnum systemId, int[] hideTerrainIds) info)
+    {
+        return GameEntity.SystemCtrl.IsSystemUnlock(info.systemId)
+               && Array.IndexOf(info.hideTerrainIds, GameEntity.Terrain.CurrentTerrainId) < 0;
     }
 
     public static (SystemIDEnum, int[]) GetStoreSubPageUnlockInfo(StoreSubPageEnum subPage)

@@ -892,7 +892,7 @@ public partial class StoreCtrl : BaseCtrl
         var (success, res, errInfo) = await GameEntity.WebRequest.RequestPropCountChanged(propsId, 0, 1, TimeUtils.getNowTicketMs());
         if (!success)
         {
-            Debug.LogError("Error upload prop change number, " + errInfo.ErrorInfo);
+            Debug.LogError("Error upload prop change number, " + errInfo.Msg);
         }
     }
 
@@ -1388,7 +1388,7 @@ public partial class StoreCtrl : BaseCtrl
         var awards = BasePropDetail.Create(details.RewardIds, details.RewardCounts);
         foreach (var award in awards)
         {
-            BaseRewardItem.CreateByPropDetail(award).RewardGet();
+            BaseRewardItem.CreateByPropDetail(award).RewardGet(false);
         }
     }
 
@@ -1459,7 +1459,7 @@ public partial class StoreCtrl : BaseCtrl
             var btnName = GameEntity.LanguageCtrl.GetById("Common_3");
 
             // The rewards are granted only when the tip box button is pressed.
-            GameEntity.TipCtrl.CommonTipBox(title: "", tipText: tip, btnName: btnName, () =>
+            GameEntity.TipCtrl.CommonTipBox(title: "", desc: tip, btnText: btnName, () =>
             {
                 GetRewardAndOpenCommonRewardWindow(rewarditemList, productEnum);
                 }, 0.5f);

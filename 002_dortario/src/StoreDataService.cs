@@ -730,7 +730,7 @@ public class StoreDataService
         var next = now.AddDays(discountDurationDay);
         // The discount period runs from now to now plus discountDurationDay days. For example, 3
         // gives a period ending 72 hours from now.
-        data.ProductDiscountDic.Add(product,ProductDiscountInfo.Create(now,next));
+        data.ProductDiscountDic.Add(product,new ProductDiscountInfo { StartTime = now.ToTimeStramp(), EndTime = next.ToTimeStramp() });
     }
 
     public void RemoveProductDiscountInfo(StoreProductEnum productEnum)

@@ -37,6 +37,11 @@ public class StorePageConfig
         return null;
     }
 
+    public bool ContainsSubPage(StoreSubPageEnum subPage)
+    {
+        return subPages.Exists(cfg => cfg.Id == subPage);
+    }
+
     /// <summary>
     /// Returns a copy, so callers can't change the page's own list.
     /// </summary>

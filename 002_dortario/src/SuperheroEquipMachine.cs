@@ -140,7 +140,7 @@ public class SuperheroEquipMachine : DongHuaableBase
         {
             if(m_spineBelt==null)
                 return ;
-            var track = m_spineBelt.Play("change",loop:false);
+            var track = m_spineBelt.Play("change",isLoop:false);
             track.OnEvent("change",() =>
             {
                 // The hero is spawned on the animation's "change" event so it appears in sync with

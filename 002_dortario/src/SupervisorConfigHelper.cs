@@ -969,6 +969,15 @@ public class SupervisorConfigHelper
     }
 
     /// <summary>
+    /// 特招抽卡对应的UP阵容，剔除超过地形等级的监督官
+    /// </summary>
+    public static List<int> GetSuperDrawRateUpCardsWithTerrainLevel(int terrainLevel, SupervisorQuality quality)
+    {
+        return GetSuperDrawRateUpCardsWithoutTerrainLevel(quality)
+            .Where(id => GetSupervisorConfigById(id)?.StageId <= terrainLevel).ToList();
+    }
+
+    /// <summary>
     /// 特招抽卡累积奖励的监督官列表
     /// </summary>
     public static List<int> GetCumulativeRewardSupervisorIds()

@@ -696,6 +696,24 @@ public class SupervisorCtrl : BaseCtrl
 
     #endregion
 
+    /// <summary>
+    /// Effect value 1-3 of skill skillId at the supervisor's current star; 0 when there is no
+    /// supervisor (id 0), it is not owned, or it lacks the skill or has it at level 0.
+    /// </summary>
+    public double GetSkillEffectValue(int supervisorId, int skillId, int effectIndex)
+    {
+        int star = supervisorId > 0 ? SupervisorDataService.GetNowStarById(supervisorId) : 0;
+        var config = star > 0 ? SupervisorConfigHelper.GetSupervisorConfigById(supervisorId) : null;
+        int slot = config == null ? -1 : Array.IndexOf(config.Skills, skillId);
+        int level = slot < 0 ? 0 : SupervisorConfigHelper.GetSupervisorStarSkillLevel(supervisorId, star, slot);
+        var skill = level > 0 ? SupervisorConfigHelper.GetSupervisorSkillLevelById(skillId, config.SubSkills[slot], level) : null;
+        if (skill == null)
+        {
+            return 0;
+        }
+        return effectIndex == 1 ? skill.EffectValue1 : effectIndex == 2 ? skill.EffectValue2 : skill.EffectValue3;
+    }
+
     public void ApplySupervisorWork(int supervisorId, bool isWorking)
     {
         SupervisorDataService.SetSupervisorIsWorking(supervisorId, isWorking);
@@ -1013,7 +1031,7 @@ public class SupervisorCtrl : BaseCtrl
             int rewardId = config.PropIds[i];
             int rewardCount = config.PropCounts[i];
             BaseRewardItem brt = BaseRewardItem.CreateByRewardId(rewardId, rewardCount);
-            brt.RewardGet();
+            brt.RewardGet(false);
             _rewardItemList.Add(brt);
         }
 
@@ -1103,7 +1121,7 @@ public class SupervisorCtrl : BaseCtrl
         }
         foreach (var item in _rewardItemList)
         {
-            item.RewardGet();
+            item.RewardGet(false);
         }
 
         GameEntity.UICtrl.CloseWindow<UISupervisorPiecePackWindow>();
@@ -1339,7 +1357,7 @@ public class SupervisorCtrl : BaseCtrl
 
         foreach (BaseRewardItem item in rewardItemList)
         {
-            item.RewardGet();
+            item.RewardGet(false);
         }
 
         // Saved claimable rewards are cleared only after every item has been paid out.

@@ -38,6 +38,17 @@ public abstract class CheckerHelperBase
 
         checkerDic[type] = func;
     }
+
+    public bool Check(int type, int[] args)
+    {
+        if (!checkerDic.TryGetValue(type, out var func))
+        {
+            Debug.LogError($"Check: 未找到检查方法 :{type}!!");
+            return false;
+        }
+        // Missing params count as 0.
+        return func(args.Length > 0 ? args[0] : 0, args.Length > 1 ? args[1] : 0, args.Length > 2 ? args[2] : 0);
+    }
 }
 
 /// <summary>

@@ -35,6 +35,25 @@ public partial class SystemData
         linkedData = CircleInit(paramsList, node);
     }
 
+    /// <summary>
+    /// Copies the parsed tree; a leaf's value is its check type and it takes the next params row.
+    /// </summary>
+    private SystemLinkedData CircleInit(int[][] paramsList, SymbolLinkedNode node)
+    {
+        if (node == null)
+            return null;
+        var data = new SystemLinkedData { Operate = node.Operator };
+        if (node.Operator == OpearatorType.None)
+        {
+            data.CheckEnum  = (CheckType)node.Value;
+            data.paramsData = paramsList[paramIndex++];
+            return data;
+        }
+        data.Left  = CircleInit(paramsList, node.Left);
+        data.Right = CircleInit(paramsList, node.Right);
+        return data;
+    }
+
     public bool Check()
     {
         return CircleCheck(linkedData);

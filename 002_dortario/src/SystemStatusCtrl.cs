@@ -148,7 +148,7 @@ public partial class SystemStatusCtrl : BaseCtrl
         SymbolLinkedNode res = null;
         // If parsing fails, the system gets no definition. Check then logs it as missing and
         // returns false.
-        if (SymbolParseHelper.TryParse(defineString, ref res))
+        if (SymbolParseHelper.TryParse(defineString, out res))
         {
             SystemData item = new SystemData(allParams, res);
             m_sysDefineDic.Add(id, item);

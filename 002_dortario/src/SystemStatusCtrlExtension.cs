@@ -22,7 +22,7 @@ public static class SystemStatusCtrlExtension
         // If the check type is not found in the tree, param stays null and param.Length throws.
         // This includes DefaultClose when a null branch failed.
         data.TryGetParamsByCheckType(checkType, out var param);
-        var (langId, paramCount) = checkType.GetSystemLockTips();
+        var (langId, paramCount) = SystemCfgHelper.GetSystemLockTips(checkType);
         // The number of params must match the placeholder count of the language entry.
         if (param.Length != paramCount)
         {

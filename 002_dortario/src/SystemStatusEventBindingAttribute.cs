@@ -18,11 +18,11 @@ internal class SystemStatusEventBindingAttribute : EventBindingAttribute
         var cacheID = checkSystemID;
         return args =>
                {
-                   var eventArg = args as GameEventArgs1;
+                   var eventArg = args as EventArgsOne<SystemIDEnum[]>;
                    if (eventArg == null)
                        return;
 
-                   SystemIDEnum[] targetSysIDs = eventArg.arg1 as SystemIDEnum[];
+                   SystemIDEnum[] targetSysIDs = eventArg.param1;
                    // The wrapped handler runs only when the event's id array contains this system.
                    if (targetSysIDs != null && Array.IndexOf(targetSysIDs, cacheID) >= 0 && oldDelegate != null)
                        oldDelegate(args);

@@ -509,7 +509,7 @@ public static partial class TaskCfgExtend
                     break;
                 //雇佣员工
                 case TaskEnum.hire_employee:
-                    GameEntity.UICtrl.OpenWindow<UITerrainUpgradesWindow>(TerrainCfgHelper.GetRemainTerrainUpgrades(GameEntity.Terrain.CurrentTerrainId));
+                    GameEntity.UICtrl.OpenWindow<UITerrainUpgradesWindow>(new object[] { TerrainCfgHelper.GetRemainTerrainUpgrades(GameEntity.Terrain.CurrentTerrainId) });
                     break;
                 //升级一个设备（盘面左右顺序）
                 case TaskEnum.upgrade_all:
@@ -886,7 +886,7 @@ public static partial class TaskCfgExtend
     {
         // A locked tab shows the lock tip and returns false, and the caller then skips its own
         // follow-up window.
-        if (!tab.IsTabUnlock())
+        if (!MainTabCfgHelper.IsTabUnlock(tab))
         {
             GameEntity.TipCtrl.TabLockTip(tab);
             return false;

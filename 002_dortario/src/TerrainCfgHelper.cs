@@ -71,6 +71,19 @@ public static partial class TerrainCfgHelper
         return GetChapterId(GameEntity.DataCtrl.TerrainData.CurrentTerrainScene);
     }
 
+    /// <summary>
+    /// 1-based place of the terrain in its chapter's list; -1 for an unknown terrain.
+    /// </summary>
+    public static int GetTerrainLvInChapter(int terrainId)
+    {
+        var chapterCfg = GetChapterCfg(GetChapterId(terrainId));
+        if (chapterCfg == null)
+        {
+            return -1;
+        }
+        return Array.IndexOf(chapterCfg.TerrainIds, terrainId) + 1;
+    }
+
     public static int GetCurrentTerrainLvInChapter()
     {
         return GetTerrainLvInChapter(GameEntity.DataCtrl.TerrainData.CurrentTerrainScene);

@@ -354,7 +354,7 @@ public class TerrainCtrl : BaseCtrl
 
                 // Types with no matching built device are dropped for this cycle, except on maps 1
                 // and 2, which accept any type.
-                if (GameEntity.Device.IsLegalType(type) || CurrentTerrainId <= 2)
+                if (GameEntity.Device.GetLegalTypes().Contains(type) || CurrentTerrainId <= 2)
                 {
                     GameEntity.Character.CreateAdventurer(pos, type).Coroutine();
                 }

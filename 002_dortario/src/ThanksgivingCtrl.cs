@@ -245,7 +245,7 @@ public class ThanksgivingCtrl : BaseCtrl
         });
         for (int i = 0; i < rewards.Count; i++)
         {
-            rewards[i].RewardGet(playAni: false, multiple: 1);
+            rewards[i].RewardGet(false, 1);
         }
         // The map is cleared only after every reward has been granted, so HaveRewardCanGet turns
         // false right after collection.
@@ -370,7 +370,7 @@ public class ThanksgivingCtrl : BaseCtrl
             {
                 win.InitView(GamePropCfgHelper.GetPropParams(item.PropId)[0]);
             });
-            item.RewardGet(playAni: false, multiple: 1);
+            item.RewardGet(false, 1);
         }
         else if (item.RewardType == RewardTypeEnum.TacticalEquip)
         {
@@ -378,7 +378,7 @@ public class ThanksgivingCtrl : BaseCtrl
             {
                 win.InitView(RewardCfgHelper.GetCfgByID(item.AwardPropId).PropId);
             });
-            item.RewardGet(playAni: false, multiple: 1);
+            item.RewardGet(false, 1);
         }
         else if (item.RewardType == RewardTypeEnum.Pet)
         {
@@ -387,7 +387,7 @@ public class ThanksgivingCtrl : BaseCtrl
             {
                 win.InitView(reward.PropId, (EquipQuality)reward.Params[0], null);
             });
-            item.RewardGet(playAni: false, multiple: 1);
+            item.RewardGet(false, 1);
         }
         else
         {
@@ -734,7 +734,7 @@ public class ThanksgivingCtrl : BaseCtrl
         for (var i = 0; i < taskLen; i++)
         {
             var tempData = TaskCfgList[i];
-            var (isComplete, _) = TaskCfgExtend.GetProgress(tempData, TaskSystemEnum.ThanksgivingPassTask);
+            var isComplete = TaskCfgExtend.GetProgress(tempData, TaskSystemEnum.ThanksgivingPassTask).isComplete;
             if (isComplete && !thanksgivingData.IsTaskGetReward(tempData.ID))
             {
                 return true;

@@ -295,7 +295,7 @@ public class ThirdChannelPayCtrl : BaseCtrl
         var (success, webAnnounceRsp, error) = await GameEntity.WebRequest.RequestIsChannelPayOpen("payment_redirect");
         // Open only when the request succeeds and the first item's status is Open; any failure
         // leaves it closed.
-        isOpenChannelPay = success && webAnnounceRsp.Items[0].Status == (int)eSwitchStatus.Open;
+        isOpenChannelPay = success && webAnnounceRsp.Items[0].Status == 1;
     }
     
     /// <summary>
@@ -318,7 +318,7 @@ public class ThirdChannelPayCtrl : BaseCtrl
     public void GetChannelPayReward(int webPayTimes)
     {
         ChannelPayCfgHelper.GetChannelPayReward(webPayTimes)
-            .RewardGet(true, pointerWorldPos: InputUtility.PointerUIWorldPos);
+            .RewardGet(true, startPos: InputUtility.PointerUIWorldPos);
         // The claim is recorded after the rewards are granted, and it is keyed by the pay count of
         // the milestone.
         GameEntity.DataCtrl.StoreData.AddChannelPayRewardGet(webPayTimes);

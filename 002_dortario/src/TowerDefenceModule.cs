@@ -197,8 +197,8 @@ public class TowerDefenceModule : AutonomyModule
         var terrain = GameEntity.Terrain.CurrentTerrainId;
         PropsChangeItem_AutoFollow f = await GameEntity.AutoFollowCtrl.CreateAutoFollowEntityAsync<PropsChangeItem_AutoFollow>(
             "Assets/ResBundles/Prefabs/AutoFollow/PropsChangeItem.prefab", null,
-            duration: 1f,
-            autoFollowPosition: Owner.Position + Vector2.up * 3.5f);
+            leastTime: 1f,
+            followPos: Owner.Position + Vector2.up * 3.5f);
         // If the scene changed while loading, the flying coin is dropped. The coins were already
         // added to the backpack before this.
         if (terrain != GameEntity.Terrain.CurrentTerrainId)
@@ -207,7 +207,7 @@ public class TowerDefenceModule : AutonomyModule
             f.Hide();
             return;
         }
-        f.OnShow(true, GamePropCfgHelper.GetPropsIconPath(PropsIdEnum.Coin), m_addCoin);
+        f.OnShow(true, GamePropCfgHelper.GetPropsIconPath((int)PropsIdEnum.Coin), m_addCoin);
         // Reset only after display, since OnShow reads the amount.
         m_addCoin = -1;
     }

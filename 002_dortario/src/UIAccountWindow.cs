@@ -109,7 +109,7 @@ public class UIAccountWindow : UIWindow
             // and no reward is given.
             if (googleBindRes.Data.HasBind)
             {
-                GameEntity.UICtrl.OpenWindow<UIArchiveSelectWindow>(googleBindRes.Data);
+                GameEntity.UICtrl.OpenWindow<UIArchiveSelectWindow>(new object[] { googleBindRes.Data });
             }
             else
             {

@@ -49,7 +49,7 @@ public class UIActMainManagerItem : UIMainTabItemBase
     {
         bool isUpgrade = false;
         bool isOrange = false;
-        int[] mgrIds = ManagerCfgHelper.GetCurTerrainAllManagerIDs();
+        var mgrIds = ManagerCfgHelper.GetCurTerrainAllManagerIDs();
         foreach (int mgrId in mgrIds)
         {
             if (GameEntity.Manager.CanManagerUpgrade(mgrId))

@@ -115,7 +115,7 @@ public class UIActTerrRankItem : UIElement
     
     public void onClickHeadBg()
     {
-        GameEntity.Arena.OpenUIArenaPlayerFightWindow(m_rankData, close: false);
+        GameEntity.Arena.OpenUIArenaPlayerFightWindow(m_rankData, false, ArenaPlayerFightWinOpenSource.AcitivityTerrain);
     }
     
     private void onClickRewardBox()

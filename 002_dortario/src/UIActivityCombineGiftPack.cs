@@ -169,8 +169,7 @@ public class UIActivityCombineGiftPack : UIWindow
 	    {
 		    // A discount of 30 is passed as 0.3; the currency code is joined to the number with no
 		    // space.
-		    showPrice.SetText($"{GameEntity.IAPCtrl.GetIsoCurrencyCode(productEnum)}{Math.Round(StoreCfgHelper.GetProductOriginPriceByValueRatio(value, cfg.ShowDiscount[index] / 100f)
-			    , 2)}");
+		    showPrice.SetText($"{GameEntity.IAPCtrl.GetIsoCurrencyCode(productEnum)}{Math.Round(StoreCfgHelper.GetProductOriginPriceByValueRatio(value, cfg.ShowDiscount[index] / 100f), 2)}");
 	    }
     }
 
@@ -247,8 +246,8 @@ public class UIActivityCombineGiftPack : UIWindow
             case UIActivitySuperGiftPackWindow.ItemPropType.Prop:
                 height = 400; 
                 break;
-            case UIActivitySuperGiftPackWindow.ItemPropType.Manager:
-            case UIActivitySuperGiftPackWindow.ItemPropType.ManagerPlayer:
+            case UIActivitySuperGiftPackWindow.ItemPropType.RareMgr:
+            case UIActivitySuperGiftPackWindow.ItemPropType.EpicMgr:
                 // Manager rows use 500 at position 1 and 650 at every other position.
                 height = index == 1 ? 500 : 650;
                 break;
@@ -288,7 +287,7 @@ public class UIActivityCombineGiftPack : UIWindow
                 EquipQuality quality = ManagerCfgHelper.GetMgrQuality(ids[i]);
                 // Only Rare1 quality managers map to Manager; every other quality maps to
                 // ManagerPlayer.
-                list.Add(new UIActivitySuperGiftPackWindow.ItemPropInfo(quality == EquipQuality.Rare1 ?  UIActivitySuperGiftPackWindow.ItemPropType.Manager:UIActivitySuperGiftPackWindow.ItemPropType.ManagerPlayer, ids[i], rewards[i]));
+                list.Add(new UIActivitySuperGiftPackWindow.ItemPropInfo(quality == EquipQuality.Rare1 ?  UIActivitySuperGiftPackWindow.ItemPropType.RareMgr:UIActivitySuperGiftPackWindow.ItemPropType.EpicMgr, ids[i], rewards[i]));
             }
             else
             {

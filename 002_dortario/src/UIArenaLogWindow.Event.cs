@@ -105,7 +105,7 @@ public class UIArenaLogWindow: UIWindow
             _circular_log.ShowList(_recordList.Count);
             // Jumps to the first row of the new page, e.g. 20 old plus 10 new rows moves to index
             // 20.
-            _circular_log.MoveToIndex(_recordList.Count - recordList.Count, eHorizontalOrVerticalScroll.Vertical,
+            _circular_log.MoveToIndex(_recordList.Count - recordList.Count, (int)EDirection.Vertical,
                 0, null);
             _requestRecordIng = false;
         }

@@ -207,7 +207,7 @@ public class UIArenaMainWindow: UIWindow
     {
         (var success, _, RepeatedField<BattleRecordInfo> recordList) =
                 await GameEntity.Arena.ArenaGetBattleRecord(0);
-        GameEntity.UICtrl.OpenWindow<UIArenaLogWindow>(recordList);
+        GameEntity.UICtrl.OpenWindow<UIArenaLogWindow>(new object[] { recordList });
     }
 
     private void OnClickLog()

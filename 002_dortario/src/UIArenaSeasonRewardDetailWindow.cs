@@ -52,6 +52,39 @@ public partial class UIArenaSeasonRewardDetailWindow : UIWindow
 
         return base.OnBeforeShow(args);
     }
+
+    /// <summary>
+    /// RewardId_1 fills the special slot, RewardId_2 the named slots and the (id, count) rows the
+    /// icon row; slots beyond the config are hidden.
+    /// </summary>
+    private void ShowRewardInfo(Data_Arena_Reward cfg, int[][] rewards)
+    {
+        _rewardItem1.UpdateInfo(cfg.RewardId_1);
+        for (int i = 0; i < _rewardItem2List.Count; i++)
+        {
+            if (i < cfg.RewardId_2.Length)
+            {
+                _rewardItem2List[i].Show();
+                _rewardItem2List[i].UpdateInfo(cfg.RewardId_2[i]);
+            }
+            else
+            {
+                _rewardItem2List[i].Hide();
+            }
+        }
+        for (int i = 0; i < _rewardItem3List.Count; i++)
+        {
+            if (i < rewards.Length)
+            {
+                _rewardItem3List[i].Show();
+                _rewardItem3List[i].UpdateInfo(rewards[i][0], rewards[i][1]);
+            }
+            else
+            {
+                _rewardItem3List[i].Hide();
+            }
+        }
+    }
     
 
     /// <summary>

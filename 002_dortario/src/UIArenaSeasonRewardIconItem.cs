@@ -8,6 +8,7 @@ using ET;
 
 public class UIArenaSeasonRewardIconItem : UIElement 
 {
+    public const string UIPrefabPath = "Assets/ResBundles/Prefabs/UI/Arena/UIArenaSeasonRewardIconItem.prefab";
     [UIViewBinding]
     uiUIArenaSeasonRewardIconItem ui;
 
@@ -76,7 +77,7 @@ public class UIArenaSeasonRewardIconItem : UIElement
             string assetPath = PlayerCfgHelper.GetAvatarSpinePath(avatarId);
             // The animation can only be played once the data asset has loaded, so Play runs in the
             // load callback.
-            ui.spine.SetDataAsset(assetPath, onLoadDone: () =>
+            ui.spine.SetDataAsset(assetPath, "default", () =>
             {
                 ui.spine.Play(PlayerCfgHelper.GetAvatarSpineAnimName(avatarId));
             });

@@ -48,7 +48,7 @@ public class UIBattleTextEffectItem : UIElement
             Camera cam = GameEntity.Battle.GetBattleCamera();
             // Converts the battle camera's world position into the UI camera's space so the text
             // sits over the unit on screen.
-            Vector3 initPos = cam.WorldPos3dToUICameraWorldPos(GameEntity.UICtrl, pos);
+            Vector3 initPos = GameEntity.UICtrl.WorldPos3dToUICameraWorldPos(cam, pos);
             temp.ShowAnim(initPos);
             // The pooled text stays up for a fixed 2 seconds and is then returned to the pool. Its
             // animation should fit inside that time.
@@ -81,7 +81,7 @@ public class UIBattleTextEffectItem : UIElement
             }
             temp.transform.SetParent(transform);
             Camera cam = GameEntity.Battle.GetBattleCamera();
-            Vector3 initPos = cam.WorldPos3dToUICameraWorldPos(GameEntity.UICtrl, pos);
+            Vector3 initPos = GameEntity.UICtrl.WorldPos3dToUICameraWorldPos(cam, pos);
             temp.ShowAnim(initPos);
             //具体特效数值设置
             switch (effect)

@@ -34,7 +34,7 @@ public class UIBattleVictoryWindow : UIWindow
     protected override async ETTask OnBeforeShow(params object[] args)
     {
         // Plays the intro once, then loops the idle animation when it ends.
-        ui.spine.Play("start_01").OnComplete(t => ui.spine.Play("idle_01", loop: true));
+        ui.spine.Play("start_01").OnComplete(t => ui.spine.Play("idle_01", isLoop: true));
     }
 
     public void InitViewByDungeon1(BaseRewardItem[] rewardItems, bool isNewRecord, bool isSweep = false)

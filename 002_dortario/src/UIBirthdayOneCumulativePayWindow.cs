@@ -22,7 +22,7 @@ public class UIBirthdayOneCumulativePayWindow : UIWindow
     /// Fixed reward shown in the daily slot; its amount comes from the config constant, not from
     /// server data.
     /// </summary>
-    private BaseRewardItem dailyRewardItemReward = BaseRewardItem.CreateByRewardId((int)ERewardType.Diamond, CumulativePayCfgHelper.Const.DailyDiamondRewardNum);
+    private BaseRewardItem dailyRewardItemReward = BaseRewardItem.CreateByRewardId((int)PropsIdEnum.Diamond, CumulativePayCfgHelper.Const.DailyDiamondRewardNum);
 
     protected override async ETTask OnAwake()
     {
@@ -67,7 +67,7 @@ public class UIBirthdayOneCumulativePayWindow : UIWindow
 
     private async ETTask UpdateRewardsAsync()
     {
-        var rewards = GameEntity.CumulativePay.CumulativePayRewards;
+        var rewards = CumulativePayCfgHelper.GetAllRewardCfgs(GameEntity.DataCtrl.CumulativePay.CurActivityId);
         // Sorts the shared rewards array in place, so the order is also changed for other readers
         // of CumulativePayRewards.
         Array.Sort(rewards, (a, b) =>

@@ -331,7 +331,7 @@ using System.Collections.Generic;
 
             // The slider's right offset is added to the width, so the percentages are relative to
             // the slider's own length.
-            var allBarWidth = maxBarWidth + ui.Progress_Slider.transform.offsetMax.x;
+            var allBarWidth = maxBarWidth + ((RectTransform)ui.Progress_Slider.transform).offsetMax.x;
             var offsetPercent = startWidth / allBarWidth; //第一个进度条的起始位置 占总进度条长度 的百分比
             var offsetValue = offsetWidth / allBarWidth; //间隔格占总进度条长度 的百分比
 
@@ -419,12 +419,12 @@ using System.Collections.Generic;
             // 道具不足不给抽奖
             GameEntity.TipCtrl.CommonTipBox(
                 title: GameEntity.LanguageCtrl.GetById("Tips_1", GamePropCfgHelper.GetPropName((int)PropsIdEnum.BirthdayOneCake)),
-                content: GameEntity.LanguageCtrl.GetById("Tips_42", GamePropCfgHelper.GetPropName((int)PropsIdEnum.BirthdayOneCake)),
-                confirmText: GameEntity.LanguageCtrl.GetById("Common_44"),
-                cancelText: GameEntity.LanguageCtrl.GetById("Common_1"),
-                onCancel: null,
-                onConfirm: () => { GameEntity.UICtrl.GetOpenWindow<UIBirthdayOneWindow>().SetTab(UIBirthdayOneTabEnum.Pack); },
-                confirmBtnColor: UICommonNotification.BtnColor.Red);
+                desc: GameEntity.LanguageCtrl.GetById("Tips_42", GamePropCfgHelper.GetPropName((int)PropsIdEnum.BirthdayOneCake)),
+                btnOneText: GameEntity.LanguageCtrl.GetById("Common_44"),
+                btnTwoText: GameEntity.LanguageCtrl.GetById("Common_1"),
+                callback1: null,
+                callback2: () => { GameEntity.UICtrl.GetOpenWindow<UIBirthdayOneWindow>().SetTab(UIBirthdayOneTabEnum.Pack); },
+                btnOneColor: UICommonNotification.BtnColor.Red);
             return false;
         }
 
@@ -472,13 +472,13 @@ using System.Collections.Generic;
                 // when it completes, so the mask stays up only while flights are running.
                 GameEntity.FlyAnim.PlayDelayFly(
                     BasePropDetail.Create(itemConfigList[i].RewardId, itemConfigList[i].RewardNumber),
-                    delay: 1f,
-                    fromPos: itemConfigList.Count == 1
+                    delayTime: 1f,
+                    startWorldPos: itemConfigList.Count == 1
                         ? ui.RewardArea.transform.position
                         : rewardPositionList[i],
-                    toPos: GameEntity.FlyAnim.GetAnimTargetPos(itemConfigList[i].RewardId),
+                    endWorldPos: GameEntity.FlyAnim.GetAnimTargetPos(itemConfigList[i].RewardId),
                     duration: 0.7f,
-                    onComplete: () => ui.Mask.SetActive(false));
+                    onFinishAction: () => ui.Mask.SetActive(false));
             }
 
             GameEntity.UICtrl.GetOpenWindow<UIBirthdayOneWindow>().SetDrawingMask(false);

@@ -47,7 +47,7 @@ public class UIBirthdayOneLotteryReward : UIElement{
 				{
 					Object.Instantiate(ui.Star.gameObject, ui.StarArea.transform);
 				}
-				ui.TacticalBackground_Image.SetSpritePath(quality.GetQualityTacBgPath());
+				ui.TacticalBackground_Image.SetSpritePath(EquipQualityCfgHelper.GetQualityTacBgPath(quality));
 				ui.TaticalIcon.SetSpritePath(tactical.TacticalConfig.IconPath);
 				break;
 			case Blueprint_DynamicLv_RewardItem:

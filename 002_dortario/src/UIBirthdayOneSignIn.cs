@@ -149,7 +149,7 @@ public class UIBirthdayOneSignIn : UIElement
         var nowZeroTime = new DateTime(now.Year, now.Month, now.Day, 0, 0, 0);
         var nextZeroTime = nowZeroTime.AddDays(1);
         var t = nextZeroTime - now;
-        currShowCountDownDayTxt?.SetText(t.TotalSeconds.ToString(TimeUnit.H_M_S));
+        currShowCountDownDayTxt?.SetText(TimeFormatUtils.ToString(t.TotalSeconds, TimeUnit.H_M_S));
     }
 
     //特殊周末处理

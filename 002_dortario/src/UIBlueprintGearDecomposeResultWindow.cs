@@ -48,8 +48,8 @@ public class UIBlueprintGearDecomposeResultWindow : UIWindow
     /// </summary>
     protected override ETTask OnAfterHide()
     {
-        this.GameEntity.FlyAnim.PlayImgFlyWithTargetEnum("Assets/GameMain/ArmyRes/UISpritesInAtlas/Props/Icon_TechEXP.png", Vector3.zero, AnimTargetEnum.Tech, (int)m_ExpCount);
-        this.GameEntity.FlyAnim.PlayImgFlyWithTargetEnum("Assets/GameMain/ArmyRes/UISpritesInAtlas/Props/Icon_Material5.png", Vector3.zero, AnimTargetEnum.DivineStone, (int)m_StoneCount);
+        GameEntity.FlyAnim.PlayImgFlyWithTargetEnum("Assets/GameMain/ArmyRes/UISpritesInAtlas/Props/Icon_TechEXP.png", Vector3.zero, AnimTargetEnum.Tech, (int)m_ExpCount);
+        GameEntity.FlyAnim.PlayImgFlyWithTargetEnum("Assets/GameMain/ArmyRes/UISpritesInAtlas/Props/Icon_Material5.png", Vector3.zero, AnimTargetEnum.DivineStone, (int)m_StoneCount);
         return base.OnAfterHide();
     }
 }

@@ -126,7 +126,7 @@ public class UIBlueprintGearForgeWindow:UIWindow
         int needInstantiateCount = affixList.Count - this.affixItems.Count+1;
         for (int i = 0; i < needInstantiateCount; i++)
         {
-            var gearAffixItem = await this.GameEntity.UICtrl.CreateElement<UIBlueprintGearForgeAffixItem>(ui.Content.transform, "Assets/ResBundles/Prefabs/UI/BlueprintAndGear/UIBlueprintGearForgeAffixItem.prefab");
+            var gearAffixItem = await GameEntity.UICtrl.CreateElement<UIBlueprintGearForgeAffixItem>(ui.Content.transform, "Assets/ResBundles/Prefabs/UI/BlueprintAndGear/UIBlueprintGearForgeAffixItem.prefab");
             this.affixItems.Add(gearAffixItem);
         }
 

@@ -85,14 +85,14 @@ public class UIBossDetailWindow : UIWindow
         this.monsterId = BossCfgHelper.GetBossMonsterId(this.bossID);
 
         var chapterAndLevel = GameEntity.DataCtrl.Battle.GetChallengingChapterAndLv();
-        this.chapter = chapterAndLevel.chapter;
-        this.level = chapterAndLevel.currLv;
+        this.chapter = chapterAndLevel.chapterId;
+        this.level = chapterAndLevel.lv;
         var chestPropIds = BossCfgHelper.GetLvChestPropIds(chapter, level);
-        this.chestLeftPropId = chestPropIds.left;
-        this.chestRightPropId = chestPropIds.right;
+        this.chestLeftPropId = chestPropIds.chestPropId;
+        this.chestRightPropId = chestPropIds.adChesPropId;
 
         var result = BossCfgHelper.GetBossKeyAndBattleInfo(this.bossID);
-        this.battleInfo = result.info;
+        this.battleInfo = result.battleInfo;
 
         RefreshUI();
     }
@@ -220,8 +220,8 @@ public class UIBossDetailWindow : UIWindow
     private async ETTask SetBossProfileSpineAsync()
     {
         var result = BossCfgHelper.GetBossSkeletonAssetPathAndSkin(this.bossID);
-        var skeletonAssetPath = result.SkeletonAssetPath;
-        var skin = result.Skin;
+        var skeletonAssetPath = result.assetPath;
+        var skin = result.skin;
         await SpineExtension.SetDataAssetAsync(ui.spineMonster, skeletonAssetPath, skin);
         ui.spineMonster.Play(SpineConst.GetAnimName(MonsterAnim.Idle, monsterId), 0, true);
 

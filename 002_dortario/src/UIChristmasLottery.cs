@@ -503,7 +503,7 @@ public class UIChristmasLottery : UIElement
         // Fired by slot3's special animation; the reward grant for special results happens here.
         if (e.Data.Name == "glow")
         {
-            ui.cheerful.Play("start", looping: false);
+            ui.cheerful.Play("start", isLoop: false);
             GetReward();
             ui.clickerMask_Image.SetActive(false);
             ui.slotMachine.Play("idle");
@@ -634,7 +634,7 @@ public class UIChristmasLottery : UIElement
 
     private void PlaySlotMachineAnim()
     {
-        ui.slotMachine.Play("start", looping: true);
+        ui.slotMachine.Play("start", isLoop: true);
     }
 
     private void PlaySlotAnim(SkeletonGraphic skeleton)
@@ -649,7 +649,7 @@ public class UIChristmasLottery : UIElement
     private void PlaySlotFinish(SkeletonGraphic skeleton, Action compelete = null)
     {
         skeleton.AnimationState.TimeScale = 1;
-        skeleton.Play("finish", looping: false).OnComplete(t => { compelete?.Invoke(); });
+        skeleton.Play("finish", isLoop: false).OnComplete(t => { compelete?.Invoke(); });
     }
 
     private void OnAnimFinish()
@@ -662,9 +662,9 @@ public class UIChristmasLottery : UIElement
         }
         else
         {
-            ui.slot1.Play("special", looping: false);
-            ui.slot2.Play("special", looping: false);
-            ui.slot3.Play("special", looping: false);
+            ui.slot1.Play("special", isLoop: false);
+            ui.slot2.Play("special", isLoop: false);
+            ui.slot3.Play("special", isLoop: false);
         }
     }
 

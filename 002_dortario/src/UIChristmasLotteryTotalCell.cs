@@ -49,8 +49,7 @@ public class UIChristmasLotteryTotalCell : UIElement {
                     Object.Instantiate(ui.Star.gameObject, ui.StarArea.transform);
                 }
 
-                ui.TacticalBackground_Image.SetSpritePath(tacticalRewardItem.TacticalConfig.Quality
-                    .GetQualityTacBgPath());
+                ui.TacticalBackground_Image.SetSpritePath(EquipQualityCfgHelper.GetQualityTacBgPath(tacticalRewardItem.TacticalConfig.Quality));
                 ui.TaticalIcon.SetSpritePath(tacticalRewardItem.TacticalConfig.IconPath);
                 break;
             }
@@ -160,21 +159,21 @@ public class UIChristmasLotteryTotalCell : UIElement {
                 GameEntity.UICtrl.OpenWindow<UISkinAwardWindow>((win) => {
                     win.InitView(GamePropCfgHelper.GetPropParams(item.PropId)[0]);
                 });
-                item.RewardGet();
+                item.RewardGet(false);
                 fly = false;
             } else if (item.RewardType == RewardTypeEnum.TacticalEquip) {
                 TacticalRewardItem tacRewardItem = item as TacticalRewardItem;
                 GameEntity.UICtrl.OpenWindow<UITacticalAwardWindow>((win) => {
                     win.InitView(tacRewardItem.TacticalId);
                 });
-                item.RewardGet();
+                item.RewardGet(false);
                 fly = false;
             } else if (item.RewardType == RewardTypeEnum.Pet) {
                 Data_Reward config = RewardCfgHelper.GetCfgByID(item.AwardPropId);
                 GameEntity.UICtrl.OpenWindow<UIPetBoxOpenWindow>((win) => {
                     win.InitView(config.PropId, (EquipQuality)config.Params[0]);
                 });
-                item.RewardGet();
+                item.RewardGet(false);
                 fly = false;
             }
 

@@ -239,8 +239,8 @@ public class UIChristmasPassElement : UIElement
 
     private void OnClickBuy()
     {
-        GameEntity.UICtrl.OpenWindow<UIBattlePassBuyVIPWindow>(BattlePassVIPEnum.HighVip,
-            UIBattlePassBuyLevelWindow.BattleTargetWindowType.Christmas);
+        GameEntity.UICtrl.OpenWindow<UIBattlePassBuyVIPWindow>(new object[] { BattlePassVIPEnum.HighVip,
+            UIBattlePassBuyLevelWindow.BattleTargetWindowType.Christmas });
     }
 
     #region 界面事件监听

@@ -117,7 +117,7 @@ public class UIChristmasTree:UIWindow
     {
         if (!IsOpening)
             return;
-        uiUIChristmasTreePersonal?.UpdateView();
+        uiUIChristmasTreePersonal?.UpdateView(false);
         UpdateTabRedDot(UIChristmasTreeTabEnum.Personal);
     }
 
@@ -126,7 +126,7 @@ public class UIChristmasTree:UIWindow
     {
         if (!IsOpening)
             return;
-        uiUIChristmasTreeServer?.UpdateView();
+        uiUIChristmasTreeServer?.UpdateView(false);
         UpdateTabRedDot(UIChristmasTreeTabEnum.Server);
         // A change in server candies can raise the tree to a new growth level, so the tree is
         // checked here but not when server rewards are claimed.
@@ -138,7 +138,7 @@ public class UIChristmasTree:UIWindow
     {
         if (!IsOpening)
             return;
-        uiUIChristmasTreeServer?.UpdateView();
+        uiUIChristmasTreeServer?.UpdateView(false);
         UpdateTabRedDot(UIChristmasTreeTabEnum.Server);
     }
     
@@ -162,7 +162,7 @@ public class UIChristmasTree:UIWindow
         if (!IsOpening)
             return;
 
-        uiUIChristmasTreeInvite?.UpdateView().Coroutine();
+        uiUIChristmasTreeInvite?.UpdateView(false).Coroutine();
         UpdateTabRedDot(UIChristmasTreeTabEnum.Invite);
     }
     
@@ -279,11 +279,11 @@ public class UIChristmasTree:UIWindow
                     // Only the personal tab gets the tree's RectTransform, and it is set after
                     // Awake and before ShowView.
                     uiUIChristmasTreePersonal.TreeRect=ui.spineTree.GetComponent<RectTransform>();
-                    uiUIChristmasTreePersonal.ShowView();
+                    uiUIChristmasTreePersonal.ShowView(true);
                 }
                 else
                 {
-                    uiUIChristmasTreePersonal.ShowView();
+                    uiUIChristmasTreePersonal.ShowView(true);
                     // Once a tab has been created, switching back to it only shows and hides the
                     // existing views. The root objects are not toggled again, so hiding relies on
                     // each view's ShowView(false).
@@ -303,11 +303,11 @@ public class UIChristmasTree:UIWindow
                     
                     uiUIChristmasTreeServer = new UIChristmasTreeServer();
                     await uiUIChristmasTreeServer.Awake(ui.uiUIChristmasTreeServer,this);
-                    uiUIChristmasTreeServer.ShowView();
+                    uiUIChristmasTreeServer.ShowView(true);
                 }
                 else
                 {
-                    uiUIChristmasTreeServer.ShowView();
+                    uiUIChristmasTreeServer.ShowView(true);
                     uiUIChristmasTreePersonal?.ShowView(false);
                     uiUIChristmasTreeInvite?.ShowView(false);
                 }
@@ -324,11 +324,11 @@ public class UIChristmasTree:UIWindow
                     
                     uiUIChristmasTreeInvite = new UIChristmasTreeInvite();
                     await uiUIChristmasTreeInvite.Awake(ui.uiUIChristmasTreeInvite, this);
-                    uiUIChristmasTreeInvite.ShowView();
+                    uiUIChristmasTreeInvite.ShowView(true);
                 }
                 else
                 {
-                    uiUIChristmasTreeInvite.ShowView();
+                    uiUIChristmasTreeInvite.ShowView(true);
                     uiUIChristmasTreePersonal?.ShowView(false);
                     uiUIChristmasTreeServer?.ShowView(false);
                 }
@@ -431,7 +431,7 @@ public class UIChristmasTree:UIWindow
         }
         
         selfUserNode.InitUserSelf();
-        selfUserNode.ShowView();
+        selfUserNode.ShowView(true);
 
         // The player's own avatar shows on both the personal and server tabs, but other players
         // appear only on the server tab.
@@ -455,7 +455,7 @@ public class UIChristmasTree:UIWindow
                 if (i < otherUsers.Count)
                 {
                     otherUserNodeList[i].InitUser(otherUsers[i]);
-                    otherUserNodeList[i].ShowView();
+                    otherUserNodeList[i].ShowView(true);
                 }
                 else
                 {

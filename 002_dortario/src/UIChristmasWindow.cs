@@ -233,7 +233,7 @@ public class UIChristmasWindow : UIWindow
     private void refreshCurrencyCount()
     {
         // 袜子
-        int sockCount = GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Sock, true);
+        var sockCount = GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Sock, true);
         ui.CurrencyCount_MyText.SetCurrencyCountText(sockCount);
     }
 

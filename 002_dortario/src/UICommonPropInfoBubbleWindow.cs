@@ -43,7 +43,7 @@ public class UICommonPropInfoBubbleWindow : UIWindow
 
     private void UpdatePropInfo(int propId)
     {
-        var prop = BasePropDetail.Create(propId);
+        var prop = BasePropDetail.Create(propId, 0);
         ui.txtPropName.SetText(prop.GetName());
         ui.txtPropDesc_MyText.SetText(prop.GetDesc());
     }

@@ -67,7 +67,7 @@ public class UICumulativePayWindow : UIWindow
 
     private async ETTask UpdateRewardsAsync()
     {
-        var rewardDatas = GameEntity.CumulativePay.GetRewardCfgs();
+        var rewardDatas = CumulativePayCfgHelper.GetAllRewardCfgs(GameEntity.DataCtrl.CumulativePay.CurActivityId);
         // Unclaimed tiers come first and claimed ones last; within each group they are ordered by
         // ascending ID, e.g. unclaimed 2,5 then claimed 1,3.
         Array.Sort(rewardDatas, (a,b) =>

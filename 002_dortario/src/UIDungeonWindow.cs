@@ -182,7 +182,7 @@ public class UIDungeonDefeatWindow : UIWindow
         // The intro animation plays once, then the idle animation loops.
         ui.spine.Play("start_02").OnComplete(t =>
         {
-            ui.spine.Play("idle_02",loop:true);
+            ui.spine.Play("idle_02",isLoop:true);
         });
     }
 

@@ -31,7 +31,7 @@ public class UIEasterBossExchangeShopWindow : UIWindow
         circularScrollView = ui.ScrollView.GetComponent<CircularScrollView.UICircularScrollView>();
         // The timer key is a fixed string, so only one copy of this window can own the countdown
         // at a time; OnDestroy removes it by the same key.
-        GameEntity.TimerCtrl.AddTimer(TimeKeyEasterBossExchangeShopCountDown, 1.0f, new TimerCallBack(RefreshCountDown));
+        GameEntity.TimerCtrl.AddTimer(TimeKeyEasterBossExchangeShopCountDown, 1.0f, -1, new TimerCallBack(RefreshCountDown));
         await InitView();
     }
 

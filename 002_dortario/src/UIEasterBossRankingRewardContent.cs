@@ -27,7 +27,7 @@ public class UIEasterBossRankingRewardContent : UIElement
     
     protected override async ETTask OnAwake()
     {
-        GameEntity.TimerCtrl.AddTimer(TimeKeyEasterBossRankingRewardCountDown, 1.0f, new TimerCallBack(RefreshCountDown));
+        GameEntity.TimerCtrl.AddTimer(TimeKeyEasterBossRankingRewardCountDown, 1.0f, -1, new TimerCallBack(RefreshCountDown));
         circularScrollView = ui.ScrollView.GetComponent<CircularScrollView.UICircularScrollView>();
         await InitView();
     }

@@ -69,7 +69,7 @@ public class UIEasterCumulativePayWindow : UIWindow
 
     private async ETTask UpdateRewardsAsync()
     {
-        var rewards = GameEntity.CumulativePay.Rewards;
+        var rewards = CumulativePayCfgHelper.GetAllRewardCfgs(GameEntity.DataCtrl.CumulativePay.CurActivityId);
         // Sorts the shared array in place: unclaimed tiers come first and claimed ones last, each
         // group ordered by ascending ID.
         Array.Sort(rewards, (a, b) =>

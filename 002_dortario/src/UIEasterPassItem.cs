@@ -55,7 +55,7 @@ public class UIEasterPassItem : UIElement
     {
         // Only the level 1 row reacts, and only while its reward is still unclaimed.
         if(currentConfig is not { Level: 1}) return;
-        if (GameEntity.Easter.HasClaimedReward(1)) return;
+        if (GameEntity.Easter.HasClaimedReward(1, true)) return;
         var rect = ui.UIEasterPassItemProp_Premium.GetComponent<RectTransform>();
         // Kills any running tween and resets the scale first, so repeated events do not stack and
         // the end scale stays 1.

@@ -103,7 +103,7 @@ public class UIEasterPassWindow : UIWindow
 
     private void RefreshMalletCount()
     {
-        int hasCount = GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.EasterMallet);
+        var hasCount = GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.EasterMallet);
         ui.PropCount.SetCurrencyCountText(hasCount);
     }
     

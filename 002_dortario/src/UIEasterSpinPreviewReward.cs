@@ -44,7 +44,7 @@ public class UIEasterSpinPreviewReward : UIElement
                     GameObject.Instantiate(ui.Star.gameObject, ui.StarArea.transform);
                 }
 
-                ui.TacticalSlotBG.SetSpritePath(quality.GetQualityTacBgPath());
+                ui.TacticalSlotBG.SetSpritePath(EquipQualityCfgHelper.GetQualityTacBgPath(quality));
                 ui.TaticalIcon.SetSpritePath(tacticalReward.TacticalConfig.IconPath);
                 break;
             case Blueprint_DynamicLv_RewardItem:

@@ -43,7 +43,7 @@ public class UIEasterSpinReward : UIElement
                     GameObject.Instantiate(ui.Star.gameObject, ui.StarArea.transform);
                 }
 
-                ui.TacticalBackground_Image.SetSpritePath(quality.GetQualityTacBgPath());
+                ui.TacticalBackground_Image.SetSpritePath(EquipQualityCfgHelper.GetQualityTacBgPath(quality));
                 ui.TaticalIcon.SetSpritePath(tacticalReward.TacticalConfig.IconPath);
                 break;
             case Blueprint_DynamicLv_RewardItem:
@@ -139,7 +139,7 @@ public class UIEasterSpinReward : UIElement
                 {
                     win.InitView(GamePropCfgHelper.GetPropParams(reward.PropId)[0]);
                 });
-                reward.RewardGet();
+                reward.RewardGet(false);
             }
             else if (reward.RewardType == RewardTypeEnum.TacticalEquip)
             {
@@ -148,13 +148,13 @@ public class UIEasterSpinReward : UIElement
                 {
                     win.InitView(tacRewardItem.TacticalId);
                 });
-                reward.RewardGet();
+                reward.RewardGet(false);
             }
             else if (reward.RewardType == RewardTypeEnum.Pet)
             {
                 Data_Reward config = reward.AwardPropId.GetCfgByID();
                 GameEntity.UICtrl.OpenWindow<UIPetBoxOpenWindow>(win => { win.InitView(config.PropId, (EquipQuality)config.Params[0]); });
-                reward.RewardGet();
+                reward.RewardGet(false);
             }
             else
             {

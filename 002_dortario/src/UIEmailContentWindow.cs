@@ -85,11 +85,11 @@ using Object = UnityEngine.Object;
             }
             if (HasReward && State == EmailStateEnum.Complete)
             {
-                ui.BtnSure.SetBtnAndText2DOutlineGray(ui.btnText.GetComponent<Text2DOutline>());
+                UIHelper.SetBtnAndText2DOutlineGray(ui.BtnSure, ui.btnText.GetComponent<Text2DOutline>());
             }
             else
             {
-                ui.BtnSure.ResetBtnAndText2DOutline(ui.btnText.GetComponent<Text2DOutline>());
+                UIHelper.ResetBtnAndText2DOutline(ui.BtnSure, ui.btnText.GetComponent<Text2DOutline>());
             }
         }
         

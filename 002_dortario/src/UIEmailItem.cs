@@ -121,7 +121,7 @@ using UnityEngine.UI;
         
         private void OpenThisEmail()
         {
-            GameEntity.UICtrl.OpenWindow<UIEmailContentWindow>(ItemData);
+            GameEntity.UICtrl.OpenWindow<UIEmailContentWindow>(new object[] { ItemData });
         }
         
         private void SetRewardItem(Transform tf, int rewardId, double count)

@@ -89,7 +89,7 @@ public class UIEquipSlotItem : UIElement
   {
     starItem.SetActivatedState(true);
     EquipQuality equipQuality = this.slotInfo.BaseEquipId.GetEquipQuality();
-    string bgPath = equipQuality.GetQualityBgPath();
+    string bgPath = EquipQualityCfgHelper.GetQualityBgPath(equipQuality);
     string equipIconPath = this.slotInfo.BaseEquipId.GetEquipIconPath();
     ui.imgBg.SetColor(new Color(1, 1, 1, 1));
     ui.imgBg.SetSpritePath(bgPath);
@@ -104,7 +104,7 @@ public class UIEquipSlotItem : UIElement
     ui.imgBg.SetColor(new Color(0.7411765f, 0.67058825f, 0.53333336f, 1));
     ui.imgBg.SetSpritePath("Assets/GameMain/ArmyRes/UISpritesInAtlas/Explore/Common/Img_ItemBox0_2.png");
     ui.imgEquip.SetColor(new Color(0.6431373f, 0.57254905f, 0.44313726f, 1.0f));
-    ui.imgEquip.SetSpritePath(this.Slot.GetSlotIconPath());
+    ui.imgEquip.SetSpritePath(EquipSlotCfgHelper.GetSlotIconPath(this.Slot));
     starItem.SetActivatedState(false);
   }
 

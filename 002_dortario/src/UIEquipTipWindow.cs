@@ -62,8 +62,8 @@ public class UIEquipTipWindow : UIWindow
   private void RefreshNameAndQuality()
   {
     ui.Name.SetText(this.equipInfo.slotInfo.BaseEquipId.GetEquipName());
-    var equipQualityCfg = this.equipInfo.slotInfo.BaseEquipId.GetEquipQuality().GetQualityCfg();
-    string qualityName = equipQualityCfg.Quality.GetQualityName();
+    var equipQualityCfg = EquipQualityCfgHelper.GetQualityCfg(this.equipInfo.slotInfo.BaseEquipId.GetEquipQuality());
+    string qualityName = EquipQualityCfgHelper.GetQualityName(equipQualityCfg.Quality);
     ui.Quality.SetText(qualityName);
     ui.Quality.color = equipQualityCfg.NameColor;
     qualityOutLine.OutlineColor = equipQualityCfg.OutlineColor;
@@ -106,8 +106,8 @@ public class UIEquipTipWindow : UIWindow
       if (i < attrList.Count)
       {
         var bztitleBtn = tran.Find("AttrName").GetComponent<Text>();
-        bztitleBtn.SetText($"{attrList[i].Key.GetAttrName()}：");
-        tran.Find("AttrName/Value").GetComponent<Text>().SetText($"{attrList[i].Key.GetValueStr(attrList[i].Value)}");
+        bztitleBtn.SetText($"{BattleAttributeCfgHelper.GetAttrName(attrList[i].Key)}：");
+        tran.Find("AttrName/Value").GetComponent<Text>().SetText($"{BattleAttributeCfgHelper.GetValueStr(attrList[i].Key, attrList[i].Value)}");
         // The name label is rebuilt so its nested Value text lays out after it in the same frame.
         LayoutRebuilder.ForceRebuildLayoutImmediate(bztitleBtn.rectTransform);
       }

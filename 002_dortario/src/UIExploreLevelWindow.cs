@@ -160,12 +160,12 @@ public class UIExploreLevelWindow : UIWindow
             {
                 if (!expIncrease && lvIncreaseLimit && isEnableTerrain && GameEntity.BackpackCtrl.CheckCountIsEnough(PropsIdEnum.Diamond, cost))
                 {
-                    ui.UpgradeCostDiamondBtn.ResetBtnColor();
+                    UIHelper.ResetBtnColor(ui.UpgradeCostDiamondBtn);
                     costValueOutline.ResetText2DOutlineColor();
                 }
                 else
                 {
-                    ui.UpgradeCostDiamondBtn.SetBtnToColor(ButtonColor.Gray);
+                    UIHelper.SetBtnToColor(ui.UpgradeCostDiamondBtn, ButtonColor.Gray);
                     costValueOutline.SetText2DOutlineColorGray();
                 }
             }

@@ -71,7 +71,7 @@ public class UIExploreWindow:UIWindow
     public void PlayExploreFinger()
     {
         var fingerImgRect = uiUIExploreBtnItem.GetFingerImage().GetComponent<RectTransform>();
-        GameEntity.Finger.PlayFingerAuto(fingerImgRect, vectorOffsetX: 1, vectorOffsetY: 60f);
+        GameEntity.Finger.PlayFingerAuto(fingerImgRect, 1, 60f, 2, 1);
     }
     /// <summary>
     /// The scale is applied to the finger image itself and persists on that transform after this
@@ -83,6 +83,6 @@ public class UIExploreWindow:UIWindow
         fingerImgRect.localScale = new Vector3(scale, scale, 1);
 
         // Same 60 upward offset as the explore hint, with a slightly larger horizontal shift.
-        GameEntity.Finger.PlayFingerAuto(fingerImgRect, vectorOffsetX: 3, vectorOffsetY: 60);
+        GameEntity.Finger.PlayFingerAuto(fingerImgRect, 3, 60, 2, 1);
     }
 }

@@ -32,7 +32,7 @@ public class UIFeedbackWindow:UIWindow
         ui.Post_Button.onClick.AddListener(PostFeedback);
         // Repeats without end (count -1) and runs once immediately; the timer key is the
         // constant's name string.
-        GameEntity.TimerCtrl.AddTimer(nameof(m_PostInterval), m_CheckInterval, -1, CheckPostInterval,initCallNow: true);
+        GameEntity.TimerCtrl.AddTimer(nameof(m_PostInterval), m_CheckInterval, -1, CheckPostInterval,firstInterval: 0);
         ui.InputField_InputField.onValueChanged.AddListener(InputFieldValueChanged);
     }
     protected override void OnDestroy()

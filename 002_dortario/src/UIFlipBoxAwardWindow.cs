@@ -73,7 +73,7 @@ public class UIFlipBoxAwardWindow : UIWindow
             {
                 GameEntity.EventTrackCtrl.Event_gem_get(ETGetDiamondType.gem_get6, item.AwardPropCount);
             }
-            item.RewardGet(isAni:true,aniFlytime:1,worldPositioin:pos);
+            item.RewardGet(true,1,pos);
         }
     }
 

@@ -84,11 +84,11 @@ public class UIFlipBoxStartWindow : UIWindow
 
         if (FlipBoxCfgHelper.IsTodayHasFlipTime())
         {
-            GameEntity.TipCtrl.Tip("BlindBox_2", showTime: 600, showFlyTime: 700, showTimeAfterDelay: 1);
+            GameEntity.TipCtrl.Tip("BlindBox_2", yStart: 600, yTo: 700, time: 1);
         }
         else
         {
-            GameEntity.TipCtrl.Tip("BlindBox_1", showTime: 600, showFlyTime: 700, showTimeAfterDelay: 1);
+            GameEntity.TipCtrl.Tip("BlindBox_1", yStart: 600, yTo: 700, time: 1);
         }
     }
 

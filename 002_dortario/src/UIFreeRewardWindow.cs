@@ -89,13 +89,13 @@ public class UIFreeRewardWindow : UIWindow
         if (GameEntity.DataCtrl.FreeReward.HaveRewardCanReceive())
         {
             ui.RedDot.gameObject.SetActive(true);
-            ui.ReceiveAllBtn.ResetBtnColor();
+            UIHelper.ResetBtnColor(ui.ReceiveAllBtn);
             this.recAllBtnOutline.ResetText2DOutlineColor();
         }
         else
         {
             ui.RedDot.gameObject.SetActive(false);
-            ui.ReceiveAllBtn.SetBtnToColor(ButtonColor.Gray);
+            UIHelper.SetBtnToColor(ui.ReceiveAllBtn, ButtonColor.Gray);
             this.recAllBtnOutline.SetText2DOutlineColorGray();
         }
     }

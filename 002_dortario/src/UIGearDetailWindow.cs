@@ -170,13 +170,13 @@ public class UIGearDetailWindow : UIWindow
 
         // The level range is shared by all random prints, not tied to this blueprint.
         var lvRange = BlueprintCfgHelper.GetRandomPrintBuildGearLvRange();
-        if (lvRange.minLv == lvRange.maxLv)
+        if (lvRange.min == lvRange.max)
         {
-            ui.txtGearLv.SetText($"Lv.{lvRange.minLv} ");
+            ui.txtGearLv.SetText($"Lv.{lvRange.min} ");
         }
         else
         {
-            ui.txtGearLv.SetText($"Lv.{lvRange.minLv} ~ Lv.{lvRange.maxLv}");
+            ui.txtGearLv.SetText($"Lv.{lvRange.min} ~ Lv.{lvRange.max}");
         }
 
         //quality
@@ -185,8 +185,8 @@ public class UIGearDetailWindow : UIWindow
 
         // The lower bound uses the minimum percent at the lowest level, and the upper bound the
         // maximum percent at the highest level. This assumes the percent grows with level.
-        var min = BlueprintCfgHelper.GetGearIncomeAdditionPercentRange(quality, lvRange.minLv).minPercent;
-        var max = BlueprintCfgHelper.GetGearIncomeAdditionPercentRange(quality, lvRange.maxLv).maxPercent;
+        var min = BlueprintCfgHelper.GetGearIncomeAdditionPercentRange(quality, lvRange.min).min;
+        var max = BlueprintCfgHelper.GetGearIncomeAdditionPercentRange(quality, lvRange.max).max;
         if (min == max)
         {
             ui.txtProfitIncrease.SetText("+" + UnitUtils.ConvertCurrencyFormatDynamic(min) + "% ");

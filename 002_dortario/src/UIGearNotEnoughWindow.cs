@@ -108,11 +108,11 @@ public class UIGearNotEnoughWindow : UIWindow
         ui.btnNeedCostTxt_MyText.SetColor(isEnough ? Color.white : ColorUtils.HexToColor("D73E3E"));
         if (!isEnough)
         {
-            ui.btnYes.SetBtnAndText2DOutlineGray(ui.btnNeedCostTxt_MyText.GetComponent<Text2DOutline>());
+            UIHelper.SetBtnAndText2DOutlineGray(ui.btnYes, ui.btnNeedCostTxt_MyText.GetComponent<Text2DOutline>());
         }
         else
         {
-            ui.btnYes.ResetBtnAndText2DOutline(ui.btnNeedCostTxt_MyText.GetComponent<Text2DOutline>());
+            UIHelper.ResetBtnAndText2DOutline(ui.btnYes, ui.btnNeedCostTxt_MyText.GetComponent<Text2DOutline>());
         }
     }
 

@@ -73,11 +73,11 @@ public class UIGearPieceComposizeWindow : UIWindow
         ui.ComposizeButton.interactable = isEnough;
         if (isEnough)
         {
-            ui.ComposizeButton.ResetBtnAndText2DOutline(ui.ComposizeTxt.GetComponent<Text2DOutline>());
+            UIHelper.ResetBtnAndText2DOutline(ui.ComposizeButton, ui.ComposizeTxt.GetComponent<Text2DOutline>());
         }
         else
         {
-            ui.ComposizeButton.SetBtnAndText2DOutlineGray(ui.ComposizeTxt.GetComponent<Text2DOutline>());
+            UIHelper.SetBtnAndText2DOutlineGray(ui.ComposizeButton, ui.ComposizeTxt.GetComponent<Text2DOutline>());
         }
     }
 

@@ -66,7 +66,7 @@ public class UIGuideWindow : UIWindow
 
         // 引导结束
         if (data.EndConditions.Length == 1 &&
-            data.EndConditions[0] == (int)GuideEndType.OpenUI &&
+            data.EndConditions[0] == GuideCheckType.UIWindowAfterShow &&
             sayWords.Count == 0)
         {
             HideMaskAndFinger();

@@ -36,7 +36,7 @@ public class UIHallowmasPassElement : UIElement
         this.passCfgList = HallowmasCfgHelper.GetAllPassLevelCfgs();
 
         ui.addIcon.AddListener(() => {
-            this.GameEntity.UICtrl.OpenWindow<UIBattlePassBuyLevelWindow>((win) =>
+            GameEntity.UICtrl.OpenWindow<UIBattlePassBuyLevelWindow>((win) =>
             {
                 win.InitView(UIBattlePassBuyLevelWindow.BattleTargetWindowType.Hallowmas);
             });
@@ -88,7 +88,7 @@ public class UIHallowmasPassElement : UIElement
 
     private void UpdateShowItem()
     {
-        int currentLv = this.GameEntity.DataCtrl.Hallowmas.CurrentLevel;
+        int currentLv = GameEntity.DataCtrl.Hallowmas.CurrentLevel;
         // At max level there is no next reward, so the featured item keeps whatever it showed
         // before.
         if (HallowmasCfgHelper.IsPassMaxLv(currentLv))
@@ -115,7 +115,7 @@ public class UIHallowmasPassElement : UIElement
 
     private void UpdateExpNode()
     {
-        var dataCtrl = this.GameEntity.DataCtrl.Hallowmas;
+        var dataCtrl = GameEntity.DataCtrl.Hallowmas;
         int currentLv = dataCtrl.CurrentLevel;
         int allExp = dataCtrl.AllExp;
         // LevelNeed is used as cumulative experience, so the bar shows progress within the current
@@ -185,7 +185,7 @@ public class UIHallowmasPassElement : UIElement
 
     private void RefreshSeperateLine()
     {
-        int currentLv = this.GameEntity.DataCtrl.Hallowmas.CurrentLevel;
+        int currentLv = GameEntity.DataCtrl.Hallowmas.CurrentLevel;
         int maxLv = HallowmasCfgHelper.GetPassMaxLevel();
 
         ui.seperateLine.SetActive(currentLv < maxLv);
@@ -203,18 +203,18 @@ public class UIHallowmasPassElement : UIElement
 
     private void RefreshBuyBtn()
     {
-        var isVip = this.GameEntity.DataCtrl.Hallowmas.IsVip;
+        var isVip = GameEntity.DataCtrl.Hallowmas.IsVip;
         // The purchase button and its price are shown only until the premium pass is owned.
         ui.btnBuy_PurchaseButton.SetActive(!isVip);
         if (!isVip)
         {
-            ui.buyTxt.SetText(this.GameEntity.IAPCtrl.GetLocalPrice(StoreProductEnum.ws_hallowmas_pass));
+            ui.buyTxt.SetText(GameEntity.IAPCtrl.GetLocalPrice(StoreProductEnum.ws_hallowmas_pass));
         }
     }
 
     private void CheckIsMaxLv()
     {
-        var isMaxLv = HallowmasCfgHelper.IsPassMaxLv(this.GameEntity.DataCtrl.Hallowmas.CurrentLevel);
+        var isMaxLv = HallowmasCfgHelper.IsPassMaxLv(GameEntity.DataCtrl.Hallowmas.CurrentLevel);
         if (this.showPassItem != null)
         {
             this.showPassItem.SetActivatedState(!isMaxLv);
@@ -224,7 +224,7 @@ public class UIHallowmasPassElement : UIElement
 
     private void OnClickBuy()
     {
-        this.GameEntity.UICtrl.OpenWindow<UIBattlePassBuyVIPWindow>(BattlePassVIPEnum.HighVip, UIBattlePassBuyLevelWindow.BattleTargetWindowType.Hallowmas);
+        GameEntity.UICtrl.OpenWindow<UIBattlePassBuyVIPWindow>(new object[] { BattlePassVIPEnum.HighVip, UIBattlePassBuyLevelWindow.BattleTargetWindowType.Hallowmas });
     }
 
     [EventBinding("Hallowmas_GetPassReward")]

@@ -98,7 +98,7 @@ public class UIMainActivityTerrainItem : UIElement
             ui.imgWaitOpen.SetActive(showWaitOpen);
             var config = ActivityTerrainCfgHelper.GetActivityTerrainCfg(terrainId);
             ui.imgWaitOpen.SetSpritePath(config.EntryIcon);
-            await ui.spine.SetDataAssetAsync(config.EntrySpine);
+            await ui.spine.SetDataAssetAsync(config.EntrySpine, "default");
         }
         
         SetActivatedState(show);

@@ -66,7 +66,7 @@ public class UIMainAdTicketItem : UICurrencyBaseItem
         }
 
         // The pool window is positioned from imgInfo's world position.
-        GameEntity.UICtrl.OpenWindow<UITopPropPoolWindow>(null, ui.imgInfo.transform.position);
+        GameEntity.UICtrl.OpenWindow<UITopPropPoolWindow>(null, new object[] { ui.imgInfo.transform.position });
     }
 
     private void JumpToShop(StoreProductEnum productId)

@@ -37,7 +37,7 @@ public class UIMainBattlePassItem : UIElement
 
         //在状态获取之前获取，不需要等有一个倒计时tick
         GameEntity.TimerCtrl.AddTimer(TICK_ID, 1f, -1, GameEntity.Supervisor.SupervisorPassSystemTimePass,
-            needRealTime: true
+            timeRateType: BaseTimeRateType.DefaultUnscale
         );
 
         UpdateRedDot();

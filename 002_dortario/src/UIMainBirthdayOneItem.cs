@@ -29,7 +29,7 @@ public class UIMainBirthdayOneItem : UIElement
         {
             // Each tick flips the tip, so it shows for 5 seconds and then hides for 5 seconds.
             ui.Tip.SetActive(!ui.Tip.isActiveAndEnabled);
-        }, needRealTime: true);
+        }, timeRateType: BaseTimeRateType.DefaultUnscale);
     }
 
     protected override void OnDestroy()

@@ -279,7 +279,7 @@ public class UIMainGearBagItem : UIMainTabItemBase
             return;
 
         ui.imgFinger_Image.SetActive(true);
-        GameEntity.Finger.PlayFingerAuto(ui.imgFinger_Image.rectTransform, 2, 60);
+        GameEntity.Finger.PlayFingerAuto(ui.imgFinger_Image.rectTransform, 2, 60, 2, 1);
     }
 
     [EventBinding(GameEventDefines.Blueprint_ShopLv_Change)]

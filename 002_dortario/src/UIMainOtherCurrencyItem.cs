@@ -64,7 +64,7 @@ public class UIMainOtherCurrencyItem : UICurrencyBaseItem
         Vector3 pos = ui.OthersInfo.transform.position;
         // The window is placed at the info icon's world position; the null callback is cast so the
         // intended overload is chosen.
-        GameEntity.UICtrl.OpenWindow<UITopPropPoolWindow>((Action<UITopPropPoolWindow>)null, pos);
+        GameEntity.UICtrl.OpenWindow<UITopPropPoolWindow>((Action<UITopPropPoolWindow>)null, new object[] { pos });
     }
 
     [SystemStatusEventBinding(SystemIDEnum.OthersResColumn)]

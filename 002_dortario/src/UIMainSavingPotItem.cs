@@ -56,7 +56,7 @@ public class UIMainSavingPotItem : UIElement
     {
         if (GameEntity.DataCtrl.SavingPot.IsOpen())
         {
-            GameEntity.UICtrl.OpenWindow<UITerrainUpgradesWindow>(TerrainCfgHelper.GetRemainTerrainUpgrades(GameEntity.Terrain.CurrentTerrainId));
+            GameEntity.UICtrl.OpenWindow<UITerrainUpgradesWindow>(new object[] { TerrainCfgHelper.GetRemainTerrainUpgrades(GameEntity.Terrain.CurrentTerrainId) });
         }
         else
         {

@@ -180,8 +180,8 @@ public class UIMainTaskBtnItem : UIElement
             GameEntity.TimerCtrl.AddTimer(TIMERKEY_TASK_ACHIEVED, 15, 1, () =>
             {
                 ui.finger.SetActive(true);
-                GameEntity.Finger.PlayFingerAuto(ui.finger.rectTransform, 2);
-            },autoStart:true);
+                GameEntity.Finger.PlayFingerAuto(ui.finger.rectTransform, 2, 60, 2, 1);
+            });
         }
         else if (!isShow)
         {
@@ -313,7 +313,7 @@ public class UIMainTaskBtnItem : UIElement
             return;
         // Removing first means a repeated terrain change never stacks two polling timers.
         GameEntity.TimerCtrl.RemoveTimerByKey(TIMERKEY_FINGER);
-        GameEntity.TimerCtrl.AddTimer(TIMERKEY_FINGER, 0.1f, -1, onUpdate, autoStart: true);
+        GameEntity.TimerCtrl.AddTimer(TIMERKEY_FINGER, 0.1f, -1, onUpdate);
     }
 
     /// <summary>

@@ -22,7 +22,7 @@ public class UIMainThanksgivingItem : UIElement
         GameEntity.TimerCtrl.AddTimer(TimerKey, 5, -1, () =>
         {
             ui.Tip.SetActive(!ui.Tip.gameObject.activeSelf);
-        }, autoStart: true);
+        });
     }
 
     protected override void OnDestroy()

@@ -38,7 +38,7 @@ public class UIMainTotalRevenueItem : UIElement
         string displayValue = UnitUtils.ConvertCurrencyFormatDynamic(
             Math.Round(
                 GameEntity.TotalRevenue.GetTotalRevenueNotContainTerrainUpgrade() * Math.Max(supervisorMultiply, 1) *
-                100, 2), false, useLowerCase: false);
+                100, 2), false);
         // A formatted zero is replaced by the 100% base, so the label never reads "×0%".
         if (displayValue == "0")
         {

@@ -56,7 +56,7 @@ public class UIMainWorldBossItem : UIElement
         if (!string.IsNullOrEmpty(cfg.EntranceSpinePath))
         {
             ui.spine.SetActive(true);
-            ui.spine.SetDataAsset(cfg.EntranceSpinePath);
+            ui.spine.SetDataAsset(cfg.EntranceSpinePath, "default");
             ui.Icon.SetActive(false);
         }
         else

@@ -91,7 +91,7 @@ public class UIManagerAutomaticWindow : UIWindow
         ui.Ojbk.SetActive(curLv >= needLv);
         // cfg is read without a null check here, although the ID setter only logs a null cfg.
         ui.RoleName.SetTextID(cfg.managerName ?? "");
-        ui.Price.SetText(UnitUtils.ConvertCurrencyFormatDynamic(cfg.autoCost, isBack: false) ?? "");
+        ui.Price.SetText(UnitUtils.ConvertCurrencyFormatDynamic(cfg.autoCost) ?? "");
         RefreslLv();
         LayoutRebuilder.ForceRebuildLayoutImmediate(ui.BtnBuy.transform.Find("#").GetComponent<RectTransform>());
     }

@@ -52,7 +52,7 @@ public class UIManagerBanner : UIElement
     private void InitContent(bool isUpgradeNotEnough)
     {
         
-        ui.propIcon.SetSpritePath(isUpgradeNotEnough ? ActivityTerrainCfgHelper.GetCurStoreUpgradePropIconPath():ManagerCfgHelper.GetManagerIconPath(managerId),true);
+        ui.propIcon.SetSpritePath(isUpgradeNotEnough ? ActivityTerrainCfgHelper.GetCurStoreUpgradePropIconPath(0):ManagerCfgHelper.GetManagerIconPath(managerId),true);
         ui.propCount.SetText("x"+UnitUtils.ConvertCurrencyFormat(isUpgradeNotEnough ? info.upgradeCount : info.managerCount, 2, false, false));
         var curLv = GameEntity.DataCtrl.Manager.GetManagerLv(managerId);
         // An unowned manager (level 0) is shown as level 1, so the current income is read for

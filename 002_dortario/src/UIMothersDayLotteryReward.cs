@@ -41,9 +41,9 @@ public class UIMothersDayLotteryReward : UIElement {
 				// Clones one star per star above the first, since the template star already counts
 				// as one: a three-star quality adds two clones.
 				for (int i = 0; i < quality.GetStar() - 1; i++) {
-					Instantiate(ui.Star.gameObject, ui.StarArea.transform);
+					GameObject.Instantiate(ui.Star.gameObject, ui.StarArea.transform);
 				}
-				ui.TacticalBackground_Image.SetSpritePath(quality.GetQualityTacBgPath(), false);
+				ui.TacticalBackground_Image.SetSpritePath(EquipQualityCfgHelper.GetQualityTacBgPath(quality), false);
 				ui.TaticalIcon.SetSpritePath(tac.TacticalConfig.IconPath, false);
 				break;
 			}

@@ -90,7 +90,7 @@ public class UINewPlayerPackWindow : UIWindow
         // Waits a random 3 to 5 seconds, since the int Range excludes its upper bound, and then
         // plays one of the two actions. On completion it returns to idle, so the loop repeats
         // indefinitely.
-        await UnityEngine.Random.Range(3, 6).Seconds();
+        await new WaitForSeconds(UnityEngine.Random.Range(3, 6));
         var animationName = UnityEngine.Random.value > 0.5f ? "action_01" : "action_02";
         ui.spine.Play(animationName).OnComplete(t => { this.playSpineIdle().Coroutine(); });
     }

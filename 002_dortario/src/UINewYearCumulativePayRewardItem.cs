@@ -132,7 +132,7 @@ public class UINewYearCumulativePayRewardItem : UIElement
         // Amounts of 1000 or more use the compact currency format. Smaller ones keep up to two
         // decimals, e.g. 9.9 shows "9.9" and 30 shows "30".
         var amoutStr = payDollars >= 1000
-            ? UnitUtils.ConvertCurrencyFormatDynamic(payDollars, isSplit: false, hasUnit: false)
+            ? UnitUtils.ConvertCurrencyFormatDynamic(payDollars)
             : payDollars.ToString(STRING_FORMAT_NUMBER);
         ui.descTxt.SetTextID("Topup_3", CurrencyCode + amoutStr);
     }
@@ -224,10 +224,10 @@ public class UINewYearCumulativePayRewardItem : UIElement
         double cumulativePayDollars = GameEntity.DataCtrl.CumulativePay.CumulativePay;
 
         var requireAmoutStr = payDollars >= 1000
-            ? UnitUtils.ConvertCurrencyFormatDynamic(payDollars, isSplit: false, hasUnit: false)
+            ? UnitUtils.ConvertCurrencyFormatDynamic(payDollars)
             : payDollars.ToString(STRING_FORMAT_NUMBER);
         var crtAmountStr = cumulativePayDollars >= 1000
-            ? UnitUtils.ConvertCurrencyFormatDynamic(cumulativePayDollars, isSplit: false, hasUnit: false)
+            ? UnitUtils.ConvertCurrencyFormatDynamic(cumulativePayDollars)
             : cumulativePayDollars.ToString(STRING_FORMAT_NUMBER);
 
         // The current amount is red until it reaches the threshold, e.g. 20/50 shows red and 50/50

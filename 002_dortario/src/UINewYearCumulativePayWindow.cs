@@ -105,7 +105,7 @@ public class UINewYearCumulativePayWindow : UIWindow
 
     private async ETTask UpdateRewardsAsync()
     {
-        var cfgs = CumulativePayCfgHelper.GetRewardCfgs(GameEntity.DataCtrl.CumulativePay.CurActivityId);
+        var cfgs = CumulativePayCfgHelper.GetAllRewardCfgs(GameEntity.DataCtrl.CumulativePay.CurActivityId);
         // With no configs, existing rows are left as they were, and the countdown is not
         // refreshed.
         if (cfgs == null || cfgs.Length == 0) return;

@@ -196,7 +196,7 @@ public class UIOrderWindow : UIWindow
     {
         // The remaining cooldown in seconds is formatted into the "Delivery_12" text; this runs on
         // every CD timer tick event.
-        long remainSec = OrderCfgHelper.GetCDLeftSeconds();
+        long remainSec = (long)OrderCfgHelper.GetCDLeftSeconds();
         ui.txtCDLeftTime.SetTextID("Delivery_12", TimeFormatUtils.ToString(remainSec));
     }
 

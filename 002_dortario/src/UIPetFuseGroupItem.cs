@@ -103,7 +103,7 @@ public class UIPetFuseGroupItem : UIElement
 		// The pet in use cannot be picked during battle.
 		if(GameEntity.Battle.IsInBattle && petOnlyId == GameEntity.DataCtrl.Pet.UsingPetUid)
 		{
-			GameEntity.TipCtrl.Tip("Tips_45", showStayTime: 1f);
+			GameEntity.TipCtrl.Tip("Tips_45", time: 1f);
 			return;
 		}
 		if(petOnlyId == selectedPetOnlyId1 || petOnlyId == selectedPetOnlyId2)

@@ -62,7 +62,7 @@ public class UIPetInfoWindow : UIWindow
     {
         foreach (EquipQuality quality in Enum.GetValues(typeof(EquipQuality)))
         {
-            if (quality != EquipQuality.Unlimited && (int)quality <= 52)
+            if (quality != EquipQuality.None && (int)quality <= 52)
             {
                 qualitys.Add(quality);
             }

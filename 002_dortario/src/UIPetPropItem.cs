@@ -37,7 +37,7 @@ using UnityEngine;
 
         private void RefreshBoneCount()
         {
-            ui.PropCount.SetCurrencyCountText(GameEntity.BackpackCtrl.GetPropsCount((int)PropsTypeEnum.Pet));
+            ui.PropCount.SetCurrencyCountText(GameEntity.BackpackCtrl.GetPropsCount((int)PropsIdEnum.PetBone));
         }
 
         void OnAddPropBtnClick()

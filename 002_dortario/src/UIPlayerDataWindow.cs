@@ -76,7 +76,7 @@ public class UIPlayerDataWindow : UIWindow
             var item = root.GetChild(i);
             if (i < count)
             {
-                item.Find("AttrName").GetComponent<Text>().SetText(bestAttrEnums[i].GetAttrName());
+                item.Find("AttrName").GetComponent<Text>().SetText(BattleAttributeCfgHelper.GetAttrName(bestAttrEnums[i]));
             }
 
             item.gameObject.SetActive(i < count);
@@ -108,11 +108,11 @@ public class UIPlayerDataWindow : UIWindow
     /// </summary>
     private async ETTask RefreshAttrs( Transform attrRoot, AttributeType attrType)
     {
-        var attrEnums = attrType.GetBattleAttrsByAttrType();
+        var attrEnums = BattleAttributeCfgHelper.GetBattleAttrsByAttrType(attrType);
         for (int i = 0; i < attrEnums.Length; i++)
         {
             var item = attrRoot.GetChild(i);
-            var attrName = attrEnums[i].GetAttrName();
+            var attrName = BattleAttributeCfgHelper.GetAttrName(attrEnums[i]);
             var attrInfo = battleInfo.GetValueStrByAttribute(attrEnums[i]);
 
             // Text is rewritten on every refresh, but each row's tap handler is bound only once

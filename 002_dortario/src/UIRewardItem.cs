@@ -27,7 +27,7 @@ public class UIRewardItem : UIElement
     private ShowType showType = ShowType.None;
 
 
-    private PrintInfoWithCount printInfoWithCount = null;
+    private PrintInfoWithCount printInfoWithCount;
     private BasePropDetail propDetail = null;
 
     private const string AnimName_Start = "start";
@@ -270,9 +270,9 @@ public class UIRewardItem : UIElement
         {
             ui.spine.SetActive(true);
             // The looping animation starts in the load callback, after the skeleton data is set.
-            ui.spine.SetDataAsset(PlayerCfgHelper.GetRoleSpinePath(roleId), () =>
+            ui.spine.SetDataAsset(PlayerCfgHelper.GetRoleSpinePath(roleId), "default", () =>
             {
-                ui.spine.Play(PlayerCfgHelper.GetRoleSpineAnimName(roleId), loop: true);
+                ui.spine.Play(PlayerCfgHelper.GetRoleSpineAnimName(roleId), isLoop: true);
             });
         }
         else
@@ -298,9 +298,9 @@ public class UIRewardItem : UIElement
         if (PlayerCfgHelper.IsAvatarHasSpine(avatarId))
         {
             ui.spine.SetActive(true);
-            ui.spine.SetDataAsset(PlayerCfgHelper.GetAvatarSpinePath(avatarId), () =>
+            ui.spine.SetDataAsset(PlayerCfgHelper.GetAvatarSpinePath(avatarId), "default", () =>
             {
-                ui.spine.Play(PlayerCfgHelper.GetAvatarSpineAnimName(avatarId), loop: true);
+                ui.spine.Play(PlayerCfgHelper.GetAvatarSpineAnimName(avatarId), isLoop: true);
             });
         }
         else

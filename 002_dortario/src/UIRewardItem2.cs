@@ -28,7 +28,7 @@ public class UIRewardItem2 : UIElement
     /// </summary>
     private int initSource = 1;
 
-    private PrintInfoWithCount printInfoWithCount = null;
+    private PrintInfoWithCount printInfoWithCount;
     private BasePropDetail propDetail = null;
     private BaseRewardItem rewardItem = null;
     

@@ -19,7 +19,7 @@ public class UIRewardItemCommon : UIRewardItemBase
         ui.Icon.SetSpritePath(baseRewardItem.IconPath);
         // The count is shown with an "x" prefix and at most two decimal places.
         this.ui.txtNum.SetText("x" +
-                               UnitUtils.ConvertCurrencyFormat(baseRewardItem.AwardPropCount, numDecimalPlaces: 2));
+                               UnitUtils.ConvertCurrencyFormat(baseRewardItem.AwardPropCount, decimalDigit: 2));
     }
 
     protected override async ETTask OnAwake()

@@ -314,7 +314,7 @@ public class UIRuneBoxDetailWindow : UIWindow
     {
         // Repeats every 0.2 s with no count limit (-1); it stops only when remaining time reaches
         // zero or the window hides.
-        GameEntity.TimerCtrl.AddTimer(BoxDetailUpdateCountDownTimer, 0.2f, -1, UpdateCountDown, needToRunNextFrame: true);
+        GameEntity.TimerCtrl.AddTimer(BoxDetailUpdateCountDownTimer, 0.2f, -1, UpdateCountDown, firstInterval: 0);
     }
 
     private void UpdateCountDown()

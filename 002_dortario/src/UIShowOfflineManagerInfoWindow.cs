@@ -26,7 +26,7 @@ public class UIShowOfflineManagerInfoWindow : UIWindow
         var desc = CoachCfgHelper.GetCoachCfg(managerId).desc;
         ui.txtDesc.SetTextID(desc);
 
-        var posUi = targetPos.WorldPos3dToUICameraWorldPos(GameEntity.UICtrl);
+        var posUi = GameEntity.UICtrl.WorldPos3dToUICameraWorldPos(targetPos);
         posUi.y += 1.2f;
         ui.imgBubble.transform.position = posUi;
     }

@@ -76,7 +76,7 @@ public class UIShowTacRewardWindow : UIWindow
         var maxCount = tacIdCountDic.Count - rewardItems.Count;
         for (int i = 0; i < maxCount; i++)
         {
-            var item = await GameEntity.UICtrl.CreateElement<UITacticalRewardItem>(ui.RewardParent.transform);
+            var item = await GameEntity.UICtrl.CreateElement<UITacticalRewardItem>(ui.RewardParent.transform, UIWindowPath.UITacticalRewardItem);
             rewardItems.Add(item);
         }
 

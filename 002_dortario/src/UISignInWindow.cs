@@ -100,7 +100,7 @@ public class UISignInWindow : UIWindow
                         var icon = itemArea.Find("Icon").GetComponent<Image>();
                         var countTxt = itemArea.Find("Count").GetComponent<Text>();
                         icon.SetPropSprite((PropsIdEnum)signInItemCfg.RewardsId[j]);
-                        countTxt.SetCurrencyCountText(signInItemCfg.RewardsId[j].GetAwardPropCount(signInItemCfg.RewardsCount[j]));
+                        countTxt.SetCurrencyCountText(GamePropCfgHelper.GetAwardPropCount(signInItemCfg.RewardsId[j], signInItemCfg.RewardsCount[j]));
                     }
                 }
                 //领取奖励
@@ -151,7 +151,7 @@ public class UISignInWindow : UIWindow
         // seconds.
         var tomorrow = new DateTime(now.Year, now.Month, now.Day, 0, 0, 0).AddDays(1);
         var timeSpan = tomorrow - now;
-        currShowCountDownDayTxt?.SetText(timeSpan.TotalSeconds.ToString(TimeUnit.Second));
+        currShowCountDownDayTxt?.SetText(TimeFormatUtils.ToString(timeSpan.TotalSeconds, TimeUnit.Second));
     }
 
     //处理满7天情况

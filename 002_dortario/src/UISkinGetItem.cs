@@ -16,7 +16,7 @@ public class UISkinGetItem : UIElement
 
     protected override async ETTask OnAwake()
     {
-        ui.Background.AddListener(onClick:OnClick);
+        ui.Background.AddListener(OnClick);
     }
 
     protected override void OnDestroy()

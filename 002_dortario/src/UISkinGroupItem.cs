@@ -15,7 +15,7 @@ public class UISkinGroupItem : UIElement
 
     protected override async ETTask OnAwake()
     {
-        ui.SkinButton.AddListener(onClick: () =>
+        ui.SkinButton.AddListener(() =>
         {
             // currentConfig is read when the click happens, so the window always gets the config
             // from the latest InitView.

@@ -31,7 +31,7 @@ public class UISkinPackDetailWindow : UIWindow
     
     protected override async ETTask OnAwake()
     {
-        ui.CloseButton.AddListener(onClick: ToCloseWindow);
+        ui.CloseButton.AddListener(ToCloseWindow);
 
         scrollView = ui.ScrollArea.GetComponent<CircularScrollView.UICircularScrollView>();
         scrollView.Init(OnScrollViewInit);

@@ -117,7 +117,7 @@ public class UISlotMachineRankItem_Act6 : UIElement
                 randomY -= offsetRandom;
                 if (randomY > minYPos)
                 {
-                    GameObject clone = Instantiate (prefab, parent);
+                    GameObject clone = GameObject.Instantiate (prefab, parent);
                     clone.GetComponent<RectTransform> ().anchoredPosition = new Vector2(xPos, randomY);
                     gameObjectList.Add(clone);
                     randomY -= 130;
@@ -142,7 +142,7 @@ public class UISlotMachineRankItem_Act6 : UIElement
     {
         ui.spineDrill.SetActive(false);
         // Clones are destroyed on hide, so every InitView builds a fresh set without duplicates.
-        gameObjectList.ForEach(x=>Destroy(x));
+        gameObjectList.ForEach(x=>GameObject.Destroy(x));
         gameObjectList.Clear();
     }
 

@@ -280,6 +280,16 @@ public partial class UISlotMachine_Act1 : UIWindow
     }
 
     /// <summary>
+    /// Slot i shows the i-th reward of rewardDic; the run lands on step (count - 1) % slots, so
+    /// three laps plus the won slot's index plus one ends there.
+    /// </summary>
+    private int CalcResultCircleCount()
+    {
+        int resultIndex = rewardCfg.rewardDic.Keys.ToList().IndexOf(resultId);
+        return itemList.Count * 3 + resultIndex + 1;
+    }
+
+    /// <summary>
     /// Fast phase, one step every two frames. After 2×N steps the index has gone round twice, so
     /// the next phase starting at 0 stays in line.
     /// </summary>

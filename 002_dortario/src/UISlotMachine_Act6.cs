@@ -248,7 +248,7 @@ public class UISlotMachine_Act6 : UIWindow
 
     private void PlayIdleAnim()
     {
-        ui.slotMachine.Play("idle", loop: true);
+        ui.slotMachine.Play("idle", isLoop: true);
     }
 
     private void AddEvent()
@@ -271,7 +271,7 @@ public class UISlotMachine_Act6 : UIWindow
             }
 
             isAmim = true;
-            ui.slotMachine.Play("result", loop: true);
+            ui.slotMachine.Play("result", isLoop: true);
             GetReward();
             GameEntity.TimerCtrl.AddTimer(UISlotMachine_Act6TimerKey, 1, 1, OnAfterGet);
         }

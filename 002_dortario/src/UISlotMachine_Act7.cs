@@ -93,7 +93,7 @@ public class UISlotMachine_Act7 : UIWindow
 
     private void PlayIdleAnim()
     {
-        ui.slotMachine.Play("idle", loop: true);
+        ui.slotMachine.Play("idle", isLoop: true);
     }
 
     private async ETTask InitBtns()

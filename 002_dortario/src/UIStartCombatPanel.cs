@@ -65,7 +65,7 @@ public class UIStartCombatPanel : UIWindow
         // the window; the 'disappear' event hides everything before that.
         ui.spine.Play("start").OnComplete(r =>
             {
-                ui.spine.Play("idle", loop:true);
+                ui.spine.Play("idle", isLoop:true);
                 GameEntity.TimerCtrl.Delay(2f,()=>
                 {
                     ui.spine.Play("end").OnComplete(entry =>

@@ -57,7 +57,7 @@ public class UIStatueInfoWindow : UIWindow
     async ETTask randomDelay()
     {
         int terrainId = GameEntity.Terrain.CurrentTerrainId;
-        ui.spineStatue.Play("idle", loop: true);
+        ui.spineStatue.Play("idle", isLoop: true);
         await new WaitForSeconds(Random.Range(3, 6)); // 随机播放雕像动作
         // The loop stops once the terrain has changed or the window object is destroyed, so no
         // animation is played on a stale view.

@@ -879,7 +879,7 @@ public class UISucai : MonoBehaviour
 
     public void OnShowMainUIArea()
     {
-        transform.Find("MainUIShowPanel").GetComponent<UISucaiMainUIShowPanel>().Show();
+        transform.Find("MainUIShowPanel").GetComponent<UISucaiMainUIShowPanel>().Show(true);
     }
 
     #endregion
@@ -1430,7 +1430,7 @@ public class UISucai : MonoBehaviour
             // Empty names fall back to the current time, formatted with the device culture.
             str = DateTime.Now.ToString();
         }
-        ProtoTestArchiveCtrl.Instance.AddArchive(str, ProtoDataSaveTestHelper.GetArchiveDataString());
+        BaseEntity.TestArchiveCtrl.AddArchive(str);
         
         archiveBtn.interactable = false;
         archiveBtn.GetComponentInChildren<Text>().text = "<color=#00B722>保存成功!</color>";

@@ -88,7 +88,7 @@ public class UISupervisorInventorySlot : UIElement
                 // The cast to float avoids integer division. For example, 30/20 gives 1.5 and is
                 // clamped to 1, so the bar never overdraws. Division by a zero NextStarPieceNum
                 // yields infinity or NaN rather than an exception.
-                float ratio = (float)slotData.PieceNum / slotData.NextStarPieceNum;
+                float ratio = (float)(slotData.PieceNum / slotData.NextStarPieceNum);
                 ratio = Mathf.Clamp(ratio, 0f, 1f);
                 ui.StarUpBar.GetComponent<RectTransform>().localScale = new Vector3(ratio, 1, 1);
                 ui.StarUpBG.gameObject.SetActive(true);

@@ -74,7 +74,7 @@ public class UISupervisorLotteryResultsWindow : UIWindow
     {
         base.ToCloseWindow();
         // Returns the book to its closed pose so the next open starts from the closed state.
-        ui.Book.Play(BOOK_IDLE,loop:false);
+        ui.Book.Play(BOOK_IDLE,isLoop:false);
     }
     
     public void RefreshWindowWithoutAnim(int supervisorId, bool isNew, double originCount)
@@ -188,7 +188,7 @@ public class UISupervisorLotteryResultsWindow : UIWindow
         // flag.
         _HasShowed = false;
         // 书播放打开动画，结束后循环播放打开后的待机动画
-        ui.Book.Play(BOOK_OPEN, loop: false).OnComplete(entry =>
+        ui.Book.Play(BOOK_OPEN, isLoop: false).OnComplete(entry =>
         {
             // Guards against a second start: whichever of the event handler and this callback runs
             // first sets _HasShowed, and the other then does nothing.
@@ -198,7 +198,7 @@ public class UISupervisorLotteryResultsWindow : UIWindow
                 PlayShowAnimation().Coroutine();
             }
 
-            ui.Book.Play(BOOK_OPEN_IDLE, loop: true);
+            ui.Book.Play(BOOK_OPEN_IDLE, isLoop: true);
         });
     }
     

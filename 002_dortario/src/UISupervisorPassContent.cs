@@ -256,7 +256,7 @@ public class UISupervisorPassContent : UIElement
         var passId = GameEntity.DataCtrl.Supervisor.GetPassId();
         _PassDict = SupervisorConfigHelper.GetPassLevelsByPassId(passId);
         // A new pass cycle can change the row count, so the list is rebuilt, not just updated.
-        _MainSV.ShowList(_PassDict.Count, isNewCircle: true);
+        _MainSV.ShowList(_PassDict.Count);
         Refresh().Coroutine();
         GameEntity.UICtrl.GetOpenWindow<UIBattlePassWindow>().RedDotUpdate();
     }

@@ -358,7 +358,7 @@ public class UISupervisorStarUpWindow : UIWindow
                 CloseOtherSkillTips();
                 // The pack level is derived from the shards still needed, then stored together
                 // with the shard id, before the pack window opens and reads them.
-                int packLevel = SupervisorConfigHelper.CalculateLevelStarUpPackLevel(supervisorId,needPieceNum);
+                int packLevel = SupervisorConfigHelper.CalculateLevelStarUpPackLevel(supervisorId,needPieceNum, 0, 0);
                 GameEntity.DataCtrl.Supervisor.SetPiecePropPackLevel(supervisorId,packLevel);
                 GameEntity.DataCtrl.Supervisor.SetPiecePropPackPiecePropId(supervisorPackPieceId);
                 GameEntity.UICtrl.OpenWindow<UISupervisorPiecePackWindow>();

@@ -44,12 +44,12 @@ public class UITechnicUpgradeAreaItem : UIElement
         // still reacts to taps.
         if (!BlueprintCfgHelper.IsShopProficiencyLvCanUpgrade())
         {
-            ui.UpgradeBtn.SetBtnToColor(ButtonColor.Gray);
+            UIHelper.SetBtnToColor(ui.UpgradeBtn, ButtonColor.Gray);
             textOutline.SetText2DOutlineColorGray();
             return;
         }
 
-        ui.UpgradeBtn.ResetBtnColor();
+        UIHelper.ResetBtnColor(ui.UpgradeBtn);
         textOutline.ResetText2DOutlineColor();
     }
 
@@ -76,7 +76,7 @@ public class UITechnicUpgradeAreaItem : UIElement
             {
                 GameEntity.UICtrl.OpenWindow<UIDecomposeWindow>(win =>
                 {
-                    GameEntity.Finger.PlayFingerAuto(win.GetFingerPos());
+                    GameEntity.Finger.PlayFingerAuto(win.GetFingerPos(), 2, 60, 2, 1);
                 });
             });
     }

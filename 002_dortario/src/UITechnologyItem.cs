@@ -98,7 +98,7 @@ public class UITechnologyItem : UIElement
 
     private void OnClickIt()
     {
-        GameEntity.UICtrl.OpenWindow<UITechnologyUpgradeWindow>(m_Id, m_Lvl);
+        GameEntity.UICtrl.OpenWindow<UITechnologyUpgradeWindow>(new object[] { m_Id, m_Lvl });
     }
 
     /// <summary>

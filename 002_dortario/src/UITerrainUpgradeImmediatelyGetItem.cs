@@ -63,7 +63,7 @@ public class UITerrainUpgradeImmediatelyGetItem : UIElement
         bool isUnlockWatchAd = TerrainCfgHelper.IsUnlockTerrinUpgradeAd() && !GameEntity.BackpackCtrl.CheckCountIsEnough(PropsIdEnum.Coin, curUpgradeCfg.NeedCoin);
         bool isCanWatchAd = TerrainCfgHelper.IsCanWatchTerrainUpgradeAd(GameEntity.Terrain.CurrentTerrainId);
 
-        int curCostDiamond = TerrainCfgHelper.GetTerrainUpgradeDiamondCostCount(GameEntity.Terrain.CurrentTerrainId, currUpgradeId);
+        double curCostDiamond = TerrainCfgHelper.GetTerrainUpgradeDiamondCostCount(GameEntity.Terrain.CurrentTerrainId, currUpgradeId);
         bool isEnough = GameEntity.BackpackCtrl.CheckCountIsEnough(PropsIdEnum.Diamond, curCostDiamond);
 
         ui.gameObject.SetActive(isUnlockWatchAd);
@@ -96,7 +96,7 @@ public class UITerrainUpgradeImmediatelyGetItem : UIElement
         if (curUpgradeCfg.Type == TerrainUpgradeType.HireNewEmployee)
         {
             string empName = EmployeeCfgHelper.GetEmployeeName((int)curUpgradeCfg.Params_1);
-            string empNameDisplayContent = GameEntity.LanguageCtrl.GetById(empName, GameLanguage);
+            string empNameDisplayContent = GameEntity.LanguageCtrl.GetById(empName, GameEntity.LanguageCtrl.CurrentLanguage);
             ui.UpgradeItemName.SetTextID(empNameDisplayContent);
         }
         else

@@ -82,12 +82,12 @@ public class UITerrainUpgradesItem : UIElement
     {
         if (isEnough)
         {
-            m_UIUI.Upgrade_Button.image.SetBtnToColorInCircScroll(ButtonColor.Green);
+            UIHelper.SetBtnToColorInCircScroll(m_UIUI.Upgrade_Button.image, ButtonColor.Green);
             text2d.SetText2DOutLineColorGreenInCircScroll();
         }
         else
         {
-            m_UIUI.Upgrade_Button.image.SetBtnToColorInCircScroll(ButtonColor.Gray);
+            UIHelper.SetBtnToColorInCircScroll(m_UIUI.Upgrade_Button.image, ButtonColor.Gray);
             text2d.SetText2DOutLineColorGrayInCircScroll();
         }
     }

@@ -328,10 +328,10 @@ public class UIThanksgivingLottery : UIElement
 
         GameEntity.TipCtrl.CommonTipBox(GameEntity.LanguageCtrl.GetById("Tips_1", GameEntity.LanguageCtrl.GetById("Halloween_1", (Language)999)),
             GameEntity.LanguageCtrl.GetById("Tips_42", GameEntity.LanguageCtrl.GetById("Halloween_1", (Language)999)), GameEntity.LanguageCtrl.GetById("Common_44"),
-            GameEntity.LanguageCtrl.GetById("Common_1"), leftBtnCb: () =>
+            GameEntity.LanguageCtrl.GetById("Common_1"), callback1: () =>
             {
                 GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Thanksgiving_TabChanged", 3));
-            }, leftBtnColor:UICommonNotification.BtnColor.Red);
+            }, btnOneColor:UICommonNotification.BtnColor.Red);
         return false;
     }
 

@@ -184,7 +184,7 @@ public class UIThanksgivingLotteryTotalCell : UIElement
             else
             {
                 // Other rewards play the fly animation from the claim button's position.
-                reward.RewardGet(playFlyAnim: true, useUpNum: 1, from: ui.CanReceiveBackground.transform.position);
+                reward.RewardGet(true, 1, ui.CanReceiveBackground.transform.position);
             }
         }
 

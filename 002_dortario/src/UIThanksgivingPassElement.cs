@@ -220,7 +220,7 @@ public partial class UIThanksgivingPassElement : UIElement
 
     private void OnClickBuy()
     {
-        GameEntity.UICtrl.OpenWindow<UIBattlePassBuyVIPWindow>(BattlePassVIPEnum.HighVip,UIBattlePassBuyLevelWindow.BattleTargetWindowType.Thanksgiving);
+        GameEntity.UICtrl.OpenWindow<UIBattlePassBuyVIPWindow>(new object[] { BattlePassVIPEnum.HighVip, UIBattlePassBuyLevelWindow.BattleTargetWindowType.Thanksgiving });
     }
 
     [EventBinding("Thanksgiving_GetPassReward")]

@@ -22,7 +22,7 @@ public partial class UITipWindow : UIWindow
     {
         // Both audio IDs are -1, so the tip plays no open or close sound.
         SetAudioID(-1, -1);
-        rect = GetComponent<RectTransform>();
+        rect = transform.GetComponent<RectTransform>();
         msgText = transform.Find("msg").GetComponent<Text>();
         textSet = msgText.transform.GetComponent<TextSetMaxWidth>();
         if (canvasWidth == null)

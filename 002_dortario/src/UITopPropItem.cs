@@ -14,7 +14,7 @@ public class UITopPropItem : UIElement
 
     protected override async ETTask OnAwake()
     {
-        jumpBtn = GetComponent<ButtonPress>();
+        jumpBtn = transform.GetComponent<ButtonPress>();
         // The whole row and the add button both jump to the shop.
         jumpBtn.AddListener(OnJumpShop);
         ui.AddBtn.onClick.AddListener(OnJumpShop);

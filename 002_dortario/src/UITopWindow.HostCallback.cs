@@ -26,7 +26,7 @@ public partial class UITopWindow : UIWindow
     public void SetSortingOrder(int sortingOrder)
     {
         // Only layers other than TopUI override the sorting.
-        canvas.overrideSorting = sortingOrder != (int)UIPanelLayer.TopUI ? true : false;
+        canvas.overrideSorting = sortingOrder != (int)GroupEnum ? true : false;
         canvas.sortingOrder = sortingOrder;
     }
     private void RefreshRoleAndCurrency()

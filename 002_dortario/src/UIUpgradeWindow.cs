@@ -272,7 +272,7 @@ public class UIUpgradeWindow : UIWindow
             
             bool isInTransformTerrain = GameEntity.DataCtrl.TerrainData.IsInActivityScene;
             m_UIUI.ProductRarity_Button.SetActive(!isInTransformTerrain);
-            float productRarityBtnHeight = m_UIUI.ProductRarity_Button.transform.rect().height;
+            float productRarityBtnHeight = ((RectTransform)m_UIUI.ProductRarity_Button.transform).rect.height;
             // In activity terrain the product button is hidden, so the background shrinks by the
             // button's height and the slot background moves up by the same amount. For example, a
             // 700 default height and a 120 button give 580. m_bgDefaultHeight is measured once, in
@@ -504,7 +504,7 @@ public class UIUpgradeWindow : UIWindow
                     m_UIUI.DeviceIcon2.SetSpritePath(lockPath);
                     m_UIUI.DeviceIcon2.SetColor(ColorUtils.HexToColor("AEADA6"));
                     m_UIUI.IconLight2.SetActive(true);
-                    m_UIUI.IconLight2.Play("start", loop:false);
+                    m_UIUI.IconLight2.Play("start", isLoop:false);
                     m_UIUI.ManagedDevice2Info.SetActive(true);
                     m_UIUI.DeviceUnlockLevel2.SetText(deviceConfig.UnlockLevel[1].ToString());
                 }
@@ -521,7 +521,7 @@ public class UIUpgradeWindow : UIWindow
                     m_UIUI.DeviceIcon3.SetSpritePath(lockPath);
                     m_UIUI.DeviceIcon3.SetColor(ColorUtils.HexToColor("AEADA6"));
                     m_UIUI.IconLight3.SetActive(true);
-                    m_UIUI.IconLight3.Play("start", loop:false);
+                    m_UIUI.IconLight3.Play("start", isLoop:false);
                     m_UIUI.ManagedDevice3Info.SetActive(true);
                     m_UIUI.DeviceUnlockLevel3.SetText(deviceConfig.UnlockLevel[2].ToString());
                 }
@@ -542,7 +542,7 @@ public class UIUpgradeWindow : UIWindow
                     m_UIUI.DeviceIcon2.SetSpritePath(lockPath);
                     m_UIUI.DeviceIcon2.SetColor(ColorUtils.HexToColor("AEADA6"));
                     m_UIUI.IconLight2.SetActive(true);
-                    m_UIUI.IconLight2.Play("start", loop:false);
+                    m_UIUI.IconLight2.Play("start", isLoop:false);
                     m_UIUI.ManagedDevice2Info.SetActive(true);
                     m_UIUI.DeviceUnlockLevel2.SetText(deviceConfig.UnlockLevel[1].ToString());
                 }
@@ -676,7 +676,7 @@ public class UIUpgradeWindow : UIWindow
             if (m_Upgradeable is { })
             {
                 //数据升级
-                GameEntity.DataCtrl.TerrainData.UpgradeDeviceLvl(GameEntity.Terrain.CurrentTerrainId, m_Upgradeable.Id);
+                GameEntity.DataCtrl.TerrainData.UpgradeDeviceLvl(GameEntity.Terrain.CurrentTerrainId, m_Upgradeable.Id, 1);
                 //设备升级,更新靠组件
                 GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", m_Upgradeable.Id));
             }
@@ -723,7 +723,7 @@ public class UIUpgradeWindow : UIWindow
                             {
                                 var whichDeviceCfg = DeviceCfgHelper.GetDeviceCfg(whichDevice.Id);
                                 var autoFollow = await GameEntity.AutoFollowCtrl.CreateAutoFollowEntityAsync<PropsChangeItem_AutoFollow>("Assets/ResBundles/Prefabs/AutoFollow/PropsChangeItem.prefab",
-                                        whichDevice.transform,followThresholdValue:1f);
+                                        whichDevice.transform,leastTime:1f);
                                 autoFollow.OnShow(true,GamePropCfgHelper.GetPropsIconPath(15),whichDeviceCfg.SupervisorUpgradePropExtraValue,1f);
                             }
                             ShowSupervisorUpgradeProp().Coroutine();
@@ -929,7 +929,7 @@ public class UIUpgradeWindow : UIWindow
         {
             SkeletonGraphic star =
                 m_UIUI.Stars_HorizontalLayoutGroup.transform.GetChild(currentStarLvl - 1).GetComponent<SkeletonGraphic>();
-            star.Play("start", loop:false).OnComplete
+            star.Play("start", isLoop:false).OnComplete
             (_ =>
             {
                 star.Play("idle_unlock");

@@ -184,7 +184,7 @@ public class UIValentinesDayPersonal : UIElement
 	{
 		if (!IsOpening) return;
 		if (args is not EventArgsThree<int, bool, double> e3) return;
-		if (e3.param1 == PropsIdEnum.ValentinesDayRose)
+		if (e3.param1 == (int)PropsIdEnum.ValentinesDayRose)
 		{
 			UpdateRoseCount();
 		}

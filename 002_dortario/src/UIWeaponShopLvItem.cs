@@ -61,7 +61,7 @@ public class UIWeaponShopLvItem : UIElement
         ui.imgRedDot.SetActive(false);
         bool IsExpFull = BlueprintCfgHelper.IsShopExpFull();
         int wsLevel = GameEntity.DataCtrl.Blueprint.GetLv();
-        BlueprintCfg wsLvCfg = BlueprintCfgHelper.GetShopLvCfg(wsLevel);
+        Data_Shop_Lv wsLvCfg = BlueprintCfgHelper.GetShopLvCfg(wsLevel);
         bool IsCanDivineStoneFull = GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.DivineStone) >= wsLvCfg.UpgradeNeedDivineStone;
         int redColor = 0;
         // Red when a rank upgrade is available or any current task is achievable but not yet
@@ -126,7 +126,7 @@ public class UIWeaponShopLvItem : UIElement
     
     private bool IsAnyTaskHasRed()
     {
-        List<int> taskIdList = GameEntity.ShopRankTask.GetCurrentTaskIds();
+        IReadOnlyList<int> taskIdList = GameEntity.ShopRankTask.GetCurrentTaskIds();
         foreach (int taskId in taskIdList)
         {
             bool isAchievable = BlueprintCfgHelper.IsTaskAchievable(taskId);

@@ -175,4 +175,5 @@ public enum UIWindowEnum
     WindowID_SholveUpgradePushPack = 1166,
     WindowSprintActAddPack = 1167,
     window_ui_arena_player_fight = 1168,
+    UISkinWindow = 1169,
 }

@@ -84,7 +84,7 @@ public class Warehouse : GameObjectPoolItem
         if(m_WarehouseItem!=null)return;
         m_WarehouseItem =
             await GameEntity.AutoFollowCtrl.CreateAutoFollowEntityAsync<WarehouseItem_AutoFollow>(
-                "Assets/ResBundles/Prefabs/AutoFollow/WarehouseItem.prefab",transform,localPosition:Vector2.up*0.75f);
+                "Assets/ResBundles/Prefabs/AutoFollow/WarehouseItem.prefab",transform,offSet:Vector2.up*0.75f);
         m_WarehouseItem.OnShow(this);
         UpdateDisplay();
     }

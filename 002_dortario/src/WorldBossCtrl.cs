@@ -470,7 +470,7 @@ public class WorldBossCtrl : BaseCtrl {
         // partial value left over.
         double lostHpPercentForScore = info.isDie ? 0 : info.lostHpPercent;
         
-        double addScore = WorldBossCfgHelper.GetScore(currentHpBar: hpBarIDForScore, lostHpPercent: lostHpPercentForScore);
+        double addScore = WorldBossCfgHelper.GetScore(hpBarCount: hpBarIDForScore, lostHpPercent: lostHpPercentForScore);
         var isNewRecord = AddScoreAndReturnIsNewRecord(addScore);
 
         // The rank shown is the cached one. The score change event refreshes it through
@@ -599,7 +599,7 @@ public class WorldBossCtrl : BaseCtrl {
         if (score > 0)
         {
             int seasonId = GameEntity.DataCtrl.WorldBoss.CurSeasonId;
-            GameEntity.WebRequest.RequestCommitRankInfo(RankIdEnum.WorldBoss, score, seasonId).Coroutine();
+            GameEntity.WebRequest.RequestCommitRankInfo(RankIdEnum.WorldBoss, score, seasonId, 0).Coroutine();
         }
     }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using DG.Tweening;
 using ET;
 using Dortario.Framework;
 using UnityEngine;

@@ -304,6 +304,7 @@ namespace UnityEngine
         public static void Blit(Texture source, RenderTexture dest) { }
         public static void Blit(Texture source, RenderTexture dest, Material mat, int pass = -1) { }
         public static void Blit(Texture source, Material mat, int pass = -1) { }
+        public static void Blit(Texture source, RenderTexture dest, Vector2 scale, Vector2 offset) { }
         public static void ExecuteCommandBuffer(CommandBuffer buffer) { }
         public static void DrawMesh(Mesh mesh, Matrix4x4 matrix, Material material, int layer) { }
     }

@@ -10,12 +10,12 @@ namespace Dortario.Framework
         private static readonly DateTime Epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
         /// <summary>Seconds since the epoch. Unspecified kinds are read as local time.</summary>
-        public static long GetLongTimeStamp(DateTime time)
+        public static long GetLongTimeStamp(this DateTime time)
         {
             return (long)Math.Floor((time.ToUniversalTime() - Epoch).TotalSeconds);
         }
 
-        public static DateTime FromLongTimeStamp(long timeStamp)
+        public static DateTime FromLongTimeStamp(this long timeStamp)
         {
             return Epoch.AddSeconds(timeStamp).ToLocalTime();
         }

@@ -52,7 +52,7 @@ namespace Dortario
                         UnityEngine.Object.Instantiate(ui.Star.gameObject, ui.StarArea.transform);
                     }
 
-                    ui.TacticalBackground_Image.SetSpritePath(quality.GetQualityTacBgPath());
+                    ui.TacticalBackground_Image.SetSpritePath(EquipQualityCfgHelper.GetQualityTacBgPath(quality));
                     ui.TaticalIcon.SetSpritePath(tactical.TacticalConfig.IconPath);
 
                     break;

@@ -243,6 +243,8 @@ namespace DG.Tweening
 
         public static TweenerCore<float, float, Plugins.Options.FloatOptions> To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
             => new TweenerCore<float, float, Plugins.Options.FloatOptions>(getter, setter, endValue, duration, (a, b, t) => a + (b - a) * t, (a, b) => Math.Abs(b - a), (a, b) => a + b);
+        public static TweenerCore<double, double, Plugins.Options.NoOptions> To(DOGetter<double> getter, DOSetter<double> setter, double endValue, float duration)
+            => new TweenerCore<double, double, Plugins.Options.NoOptions>(getter, setter, endValue, duration, (a, b, t) => a + (b - a) * t, (a, b) => (float)Math.Abs(b - a), (a, b) => a + b);
         public static TweenerCore<int, int, Plugins.Options.NoOptions> To(DOGetter<int> getter, DOSetter<int> setter, int endValue, float duration)
             => new TweenerCore<int, int, Plugins.Options.NoOptions>(getter, setter, endValue, duration, (a, b, t) => (int)Math.Round(a + (b - a) * (double)t), (a, b) => Math.Abs(b - a), (a, b) => a + b);
         public static TweenerCore<Vector2, Vector2, Plugins.Options.VectorOptions> To(DOGetter<Vector2> getter, DOSetter<Vector2> setter, Vector2 endValue, float duration)

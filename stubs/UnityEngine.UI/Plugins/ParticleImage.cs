@@ -43,6 +43,7 @@ namespace AssetKits.ParticleImage
             isStopped = !isPlaying;
         }
         public void Stop() { isPlaying = false; isStopped = m_Finished >= m_Finishes.Count; }
+        public void Stop(bool stopAndClear) { Stop(); if (stopAndClear) Clear(); }
         public void Clear()
         {
             m_Finishes.Clear();

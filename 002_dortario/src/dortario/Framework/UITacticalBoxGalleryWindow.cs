@@ -105,7 +105,7 @@ namespace Dortario.Framework
                 // window closes. Any extras from an earlier, longer list are hidden at the end.
                 if (i >= m_SlotItems.Count)
                 {
-                    slotItem = await GameEntity.UICtrl.CreateElement<UISlotItem>(ui.Content.transform, "Assets/ResBundles/Prefabs/UI/Common/UISlotItem.prefab", parent: null);
+                    slotItem = await GameEntity.UICtrl.CreateElement<UISlotItem>(ui.Content.transform, "Assets/ResBundles/Prefabs/UI/Common/UISlotItem.prefab", parentUI: null);
                     m_SlotItems.Add(slotItem);
                 }
                 else
@@ -125,7 +125,7 @@ namespace Dortario.Framework
                     // only refreshes its data and replaces its click action.
                     if (slotItem.IsEmpty())
                     {
-                        equipItem = await GameEntity.UICtrl.CreateElement<UITacticalEquipItem>(slotItem.transform, "Assets/ResBundles/Prefabs/UI/Explore/Tactical/UITacticalEquipItem.prefab", parent: null);
+                        equipItem = await GameEntity.UICtrl.CreateElement<UITacticalEquipItem>(slotItem.transform, "Assets/ResBundles/Prefabs/UI/Explore/Tactical/UITacticalEquipItem.prefab", parentUI: null);
                         slotItem.PutIn(equipItem);
                     }
                     else

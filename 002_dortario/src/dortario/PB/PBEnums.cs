@@ -93,6 +93,7 @@ public enum EquipQuality
     [OriginalName("EquipQuality_Antiquity1")] Antiquity1 = 61,
     [OriginalName("EquipQuality_Tale1")] Tale1 = 71,
     [OriginalName("EquipQuality_Relic1")] Relic1 = 81,
+    [OriginalName("EquipQuality_Count")] Count = 82,
 }
 
 /// <summary>

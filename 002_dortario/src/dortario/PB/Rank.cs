@@ -29,30 +29,31 @@ namespace Dortario.PB {
             "ASgFEgwKBENvZGUYAiABKAQSDQoFU2NvcmUYAyABKAESDwoHUm9ib3RJZBgE",
             "IAEoBRIMCgROYW1lGAUgASgJEg0KBVBvd2VyGAYgASgBEg4KBlJvbGVJZBgH",
             "IAEoBRIMCgRGbGFnGAggASgFEg0KBUxldmVsGAkgASgFEg0KBUlzVmlwGAog",
-            "ASgIEg4KBkF2YXRhchgLIAEoBSJ2CgxSYW5rSW5mb0RhdGESDgoGUmFua0lk",
-            "GAEgASgFEiIKB093bkRhdGEYAiABKAsyES5BY3Rpdml0eVJhbmtEYXRhEiMK",
-            "CFJhbmtMaXN0GAMgAygLMhEuQWN0aXZpdHlSYW5rRGF0YRINCgVMZXZlbBgE",
-            "IAEoAyI3ChRHZXRSYW5rSW5mb1BhcmFtSXRlbRIOCgZSYW5rSWQYASABKAUS",
-            "DwoHR3JvdXBJZBgCIAEoBSI9ChBHZXRSYW5rSW5mb1JlcVYyEikKClBhcmFt",
-            "SXRlbXMYASADKAsyFS5HZXRSYW5rSW5mb1BhcmFtSXRlbSJZCg5HZXRSYW5r",
-            "SW5mb1JlcxIMCgRDb2RlGAEgASgFEgsKA01zZxgCIAEoCRIbCgREYXRhGAMg",
-            "AygLMg0uUmFua0luZm9EYXRhEg8KB0dyb3VwSWQYBCABKAUiSwoHUmFua1Jl",
-            "cRIOCgZSYW5rSWQYASABKAUSDQoFU2NvcmUYAiABKAESEAoIU2Vhc29uSWQY",
-            "AyABKAUSDwoHR3JvdXBJZBgEIAEoBSIuChFDb21taXRSYW5rSW5mb1JlcRIZ",
-            "CgdSYW5rSWRzGAEgAygLMgguUmFua1JlcSJcChJBcHBlbmRSYW5rU2NvcmVS",
-            "ZXESDgoGUmFua0lkGAEgASgFEhMKC0FwcGVuZFNjb3JlGAIgASgBEhAKCFNl",
-            "YXNvbklkGAMgASgFEg8KB0dyb3VwSWQYBCABKAUiRwoSR2V0T3duUmFua1Nj",
-            "b3JlUmVxEg4KBlJhbmtJZBgBIAEoBRIQCghTZWFzb25JZBgCIAEoBRIPCgdH",
-            "cm91cElkGAMgASgFIj4KEkdldE93blJhbmtTY29yZVJlcxIMCgRDb2RlGAEg",
-            "ASgFEgsKA01zZxgCIAEoCRINCgVTY29yZRgDIAEoASIjChFSZWZyZXNoRmln",
-            "aHRlclJlcRIOCgZSYW5rSWQYASABKAUiUAoSUmVmcmVzaEZpZ2h0ZXJSZXNw",
-            "EgwKBENvZGUYASABKAUSCwoDTXNnGAIgASgJEh8KBERhdGEYAyADKAsyES5B",
-            "Y3Rpdml0eVJhbmtEYXRhQg6qAgtEb3J0YXJpby5QQmIGcHJvdG8z"));
+            "ASgIEg4KBkF2YXRhchgLIAEoBSKIAQoMUmFua0luZm9EYXRhEg4KBlJhbmtJ",
+            "ZBgBIAEoBRIiCgdPd25EYXRhGAIgASgLMhEuQWN0aXZpdHlSYW5rRGF0YRIj",
+            "CghSYW5rTGlzdBgDIAMoCzIRLkFjdGl2aXR5UmFua0RhdGESDQoFTGV2ZWwY",
+            "BCABKAMSEAoITGFzdFJhbmsYBSABKAMiNwoUR2V0UmFua0luZm9QYXJhbUl0",
+            "ZW0SDgoGUmFua0lkGAEgASgFEg8KB0dyb3VwSWQYAiABKAUiPQoQR2V0UmFu",
+            "a0luZm9SZXFWMhIpCgpQYXJhbUl0ZW1zGAEgAygLMhUuR2V0UmFua0luZm9Q",
+            "YXJhbUl0ZW0iWQoOR2V0UmFua0luZm9SZXMSDAoEQ29kZRgBIAEoBRILCgNN",
+            "c2cYAiABKAkSGwoERGF0YRgDIAMoCzINLlJhbmtJbmZvRGF0YRIPCgdHcm91",
+            "cElkGAQgASgFIksKB1JhbmtSZXESDgoGUmFua0lkGAEgASgFEg0KBVNjb3Jl",
+            "GAIgASgBEhAKCFNlYXNvbklkGAMgASgFEg8KB0dyb3VwSWQYBCABKAUiLgoR",
+            "Q29tbWl0UmFua0luZm9SZXESGQoHUmFua0lkcxgBIAMoCzIILlJhbmtSZXEi",
+            "XAoSQXBwZW5kUmFua1Njb3JlUmVxEg4KBlJhbmtJZBgBIAEoBRITCgtBcHBl",
+            "bmRTY29yZRgCIAEoARIQCghTZWFzb25JZBgDIAEoBRIPCgdHcm91cElkGAQg",
+            "ASgFIkcKEkdldE93blJhbmtTY29yZVJlcRIOCgZSYW5rSWQYASABKAUSEAoI",
+            "U2Vhc29uSWQYAiABKAUSDwoHR3JvdXBJZBgDIAEoBSI+ChJHZXRPd25SYW5r",
+            "U2NvcmVSZXMSDAoEQ29kZRgBIAEoBRILCgNNc2cYAiABKAkSDQoFU2NvcmUY",
+            "AyABKAEiIwoRUmVmcmVzaEZpZ2h0ZXJSZXESDgoGUmFua0lkGAEgASgFIlAK",
+            "ElJlZnJlc2hGaWdodGVyUmVzcBIMCgRDb2RlGAEgASgFEgsKA01zZxgCIAEo",
+            "CRIfCgREYXRhGAMgAygLMhEuQWN0aXZpdHlSYW5rRGF0YUIOqgILRG9ydGFy",
+            "aW8uUEJiBnByb3RvMw=="));
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
           new pbr::FileDescriptor[] { },
           new pbr::GeneratedClrTypeInfo(null, null, new pbr::GeneratedClrTypeInfo[] {
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.ActivityRankData), global::Dortario.PB.ActivityRankData.Parser, new[]{ "Index", "Code", "Score", "RobotId", "Name", "Power", "RoleId", "Flag", "Level", "IsVip", "Avatar" }, null, null, null, null),
-            new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.RankInfoData), global::Dortario.PB.RankInfoData.Parser, new[]{ "RankId", "OwnData", "RankList", "Level" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.RankInfoData), global::Dortario.PB.RankInfoData.Parser, new[]{ "RankId", "OwnData", "RankList", "Level", "LastRank" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.GetRankInfoParamItem), global::Dortario.PB.GetRankInfoParamItem.Parser, new[]{ "RankId", "GroupId" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.GetRankInfoReqV2), global::Dortario.PB.GetRankInfoReqV2.Parser, new[]{ "ParamItems" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.GetRankInfoRes), global::Dortario.PB.GetRankInfoRes.Parser, new[]{ "Code", "Msg", "Data", "GroupId" }, null, null, null, null),
@@ -479,6 +480,7 @@ namespace Dortario.PB {
       ownData_ = other.ownData_ != null ? other.ownData_.Clone() : null;
       rankList_ = other.rankList_.Clone();
       level_ = other.level_;
+      lastRank_ = other.lastRank_;
       _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
@@ -521,6 +523,15 @@ namespace Dortario.PB {
       }
     }
 
+    public const int LastRankFieldNumber = 5;
+    private long lastRank_;
+    public long LastRank {
+      get { return lastRank_; }
+      set {
+        lastRank_ = value;
+      }
+    }
+
     public override bool Equals(object other) {
       return Equals(other as RankInfoData);
     }
@@ -536,6 +547,7 @@ namespace Dortario.PB {
       if (!object.Equals(OwnData, other.OwnData)) return false;
       if(!rankList_.Equals(other.rankList_)) return false;
       if (Level != other.Level) return false;
+      if (LastRank != other.LastRank) return false;
       return Equals(_unknownFields, other._unknownFields);
     }
 
@@ -545,6 +557,7 @@ namespace Dortario.PB {
       if (ownData_ != null) hash ^= OwnData.GetHashCode();
       hash ^= rankList_.GetHashCode();
       if (Level != 0L) hash ^= Level.GetHashCode();
+      if (LastRank != 0L) hash ^= LastRank.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -573,6 +586,10 @@ namespace Dortario.PB {
         output.WriteRawTag(32);
         output.WriteInt64(Level);
       }
+      if (LastRank != 0L) {
+        output.WriteRawTag(40);
+        output.WriteInt64(LastRank);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(ref output);
       }
@@ -589,6 +606,9 @@ namespace Dortario.PB {
       size += rankList_.CalculateSize(_repeated_rankList_codec);
       if (Level != 0L) {
         size += 1 + pb::CodedOutputStream.ComputeInt64Size(Level);
+      }
+      if (LastRank != 0L) {
+        size += 1 + pb::CodedOutputStream.ComputeInt64Size(LastRank);
       }
       if (_unknownFields != null) {
         size += _unknownFields.CalculateSize();
@@ -612,6 +632,9 @@ namespace Dortario.PB {
       rankList_.Add(other.rankList_);
       if (other.Level != 0L) {
         Level = other.Level;
+      }
+      if (other.LastRank != 0L) {
+        LastRank = other.LastRank;
       }
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }
@@ -648,6 +671,10 @@ namespace Dortario.PB {
           }
           case 32: {
             Level = input.ReadInt64();
+            break;
+          }
+          case 40: {
+            LastRank = input.ReadInt64();
             break;
           }
         }

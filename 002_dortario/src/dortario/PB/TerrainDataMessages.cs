@@ -37,7 +37,7 @@ namespace Dortario.PB {
             "eRILCgNrZXkYASABKAUSHwoFdmFsdWUYAiABKAsyEC5UZXJyYWluRGlmZkRh",
             "dGE6AjgBIlgKEVRlcnJhaW5Db21tb25EYXRhEhEKCUlzTmV3VXNlchgBIAEo",
             "CBIwCgxSZWdpc3RlclRpbWUYAiABKAsyGi5nb29nbGUucHJvdG9idWYuVGlt",
-            "ZXN0YW1wIq4ECg9UZXJyYWluRGlmZkRhdGESFwoPT3duZWRVcGdyYWRlSWRz",
+            "ZXN0YW1wIsEECg9UZXJyYWluRGlmZkRhdGESFwoPT3duZWRVcGdyYWRlSWRz",
             "GAEgAygFEjYKC0RldmljZUluZm9zGAIgAygLMiEuVGVycmFpbkRpZmZEYXRh",
             "LkRldmljZUluZm9zRW50cnkSKwoIUGxheVRpbWUYAyABKAsyGS5nb29nbGUu",
             "cHJvdG9idWYuRHVyYXRpb24SSAoUR2FtZUJhY2tQYWNrSW5mb0xpc3QYBCAD",
@@ -46,17 +46,18 @@ namespace Dortario.PB {
             "axgGIAEoCBIZChFJc1VzZVNob3BMdlVubG9jaxgHIAEoCBIpCiFQcm9jZXNz",
             "aW5nTXVsdGlwbGllclJlbWFpbmluZ1RpbWUYCCABKAISJwofQWRkaXRpb25h",
             "bEVtcGxveWVlUmVtYWluaW5nVGltZRgJIAEoAhIlCh1Qcm9maXRNdWx0aXBs",
-            "aWVyUmVtYWluaW5nVGltZRgKIAEoAho/ChBEZXZpY2VJbmZvc0VudHJ5EgsK",
-            "A2tleRgBIAEoBRIaCgV2YWx1ZRgCIAEoCzILLkRldmljZUluZm86AjgBGkkK",
-            "GUdhbWVCYWNrUGFja0luZm9MaXN0RW50cnkSCwoDa2V5GAEgASgFEhsKBXZh",
-            "bHVlGAIgASgLMgwuR3VhcmREb3VibGU6AjgBIhgKCkRldmljZUluZm8SCgoC",
-            "THYYASABKAVCDqoCC0RvcnRhcmlvLlBCYgZwcm90bzM="));
+            "aWVyUmVtYWluaW5nVGltZRgKIAEoAhIRCglMZWF2ZVRpbWUYCyABKAMaPwoQ",
+            "RGV2aWNlSW5mb3NFbnRyeRILCgNrZXkYASABKAUSGgoFdmFsdWUYAiABKAsy",
+            "Cy5EZXZpY2VJbmZvOgI4ARpJChlHYW1lQmFja1BhY2tJbmZvTGlzdEVudHJ5",
+            "EgsKA2tleRgBIAEoBRIbCgV2YWx1ZRgCIAEoCzIMLkd1YXJkRG91YmxlOgI4",
+            "ASIYCgpEZXZpY2VJbmZvEgoKAkx2GAEgASgFQg6qAgtEb3J0YXJpby5QQmIG",
+            "cHJvdG8z"));
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
           new pbr::FileDescriptor[] { global::Google.Protobuf.WellKnownTypes.TimestampReflection.Descriptor, global::Google.Protobuf.WellKnownTypes.DurationReflection.Descriptor, global::Dortario.PB.CommonReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(null, null, new pbr::GeneratedClrTypeInfo[] {
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.TerrainData), global::Dortario.PB.TerrainData.Parser, new[]{ "CurrentScene", "CurrentActivityScene", "TerrainComData", "TerrainDataDic", "IsReceiveCurrTerrainReward", "MonsterClickTimes", "WatchTerrainUpgradeAdCount" }, null, null, null, new pbr::GeneratedClrTypeInfo[] { null, }),
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.TerrainCommonData), global::Dortario.PB.TerrainCommonData.Parser, new[]{ "IsNewUser", "RegisterTime" }, null, null, null, null),
-            new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.TerrainDiffData), global::Dortario.PB.TerrainDiffData.Parser, new[]{ "OwnedUpgradeIds", "DeviceInfos", "PlayTime", "GameBackPackInfoList", "IsFirstEnter", "IsCheckShopLvUnlock", "IsUseShopLvUnlock", "ProcessingMultiplierRemainingTime", "AdditionalEmployeeRemainingTime", "ProfitMultiplierRemainingTime" }, null, null, null, new pbr::GeneratedClrTypeInfo[] { null, null, }),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.TerrainDiffData), global::Dortario.PB.TerrainDiffData.Parser, new[]{ "OwnedUpgradeIds", "DeviceInfos", "PlayTime", "GameBackPackInfoList", "IsFirstEnter", "IsCheckShopLvUnlock", "IsUseShopLvUnlock", "ProcessingMultiplierRemainingTime", "AdditionalEmployeeRemainingTime", "ProfitMultiplierRemainingTime", "LeaveTime" }, null, null, null, new pbr::GeneratedClrTypeInfo[] { null, null, }),
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.DeviceInfo), global::Dortario.PB.DeviceInfo.Parser, new[]{ "Lv" }, null, null, null, null)
           }));
     }
@@ -250,6 +251,7 @@ namespace Dortario.PB {
       processingMultiplierRemainingTime_ = other.processingMultiplierRemainingTime_;
       additionalEmployeeRemainingTime_ = other.additionalEmployeeRemainingTime_;
       profitMultiplierRemainingTime_ = other.profitMultiplierRemainingTime_;
+      leaveTime_ = other.leaveTime_;
       _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
@@ -344,6 +346,15 @@ namespace Dortario.PB {
       }
     }
 
+    public const int LeaveTimeFieldNumber = 11;
+    private long leaveTime_;
+    public long LeaveTime {
+      get { return leaveTime_; }
+      set {
+        leaveTime_ = value;
+      }
+    }
+
     public override bool Equals(object other) {
       return Equals(other as TerrainDiffData);
     }
@@ -365,6 +376,7 @@ namespace Dortario.PB {
       if (!pbc::ProtobufEqualityComparers.BitwiseSingleEqualityComparer.Equals(ProcessingMultiplierRemainingTime, other.ProcessingMultiplierRemainingTime)) return false;
       if (!pbc::ProtobufEqualityComparers.BitwiseSingleEqualityComparer.Equals(AdditionalEmployeeRemainingTime, other.AdditionalEmployeeRemainingTime)) return false;
       if (!pbc::ProtobufEqualityComparers.BitwiseSingleEqualityComparer.Equals(ProfitMultiplierRemainingTime, other.ProfitMultiplierRemainingTime)) return false;
+      if (LeaveTime != other.LeaveTime) return false;
       return Equals(_unknownFields, other._unknownFields);
     }
 
@@ -380,6 +392,7 @@ namespace Dortario.PB {
       if (ProcessingMultiplierRemainingTime != 0F) hash ^= pbc::ProtobufEqualityComparers.BitwiseSingleEqualityComparer.GetHashCode(ProcessingMultiplierRemainingTime);
       if (AdditionalEmployeeRemainingTime != 0F) hash ^= pbc::ProtobufEqualityComparers.BitwiseSingleEqualityComparer.GetHashCode(AdditionalEmployeeRemainingTime);
       if (ProfitMultiplierRemainingTime != 0F) hash ^= pbc::ProtobufEqualityComparers.BitwiseSingleEqualityComparer.GetHashCode(ProfitMultiplierRemainingTime);
+      if (LeaveTime != 0L) hash ^= LeaveTime.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -426,6 +439,10 @@ namespace Dortario.PB {
         output.WriteRawTag(85);
         output.WriteFloat(ProfitMultiplierRemainingTime);
       }
+      if (LeaveTime != 0L) {
+        output.WriteRawTag(88);
+        output.WriteInt64(LeaveTime);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(ref output);
       }
@@ -456,6 +473,9 @@ namespace Dortario.PB {
       }
       if (ProfitMultiplierRemainingTime != 0F) {
         size += 1 + 4;
+      }
+      if (LeaveTime != 0L) {
+        size += 1 + pb::CodedOutputStream.ComputeInt64Size(LeaveTime);
       }
       if (_unknownFields != null) {
         size += _unknownFields.CalculateSize();
@@ -493,6 +513,9 @@ namespace Dortario.PB {
       }
       if (other.ProfitMultiplierRemainingTime != 0F) {
         ProfitMultiplierRemainingTime = other.ProfitMultiplierRemainingTime;
+      }
+      if (other.LeaveTime != 0L) {
+        LeaveTime = other.LeaveTime;
       }
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }
@@ -554,6 +577,10 @@ namespace Dortario.PB {
           }
           case 85: {
             ProfitMultiplierRemainingTime = input.ReadFloat();
+            break;
+          }
+          case 88: {
+            LeaveTime = input.ReadInt64();
             break;
           }
         }

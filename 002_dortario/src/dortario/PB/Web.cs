@@ -57,47 +57,50 @@ namespace Dortario.PB {
             "dWJtaXRBZGp1c3RBZGlkUmVxEhAKCEFkanVzdElkGAEgASgJIh8KDlN1Ym1p",
             "dEVtYWlsUmVxEg0KBUVtYWlsGAEgASgJIiYKEFVzZVJlZGVlbUNvZGVSZXES",
             "EgoKUmVkZWVtQ29kZRgBIAEoCSI3ChRSZWRlZW1Db2RlUmV3YXJkSXRlbRIO",
-            "CgZJdGVtSWQYASABKAUSDwoHSXRlbU51bRgCIAEoASJVChBVc2VSZWRlZW1D",
+            "CgZJdGVtSWQYASABKAUSDwoHSXRlbU51bRgCIAEoASJ0ChBVc2VSZWRlZW1D",
             "b2RlUmVzEgwKBENvZGUYASABKAUSCwoDTXNnGAIgASgJEiYKB1Jld2FyZHMY",
-            "AyADKAsyFS5SZWRlZW1Db2RlUmV3YXJkSXRlbSIhCg9SZXZpZXdTd2l0Y2hS",
-            "ZXESDgoGRW50cnlzGAEgAygJIjEKEFJldmlld1N3aXRjaEl0ZW0SDQoFRW50",
-            "cnkYASABKAkSDgoGU3RhdHVzGAIgASgFIk4KD1Jldmlld1N3aXRjaFJzcBIM",
-            "CgRDb2RlGAEgASgFEgsKA01zZxgCIAEoCRIgCgVJdGVtcxgDIAMoCzIRLlJl",
-            "dmlld1N3aXRjaEl0ZW0iNgoVR2V0U2hhcmVSZWRlZW1Db2RlUmVxEh0KCVNo",
-            "YXJlVHlwZRgBIAEoDjIKLlNoYXJlVHlwZSJPChNTaGFyZVJlZGVlbUNvZGVJ",
-            "dGVtEhIKClJlZGVlbUNvZGUYASABKAkSEgoKQ3JlYXRlVGltZRgCIAEoAxIQ",
-            "CghVc2VDb3VudBgDIAEoAyJdChVHZXRTaGFyZVJlZGVlbUNvZGVSZXMSDAoE",
-            "Q29kZRgBIAEoBRILCgNNc2cYAiABKAkSKQoLUmVkZWVtQ29kZXMYAyADKAsy",
-            "FC5TaGFyZVJlZGVlbUNvZGVJdGVtIkQKI0dldFNoYXJlUmVkZWVtQ29kZVVz",
-            "ZUNvdW50UGVyaW9kUmVxEh0KCVNoYXJlVHlwZRgBIAEoDjIKLlNoYXJlVHlw",
-            "ZSJrCiNHZXRTaGFyZVJlZGVlbUNvZGVVc2VDb3VudFBlcmlvZFJlcxIMCgRD",
-            "b2RlGAEgASgFEgsKA01zZxgCIAEoCRIpCgtSZWRlZW1Db2RlcxgDIAMoCzIU",
-            "LlNoYXJlUmVkZWVtQ29kZUl0ZW0iOgoVR2V0T3RoZXJVc2VyRGV0YWlsUmVx",
-            "Eg0KBUNvdW50GAEgASgFEhIKClNhbWVTZXJ2ZXIYAiABKAgiSwoVR2V0T3Ro",
-            "ZXJVc2VyRGV0YWlsUmVzEgwKBENvZGUYASABKAUSCwoDTXNnGAIgASgJEhcK",
-            "BERhdGEYAyADKAsyCS5Vc2VySW5mbyJvChVPZmZpY2lhbFNob3BHb29kc0l0",
-            "ZW0SEAoIVW5pcXVlSWQYASABKAkSCwoDU2t1GAIgASgJEhAKCFF1YW50aXR5",
-            "GAMgASgFEhAKCEljb25UeXBlGAQgASgNEhMKC0V4cGlyZWRUaW1lGAUgASgD",
-            "IlwKGE9mZmljaWFsU2hvcFVzZXJHb29kc1JzcBIMCgRDb2RlGAEgASgFEgsK",
-            "A01zZxgCIAEoCRIlCgVHb29kcxgDIAMoCzIWLk9mZmljaWFsU2hvcEdvb2Rz",
-            "SXRlbSIwCh1PZmZpY2lhbFNob3BOb3RDbGFpbU9yZGVySXRlbRIPCgdPcmRl",
-            "ck5vGAEgASgJIm0KIE9mZmljaWFsU2hvcE5vdENsYWltT3JkZXJMaXN0UnNw",
-            "EgwKBENvZGUYASABKAUSCwoDTXNnGAIgASgJEi4KBk9yZGVycxgDIAMoCzIe",
-            "Lk9mZmljaWFsU2hvcE5vdENsYWltT3JkZXJJdGVtIiwKGU9mZmljaWFsU2hv",
-            "cENsYWltT3JkZXJSZXESDwoHT3JkZXJObxgBIAEoCSJdChlPZmZpY2lhbFNo",
-            "b3BDbGFpbU9yZGVyUnNwEgwKBENvZGUYASABKAUSCwoDTXNnGAIgASgJEiUK",
-            "BUdvb2RzGAMgAygLMhYuT2ZmaWNpYWxTaG9wR29vZHNJdGVtIkYKF01vbml0",
-            "b3JCZWhhdmlvckluZm9JdGVtEhQKDEJlaGF2aW9yVHlwZRgBIAEoBRIVCg1C",
-            "ZWhhdmlvclZhbHVlGAIgASgDIj8KFE1vbml0b3JCZWhhdmlvclYyUmVxEicK",
-            "BUl0ZW1zGAEgAygLMhguTW9uaXRvckJlaGF2aW9ySW5mb0l0ZW0iWwoTTW9u",
-            "aXRvclByb3BJbmZvSXRlbRIQCghQcm9wVHlwZRgBIAEoBRIOCgZQcm9wSWQY",
-            "AiABKAUSEAoIUHJlQ291bnQYAyABKAMSEAoIQ3VyQ291bnQYBCABKAMiNwoQ",
-            "TW9uaXRvclByb3BWMlJlcRIjCgVJdGVtcxgBIAMoCzIULk1vbml0b3JQcm9w",
-            "SW5mb0l0ZW0iZAoaUGxheWVyS2V5SXRlbURhdGFQb2ludEl0ZW0SDgoGSXRl",
-            "bUlkGAEgASgFEhEKCUJlZm9yZU51bRgCIAEoAxIRCglDaGFuZ2VOdW0YAyAB",
-            "KAMSEAoIQ2xpZW50VHMYBCABKAMiTQofUmVwb3J0UGxheWVyS2V5SXRlbURh",
-            "dGFQb2ludFJlcRIqCgVJdGVtcxgBIAMoCzIbLlBsYXllcktleUl0ZW1EYXRh",
-            "UG9pbnRJdGVtQg6qAgtEb3J0YXJpby5QQmIGcHJvdG8z"));
+            "AyADKAsyFS5SZWRlZW1Db2RlUmV3YXJkSXRlbRIdCglTaGFyZVR5cGUYBCAB",
+            "KA4yCi5TaGFyZVR5cGUiIQoPUmV2aWV3U3dpdGNoUmVxEg4KBkVudHJ5cxgB",
+            "IAMoCSIxChBSZXZpZXdTd2l0Y2hJdGVtEg0KBUVudHJ5GAEgASgJEg4KBlN0",
+            "YXR1cxgCIAEoBSJOCg9SZXZpZXdTd2l0Y2hSc3ASDAoEQ29kZRgBIAEoBRIL",
+            "CgNNc2cYAiABKAkSIAoFSXRlbXMYAyADKAsyES5SZXZpZXdTd2l0Y2hJdGVt",
+            "IjYKFUdldFNoYXJlUmVkZWVtQ29kZVJlcRIdCglTaGFyZVR5cGUYASABKA4y",
+            "Ci5TaGFyZVR5cGUiTwoTU2hhcmVSZWRlZW1Db2RlSXRlbRISCgpSZWRlZW1D",
+            "b2RlGAEgASgJEhIKCkNyZWF0ZVRpbWUYAiABKAMSEAoIVXNlQ291bnQYAyAB",
+            "KAMidgoVR2V0U2hhcmVSZWRlZW1Db2RlUmVzEgwKBENvZGUYASABKAUSCwoD",
+            "TXNnGAIgASgJEikKC1JlZGVlbUNvZGVzGAMgAygLMhQuU2hhcmVSZWRlZW1D",
+            "b2RlSXRlbRIXCg9OZXdVc2VyVXNlQ291bnQYBCABKAMiRAojR2V0U2hhcmVS",
+            "ZWRlZW1Db2RlVXNlQ291bnRQZXJpb2RSZXESHQoJU2hhcmVUeXBlGAEgASgO",
+            "MgouU2hhcmVUeXBlIqcBCiNHZXRTaGFyZVJlZGVlbUNvZGVVc2VDb3VudFBl",
+            "cmlvZFJlcxIMCgRDb2RlGAEgASgFEgsKA01zZxgCIAEoCRIpCgtSZWRlZW1D",
+            "b2RlcxgDIAMoCzIULlNoYXJlUmVkZWVtQ29kZUl0ZW0SEAoIVXNlQ291bnQY",
+            "BCABKAUSFQoNVXNlQ291bnRMaW1pdBgFIAEoBRIRCglSZXNldFRpbWUYBiAB",
+            "KAMiOgoVR2V0T3RoZXJVc2VyRGV0YWlsUmVxEg0KBUNvdW50GAEgASgFEhIK",
+            "ClNhbWVTZXJ2ZXIYAiABKAgiSwoVR2V0T3RoZXJVc2VyRGV0YWlsUmVzEgwK",
+            "BENvZGUYASABKAUSCwoDTXNnGAIgASgJEhcKBERhdGEYAyADKAsyCS5Vc2Vy",
+            "SW5mbyJvChVPZmZpY2lhbFNob3BHb29kc0l0ZW0SEAoIVW5pcXVlSWQYASAB",
+            "KAkSCwoDU2t1GAIgASgJEhAKCFF1YW50aXR5GAMgASgFEhAKCEljb25UeXBl",
+            "GAQgASgNEhMKC0V4cGlyZWRUaW1lGAUgASgDIlwKGE9mZmljaWFsU2hvcFVz",
+            "ZXJHb29kc1JzcBIMCgRDb2RlGAEgASgFEgsKA01zZxgCIAEoCRIlCgVHb29k",
+            "cxgDIAMoCzIWLk9mZmljaWFsU2hvcEdvb2RzSXRlbSIwCh1PZmZpY2lhbFNo",
+            "b3BOb3RDbGFpbU9yZGVySXRlbRIPCgdPcmRlck5vGAEgASgJIm0KIE9mZmlj",
+            "aWFsU2hvcE5vdENsYWltT3JkZXJMaXN0UnNwEgwKBENvZGUYASABKAUSCwoD",
+            "TXNnGAIgASgJEi4KBk9yZGVycxgDIAMoCzIeLk9mZmljaWFsU2hvcE5vdENs",
+            "YWltT3JkZXJJdGVtIiwKGU9mZmljaWFsU2hvcENsYWltT3JkZXJSZXESDwoH",
+            "T3JkZXJObxgBIAEoCSJdChlPZmZpY2lhbFNob3BDbGFpbU9yZGVyUnNwEgwK",
+            "BENvZGUYASABKAUSCwoDTXNnGAIgASgJEiUKBUdvb2RzGAMgAygLMhYuT2Zm",
+            "aWNpYWxTaG9wR29vZHNJdGVtIkYKF01vbml0b3JCZWhhdmlvckluZm9JdGVt",
+            "EhQKDEJlaGF2aW9yVHlwZRgBIAEoBRIVCg1CZWhhdmlvclZhbHVlGAIgASgD",
+            "Ij8KFE1vbml0b3JCZWhhdmlvclYyUmVxEicKBUl0ZW1zGAEgAygLMhguTW9u",
+            "aXRvckJlaGF2aW9ySW5mb0l0ZW0iWwoTTW9uaXRvclByb3BJbmZvSXRlbRIQ",
+            "CghQcm9wVHlwZRgBIAEoBRIOCgZQcm9wSWQYAiABKAUSEAoIUHJlQ291bnQY",
+            "AyABKAMSEAoIQ3VyQ291bnQYBCABKAMiNwoQTW9uaXRvclByb3BWMlJlcRIj",
+            "CgVJdGVtcxgBIAMoCzIULk1vbml0b3JQcm9wSW5mb0l0ZW0iZAoaUGxheWVy",
+            "S2V5SXRlbURhdGFQb2ludEl0ZW0SDgoGSXRlbUlkGAEgASgFEhEKCUJlZm9y",
+            "ZU51bRgCIAEoAxIRCglDaGFuZ2VOdW0YAyABKAMSEAoIQ2xpZW50VHMYBCAB",
+            "KAMiTQofUmVwb3J0UGxheWVyS2V5SXRlbURhdGFQb2ludFJlcRIqCgVJdGVt",
+            "cxgBIAMoCzIbLlBsYXllcktleUl0ZW1EYXRhUG9pbnRJdGVtQg6qAgtEb3J0",
+            "YXJpby5QQmIGcHJvdG8z"));
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
           new pbr::FileDescriptor[] { global::Dortario.PB.UserUpdateDataReflection.Descriptor, global::Dortario.PB.UserInfoReflection.Descriptor, global::Dortario.PB.EnumReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(null, null, new pbr::GeneratedClrTypeInfo[] {
@@ -121,15 +124,15 @@ namespace Dortario.PB {
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.SubmitEmailReq), global::Dortario.PB.SubmitEmailReq.Parser, new[]{ "Email" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.UseRedeemCodeReq), global::Dortario.PB.UseRedeemCodeReq.Parser, new[]{ "RedeemCode" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.RedeemCodeRewardItem), global::Dortario.PB.RedeemCodeRewardItem.Parser, new[]{ "ItemId", "ItemNum" }, null, null, null, null),
-            new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.UseRedeemCodeRes), global::Dortario.PB.UseRedeemCodeRes.Parser, new[]{ "Code", "Msg", "Rewards" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.UseRedeemCodeRes), global::Dortario.PB.UseRedeemCodeRes.Parser, new[]{ "Code", "Msg", "Rewards", "ShareType" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.ReviewSwitchReq), global::Dortario.PB.ReviewSwitchReq.Parser, new[]{ "Entrys" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.ReviewSwitchItem), global::Dortario.PB.ReviewSwitchItem.Parser, new[]{ "Entry", "Status" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.ReviewSwitchRsp), global::Dortario.PB.ReviewSwitchRsp.Parser, new[]{ "Code", "Msg", "Items" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.GetShareRedeemCodeReq), global::Dortario.PB.GetShareRedeemCodeReq.Parser, new[]{ "ShareType" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.ShareRedeemCodeItem), global::Dortario.PB.ShareRedeemCodeItem.Parser, new[]{ "RedeemCode", "CreateTime", "UseCount" }, null, null, null, null),
-            new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.GetShareRedeemCodeRes), global::Dortario.PB.GetShareRedeemCodeRes.Parser, new[]{ "Code", "Msg", "RedeemCodes" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.GetShareRedeemCodeRes), global::Dortario.PB.GetShareRedeemCodeRes.Parser, new[]{ "Code", "Msg", "RedeemCodes", "NewUserUseCount" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.GetShareRedeemCodeUseCountPeriodReq), global::Dortario.PB.GetShareRedeemCodeUseCountPeriodReq.Parser, new[]{ "ShareType" }, null, null, null, null),
-            new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.GetShareRedeemCodeUseCountPeriodRes), global::Dortario.PB.GetShareRedeemCodeUseCountPeriodRes.Parser, new[]{ "Code", "Msg", "RedeemCodes" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.GetShareRedeemCodeUseCountPeriodRes), global::Dortario.PB.GetShareRedeemCodeUseCountPeriodRes.Parser, new[]{ "Code", "Msg", "RedeemCodes", "UseCount", "UseCountLimit", "ResetTime" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.GetOtherUserDetailReq), global::Dortario.PB.GetOtherUserDetailReq.Parser, new[]{ "Count", "SameServer" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.GetOtherUserDetailRes), global::Dortario.PB.GetOtherUserDetailRes.Parser, new[]{ "Code", "Msg", "Data" }, null, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::Dortario.PB.OfficialShopGoodsItem), global::Dortario.PB.OfficialShopGoodsItem.Parser, new[]{ "UniqueId", "Sku", "Quantity", "IconType", "ExpiredTime" }, null, null, null, null),
@@ -3521,6 +3524,7 @@ namespace Dortario.PB {
       code_ = other.code_;
       msg_ = other.msg_;
       rewards_ = other.rewards_.Clone();
+      shareType_ = other.shareType_;
       _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
@@ -3554,6 +3558,15 @@ namespace Dortario.PB {
       get { return rewards_; }
     }
 
+    public const int ShareTypeFieldNumber = 4;
+    private global::Dortario.PB.ShareType shareType_ = global::Dortario.PB.ShareType.None;
+    public global::Dortario.PB.ShareType ShareType {
+      get { return shareType_; }
+      set {
+        shareType_ = value;
+      }
+    }
+
     public override bool Equals(object other) {
       return Equals(other as UseRedeemCodeRes);
     }
@@ -3568,6 +3581,7 @@ namespace Dortario.PB {
       if (Code != other.Code) return false;
       if (Msg != other.Msg) return false;
       if(!rewards_.Equals(other.rewards_)) return false;
+      if (ShareType != other.ShareType) return false;
       return Equals(_unknownFields, other._unknownFields);
     }
 
@@ -3576,6 +3590,7 @@ namespace Dortario.PB {
       if (Code != 0) hash ^= Code.GetHashCode();
       if (Msg.Length != 0) hash ^= Msg.GetHashCode();
       hash ^= rewards_.GetHashCode();
+      if (ShareType != global::Dortario.PB.ShareType.None) hash ^= ShareType.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -3600,6 +3615,10 @@ namespace Dortario.PB {
         output.WriteString(Msg);
       }
       rewards_.WriteTo(ref output, _repeated_rewards_codec);
+      if (ShareType != global::Dortario.PB.ShareType.None) {
+        output.WriteRawTag(32);
+        output.WriteEnum((int) ShareType);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(ref output);
       }
@@ -3614,6 +3633,9 @@ namespace Dortario.PB {
         size += 1 + pb::CodedOutputStream.ComputeStringSize(Msg);
       }
       size += rewards_.CalculateSize(_repeated_rewards_codec);
+      if (ShareType != global::Dortario.PB.ShareType.None) {
+        size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) ShareType);
+      }
       if (_unknownFields != null) {
         size += _unknownFields.CalculateSize();
       }
@@ -3631,6 +3653,9 @@ namespace Dortario.PB {
         Msg = other.Msg;
       }
       rewards_.Add(other.rewards_);
+      if (other.ShareType != global::Dortario.PB.ShareType.None) {
+        ShareType = other.ShareType;
+      }
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }
 
@@ -3659,6 +3684,10 @@ namespace Dortario.PB {
           }
           case 26: {
             rewards_.AddEntriesFrom(ref input, _repeated_rewards_codec);
+            break;
+          }
+          case 32: {
+            ShareType = (global::Dortario.PB.ShareType) input.ReadEnum();
             break;
           }
         }
@@ -4423,6 +4452,7 @@ namespace Dortario.PB {
       code_ = other.code_;
       msg_ = other.msg_;
       redeemCodes_ = other.redeemCodes_.Clone();
+      newUserUseCount_ = other.newUserUseCount_;
       _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
@@ -4456,6 +4486,15 @@ namespace Dortario.PB {
       get { return redeemCodes_; }
     }
 
+    public const int NewUserUseCountFieldNumber = 4;
+    private long newUserUseCount_;
+    public long NewUserUseCount {
+      get { return newUserUseCount_; }
+      set {
+        newUserUseCount_ = value;
+      }
+    }
+
     public override bool Equals(object other) {
       return Equals(other as GetShareRedeemCodeRes);
     }
@@ -4470,6 +4509,7 @@ namespace Dortario.PB {
       if (Code != other.Code) return false;
       if (Msg != other.Msg) return false;
       if(!redeemCodes_.Equals(other.redeemCodes_)) return false;
+      if (NewUserUseCount != other.NewUserUseCount) return false;
       return Equals(_unknownFields, other._unknownFields);
     }
 
@@ -4478,6 +4518,7 @@ namespace Dortario.PB {
       if (Code != 0) hash ^= Code.GetHashCode();
       if (Msg.Length != 0) hash ^= Msg.GetHashCode();
       hash ^= redeemCodes_.GetHashCode();
+      if (NewUserUseCount != 0L) hash ^= NewUserUseCount.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -4502,6 +4543,10 @@ namespace Dortario.PB {
         output.WriteString(Msg);
       }
       redeemCodes_.WriteTo(ref output, _repeated_redeemCodes_codec);
+      if (NewUserUseCount != 0L) {
+        output.WriteRawTag(32);
+        output.WriteInt64(NewUserUseCount);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(ref output);
       }
@@ -4516,6 +4561,9 @@ namespace Dortario.PB {
         size += 1 + pb::CodedOutputStream.ComputeStringSize(Msg);
       }
       size += redeemCodes_.CalculateSize(_repeated_redeemCodes_codec);
+      if (NewUserUseCount != 0L) {
+        size += 1 + pb::CodedOutputStream.ComputeInt64Size(NewUserUseCount);
+      }
       if (_unknownFields != null) {
         size += _unknownFields.CalculateSize();
       }
@@ -4533,6 +4581,9 @@ namespace Dortario.PB {
         Msg = other.Msg;
       }
       redeemCodes_.Add(other.redeemCodes_);
+      if (other.NewUserUseCount != 0L) {
+        NewUserUseCount = other.NewUserUseCount;
+      }
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }
 
@@ -4561,6 +4612,10 @@ namespace Dortario.PB {
           }
           case 26: {
             redeemCodes_.AddEntriesFrom(ref input, _repeated_redeemCodes_codec);
+            break;
+          }
+          case 32: {
+            NewUserUseCount = input.ReadInt64();
             break;
           }
         }
@@ -4715,6 +4770,9 @@ namespace Dortario.PB {
       code_ = other.code_;
       msg_ = other.msg_;
       redeemCodes_ = other.redeemCodes_.Clone();
+      useCount_ = other.useCount_;
+      useCountLimit_ = other.useCountLimit_;
+      resetTime_ = other.resetTime_;
       _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
     }
 
@@ -4748,6 +4806,33 @@ namespace Dortario.PB {
       get { return redeemCodes_; }
     }
 
+    public const int UseCountFieldNumber = 4;
+    private int useCount_;
+    public int UseCount {
+      get { return useCount_; }
+      set {
+        useCount_ = value;
+      }
+    }
+
+    public const int UseCountLimitFieldNumber = 5;
+    private int useCountLimit_;
+    public int UseCountLimit {
+      get { return useCountLimit_; }
+      set {
+        useCountLimit_ = value;
+      }
+    }
+
+    public const int ResetTimeFieldNumber = 6;
+    private long resetTime_;
+    public long ResetTime {
+      get { return resetTime_; }
+      set {
+        resetTime_ = value;
+      }
+    }
+
     public override bool Equals(object other) {
       return Equals(other as GetShareRedeemCodeUseCountPeriodRes);
     }
@@ -4762,6 +4847,9 @@ namespace Dortario.PB {
       if (Code != other.Code) return false;
       if (Msg != other.Msg) return false;
       if(!redeemCodes_.Equals(other.redeemCodes_)) return false;
+      if (UseCount != other.UseCount) return false;
+      if (UseCountLimit != other.UseCountLimit) return false;
+      if (ResetTime != other.ResetTime) return false;
       return Equals(_unknownFields, other._unknownFields);
     }
 
@@ -4770,6 +4858,9 @@ namespace Dortario.PB {
       if (Code != 0) hash ^= Code.GetHashCode();
       if (Msg.Length != 0) hash ^= Msg.GetHashCode();
       hash ^= redeemCodes_.GetHashCode();
+      if (UseCount != 0) hash ^= UseCount.GetHashCode();
+      if (UseCountLimit != 0) hash ^= UseCountLimit.GetHashCode();
+      if (ResetTime != 0L) hash ^= ResetTime.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
       }
@@ -4794,6 +4885,18 @@ namespace Dortario.PB {
         output.WriteString(Msg);
       }
       redeemCodes_.WriteTo(ref output, _repeated_redeemCodes_codec);
+      if (UseCount != 0) {
+        output.WriteRawTag(32);
+        output.WriteInt32(UseCount);
+      }
+      if (UseCountLimit != 0) {
+        output.WriteRawTag(40);
+        output.WriteInt32(UseCountLimit);
+      }
+      if (ResetTime != 0L) {
+        output.WriteRawTag(48);
+        output.WriteInt64(ResetTime);
+      }
       if (_unknownFields != null) {
         _unknownFields.WriteTo(ref output);
       }
@@ -4808,6 +4911,15 @@ namespace Dortario.PB {
         size += 1 + pb::CodedOutputStream.ComputeStringSize(Msg);
       }
       size += redeemCodes_.CalculateSize(_repeated_redeemCodes_codec);
+      if (UseCount != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(UseCount);
+      }
+      if (UseCountLimit != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(UseCountLimit);
+      }
+      if (ResetTime != 0L) {
+        size += 1 + pb::CodedOutputStream.ComputeInt64Size(ResetTime);
+      }
       if (_unknownFields != null) {
         size += _unknownFields.CalculateSize();
       }
@@ -4825,6 +4937,15 @@ namespace Dortario.PB {
         Msg = other.Msg;
       }
       redeemCodes_.Add(other.redeemCodes_);
+      if (other.UseCount != 0) {
+        UseCount = other.UseCount;
+      }
+      if (other.UseCountLimit != 0) {
+        UseCountLimit = other.UseCountLimit;
+      }
+      if (other.ResetTime != 0L) {
+        ResetTime = other.ResetTime;
+      }
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }
 
@@ -4853,6 +4974,18 @@ namespace Dortario.PB {
           }
           case 26: {
             redeemCodes_.AddEntriesFrom(ref input, _repeated_redeemCodes_codec);
+            break;
+          }
+          case 32: {
+            UseCount = input.ReadInt32();
+            break;
+          }
+          case 40: {
+            UseCountLimit = input.ReadInt32();
+            break;
+          }
+          case 48: {
+            ResetTime = input.ReadInt64();
             break;
           }
         }

@@ -1046,7 +1046,7 @@ namespace Dortario.Game
                 var (isOk, ret, err) = await GameEntity.WebRequest.RequestGetOtherUserDetail(4, true);
                 if (!isOk)
                 {
-                    Debug.LogError($"获取其他玩家详情失败: {err.ErrorInfo}");
+                    Debug.LogError($"获取其他玩家详情失败: {err.ToStringShort()}");
                     return null;
                 }
 
@@ -1054,7 +1054,7 @@ namespace Dortario.Game
                 // meanwhile; this avoids adding the users twice.
                 if (otherUserDetailList.Count <= 0)
                 {
-                    otherUserDetailList.AddRange(ret.UserInfoList);
+                    otherUserDetailList.AddRange(ret.Data);
                 }
             }
 

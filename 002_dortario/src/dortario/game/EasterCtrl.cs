@@ -695,7 +695,7 @@ namespace Dortario.Game
             }
 
             //自动加1是因为配置的Id为1、2、3...，是从1开始的，而EasterConfigHelper.GetSpinEggById里面是以0为索引的，因此需要加1
-            return EasterConfigHelper.GetSpinEggById(RandomUtils.GetRandomIndexOfWeights(weightList) + 1);
+            return EasterConfigHelper.GetSpinEggById(RandomUtils.GetRandomIndexOfWeights(weightList.ToArray()) + 1);
         }
 
         //十连抽

@@ -173,15 +173,15 @@ namespace Dortario.Game
                             $"{GameEntity.LanguageCtrl.GetById("UISetting_29")}, {GameEntity.LanguageCtrl.GetById("UISetting_16")}",
                             GameEntity.LanguageCtrl.GetById("UISetting_28"),
                             GameEntity.LanguageCtrl.GetById("UISetting_3"),
-                            onConfirmAction: () =>
+                            callback1: () =>
                             {
                                 // A manual retry resets the count, giving three more tries.
                                 retryLoginTimes = 0;
                                 InnerLogin().Coroutine();
                             },
-                            onCancelAction: () => { Application.Quit(); },
-                            confirmBtnColor: UICommonNotification.BtnColor.Red,
-                            cancelBtnColor: UICommonNotification.BtnColor.Green
+                            callback2: () => { Application.Quit(); },
+                            btnOneColor: UICommonNotification.BtnColor.Red,
+                            btnTwoColor: UICommonNotification.BtnColor.Green
                         );
                         return;
                     }
@@ -265,7 +265,7 @@ namespace Dortario.Game
             var (isSucc, userDataRes, err) = await GameEntity.WebRequest.RequestGetPlayerDataReq();
 
             // Code 414 means no cloud save; it is handled as success and the local save is used.
-            var isZero = !isSucc && err.IsResponseErrorCode(414);
+            var isZero = !isSucc && err.ErrorType == WebErrorType.ResponseCodeError && err.RespCode == 414;
 
             //用户未找到错误不弹错误提示
             if (!isSucc && !isZero)

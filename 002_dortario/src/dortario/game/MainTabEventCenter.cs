@@ -208,7 +208,7 @@ namespace Dortario.Game
 					GameEntity.ActivityTerrain.OpenRankWindow().Coroutine();
 					break;
 				case MainTabEnum.Device_Act:
-					GameEntity.UICtrl.OpenWindow<UIActDeviceDirectoryWindow>(parentTag);
+					GameEntity.UICtrl.OpenWindow<UIActDeviceDirectoryWindow>(new object[] { parentTag });
 					break;
 				case MainTabEnum.Manager_Act:
 					GameEntity.UICtrl.OpenWindow<UIManagerDirectoryWindow>();

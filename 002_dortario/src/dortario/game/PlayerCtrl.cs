@@ -125,10 +125,10 @@ namespace Dortario.Game
 
             int roleProp = PlayerCfgHelper.GetRolePiecePropId(roleId);
 
-            if (!GameEntity.BackpackCtrl.CheckCountIsEnough(roleProp))
+            if (!GameEntity.BackpackCtrl.CheckCountIsEnough(roleProp, 1))
                 return;
 
-            GameEntity.BackpackCtrl.CostProps(roleProp);
+            GameEntity.BackpackCtrl.CostProps(roleProp, 1);
 
             UnlockRole(roleId);
         }

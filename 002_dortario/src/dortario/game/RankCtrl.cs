@@ -59,7 +59,7 @@ namespace Dortario.Game
             return await GameEntity.WebRequest.RequestInitRank(_tempRankIdEnums);
         }
 
-        public async ETTask<bool> RequestGetRankDataByRankIdEnum(RankIdEnum rankId, int groupId)
+        public async ETTask<bool> RequestGetRankDataByRankIdEnum(RankIdEnum rankId, int groupId = 0)
         {
             _tempRankIdEnums[0] = (int) rankId;
             m_groupIds[0] = groupId;

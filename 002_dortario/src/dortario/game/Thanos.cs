@@ -254,7 +254,7 @@ namespace Dortario.Game
         {
             float duration = m_DragonAnimation.GetDuration("hit");
             m_DragonAnimation.Play("hit", 2, false);
-            GameEntity.TimerCtrl.AddTimer("Dragon.hit", duration, 1, onHitCompleted);
+            GameEntity.TimerCtrl.AddTimer("Dragon.hit", duration, 1, () => onHitCompleted());
         }
 
         public void AddTarget(Adventurer adventurer)
@@ -392,7 +392,7 @@ namespace Dortario.Game
         /// </summary>
         private async ETTask OnSkinSwitchComplete(Action onComplete = null)
         {
-            await m_DragonAnimation.SetDataAssetAsync(getCurMonsterSpinePath());
+            await m_DragonAnimation.SetDataAssetAsync(getCurMonsterSpinePath(), "default");
             transform.localScale = getCurMonsterScale();
             ResetToIdle();
             m_CanSetProgress = true;

@@ -57,7 +57,7 @@ namespace Dortario.Game
 
             if (cfg.SkinID > 0)
             {
-                var skinImage = ui.transform.GetComponentByPath<Image>("#avatar");
+                var skinImage = ui.transform.Find("#avatar")?.GetComponent<Image>();
                 if (skinImage == null)
                 {
                     Debug.LogError("皮肤组件为空："+product.ToString() );
@@ -148,7 +148,7 @@ namespace Dortario.Game
 
         void OnBuyBtnClick()
         {
-            GameEntity.Store.Buy(Product,showRewardView: true);
+            GameEntity.Store.Buy(Product);
         }
 
         void OnSoldOutBtnClick()

@@ -46,7 +46,7 @@ namespace Dortario.Game
         /// </summary>
         private void OnClickWatchAdButton()
         {
-            GameEntity.DataCtrl.Arena.AddDailyTicketAdCount();
+            GameEntity.DataCtrl.Arena.AddDailyTicketAdCount(1);
             var topWindow = GameEntity.UICtrl.GetOpenWindow<UITopWindow>();
             var arenaFlyTrans = topWindow?.GetArenaNodeRectTransform();
             var arenaMainWindow = GameEntity.UICtrl.GetOpenWindow<UIArenaMainWindow>();
@@ -58,7 +58,7 @@ namespace Dortario.Game
             }
             else
             {
-                GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.ArenaTicket, ui.WatchAdButton.transform.position);
+                GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.ArenaTicket, ui.WatchAdButton.transform.position, 1);
             }
             UpdateTicketCount();
         }

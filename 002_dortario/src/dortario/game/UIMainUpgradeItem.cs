@@ -69,7 +69,7 @@ namespace Dortario.Game
             var terrain = GameEntity.Terrain;
             var upgradeIds = TerrainCfgHelper.GetRemainTerrainUpgrades(terrain.CurrentTerrainId);
             // The window gets the remaining ids of the terrain current at the moment of the click.
-            GameEntity.UICtrl.OpenWindow<UITerrainUpgradesWindow>(upgradeIds);
+            GameEntity.UICtrl.OpenWindow<UITerrainUpgradesWindow>(new object[] { upgradeIds });
         }
         
         [EventBinding("Event_OnTerrainUpgradeAdded")]

@@ -34,11 +34,11 @@ namespace Dortario.Game
         {
             if (m_hadClickBtnRestore)
             {
-                ui.btnRestoreBuy.SetBtnAndText2DOutlineGray(ui.txtRestoreBuy.GetComponent<Text2DOutline>());
+                UIHelper.SetBtnAndText2DOutlineGray(ui.btnRestoreBuy, ui.txtRestoreBuy.GetComponent<Text2DOutline>());
             }
             else
             {
-                ui.btnRestoreBuy.ResetBtnAndText2DOutline(ui.txtRestoreBuy.GetComponent<Text2DOutline>());
+                UIHelper.ResetBtnAndText2DOutline(ui.btnRestoreBuy, ui.txtRestoreBuy.GetComponent<Text2DOutline>());
             }
         }
 

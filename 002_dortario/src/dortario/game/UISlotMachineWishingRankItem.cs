@@ -65,7 +65,7 @@ namespace Dortario.Game
             }
             else
             {
-                playerAvatarItem.UpdateInfo(1, 0);
+                playerAvatarItem.UpdateInfo(1, 0, false);
                 ui.IsSelfTip.SetActive(false);
                 ui.PlayerName.SetText(GameEntity.DataCtrl.SlotMachine.GetRankNpcName(rankInfo.npcId));
                 ui.ConveyorSpine.SetSkin("grey");

@@ -239,8 +239,8 @@ namespace Dortario.Game
                     if (restTimeSpan.TotalSeconds > 0)
                     {
                         OnCountDown();
-                        GameEntity.TimerCtrl.AddTimer(UIStoreActivityChestShowWindowTimerKey, 1,
-                            callback: OnCountDown);
+                        GameEntity.TimerCtrl.AddTimer(UIStoreActivityChestShowWindowTimerKey, 1, -1,
+                            OnCountDown);
                     }
                 }
 
@@ -303,13 +303,13 @@ namespace Dortario.Game
         private void OnClickBuy()
         {
             //购买成功弹窗
-            GameEntity.Store.Buy(productEnum, showRewardView: true);
+            GameEntity.Store.Buy(productEnum);
             ToCloseWindow();
         }
 
         private void OnClickAd()
         {
-            GameEntity.Store.Buy(productEnum, showRewardView: true);
+            GameEntity.Store.Buy(productEnum);
             ToCloseWindow();
         }
 

@@ -60,7 +60,7 @@ namespace Dortario.Game
         private void OnClickBuy()
         {
             //购买成功弹窗
-            GameEntity.Store.Buy(productCfg.ProductKey, showRewardView: true);
+            GameEntity.Store.Buy(productCfg.ProductKey);
             ToCloseWindow();
         }
 

@@ -73,7 +73,7 @@ namespace Dortario.Game
 
         void OnBtnClick()
         {
-            GameEntity.Store.Buy(StoreProductEnum.ws_arenapack, showRewardView: true);
+            GameEntity.Store.Buy(StoreProductEnum.ws_arenapack);
         }
 
         #endregion

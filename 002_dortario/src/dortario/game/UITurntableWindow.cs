@@ -128,7 +128,7 @@ namespace Dortario.Game
 
         private void RefreshTurntableCount()
         {
-            string text = LanguageCtrl.GetById("UITurntableWindow_2");
+            string text = GameEntity.LanguageCtrl.GetById("UITurntableWindow_2");
             ui.TurntableCount.SetText($"{text}：{GameEntity.DataCtrl.Turntable.GetUnusedTurntableCount()}/{TurntableCfgHelper.GetTurntableMaxCount()}");
         }
 
@@ -156,7 +156,7 @@ namespace Dortario.Game
             if (!isMax)
             {
                 TimeSpan timeSpan = TimeSpan.FromSeconds(TurntableCfgHelper.GetAdTurntableLeftCDSeconds());
-                string text = LanguageCtrl.GetById("UITurntableWindow_3");
+                string text = GameEntity.LanguageCtrl.GetById("UITurntableWindow_3");
                 ui.RecoverCD.SetText($"{text}：<color=#85FF4F>{TimeFormatUtils.ToString(timeSpan.TotalSeconds, TimeUnit.Second)}</color>");
             }
         }

@@ -94,7 +94,7 @@ namespace Dortario.Game
             if (_userInfo.Power == 0)
             {
                 _userInfo.Power = BattleCfgHelper.PlayerBattleInfo.Power;
-                GameEntity.DataCtrl.SaveData();
+                GameEntity.DataCtrl.SaveData(false);
             }
         }
         

@@ -37,20 +37,20 @@ namespace Dortario.Game.Battle
                 switch (petCfgData.SkillType)
                 {
                     case (int)SkillTypeEnum.Attack:
-                        Data_PetSkillAttack petSkillAttackCfgData = PetCfgHelper.GetPetSkillAttackCfg(petCfgData.Id, petData.Quality);
+                        Data_Pet_SkillAttack petSkillAttackCfgData = PetCfgHelper.GetPetSkillAttackCfg(petCfgData.Id, petData.Quality);
                         SkillDamageRate = petSkillAttackCfgData.SkillDamageRate;
                         break;
                     case (int)SkillTypeEnum.Heal:
-                        Data_PetSkillHeal petSkillHealCfgData = PetCfgHelper.GetPetSkillHealCfg(petCfgData.Id, petData.Quality);
+                        Data_Pet_SkillHeal petSkillHealCfgData = PetCfgHelper.GetPetSkillHealCfg(petCfgData.Id, petData.Quality);
                         SkillHealRate = petSkillHealCfgData.SkillHealRate;
                         break;
                     case (int)SkillTypeEnum.Poison:
                         // Poison reads both an attack rate and a poison rate, so both
                         // configuration tables need rows for this pet and quality.
-                        Data_PetSkillAttack petSkillPoisonCfgData1 = PetCfgHelper.GetPetSkillAttackCfg(petCfgData.Id, petData.Quality);
+                        Data_Pet_SkillAttack petSkillPoisonCfgData1 = PetCfgHelper.GetPetSkillAttackCfg(petCfgData.Id, petData.Quality);
                         SkillDamageRate = petSkillPoisonCfgData1.SkillDamageRate;
 
-                        Data_PetSkillPoison petSkillPoisonCfgData2 = PetCfgHelper.GetPetSkillPoisonCfg(petCfgData.Id, petData.Quality);
+                        Data_Pet_SkillPoison petSkillPoisonCfgData2 = PetCfgHelper.GetPetSkillPoisonCfg(petCfgData.Id, petData.Quality);
                         SkillPoisonRate = petSkillPoisonCfgData2.SkillPoisonRate;
                         break;
                     default:

@@ -85,7 +85,7 @@ namespace Dortario.Game.Battle
         private void CreateCombatUnit()
         {
             //玩家
-            combatUnit_player = GetCombatUnit<CombatUnitCharacter>(player, BattleCfgHelper.PlayerBattleInfo, isPlayZeroTurnStun: true);
+            combatUnit_player = GetCombatUnit<CombatUnitCharacter>(player, BattleCfgHelper.PlayerBattleInfo);
             //玩家携带的宠物
             if (player.IsOwnedPet)
             {
