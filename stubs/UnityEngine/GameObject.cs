@@ -73,6 +73,18 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             if (type == typeof(Transform)) return m_Transform;
+            if (type == typeof(RectTransform) && !(m_Transform is RectTransform))
+            {
+                // as in the engine, a RectTransform takes the plain Transform's place in the hierarchy
+                var old = m_Transform;
+                var rt = new RectTransform { m_GameObject = this };
+                rt.CopyLocalFrom(old);
+                rt.m_Parent = old.m_Parent;
+                if (old.m_Parent != null) old.m_Parent.m_Children[old.m_Parent.m_Children.IndexOf(old)] = rt;
+                foreach (var child in old.m_Children) { child.m_Parent = rt; rt.m_Children.Add(child); }
+                m_Components[m_Components.IndexOf(old)] = rt;
+                return m_Transform = rt;
+            }
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (var req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
                     if (req != null && !req.IsAbstract && GetComponent(req) == null) AddComponent(req);
