@@ -107,7 +107,8 @@ namespace UnityEngine
         /// <summary>Presses or releases a key (mouse buttons are KeyCode.Mouse0 + n).</summary>
         public static void SetKey(KeyCode key, bool pressed)
         {
-            Edge(s_Down);
+            // edges already seen in a frame that has run are over
+            if (Time.frameCount >= s_EdgeFrame) { s_Down.Clear(); s_Up.Clear(); }
             if (pressed ? s_Held.Add((int)key) : s_Held.Remove((int)key)) (pressed ? s_Down : s_Up).Add((int)key);
             s_EdgeFrame = Time.frameCount + 1;
         }
