@@ -30,11 +30,7 @@ public static class ActBundleCfgHelper
         {
             Data_ActBundleCfg cfg = new Data_ActBundleCfg();
             cfg.baseCfg = item;
-            // Each condition is the check type followed by its parameters.
-            foreach (var condition in item.TriggerCondition)
-            {
-                cfg.m_TriggerConditionDic[(ActBundleCheckType)condition[0]] = condition.Skip(1).ToArray();
-            }
+            cfg.m_TriggerConditionDic.AddConditions(item.TriggerCondition);
             m_BundleCfgs.Add(item.BundleId, cfg);
             m_ActGroupCfgs.GetOrAdd(item.GroupId).Add(item.BundleId);
             m_BundleIdInTerrainDic.GetOrAdd(item.TerrainId).Add(item.BundleId);

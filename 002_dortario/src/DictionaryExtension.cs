@@ -5,6 +5,18 @@ using System.Collections.Generic;
 public static class DictionaryExtension
 {
     /// <summary>
+    /// Fills trigger conditions from config rows: each row is the check type followed by its parameters.
+    /// A type given twice keeps the later row.
+    /// </summary>
+    public static void AddConditions<T>(this Dictionary<T, int[]> dic, int[][] rows) where T : Enum
+    {
+        foreach (var row in rows)
+        {
+            dic[(T)(object)row[0]] = row[1..];
+        }
+    }
+
+    /// <summary>
     /// An empty dictionary returns (int.MaxValue, int.MinValue), so min &gt; max means there are no
     /// keys.
     /// </summary>

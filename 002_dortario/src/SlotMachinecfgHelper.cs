@@ -45,11 +45,7 @@ public class SlotMachinecfgHelper
         {
             var cfg = new Data_SlotMachineDiscountCfg();
             cfg.baseCfg = item;
-            // Each condition is the check type followed by its parameters.
-            foreach (var condition in item.TriggerCondition)
-            {
-                cfg.triggerConditionDic[(SlotMachineCheckType)condition[0]] = condition.Skip(1).ToArray();
-            }
+            cfg.triggerConditionDic.AddConditions(item.TriggerCondition);
             slotMachineDisCountCfgs.Add(item.Id, cfg);
             slotMachineDiscountIds.GetOrAdd(item.SlotMachineId).Add(item.Id);
         }
@@ -66,10 +62,7 @@ public class SlotMachinecfgHelper
         {
             var cfg = new Data_SlotMachineRankDuringCfg();
             cfg.baseCfg = item;
-            foreach (var condition in item.TriggerCondition)
-            {
-                cfg.triggerConditionDic[(SlotMachineCheckType)condition[0]] = condition.Skip(1).ToArray();
-            }
+            cfg.triggerConditionDic.AddConditions(item.TriggerCondition);
             slotMachineRankDuringCfgs.Add(item.Id, cfg);
             slotMachineRankDuringIds.GetOrAdd(item.SlotMachineId).Add(item.Id);
         }
