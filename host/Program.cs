@@ -1,27 +1,112 @@
-// The start: does the engine's part (what a Unity scene and player loop would do) and starts the game.
+// The start: does the engine's part (what the boot scene and the Unity player did) and starts the game.
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using Dortario.Framework;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
+using Object = UnityEngine.Object;
 
 public static class Program
 {
     public static void Main(string[] args)
     {
-        int frames = args.Length > 0 && int.TryParse(args[0], out int n) ? n : 300;
-        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "dortario-save");
-        Directory.CreateDirectory(Application.persistentDataPath);
-
-        // The boot scene's objects: the main camera and the framework entity, whose Awake registers the
-        // framework controllers. The boot code that would init the time rates is not in the tree.
-        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-        new GameObject("BaseEntity").AddComponent<BaseEntity>();
-        BaseEntity.TimeRateCtrl.InitCtrl();
-        BaseEntity.TimerCtrl.Delay(1f, () => Debug.Log($"host: a TimerCtrl timer fired at {Time.time:0.00}s"));
-        BaseEntity.TimerCtrl.NextFrame(() => Debug.Log($"host: a TimerCtrl coroutine ran on frame {Time.frameCount}"));
-
-        EngineLoop.Run(frames, 1f / 30f);
-        Debug.Log($"host: ran {Time.frameCount} frames, {Time.time:0.0}s of game time");
-        EngineLoop.ApplicationQuit();
+        string save = args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "dortario-save");
+        if (!GameStart.Start(save)) { Console.WriteLine("host: the start did not finish"); Environment.Exit(1); }
+        Console.WriteLine($"host: the start finished; open windows: {string.Join(", ", GameStart.OpenWindows())}; " +
+                          $"coins {GameStart.Coins()}, diamonds {GameStart.Diamonds()}");
+        GameStart.Quit();
     }
+}
+
+/// <summary>The boot scene's objects and the player loop at the clock's pace.</summary>
+public static class GameStart
+{
+    static readonly Stopwatch s_Clock = Stopwatch.StartNew();
+    static double s_LastFrame;
+    public static bool Finished { get; private set; }
+
+    /// <summary>Creates the boot scene's objects, starts the game and runs frames until the loading window hides
+    /// (Event_HideLoadingWindow) or the time limit passes.</summary>
+    public static bool Start(string saveFolder, float limitSeconds = 120f)
+    {
+        Application.persistentDataPath = saveFolder;
+        Directory.CreateDirectory(saveFolder);
+        Application.platform = RuntimePlatform.Android;
+        HwGameConfig.Instance.Server = ServerType.Release;
+        HwGameConfig.Instance.IsStandAlone = Environment.GetEnvironmentVariable("WALK_STANDALONE") == "1"; Application.isEditor = HwGameConfig.Instance.IsStandAlone; // TEMP
+
+        var baseRoot = new GameObject("BaseRoot");
+        Object.DontDestroyOnLoad(baseRoot);
+        var canvas = new GameObject("UICanvas", typeof(RectTransform), typeof(Canvas), typeof(UnityEngine.UI.CanvasScaler));
+        canvas.transform.SetParent(baseRoot.transform, false);
+        new GameObject("UICamera", typeof(Camera)).transform.SetParent(baseRoot.transform, false);
+
+        var entities = new GameObject("Entities");
+        Object.DontDestroyOnLoad(entities);
+        entities.AddComponent<BaseEntity>();
+        var gameEntity = new GameObject("GameEntity");
+        gameEntity.transform.SetParent(entities.transform, false);
+        var cameraCtrl = new GameObject("CameraCtrl");
+        cameraCtrl.transform.SetParent(gameEntity.transform, false);
+        new GameObject("Main Camera", typeof(Camera)) { tag = "MainCamera" }.transform.SetParent(cameraCtrl.transform, false);
+        cameraCtrl.AddComponent<CameraCtrl>();
+        gameEntity.AddComponent<GameEntity>();
+
+        BaseEntity.TimeRateCtrl.InitCtrl();
+        BaseEntity.LoaderCtrl.InitCtrl();
+        BaseEntity.UICtrl.InitCtrl();
+        BaseEntity.LanguageCtrl.InitCtrl();
+
+        // The global event centers the boot scene held (not the scene-bound binders of activity terrains and guides).
+        var centers = new GameObject("EventCenters");
+        centers.transform.SetParent(entities.transform, false);
+        foreach (var t in typeof(GameEntity).Assembly.GetTypes()
+                     .Where(t => t.BaseType == typeof(MonoEventBinder) && (t.Name.EndsWith("EventCenter") || t.Name == "EventTrackCenter")))
+            centers.AddComponent(t);
+        _ = BehaviorDesigner.Runtime.BehaviorManager.instance;
+
+        BaseEntity.EventCtrl.AddListener("Event_HideLoadingWindow", _ => Finished = true);
+        var init = new GameObject("InitGameAfterHotfix");
+        init.AddComponent<InitGameAfterHotfix>();
+
+        RunUntil(() => Finished, limitSeconds);
+        return Finished;
+    }
+
+    /// <summary>One frame, its delta the real time since the last one (at most 30 frames a second).</summary>
+    public static void Frame()
+    {
+        double now = s_Clock.Elapsed.TotalSeconds;
+        double wait = s_LastFrame + 1.0 / 30 - now;
+        if (wait > 0) { Thread.Sleep(TimeSpan.FromSeconds(wait)); now = s_Clock.Elapsed.TotalSeconds; }
+        float delta = s_LastFrame == 0 ? 1f / 30 : (float)(now - s_LastFrame);
+        s_LastFrame = now;
+        EngineLoop.Step(delta);
+    }
+
+    public static bool RunUntil(Func<bool> done, float limitSeconds)
+    {
+        double end = s_Clock.Elapsed.TotalSeconds + limitSeconds;
+        while (!done() && s_Clock.Elapsed.TotalSeconds < end && !Application.isQuitting) Frame();
+        return done();
+    }
+
+    public static void RunFor(float seconds)
+    {
+        double end = s_Clock.Elapsed.TotalSeconds + seconds;
+        RunUntil(() => s_Clock.Elapsed.TotalSeconds >= end, seconds + 1);
+    }
+
+    public static string[] OpenWindows() =>
+        Enum.GetValues(typeof(UIGroupEnum)).Cast<UIGroupEnum>()
+            .SelectMany(g => BaseEntity.UICtrl.GetAllOpenWindows(g) ?? new System.Collections.Generic.List<UIWindow>())
+            .Select(w => w.WindowName).ToArray();
+
+    public static double Coins() => GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin);
+    public static double Diamonds() => GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+
+    public static void Quit() => EngineLoop.ApplicationQuit();
 }

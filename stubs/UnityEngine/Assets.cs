@@ -15,7 +15,7 @@ namespace UnityEngine
                 foreach (var t in SafeTypes(a)) if (t.Name == className && typeof(ScriptableObject).IsAssignableFrom(t)) return CreateInstance(t);
             return null;
         }
-        static Type[] SafeTypes(System.Reflection.Assembly a) { try { return a.GetTypes(); } catch { return Type.EmptyTypes; } }
+        internal static Type[] SafeTypes(System.Reflection.Assembly a) { try { return a.GetTypes(); } catch { return Type.EmptyTypes; } }
         public static ScriptableObject CreateInstance(Type type)
         {
             var so = (ScriptableObject)Activator.CreateInstance(type, true);
@@ -76,6 +76,7 @@ namespace UnityEngine
             string name = Path.GetFileNameWithoutExtension(path);
             if (type == typeof(TextAsset) || (file != null && (type == typeof(Object) || type == typeof(object))))
                 return file == null ? null : new TextAsset(File.ReadAllBytes(file), name);
+            if (file != null && type == typeof(GameObject) && file.EndsWith(".prefab")) return BuildView(File.ReadAllLines(file), name);
             var o = Placeholder(type, name);
             if (file != null && (o as Texture2D ?? (o as Sprite)?.texture) is Texture2D tex && tex.LoadImage(File.ReadAllBytes(file)) && o is Sprite)
                 o = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
@@ -83,13 +84,39 @@ namespace UnityEngine
             return o;
         }
 
+        /// <summary>A view shipped as text: a line a node, its path from the root, then its component types and
+        /// "layer=N". It grows further like a placeholder.</summary>
+        static GameObject BuildView(string[] lines, string name)
+        {
+            var root = GameObject.CreateAsset(name, true);
+            foreach (var line in lines)
+            {
+                var cells = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                if (cells.Length == 0) continue;
+                int slash = cells[0].IndexOf('/');
+                var go = slash < 0 ? root : root.transform.Find(cells[0].Substring(slash + 1)).gameObject;
+                foreach (var cell in cells[1..])
+                    if (cell.StartsWith("layer=")) go.layer = int.Parse(cell.Substring(6));
+                    else go.AddComponent(FindType(cell) ?? throw new ArgumentException("no component type " + cell));
+            }
+            return root;
+        }
+
+        static Type FindType(string typeName)
+        {
+            foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
+                foreach (var t in ScriptableObject.SafeTypes(a))
+                    if ((t.Name == typeName || t.FullName == typeName) && typeof(Component).IsAssignableFrom(t)) return t;
+            return null;
+        }
+
         internal static Object Placeholder(Type type, string name)
         {
             Object o;
-            if (type == typeof(GameObject) || type == typeof(Object) || type == typeof(object)) o = GameObject.CreateAsset(name);
+            if (type == typeof(GameObject) || type == typeof(Object) || type == typeof(object)) o = GameObject.CreateAsset(name, true);
             else if (typeof(Component).IsAssignableFrom(type))
             {
-                var go = GameObject.CreateAsset(name);
+                var go = GameObject.CreateAsset(name, true);
                 o = type == typeof(Transform) || type == typeof(RectTransform) ? go.transform : go.AddComponent(type);
             }
             else if (type == typeof(Sprite)) o = Sprite.Create(new Texture2D(1, 1) { name = name }, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));

@@ -22,8 +22,11 @@ namespace UnityEngine
             foreach (var t in components) if (t != typeof(Transform) && t != typeof(RectTransform)) AddComponent(t);
         }
         [NonSerialized] internal bool m_Asset;
+        /// <summary>A view whose art is missing (a prefab with no file, its clones and what grew in them): Find and GetChild
+        /// create the child the code names, GetComponent adds a missing concrete component.</summary>
+        [NonSerialized] internal bool m_Placeholder;
         /// <summary>An object that is an asset (a loaded prefab): outside the scene, never active, cloned by Instantiate.</summary>
-        internal static GameObject CreateAsset(string name) => new GameObject(name, true, false);
+        internal static GameObject CreateAsset(string name, bool placeholder = false) => new GameObject(name, true, false) { m_Placeholder = placeholder };
         internal GameObject(string name, bool rect, bool register)
         {
             m_Asset = !register;
@@ -87,7 +90,7 @@ namespace UnityEngine
             }
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (var req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-                    if (req != null && !req.IsAbstract && GetComponent(req) == null) AddComponent(req);
+                    if (req != null && !req.IsAbstract && FindComponent(req) == null) AddComponent(req);
             var c = (Component)Activator.CreateInstance(type, true);
             c.m_GameObject = this;
             m_Components.Add(c);
@@ -98,6 +101,13 @@ namespace UnityEngine
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         public Component GetComponent(Type type)
         {
+            var found = FindComponent(type);
+            if (found == null && m_Placeholder && !m_Destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) found = AddComponent(type);
+            return found;
+        }
+        /// <summary>GetComponent without growing a placeholder view (for the stand-ins' own lookups).</summary>
+        internal Component FindComponent(Type type)
+        {
             foreach (var c in m_Components) if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
             return null;
         }
@@ -106,8 +116,8 @@ namespace UnityEngine
             foreach (var c in m_Components) if (!c.m_Destroyed && c.GetType().Name == type) return c;
             return null;
         }
-        public bool TryGetComponent<T>(out T component) { component = GetComponent<T>(); return component != null && !(component is Object o && o == null); }
-        public bool TryGetComponent(Type type, out Component component) { component = GetComponent(type); return component != null; }
+        public bool TryGetComponent<T>(out T component) { component = (T)(object)FindComponent(typeof(T)); return component != null && !(component is Object o && o == null); }
+        public bool TryGetComponent(Type type, out Component component) { component = FindComponent(type); return component != null; }
         public T[] GetComponents<T>() { var l = new List<T>(); Collect(typeof(T), l, false, false); return l.ToArray(); }
         public Component[] GetComponents(Type type) { var l = new List<Component>(); Collect(type, l, false, false); return l.ToArray(); }
         public void GetComponents<T>(List<T> results) { results.Clear(); Collect(typeof(T), results, false, false); }
@@ -118,7 +128,7 @@ namespace UnityEngine
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
             if (!includeInactive && !activeInHierarchy) return null;
-            var c = GetComponent(type);
+            var c = FindComponent(type);
             if (c != null) return c;
             foreach (var child in m_Transform.m_Children)
             {
@@ -140,7 +150,7 @@ namespace UnityEngine
             for (var t = m_Transform; t != null; t = t.m_Parent)
             {
                 if (!includeInactive && !t.gameObject.activeInHierarchy) continue;
-                var c = t.gameObject.GetComponent(type);
+                var c = t.gameObject.FindComponent(type);
                 if (c != null) return c;
             }
             return null;

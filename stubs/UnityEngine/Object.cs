@@ -131,6 +131,7 @@ namespace UnityEngine
             var go = new GameObject(src.name, src.transform is RectTransform, true);
             map[src] = go;
             go.m_ActiveSelf = src.m_ActiveSelf;
+            go.m_Placeholder = src.m_Placeholder;
             go.tag = src.tag; go.layer = src.layer;
             go.transform.CopyLocalFrom(src.transform);
             map[src.transform] = go.transform;

@@ -17,7 +17,7 @@ namespace UnityEngine
             get
             {
                 foreach (var go in GameObject.s_All)
-                    if (go.tag == "MainCamera" && go.activeInHierarchy && go.GetComponent(typeof(Camera)) is Camera c && c.enabled) return c;
+                    if (go.tag == "MainCamera" && go.activeInHierarchy && go.FindComponent(typeof(Camera)) is Camera c && c.enabled) return c;
                 return null;
             }
         }
@@ -91,6 +91,7 @@ namespace UnityEngine
         }
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public sealed class Canvas : Behaviour
     {
         public RenderMode renderMode { get; set; }
@@ -114,7 +115,7 @@ namespace UnityEngine
             {
                 Canvas root = this;
                 for (var t = transform.parent; t != null; t = t.parent)
-                    if (t.GetComponent<Canvas>() is Canvas c && c != null) root = c;
+                    if (t.gameObject.FindComponent(typeof(Canvas)) is Canvas c && c != null) root = c;
                 return root;
             }
         }

@@ -24,7 +24,19 @@ namespace UnityEngine
         public Transform parent { get => m_Parent; set => SetParent(value, true); }
         public Transform root { get { var t = this; while (t.m_Parent != null) t = t.m_Parent; return t; } }
         public int childCount => m_Children.Count;
-        public Transform GetChild(int index) => index >= 0 && index < m_Children.Count ? m_Children[index] : throw new UnityException("Transform child out of bounds");
+        public Transform GetChild(int index)
+        {
+            while (gameObject.m_Placeholder && index >= m_Children.Count) GrowChild("GameObject");
+            return index >= 0 && index < m_Children.Count ? m_Children[index] : throw new UnityException("Transform child out of bounds");
+        }
+        /// <summary>A blank child of a placeholder view, made when code asks for it.</summary>
+        internal Transform GrowChild(string childName)
+        {
+            var go = new GameObject(childName, this is RectTransform, !gameObject.m_Asset) { m_Placeholder = true };
+            go.transform.m_Parent = this;
+            m_Children.Add(go.transform);
+            return go.transform;
+        }
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
         {
@@ -55,8 +67,8 @@ namespace UnityEngine
                 if (part.Length == 0) continue;
                 Transform next = null;
                 foreach (var c in cur.m_Children) if (c.gameObject.name == part) { next = c; break; }
-                if (next == null) return null;
-                cur = next;
+                if (next == null && !cur.gameObject.m_Placeholder) return null;
+                cur = next ?? cur.GrowChild(part);
             }
             return cur;
         }

@@ -39,7 +39,7 @@ namespace UnityEngine.UI
         /// <summary>With ScaleWithScreenSize the scale blends (in log space) the width and height ratios of screen to reference.</summary>
         protected virtual void Handle()
         {
-            var canvas = GetComponent<Canvas>();
+            var canvas = (Canvas)gameObject.FindComponent(typeof(Canvas));
             if (canvas == null || !canvas.isRootCanvas) return;
             float scale = m_ScaleFactor;
             if (m_UiScaleMode == ScaleMode.ScaleWithScreenSize && m_ReferenceResolution.x > 0 && m_ReferenceResolution.y > 0)
@@ -60,7 +60,7 @@ namespace UnityEngine.UI
         public bool ignoreReversedGraphics { get => m_IgnoreReversedGraphics; set => m_IgnoreReversedGraphics = value; }
         public BlockingObjects blockingObjects { get => m_BlockingObjects; set => m_BlockingObjects = value; }
 
-        Canvas canvas => GetComponent<Canvas>();
+        Canvas canvas => (Canvas)gameObject.FindComponent(typeof(Canvas));
         public override Camera eventCamera => canvas == null || canvas.renderMode == RenderMode.ScreenSpaceOverlay ? null : canvas.worldCamera;
 
         /// <summary>Adds the raycast-target graphics of this canvas under the point (not clipped away by a mask, not in a
@@ -84,7 +84,7 @@ namespace UnityEngine.UI
             bool groupsDone = false;
             for (var t = g.transform; t != null; t = t.parent)
             {
-                if (t != g.transform && (t.GetComponent<RectMask2D>() is RectMask2D r2 && r2.isActiveAndEnabled || t.GetComponent<Mask>() is Mask m && m.MaskEnabled())
+                if (t != g.transform && (t.gameObject.FindComponent(typeof(RectMask2D)) is RectMask2D r2 && r2.isActiveAndEnabled || t.gameObject.FindComponent(typeof(Mask)) is Mask m && m.MaskEnabled())
                     && !RectTransformUtility.RectangleContainsScreenPoint((RectTransform)t, point, cam)) return true;
                 if (groupsDone) continue;
                 foreach (var cg in t.GetComponents<CanvasGroup>())

@@ -81,7 +81,7 @@ namespace UnityEngine.UI
         {
             if (rect == null) return;
             var root = rect;
-            while (root.parent is RectTransform p && p.GetComponent<ILayoutGroup>() != null) root = p;
+            while (root.parent is RectTransform p && p.gameObject.FindComponent(typeof(ILayoutGroup)) != null) root = p;
             if (!s_Pending.Add(root)) return;
             EngineLoop.Post(() => { s_Pending.Remove(root); if (root != null) ForceRebuildLayoutImmediate(root); });
         }
@@ -110,7 +110,7 @@ namespace UnityEngine.UI
                 for (int i = 0; i < transform.childCount; i++)
                 {
                     if (!(transform.GetChild(i) is RectTransform c) || !c.gameObject.activeInHierarchy) continue;
-                    var le = c.GetComponent<LayoutElement>();
+                    var le = (LayoutElement)c.gameObject.FindComponent(typeof(LayoutElement));
                     if (le == null || !le.isActiveAndEnabled || !le.ignoreLayout) list.Add(c);
                 }
                 return list;
