@@ -334,7 +334,7 @@ namespace Dortario.PB {
     }
 
     public const int NoAdExpireDateFieldNumber = 2;
-    private global::Google.Protobuf.WellKnownTypes.Timestamp noAdExpireDate_;
+    private global::Google.Protobuf.WellKnownTypes.Timestamp noAdExpireDate_ = new global::Google.Protobuf.WellKnownTypes.Timestamp();
     public global::Google.Protobuf.WellKnownTypes.Timestamp NoAdExpireDate {
       get { return noAdExpireDate_; }
       set {
