@@ -1,4 +1,4 @@
-// Stand-in for Unity (UnityEngine): Android bridge objects (no Java here: calls do nothing), the clipboard and immediate-mode GUI.
+// Stand-in for Unity (UnityEngine): Android bridge objects (no Java here: UnityPlayer.currentActivity is the stand-in in AndroidPlayer.cs, other calls do nothing), the clipboard and immediate-mode GUI.
 using System;
 
 namespace UnityEngine
@@ -7,13 +7,14 @@ namespace UnityEngine
     {
         public string className { get; }
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
-        public void Call(string methodName, params object[] args) { }
-        public T Call<T>(string methodName, params object[] args) => default;
+        public virtual void Call(string methodName, params object[] args) { }
+        public virtual T Call<T>(string methodName, params object[] args) => default;
         public void CallStatic(string methodName, params object[] args) { }
         public T CallStatic<T>(string methodName, params object[] args) => default;
         public T Get<T>(string fieldName) => default;
         public void Set<T>(string fieldName, T val) { }
-        public T GetStatic<T>(string fieldName) => default;
+        public T GetStatic<T>(string fieldName) =>
+            className == "com.unity3d.player.UnityPlayer" && fieldName == "currentActivity" ? (T)(object)AndroidPlayer.Activity : default;
         public void SetStatic<T>(string fieldName, T val) { }
         public void Dispose() { }
     }
