@@ -91,7 +91,24 @@ namespace UnityEngine
         static readonly HashSet<int> s_Held = new HashSet<int>(), s_Down = new HashSet<int>(), s_Up = new HashSet<int>();
         static int s_EdgeFrame = -1;
         static readonly Dictionary<string, float> s_Axes = new Dictionary<string, float>();
-        public static Touch[] touches { get; set; } = new Touch[0];
+        static Touch[] s_Touches = new Touch[0];
+        static int s_TouchFrame = int.MaxValue;
+        /// <summary>A touch set by SetTouch is Began or Ended for the frame after, then Stationary or gone.</summary>
+        public static Touch[] touches
+        {
+            get
+            {
+                if (Time.frameCount > s_TouchFrame)
+                {
+                    var t = s_Touches[0];
+                    t.phase = TouchPhase.Stationary;
+                    s_Touches = s_Touches[0].phase == TouchPhase.Ended ? new Touch[0] : new[] { t };
+                    s_TouchFrame = int.MaxValue;
+                }
+                return s_Touches;
+            }
+            set { s_Touches = value; s_TouchFrame = int.MaxValue; }
+        }
         public static int touchCount => touches.Length;
         public static Touch GetTouch(int index) => touches[index];
         public static bool touchSupported { get; set; } = true;
@@ -113,6 +130,14 @@ namespace UnityEngine
             s_EdgeFrame = Time.frameCount + 1;
         }
         public static void SetMouseButton(int button, bool pressed) => SetKey(KeyCode.Mouse0 + button, pressed);
+        /// <summary>Puts a finger down on (or lifts it from) the screen at a point; the mouse follows, as the engine's touch-to-mouse emulation does.</summary>
+        public static void SetTouch(Vector2 position, bool pressed)
+        {
+            mousePosition = position;
+            SetMouseButton(0, pressed);
+            s_Touches = new[] { new Touch { position = position, rawPosition = position, tapCount = 1, phase = pressed ? TouchPhase.Began : TouchPhase.Ended } };
+            s_TouchFrame = Time.frameCount + 1;
+        }
         public static void SetAxis(string axisName, float value) => s_Axes[axisName] = value;
         static HashSet<int> Edge(HashSet<int> set)
         {

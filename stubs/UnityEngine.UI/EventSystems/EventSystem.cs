@@ -16,6 +16,10 @@ namespace UnityEngine.EventSystems
             set { s_Systems.Remove(value); if (value != null) s_Systems.Insert(0, value); }
         }
 
+        /// <summary>The object a tap by the host lands on: while set, raycasts hit it alone, or nothing when it is no UI,
+        /// wherever the views lie.</summary>
+        public static GameObject tapTarget { get; set; }
+
         public int pixelDragThreshold { get; set; } = 10;
         public GameObject currentSelectedGameObject { get; private set; }
         public BaseInputModule currentInputModule => GetComponent<BaseInputModule>();

@@ -1,6 +1,6 @@
 // Stand-in for Unity UI (UnityEngine.UI): Mask, RectMask2D, CanvasScaler and GraphicRaycaster. Masks clip pointer hits
 // (nothing is drawn); the scaler sets its Canvas's scale factor from the screen size; the raycaster finds the graphics
-// of its canvas under a screen point.
+// of its canvas under a screen point, or the object a tap by the host lands on.
 using System;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
@@ -70,6 +70,12 @@ namespace UnityEngine.UI
             var c = canvas;
             if (c == null) return;
             var cam = eventCamera;
+            if (EventSystem.tapTarget is GameObject tap)
+            {
+                if (tap.GetComponentInParent<GraphicRaycaster>() == this)
+                    resultAppendList.Add(new RaycastResult { gameObject = tap, module = this, sortingOrder = c.sortingOrder });
+                return;
+            }
             var graphics = GetComponentsInChildren<Graphic>();
             for (int i = 0; i < graphics.Length; i++)
             {

@@ -1,0 +1,165 @@
+// The player's hands and eyes: commands read one a line after the start, with frames run at the clock's pace between them.
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+using Dortario.Framework;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public static class HostCommands
+{
+    static readonly Stopwatch s_Clock = Stopwatch.StartNew();
+    static double s_Last;
+    static bool s_Paused;
+    static double Now => s_Clock.Elapsed.TotalSeconds;
+
+    /// <summary>Runs frames for that many seconds of real time (at least one); Time.deltaTime is the real time between
+    /// frames, capped as the engine caps it, so game time never runs ahead of the clock. While paused only the time passes.</summary>
+    public static void RunFrames(float seconds)
+    {
+        double end = Now + seconds;
+        do Frame(); while (Now < end);
+    }
+
+    static void Frame()
+    {
+        double wait = s_Last + 1.0 / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30) - Now;
+        if (wait > 0) Thread.Sleep(TimeSpan.FromSeconds(wait));
+        double now = Now;
+        if (!s_Paused) EngineLoop.Step((float)Math.Min(now - s_Last, Time.maximumDeltaTime));
+        s_Last = now;
+    }
+
+    /// <summary>Runs the commands of the input, frames running while none is waiting; ends on quit or the end of the
+    /// input, with the application quitting.</summary>
+    public static void Run(TextReader input, TextWriter output)
+    {
+        var lines = new BlockingCollection<string>();
+        new Thread(() => { for (string l; (l = input.ReadLine()) != null;) lines.Add(l); lines.CompleteAdding(); }) { IsBackground = true }.Start();
+        while (!lines.IsCompleted)
+        {
+            if (!lines.TryTake(out var line)) { Frame(); continue; }
+            line = line.Trim();
+            if (line.Length == 0) continue;
+            output.WriteLine("> " + line);
+            if (line == "quit") break;
+            try { Do(line, output); }
+            catch (Exception e) { output.WriteLine(e.Message); }
+        }
+        EngineLoop.ApplicationQuit();
+    }
+
+    static void Do(string line, TextWriter output)
+    {
+        int sp = line.IndexOf(' ');
+        string cmd = sp < 0 ? line : line.Substring(0, sp), arg = sp < 0 ? "" : line.Substring(sp + 1).Trim();
+        switch (cmd)
+        {
+            case "tap": if (Lookup(arg, output) is GameObject go) Tap(go); break;
+            case "wait": RunFrames(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); break;
+            case "windows": Windows(output); break;
+            case "show": if (Lookup(arg, output) is GameObject root) Show(root.transform, output); break;
+            case "type":
+                sp = arg.IndexOf(' ');
+                if (Lookup(sp < 0 ? arg : arg.Substring(0, sp), output) is GameObject f) Type(f, sp < 0 ? "" : arg.Substring(sp + 1), output);
+                break;
+            case "back": Input.SetKey(KeyCode.Escape, true); Frame(); Input.SetKey(KeyCode.Escape, false); Frame(); break;
+            case "pause": s_Paused = true; EngineLoop.ApplicationPause(true); break;
+            case "resume": EngineLoop.ApplicationPause(false); s_Paused = false; break;
+            default: output.WriteLine("unknown command: " + cmd); break;
+        }
+    }
+
+    // GameObject.Find's path, also to inactive objects and without growing placeholder children.
+    static GameObject Lookup(string path, TextWriter output)
+    {
+        var parts = path.Trim('/').Split('/');
+        foreach (var t in UnityEngine.Object.FindObjectsOfType<Transform>(true))
+            if (t.parent == null && t.name == parts[0] && Descend(t, parts, 1) is Transform found)
+            {
+                if (found.gameObject.activeInHierarchy) return found.gameObject;
+                output.WriteLine(path + " is inactive");
+                return null;
+            }
+        output.WriteLine("nothing at " + path);
+        return null;
+    }
+
+    static Transform Descend(Transform t, string[] parts, int i)
+    {
+        if (i == parts.Length) return t;
+        for (int c = 0; c < t.childCount; c++)
+            if (t.GetChild(c).name == parts[i] && Descend(t.GetChild(c), parts, i + 1) is Transform found) return found;
+        return null;
+    }
+
+    static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+
+    // A finger's tap: down, held a tenth of a second, up. A UI object takes it through the EventSystem; elsewhere it lands
+    // on the object's screen point under the main camera, where the game's own raycasts find it.
+    static void Tap(GameObject go)
+    {
+        var raycaster = go.GetComponentInParent<BaseRaycaster>();
+        var colliders = go.GetComponentsInChildren<Collider2D>();
+        var center = colliders.Length > 0 ? colliders[0].bounds.center : go.transform.position;
+        Vector2 point = raycaster != null ? RectTransformUtility.WorldToScreenPoint(raycaster.eventCamera, go.transform.position)
+            : Camera.main != null ? (Vector2)Camera.main.WorldToScreenPoint(center) : Vector2.zero;
+        EventSystem.tapTarget = go;
+        Input.SetTouch(point, true);
+        RunFrames(0.1f);
+        Input.SetTouch(point, false);
+        Frame();
+        EventSystem.tapTarget = null;
+    }
+
+    static void Windows(TextWriter output)
+    {
+        int n = 0;
+        foreach (UIGroupEnum group in Enum.GetValues(typeof(UIGroupEnum)))
+            foreach (var w in BaseEntity.UICtrl.GetAllOpenWindows(group) ?? new())
+            {
+                output.WriteLine($"{group}: {w.WindowName} {(w.transform != null ? PathOf(w.transform) : "")}");
+                n++;
+            }
+        if (n == 0) output.WriteLine("no open window");
+    }
+
+    static void Show(Transform t, TextWriter output)
+    {
+        if (!t.gameObject.activeInHierarchy) return;
+        var path = PathOf(t);
+        foreach (var c in t.GetComponents<Behaviour>())
+        {
+            if (!c.isActiveAndEnabled) continue;
+            switch (c)
+            {
+                case Text x: output.WriteLine($"text {path}: {Quote(x.text)}"); break;
+                case TextMeshProUGUI x: output.WriteLine($"text {path}: {Quote(x.text)}"); break;
+                case Toggle x: output.WriteLine($"toggle {path} {(x.isOn ? "on" : "off")}{Off(x)}"); break;
+                case InputField x: output.WriteLine($"input {path}: {Quote(x.text)}{Off(x)}"); break;
+                case Button x: output.WriteLine($"button {path}{Off(x)}"); break;
+            }
+        }
+        for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), output);
+    }
+
+    static string Off(Selectable s) => s.IsInteractable() ? "" : " (not interactable)";
+    static string Quote(string s) => "\"" + new StringBuilder(s).Replace("\\", "\\\\").Replace("\n", "\\n").Replace("\"", "\\\"") + "\"";
+
+    // Typing: the field takes the selection, gets the text (onValueChanged) and loses the selection (onEndEdit).
+    static void Type(GameObject go, string text, TextWriter output)
+    {
+        // GetComponents, as GetComponent would add a field to a placeholder view
+        var fields = go.GetComponents<InputField>();
+        var field = fields.Length > 0 ? fields[0] : null;
+        if (field == null || !field.IsInteractable()) { output.WriteLine(PathOf(go.transform) + " takes no typing"); return; }
+        EventSystem.current.SetSelectedGameObject(go);
+        field.text = text;
+        EventSystem.current.SetSelectedGameObject(null);
+    }
+}
