@@ -26,7 +26,7 @@ public static class HostCommands
         do Frame(); while (Now < end);
     }
 
-    static void Frame()
+    public static void Frame()
     {
         double wait = s_Last + 1.0 / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30) - Now;
         if (wait > 0) Thread.Sleep(TimeSpan.FromSeconds(wait));

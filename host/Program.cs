@@ -3,7 +3,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Dortario.Framework;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
@@ -17,15 +16,13 @@ public static class Program
         if (!GameStart.Start(save)) { Console.WriteLine("host: the start did not finish"); Environment.Exit(1); }
         Console.WriteLine($"host: the start finished; open windows: {string.Join(", ", GameStart.OpenWindows())}; " +
                           $"coins {GameStart.Coins()}, diamonds {GameStart.Diamonds()}");
-        GameStart.Quit();
+        HostCommands.Run(Console.In, Console.Out);
     }
 }
 
 /// <summary>The boot scene's objects and the player loop at the clock's pace.</summary>
 public static class GameStart
 {
-    static readonly Stopwatch s_Clock = Stopwatch.StartNew();
-    static double s_LastFrame;
     public static bool Finished { get; private set; }
 
     /// <summary>Creates the boot scene's objects, starts the game and runs frames until the loading window hides
@@ -76,28 +73,11 @@ public static class GameStart
         return Finished;
     }
 
-    /// <summary>One frame, its delta the real time since the last one (at most 30 frames a second).</summary>
-    public static void Frame()
-    {
-        double now = s_Clock.Elapsed.TotalSeconds;
-        double wait = s_LastFrame + 1.0 / 30 - now;
-        if (wait > 0) { Thread.Sleep(TimeSpan.FromSeconds(wait)); now = s_Clock.Elapsed.TotalSeconds; }
-        float delta = s_LastFrame == 0 ? 1f / 30 : (float)(now - s_LastFrame);
-        s_LastFrame = now;
-        EngineLoop.Step(delta);
-    }
-
     public static bool RunUntil(Func<bool> done, float limitSeconds)
     {
-        double end = s_Clock.Elapsed.TotalSeconds + limitSeconds;
-        while (!done() && s_Clock.Elapsed.TotalSeconds < end && !Application.isQuitting) Frame();
+        var clock = Stopwatch.StartNew();
+        while (!done() && clock.Elapsed.TotalSeconds < limitSeconds && !Application.isQuitting) HostCommands.Frame();
         return done();
-    }
-
-    public static void RunFor(float seconds)
-    {
-        double end = s_Clock.Elapsed.TotalSeconds + seconds;
-        RunUntil(() => s_Clock.Elapsed.TotalSeconds >= end, seconds + 1);
     }
 
     public static string[] OpenWindows() =>
@@ -107,6 +87,4 @@ public static class GameStart
 
     public static double Coins() => GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin);
     public static double Diamonds() => GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
-
-    public static void Quit() => EngineLoop.ApplicationQuit();
 }
