@@ -24,6 +24,7 @@ public static class Program
 public static class GameStart
 {
     public static bool Finished { get; private set; }
+    public static GameServer.Server Server { get; private set; }
 
     /// <summary>Creates the boot scene's objects, starts the game and runs frames until the loading window hides
     /// (Event_HideLoadingWindow) or the time limit passes.</summary>
@@ -33,7 +34,10 @@ public static class GameStart
         Directory.CreateDirectory(saveFolder);
         Application.platform = RuntimePlatform.Android;
         HwGameConfig.Instance.Server = ServerType.Release;
-        HwGameConfig.Instance.IsStandAlone = Environment.GetEnvironmentVariable("WALK_STANDALONE") == "1"; Application.isEditor = HwGameConfig.Instance.IsStandAlone; // TEMP
+        HwGameConfig.Instance.IsStandAlone = false;
+        // The game server's stand-in, on this machine; its state is kept beside the save.
+        Server ??= GameServer.Server.Start(HwGameConfig.Instance.ServerUrl, Path.Combine(saveFolder, "server-state.json"),
+            Path.Combine(Application.dataPath, "..", "stubs", "GameServer", "server-data.json"));
 
         var baseRoot = new GameObject("BaseRoot");
         Object.DontDestroyOnLoad(baseRoot);
