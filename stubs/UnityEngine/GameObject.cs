@@ -94,8 +94,19 @@ namespace UnityEngine
             var c = (Component)Activator.CreateInstance(type, true);
             c.m_GameObject = this;
             m_Components.Add(c);
+            if (m_Placeholder) WireFields(c);
             if (c is MonoBehaviour mb && activeInHierarchy) mb.OnBecameActive();
             return c;
+        }
+
+        /// <summary>On a placeholder view, a component's serialized references that the missing art would have set
+        /// (a field of a concrete component type) point at that component on the same object.</summary>
+        void WireFields(Component c)
+        {
+            for (var t = c.GetType(); t != null && !Object.IsStandIn(t); t = t.BaseType)
+                foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract && f.GetValue(c) == null)
+                        f.SetValue(c, GetComponent(f.FieldType));
         }
 
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
@@ -132,9 +143,18 @@ namespace UnityEngine
             if (c != null) return c;
             foreach (var child in m_Transform.m_Children)
             {
-                c = child.gameObject.GetComponentInChildren(type, includeInactive);
+                c = child.gameObject.FindInChildren(type, includeInactive);
                 if (c != null) return c;
             }
+            return m_Placeholder ? GetComponent(type) : null;
+        }
+        Component FindInChildren(Type type, bool includeInactive)
+        {
+            if (!includeInactive && !activeInHierarchy) return null;
+            var c = FindComponent(type);
+            if (c != null) return c;
+            foreach (var child in m_Transform.m_Children)
+                if ((c = child.gameObject.FindInChildren(type, includeInactive)) != null) return c;
             return null;
         }
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
@@ -238,6 +258,16 @@ namespace UnityEngine
         public override string name { get => m_GameObject != null ? m_GameObject.name : base.name; set { if (m_GameObject != null) m_GameObject.name = value; else base.name = value; } }
         public string tag { get => m_GameObject.tag; set => m_GameObject.tag = value; }
         public bool CompareTag(string t) => m_GameObject.tag == t;
+
+        /// <summary>On a placeholder view, a component's serialized references that the missing art would have set
+        /// (a field of a concrete component type) point at that component on the same object.</summary>
+        void WireFields(Component c)
+        {
+            for (var t = c.GetType(); t != null && !Object.IsStandIn(t); t = t.BaseType)
+                foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract && f.GetValue(c) == null)
+                        f.SetValue(c, GetComponent(f.FieldType));
+        }
 
         public T GetComponent<T>() => m_GameObject.GetComponent<T>();
         public Component GetComponent(Type type) => m_GameObject.GetComponent(type);

@@ -155,12 +155,14 @@ namespace UnityEngine
         const BindingFlags kFields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         static readonly HashSet<string> s_StandInAssemblies = new HashSet<string> { "UnityEngine", "UnityEngine.UI", "Lib", "Plugins" };
 
+        internal static bool IsStandIn(Type t) => s_StandInAssemblies.Contains(t.Assembly.GetName().Name);
+
         // Copies what Unity would serialize: in the project's classes public or [SerializeField] fields; in the stand-ins' classes every field.
         internal static void CopyFields(object src, object dst, Dictionary<Object, Object> map)
         {
             for (Type t = src.GetType(); t != null && t != typeof(Object); t = t.BaseType)
             {
-                bool project = !s_StandInAssemblies.Contains(t.Assembly.GetName().Name);
+                bool project = !IsStandIn(t);
                 foreach (var f in t.GetFields(kFields))
                 {
                     if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || f.IsInitOnly || f.IsLiteral) continue;

@@ -26,7 +26,7 @@ namespace UnityEngine.UI
             }
         }
         /// <summary>The graphic the control tints; when none was set, the Graphic on the same object.</summary>
-        public Graphic targetGraphic { get => m_TargetGraphic != null ? m_TargetGraphic : m_TargetGraphic = GetComponent<Graphic>(); set => m_TargetGraphic = value; }
+        public Graphic targetGraphic { get => m_TargetGraphic != null ? m_TargetGraphic : m_TargetGraphic = GetComponent<Graphic>() ?? (gameObject.m_Placeholder ? GetComponent<Image>() : null); set => m_TargetGraphic = value; }
         public Image image { get => targetGraphic as Image; set => m_TargetGraphic = value; }
 
         /// <summary>Interactable, and no enclosing CanvasGroup turns interaction off.</summary>
