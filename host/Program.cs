@@ -13,8 +13,11 @@ public static class Program
     public static void Main(string[] args)
     {
         string save = args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "dortario-save");
+        if (Environment.GetEnvironmentVariable("DORTARIO_SERVER_URL") is string url) HwGameConfig.Instance.ServerUrl = url;
         if (!GameStart.Start(save)) { Console.WriteLine("host: the start did not finish"); Environment.Exit(1); }
-        Console.WriteLine($"host: the start finished; open windows: {string.Join(", ", GameStart.OpenWindows())}; " +
+        var account = GameEntity.Account.AccountInfo;
+        Console.WriteLine($"host: the start finished: uid {account.Uid} ({(account.IsNew == 1 ? "new player" : "returning player")}), " +
+                          $"terrain {GameEntity.DataCtrl.TerrainData.CurrentScene}; open windows: {string.Join(", ", GameStart.OpenWindows())}; " +
                           $"coins {GameStart.Coins()}, diamonds {GameStart.Diamonds()}");
         HostCommands.Run(Console.In, Console.Out);
     }

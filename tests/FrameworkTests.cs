@@ -2,6 +2,7 @@ using Dortario.Framework;
 using UnityEngine;
 using Xunit;
 
+[Collection("EngineLoop")]
 public class FrameworkTests
 {
     class Listener : MonoEventBinder

@@ -15,6 +15,8 @@ using Xunit;
 [Collection("EngineLoop")]
 public class GameServerTests
 {
+    public GameServerTests(StartedGame game) { }
+
     [Fact]
     public void ALoginMakesAUserWhoseUploadedSaveComesBackAndTheDeviceKeepsItsUserAfterARestart()
     {
@@ -51,7 +53,7 @@ public class GameServerTests
         finally
         {
             server.Stop();
-            HwGameConfig.Instance = new HwGameConfig();
+            UnityEngine.Object.Destroy(web.gameObject);
             Directory.Delete(Path.GetDirectoryName(state), true);
         }
     }
@@ -59,25 +61,14 @@ public class GameServerTests
     static string DataFile([CallerFilePath] string here = "") =>
         Path.Combine(Path.GetDirectoryName(here), "..", "stubs", "GameServer", "server-data.json");
 
-    /// <summary>The entities a scene holds, and the controller inits of the game's start that the requests need.</summary>
+    /// <summary>A request controller of the started game's own kind, pointed at this test's server.</summary>
     static WebRequestCtrl StartGame(string url)
     {
-        HwGameConfig.Instance = new HwGameConfig { IsStandAlone = false, ServerUrl = url };
-        if (BaseEntity.EventCtrl == null) new GameObject("Entity").AddComponent<BaseEntity>();
-        if (!BaseEntity.TimeRateCtrl.IsExistTimeRate(BaseTimeRateType.Default)) BaseEntity.TimeRateCtrl.InitCtrl();
-        if (GameEntity.WebRequest == null)
-        {
-            var entity = new GameObject("GameEntity");
-            var cameraCtrl = new GameObject("CameraCtrl");
-            cameraCtrl.transform.SetParent(entity.transform);
-            new GameObject("Main Camera").AddComponent<Camera>().transform.SetParent(cameraCtrl.transform);
-            cameraCtrl.AddComponent<CameraCtrl>();
-            entity.AddComponent<GameEntity>();
-        }
-        // No Android side here: the game's editor helper answers the device info.
-        typeof(NativeCtrl).GetField("nativeHelper", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(GameEntity.NativeCtrl, new NativeEditorHelper());
+        string gameUrl = HwGameConfig.Instance.ServerUrl;
+        HwGameConfig.Instance.ServerUrl = url;
         var web = new GameObject("WebRequest").AddComponent<WebRequestCtrl>();
         web.InitCtrl();
+        HwGameConfig.Instance.ServerUrl = gameUrl;
         return web;
     }
 
@@ -87,7 +78,7 @@ public class GameServerTests
         bool done = false;
         async ETTask Run() { result = await task; done = true; }
         Run().Coroutine();
-        for (var end = DateTime.Now.AddSeconds(10); !done && DateTime.Now < end; Thread.Sleep(2)) EngineLoop.Step(0.02f);
+        for (var end = DateTime.Now.AddSeconds(10); !done && DateTime.Now < end;) HostCommands.Frame();
         Assert.True(done);
         return result;
     }

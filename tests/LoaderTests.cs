@@ -19,13 +19,13 @@ public class LoaderTests : IDisposable
     {
         // The loader reads this test's own Assets folder.
         AssetComponent.AssetsFolder = Path.Combine(Path.GetDirectoryName(here), "Assets");
-        AssetComponent.UnLoadAllAssets();
+        AssetComponent.UnLoadByPath(TextPath);
         return new GameObject("Loader").AddComponent<LoaderCtrl>();
     }
 
     public void Dispose()
     {
-        AssetComponent.UnLoadAllAssets();
+        AssetComponent.UnLoadByPath(TextPath);
         AssetComponent.AssetsFolder = null;
         UnityEngine.Object.DestroyImmediate(loader.gameObject);
     }

@@ -3,6 +3,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
+[Collection("EngineLoop")]
 public class UiTests
 {
     [Fact]
@@ -34,10 +35,12 @@ public class UiTests
     [Fact]
     public void ButtonPressPressedAndReleasedByTheHostRunsTheWindowsListeners()
     {
+        var gameEvents = EventSystem.current;
         var es = new GameObject("EventSystem");
         EventSystem.current = es.AddComponent<EventSystem>();
         es.AddComponent<StandaloneInputModule>();
         var canvas = new GameObject("Canvas", typeof(RectTransform));
+        canvas.AddComponent<Canvas>().sortingOrder = 10000; // over the started game's windows
         canvas.AddComponent<GraphicRaycaster>();
         ((RectTransform)canvas.transform).sizeDelta = new Vector2(1080, 1920);
         var go = new GameObject("Btn", typeof(RectTransform));
@@ -68,5 +71,6 @@ public class UiTests
         Assert.Equal((2, 2, 1), (downs, ups, clicks));
         Object.DestroyImmediate(canvas);
         Object.DestroyImmediate(es);
+        EventSystem.current = gameEvents;
     }
 }
