@@ -240,8 +240,8 @@ public class DataCtrl : BaseCtrl
     /// </summary>
     void AddTimers()
     {
-        GameEntity.TimerCtrl.AddTimer(NEXTDAY_TIMER_KEY, 10, -1, CheckTimeChange);
-        GameEntity.TimerCtrl.AddTimer("AutoSaveData", 30, -1, AutoCheckSaveData);
+        GameEntity.TimerCtrl.AddTimer(NEXTDAY_TIMER_KEY, 10, -1, CheckTimeChange, destroyOnSceneChange: false);
+        GameEntity.TimerCtrl.AddTimer("AutoSaveData", 30, -1, AutoCheckSaveData, destroyOnSceneChange: false);
     }
 
     /// <summary>
