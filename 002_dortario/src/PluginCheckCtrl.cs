@@ -23,8 +23,9 @@ public class PluginCheckCtrl : BaseCtrl
     public override void InitCtrl()
     {
         _gameSpeedHelper = new GameSpeedHelper();
+        // Game-long: it must outlive the terrain loads that clear the scene's timers.
         GameEntity.TimerCtrl
-            .AddUpdate(_pluginCheckCtrl, OnUpdate);
+            .AddUpdate(_pluginCheckCtrl, OnUpdate, false);
     }
 
     #endregion

@@ -100,13 +100,17 @@ namespace UnityEngine
         }
 
         /// <summary>On a placeholder view, a component's serialized references that the missing art would have set
-        /// (a field of a concrete component type) point at that component on the same object.</summary>
+        /// point at that component on the same object (a field of a concrete component type), or at a child named
+        /// after the field (a GameObject field).</summary>
         void WireFields(Component c)
         {
             for (var t = c.GetType(); t != null && !Object.IsStandIn(t); t = t.BaseType)
                 foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
-                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract && f.GetValue(c) == null)
-                        f.SetValue(c, GetComponent(f.FieldType));
+                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && f.GetValue(c) == null)
+                    {
+                        if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract) f.SetValue(c, GetComponent(f.FieldType));
+                        else if (f.FieldType == typeof(GameObject)) f.SetValue(c, transform.Find(f.Name).gameObject);
+                    }
         }
 
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
@@ -260,13 +264,17 @@ namespace UnityEngine
         public bool CompareTag(string t) => m_GameObject.tag == t;
 
         /// <summary>On a placeholder view, a component's serialized references that the missing art would have set
-        /// (a field of a concrete component type) point at that component on the same object.</summary>
+        /// point at that component on the same object (a field of a concrete component type), or at a child named
+        /// after the field (a GameObject field).</summary>
         void WireFields(Component c)
         {
             for (var t = c.GetType(); t != null && !Object.IsStandIn(t); t = t.BaseType)
                 foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
-                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract && f.GetValue(c) == null)
-                        f.SetValue(c, GetComponent(f.FieldType));
+                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && f.GetValue(c) == null)
+                    {
+                        if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract) f.SetValue(c, GetComponent(f.FieldType));
+                        else if (f.FieldType == typeof(GameObject)) f.SetValue(c, transform.Find(f.Name).gameObject);
+                    }
         }
 
         public T GetComponent<T>() => m_GameObject.GetComponent<T>();

@@ -216,6 +216,8 @@ namespace UnityEngine
 
     public sealed class SpriteRenderer : Renderer
     {
+        // as in the engine, a sprite renderer starts with the default sprite material
+        public SpriteRenderer() { sharedMaterial = new Material(Shader.Find("Sprites/Default")) { name = "Sprites-Default" }; }
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
         public bool flipX { get; set; }
