@@ -94,10 +94,11 @@ namespace Dortario.Framework
 
             // Every 5 seconds, with a repeat count of -1, idle screens in the Main, PopUp and
             // Guide groups are checked and destroyed.
-            BaseEntity.TimerCtrl.AddTimer(AUTO_RELEASE_KEY, 5, -1, CheckAutoRealse, "Default", -1, TimerUpdateType.LateUpdate);
+            // Both are game-long: they must outlive the scene loads that clear the scene's timers.
+            BaseEntity.TimerCtrl.AddTimer(AUTO_RELEASE_KEY, 5, -1, CheckAutoRealse, "Default", -1, TimerUpdateType.LateUpdate, false);
             // The Escape key is polled every frame and only raises an event; what back does is
             // left to listeners.
-            BaseEntity.TimerCtrl.AddUpdate(CLICK_BACK_KEY, OnClickBackKey);
+            BaseEntity.TimerCtrl.AddUpdate(CLICK_BACK_KEY, OnClickBackKey, false);
         }
 
         public Canvas UICanvas { get; private set; }
