@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Dortario.Framework;
+using Dortario.Game;
 using Dortario.PB;
 using ET;
 using UnityEngine;
@@ -102,5 +103,54 @@ public class AccountAndFrameworkTests
         Assert.True(GameStart.RunUntil(() => data.AdData.AdsTimeTodayRealFinish == 0, 11));
         Assert.Equal(0, data.DailyTask.GetWeeklyPointsCount());
         data.BaseData.ThisLoginTime = login;
+    }
+
+    static string TipText() =>
+        GameEntity.UICtrl.GetAllOpenWindows(UIGroupEnum.Tip).Last().gameObject.GetComponentsInChildren<UnityEngine.UI.Text>()[0].text;
+
+    [Fact]
+    public void L5_TabsLockOpenTheirScreenCameraAndMusicAndTheTerrainCameraPansInsideItsLimits()
+    {
+        var bottom = GameEntity.UICtrl.GetOpenWindow<UIBottomWindow>().transform;
+        var explore = bottom.Find("#Bg/UIMainExploreItem#/Btn");
+        if (!MainTabCfgHelper.IsTabUnlock(MainTabEnum.Explore))
+        {
+            Tap(explore);
+            StartedGame.Wait(0.2f);
+            Assert.Equal(MainTabEnum.Terrain, GameEntity.MainTab.CurrentTab);
+            Assert.Contains("level 3", TipText());
+            // The Sword bench reaches level 3, as its upgrade reports it: the tab unlocks.
+            GameEntity.DataCtrl.TerrainData.UpgradeDeviceLvl(1, 1, 3);
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", 1));
+        }
+        int terrainMusic = GameEntity.AudioCtrl.PlayingBGM;
+        Tap(explore);
+        StartedGame.Wait(0.2f);
+        Assert.Equal(MainTabEnum.Explore, GameEntity.MainTab.CurrentTab);
+        Assert.True(GameEntity.UICtrl.HasOpen<UIExploreWindow>());
+        Assert.Equal(CameraArgsSource.Battle, GameEntity.CameraCtrl.CurrentCamArgsSource);
+        Assert.Equal(-1, GameEntity.AudioCtrl.PlayingBGM);
+        Tap(bottom.Find("#Bg/UIMainDoubleItem#/Btn"));
+        StartedGame.Wait(0.2f);
+        Assert.Equal(MainTabEnum.Terrain, GameEntity.MainTab.CurrentTab);
+        Assert.False(GameEntity.UICtrl.HasOpen<UIExploreWindow>());
+        Assert.Equal(CameraArgsSource.Terrain, GameEntity.CameraCtrl.CurrentCamArgsSource);
+        Assert.Equal(terrainMusic, GameEntity.AudioCtrl.PlayingBGM);
+
+        // A long drag to the left stops at the terrain's right edge (x 5); a pinch leaves the fixed zoom (10).
+        void Touches(params Vector2[] at)
+        {
+            Input.touches = at.Select(p => new Touch { position = p, phase = TouchPhase.Moved }).ToArray();
+            StartedGame.Wait(0.1f);
+        }
+        // With the pop-ups closed, as a player closes them before dragging the terrain.
+        GameEntity.UICtrl.CloseAllWindow();
+        Touches(new Vector2(900, 800));
+        Touches(new Vector2(-9000, 800));
+        Touches(new Vector2(400, 800), new Vector2(600, 800));
+        Touches(new Vector2(100, 800), new Vector2(900, 800));
+        Input.touches = new Touch[0];
+        Assert.Equal(5f, GameEntity.CameraCtrl.GetPosition().x);
+        Assert.Equal(10f, GameEntity.CameraCtrl.GetSize());
     }
 }

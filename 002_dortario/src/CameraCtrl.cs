@@ -57,7 +57,7 @@ public class CameraCtrl: BaseCtrl
     {
         mainCamera = GetComponentInChildren<UnityEngine.Camera>();
         defaultCullingMask = mainCamera.cullingMask;
-        BaseEntity.TimerCtrl.AddLateUpdate("CameraUpdatePosAndScale", UpdatePosAndSize);
+        BaseEntity.TimerCtrl.AddLateUpdate("CameraUpdatePosAndScale", UpdatePosAndSize, false);
     }
 
     public override void InitCtrl()
