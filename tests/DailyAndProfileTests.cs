@@ -1,4 +1,6 @@
 using Dortario.Framework;
+using Dortario.Game;
+using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
@@ -15,6 +17,12 @@ public class DailyAndProfileTests
     }
 
     static void Click(UIWindow w, string path) => w.transform.Find(path).GetComponent<Button>().onClick.Invoke();
+
+    static void Flip(UIWindow w, string path)
+    {
+        var toggle = w.transform.Find(path).GetComponent<Toggle>();
+        toggle.isOn = !toggle.isOn;
+    }
 
     static double Count(PropsIdEnum id) => GameEntity.BackpackCtrl.GetPropsCount(id);
 
@@ -45,5 +53,43 @@ public class DailyAndProfileTests
         Assert.Equal(days + 2, signIn.SignInDays);
         Assert.Equal(diamonds + 20, Count(PropsIdEnum.Diamond));
         GameEntity.UICtrl.CloseWindow(win);
+    }
+
+    [Fact]
+    public void SettingsMuteSwitchLanguageOpenLinksOnceRewardedAndCopyTheUid()
+    {
+        Click(Open<UISettingGroupWindow>(), "#mask/#bg/btn_setting");
+        StartedGame.Wait(0.2f);
+        var win = GameEntity.UICtrl.GetOpenWindow<UISettingWindow>();
+        var audio = GameEntity.AudioCtrl;
+        bool bgm = audio.BgmIsMute, sfx = audio.AudioIsMute;
+        Flip(win, "BgImg/ui#UISettingMusicItem/SettingToggle");
+        Flip(win, "BgImg/ui#UISettingAudioItem/SettingToggle");
+        Assert.Equal((!bgm, !sfx), (audio.BgmIsMute, audio.AudioIsMute));
+        Assert.Equal(bgm ? 0 : 1, PlayerPrefs.GetInt(AudioCtrl.SAVEKEY_BGM));
+        Flip(win, "BgImg/ui#UISettingMusicItem/SettingToggle");
+        Flip(win, "BgImg/ui#UISettingAudioItem/SettingToggle");
+        Assert.Equal((bgm, sfx), (audio.BgmIsMute, audio.AudioIsMute));
+
+        var uid = GameEntity.Account.AccountInfo.Uid;
+        Flip(win, "BgImg/ui#UISettingLanguageItem/LanguageList/#Viewport/Content/German");
+        Assert.Equal("German", PlayerPrefs.GetString("Language"));
+        Assert.Equal("Spieler-ID:" + uid, win.transform.Find("BgImg/#UID/txt_uid").GetComponent<Text>().text);
+        GameEntity.LanguageCtrl.ChangeLanguage(Language.English);
+        Click(win, "BgImg/#UID/btn_copyUID");
+        Assert.Equal(uid.ToString(), GUIUtility.systemCopyBuffer);
+
+        // The link opens its URL every time; its 10 diamonds come once, a second later.
+        double diamonds = Count(PropsIdEnum.Diamond) + (GameEntity.DataCtrl.PlayerData.HasBindedDiscord ? 0 : 10);
+        for (int i = 0; i < 2; i++)
+        {
+            Click(win, "BgImg/ui#UISettingDiscordItem/GoDiscordBtn");
+            StartedGame.Wait(1.2f);
+            Assert.Equal(NormalCfgHelper.Data.DiscordUrlPath, Application.openedUrls[^1]);
+            Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
+        }
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+        GameEntity.UICtrl.CloseWindow(win);
+        GameEntity.UICtrl.CloseWindow<UISettingGroupWindow>();
     }
 }
