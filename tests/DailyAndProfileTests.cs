@@ -1,6 +1,8 @@
 using Dortario.Framework;
 using Dortario.Game;
+using Dortario.PB;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -9,14 +11,16 @@ public class DailyAndProfileTests
 {
     public DailyAndProfileTests(StartedGame game) => Assert.True(game.Started);
 
-    static T Open<T>() where T : UIWindow
+    static T Open<T>(object[] args = null) where T : UIWindow
     {
-        GameEntity.UICtrl.OpenWindow<T>();
+        GameEntity.UICtrl.OpenWindow<T>(args);
         StartedGame.Wait(0.2f);
         return GameEntity.UICtrl.GetOpenWindow<T>();
     }
 
-    static void Click(UIWindow w, string path) => w.transform.Find(path).GetComponent<Button>().onClick.Invoke();
+    // A tap's click, as the EventSystem hands it to the button (a ButtonPress runs its listeners from it).
+    static void Click(UIWindow w, string path) =>
+        w.transform.Find(path).GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
 
     static void Flip(UIWindow w, string path)
     {
@@ -90,6 +94,34 @@ public class DailyAndProfileTests
         }
         GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
         GameEntity.UICtrl.CloseWindow(win);
+        GameEntity.UICtrl.CloseWindow<UISettingGroupWindow>();
+    }
+
+    [Fact]
+    public void MailFromTheServerIsReadClaimedOnceAndDeletedOnceClaimed()
+    {
+        var email = GameEntity.Email;
+        Click(Open<UISettingGroupWindow>(), "#mask/#bg/btn_mail");
+        StartedGame.Wait(0.5f);
+        var list = GameEntity.UICtrl.GetOpenWindow<UIEmailWindow>();
+        var welcome = email.GetAllShowEmailData().Find(m => m.Id == "welcome");
+        Assert.Equal(EmailStateEnum.None, GameEntity.DataCtrl.Email.GetEmailStateEnumById("welcome"));
+        Assert.Equal(EmailStateEnum.None, GameEntity.DataCtrl.Email.GetEmailStateEnumById("news"));
+
+        // As the list item opens it: reading marks it, claiming grants its 100 diamonds once.
+        var content = Open<UIEmailContentWindow>(new object[] { welcome });
+        Assert.Equal(EmailStateEnum.HasRead, GameEntity.DataCtrl.Email.GetEmailStateEnumById("welcome"));
+        double diamonds = Count(PropsIdEnum.Diamond);
+        Click(content, "#Bg/#BtnNode/BtnSure");
+        Click(content, "#Bg/#BtnNode/BtnSure");
+        Assert.Equal(diamonds + 100, Count(PropsIdEnum.Diamond));
+
+        Click(list, "#Bg/#BtnNode/BtnDelete");
+        Assert.DoesNotContain(email.GetAllShowEmailData(), m => m.Id == "welcome");
+        Assert.Contains(email.GetAllShowEmailData(), m => m.Id == "news");
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+        GameEntity.UICtrl.CloseWindow(content);
+        GameEntity.UICtrl.CloseWindow(list);
         GameEntity.UICtrl.CloseWindow<UISettingGroupWindow>();
     }
 }

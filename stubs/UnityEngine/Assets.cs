@@ -85,7 +85,8 @@ namespace UnityEngine
         }
 
         /// <summary>A view shipped as text: a line a node, its path from the root, then its component types and
-        /// "layer=N". It grows further like a placeholder.</summary>
+        /// "layer=N"; "member=path" after a type sets that component's reference to the node at path under this one.
+        /// It grows further like a placeholder.</summary>
         static GameObject BuildView(string[] lines, string name)
         {
             var root = GameObject.CreateAsset(name, true);
@@ -95,9 +96,16 @@ namespace UnityEngine
                 if (cells.Length == 0) continue;
                 int slash = cells[0].IndexOf('/');
                 var go = slash < 0 ? root : root.transform.Find(cells[0].Substring(slash + 1)).gameObject;
+                Component last = null;
                 foreach (var cell in cells[1..])
                     if (cell.StartsWith("layer=")) go.layer = int.Parse(cell.Substring(6));
-                    else go.AddComponent(FindType(cell) ?? throw new ArgumentException("no component type " + cell));
+                    else if (cell.IndexOf('=') is int eq && eq > 0 && last != null)
+                    {
+                        var member = last.GetType().GetProperty(cell.Substring(0, eq)) ?? throw new ArgumentException("no member " + cell);
+                        var node = go.transform.Find(cell.Substring(eq + 1)).gameObject;
+                        member.SetValue(last, member.PropertyType == typeof(GameObject) ? node : node.GetComponent(member.PropertyType));
+                    }
+                    else last = go.AddComponent(FindType(cell) ?? throw new ArgumentException("no component type " + cell));
             }
             return root;
         }
