@@ -119,7 +119,7 @@ namespace Dortario.PB {
     public override string GetSaveKey() => "BattleData";
     public override void OnCreate() {
       DefeatedBossIds = new HashSetInt();
-      ChallengingChapterIdAndLv = new IntIntPair();
+      ChallengingChapterIdAndLv = new IntIntPair(1, 1);
       LastChallengeChapterIdAndLv = new IntIntPair();
       LastBattleTime = new pbwkt::Timestamp();
     }
