@@ -20,7 +20,8 @@ namespace UnityEngine.UI
         Vector2 m_PointerStart, m_ContentStart, m_PrevPosition;
         bool m_Dragging;
 
-        public RectTransform content { get => m_Content; set => m_Content = value; }
+        // On a placeholder view the content is the child the default scroll view holds it in (Viewport/Content).
+        public RectTransform content { get => m_Content != null || !gameObject.m_Placeholder ? m_Content : m_Content = (RectTransform)transform.Find("Viewport/Content"); set => m_Content = value; }
         public RectTransform viewport { get => m_Viewport; set => m_Viewport = value; }
         public MovementType movementType { get => m_MovementType; set => m_MovementType = value; }
         public ScrollRectEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
