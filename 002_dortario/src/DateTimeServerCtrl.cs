@@ -141,7 +141,7 @@ public class DateTimeServerCtrl : BaseCtrl
     public string GetRemainingTimeString(long targetTimestamp, Language lang = Language.Default)
     {
         var remainderTimeSpan = targetTimestamp - TimeStamp;
-        var remainingTime = TimeFormatUtils.ToString(remainderTimeSpan, TimeUnit.Day, lang);
+        var remainingTime = TimeFormatUtils.ToString(remainderTimeSpan, TimeUnit.Second, lang);
         return remainingTime;
     }
     /// <summary>

@@ -184,7 +184,7 @@ public class UISprintActEntranceItem : UIElement
 
             if (countDown > 0)
             {
-                ui.sprintCountDown.SetTextID("SprintAct_3", TimeFormatUtils.ToString(countDown, TimeUnit.Day));
+                ui.sprintCountDown.SetTextID("SprintAct_3", TimeFormatUtils.ToString(countDown, TimeUnit.Second));
             }
 
             // When the end time passes the timer stops and the last shown text stays until a state
@@ -201,7 +201,7 @@ public class UISprintActEntranceItem : UIElement
             countDown = countDown > 0 ? countDown : 0;
             if (countDown > 0)
             {
-                ui.sprintCountDown.SetTextID("SprintAct_2", TimeFormatUtils.ToString(countDown, TimeUnit.Day));
+                ui.sprintCountDown.SetTextID("SprintAct_2", TimeFormatUtils.ToString(countDown, TimeUnit.Second));
             }
 
             //倒计时为0，表示已经开启

@@ -113,7 +113,7 @@ namespace Dortario.PB {
     }
 
     public const int GetNormalRewardSetFieldNumber = 4;
-    private global::Dortario.PB.HashSetInt getNormalRewardSet_;
+    private global::Dortario.PB.HashSetInt getNormalRewardSet_ = new global::Dortario.PB.HashSetInt();
     public global::Dortario.PB.HashSetInt GetNormalRewardSet {
       get { return getNormalRewardSet_; }
       set {
@@ -122,7 +122,7 @@ namespace Dortario.PB {
     }
 
     public const int GetVipRewardSetFieldNumber = 5;
-    private global::Dortario.PB.HashSetInt getVipRewardSet_;
+    private global::Dortario.PB.HashSetInt getVipRewardSet_ = new global::Dortario.PB.HashSetInt();
     public global::Dortario.PB.HashSetInt GetVipRewardSet {
       get { return getVipRewardSet_; }
       set {
