@@ -153,4 +153,29 @@ public class AccountAndFrameworkTests
         Assert.Equal(5f, GameEntity.CameraCtrl.GetPosition().x);
         Assert.Equal(10f, GameEntity.CameraCtrl.GetSize());
     }
+
+    [Fact]
+    public void FW1_AWindowAnimatesInClosesByItsMaskAndTheBackKeyAndReopensFromItsCache()
+    {
+        GameEntity.UICtrl.OpenWindow<UISettingGroupWindow>();
+        StartedGame.Wait(0.3f);
+        var win = GameEntity.UICtrl.GetOpenWindow<UISettingGroupWindow>();
+        Assert.Equal(Vector2.zero, ((RectTransform)win.transform).anchoredPosition);
+        Assert.Equal(1f, win.gameObject.GetComponent<CanvasGroup>().alpha);
+
+        Tap(win.transform.Find("#mask"));
+        StartedGame.Wait(0.3f);
+        Assert.False(win.IsOpening);
+        Assert.False(win.gameObject.activeSelf);
+
+        GameEntity.UICtrl.OpenWindow<UISettingGroupWindow>();
+        StartedGame.Wait(0.3f);
+        Assert.Same(win, GameEntity.UICtrl.GetOpenWindow<UISettingGroupWindow>());
+        Assert.True(win.gameObject.activeSelf);
+        Input.SetKey(KeyCode.Escape, true);
+        StartedGame.Wait(0.05f);
+        Input.SetKey(KeyCode.Escape, false);
+        StartedGame.Wait(0.3f);
+        Assert.False(win.IsOpening);
+    }
 }
