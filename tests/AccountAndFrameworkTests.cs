@@ -178,4 +178,17 @@ public class AccountAndFrameworkTests
         StartedGame.Wait(0.3f);
         Assert.False(win.IsOpening);
     }
+
+    [Fact]
+    public void FW9_EveryTableConfigCtrlLoadsParsesAndItsHelpersAnswerFromTheRows()
+    {
+        var loaders = typeof(ConfigCtrl).GetMethods(BindingFlags.Public | BindingFlags.Static).Where(m => m.Name.StartsWith("InitData_")).ToList();
+        Assert.True(loaders.Count > 300);
+        foreach (var load in loaders)
+            Assert.All(((Array)load.Invoke(null, null)).Cast<object>(), Assert.NotNull);
+
+        // Cells as typed: enums by number, a vector list "(-5 5),(-5 5)".
+        Assert.Equal(SystemIDEnum.Explore, MainTabCfgHelper.GetTabSystemId(MainTabEnum.Explore));
+        Assert.Equal(new Vector2(-5, 5), TerrainCfgHelper.GetCameraArgs(1).ClampX);
+    }
 }
