@@ -191,4 +191,27 @@ public class AccountAndFrameworkTests
         Assert.Equal(SystemIDEnum.Explore, MainTabCfgHelper.GetTabSystemId(MainTabEnum.Explore));
         Assert.Equal(new Vector2(-5, 5), TerrainCfgHelper.GetCameraArgs(1).ClampX);
     }
+
+    enum Light { Off, On }
+
+    [Fact]
+    public void FW11_AnFsmFromFsmCtrlLeavesEntersAndUpdatesItsStateOnTheFrames()
+    {
+        var log = new System.Collections.Generic.List<string>();
+        int ticks = 0;
+        var fsm = GameEntity.FsmCtrl.CreateFSM<Light>("FW11");
+        fsm.AddState(new FsmState<Light>(Light.Off).OnLeave(() => log.Add("leave off")));
+        fsm.AddState(new FsmState<Light>(Light.On).OnEnter(() => log.Add("enter on")).OnUpdate(() => ticks++));
+        fsm.StartFsm(Light.Off);
+        fsm.SetState(Light.On);
+        StartedGame.Wait(0.2f);
+        Assert.Equal(Light.On, fsm.State);
+        Assert.Equal(new[] { "leave off", "enter on" }, log);
+        Assert.True(ticks > 1);
+
+        GameEntity.FsmCtrl.DestroyFsm(fsm);
+        int stopped = ticks;
+        StartedGame.Wait(0.1f);
+        Assert.Equal(stopped, ticks);
+    }
 }
