@@ -124,4 +124,39 @@ public class DailyAndProfileTests
         GameEntity.UICtrl.CloseWindow(list);
         GameEntity.UICtrl.CloseWindow<UISettingGroupWindow>();
     }
+
+    [Fact]
+    public void RedeemCodeShownBySwitchGrantsOnceAndRefusesUnknownOrUsedCodes()
+    {
+        Click(Open<UISettingGroupWindow>(), "#mask/#bg/btn_setting");
+        StartedGame.Wait(0.2f);
+        var settings = GameEntity.UICtrl.GetOpenWindow<UISettingWindow>();
+        Assert.True(settings.transform.Find("BgImg/BtnCDK").gameObject.activeSelf);
+        Click(settings, "BgImg/BtnCDK");
+        StartedGame.Wait(0.2f);
+        var cdk = GameEntity.UICtrl.GetOpenWindow<UICDKWindow>();
+        double diamonds = Count(PropsIdEnum.Diamond);
+        foreach (var code in new[] { "NOSUCHCODE", "welcome", "WELCOME" })
+        {
+            Assert.True(cdk.IsOpening);
+            var field = cdk.transform.Find("#Bg/InputArea").GetComponent<InputField>();
+            field.text = code;
+            field.onEndEdit.Invoke(code);
+            Click(cdk, "#Bg/BtnSure");
+            StartedGame.Wait(0.5f);
+            // The server stand-in's WELCOME code: 50 diamonds, once.
+            Assert.Equal(code == "NOSUCHCODE" ? diamonds : diamonds + 50, Count(PropsIdEnum.Diamond));
+            if (code == "welcome")
+            {
+                Assert.False(cdk.IsOpening);
+                Click(settings, "BgImg/BtnCDK");
+                StartedGame.Wait(0.2f);
+                cdk = GameEntity.UICtrl.GetOpenWindow<UICDKWindow>();
+            }
+        }
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+        GameEntity.UICtrl.CloseWindow(cdk);
+        GameEntity.UICtrl.CloseWindow(settings);
+        GameEntity.UICtrl.CloseWindow<UISettingGroupWindow>();
+    }
 }
