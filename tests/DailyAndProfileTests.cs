@@ -159,4 +159,23 @@ public class DailyAndProfileTests
         GameEntity.UICtrl.CloseWindow(settings);
         GameEntity.UICtrl.CloseWindow<UISettingGroupWindow>();
     }
+
+    [Fact]
+    public void WheelFreeSpinRollsATableRewardGrantedOnConfirm()
+    {
+        var wheel = GameEntity.DataCtrl.Turntable;
+        Assert.True(wheel.IsCanUseFreeTurntable());
+        int spins = wheel.GetUnusedTurntableCount();
+        var win = Open<UITurntableWindow>();
+        Click(win, "#Bg/FreeSpinBtn");
+        Assert.False(wheel.IsCanUseFreeTurntable());
+        Assert.Equal(spins - 1, wheel.GetUnusedTurntableCount());
+        StartedGame.Wait(6f);
+        var cfg = TurntableCfgHelper.GetTurntableCfg(GameEntity.TurntableCtrl.GetLastSpinTurntableCfgId());
+        double before = Count((PropsIdEnum)cfg.RewardId);
+        Click(GameEntity.UICtrl.GetOpenWindow<UITurntableRewardWindow>(), "ConfirmBtn");
+        StartedGame.Wait(1.5f);
+        Assert.True(Count((PropsIdEnum)cfg.RewardId) >= before + cfg.RewardCount);
+        GameEntity.UICtrl.CloseWindow(win);
+    }
 }

@@ -40,6 +40,7 @@ public partial class MainWindow : UIWindow
         uiUIMainEmailItem.Awake(ui.uiUIMainEmailItem).Coroutine();
         uiUIMainSprintActItem.Awake(ui.uiUIMainSprintActItem).Coroutine();
         uiUIMainFlipBoxItem.Awake(ui.uiUIMainFlipBoxItem).Coroutine();
+        uiUIMainTurntableItem.Awake(ui.uiUIMainTurntableItem).Coroutine();
         uiUIMainNewPlayerPackItem.Awake(ui.uiUIMainNewPlayerPackItem).Coroutine();
         uiUIMainSevenDayItem.Awake(ui.uiUIMainSevenDayItem).Coroutine();
         uiUIMainProductPreferItem.Awake(ui.uiUIMainProductPreferItem).Coroutine();
@@ -109,6 +110,7 @@ public partial class MainWindow : UIWindow
         uiUIMainEmailItem.Destroy();
         uiUIMainSprintActItem.Destroy();
         uiUIMainFlipBoxItem.Destroy();
+        uiUIMainTurntableItem.Destroy();
         uiUIMainNewPlayerPackItem.Destroy();
         uiUIMainSevenDayItem.Destroy();
         uiUIMainProductPreferItem.Destroy();
@@ -263,6 +265,7 @@ public partial class MainWindow
     UIMainEmailItem uiUIMainEmailItem = new UIMainEmailItem();
     UIMainSprintActItem uiUIMainSprintActItem = new UIMainSprintActItem();
     UIMainFlipBoxItem uiUIMainFlipBoxItem = new UIMainFlipBoxItem();
+    Dortario.Game.UIMainTurntableItem uiUIMainTurntableItem = new Dortario.Game.UIMainTurntableItem();
     UIMainNewPlayerPackItem uiUIMainNewPlayerPackItem = new UIMainNewPlayerPackItem();
     UIMainSevenDayItem uiUIMainSevenDayItem = new UIMainSevenDayItem();
     UIMainProductPreferItem uiUIMainProductPreferItem = new UIMainProductPreferItem();

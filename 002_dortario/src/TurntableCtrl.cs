@@ -63,7 +63,7 @@ public class TurntableCtrl : BaseCtrl
         }
 
         // Ticks every 1 second with no end (-1) until the count is full.
-        GameEntity.TimerCtrl.AddTimer(turntableRecoverTimer, 1, -1, OnUpdateRecoverTime);
+        GameEntity.TimerCtrl.AddTimer(turntableRecoverTimer, 1, -1, OnUpdateRecoverTime, destroyOnSceneChange: false);
     }
 
     private void OnUpdateRecoverTime()

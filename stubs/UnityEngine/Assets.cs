@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Text;
 
 namespace UnityEngine
@@ -85,7 +86,8 @@ namespace UnityEngine
         }
 
         /// <summary>A view shipped as text: a line a node, its path from the root, then its component types and
-        /// "layer=N"; "member=path" after a type sets that component's reference to the node at path under this one.
+        /// "layer=N"; "member=value" after a type sets that component's serialized member: a reference to the node at
+        /// that path under this one, or a plain value.
         /// It grows further like a placeholder.</summary>
         static GameObject BuildView(string[] lines, string name)
         {
@@ -101,9 +103,14 @@ namespace UnityEngine
                     if (cell.StartsWith("layer=")) go.layer = int.Parse(cell.Substring(6));
                     else if (cell.IndexOf('=') is int eq && eq > 0 && last != null)
                     {
-                        var member = last.GetType().GetProperty(cell.Substring(0, eq)) ?? throw new ArgumentException("no member " + cell);
-                        var node = go.transform.Find(cell.Substring(eq + 1)).gameObject;
-                        member.SetValue(last, member.PropertyType == typeof(GameObject) ? node : node.GetComponent(member.PropertyType));
+                        string member = cell.Substring(0, eq), value = cell.Substring(eq + 1);
+                        var p = last.GetType().GetProperty(member);
+                        var f = p == null ? last.GetType().GetField(member, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
+                        var type = p?.PropertyType ?? f?.FieldType ?? throw new ArgumentException("no member " + cell);
+                        object v = type == typeof(GameObject) ? go.transform.Find(value).gameObject
+                            : typeof(Component).IsAssignableFrom(type) ? go.transform.Find(value).gameObject.GetComponent(type)
+                            : type.IsEnum ? Enum.Parse(type, value) : Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
+                        if (p != null) p.SetValue(last, v); else f.SetValue(last, v);
                     }
                     else last = go.AddComponent(FindType(cell) ?? throw new ArgumentException("no component type " + cell));
             }
