@@ -169,8 +169,12 @@ namespace UnityEngine.Purchasing
         {
             if (product == null) return;
             var receipt = UnityPurchasing.TestPayment?.Invoke(product);
-            EngineLoop.Post(() =>
+            // The store's payment sheet answers a second later, as a player's answer would.
+            float answerAt = Time.unscaledTime + 1f;
+            Action answer = null;
+            answer = () =>
             {
+                if (Time.unscaledTime < answerAt) { EngineLoop.Post(answer); return; }
                 if (receipt != null)
                 {
                     product.receipt = receipt;
@@ -182,7 +186,8 @@ namespace UnityEngine.Purchasing
                     detailed.OnPurchaseFailed(product, new PurchaseFailureDescription(product.definition.id, PurchaseFailureReason.PurchasingUnavailable, message));
                 else
                     m_Listener.OnPurchaseFailed(product, PurchaseFailureReason.PurchasingUnavailable);
-            });
+            };
+            EngineLoop.Post(answer);
         }
 
         public T GetExtension<T>() where T : IStoreExtension => (T)(object)this;

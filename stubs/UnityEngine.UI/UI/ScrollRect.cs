@@ -20,7 +20,8 @@ namespace UnityEngine.UI
         Vector2 m_PointerStart, m_ContentStart, m_PrevPosition;
         bool m_Dragging;
 
-        public RectTransform content { get => m_Content; set => m_Content = value; }
+        // On a placeholder view the missing art's content is the scroll view's own rect, as its other references are.
+        public RectTransform content { get => m_Content ??= gameObject.m_Placeholder ? (RectTransform)transform : null; set => m_Content = value; }
         public RectTransform viewport { get => m_Viewport; set => m_Viewport = value; }
         public MovementType movementType { get => m_MovementType; set => m_MovementType = value; }
         public ScrollRectEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
