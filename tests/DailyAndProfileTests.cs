@@ -1,0 +1,127 @@
+using Dortario.Framework;
+using Dortario.Game;
+using Dortario.PB;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+[Collection("EngineLoop")]
+public class DailyAndProfileTests
+{
+    public DailyAndProfileTests(StartedGame game) => Assert.True(game.Started);
+
+    static T Open<T>(object[] args = null) where T : UIWindow
+    {
+        GameEntity.UICtrl.OpenWindow<T>(args);
+        StartedGame.Wait(0.2f);
+        return GameEntity.UICtrl.GetOpenWindow<T>();
+    }
+
+    // A tap's click, as the EventSystem hands it to the button (a ButtonPress runs its listeners from it).
+    static void Click(UIWindow w, string path) =>
+        w.transform.Find(path).GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+
+    static void Flip(UIWindow w, string path)
+    {
+        var toggle = w.transform.Find(path).GetComponent<Toggle>();
+        toggle.isOn = !toggle.isOn;
+    }
+
+    static double Count(PropsIdEnum id) => GameEntity.BackpackCtrl.GetPropsCount(id);
+
+    [Fact]
+    public void SignInClaimsTodaysSlotOnceAndTheNextDayOffersTheNext()
+    {
+        var signIn = GameEntity.DataCtrl.SignIn;
+        if (signIn.TodayIsSignIn) GameEntity.SignInCtrl.SignInGm();
+        int days = signIn.SignInDays;
+        var win = Open<UISignInWindow>();
+        // Day 1 is 100 coins, day 2 is 20 diamonds.
+        Click(win, "#Content/#/Content/Day2");
+        Assert.Equal(days, signIn.SignInDays);
+        double coins = Count(PropsIdEnum.Coin);
+        Click(win, $"#Content/#/Content/Day{days % 7 + 1}");
+        StartedGame.Wait(1.5f);
+        Assert.Equal(days + 1, signIn.SignInDays);
+        Assert.True(signIn.TodayIsSignIn);
+        Assert.True(Count(PropsIdEnum.Coin) >= coins + 100);
+
+        // A second claim the same day does nothing; the next day offers the next slot.
+        Click(win, "#Content/#/Content/Day1");
+        Assert.Equal(days + 1, signIn.SignInDays);
+        GameEntity.SignInCtrl.SignInGm();
+        double diamonds = Count(PropsIdEnum.Diamond);
+        Click(win, "#Content/#/Content/Day2");
+        StartedGame.Wait(1.5f);
+        Assert.Equal(days + 2, signIn.SignInDays);
+        Assert.Equal(diamonds + 20, Count(PropsIdEnum.Diamond));
+        GameEntity.UICtrl.CloseWindow(win);
+    }
+
+    [Fact]
+    public void SettingsMuteSwitchLanguageOpenLinksOnceRewardedAndCopyTheUid()
+    {
+        Click(Open<UISettingGroupWindow>(), "#mask/#bg/btn_setting");
+        StartedGame.Wait(0.2f);
+        var win = GameEntity.UICtrl.GetOpenWindow<UISettingWindow>();
+        var audio = GameEntity.AudioCtrl;
+        bool bgm = audio.BgmIsMute, sfx = audio.AudioIsMute;
+        Flip(win, "BgImg/ui#UISettingMusicItem/SettingToggle");
+        Flip(win, "BgImg/ui#UISettingAudioItem/SettingToggle");
+        Assert.Equal((!bgm, !sfx), (audio.BgmIsMute, audio.AudioIsMute));
+        Assert.Equal(bgm ? 0 : 1, PlayerPrefs.GetInt(AudioCtrl.SAVEKEY_BGM));
+        Flip(win, "BgImg/ui#UISettingMusicItem/SettingToggle");
+        Flip(win, "BgImg/ui#UISettingAudioItem/SettingToggle");
+        Assert.Equal((bgm, sfx), (audio.BgmIsMute, audio.AudioIsMute));
+
+        var uid = GameEntity.Account.AccountInfo.Uid;
+        Flip(win, "BgImg/ui#UISettingLanguageItem/LanguageList/#Viewport/Content/German");
+        Assert.Equal("German", PlayerPrefs.GetString("Language"));
+        Assert.Equal("Spieler-ID:" + uid, win.transform.Find("BgImg/#UID/txt_uid").GetComponent<Text>().text);
+        GameEntity.LanguageCtrl.ChangeLanguage(Language.English);
+        Click(win, "BgImg/#UID/btn_copyUID");
+        Assert.Equal(uid.ToString(), GUIUtility.systemCopyBuffer);
+
+        // The link opens its URL every time; its 10 diamonds come once, a second later.
+        double diamonds = Count(PropsIdEnum.Diamond) + (GameEntity.DataCtrl.PlayerData.HasBindedDiscord ? 0 : 10);
+        for (int i = 0; i < 2; i++)
+        {
+            Click(win, "BgImg/ui#UISettingDiscordItem/GoDiscordBtn");
+            StartedGame.Wait(1.2f);
+            Assert.Equal(NormalCfgHelper.Data.DiscordUrlPath, Application.openedUrls[^1]);
+            Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
+        }
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+        GameEntity.UICtrl.CloseWindow(win);
+        GameEntity.UICtrl.CloseWindow<UISettingGroupWindow>();
+    }
+
+    [Fact]
+    public void MailFromTheServerIsReadClaimedOnceAndDeletedOnceClaimed()
+    {
+        var email = GameEntity.Email;
+        Click(Open<UISettingGroupWindow>(), "#mask/#bg/btn_mail");
+        StartedGame.Wait(0.5f);
+        var list = GameEntity.UICtrl.GetOpenWindow<UIEmailWindow>();
+        var welcome = email.GetAllShowEmailData().Find(m => m.Id == "welcome");
+        Assert.Equal(EmailStateEnum.None, GameEntity.DataCtrl.Email.GetEmailStateEnumById("welcome"));
+        Assert.Equal(EmailStateEnum.None, GameEntity.DataCtrl.Email.GetEmailStateEnumById("news"));
+
+        // As the list item opens it: reading marks it, claiming grants its 100 diamonds once.
+        var content = Open<UIEmailContentWindow>(new object[] { welcome });
+        Assert.Equal(EmailStateEnum.HasRead, GameEntity.DataCtrl.Email.GetEmailStateEnumById("welcome"));
+        double diamonds = Count(PropsIdEnum.Diamond);
+        Click(content, "#Bg/#BtnNode/BtnSure");
+        Click(content, "#Bg/#BtnNode/BtnSure");
+        Assert.Equal(diamonds + 100, Count(PropsIdEnum.Diamond));
+
+        Click(list, "#Bg/#BtnNode/BtnDelete");
+        Assert.DoesNotContain(email.GetAllShowEmailData(), m => m.Id == "welcome");
+        Assert.Contains(email.GetAllShowEmailData(), m => m.Id == "news");
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+        GameEntity.UICtrl.CloseWindow(content);
+        GameEntity.UICtrl.CloseWindow(list);
+        GameEntity.UICtrl.CloseWindow<UISettingGroupWindow>();
+    }
+}
