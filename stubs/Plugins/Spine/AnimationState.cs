@@ -1,5 +1,5 @@
 // Stand-in for the Spine runtime (spine-csharp): AnimationState and TrackEntry. Tracks play their animation's
-// duration in time given by Update, then fire Complete (each loop), and End when replaced or cleared.
+// duration in time given by Update, fire its events halfway, then Complete (each loop), and End when replaced or cleared.
 using System;
 using System.Collections.Generic;
 
@@ -131,8 +131,9 @@ namespace Spine
                 var entry = Tracks[i];
                 if (entry == null) continue;
                 if (!entry.started) { entry.started = true; entry.OnStart(); Start?.Invoke(entry); if (Tracks[i] != entry) continue; }
-                float end = entry.AnimationEnd;
+                float end = entry.AnimationEnd, before = entry.TrackTime;
                 entry.TrackTime += delta * entry.TimeScale;
+                if (!FireEvents(entry, before, end, i)) continue;
                 int completions = end <= 0 ? (entry.TrackTime >= 0 ? 1 : 0) : (int)(entry.TrackTime / end);
                 if (!entry.Loop) completions = Math.Min(completions, 1);
                 while (entry.completions < completions && Tracks[i] == entry)
@@ -154,6 +155,22 @@ namespace Spine
                     if (Tracks[i] == next) next.TrackTime = over * next.TimeScale;
                 }
             }
+        }
+
+        /// <summary>Fires the placeholder's events keyed halfway through each play of the animation that the track passed; false if a handler replaced the entry.</summary>
+        bool FireEvents(TrackEntry entry, float before, float end, int i)
+        {
+            if (end <= 0) return true;
+            int Passed(float t) => t < end / 2 ? 0 : entry.Loop ? (int)((t - end / 2) / end) + 1 : 1;
+            for (int n = Passed(entry.TrackTime) - Passed(before); n > 0; n--)
+                foreach (var name in SkeletonData.PlaceholderEvents)
+                {
+                    var e = new Event(end / 2, Data.SkeletonData.FindEvent(name));
+                    entry.OnEvent(e);
+                    Event?.Invoke(entry, e);
+                    if (Tracks[i] != entry) return false;
+                }
+            return true;
         }
 
         /// <summary>Poses the skeleton; the placeholder art has no keys, so there is nothing to set.</summary>

@@ -119,10 +119,13 @@ namespace Spine
     }
 
     /// <summary>Placeholder data for a skeleton whose exported file is missing: every animation, skin, slot,
-    /// bone and event asked for by name exists (made the first time), animations last <see cref="PlaceholderDuration"/>.</summary>
+    /// bone and event asked for by name exists (made the first time), animations last <see cref="PlaceholderDuration"/>
+    /// and key <see cref="PlaceholderEvents"/> halfway.</summary>
     public class SkeletonData
     {
         public const float PlaceholderDuration = 0.5f;
+        /// <summary>The events the project's rigs key (an attack's hit, a chest's appear, ...): a placeholder animation keys each at its middle.</summary>
+        public static readonly string[] PlaceholderEvents = { "attack", "appear", "change", "disappear", "die", "get", "glow", "black" };
         public string Name { get; set; }
         public ExposedList<Animation> Animations { get; } = new ExposedList<Animation>();
         public ExposedList<Skin> Skins { get; } = new ExposedList<Skin>();
