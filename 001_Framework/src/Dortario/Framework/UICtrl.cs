@@ -172,8 +172,8 @@ namespace Dortario.Framework
         public async ETTask<UIWindow> OpenWindowAsync(System.Type type, object[] args = null)
         {
             UIWindowConfigBindingAttribute attribute = null;
-            // The attribute is read by reflection once per type and cached by full name, which
-            // also becomes the window name that lookups compare against. Close, get, destroy and
+            // The attribute is read by reflection once per type and cached by full name; the
+            // window name that lookups compare against is the type's name. Close, get, destroy and
             // HasOpen return nothing for a type never opened through here, because its entry is
             // not cached yet.
             if (!_cfgDic.TryGetValue(type.FullName, out attribute))
@@ -185,7 +185,7 @@ namespace Dortario.Framework
                     return null;
                 }
 
-                attribute.UIWindowName = type.FullName;
+                attribute.UIWindowName = type.Name;
                 _cfgDic.Add(type.FullName, attribute);
             }
 
@@ -459,8 +459,7 @@ namespace Dortario.Framework
         /// </summary>
         public bool IsMainWindowext(string currentName)
         {
-            // Only a screen named exactly "MainWindow" counts as the home screen. Window names are
-            // type full names, so a type inside a namespace never matches.
+            // Only a screen named exactly "MainWindow" counts as the home screen.
             string[] mainWinNames = { "MainWindow" };
             return mainWinNames.Contains(currentName);
         }
