@@ -255,7 +255,7 @@ public class ActivityPassCtrl : BaseCtrl
             {
                 GameEntity.EventCtrl.TriggerEvent("ActivityPass_CountdownChange");
             }
-        });
+        }, destroyOnSceneChange: false);
     }
     /// <summary>
     /// 检查当前赛季是否结束

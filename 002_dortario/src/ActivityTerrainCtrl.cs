@@ -321,7 +321,7 @@ public partial class ActivityTerrainCtrl : BaseCtrl
             {
                 GameEntity.EventCtrl.TriggerEvent(GameEventDefines.ActivityTerrain_CountDown);
             }
-        });
+        }, destroyOnSceneChange: false);
     }
 
 

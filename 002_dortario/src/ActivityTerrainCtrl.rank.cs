@@ -62,7 +62,7 @@ public partial class ActivityTerrainCtrl
                 int curTerrainId = GameEntity.DataCtrl.ActivityTerrain.CurTerrainId;
                 GameEntity.WebRequest.RequestCommitRankInfo(RankIdEnum.ActivityTerrain, score, curSeasonId, curTerrainId).Coroutine();
             }
-        });
+        }, destroyOnSceneChange: false);
     }
 
     /// <summary>

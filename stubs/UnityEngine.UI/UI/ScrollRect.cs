@@ -20,9 +20,9 @@ namespace UnityEngine.UI
         Vector2 m_PointerStart, m_ContentStart, m_PrevPosition;
         bool m_Dragging;
 
-        // On a placeholder view the content is the child the default scroll view holds it in (Viewport/Content).
+        // On a placeholder view the viewport and content are the children the default scroll view holds (Viewport, Viewport/Content).
         public RectTransform content { get => m_Content != null || !gameObject.m_Placeholder ? m_Content : m_Content = (RectTransform)transform.Find("Viewport/Content"); set => m_Content = value; }
-        public RectTransform viewport { get => m_Viewport; set => m_Viewport = value; }
+        public RectTransform viewport { get => m_Viewport != null || !gameObject.m_Placeholder ? m_Viewport : m_Viewport = (RectTransform)transform.Find("Viewport"); set => m_Viewport = value; }
         public MovementType movementType { get => m_MovementType; set => m_MovementType = value; }
         public ScrollRectEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
         public Vector2 velocity { get; set; }
