@@ -200,7 +200,7 @@ namespace Dortario.Game
                 {
                     GameEntity.EventCtrl.TriggerEvent("Hallowmas_CountdownChange");
                 }
-            });
+            }, destroyOnSceneChange: false);
         }
 
         /// <summary>
