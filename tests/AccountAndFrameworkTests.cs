@@ -214,4 +214,35 @@ public class AccountAndFrameworkTests
         StartedGame.Wait(0.1f);
         Assert.Equal(stopped, ticks);
     }
+
+    [Fact]
+    public void L1_ARewardFliesToItsCounterAShortSpendOpensItsNotEnoughWindowAndTheRedDotFollowsTheCoins()
+    {
+        var bp = GameEntity.BackpackCtrl;
+        double diamonds = bp.GetCurrencyCount(CurrencyEnum.Diamond), coins = bp.GetCurrencyCount(CurrencyEnum.Coin);
+        var counter = GameEntity.UICtrl.GetOpenWindow<UITopWindow>().transform
+            .Find("imgBg/ui#UIMainCurrencyItem/#/UIMainDiamondItem#/Btn/TotalDiamonds").GetComponent<UnityEngine.UI.Text>();
+        GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.Diamond, Vector3.zero, 5);
+        Assert.True(GameStart.RunUntil(() => bp.GetCurrencyCount(CurrencyEnum.Diamond) == diamonds + 5, 5));
+        StartedGame.Wait(0.1f);
+        Assert.Equal((diamonds + 5).ToString(), counter.text);
+
+        // Short by 1 diamond, by 1 shovel: nothing is spent and the matching window opens.
+        Assert.False(bp.CostProps(PropsIdEnum.Diamond, diamonds + 6));
+        Assert.False(bp.CostProps(PropsIdEnum.Shovel, bp.GetPropsCount(PropsIdEnum.Shovel) + 1));
+        StartedGame.Wait(0.3f);
+        Assert.Equal(diamonds + 5, bp.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.True(GameEntity.UICtrl.HasOpen<UIDiamondNotEnoughWindow>());
+        Assert.True(GameEntity.UICtrl.HasOpen<UIGearNotEnoughNewWindow>());
+        GameEntity.UICtrl.CloseWindow<UIDiamondNotEnoughWindow>();
+        GameEntity.UICtrl.CloseWindow<UIGearNotEnoughNewWindow>();
+
+        // The upgrade list's dot shows while the coins cover its cheapest upgrade.
+        var dot = GameEntity.UICtrl.GetOpenWindow<MainWindow>().transform.Find("Panel/RightBottom/ui#UIMainUpgradeItem/RedDot/m_RedDot");
+        bp.SetProp(PropsIdEnum.Coin, 0);
+        Assert.False(dot.gameObject.activeSelf);
+        bp.AddProps(PropsIdEnum.Coin, 1e6);
+        Assert.True(dot.gameObject.activeSelf);
+        bp.SetProp(PropsIdEnum.Coin, coins);
+    }
 }
