@@ -245,4 +245,57 @@ public class AccountAndFrameworkTests
         Assert.True(dot.gameObject.activeSelf);
         bp.SetProp(PropsIdEnum.Coin, coins);
     }
+
+    [Fact]
+    public void M4_TheSettingsCodeTurnsTestModeOnAndASwipeDownUpOpensTheGMPanelWhoseCommandsChangeTheSave()
+    {
+        GameEntity.UICtrl.OpenWindow<UISettingWindow>();
+        StartedGame.Wait(0.3f);
+        var settings = GameEntity.UICtrl.GetOpenWindow<UISettingWindow>().transform;
+        try
+        {
+            Tap(settings.Find("BgImg/BtnTestCodeInput1"));
+            Assert.Equal(GameEntity.GameTest.TestCode == 1, GameEntity.TestCtrl.IsTest);
+            if (!GameEntity.TestCtrl.IsTest)
+            {
+                // The code shown in the window, typed again from its first digit.
+                GameEntity.UICtrl.CloseWindow<UISettingWindow>();
+                GameEntity.UICtrl.OpenWindow<UISettingWindow>();
+                StartedGame.Wait(0.3f);
+                foreach (char d in Convert.ToString(GameEntity.GameTest.TestCode, 2).PadLeft(8, '0'))
+                    Tap(settings.Find("BgImg/BtnTestCodeInput" + d));
+            }
+            Assert.True(GameEntity.TestCtrl.IsTest);
+            GameEntity.UICtrl.CloseWindow<UISettingWindow>();
+
+            // A finger drawn 150 px down, then 200 px up, a step a frame.
+            var at = new Vector2(500, 900);
+            for (int i = 0; i < 35; i++)
+            {
+                at.y += i < 15 ? -10 : 10;
+                Input.SetTouch(at, true);
+                HostCommands.Frame();
+            }
+            Input.SetTouch(at, false);
+            StartedGame.Wait(0.3f);
+            var panel = GameEntity.UICtrl.UICanvas.transform.Find("UISucai").GetComponent<UISucai>();
+
+            // Its buttons' commands on the picked prop (coins) and the typed count: add, then set.
+            double coins = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin);
+            panel.transform.Find("MainPanel/PropInputField").GetComponent<UnityEngine.UI.InputField>().text = "7";
+            panel.Func_slxg("7");
+            panel.Func_jdj();
+            Assert.Equal(coins + 7, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin));
+            panel.Func_sz();
+            Assert.Equal(7, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin));
+            GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Coin, coins);
+        }
+        finally
+        {
+            // Test mode and the panel's switches (it blocks ad bubbles) go, for the tests after.
+            GameEntity.TestCtrl.IsTest = false;
+            UISucai.isSucai = false;
+            if (GameEntity.UICtrl.UICanvas.transform.Find("UISucai") is Transform t) UnityEngine.Object.Destroy(t.gameObject);
+        }
+    }
 }
