@@ -298,4 +298,43 @@ public class AccountAndFrameworkTests
             if (GameEntity.UICtrl.UICanvas.transform.Find("UISucai") is Transform t) UnityEngine.Object.Destroy(t.gameObject);
         }
     }
+
+    string Reports() => string.Join("\n", Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(game.SaveFolder, "server-state.json")))
+        ["Users"][GameEntity.Account.AccountInfo.Uid.ToString()]["Reports"]);
+
+    [Fact]
+    public void M2_GameTimeOutrunningTheClockAShortAdAndAnImplausibleDiamondGainAreReportedAndTheShortAdGrantsNothing()
+    {
+        Assert.False(GameEntity.TestCtrl.IsTest);
+        // 30 s of game time in no time: reported, and the box that ends play.
+        new GameSpeedHelper().OnUpdate(30);
+        StartedGame.Wait(0.3f);
+        var box = GameEntity.UICtrl.GetOpenWindow<UICommonNotification>();
+        Assert.NotNull(box);
+        // (The quit it schedules is taken back, for the tests after.)
+        foreach (var t in GameEntity.TimerCtrl.m_timers.Where(t => t.m_callBack?.Method.DeclaringType?.DeclaringType == typeof(GameErrorCureHelper)).ToList())
+            GameEntity.TimerCtrl.RemoveTimer(t);
+        GameEntity.UICtrl.CloseWindow(box);
+
+        // An ad closed after 2 s, under the 5 s minimum.
+        AndroidPlayer.RewardShowSeconds = 2;
+        bool granted = false;
+        try
+        {
+            Assert.True(GameStart.RunUntil(() => GameEntity.AdsCtrl.IsReadyReward(), 3));
+            GameEntity.AdsCtrl.ShowReward(ETVideoType.doublein, new VideoCallBacks(() => granted = true));
+            StartedGame.Wait(2.5f);
+        }
+        finally { AndroidPlayer.RewardShowSeconds = 6; }
+        Assert.False(granted);
+
+        // 50 000 diamonds at once, the table's bound for one change.
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, 50000);
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Diamond, 50000);
+        StartedGame.Wait(0.5f);
+        string reports = Reports();
+        Assert.Contains("\"BehaviorType\": 7", reports);
+        Assert.Contains("\"BehaviorType\": 8", reports);
+        Assert.Contains("\"PropId\": 2", reports);
+    }
 }
