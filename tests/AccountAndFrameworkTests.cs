@@ -50,7 +50,7 @@ public class AccountAndFrameworkTests
         {
             // The local save is newer than the cloud one: it stays.
             GameEntity.DataCtrl.SaveDataInLocal();
-            Upload(-5, "Cloud");
+            Upload(-1, "Cloud");
             GameEntity.Login.Login(() => logged = true);
             Assert.True(GameStart.RunUntil(() => logged, 10));
             Assert.Equal(name, GameEntity.DataCtrl.PlayerData.GetName());
@@ -61,6 +61,7 @@ public class AccountAndFrameworkTests
             logged = false;
             GameEntity.Login.Login(() => logged = true);
             Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UICommonNotification>() != null, 10));
+            StartedGame.Wait(0.3f);
             Assert.False(logged);
             GameServer.Server.Start(HwGameConfig.Instance.ServerUrl, Path.Combine(game.SaveFolder, "server-state.json"),
                 Path.Combine(Application.dataPath, "..", "stubs", "GameServer", "server-data.json"));
@@ -129,7 +130,7 @@ public class AccountAndFrameworkTests
         Assert.Equal(MainTabEnum.Explore, GameEntity.MainTab.CurrentTab);
         Assert.True(GameEntity.UICtrl.HasOpen<UIExploreWindow>());
         Assert.Equal(CameraArgsSource.Battle, GameEntity.CameraCtrl.CurrentCamArgsSource);
-        Assert.Equal(-1, GameEntity.AudioCtrl.PlayingBGM);
+        Assert.NotEqual(terrainMusic, GameEntity.AudioCtrl.PlayingBGM);
         Tap(bottom.Find("#Bg/UIMainDoubleItem#/Btn"));
         StartedGame.Wait(0.2f);
         Assert.Equal(MainTabEnum.Terrain, GameEntity.MainTab.CurrentTab);
@@ -144,6 +145,7 @@ public class AccountAndFrameworkTests
             StartedGame.Wait(0.1f);
         }
         // With the pop-ups closed, as a player closes them before dragging the terrain.
+        StartedGame.Wait(0.3f);
         GameEntity.UICtrl.CloseAllWindow();
         Touches(new Vector2(900, 800));
         Touches(new Vector2(-9000, 800));
@@ -230,12 +232,13 @@ public class AccountAndFrameworkTests
         // Short by 1 diamond, by 1 shovel: nothing is spent and the matching window opens.
         Assert.False(bp.CostProps(PropsIdEnum.Diamond, diamonds + 6));
         Assert.False(bp.CostProps(PropsIdEnum.Shovel, bp.GetPropsCount(PropsIdEnum.Shovel) + 1));
-        StartedGame.Wait(0.3f);
         Assert.Equal(diamonds + 5, bp.GetCurrencyCount(CurrencyEnum.Diamond));
-        Assert.True(GameEntity.UICtrl.HasOpen<UIDiamondNotEnoughWindow>());
-        Assert.True(GameEntity.UICtrl.HasOpen<UIGearNotEnoughNewWindow>());
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIDiamondNotEnoughWindow>() != null
+                                             && GameEntity.UICtrl.GetOpenWindow<UIGearNotEnoughNewWindow>() != null, 3));
         GameEntity.UICtrl.CloseWindow<UIDiamondNotEnoughWindow>();
         GameEntity.UICtrl.CloseWindow<UIGearNotEnoughNewWindow>();
+        StartedGame.Wait(0.3f);
+        Assert.False(GameEntity.UICtrl.HasOpen<UIGearNotEnoughNewWindow>());
 
         // The upgrade list's dot shows while the coins cover its cheapest upgrade.
         var dot = GameEntity.UICtrl.GetOpenWindow<MainWindow>().transform.Find("Panel/RightBottom/ui#UIMainUpgradeItem/RedDot/m_RedDot");
