@@ -42,7 +42,7 @@ public class DeviceCtrl : BaseCtrl
     {
         // The per-frame tap check is tied to this GameObject, so it stops when that object goes
         // away.
-        GameEntity.TimerCtrl.AddUpdate("OnObserveClickEvent", OnObserveClickEvent).AttachToGameObject(this.gameObject);
+        GameEntity.TimerCtrl.AddUpdate("OnObserveClickEvent", OnObserveClickEvent, destroyOnSceneChange: false).AttachToGameObject(this.gameObject);
     }
 
     #endregion 生命周期

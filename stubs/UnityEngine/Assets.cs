@@ -84,10 +84,11 @@ namespace UnityEngine
             return o;
         }
 
-        /// <summary>A view shipped as text: a line a node, its path from the root, then its component types and
-        /// "layer=N"; "member=path" after a type sets that component's reference to the node at path under this one.
-        /// It grows further like a placeholder.</summary>
-        static GameObject BuildView(string[] lines, string name)
+        /// <summary>A view shipped as text: a line a node, its path from the root, then its component types,
+        /// "layer=N" and "pos=x,y,z" (its local position); "member=path" after a type sets that component's reference
+        /// to the node at path under this one; "field=value" sets a serialized text, number or enum field of one of its
+        /// components ("field=null" empties a reference the art left empty). It grows further like a placeholder.</summary>
+        internal static GameObject BuildView(string[] lines, string name)
         {
             var root = GameObject.CreateAsset(name, true);
             foreach (var line in lines)
@@ -99,15 +100,34 @@ namespace UnityEngine
                 Component last = null;
                 foreach (var cell in cells[1..])
                     if (cell.StartsWith("layer=")) go.layer = int.Parse(cell.Substring(6));
-                    else if (cell.IndexOf('=') is int eq && eq > 0 && last != null)
+                    else if (cell.StartsWith("pos=") && Array.ConvertAll(cell.Substring(4).Split(','), v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture)) is var p)
+                        go.transform.localPosition = new Vector3(p[0], p[1], p[2]);
+                    else if (cell.IndexOf('=') is int eq && eq > 0 && last?.GetType().GetProperty(cell.Substring(0, eq)) is { } member)
                     {
-                        var member = last.GetType().GetProperty(cell.Substring(0, eq)) ?? throw new ArgumentException("no member " + cell);
                         var node = go.transform.Find(cell.Substring(eq + 1)).gameObject;
                         member.SetValue(last, member.PropertyType == typeof(GameObject) ? node : node.GetComponent(member.PropertyType));
                     }
+                    else if (eq > 0) SetField(go, cell.Substring(0, eq), cell.Substring(eq + 1));
                     else last = go.AddComponent(FindType(cell) ?? throw new ArgumentException("no component type " + cell));
             }
             return root;
+        }
+
+        static void SetField(GameObject go, string field, string value)
+        {
+            const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public |
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly;
+            foreach (var c in go.m_Components)
+                for (var t = c.GetType(); t != null; t = t.BaseType)
+                    if (t.GetField(field, all) is { } f)
+                    {
+                        // a component grown to fill the reference goes with it
+                        if (value == "null" && f.GetValue(c) is Component grown && grown.gameObject == go && grown != c) Object.DestroyImmediate(grown, true);
+                        f.SetValue(c, value == "null" ? null : f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value)
+                            : Convert.ChangeType(value, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                        return;
+                    }
+            throw new ArgumentException("no field " + field + " on " + go.name);
         }
 
         static Type FindType(string typeName)

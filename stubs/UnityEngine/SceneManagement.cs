@@ -1,6 +1,9 @@
 // Stand-in for Unity (UnityEngine.SceneManagement): one active scene; loading destroys the roots not kept across loads.
+// A scene whose file (<name>.unity under Application.dataPath) is shipped as text, in the view format, builds its roots.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 
 namespace UnityEngine.SceneManagement
 {
@@ -54,6 +57,14 @@ namespace UnityEngine.SceneManagement
                 sceneUnloaded?.Invoke(old);
                 activeSceneChanged?.Invoke(old, scene);
             }
+            var file = Directory.Exists(Application.dataPath) ? Directory.GetFiles(Application.dataPath, sceneName + ".unity", SearchOption.AllDirectories).FirstOrDefault() : null;
+            if (file != null)
+                foreach (var root in File.ReadAllLines(file).Where(l => l.Trim().Length > 0).GroupBy(l => l.Split('/', ' ')[0]))
+                {
+                    var asset = Resources.BuildView(root.ToArray(), root.Key);
+                    Object.Instantiate(asset).name = root.Key;
+                    Object.DestroyImmediate(asset, true);
+                }
             sceneLoaded?.Invoke(scene, mode);
         }
         public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);

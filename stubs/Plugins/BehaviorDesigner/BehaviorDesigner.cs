@@ -1,8 +1,11 @@
 // Stand-in for Behavior Designer (BehaviorDesigner.Runtime): behaviour trees, tasks and shared variables.
-// The tree assets are missing, so a tree is the list of tasks it is given, run in order as a sequence
-// (a task that fails starts the tree again; the tree starts again when all succeed), one pass per tick.
+// The tree assets are missing. A prefab's tree ships as its BehaviorTree's "tree" text of task class names,
+// "A,B;C,D|E": the sequence before ";" runs once when the tree starts (again while it fails), then a selector over
+// sequences repeats (run C then D; when one fails, run E). Without it a tree is the list of tasks it is given, one
+// sequence. A tick runs tasks until one is running or the pass has ended; the next tick starts the next pass.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;
@@ -75,9 +78,14 @@ namespace BehaviorDesigner.Runtime
     {
         /// <summary>The tasks of the tree, run in order (the tree's own, until an external tree is set).</summary>
         public readonly List<Task> Tasks = new List<Task>();
+        /// <summary>The tree the prefab held: a sequence run once, then sequences tried in turn ("A;B,C|D").</summary>
+        [SerializeField] string tree;
+        readonly List<List<Task>> _branches = new List<List<Task>>();
+        readonly List<Task> _first = new List<Task>();
         readonly Dictionary<string, SharedVariable> _variables = new Dictionary<string, SharedVariable>();
         ExternalBehavior _external;
-        [NonSerialized] int _index;
+        [NonSerialized] int _branch, _index;
+        [NonSerialized] bool _started;
         [NonSerialized] internal bool enabledTree;
 
         public ExternalBehavior ExternalBehavior
@@ -86,14 +94,37 @@ namespace BehaviorDesigner.Runtime
             set { bool on = enabledTree; DisableBehavior(); _external = value; if (on) EnableBehavior(); }
         }
 
-        List<Task> Current => _external != null ? _external.Tasks : Tasks;
+        List<List<Task>> Current
+        {
+            get
+            {
+                if (_external != null) return new List<List<Task>> { _external.Tasks };
+                if (_branches.Count == 0)
+                {
+                    var loop = tree?.Substring(tree.IndexOf(';') + 1);
+                    if (string.IsNullOrEmpty(tree)) _branches.Add(Tasks);
+                    else foreach (var seq in loop.Split('|')) _branches.Add(new List<Task>(Array.ConvertAll(seq.Split(','), MakeTask)));
+                    if (loop != tree) _first.AddRange(Array.ConvertAll(tree.Substring(0, tree.IndexOf(';')).Split(','), MakeTask));
+                }
+                return _branches;
+            }
+        }
+
+        static Task MakeTask(string name)
+        {
+            foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
+                foreach (var t in a.GetTypes())
+                    if (t.Name == name && typeof(Task).IsAssignableFrom(t) && !t.IsAbstract) return (Task)Activator.CreateInstance(t);
+            throw new ArgumentException("no task class " + name);
+        }
 
         public void EnableBehavior()
         {
             if (enabledTree) return;
             enabledTree = true;
-            foreach (var t in Current)
-                if (!t.awake) { t.awake = true; t.Bind(this); t.OnAwake(); }
+            foreach (var seq in Current)
+                foreach (var t in seq.Concat(_first))
+                    if (!t.awake) { t.awake = true; t.Bind(this); t.OnAwake(); }
             BehaviorManager.instance.Add(this);
         }
 
@@ -102,7 +133,7 @@ namespace BehaviorDesigner.Runtime
             if (!enabledTree) return;
             enabledTree = false;
             EndRunning();
-            if (!pause) _index = 0;
+            if (!pause) { _branch = _index = 0; _started = false; }
         }
 
         public void SetVariableValue(string name, object value) => Variable(name, value is bool ? typeof(SharedBool) : null).SetValue(value);
@@ -117,30 +148,41 @@ namespace BehaviorDesigner.Runtime
             return _variables[name] = made;
         }
 
-        internal void Restart() { EndRunning(); _index = 0; }
+        internal void Restart() { EndRunning(); _branch = _index = 0; _started = false; }
+
+        List<Task> Sequence
+        {
+            get { var list = Current; return !_started && _first.Count > 0 ? _first : _branch < list.Count ? list[_branch] : null; }
+        }
 
         void EndRunning()
         {
-            var list = Current;
-            if (_index < list.Count && list[_index].running) { list[_index].running = false; list[_index].OnEnd(); }
+            if (Sequence is { } seq && _index < seq.Count && seq[_index].running)
+            {
+                seq[_index].running = false;
+                seq[_index].OnEnd();
+            }
         }
 
-        /// <summary>One pass: runs tasks from the current one until one is running or the tree has gone through.</summary>
+        /// <summary>One pass: runs tasks from the current one until one is running or the pass has ended (a sequence
+        /// went through, or every sequence failed).</summary>
         internal void Tick()
         {
-            var list = Current;
-            for (int n = 0; enabledTree && n <= list.Count && list.Count > 0; n++)
+            for (int n = 0; enabledTree && n < 1000; n++)
             {
-                if (_index >= list.Count) { _index = 0; return; }
-                var task = list[_index];
+                var seq = Sequence;
+                if (seq == _first && _index >= seq.Count) { _started = true; _index = 0; continue; }
+                if (seq == null || _index >= seq.Count) { _branch = _index = 0; _started = true; return; }
+                var task = seq[_index];
                 if (!task.awake) { task.awake = true; task.Bind(this); task.OnAwake(); }
                 if (!task.running) { task.running = true; task.OnStart(); }
                 var status = task.OnUpdate();
                 if (status == TaskStatus.Running || !enabledTree) return;
                 task.running = false;
                 task.OnEnd();
-                if (status == TaskStatus.Failure) { _index = 0; return; }
-                _index++;
+                if (status == TaskStatus.Failure && seq == _first) { _index = 0; return; }
+                if (status == TaskStatus.Failure) { _branch++; _index = 0; }
+                else _index++;
             }
         }
 

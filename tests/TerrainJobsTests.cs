@@ -1,0 +1,81 @@
+using System.Linq;
+using Dortario.Framework;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>The idle loop on terrain 1 and its guidance, acted on as the player's taps reach the game's code.</summary>
+[Collection("EngineLoop")]
+public class TerrainJobsTests
+{
+    public TerrainJobsTests(StartedGame game) => Assert.True(game.Started);
+
+    static double Coins => GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin);
+
+    // The new player's story and the pop-up over the terrain end as their buttons end them.
+    static void OnTheTerrain()
+    {
+        if (GameEntity.Story.IsPlayingStory) GameEntity.Story.EndStory(1);
+        if (GameEntity.UICtrl.HasOpen<UIOffLineRevenueWindow>()) GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
+    }
+
+    // A tap on the device, as DeviceCtrl hands it on; the upgrade window's node at path.
+    static Transform TapDevice(Device device, string path)
+    {
+        device.OnClick();
+        StartedGame.Wait(0.3f);
+        return GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find(path);
+    }
+
+    static void BuildDevice(Device device)
+    {
+        if (device.Lvl > 0) return;
+        if (Coins < device.Cost) GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, device.Cost);
+        TapDevice(device, "CanvasGroup/UnlockPop/UnlockPopRect/Build").GetComponent<Button>().onClick.Invoke();
+        StartedGame.Wait(0.3f);
+        Object.FindObjectsOfType<ClickableBox>().Single(b => b.m_Data == device).OnClick();
+    }
+
+    [Fact]
+    public void B1_TheDeviceIsBuiltThroughItsBoxCustomersPayAndAMonsterTapPays()
+    {
+        OnTheTerrain();
+        var device = GameEntity.Device.Devices[0];
+        BuildDevice(device);
+        Assert.True(GameEntity.DataCtrl.TerrainData.GetDeviceLvlById(1, device.Id) > 0);
+        Assert.True(device.GetComponent<BoxCollider2D>().enabled);
+
+        // A customer orders at the counter, the employee makes and sells it: the device's profit is paid.
+        double before = Coins;
+        for (int i = 0; i < 30 && Coins < before + device.Profit; i++) StartedGame.Wait(1);
+        Assert.True(Coins >= before + device.Profit);
+
+        before = Coins;
+        GameEntity.Character.Monsters.First().OnClick();
+        StartedGame.Wait(1.5f);
+        Assert.True(Coins > before);
+    }
+
+    [Fact]
+    public void TheUpgradeButtonSpendsTheCostAndRaisesTheLevelOnlyWhenTheCoinsAreEnough()
+    {
+        OnTheTerrain();
+        var device = GameEntity.Device.Devices[0];
+        BuildDevice(device);
+        StartedGame.Wait(0.5f);
+        var upgrade = TapDevice(device, "CanvasGroup/UpgradePop/UpgradePopRect/Upgrade").GetComponent<ButtonPress>();
+        int lvl = device.Lvl;
+        double cost = device.Cost;
+
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Coin, Coins);
+        upgrade.OnPointerClick(new PointerEventData(EventSystem.current));
+        Assert.Equal(lvl, device.Lvl);
+
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, cost);
+        upgrade.OnPointerClick(new PointerEventData(EventSystem.current));
+        Assert.Equal(lvl + 1, device.Lvl);
+        Assert.Equal(0, Coins, 3);
+        GameEntity.UICtrl.CloseWindow<UIUpgradeWindow>();
+    }
+}
