@@ -28,6 +28,8 @@ public class TerrainJobsTests
         return GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find(path);
     }
 
+    static void Press(Transform button) => button.GetComponent<ButtonPress>().OnPointerClick(new PointerEventData(EventSystem.current));
+
     static void BuildDevice(Device device)
     {
         if (device.Lvl > 0) return;
@@ -64,18 +66,48 @@ public class TerrainJobsTests
         var device = GameEntity.Device.Devices[0];
         BuildDevice(device);
         StartedGame.Wait(0.5f);
-        var upgrade = TapDevice(device, "CanvasGroup/UpgradePop/UpgradePopRect/Upgrade").GetComponent<ButtonPress>();
+        var upgrade = TapDevice(device, "CanvasGroup/UpgradePop/UpgradePopRect/Upgrade");
         int lvl = device.Lvl;
         double cost = device.Cost;
 
         GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Coin, Coins);
-        upgrade.OnPointerClick(new PointerEventData(EventSystem.current));
+        Press(upgrade);
         Assert.Equal(lvl, device.Lvl);
 
         GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, cost);
-        upgrade.OnPointerClick(new PointerEventData(EventSystem.current));
+        Press(upgrade);
         Assert.Equal(lvl + 1, device.Lvl);
         Assert.Equal(0, Coins, 3);
         GameEntity.UICtrl.CloseWindow<UIUpgradeWindow>();
+    }
+
+    [Fact]
+    public void C1_TheTaskJumpsToTheDeviceItsUpgradeCompletesItAndTheClaimPaysAndShowsTheNext()
+    {
+        OnTheTerrain();
+        var device = GameEntity.Device.Devices[0];
+        BuildDevice(device);
+        StartedGame.Wait(0.5f);
+        int task = GameEntity.MainTaskCtrl.GetCurrentTaskId();
+        var cfg = MainTaskCfgHelper.GetTaskCfg(task);
+        var taskButton = GameEntity.UICtrl.GetOpenWindow<MainWindow>().transform.Find("Panel/CenterTop/ui#UIMainTaskItem/ui#UIMainTaskBtnItem/Btn");
+
+        // Not done yet: the task's button opens the device's upgrade window, where it is done.
+        while (!MainTaskCfgHelper.IsTaskAchievable(task))
+        {
+            Press(taskButton);
+            StartedGame.Wait(0.3f);
+            GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, device.Cost);
+            Press(GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find("CanvasGroup/UpgradePop/UpgradePopRect/Upgrade"));
+        }
+        GameEntity.UICtrl.CloseWindow<UIUpgradeWindow>();
+        StartedGame.Wait(0.5f);
+
+        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        Press(taskButton);
+        StartedGame.Wait(1.5f);
+        Assert.True(GameEntity.DataCtrl.MainTask.IsTaskCompleted(task));
+        Assert.Equal(diamonds + cfg.TaskAwardNums[0], GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.Equal(MainTaskCfgHelper.GetNextTask(task, 1), GameEntity.MainTaskCtrl.GetCurrentTaskId());
     }
 }
