@@ -19,8 +19,8 @@ public class DailyAndProfileTests
     }
 
     // A tap's click, as the EventSystem hands it to the button (a ButtonPress runs its listeners from it).
-    static void Click(UIWindow w, string path) =>
-        w.transform.Find(path).GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+    static void Click(UIWindow w, string path) => Click(w.transform.Find(path));
+    static void Click(Transform t) => t.GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
 
     static void Flip(UIWindow w, string path)
     {
@@ -177,5 +177,43 @@ public class DailyAndProfileTests
         StartedGame.Wait(1.5f);
         Assert.True(Count((PropsIdEnum)cfg.RewardId) >= before + cfg.RewardCount);
         GameEntity.UICtrl.CloseWindow(win);
+    }
+
+    [Fact]
+    public void DailyTasksFromAnAdSpinEarnPointsThatOpenTheChestsAndTheDayResetsThem()
+    {
+        var tasks = GameEntity.DataCtrl.DailyTask;
+        int weekly = tasks.GetWeeklyPointsCount();
+        var wheel = Open<UITurntableWindow>();
+        Assert.True(GameStart.RunUntil(GameEntity.AdsCtrl.IsReadyReward, 10));
+        Click(wheel, "#Bg/SpinBtn");
+        StartedGame.Wait(6.5f);
+        var win = Open<UIDailyTaskWindow>();
+        var list = win.transform.Find("#bg/#taskNode/#/scrollView/#/content");
+        // A claimed task sorts last, so the next claimable one comes first.
+        for (int i = 0; i < 2; i++) Click(list.GetChild(0).Find("btnGet"));
+        Assert.Equal(30, tasks.GetDailyPointsCount());
+        Assert.Equal(weekly + 30, tasks.GetWeeklyPointsCount());
+
+        // 30 points open both daily chests (100 coins, 20 diamonds) and the weekly one (50 diamonds), once.
+        double diamonds = Count(PropsIdEnum.Diamond);
+        foreach (var node in new[] { "UIDailyTaskRewardNode#", "UIWeeklyTaskRewardNode#" })
+            for (int i = 0; i < 2; i++)
+            {
+                Click(win.transform.Find($"#bg/#rewardNode/{node}/rewardNode").GetChild(0).Find("bg"));
+                GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+            }
+        StartedGame.Wait(1f);
+        Assert.Equal(diamonds + 70, Count(PropsIdEnum.Diamond));
+        Assert.True(tasks.IsGetDailyReward(1) && tasks.IsGetDailyReward(2) && tasks.IsGetWeeklyReward(1));
+
+        GameEntity.DailyTask.ResetDailyTask();
+        Assert.Equal((0, false, false), (tasks.GetDailyPointsCount(), tasks.IsTaskComplete(2), tasks.IsGetDailyReward(1)));
+        Assert.Equal(weekly + 30, tasks.GetWeeklyPointsCount());
+        StartedGame.Wait(5.5f);
+        Click(GameEntity.UICtrl.GetOpenWindow<UITurntableRewardWindow>(), "ConfirmBtn");
+        StartedGame.Wait(1.5f);
+        GameEntity.UICtrl.CloseWindow(win);
+        GameEntity.UICtrl.CloseWindow(wheel);
     }
 }
