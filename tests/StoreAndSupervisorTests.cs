@@ -1,6 +1,8 @@
 using Dortario.Framework;
 using Dortario.PB;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 [Collection("EngineLoop")]
@@ -18,6 +20,22 @@ public class StoreAndSupervisorTests
     }
 
     static double Count(PropsIdEnum prop) => GameEntity.BackpackCtrl.GetPropsCount((int)prop);
+
+    static T Open<T>(System.Action<T> init = null) where T : UIWindow
+    {
+        GameEntity.UICtrl.OpenWindow<T>(init);
+        StartedGame.Wait(0.3f);
+        return GameEntity.UICtrl.GetOpenWindow<T>();
+    }
+
+    // A tap's click, as the EventSystem hands it to the button.
+    static void Click(UIWindow w, string path)
+    {
+        w.transform.Find(path).GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+        StartedGame.Wait(0.3f);
+    }
+
+    static bool IsOpen<T>() where T : UIWindow => GameEntity.UICtrl.GetOpenWindow<T>()?.IsOpening == true;
 
     [Fact]
     public void StoreSellsForAnAdForDiamondsAndNotForCash()
@@ -53,5 +71,86 @@ public class StoreAndSupervisorTests
         Assert.True(store.TodayIsReceiveEverydayFreeChest);
         GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
         GameEntity.UICtrl.CloseWindow<UIOpenChestWindow>();
+    }
+
+    [Fact]
+    public void SupervisorLevelsWithPropsStarsWithPiecesAndRaisesItsDeviceIncome()
+    {
+        var data = GameEntity.DataCtrl.Supervisor;
+        // A piece, from any reward, unlocks supervisor 1, who works at device 1.
+        if (!data.HasSupervisor(1)) GameEntity.BackpackCtrl.AddProps(1901, 1);
+        Assert.True(data.HasSupervisor(1));
+        var device = GameEntity.Device.GetDeviceById(1);
+        double Income() => DeviceCfgHelper.GetDeviceProfit(GameEntity.Terrain.CurrentTerrainId, 1, device.Lvl) * GameEntity.Supervisor.GetSupervisorCurrentIncome(1);
+        Assert.Equal(Income(), device.Profit, 6);
+
+        // Level 1 to 2: without the props, the not-enough window sells them for diamonds.
+        var win = Open<UISupervisorLevelUpWindow>(w => w.RefreshWindow(1));
+        GameEntity.BackpackCtrl.SetProp(15, 0);
+        Click(win, "#BG/LevelUpBtn");
+        Assert.Equal(1, data.GetNowLevelById(1));
+        double diamonds = Count(PropsIdEnum.Diamond);
+        Click(GameEntity.UICtrl.GetOpenWindow<UISupervisorLevelUpPropNotEnoughWindow>(), "#BodyArea/PurchaseButton");
+        Assert.Equal(5, GameEntity.BackpackCtrl.GetPropsCount(15));
+        Assert.Equal(diamonds - 1, Count(PropsIdEnum.Diamond));
+        Click(win, "#BG/LevelUpBtn");
+        Assert.Equal(2, data.GetNowLevelById(1));
+        Assert.Equal(1.5 * 1.2, GameEntity.Supervisor.GetSupervisorCurrentIncome(1), 6);
+        Assert.Equal(Income(), device.Profit, 6);
+
+        // Star 1 to 2 takes 5 pieces; short of them, the piece pack window opens.
+        GameEntity.BackpackCtrl.SetProp(1901, 4);
+        Click(win, "#BG/LevelUpToStarUpBtn");
+        var star = GameEntity.UICtrl.GetOpenWindow<UISupervisorStarUpWindow>();
+        Click(star, "#BG/StarUpBtn");
+        Assert.True(IsOpen<UISupervisorPiecePackWindow>());
+        Assert.Equal(1, data.GetNowStarById(1));
+        GameEntity.BackpackCtrl.AddProps(1901, 1);
+        Click(star, "#BG/StarUpBtn");
+        Assert.Equal(2, data.GetNowStarById(1));
+        Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(1901));
+        Assert.Equal(2 * 1.2, GameEntity.Supervisor.GetSupervisorCurrentIncome(1), 6);
+        Assert.Equal(Income(), device.Profit, 6);
+        GameEntity.UICtrl.CloseWindow<UISupervisorPiecePackWindow>();
+        GameEntity.UICtrl.CloseWindow(star);
+        GameEntity.UICtrl.CloseWindow(win);
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+    }
+
+    [Fact]
+    public void SupervisorDrawsSpendTicketsAddPiecesAndKeepTheLegendaryPity()
+    {
+        const string shop = "PageItems/UIStoreSupervisorPageItem(Clone)/ScrollView/#Viewport/Content/UISupervisorStore#/";
+        var store = Open<UIStoreWindow>(w => w.InitView(StorePageEnum.Supervisor, StoreSubPageEnum.SupervisorShop));
+        StartedGame.Wait(0.5f);
+        var data = GameEntity.DataCtrl.Supervisor;
+
+        // The free daily draw, once: a common draw with no ticket.
+        Assert.True(GameEntity.Supervisor.HasFreeClaimTimes());
+        int common = data.GetCommonDrawCount();
+        Click(store, shop + "#Common/FreeDraw");
+        Assert.False(GameEntity.Supervisor.HasFreeClaimTimes());
+        Assert.Equal(common + 1, data.GetCommonDrawCount());
+        Assert.True(IsOpen<UISupervisorLotteryResultsWindow>());
+
+        // Ten super draws spend ten tickets; the pity (10) makes one of them legendary, and the count starts again.
+        GameEntity.BackpackCtrl.AddProps(14, 10);
+        Click(store, shop + "#Super/TenDrawSuper");
+        Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(14));
+        Assert.Equal(0, data.GetNoDrawLegendaryCount());
+        Assert.True(data.HasSupervisor(3));
+
+        // Without a ticket the draw pack is offered; it is cash, and billing answers unpaid.
+        int level = data.GetNowDrawPackLevel();
+        Click(store, shop + "#Super/OneDrawSuper");
+        var pack = GameEntity.UICtrl.GetOpenWindow<UISupervisorPropPackWindow>();
+        Assert.True(pack.IsOpening);
+        Click(pack, "#Main/BuyBtn");
+        StartedGame.Wait(1.5f);
+        Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(14));
+        Assert.Equal(level, data.GetNowDrawPackLevel());
+        GameEntity.UICtrl.CloseWindow(pack);
+        GameEntity.UICtrl.CloseWindow<UISupervisorLotteryResultsWindow>();
+        GameEntity.UICtrl.CloseWindow(store);
     }
 }
