@@ -1,0 +1,72 @@
+using Dortario.Framework;
+using Dortario.Game;
+using Dortario.PB;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+[Collection("EngineLoop")]
+public class BattleAndGearTests
+{
+    public BattleAndGearTests(StartedGame game)
+    {
+        Assert.True(game.Started);
+        // Explore opens at device 1 level 3, the challenge tab at 4: raised as the upgrade button does.
+        int lv = GameEntity.DataCtrl.TerrainData.GetDeviceLvlById(GameEntity.Terrain.CurrentTerrainId, 1);
+        if (lv >= 4) return;
+        GameEntity.DataCtrl.TerrainData.UpgradeDeviceLvl(GameEntity.Terrain.CurrentTerrainId, 1, 4 - lv);
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", 1));
+        StartedGame.Wait(0.5f);
+    }
+
+    static double Count(PropsIdEnum prop) => GameEntity.BackpackCtrl.GetPropsCount((int)prop);
+
+    // A tap's click, as the EventSystem hands it to the button.
+    static void Click(UIBase w, string path) =>
+        w.transform.Find(path).GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+
+    static T Win<T>() where T : UIWindow => GameEntity.UICtrl.GetOpenWindow<T>();
+
+    [Fact]
+    public void ExploreDigsForEquipmentDressesItAndAutoExploresUntilTheShovelsRunOut()
+    {
+        // The start's offline-income window would hold the finds back.
+        GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
+        GameEntity.MainTab.SetTab(MainTabEnum.Explore);
+        StartedGame.Wait(0.5f);
+        var explore = Win<UIExploreWindow>();
+        GameEntity.BackpackCtrl.SetProp((int)PropsIdEnum.Shovel, 3);
+        int exp = GameEntity.DataCtrl.PlayerData.GetExp(), lv = GameEntity.DataCtrl.PlayerData.GetLv();
+        double coins = Count(PropsIdEnum.Coin);
+
+        // A dig spends a shovel, plays out and offers the equipment it rolled; dressing it settles the dig.
+        Click(explore, "#bg/ui#UIExploreBtnItem/Btn");
+        Assert.Equal(2, Count(PropsIdEnum.Shovel));
+        StartedGame.Wait(3);
+        var info = Win<UIEquipInfoWindow>();
+        Assert.True(info.IsOpening);
+        Click(info, "ViewRoot/ui#DropEquipItem/ButtonGroup/DressBtn");
+        Assert.NotEmpty(GameEntity.DataCtrl.Equip.GetAllDressedEquipIds());
+        Assert.True(Count(PropsIdEnum.Coin) > coins);
+        Assert.True(GameEntity.DataCtrl.PlayerData.GetExp() == exp + 5 || GameEntity.DataCtrl.PlayerData.GetLv() == lv + 1);
+
+        // Auto-explore keeping only the rarest quality and more power breaks every find down, until the shovels are gone.
+        GameEntity.Loot.AutoLooter.SetMinimumEquipQuality(EquipQuality.Relic1);
+        GameEntity.Loot.AutoLooter.SetQualityAndPowerSelectType(AutoLooterSelectType.And);
+        Click(explore, "#bg/ui#UIExploreAutoBtnItem/Btn");
+        StartedGame.Wait(1);
+        Click(Win<UIAutoExploreWindow>(), "#Bg/BtnStart");
+        Assert.True(GameEntity.Loot.IsAutoLooting);
+        StartedGame.Wait(6);
+        Assert.False(GameEntity.Loot.IsAutoLooting);
+        Assert.Equal(0, Count(PropsIdEnum.Shovel));
+        Assert.False(GameEntity.UICtrl.HasOpen<UIEquipInfoWindow>());
+
+        // With no shovel left a dig does nothing.
+        Click(explore, "#bg/ui#UIExploreBtnItem/Btn");
+        Assert.False(GameEntity.Loot.IsLooting);
+        GameEntity.Loot.AutoLooter.SetMinimumEquipQuality(EquipQuality.Normal1);
+        GameEntity.Loot.AutoLooter.SetQualityAndPowerSelectType(AutoLooterSelectType.Or);
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
+}
