@@ -173,7 +173,7 @@ public class BlackFridayCtrl : BaseCtrl
                         GameEntity.TimerCtrl.RemoveTimerByKey(TK_BlackFridayPreviewTimer);
                         UpdateStateTimer();
                     }
-                }, "Default");
+                }, "Default", destroyOnSceneChange: false);
                 break;
             case BlackFridayState.Open:
                 GameEntity.TimerCtrl.AddTimer(TK_BlackFridayOpenTimer, 1f, -1, () =>
@@ -194,7 +194,7 @@ public class BlackFridayCtrl : BaseCtrl
                         // close event fires a second time there.
                         UpdateStateTimer();
                     }
-                }, "Default");
+                }, "Default", destroyOnSceneChange: false);
                 break;
             case BlackFridayState.Close:
             case BlackFridayState.CloseAndShow:
