@@ -340,4 +340,63 @@ public class AccountAndFrameworkTests
         Assert.Contains("\"BehaviorType\": 8", reports);
         Assert.Contains("\"PropId\": 2", reports);
     }
+
+    Newtonsoft.Json.Linq.JToken ServerState(string key) =>
+        Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(game.SaveFolder, "server-state.json")))[key];
+
+    [Fact]
+    public void A2_BindingRewardsOnceAnAccountHoldingAnotherSaveAsksWhichToKeepAndUnbindFreesIt()
+    {
+        // Another device's player, with a save, holds the account "A2-held".
+        var other = new GameObject("OtherDevice").AddComponent<WebRequestCtrl>();
+        other.InitCtrl();
+        var login = Await(other.RequestAsync<LoginReq, LoginRes>("/login/device", new LoginReq { Id = "A2-other-device" })).Item2;
+        other.SetHeader("token", login.Data.Token);
+        var save = new UserUpdateData { UpdateTime = 3 };
+        save.PlayerData = new PlayerData { Name = "Other" };
+        Await(other.RequestUpdatePlayerDataReq(save));
+        Await(other.RequestGoogleBind("A2-other-device", "A2-held", 2));
+        UnityEngine.Object.Destroy(other.gameObject);
+
+        string uid = GameEntity.Account.AccountInfo.Uid.ToString();
+        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        UIAccountWindow Open()
+        {
+            GameEntity.UICtrl.OpenWindow<UIAccountWindow>();
+            StartedGame.Wait(0.3f);
+            return GameEntity.UICtrl.GetOpenWindow<UIAccountWindow>();
+        }
+        try
+        {
+            // A free account: bound at once, 10 diamonds the first time.
+            AndroidPlayer.AccountId = "A2-own";
+            Tap(Open().transform.Find("#bg/btn_bindGoogle"));
+            StartedGame.Wait(0.5f);
+            Assert.Equal(uid, (string)ServerState("Binds")["2:A2-own"]);
+            Assert.Equal(diamonds + 10, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+            GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+            Tap(Open().transform.Find("#bg/btn_unbindGoogle"));
+            StartedGame.Wait(0.5f);
+            Assert.Null(ServerState("Binds")["2:A2-own"]);
+            GameEntity.UICtrl.CloseWindow<UIAccountWindow>();
+
+            // The held account: both saves are shown; keeping the current one moves the account to it. No second reward.
+            AndroidPlayer.AccountId = "A2-held";
+            Tap(Open().transform.Find("#bg/btn_bindGoogle"));
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIArchiveSelectWindow>() != null, 3));
+            StartedGame.Wait(0.3f);
+            var choice = GameEntity.UICtrl.GetOpenWindow<UIArchiveSelectWindow>().transform;
+            Assert.Contains("Other", choice.Find("#bg/#item2#/#AccountArchiveItem#/#Info/txt_name").GetComponent<UnityEngine.UI.Text>().text);
+            Tap(choice.Find("#bg/#item1#"));
+            Tap(choice.Find("#bg/btn_confirm"));
+            StartedGame.Wait(0.5f);
+            Assert.Equal(uid, (string)ServerState("Binds")["2:A2-held"]);
+            Assert.Equal(diamonds + 10, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        }
+        finally
+        {
+            AndroidPlayer.AccountId = "local-player";
+            GameEntity.UICtrl.CloseWindow<UIAccountWindow>();
+        }
+    }
 }
