@@ -374,6 +374,8 @@ public class AccountAndFrameworkTests
             StartedGame.Wait(0.5f);
             Assert.Equal(uid, (string)ServerState("Binds")["2:A2-own"]);
             Assert.Equal(diamonds + 10, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+            // The sign-in's e-mail is reported to the server (M1).
+            Assert.Equal(AndroidPlayer.AccountEmail, (string)ServerState("Users")[uid]["Email"]);
             GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
             Tap(Open().transform.Find("#bg/btn_unbindGoogle"));
             StartedGame.Wait(0.5f);
@@ -398,5 +400,18 @@ public class AccountAndFrameworkTests
             AndroidPlayer.AccountId = "local-player";
             GameEntity.UICtrl.CloseWindow<UIAccountWindow>();
         }
+    }
+
+    [Fact]
+    public void M1_ATrackedEventReachesTheAnalyticsWithTheTerrainAndTheAndroidSideAsJson()
+    {
+        var ta = (ThinkingAnalysticMgr)typeof(EventTrackCtrl).GetField("taMgr", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(GameEntity.EventTrackCtrl);
+        GameEntity.EventTrackCtrl.Event_login_day(3, 2);
+        var (name, properties, super) = ta.TrackedEvents.Last();
+        Assert.Equal("login_day", name);
+        Assert.Equal(new object[] { "day", "3", "continuous_day", "2" }, properties);
+        Assert.Equal(GameEntity.DataCtrl.TerrainData.CurrentScene, super["terrain_id"]);
+        Assert.EndsWith("Event(login_day, {\"day\":\"3\",\"continuous_day\":\"2\"})", AndroidPlayer.Events.Last());
     }
 }
