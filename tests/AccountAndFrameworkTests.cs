@@ -414,4 +414,29 @@ public class AccountAndFrameworkTests
         Assert.Equal(GameEntity.DataCtrl.TerrainData.CurrentScene, super["terrain_id"]);
         Assert.EndsWith("Event(login_day, {\"day\":\"3\",\"continuous_day\":\"2\"})", AndroidPlayer.Events.Last());
     }
+
+    [Fact]
+    public void M3_TheNativeAttributionMakesAHighValueUserPricedFromTheABTableAndTheNativeABValuesSetTheGroup()
+    {
+        AndroidPlayer.Info["GetHwAttributionValue"] = "1";
+        AndroidPlayer.Info["GetHwABTestValue"] = "[{\"test_id\":252,\"params\":[{\"test_id\":252,\"variant_code\":\"v2\",\"params_name\":\"numbertest\",\"value\":\"b\",\"variant_name\":\"B\",\"ratio\":50}]}]";
+        try
+        {
+            // What the login's delayed calls run, 10 and 15 s after it.
+            GameEntity.ABTest.TryGetAndChangeUserIAPValueType();
+            typeof(ABTestCtrl).GetMethod("GetAndSaveABTestParamsAgain", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(GameEntity.ABTest, null);
+            Assert.Equal(ABTestGroup.B, ABTestCfgHelper.GetABTestGroup("numbertest"));
+            // A value type changed under an open window waits for the windows to close.
+            GameEntity.UICtrl.CloseAllWindow();
+            StartedGame.Wait(0.3f);
+            Assert.Equal(1.99f, StoreCfgHelper.GetBuyPrice(StoreProductEnum.ws_purchase_diamond_1));
+            Assert.Equal("ws_purchase_diamond_1_b", StoreCfgHelper.GetProductPaytagByEnum(StoreProductEnum.ws_purchase_diamond_1));
+        }
+        finally
+        {
+            AndroidPlayer.Info["GetHwAttributionValue"] = AndroidPlayer.Info["GetHwABTestValue"] = "";
+            GameEntity.ABTest.ChangeUserIAPValueType(UserIAPValueType.Low);
+        }
+        Assert.Equal(0.99f, StoreCfgHelper.GetBuyPrice(StoreProductEnum.ws_purchase_diamond_1));
+    }
 }

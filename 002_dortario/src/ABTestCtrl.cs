@@ -23,6 +23,9 @@ public class ABTestCtrl : BaseCtrl
         //缓存是否是表格AB测实验组
         CachedIsDataTableABTest();
         GameEntity.NativeCtrl.CheckIfUserIsUSUser();
+        // The native side's later answers: the A/B values again, the attribution's value type (game-long timers).
+        GameEntity.TimerCtrl.Delay(DelayRegetABTestValueSeconds, GetAndSaveABTestParamsAgain, false);
+        GameEntity.TimerCtrl.Delay(DelayGetUserValueTypeSeconds, TryGetAndChangeUserIAPValueType, false);
     }
     private void TrySaveABTestParams(string paramStr,string firebaseABTestValue)
     {
