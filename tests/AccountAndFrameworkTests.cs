@@ -439,4 +439,29 @@ public class AccountAndFrameworkTests
         }
         Assert.Equal(0.99f, StoreCfgHelper.GetBuyPrice(StoreProductEnum.ws_purchase_diamond_1));
     }
+
+    [Fact]
+    public void L4_ATipShowsItsTextTheBoxRunsTheTappedButtonsCallbackAndThePowerGainShowsAfterItsDelay()
+    {
+        GameEntity.TipCtrl.Tip("Tips_10");
+        StartedGame.Wait(0.2f);
+        Assert.Equal("Copied", TipText());
+
+        int chosen = 0;
+        GameEntity.TipCtrl.CommonTipBox("Title", "Which?", "One", "Two", () => chosen = 1, () => chosen = 2);
+        StartedGame.Wait(0.3f);
+        var box = GameEntity.UICtrl.GetOpenWindow<UICommonNotification>();
+        Assert.Equal("Which?", box.transform.Find("#/Desc").GetComponent<UnityEngine.UI.Text>().text);
+        Tap(box.transform.Find("#/BtnTwo"));
+        Assert.Equal(2, chosen);
+        Assert.False(box.IsOpening);
+
+        GameEntity.DelayShow.UpdateHoistTipValue(50);
+        Assert.False(GameEntity.UICtrl.HasOpen<UIPowerHoistWindow>());
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIPowerHoistWindow>() != null, 2));
+        StartedGame.Wait(0.1f);
+        Assert.Equal("+50", GameEntity.UICtrl.GetOpenWindow<UIPowerHoistWindow>().transform.Find("Spine/#node/txt2").GetComponent<UnityEngine.UI.Text>().text);
+        // It closes itself when its animation ends.
+        Assert.True(GameStart.RunUntil(() => !GameEntity.UICtrl.HasOpen<UIPowerHoistWindow>(), 3));
+    }
 }
