@@ -110,4 +110,41 @@ public class TerrainJobsTests
         Assert.Equal(diamonds + cfg.TaskAwardNums[0], GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
         Assert.Equal(MainTaskCfgHelper.GetNextTask(task, 1), GameEntity.MainTaskCtrl.GetCurrentTaskId());
     }
+
+    [Fact]
+    public void B2_UpgradesHireByCoinsRaiseTheCustomerCapByAdAndTheInstantItemTakesDiamonds()
+    {
+        OnTheTerrain();
+        var terrain = GameEntity.DataCtrl.TerrainData;
+        GameEntity.UICtrl.OpenWindow<UITerrainUpgradesWindow>(new object[] { TerrainCfgHelper.GetRemainTerrainUpgrades(1) });
+        StartedGame.Wait(0.5f);
+        var win = GameEntity.UICtrl.GetOpenWindow<UITerrainUpgradesWindow>().transform;
+
+        // The cheapest row (the apprentice) by coins; the box it drops brings the employee in.
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, TerrainCfgHelper.GetTerrainUpgrade(1, 1).NeedCoin);
+        win.Find("#/Scroll/Content/Item(Clone)/Upgrade").GetComponent<Button>().onClick.Invoke();
+        Assert.True(terrain.IsUpgradeIdOwned(1, 1));
+        StartedGame.Wait(0.3f);
+        Object.FindObjectsOfType<ClickableBox>().Single().OnClick();
+        for (int i = 0; i < 10 && !GameEntity.Character.IsEmployeeExist(1); i++) StartedGame.Wait(0.5f);
+        Assert.True(GameEntity.Character.IsEmployeeExist(1));
+
+        // With too few coins for the next one the instant item offers its ad, then (its one ad watched) diamonds.
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Coin, Coins);
+        int cap = GameEntity.Terrain.TotalAdventurerAmount;
+        for (int i = 0; i < 10 && !GameEntity.AdsCtrl.IsReadyReward(); i++) StartedGame.Wait(1);
+        var instant = win.Find("ui#UITerrainUpgradeImmediatelyGetItem/Bg/#");
+        Press(instant.Find("WatchAdBtn"));
+        StartedGame.Wait(7);
+        Assert.True(terrain.IsUpgradeIdOwned(1, 2));
+        Assert.Equal(cap + 1, GameEntity.Terrain.TotalAdventurerAmount);
+
+        double cost = TerrainCfgHelper.GetTerrainUpgradeDiamondCostCount(1, 3);
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, cost);
+        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        Press(instant.Find("AddUpgradeBtn"));
+        Assert.True(terrain.IsUpgradeIdOwned(1, 3));
+        Assert.Equal(diamonds - cost, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        GameEntity.UICtrl.CloseWindow<UITerrainUpgradesWindow>();
+    }
 }

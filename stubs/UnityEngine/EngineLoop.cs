@@ -210,6 +210,8 @@ namespace UnityEngine
                 if (!moved) { m_Stack.Pop(); continue; }
                 var y = top.Current;
                 if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { m_Stack.Push(nested); continue; }
+                // A wait on a condition that already holds goes on at once.
+                if ((y is WaitUntil || y is WaitWhile) && !((CustomYieldInstruction)y).keepWaiting) continue;
                 m_Wait = y;
                 m_Frame = Time.frameCount;
                 if (y is WaitForSeconds w) m_Until = Time.time + w.m_Seconds;
