@@ -147,4 +147,43 @@ public class TerrainJobsTests
         Assert.Equal(diamonds - cost, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
         GameEntity.UICtrl.CloseWindow<UITerrainUpgradesWindow>();
     }
+
+    // Ten minutes in the background: the pause saves the leave time, which the clock then leaves ten minutes behind.
+    static UIOffLineRevenueWindow AwayTenMinutes()
+    {
+        EngineLoop.ApplicationPause(true);
+        GameEntity.DataCtrl.TerrainData.SetCurTerrainLeaveTime(GameEntity.DateTime.Now.AddMinutes(-10));
+        EngineLoop.ApplicationPause(false);
+        StartedGame.Wait(0.5f);
+        return GameEntity.UICtrl.GetOpenWindow<UIOffLineRevenueWindow>();
+    }
+
+    [Fact]
+    public void B5_TimeAwayPaysItsIncomeOnceAndTheTripleTakesDiamonds()
+    {
+        OnTheTerrain();
+        var win = AwayTenMinutes();
+        double income = GameEntity.OfflineIncome.GetOfflineIncome();
+        Assert.Equal(10 * GameEntity.Device.GetProfitPerMinuteSum() * NormalCfgHelper.Data.OfflineIncomeScale, income, 3);
+        double before = Coins;
+        win.transform.Find("#/#Bg/CloseBtn").GetComponent<Button>().onClick.Invoke();
+        StartedGame.Wait(1.5f);
+        Assert.Equal(before + income, Coins, 3);
+        Assert.False(GameEntity.UICtrl.HasOpen<UIOffLineRevenueWindow>());
+
+        // x3 costs diamonds: without them the window stays; with them it pays three times.
+        win = AwayTenMinutes();
+        income = GameEntity.OfflineIncome.GetOfflineIncome();
+        int cost = GameEntity.OfflineIncome.GetCurrTripleRevenueCostDiamondCount();
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Diamond, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        var triple = win.transform.Find("#/#Bg/TripleReceiveBtn");
+        Press(triple);
+        Assert.True(GameEntity.UICtrl.HasOpen<UIOffLineRevenueWindow>());
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, cost);
+        before = Coins;
+        Press(triple);
+        StartedGame.Wait(1.5f);
+        Assert.Equal(before + 3 * income, Coins, 3);
+        Assert.Equal(0, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+    }
 }

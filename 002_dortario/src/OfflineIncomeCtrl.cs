@@ -146,13 +146,13 @@ public class OfflineIncomeCtrl : BaseCtrl
         // not amounts already multiplied.
         double coin = coinCount * multiplier;
         GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, coin);
-        GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.Coin, animStartPos, coin);
+        GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.Coin, animStartPos, coin, null, true);
         
         if(GameEntity.Supervisor.IsSupervisorAvailable)
         {
             double levelUp = levelUpCount * multiplier;
             GameEntity.BackpackCtrl.AddProps(PropsIdEnum.SupervisorLevelUpPropLow, levelUp);
-            GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.SupervisorLevelUpPropLow, animStartPos, levelUp);
+            GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.SupervisorLevelUpPropLow, animStartPos, levelUp, null, true);
         }
         // Clears income after paying so the event listener and popup check do not pay it twice.
         ResetOfflineIncome();

@@ -70,6 +70,9 @@ public class UIOffLineRevenueWindow : UIWindow
         {
             case OfflineWindowType.Offline:
                 RefreshOfflineView();
+                // A window kept from an earlier show pays the income it now shows.
+                coinCount = GameEntity.OfflineIncome.OfflineCoinIncome;
+                levelUpPropCount = GameEntity.OfflineIncome.OfflineSupervisorLevelUpPropIncome;
                 break;
             case OfflineWindowType.SkipCoin:
                 RefreshSkipCoin(coinIncome,supervisorLevelUpPropIncome);
