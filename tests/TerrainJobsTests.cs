@@ -167,8 +167,8 @@ public class TerrainJobsTests
         Assert.Equal(10 * GameEntity.Device.GetProfitPerMinuteSum() * NormalCfgHelper.Data.OfflineIncomeScale, income, 3);
         double before = Coins;
         win.transform.Find("#/#Bg/CloseBtn").GetComponent<Button>().onClick.Invoke();
-        StartedGame.Wait(1.5f);
         Assert.Equal(before + income, Coins, 3);
+        StartedGame.Wait(0.5f);
         Assert.False(GameEntity.UICtrl.HasOpen<UIOffLineRevenueWindow>());
 
         // x3 costs diamonds: without them the window stays; with them it pays three times.
@@ -182,7 +182,6 @@ public class TerrainJobsTests
         GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, cost);
         before = Coins;
         Press(triple);
-        StartedGame.Wait(1.5f);
         Assert.Equal(before + 3 * income, Coins, 3);
         Assert.Equal(0, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
     }
