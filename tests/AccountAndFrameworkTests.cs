@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Dortario.Framework;
+using Dortario.Game;
 using Dortario.PB;
 using ET;
 using UnityEngine;
@@ -102,5 +103,146 @@ public class AccountAndFrameworkTests
         Assert.True(GameStart.RunUntil(() => data.AdData.AdsTimeTodayRealFinish == 0, 11));
         Assert.Equal(0, data.DailyTask.GetWeeklyPointsCount());
         data.BaseData.ThisLoginTime = login;
+    }
+
+    static string TipText() =>
+        GameEntity.UICtrl.GetAllOpenWindows(UIGroupEnum.Tip).Last().gameObject.GetComponentsInChildren<UnityEngine.UI.Text>()[0].text;
+
+    [Fact]
+    public void L5_TabsLockOpenTheirScreenCameraAndMusicAndTheTerrainCameraPansInsideItsLimits()
+    {
+        var bottom = GameEntity.UICtrl.GetOpenWindow<UIBottomWindow>().transform;
+        var explore = bottom.Find("#Bg/UIMainExploreItem#/Btn");
+        if (!MainTabCfgHelper.IsTabUnlock(MainTabEnum.Explore))
+        {
+            Tap(explore);
+            StartedGame.Wait(0.2f);
+            Assert.Equal(MainTabEnum.Terrain, GameEntity.MainTab.CurrentTab);
+            Assert.Contains("level 3", TipText());
+            // The Sword bench reaches level 3, as its upgrade reports it: the tab unlocks.
+            GameEntity.DataCtrl.TerrainData.UpgradeDeviceLvl(1, 1, 3);
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", 1));
+        }
+        int terrainMusic = GameEntity.AudioCtrl.PlayingBGM;
+        Tap(explore);
+        StartedGame.Wait(0.2f);
+        Assert.Equal(MainTabEnum.Explore, GameEntity.MainTab.CurrentTab);
+        Assert.True(GameEntity.UICtrl.HasOpen<UIExploreWindow>());
+        Assert.Equal(CameraArgsSource.Battle, GameEntity.CameraCtrl.CurrentCamArgsSource);
+        Assert.Equal(-1, GameEntity.AudioCtrl.PlayingBGM);
+        Tap(bottom.Find("#Bg/UIMainDoubleItem#/Btn"));
+        StartedGame.Wait(0.2f);
+        Assert.Equal(MainTabEnum.Terrain, GameEntity.MainTab.CurrentTab);
+        Assert.False(GameEntity.UICtrl.HasOpen<UIExploreWindow>());
+        Assert.Equal(CameraArgsSource.Terrain, GameEntity.CameraCtrl.CurrentCamArgsSource);
+        Assert.Equal(terrainMusic, GameEntity.AudioCtrl.PlayingBGM);
+
+        // A long drag to the left stops at the terrain's right edge (x 5); a pinch leaves the fixed zoom (10).
+        void Touches(params Vector2[] at)
+        {
+            Input.touches = at.Select(p => new Touch { position = p, phase = TouchPhase.Moved }).ToArray();
+            StartedGame.Wait(0.1f);
+        }
+        // With the pop-ups closed, as a player closes them before dragging the terrain.
+        GameEntity.UICtrl.CloseAllWindow();
+        Touches(new Vector2(900, 800));
+        Touches(new Vector2(-9000, 800));
+        Touches(new Vector2(400, 800), new Vector2(600, 800));
+        Touches(new Vector2(100, 800), new Vector2(900, 800));
+        Input.touches = new Touch[0];
+        Assert.Equal(5f, GameEntity.CameraCtrl.GetPosition().x);
+        Assert.Equal(10f, GameEntity.CameraCtrl.GetSize());
+    }
+
+    [Fact]
+    public void FW1_AWindowAnimatesInClosesByItsMaskAndTheBackKeyAndReopensFromItsCache()
+    {
+        GameEntity.UICtrl.OpenWindow<UISettingGroupWindow>();
+        StartedGame.Wait(0.3f);
+        var win = GameEntity.UICtrl.GetOpenWindow<UISettingGroupWindow>();
+        Assert.Equal(Vector2.zero, ((RectTransform)win.transform).anchoredPosition);
+        Assert.Equal(1f, win.gameObject.GetComponent<CanvasGroup>().alpha);
+
+        Tap(win.transform.Find("#mask"));
+        StartedGame.Wait(0.3f);
+        Assert.False(win.IsOpening);
+        Assert.False(win.gameObject.activeSelf);
+
+        GameEntity.UICtrl.OpenWindow<UISettingGroupWindow>();
+        StartedGame.Wait(0.3f);
+        Assert.Same(win, GameEntity.UICtrl.GetOpenWindow<UISettingGroupWindow>());
+        Assert.True(win.gameObject.activeSelf);
+        Input.SetKey(KeyCode.Escape, true);
+        StartedGame.Wait(0.05f);
+        Input.SetKey(KeyCode.Escape, false);
+        StartedGame.Wait(0.3f);
+        Assert.False(win.IsOpening);
+    }
+
+    [Fact]
+    public void FW9_EveryTableConfigCtrlLoadsParsesAndItsHelpersAnswerFromTheRows()
+    {
+        var loaders = typeof(ConfigCtrl).GetMethods(BindingFlags.Public | BindingFlags.Static).Where(m => m.Name.StartsWith("InitData_")).ToList();
+        Assert.True(loaders.Count > 300);
+        foreach (var load in loaders)
+            Assert.All(((Array)load.Invoke(null, null)).Cast<object>(), Assert.NotNull);
+
+        // Cells as typed: enums by number, a vector list "(-5 5),(-5 5)".
+        Assert.Equal(SystemIDEnum.Explore, MainTabCfgHelper.GetTabSystemId(MainTabEnum.Explore));
+        Assert.Equal(new Vector2(-5, 5), TerrainCfgHelper.GetCameraArgs(1).ClampX);
+    }
+
+    enum Light { Off, On }
+
+    [Fact]
+    public void FW11_AnFsmFromFsmCtrlLeavesEntersAndUpdatesItsStateOnTheFrames()
+    {
+        var log = new System.Collections.Generic.List<string>();
+        int ticks = 0;
+        var fsm = GameEntity.FsmCtrl.CreateFSM<Light>("FW11");
+        fsm.AddState(new FsmState<Light>(Light.Off).OnLeave(() => log.Add("leave off")));
+        fsm.AddState(new FsmState<Light>(Light.On).OnEnter(() => log.Add("enter on")).OnUpdate(() => ticks++));
+        fsm.StartFsm(Light.Off);
+        fsm.SetState(Light.On);
+        StartedGame.Wait(0.2f);
+        Assert.Equal(Light.On, fsm.State);
+        Assert.Equal(new[] { "leave off", "enter on" }, log);
+        Assert.True(ticks > 1);
+
+        GameEntity.FsmCtrl.DestroyFsm(fsm);
+        int stopped = ticks;
+        StartedGame.Wait(0.1f);
+        Assert.Equal(stopped, ticks);
+    }
+
+    [Fact]
+    public void L1_ARewardFliesToItsCounterAShortSpendOpensItsNotEnoughWindowAndTheRedDotFollowsTheCoins()
+    {
+        var bp = GameEntity.BackpackCtrl;
+        double diamonds = bp.GetCurrencyCount(CurrencyEnum.Diamond), coins = bp.GetCurrencyCount(CurrencyEnum.Coin);
+        var counter = GameEntity.UICtrl.GetOpenWindow<UITopWindow>().transform
+            .Find("imgBg/ui#UIMainCurrencyItem/#/UIMainDiamondItem#/Btn/TotalDiamonds").GetComponent<UnityEngine.UI.Text>();
+        GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.Diamond, Vector3.zero, 5);
+        Assert.True(GameStart.RunUntil(() => bp.GetCurrencyCount(CurrencyEnum.Diamond) == diamonds + 5, 5));
+        StartedGame.Wait(0.1f);
+        Assert.Equal((diamonds + 5).ToString(), counter.text);
+
+        // Short by 1 diamond, by 1 shovel: nothing is spent and the matching window opens.
+        Assert.False(bp.CostProps(PropsIdEnum.Diamond, diamonds + 6));
+        Assert.False(bp.CostProps(PropsIdEnum.Shovel, bp.GetPropsCount(PropsIdEnum.Shovel) + 1));
+        StartedGame.Wait(0.3f);
+        Assert.Equal(diamonds + 5, bp.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.True(GameEntity.UICtrl.HasOpen<UIDiamondNotEnoughWindow>());
+        Assert.True(GameEntity.UICtrl.HasOpen<UIGearNotEnoughNewWindow>());
+        GameEntity.UICtrl.CloseWindow<UIDiamondNotEnoughWindow>();
+        GameEntity.UICtrl.CloseWindow<UIGearNotEnoughNewWindow>();
+
+        // The upgrade list's dot shows while the coins cover its cheapest upgrade.
+        var dot = GameEntity.UICtrl.GetOpenWindow<MainWindow>().transform.Find("Panel/RightBottom/ui#UIMainUpgradeItem/RedDot/m_RedDot");
+        bp.SetProp(PropsIdEnum.Coin, 0);
+        Assert.False(dot.gameObject.activeSelf);
+        bp.AddProps(PropsIdEnum.Coin, 1e6);
+        Assert.True(dot.gameObject.activeSelf);
+        bp.SetProp(PropsIdEnum.Coin, coins);
     }
 }

@@ -2,6 +2,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text;
 
 namespace UnityEngine
@@ -85,9 +87,9 @@ namespace UnityEngine
         }
 
         /// <summary>A view shipped as text: a line a node, its path from the root, then its component types,
-        /// "layer=N" and "pos=x,y,z" (its local position); "member=path" after a type sets that component's reference
-        /// to the node at path under this one; "field=value" sets a serialized text, number or enum field of one of its
-        /// components ("field=null" empties a reference the art left empty). It grows further like a placeholder.</summary>
+        /// "layer=N" and "pos=x,y,z" (its local position); "member=value" sets a serialized member of the component
+        /// before it (else of any of the node's components): a reference to the node at that path under this one, a
+        /// plain value, or "null" (a reference the art left empty). It grows further like a placeholder.</summary>
         internal static GameObject BuildView(string[] lines, string name)
         {
             var root = GameObject.CreateAsset(name, true);
@@ -102,32 +104,33 @@ namespace UnityEngine
                     if (cell.StartsWith("layer=")) go.layer = int.Parse(cell.Substring(6));
                     else if (cell.StartsWith("pos=") && Array.ConvertAll(cell.Substring(4).Split(','), v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture)) is var p)
                         go.transform.localPosition = new Vector3(p[0], p[1], p[2]);
-                    else if (cell.IndexOf('=') is int eq && eq > 0 && last?.GetType().GetProperty(cell.Substring(0, eq)) is { } member)
-                    {
-                        var node = go.transform.Find(cell.Substring(eq + 1)).gameObject;
-                        member.SetValue(last, member.PropertyType == typeof(GameObject) ? node : node.GetComponent(member.PropertyType));
-                    }
-                    else if (eq > 0) SetField(go, cell.Substring(0, eq), cell.Substring(eq + 1));
+                    else if (cell.IndexOf('=') is int eq && eq > 0) SetMember(go, last, cell.Substring(0, eq), cell.Substring(eq + 1));
                     else last = go.AddComponent(FindType(cell) ?? throw new ArgumentException("no component type " + cell));
             }
             return root;
         }
 
-        static void SetField(GameObject go, string field, string value)
+        static void SetMember(GameObject go, Component last, string member, string value)
         {
             const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public |
                 System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly;
-            foreach (var c in go.m_Components)
+            foreach (var c in last == null ? go.m_Components.ToArray() : new[] { last }.Concat(go.m_Components).ToArray())
                 for (var t = c.GetType(); t != null; t = t.BaseType)
-                    if (t.GetField(field, all) is { } f)
-                    {
-                        // a component grown to fill the reference goes with it
-                        if (value == "null" && f.GetValue(c) is Component grown && grown.gameObject == go && grown != c) Object.DestroyImmediate(grown, true);
-                        f.SetValue(c, value == "null" ? null : f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value)
-                            : Convert.ChangeType(value, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
-                        return;
-                    }
-            throw new ArgumentException("no field " + field + " on " + go.name);
+                {
+                    var prop = t.GetProperty(member, all);
+                    var f = prop == null ? t.GetField(member, all) : null;
+                    var type = prop?.PropertyType ?? f?.FieldType;
+                    if (type == null || (prop != null && !prop.CanWrite)) continue;
+                    // a component grown to fill the reference goes with it
+                    if (value == "null" && f?.GetValue(c) is Component grown && grown.gameObject == go && grown != c) Object.DestroyImmediate(grown, true);
+                    object v = value == "null" ? null
+                        : type == typeof(GameObject) ? go.transform.Find(value).gameObject
+                        : typeof(Component).IsAssignableFrom(type) ? go.transform.Find(value).gameObject.GetComponent(type)
+                        : type.IsEnum ? Enum.Parse(type, value) : Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
+                    if (prop != null) prop.SetValue(c, v); else f.SetValue(c, v);
+                    return;
+                }
+            throw new ArgumentException("no member " + member + " on " + go.name);
         }
 
         static Type FindType(string typeName)

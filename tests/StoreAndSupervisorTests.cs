@@ -1,0 +1,156 @@
+using Dortario.Framework;
+using Dortario.PB;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+[Collection("EngineLoop")]
+public class StoreAndSupervisorTests
+{
+    public StoreAndSupervisorTests(StartedGame game)
+    {
+        Assert.True(game.Started);
+        // The store and the systems of this area open at device 1 level 5: raised as the upgrade button does.
+        int lv = GameEntity.DataCtrl.TerrainData.GetDeviceLvlById(GameEntity.Terrain.CurrentTerrainId, 1);
+        if (lv >= 5) return;
+        GameEntity.DataCtrl.TerrainData.UpgradeDeviceLvl(GameEntity.Terrain.CurrentTerrainId, 1, 5 - lv);
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", 1));
+        StartedGame.Wait(0.5f);
+    }
+
+    static double Count(PropsIdEnum prop) => GameEntity.BackpackCtrl.GetPropsCount((int)prop);
+
+    static T Open<T>(System.Action<T> init = null) where T : UIWindow
+    {
+        GameEntity.UICtrl.OpenWindow<T>(init);
+        StartedGame.Wait(0.3f);
+        return GameEntity.UICtrl.GetOpenWindow<T>();
+    }
+
+    // A tap's click, as the EventSystem hands it to the button.
+    static void Click(UIWindow w, string path)
+    {
+        w.transform.Find(path).GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+        StartedGame.Wait(0.3f);
+    }
+
+    static bool IsOpen<T>() where T : UIWindow => GameEntity.UICtrl.GetOpenWindow<T>()?.IsOpening == true;
+
+    [Fact]
+    public void StoreSellsForAnAdForDiamondsAndNotForCash()
+    {
+        Assert.True(GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.Store));
+        var store = GameEntity.DataCtrl.StoreData;
+
+        // The free diamonds play their ad, then grant once.
+        double diamonds = Count(PropsIdEnum.Diamond);
+        StartedGame.Wait(1.5f);
+        GameEntity.Store.Buy(StoreProductEnum.ws_diamond_free);
+        StartedGame.Wait(9);
+        Assert.Equal(diamonds + 10, Count(PropsIdEnum.Diamond));
+        Assert.False(store.IsCanReceiveFreeProduct(StoreProductEnum.ws_diamond_free));
+
+        // A diamond product spends its price and grants.
+        double tickets = Count(PropsIdEnum.SkipADTicket);
+        GameEntity.Store.Buy(StoreProductEnum.ws_consumable_1);
+        Assert.Equal(diamonds - 10, Count(PropsIdEnum.Diamond));
+        Assert.Equal(tickets + 1, Count(PropsIdEnum.SkipADTicket));
+
+        // A cash product goes to billing, which answers unpaid: nothing granted, nothing paid, no receipt kept.
+        GameEntity.Store.Buy(StoreProductEnum.ws_purchase_diamond_1);
+        StartedGame.Wait(1.5f);
+        Assert.Equal(diamonds - 10, Count(PropsIdEnum.Diamond));
+        Assert.Equal(0d, store.GetTotalPayDollar());
+        Assert.False(PlayerPrefs.HasKey(IAPPurchaseVerify.PurchaseVerifyKey));
+        Assert.False(GameEntity.UICtrl.GetOpenWindow<UILoadingTipWindow>()?.IsOpening == true);
+
+        // The free daily chest grants its chest once a day.
+        Assert.False(store.TodayIsReceiveEverydayFreeChest);
+        GameEntity.Store.ReceiveEverydayFreeChest();
+        Assert.True(store.TodayIsReceiveEverydayFreeChest);
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+        GameEntity.UICtrl.CloseWindow<UIOpenChestWindow>();
+    }
+
+    [Fact]
+    public void SupervisorLevelsWithPropsStarsWithPiecesAndRaisesItsDeviceIncome()
+    {
+        var data = GameEntity.DataCtrl.Supervisor;
+        // A piece, from any reward, unlocks supervisor 1, who works at device 1.
+        if (!data.HasSupervisor(1)) GameEntity.BackpackCtrl.AddProps(1901, 1);
+        Assert.True(data.HasSupervisor(1));
+        var device = GameEntity.Device.GetDeviceById(1);
+        double Income() => DeviceCfgHelper.GetDeviceProfit(GameEntity.Terrain.CurrentTerrainId, 1, device.Lvl) * GameEntity.Supervisor.GetSupervisorCurrentIncome(1);
+        Assert.Equal(Income(), device.Profit, 6);
+
+        // Level 1 to 2: without the props, the not-enough window sells them for diamonds.
+        var win = Open<UISupervisorLevelUpWindow>(w => w.RefreshWindow(1));
+        GameEntity.BackpackCtrl.SetProp(15, 0);
+        Click(win, "#BG/LevelUpBtn");
+        Assert.Equal(1, data.GetNowLevelById(1));
+        double diamonds = Count(PropsIdEnum.Diamond);
+        Click(GameEntity.UICtrl.GetOpenWindow<UISupervisorLevelUpPropNotEnoughWindow>(), "#BodyArea/PurchaseButton");
+        Assert.Equal(5, GameEntity.BackpackCtrl.GetPropsCount(15));
+        Assert.Equal(diamonds - 1, Count(PropsIdEnum.Diamond));
+        Click(win, "#BG/LevelUpBtn");
+        Assert.Equal(2, data.GetNowLevelById(1));
+        Assert.Equal(1.5 * 1.2, GameEntity.Supervisor.GetSupervisorCurrentIncome(1), 6);
+        Assert.Equal(Income(), device.Profit, 6);
+
+        // Star 1 to 2 takes 5 pieces; short of them, the piece pack window opens.
+        GameEntity.BackpackCtrl.SetProp(1901, 4);
+        Click(win, "#BG/LevelUpToStarUpBtn");
+        var star = GameEntity.UICtrl.GetOpenWindow<UISupervisorStarUpWindow>();
+        Click(star, "#BG/StarUpBtn");
+        Assert.True(IsOpen<UISupervisorPiecePackWindow>());
+        Assert.Equal(1, data.GetNowStarById(1));
+        GameEntity.BackpackCtrl.AddProps(1901, 1);
+        Click(star, "#BG/StarUpBtn");
+        Assert.Equal(2, data.GetNowStarById(1));
+        Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(1901));
+        Assert.Equal(2 * 1.2, GameEntity.Supervisor.GetSupervisorCurrentIncome(1), 6);
+        Assert.Equal(Income(), device.Profit, 6);
+        GameEntity.UICtrl.CloseWindow<UISupervisorPiecePackWindow>();
+        GameEntity.UICtrl.CloseWindow(star);
+        GameEntity.UICtrl.CloseWindow(win);
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+    }
+
+    [Fact]
+    public void SupervisorDrawsSpendTicketsAddPiecesAndKeepTheLegendaryPity()
+    {
+        const string shop = "PageItems/UIStoreSupervisorPageItem(Clone)/ScrollView/#Viewport/Content/UISupervisorStore#/";
+        var store = Open<UIStoreWindow>(w => w.InitView(StorePageEnum.Supervisor, StoreSubPageEnum.SupervisorShop));
+        StartedGame.Wait(0.5f);
+        var data = GameEntity.DataCtrl.Supervisor;
+
+        // The free daily draw, once: a common draw with no ticket.
+        Assert.True(GameEntity.Supervisor.HasFreeClaimTimes());
+        int common = data.GetCommonDrawCount();
+        Click(store, shop + "#Common/FreeDraw");
+        Assert.False(GameEntity.Supervisor.HasFreeClaimTimes());
+        Assert.Equal(common + 1, data.GetCommonDrawCount());
+        Assert.True(IsOpen<UISupervisorLotteryResultsWindow>());
+
+        // Ten super draws spend ten tickets; the pity (10) makes one of them legendary, and the count starts again.
+        GameEntity.BackpackCtrl.AddProps(14, 10);
+        Click(store, shop + "#Super/TenDrawSuper");
+        Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(14));
+        Assert.Equal(0, data.GetNoDrawLegendaryCount());
+        Assert.True(data.HasSupervisor(3));
+
+        // Without a ticket the draw pack is offered; it is cash, and billing answers unpaid.
+        int level = data.GetNowDrawPackLevel();
+        Click(store, shop + "#Super/OneDrawSuper");
+        var pack = GameEntity.UICtrl.GetOpenWindow<UISupervisorPropPackWindow>();
+        Assert.True(pack.IsOpening);
+        Click(pack, "#Main/BuyBtn");
+        StartedGame.Wait(1.5f);
+        Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(14));
+        Assert.Equal(level, data.GetNowDrawPackLevel());
+        GameEntity.UICtrl.CloseWindow(pack);
+        GameEntity.UICtrl.CloseWindow<UISupervisorLotteryResultsWindow>();
+        GameEntity.UICtrl.CloseWindow(store);
+    }
+}
