@@ -110,4 +110,79 @@ public class TerrainJobsTests
         Assert.Equal(diamonds + cfg.TaskAwardNums[0], GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
         Assert.Equal(MainTaskCfgHelper.GetNextTask(task, 1), GameEntity.MainTaskCtrl.GetCurrentTaskId());
     }
+
+    [Fact]
+    public void B2_UpgradesHireByCoinsRaiseTheCustomerCapByAdAndTheInstantItemTakesDiamonds()
+    {
+        OnTheTerrain();
+        var terrain = GameEntity.DataCtrl.TerrainData;
+        GameEntity.UICtrl.OpenWindow<UITerrainUpgradesWindow>(new object[] { TerrainCfgHelper.GetRemainTerrainUpgrades(1) });
+        StartedGame.Wait(0.5f);
+        var win = GameEntity.UICtrl.GetOpenWindow<UITerrainUpgradesWindow>().transform;
+
+        // The cheapest row (the apprentice) by coins; the box it drops brings the employee in.
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, TerrainCfgHelper.GetTerrainUpgrade(1, 1).NeedCoin);
+        win.Find("#/Scroll/Content/Item(Clone)/Upgrade").GetComponent<Button>().onClick.Invoke();
+        Assert.True(terrain.IsUpgradeIdOwned(1, 1));
+        StartedGame.Wait(0.3f);
+        Object.FindObjectsOfType<ClickableBox>().Single().OnClick();
+        for (int i = 0; i < 10 && !GameEntity.Character.IsEmployeeExist(1); i++) StartedGame.Wait(0.5f);
+        Assert.True(GameEntity.Character.IsEmployeeExist(1));
+
+        // With too few coins for the next one the instant item offers its ad, then (its one ad watched) diamonds.
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Coin, Coins);
+        int cap = GameEntity.Terrain.TotalAdventurerAmount;
+        for (int i = 0; i < 10 && !GameEntity.AdsCtrl.IsReadyReward(); i++) StartedGame.Wait(1);
+        var instant = win.Find("ui#UITerrainUpgradeImmediatelyGetItem/Bg/#");
+        Press(instant.Find("WatchAdBtn"));
+        StartedGame.Wait(7);
+        Assert.True(terrain.IsUpgradeIdOwned(1, 2));
+        Assert.Equal(cap + 1, GameEntity.Terrain.TotalAdventurerAmount);
+
+        double cost = TerrainCfgHelper.GetTerrainUpgradeDiamondCostCount(1, 3);
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, cost);
+        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        Press(instant.Find("AddUpgradeBtn"));
+        Assert.True(terrain.IsUpgradeIdOwned(1, 3));
+        Assert.Equal(diamonds - cost, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        GameEntity.UICtrl.CloseWindow<UITerrainUpgradesWindow>();
+    }
+
+    // Ten minutes in the background: the pause saves the leave time, which the clock then leaves ten minutes behind.
+    static UIOffLineRevenueWindow AwayTenMinutes()
+    {
+        EngineLoop.ApplicationPause(true);
+        GameEntity.DataCtrl.TerrainData.SetCurTerrainLeaveTime(GameEntity.DateTime.Now.AddMinutes(-10));
+        EngineLoop.ApplicationPause(false);
+        StartedGame.Wait(0.5f);
+        return GameEntity.UICtrl.GetOpenWindow<UIOffLineRevenueWindow>();
+    }
+
+    [Fact]
+    public void B5_TimeAwayPaysItsIncomeOnceAndTheTripleTakesDiamonds()
+    {
+        OnTheTerrain();
+        var win = AwayTenMinutes();
+        double income = GameEntity.OfflineIncome.GetOfflineIncome();
+        Assert.Equal(10 * GameEntity.Device.GetProfitPerMinuteSum() * NormalCfgHelper.Data.OfflineIncomeScale, income, 3);
+        double before = Coins;
+        win.transform.Find("#/#Bg/CloseBtn").GetComponent<Button>().onClick.Invoke();
+        Assert.Equal(before + income, Coins, 3);
+        StartedGame.Wait(0.5f);
+        Assert.False(GameEntity.UICtrl.HasOpen<UIOffLineRevenueWindow>());
+
+        // x3 costs diamonds: without them the window stays; with them it pays three times.
+        win = AwayTenMinutes();
+        income = GameEntity.OfflineIncome.GetOfflineIncome();
+        int cost = GameEntity.OfflineIncome.GetCurrTripleRevenueCostDiamondCount();
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Diamond, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        var triple = win.transform.Find("#/#Bg/TripleReceiveBtn");
+        Press(triple);
+        Assert.True(GameEntity.UICtrl.HasOpen<UIOffLineRevenueWindow>());
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, cost);
+        before = Coins;
+        Press(triple);
+        Assert.Equal(before + 3 * income, Coins, 3);
+        Assert.Equal(0, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+    }
 }
