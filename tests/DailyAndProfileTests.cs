@@ -216,4 +216,64 @@ public class DailyAndProfileTests
         GameEntity.UICtrl.CloseWindow(win);
         GameEntity.UICtrl.CloseWindow(wheel);
     }
+
+    [Fact]
+    public void SkinsChangeToAnOwnedRoleUpgradeWithPiecesAndClaimStarsAndRelations()
+    {
+        var player = GameEntity.DataCtrl.PlayerData;
+        var skins = Open<UISkinWindow>();
+        StartedGame.Wait(0.3f);
+        // A piece of role 2 (prop 1202) unlocks it; as its character item opens the detail window.
+        GameEntity.BackpackCtrl.AddProps(1202, 1);
+        Assert.True(player.IsRoleUnlock(2));
+        GameEntity.UICtrl.OpenWindow<UISkinDetailWindow>(w => w.InitView(PlayerCfgHelper.GetRoleCfg(2)));
+        StartedGame.Wait(0.2f);
+        var detail = GameEntity.UICtrl.GetOpenWindow<UISkinDetailWindow>();
+        Click(detail, "#Background/ButtonGroup/UpgradeButton");
+        Assert.Equal(1, player.GetRoleStar(2));
+        GameEntity.BackpackCtrl.AddProps(1202, 2);
+        Click(detail, "#Background/ButtonGroup/UpgradeButton");
+        Assert.Equal((2, 0.0), (player.GetRoleStar(2), Count((PropsIdEnum)1202)));
+        Click(detail, "#Background/ButtonGroup/UseButton");
+        Assert.Equal(2, player.GetCurrentRoleId());
+
+        // Three stars in all claim the star reward (10 diamonds). With both roles owned, the gallery's relation
+        // starts its activation animation (its "change" event, which activates it, is in the missing art).
+        double diamonds = Count(PropsIdEnum.Diamond);
+        Click(skins, "ContentBackground/UISkinCharacterContent(Clone)/#Content/#Background/#StatisticsBackground/SpineNode/StarAwardIcon");
+        StartedGame.Wait(1.5f);
+        Assert.Equal(diamonds + 10, Count(PropsIdEnum.Diamond));
+        Click(skins.transform.Find("#TabBarBackground/TabArea#").GetChild(1).Find("TabButton"));
+        StartedGame.Wait(0.3f);
+        var relation = skins.transform.Find("ContentBackground/UISkinGalleryContent(Clone)/#Content/GalleryScroll/Viewport/Content").GetChild(1);
+        Assert.True(PlayerCfgHelper.IsRelationCanActive(1));
+        Click(relation.Find("#Background/ActivateButton"));
+        Assert.Equal("start", relation.Find("#Background/Spine").GetComponent<Spine.Unity.SkeletonGraphic>().AnimationState.GetCurrent(0).Animation.Name);
+        GameEntity.UICtrl.CloseWindow(skins);
+    }
+
+    [Fact]
+    public void RenameRefusesTheSameOrABadNameAndCostsDiamondsAfterTheFirst()
+    {
+        var player = GameEntity.DataCtrl.PlayerData;
+        var win = Open<UIChangeNameWindow>();
+        var field = win.transform.Find("mainContent/InputFieldName").GetComponent<InputField>();
+        string Rename(string name, string button)
+        {
+            field.text = name;
+            Click(win, "mainContent/" + button);
+            StartedGame.Wait(0.5f);
+            return player.GetName();
+        }
+        string old = player.GetName();
+        Assert.Equal(old, Rename(old, "btnConfirm_free"));
+        Assert.Equal(old, Rename("stupid bob", "btnConfirm_free"));
+        // The name changes once the server stand-in accepts it.
+        Assert.Equal("Bob", Rename("Bob", "btnConfirm_free"));
+
+        double diamonds = Count(PropsIdEnum.Diamond);
+        win = Open<UIChangeNameWindow>();
+        Assert.Equal("Rob", Rename("Rob", "btnConfirm_diamond"));
+        Assert.Equal(diamonds - NormalCfgHelper.Data.ChangeNameCostDiamond, Count(PropsIdEnum.Diamond));
+    }
 }

@@ -1,8 +1,11 @@
+using System;
+using System.Collections.Generic;
 using Dortario.Framework;
+using Dortario.Game;
 
 /// <summary>
-/// The character skin window: the player's name on top, closed by its close button. Its tab pages
-/// (gallery, owned skins) are not in the tree.
+/// The character skin window: the player's name on top, a tab a page (characters, gallery, get), closed by its
+/// close button. A page is built on its tab's first visit.
 /// </summary>
 [UIWindowConfigBinding((int)UIWindowEnum.UISkinWindow)]
 public class UISkinWindow : UIWindow
@@ -10,9 +13,20 @@ public class UISkinWindow : UIWindow
     [UIViewBinding]
     private uiUISkinWindow ui;
 
+    private readonly Dictionary<UISkinTabEnum, UISkinTabItem> tabDict = new();
+    private readonly Dictionary<UISkinTabEnum, UIElement> contentDict = new();
+    private UISkinTabEnum currentTabEnum = UISkinTabEnum.Character;
+
     protected override async ETTask OnAwake()
     {
         ui.CloseButton.AddListener(ToCloseWindow);
+        foreach (UISkinTabEnum tabEnum in Enum.GetValues(typeof(UISkinTabEnum)))
+        {
+            var tab = await GameEntity.UICtrl.CreateElement<UISkinTabItem>(ui.TabArea_HorizontalLayoutGroup.transform, UIWindowPath.UISkinTabItem);
+            tab.InitView(tabEnum);
+            tabDict.Add(tabEnum, tab);
+        }
+        contentDict.Add(currentTabEnum, await GameEntity.UICtrl.CreateElement<UISkinCharacterContent>(ui.ContentBackground.transform, UIWindowPath.UISkinCharacterContent));
     }
 
     protected override async ETTask OnBeforeShow(object[] args)
@@ -22,5 +36,36 @@ public class UISkinWindow : UIWindow
 
     protected override void OnDestroy()
     {
+        foreach (var tab in tabDict.Values) tab.Destroy();
+        foreach (var content in contentDict.Values) content.Destroy();
+    }
+
+    private async ETTask ChangeTab(UISkinTabEnum newTabEnum)
+    {
+        if (currentTabEnum == newTabEnum)
+        {
+            return;
+        }
+        tabDict[currentTabEnum].ChangeState(false);
+        tabDict[newTabEnum].ChangeState(true);
+        contentDict[currentTabEnum].SetActivatedState(false);
+        currentTabEnum = newTabEnum;
+        if (!contentDict.TryGetValue(newTabEnum, out UIElement content))
+        {
+            content = newTabEnum == UISkinTabEnum.Gallery
+                ? await GameEntity.UICtrl.CreateElement<UISkinGalleryContent>(ui.ContentBackground.transform, UIWindowPath.UISkinGalleryContent)
+                : await GameEntity.UICtrl.CreateElement<UISkinGetContent>(ui.ContentBackground.transform, UIWindowPath.UISkinGetContent);
+            contentDict.Add(newTabEnum, content);
+        }
+        content.SetActivatedState(true);
+    }
+
+    [EventBinding(GameEventDefines.Player_Tab_Change)]
+    private void OnTabChange(BaseEventArgs args)
+    {
+        if (args is EventArgsOne<int> arg)
+        {
+            ChangeTab((UISkinTabEnum)arg.param1).Coroutine();
+        }
     }
 }

@@ -21,14 +21,20 @@ namespace Crosstales.BWF
 {
     using Crosstales.BWF.Model.Enum;
 
-    /// <summary>Checks text against the loaded bad-word lists. The word lists are assets of the
-    /// plug-in and are not in the repository, so the set is empty until words are added.</summary>
+    /// <summary>Checks text against the loaded bad-word lists: the plug-in's text resources under
+    /// Filters/BadWords, a word a line.</summary>
     public class BWFManager : Crosstales.Common.Util.Singleton<BWFManager>
     {
         readonly HashSet<string> _words = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         ManagerMask _loaded;
 
-        public void Load(ManagerMask mask = ManagerMask.All) { _loaded |= mask; }
+        public void Load(ManagerMask mask = ManagerMask.All)
+        {
+            _loaded |= mask;
+            if ((mask & ManagerMask.BadWord) == 0) return;
+            foreach (var list in UnityEngine.Resources.LoadAll<UnityEngine.TextAsset>("Filters/BadWords"))
+                foreach (var w in list.text.Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)) _words.Add(w);
+        }
 
         public bool Contains(string text, ManagerMask mask = ManagerMask.All)
         {
