@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 
@@ -85,11 +86,11 @@ namespace UnityEngine
             return o;
         }
 
-        /// <summary>A view shipped as text: a line a node, its path from the root, then its component types and
-        /// "layer=N"; "member=value" after a type sets that component's serialized member: a reference to the node at
-        /// that path under this one, or a plain value.
-        /// It grows further like a placeholder.</summary>
-        static GameObject BuildView(string[] lines, string name)
+        /// <summary>A view shipped as text: a line a node, its path from the root, then its component types,
+        /// "layer=N" and "pos=x,y,z" (its local position); "member=value" sets a serialized member of the component
+        /// before it (else of any of the node's components): a reference to the node at that path under this one, a
+        /// plain value, or "null" (a reference the art left empty). It grows further like a placeholder.</summary>
+        internal static GameObject BuildView(string[] lines, string name)
         {
             var root = GameObject.CreateAsset(name, true);
             foreach (var line in lines)
@@ -101,20 +102,35 @@ namespace UnityEngine
                 Component last = null;
                 foreach (var cell in cells[1..])
                     if (cell.StartsWith("layer=")) go.layer = int.Parse(cell.Substring(6));
-                    else if (cell.IndexOf('=') is int eq && eq > 0 && last != null)
-                    {
-                        string member = cell.Substring(0, eq), value = cell.Substring(eq + 1);
-                        var p = last.GetType().GetProperty(member);
-                        var f = p == null ? last.GetType().GetField(member, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
-                        var type = p?.PropertyType ?? f?.FieldType ?? throw new ArgumentException("no member " + cell);
-                        object v = type == typeof(GameObject) ? go.transform.Find(value).gameObject
-                            : typeof(Component).IsAssignableFrom(type) ? go.transform.Find(value).gameObject.GetComponent(type)
-                            : type.IsEnum ? Enum.Parse(type, value) : Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
-                        if (p != null) p.SetValue(last, v); else f.SetValue(last, v);
-                    }
+                    else if (cell.StartsWith("pos=") && Array.ConvertAll(cell.Substring(4).Split(','), v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture)) is var p)
+                        go.transform.localPosition = new Vector3(p[0], p[1], p[2]);
+                    else if (cell.IndexOf('=') is int eq && eq > 0) SetMember(go, last, cell.Substring(0, eq), cell.Substring(eq + 1));
                     else last = go.AddComponent(FindType(cell) ?? throw new ArgumentException("no component type " + cell));
             }
             return root;
+        }
+
+        static void SetMember(GameObject go, Component last, string member, string value)
+        {
+            const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public |
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly;
+            foreach (var c in last == null ? go.m_Components.ToArray() : new[] { last }.Concat(go.m_Components).ToArray())
+                for (var t = c.GetType(); t != null; t = t.BaseType)
+                {
+                    var prop = t.GetProperty(member, all);
+                    var f = prop == null ? t.GetField(member, all) : null;
+                    var type = prop?.PropertyType ?? f?.FieldType;
+                    if (type == null || (prop != null && !prop.CanWrite)) continue;
+                    // a component grown to fill the reference goes with it
+                    if (value == "null" && f?.GetValue(c) is Component grown && grown.gameObject == go && grown != c) Object.DestroyImmediate(grown, true);
+                    object v = value == "null" ? null
+                        : type == typeof(GameObject) ? go.transform.Find(value).gameObject
+                        : typeof(Component).IsAssignableFrom(type) ? go.transform.Find(value).gameObject.GetComponent(type)
+                        : type.IsEnum ? Enum.Parse(type, value) : Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
+                    if (prop != null) prop.SetValue(c, v); else f.SetValue(c, v);
+                    return;
+                }
+            throw new ArgumentException("no member " + member + " on " + go.name);
         }
 
         static Type FindType(string typeName)
