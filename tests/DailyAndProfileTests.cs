@@ -276,4 +276,57 @@ public class DailyAndProfileTests
         Assert.Equal("Rob", Rename("Rob", "btnConfirm_diamond"));
         Assert.Equal(diamonds - NormalCfgHelper.Data.ChangeNameCostDiamond, Count(PropsIdEnum.Diamond));
     }
+
+    [Fact]
+    public void MusicFollowsTheTerrainAndTheWheelEffectsPlayAndMuteHolds()
+    {
+        var audio = GameEntity.AudioCtrl;
+        AudioSource Playing(string clip) => System.Array.Find(audio.GetComponentsInChildren<AudioSource>(),
+            s => s.gameObject.name.StartsWith(clip) && s.isPlaying);
+        // Terrain 1 plays its Data_Audio music (id 1); the wheel pushes its own on the terrain tab and pops it on close.
+        Assert.Equal(1, audio.PlayingBGM);
+        var wheel = Open<UITurntableWindow>();
+        StartedGame.Wait(0.2f);
+        Assert.Equal(6, audio.PlayingBGM);
+        GameEntity.UICtrl.CloseWindow(wheel);
+        StartedGame.Wait(0.2f);
+        Assert.Equal(1, audio.PlayingBGM);
+
+        // A button's click sound (102) plays on the 2D channel; muting the sounds mutes it and not the music.
+        audio.PlayAudio(102);
+        StartedGame.Wait(0.1f);
+        audio.MuteAudio(true);
+        Assert.True(Playing("UIButtonClick").mute);
+        Assert.False(Playing("BGM_Chapter1").mute);
+        audio.MuteAudio(false);
+        audio.MuteBGM(true);
+        Assert.True(Playing("BGM_Chapter1").mute);
+        audio.MuteBGM(false);
+    }
+
+    [Fact]
+    public void LanguageIsTheSavedOneElseTheSystemOneAndChangingItRefreshesStaticTexts()
+    {
+        var language = GameEntity.LanguageCtrl;
+        var text = new GameObject("Label", typeof(RectTransform)).AddComponent<MyText>();
+        text.showTextId = "Skin_7";
+        text.isStaticText = true;
+        StartedGame.Wait(0.1f);
+        Assert.Equal("Gallery", text.text);
+        language.ChangeLanguage(Language.German);
+        Assert.Equal("Galerie", text.text);
+
+        PlayerPrefs.DeleteKey("Language");
+        Application.systemLanguage = SystemLanguage.German;
+        language.InitCtrl();
+        Assert.Equal(Language.German, language.CurrentLanguage);
+        Application.systemLanguage = SystemLanguage.English;
+        language.InitCtrl();
+        Assert.Equal(Language.English, language.CurrentLanguage);
+        PlayerPrefs.SetString("Language", "German");
+        language.InitCtrl();
+        Assert.Equal(Language.German, language.CurrentLanguage);
+        language.ChangeLanguage(Language.English);
+        Object.Destroy(text.gameObject);
+    }
 }
