@@ -329,4 +329,16 @@ public class DailyAndProfileTests
         language.ChangeLanguage(Language.English);
         Object.Destroy(text.gameObject);
     }
+
+    [Fact]
+    public void GoingToTheBackgroundSchedulesTheReminderAndComingBackClearsIt()
+    {
+        var scheduled = Unity.Notifications.Android.AndroidNotificationCenter.Scheduled;
+        EngineLoop.ApplicationPause(true);
+        var (reminder, channel) = Assert.Single(scheduled.Values);
+        Assert.Equal(("idle_weaponshop_channel", GameEntity.LanguageCtrl.GetById("Push_1")), (channel, reminder.Title));
+        Assert.InRange((reminder.FireTime - System.DateTime.Now).TotalHours, 7.9, 8);
+        EngineLoop.ApplicationPause(false);
+        Assert.Empty(scheduled);
+    }
 }
