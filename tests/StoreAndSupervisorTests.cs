@@ -153,4 +153,42 @@ public class StoreAndSupervisorTests
         GameEntity.UICtrl.CloseWindow<UISupervisorLotteryResultsWindow>();
         GameEntity.UICtrl.CloseWindow(store);
     }
+
+    [Fact]
+    public void BattlePassTasksGrantExpNodesClaimLevelsSellForDiamondsVipIsUnpaid()
+    {
+        var pass = GameEntity.BattlePassCtrl;
+        var info = pass.BattlePassInfo;
+        Assert.Equal(BattlePassStatus.InProgress, pass.BPStatus);
+
+        // The level-1 node claims once.
+        double diamonds = Count(PropsIdEnum.Diamond);
+        pass.TryGetBattlePassReward(BattlePassVIPEnum.Normal, 1, Vector3.zero);
+        pass.TryGetBattlePassReward(BattlePassVIPEnum.Normal, 1, Vector3.zero);
+        StartedGame.Wait(2);
+        Assert.Equal(diamonds + 10, Count(PropsIdEnum.Diamond));
+
+        // The login task (counted when the pass started) grants 100 exp: level 2.
+        GameEntity.BattlePassTask.TryGetTaskReward(1);
+        Assert.Equal(2, info.Level);
+
+        // A level sells for its missing exp in diamonds; without them the code's tip, no level.
+        var buy = Open<UIBattlePassBuyLevelWindow>(w => w.InitView(UIBattlePassBuyLevelWindow.BattleTargetWindowType.Battle));
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, 100);
+        Click(buy, "#Bg/BtnBuy");
+        Assert.Equal(3, info.Level);
+        Assert.Equal(0, Count(PropsIdEnum.Diamond));
+        Assert.False(pass.TryBuyBattlePassLv());
+        Assert.Equal(3, info.Level);
+        GameEntity.UICtrl.CloseWindow<UIStoreWindow>();
+
+        // The VIP pass is cash: billing answers unpaid.
+        GameEntity.UICtrl.OpenWindow<UIBattlePassBuyVIPWindow>(new object[] { BattlePassVIPEnum.LowVip, UIBattlePassBuyLevelWindow.BattleTargetWindowType.Battle });
+        StartedGame.Wait(0.3f);
+        Click(GameEntity.UICtrl.GetOpenWindow<UIBattlePassBuyVIPWindow>(), "#Bg/BtnBuy");
+        StartedGame.Wait(1.5f);
+        Assert.False(info.IsLowVIP);
+        GameEntity.UICtrl.CloseWindow<UIBattlePassBuyVIPWindow>();
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, diamonds);
+    }
 }
