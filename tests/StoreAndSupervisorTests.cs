@@ -191,4 +191,22 @@ public class StoreAndSupervisorTests
         GameEntity.UICtrl.CloseWindow<UIBattlePassBuyVIPWindow>();
         GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, diamonds);
     }
+
+    [Fact]
+    public void PrivilegeCardIsUnpaidAndItsDailyRewardIsRefusedWithoutIt()
+    {
+        var store = GameEntity.DataCtrl.StoreData;
+        var win = Open<UIPrivilegeWindow>();
+        double diamonds = Count(PropsIdEnum.Diamond);
+        // No card: the claim button is hidden, and its handler refuses.
+        var receive = win.transform.Find("#Bg/ReceiveRewardBtn").GetComponent<Button>();
+        Assert.False(receive.gameObject.activeSelf);
+        receive.onClick.Invoke();
+        Click(win, "#Bg/SubscriptBtn7");
+        StartedGame.Wait(1.5f);
+        Assert.False(store.IsSubscriptionWeeklyCard);
+        Assert.False(store.TodayIsReceiveWeeklyCardReward);
+        Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
+        GameEntity.UICtrl.CloseWindow(win);
+    }
 }
