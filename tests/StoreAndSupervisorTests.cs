@@ -209,4 +209,25 @@ public class StoreAndSupervisorTests
         Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
         GameEntity.UICtrl.CloseWindow(win);
     }
+
+    [Fact]
+    public void NewPlayerPackPopsInItsSellTimeIsUnpaidAndClosesWhenItEnds()
+    {
+        var store = GameEntity.DataCtrl.StoreData;
+        // Its sell time started when the pack's sub-page opened (device 1 at level 5).
+        Assert.True(GameEntity.Store.IsInNewPlayerPackSellTime());
+        Assert.True(GameEntity.Store.TryShowNewPlayerPackWindow());
+        StartedGame.Wait(0.3f);
+        Click(GameEntity.UICtrl.GetOpenWindow<UINewPlayerPackWindow>(), "#bg/btnBuy");
+        StartedGame.Wait(1.5f);
+        Assert.False(store.IsPurchaseNewPlayerPack);
+        Assert.True(IsOpen<UINewPlayerPackWindow>());
+
+        // Three days on, the sell time ends and the window closes.
+        store.NewPlayerPackStartTime = GameEntity.DateTime.Now.AddDays(-3).AddSeconds(1);
+        StartedGame.Wait(2.5f);
+        Assert.False(GameEntity.Store.IsInNewPlayerPackSellTime());
+        Assert.False(IsOpen<UINewPlayerPackWindow>());
+        Assert.False(GameEntity.Store.TryShowNewPlayerPackWindow());
+    }
 }

@@ -77,7 +77,7 @@ public class BattlePassCtrl : BaseCtrl
                     GameEntity.TimerCtrl.RemoveTimerByKey(TK_BATTLEPASS);
                     GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BattlePass_TimerEnd);
                 }
-            }));
+            }), destroyOnSceneChange: false);
         }
     }
     public void StartCDTimer()
@@ -93,7 +93,7 @@ public class BattlePassCtrl : BaseCtrl
                     GameEntity.TimerCtrl.RemoveTimerByKey(TK_BATTLEPASS_CD);
                     GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BattlePass_CDTimerEnd);
                 }
-            }));
+            }), destroyOnSceneChange: false);
         }
     }
     public void RemoveAllTimer()

@@ -59,7 +59,7 @@ public partial class StoreCtrl : BaseCtrl
         var existWeeklyCardTimer = timerCtrl.ExistTimer(WeeklyCard_CountDown_Timer);
         if (hasWeeklyCard && !existWeeklyCardTimer)
         {
-            timerCtrl.AddTimer(WeeklyCard_CountDown_Timer, 1f, -1, OnWeeklyCardCountDownUpdate);
+            timerCtrl.AddTimer(WeeklyCard_CountDown_Timer, 1f, -1, OnWeeklyCardCountDownUpdate, destroyOnSceneChange: false);
         }
     }
 
@@ -116,42 +116,42 @@ public partial class StoreCtrl : BaseCtrl
         // exists. This stops duplicate timers when it is called again after each claim.
         if (!GameEntity.DataCtrl.StoreData.IsCanReceiveFreeProduct(StoreProductEnum.ws_diamond_free) && !freeDiamondExistTimer)
         {
-            timerCtrl.AddTimer(FreeDiamond_Timer, 1f, -1, OnFreeDiamondRecoverTimeUpdate);
+            timerCtrl.AddTimer(FreeDiamond_Timer, 1f, -1, OnFreeDiamondRecoverTimeUpdate, destroyOnSceneChange: false);
         }
 
         // 免费每日招募券
         var freeRoleTicketExistTimer = timerCtrl.ExistTimer(FreeRoleTicket_Timer);
         if (!GameEntity.DataCtrl.StoreData.IsCanReceiveFreeProduct(StoreProductEnum.ws_roleticket_free) && !freeRoleTicketExistTimer)
         {
-            timerCtrl.AddTimer(FreeRoleTicket_Timer, 1f, -1, OnFreeRoleTicketRecoverTimeUpdate);
+            timerCtrl.AddTimer(FreeRoleTicket_Timer, 1f, -1, OnFreeRoleTicketRecoverTimeUpdate, destroyOnSceneChange: false);
         }
 
         // 免费盾牌每日
         var freeSholveExistTimer = timerCtrl.ExistTimer(FreeSholve_Timer);
         if (!GameEntity.DataCtrl.StoreData.IsCanReceiveFreeProduct(StoreProductEnum.ws_sholve_free) && !freeSholveExistTimer)
         {
-            timerCtrl.AddTimer(FreeSholve_Timer, 1f, -1, OnFreeSholveRecoverTimeUpdate);
+            timerCtrl.AddTimer(FreeSholve_Timer, 1f, -1, OnFreeSholveRecoverTimeUpdate, destroyOnSceneChange: false);
         }
 
         // 免费每日宝箱
         var freeChestExistTimer = timerCtrl.ExistTimer(FreeChest_Timer);
         if (!GameEntity.DataCtrl.StoreData.IsCanReceiveFreeProduct(StoreProductEnum.ws_freechest) && !freeChestExistTimer)
         {
-            timerCtrl.AddTimer(FreeChest_Timer, 1f, -1, OnFreeChestRecoverTimeUpdate);
+            timerCtrl.AddTimer(FreeChest_Timer, 1f, -1, OnFreeChestRecoverTimeUpdate, destroyOnSceneChange: false);
         }
 
         // 免费每日活动宝箱
         var freeActivityChestExistTimer = timerCtrl.ExistTimer(FreeActivityChest_Timer);
         if (!GameEntity.DataCtrl.StoreData.IsCanReceiveFreeProduct(StoreProductEnum.ws_freechest_1) && !freeActivityChestExistTimer)
         {
-            timerCtrl.AddTimer(FreeActivityChest_Timer, 1f, -1, OnActivityFreeChestRecoverTimeUpdate);
+            timerCtrl.AddTimer(FreeActivityChest_Timer, 1f, -1, OnActivityFreeChestRecoverTimeUpdate, destroyOnSceneChange: false);
         }
 
         // 免费每日活动游戏币
         var freeActivityTokenExistTimer = timerCtrl.ExistTimer(FreeActivityToken_Timer);
         if (!GameEntity.DataCtrl.StoreData.IsCanReceiveFreeProduct(StoreProductEnum.ws_activity_freetokens) && !freeActivityTokenExistTimer)
         {
-            timerCtrl.AddTimer(FreeActivityToken_Timer, 1f, -1, OnActivityFreeTokenRecoverTimeUpdate);
+            timerCtrl.AddTimer(FreeActivityToken_Timer, 1f, -1, OnActivityFreeTokenRecoverTimeUpdate, destroyOnSceneChange: false);
         }
     }
 
@@ -273,7 +273,7 @@ public partial class StoreCtrl : BaseCtrl
         if (!GameEntity.DataCtrl.StoreData.IsHavePushPackPopCountArriveLimit()) return;
 
         // Ticks every 5 seconds, since push-pack cooldowns are counted in minutes.
-        GameEntity.TimerCtrl.AddTimer(PushPack_PopCountRecover_Timer, 5f, -1, OnPushPackCountDownUpdate);
+        GameEntity.TimerCtrl.AddTimer(PushPack_PopCountRecover_Timer, 5f, -1, OnPushPackCountDownUpdate, destroyOnSceneChange: false);
     }
 
     void OnPushPackCountDownUpdate()

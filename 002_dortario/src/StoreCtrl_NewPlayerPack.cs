@@ -57,7 +57,7 @@ public partial class StoreCtrl
                 }
 
                 GameEntity.EventCtrl.TriggerEvent("Event_Store_NewPlayerPackTimerUpdate");
-            });
+            }, destroyOnSceneChange: false);
         }
         else
         {
@@ -71,7 +71,7 @@ public partial class StoreCtrl
                     GameEntity.TimerCtrl.RemoveTimerByKey(m_waitNewPlayerPackOpenTimer);
                     GameEntity.EventCtrl.TriggerEvent("Event_Store_NewPlayerPackBuyTimeStart");
                 }
-            });
+            }, destroyOnSceneChange: false);
         }
     }
 

@@ -34,22 +34,22 @@ public class SupervisorCtrl : BaseCtrl
     {
         RecordCurrentDeviceId();
         AddStatisticTaskData(); 
-        GameEntity.TimerCtrl.AddTimer(SupervisorGrowthPackTimerKey, 1, -1, UpdateGrowthPackRound);
+        GameEntity.TimerCtrl.AddTimer(SupervisorGrowthPackTimerKey, 1, -1, UpdateGrowthPackRound, destroyOnSceneChange: false);
         // An interval of 0 means the check runs on every tick. GenerateUpgradeProp returns early
         // until it is ready.
-        GameEntity.TimerCtrl.AddTimer(GenerateSupervisorUpgradePropTimerKey, 0, -1, GenerateUpgradeProp);
+        GameEntity.TimerCtrl.AddTimer(GenerateSupervisorUpgradePropTimerKey, 0, -1, GenerateUpgradeProp, destroyOnSceneChange: false);
         // The first prop appears only after one full interval has passed since init. Prop
         // generation stays off until then.
         GameEntity.TimerCtrl.Delay((float)(int)(SupervisorConfigHelper.UpgradePropInternal * 60), () =>
         {
             isGenerableUpgradeProp = true;
-        });
+        }, false);
         // 刮奖相关定时器检查
         GameEntity.TimerCtrl.AddTimer(PerSecondTickKey, 1f, -1, () =>
         {
             TryUpdateDrawPackLoop();  
             TryUpdatePiecePropPackLoop();
-        }); 
+        }, destroyOnSceneChange: false); 
     }
 
     public void AddUpgradeProp(int counterId, UpgradeProp upgradeProp)

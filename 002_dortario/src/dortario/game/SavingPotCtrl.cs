@@ -70,7 +70,7 @@ namespace Dortario.Game
         {
             if (GameEntity.DataCtrl.SavingPot.GetSavingPotOpenDuration() > 0)
             {
-                GameEntity.TimerCtrl.AddTimer(SavingPot_OpenDurationTimer, 1f, -1, OnDurationUpdate);
+                GameEntity.TimerCtrl.AddTimer(SavingPot_OpenDurationTimer, 1f, -1, OnDurationUpdate, destroyOnSceneChange: false);
             }
         }
 
@@ -98,7 +98,7 @@ namespace Dortario.Game
         {
             if (GameEntity.DataCtrl.SavingPot.GetSavingPotOpenCountDown() > 0)
             {
-                GameEntity.TimerCtrl.AddTimer(SavingPot_OpenCountDownTimer, 1f, -1, OnCountDownUpdate);
+                GameEntity.TimerCtrl.AddTimer(SavingPot_OpenCountDownTimer, 1f, -1, OnCountDownUpdate, destroyOnSceneChange: false);
             }
         }
 
