@@ -230,4 +230,36 @@ public class StoreAndSupervisorTests
         Assert.False(IsOpen<UINewPlayerPackWindow>());
         Assert.False(GameEntity.Store.TryShowNewPlayerPackWindow());
     }
+
+    [Fact]
+    public void SavingPotFillsOnTerrainUpgradesUpToItsCapAndBreakingItIsUnpaid()
+    {
+        var pot = GameEntity.DataCtrl.SavingPot;
+        Assert.True(pot.IsOpen());
+        pot.ResetAccumulateDiamondCount();
+        // Each terrain upgrade adds 20 diamonds, up to the pot's 50.
+        GameEntity.EventCtrl.TriggerEvent("Event_OnTerrainUpgradeAdded");
+        Assert.Equal(20, pot.GetAccumulateDiamondCount());
+        GameEntity.EventCtrl.TriggerEvent("Event_OnTerrainUpgradeAdded");
+        GameEntity.EventCtrl.TriggerEvent("Event_OnTerrainUpgradeAdded");
+        Assert.Equal(50, pot.GetAccumulateDiamondCount());
+
+        // Full, it breaks for cash: billing answers unpaid, the pot stays full and unbought.
+        double diamonds = Count(PropsIdEnum.Diamond);
+        var win = Open<UISavingPotWindow>();
+        Assert.Equal("50/50", win.transform.Find("ProgressBar/AccumulateCount").GetComponent<Text>().text);
+        Click(win, "PurchaseBtn");
+        StartedGame.Wait(1.5f);
+        Assert.False(pot.ThisRoundIsPurchase());
+        Assert.Equal(50, pot.GetAccumulateDiamondCount());
+        Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
+        GameEntity.UICtrl.CloseWindow(win);
+
+        // The activity pot fills with the activity slot machine's costs, up to its level's 100.
+        int act = pot.GetActAccumulateCount();
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnSlotMachine_CostProp", 30));
+        Assert.Equal(System.Math.Min(100, act + 30), pot.GetActAccumulateCount());
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnSlotMachine_CostProp", 100));
+        Assert.True(pot.IsActSavingCanBuy());
+    }
 }
