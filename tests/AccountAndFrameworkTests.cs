@@ -178,4 +178,71 @@ public class AccountAndFrameworkTests
         StartedGame.Wait(0.3f);
         Assert.False(win.IsOpening);
     }
+
+    [Fact]
+    public void FW9_EveryTableConfigCtrlLoadsParsesAndItsHelpersAnswerFromTheRows()
+    {
+        var loaders = typeof(ConfigCtrl).GetMethods(BindingFlags.Public | BindingFlags.Static).Where(m => m.Name.StartsWith("InitData_")).ToList();
+        Assert.True(loaders.Count > 300);
+        foreach (var load in loaders)
+            Assert.All(((Array)load.Invoke(null, null)).Cast<object>(), Assert.NotNull);
+
+        // Cells as typed: enums by number, a vector list "(-5 5),(-5 5)".
+        Assert.Equal(SystemIDEnum.Explore, MainTabCfgHelper.GetTabSystemId(MainTabEnum.Explore));
+        Assert.Equal(new Vector2(-5, 5), TerrainCfgHelper.GetCameraArgs(1).ClampX);
+    }
+
+    enum Light { Off, On }
+
+    [Fact]
+    public void FW11_AnFsmFromFsmCtrlLeavesEntersAndUpdatesItsStateOnTheFrames()
+    {
+        var log = new System.Collections.Generic.List<string>();
+        int ticks = 0;
+        var fsm = GameEntity.FsmCtrl.CreateFSM<Light>("FW11");
+        fsm.AddState(new FsmState<Light>(Light.Off).OnLeave(() => log.Add("leave off")));
+        fsm.AddState(new FsmState<Light>(Light.On).OnEnter(() => log.Add("enter on")).OnUpdate(() => ticks++));
+        fsm.StartFsm(Light.Off);
+        fsm.SetState(Light.On);
+        StartedGame.Wait(0.2f);
+        Assert.Equal(Light.On, fsm.State);
+        Assert.Equal(new[] { "leave off", "enter on" }, log);
+        Assert.True(ticks > 1);
+
+        GameEntity.FsmCtrl.DestroyFsm(fsm);
+        int stopped = ticks;
+        StartedGame.Wait(0.1f);
+        Assert.Equal(stopped, ticks);
+    }
+
+    [Fact]
+    public void L1_ARewardFliesToItsCounterAShortSpendOpensItsNotEnoughWindowAndTheRedDotFollowsTheCoins()
+    {
+        var bp = GameEntity.BackpackCtrl;
+        double diamonds = bp.GetCurrencyCount(CurrencyEnum.Diamond), coins = bp.GetCurrencyCount(CurrencyEnum.Coin);
+        var counter = GameEntity.UICtrl.GetOpenWindow<UITopWindow>().transform
+            .Find("imgBg/ui#UIMainCurrencyItem/#/UIMainDiamondItem#/Btn/TotalDiamonds").GetComponent<UnityEngine.UI.Text>();
+        GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.Diamond, Vector3.zero, 5);
+        Assert.True(GameStart.RunUntil(() => bp.GetCurrencyCount(CurrencyEnum.Diamond) == diamonds + 5, 5));
+        StartedGame.Wait(0.1f);
+        Assert.Equal((diamonds + 5).ToString(), counter.text);
+
+        // Short by 1 diamond, by 1 shovel: nothing is spent and the matching window opens.
+        Assert.False(bp.CostProps(PropsIdEnum.Diamond, diamonds + 6));
+        Assert.False(bp.CostProps(PropsIdEnum.Shovel, bp.GetPropsCount(PropsIdEnum.Shovel) + 1));
+        StartedGame.Wait(0.3f);
+        Assert.Equal(diamonds + 5, bp.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.True(GameEntity.UICtrl.HasOpen<UIDiamondNotEnoughWindow>());
+        Assert.True(GameEntity.UICtrl.HasOpen<UIGearNotEnoughNewWindow>());
+        GameEntity.UICtrl.CloseWindow<UIDiamondNotEnoughWindow>();
+        GameEntity.UICtrl.CloseWindow<UIGearNotEnoughNewWindow>();
+
+        // The upgrade list's dot shows while the coins cover its cheapest upgrade.
+        var dot = GameEntity.UICtrl.GetOpenWindow<MainWindow>().transform.Find("Panel/RightBottom/ui#UIMainUpgradeItem/RedDot/m_RedDot");
+        bp.SetProp(PropsIdEnum.Coin, 0);
+        Assert.False(dot.gameObject.activeSelf);
+        bp.AddProps(PropsIdEnum.Coin, 1e6);
+        Assert.True(dot.gameObject.activeSelf);
+        bp.SetProp(PropsIdEnum.Coin, coins);
+    }
 }
