@@ -153,4 +153,113 @@ public class StoreAndSupervisorTests
         GameEntity.UICtrl.CloseWindow<UISupervisorLotteryResultsWindow>();
         GameEntity.UICtrl.CloseWindow(store);
     }
+
+    [Fact]
+    public void BattlePassTasksGrantExpNodesClaimLevelsSellForDiamondsVipIsUnpaid()
+    {
+        var pass = GameEntity.BattlePassCtrl;
+        var info = pass.BattlePassInfo;
+        Assert.Equal(BattlePassStatus.InProgress, pass.BPStatus);
+
+        // The level-1 node claims once.
+        double diamonds = Count(PropsIdEnum.Diamond);
+        pass.TryGetBattlePassReward(BattlePassVIPEnum.Normal, 1, Vector3.zero);
+        pass.TryGetBattlePassReward(BattlePassVIPEnum.Normal, 1, Vector3.zero);
+        StartedGame.Wait(2);
+        Assert.Equal(diamonds + 10, Count(PropsIdEnum.Diamond));
+
+        // The login task (counted when the pass started) grants 100 exp: level 2.
+        GameEntity.BattlePassTask.TryGetTaskReward(1);
+        Assert.Equal(2, info.Level);
+
+        // A level sells for its missing exp in diamonds; without them the code's tip, no level.
+        var buy = Open<UIBattlePassBuyLevelWindow>(w => w.InitView(UIBattlePassBuyLevelWindow.BattleTargetWindowType.Battle));
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, 100);
+        Click(buy, "#Bg/BtnBuy");
+        Assert.Equal(3, info.Level);
+        Assert.Equal(0, Count(PropsIdEnum.Diamond));
+        Assert.False(pass.TryBuyBattlePassLv());
+        Assert.Equal(3, info.Level);
+        GameEntity.UICtrl.CloseWindow<UIStoreWindow>();
+
+        // The VIP pass is cash: billing answers unpaid.
+        GameEntity.UICtrl.OpenWindow<UIBattlePassBuyVIPWindow>(new object[] { BattlePassVIPEnum.LowVip, UIBattlePassBuyLevelWindow.BattleTargetWindowType.Battle });
+        StartedGame.Wait(0.3f);
+        Click(GameEntity.UICtrl.GetOpenWindow<UIBattlePassBuyVIPWindow>(), "#Bg/BtnBuy");
+        StartedGame.Wait(1.5f);
+        Assert.False(info.IsLowVIP);
+        GameEntity.UICtrl.CloseWindow<UIBattlePassBuyVIPWindow>();
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, diamonds);
+    }
+
+    [Fact]
+    public void PrivilegeCardIsUnpaidAndItsDailyRewardIsRefusedWithoutIt()
+    {
+        var store = GameEntity.DataCtrl.StoreData;
+        var win = Open<UIPrivilegeWindow>();
+        double diamonds = Count(PropsIdEnum.Diamond);
+        // No card: the claim button is hidden, and its handler refuses.
+        var receive = win.transform.Find("#Bg/ReceiveRewardBtn").GetComponent<Button>();
+        Assert.False(receive.gameObject.activeSelf);
+        receive.onClick.Invoke();
+        Click(win, "#Bg/SubscriptBtn7");
+        StartedGame.Wait(1.5f);
+        Assert.False(store.IsSubscriptionWeeklyCard);
+        Assert.False(store.TodayIsReceiveWeeklyCardReward);
+        Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
+        GameEntity.UICtrl.CloseWindow(win);
+    }
+
+    [Fact]
+    public void NewPlayerPackPopsInItsSellTimeIsUnpaidAndClosesWhenItEnds()
+    {
+        var store = GameEntity.DataCtrl.StoreData;
+        // Its sell time started when the pack's sub-page opened (device 1 at level 5).
+        Assert.True(GameEntity.Store.IsInNewPlayerPackSellTime());
+        Assert.True(GameEntity.Store.TryShowNewPlayerPackWindow());
+        StartedGame.Wait(0.3f);
+        Click(GameEntity.UICtrl.GetOpenWindow<UINewPlayerPackWindow>(), "#bg/btnBuy");
+        StartedGame.Wait(1.5f);
+        Assert.False(store.IsPurchaseNewPlayerPack);
+        Assert.True(IsOpen<UINewPlayerPackWindow>());
+
+        // Three days on, the sell time ends and the window closes.
+        store.NewPlayerPackStartTime = GameEntity.DateTime.Now.AddDays(-3).AddSeconds(1);
+        StartedGame.Wait(2.5f);
+        Assert.False(GameEntity.Store.IsInNewPlayerPackSellTime());
+        Assert.False(IsOpen<UINewPlayerPackWindow>());
+        Assert.False(GameEntity.Store.TryShowNewPlayerPackWindow());
+    }
+
+    [Fact]
+    public void SavingPotFillsOnTerrainUpgradesUpToItsCapAndBreakingItIsUnpaid()
+    {
+        var pot = GameEntity.DataCtrl.SavingPot;
+        Assert.True(pot.IsOpen());
+        pot.ResetAccumulateDiamondCount();
+        // Each terrain upgrade adds 20 diamonds, up to the pot's 50.
+        GameEntity.EventCtrl.TriggerEvent("Event_OnTerrainUpgradeAdded");
+        Assert.Equal(20, pot.GetAccumulateDiamondCount());
+        GameEntity.EventCtrl.TriggerEvent("Event_OnTerrainUpgradeAdded");
+        GameEntity.EventCtrl.TriggerEvent("Event_OnTerrainUpgradeAdded");
+        Assert.Equal(50, pot.GetAccumulateDiamondCount());
+
+        // Full, it breaks for cash: billing answers unpaid, the pot stays full and unbought.
+        double diamonds = Count(PropsIdEnum.Diamond);
+        var win = Open<UISavingPotWindow>();
+        Assert.Equal("50/50", win.transform.Find("ProgressBar/AccumulateCount").GetComponent<Text>().text);
+        Click(win, "PurchaseBtn");
+        StartedGame.Wait(1.5f);
+        Assert.False(pot.ThisRoundIsPurchase());
+        Assert.Equal(50, pot.GetAccumulateDiamondCount());
+        Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
+        GameEntity.UICtrl.CloseWindow(win);
+
+        // The activity pot fills with the activity slot machine's costs, up to its level's 100.
+        int act = pot.GetActAccumulateCount();
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnSlotMachine_CostProp", 30));
+        Assert.Equal(System.Math.Min(100, act + 30), pot.GetActAccumulateCount());
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnSlotMachine_CostProp", 100));
+        Assert.True(pot.IsActSavingCanBuy());
+    }
 }
