@@ -69,4 +69,46 @@ public class BattleAndGearTests
         GameEntity.Loot.AutoLooter.SetQualityAndPowerSelectType(AutoLooterSelectType.Or);
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
+
+    // The boss button's window, its fight button, then frames until the battle world has played the fight out.
+    static void FightBoss(UIExploreWindow explore)
+    {
+        Click(explore, "ui#UIExploreBossBtnItem/Btn");
+        StartedGame.Wait(0.3f);
+        Click(Win<UIBossDetailWindow>(), "#Bg/FightBtn");
+        for (int i = 0; i < 60 && GameEntity.Battle.IsInBattle; i++) StartedGame.Wait(0.5f);
+        Assert.False(GameEntity.Battle.IsInBattle);
+    }
+
+    [Fact]
+    public void BossBattlesAreWonForTheirChestsAndLostToAStrongerBoss()
+    {
+        GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
+        GameEntity.MainTab.SetTab(MainTabEnum.Explore);
+        StartedGame.Wait(0.5f);
+        var explore = Win<UIExploreWindow>();
+        var battle = GameEntity.DataCtrl.Battle;
+        Assert.Equal((1, 1), battle.GetChallengingChapterAndLv());
+
+        // The first boss's chest goes straight to the bag; the next one offers its two boxes.
+        double chests = Count(PropsIdEnum.PrintBox_Explore_1);
+        FightBoss(explore);
+        Assert.Equal((1, 2), battle.GetChallengingChapterAndLv());
+        Assert.Equal(chests + 1, Count(PropsIdEnum.PrintBox_Explore_1));
+        GameEntity.UICtrl.CloseWindow<UIOpenChestWindow>();
+        FightBoss(explore);
+        Assert.Equal((1, 3), battle.GetChallengingChapterAndLv());
+        StartedGame.Wait(0.5f);
+        Click(Win<UIFightVictoryWindow>(), "tranLeftBox/UIFightVictoryBoxItem(Clone)/btnGet");
+        Assert.Equal(chests + 2, Count(PropsIdEnum.PrintBox_Explore_1));
+        Assert.False(GameEntity.UICtrl.HasOpen<UIFightVictoryWindow>());
+        GameEntity.UICtrl.CloseWindow<UIOpenChestWindow>();
+
+        // The third boss is far stronger: the fight is lost and the level stays.
+        FightBoss(explore);
+        Assert.Equal((1, 3), battle.GetChallengingChapterAndLv());
+        Assert.True(GameEntity.UICtrl.HasOpen<UICommonBattleFail>());
+        GameEntity.UICtrl.CloseWindow<UICommonBattleFail>();
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
 }

@@ -384,8 +384,6 @@ public class CumulativePayCtrl : BaseCtrl
             new FsmState<CumulativePayActivityState>(CumulativePayActivityState.Open)
                 .OnLeave(OnLeave_Open)
             );
-        // Starts from the state saved last session, so the enter and leave hooks fire on the real
-        // change, not on every launch.
         m_fsm.StartFsm(GameEntity.DataCtrl.CumulativePay.State);
     }
 

@@ -33,10 +33,10 @@ namespace Dortario.Framework
         }
 
         /// <summary>
-        /// Sets the first state. Its enter action runs only when invokeEnter is true, so a machine
-        /// restored to a saved state does not repeat what entering it did before.
+        /// Sets the first state and runs its enter action, unless invokeEnter is false (a machine
+        /// restored to a saved state that should not repeat what entering it did before).
         /// </summary>
-        public void StartFsm(T state, bool invokeEnter = false)
+        public void StartFsm(T state, bool invokeEnter = true)
         {
             m_Current = GetState(state);
             if (invokeEnter)
