@@ -365,7 +365,7 @@ public class SprintAct
                 //倒计时中间，通知UI更新（每秒刷新一次）
                 GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("SprintAct_State_CountDown", (int)activityId));
             }
-        });
+        }, destroyOnSceneChange: false);
     }
 
     //每次打开窗口检测冲刺数据是否需要重新设置
@@ -421,7 +421,7 @@ public class SprintAct
             // runs.
             if(score > 0)
                 GameEntity.WebRequest.RequestCommitRankInfo(RankIdEnum.SprintAct_Rank, score, seasonId, sprintActId).Coroutine();
-        });
+        }, destroyOnSceneChange: false);
     }
 
     // 请求冲刺地貌排行榜

@@ -315,7 +315,7 @@ public class UISprintActStoreItem : UIElement
     {
       foreach (var element in dispList)
       {
-        element.RewardGet(true, 1, ui.btnRedeem.GetComponent<RectTransform>().position);
+        element.RewardGet(true, 1, ui.btnRedeem.GetComponent<RectTransform>().position, default, true);
       }
     }
   }
