@@ -163,7 +163,7 @@ public class ThanksgivingCtrl : BaseCtrl
             {
                 GameEntity.EventCtrl.TriggerEvent("Thanksgiving_CountdownChange");
             }
-        });
+        }, destroyOnSceneChange: false);
     }
     void checkIsActivityEnd()
     {
