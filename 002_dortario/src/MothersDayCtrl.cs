@@ -169,7 +169,7 @@ public class MothersDayCtrl : BaseCtrl
         }
 
         //为母亲节活动状态转换注册定时器
-        GameEntity.TimerCtrl.AddTimer(MothersDayActivityTimerKey, 1f, -1, MothersDayTimerCallback);
+        GameEntity.TimerCtrl.AddTimer(MothersDayActivityTimerKey, 1f, -1, MothersDayTimerCallback, destroyOnSceneChange: false);
         return;
 
         async ETTask DoWaitLoadServerMsg()

@@ -165,7 +165,7 @@ public class NewYearCtrl : BaseCtrl
             {
                 GameEntity.EventCtrl.TriggerEvent(GameEventDefines.NewYear_CountdownChange);
             }
-        });
+        }, destroyOnSceneChange: false);
     }
 
     /// <summary>

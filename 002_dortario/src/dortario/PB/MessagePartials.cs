@@ -262,7 +262,7 @@ namespace Dortario.PB {
     public override string GetSaveKey() => "NewYearData";
     public override void OnCreate() {
       ReceivedTotalRewardSet = new HashSetInt();
-      PassData = new NewYearPassInfo();
+      PassData = new NewYearPassInfo { ReceivedCommonRewardIdSet = new HashSetInt(), ReceivedVipRewardIdSet = new HashSetInt() };
       ReceivedTaskIdSet = new HashSetInt();
     }
   }

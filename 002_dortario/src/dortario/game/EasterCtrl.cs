@@ -155,7 +155,7 @@ namespace Dortario.Game
                 }
 
                 GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Easter_CountDownChanged);
-            });
+            }, destroyOnSceneChange: false);
         }
 
         private async ETTask UpdateActivityInfoAndState()
