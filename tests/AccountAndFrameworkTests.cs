@@ -340,4 +340,103 @@ public class AccountAndFrameworkTests
         Assert.Contains("\"BehaviorType\": 8", reports);
         Assert.Contains("\"PropId\": 2", reports);
     }
+
+    Newtonsoft.Json.Linq.JToken ServerState(string key) =>
+        Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(game.SaveFolder, "server-state.json")))[key];
+
+    [Fact]
+    public void A2_BindingRewardsOnceAnAccountHoldingAnotherSaveAsksWhichToKeepAndUnbindFreesIt()
+    {
+        // Another device's player, with a save, holds the account "A2-held".
+        var other = new GameObject("OtherDevice").AddComponent<WebRequestCtrl>();
+        other.InitCtrl();
+        var login = Await(other.RequestAsync<LoginReq, LoginRes>("/login/device", new LoginReq { Id = "A2-other-device" })).Item2;
+        other.SetHeader("token", login.Data.Token);
+        var save = new UserUpdateData { UpdateTime = 3 };
+        save.PlayerData = new PlayerData { Name = "Other" };
+        Await(other.RequestUpdatePlayerDataReq(save));
+        Await(other.RequestGoogleBind("A2-other-device", "A2-held", 2));
+        UnityEngine.Object.Destroy(other.gameObject);
+
+        string uid = GameEntity.Account.AccountInfo.Uid.ToString();
+        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        UIAccountWindow Open()
+        {
+            GameEntity.UICtrl.OpenWindow<UIAccountWindow>();
+            StartedGame.Wait(0.3f);
+            return GameEntity.UICtrl.GetOpenWindow<UIAccountWindow>();
+        }
+        try
+        {
+            // A free account: bound at once, 10 diamonds the first time.
+            AndroidPlayer.AccountId = "A2-own";
+            Tap(Open().transform.Find("#bg/btn_bindGoogle"));
+            StartedGame.Wait(0.5f);
+            Assert.Equal(uid, (string)ServerState("Binds")["2:A2-own"]);
+            Assert.Equal(diamonds + 10, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+            // The sign-in's e-mail is reported to the server (M1).
+            Assert.Equal(AndroidPlayer.AccountEmail, (string)ServerState("Users")[uid]["Email"]);
+            GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+            Tap(Open().transform.Find("#bg/btn_unbindGoogle"));
+            StartedGame.Wait(0.5f);
+            Assert.Null(ServerState("Binds")["2:A2-own"]);
+            GameEntity.UICtrl.CloseWindow<UIAccountWindow>();
+
+            // The held account: both saves are shown; keeping the current one moves the account to it. No second reward.
+            AndroidPlayer.AccountId = "A2-held";
+            Tap(Open().transform.Find("#bg/btn_bindGoogle"));
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIArchiveSelectWindow>() != null, 3));
+            StartedGame.Wait(0.3f);
+            var choice = GameEntity.UICtrl.GetOpenWindow<UIArchiveSelectWindow>().transform;
+            Assert.Contains("Other", choice.Find("#bg/#item2#/#AccountArchiveItem#/#Info/txt_name").GetComponent<UnityEngine.UI.Text>().text);
+            Tap(choice.Find("#bg/#item1#"));
+            Tap(choice.Find("#bg/btn_confirm"));
+            StartedGame.Wait(0.5f);
+            Assert.Equal(uid, (string)ServerState("Binds")["2:A2-held"]);
+            Assert.Equal(diamonds + 10, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        }
+        finally
+        {
+            AndroidPlayer.AccountId = "local-player";
+            GameEntity.UICtrl.CloseWindow<UIAccountWindow>();
+        }
+    }
+
+    [Fact]
+    public void M1_ATrackedEventReachesTheAnalyticsWithTheTerrainAndTheAndroidSideAsJson()
+    {
+        var ta = (ThinkingAnalysticMgr)typeof(EventTrackCtrl).GetField("taMgr", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(GameEntity.EventTrackCtrl);
+        GameEntity.EventTrackCtrl.Event_login_day(3, 2);
+        var (name, properties, super) = ta.TrackedEvents.Last();
+        Assert.Equal("login_day", name);
+        Assert.Equal(new object[] { "day", "3", "continuous_day", "2" }, properties);
+        Assert.Equal(GameEntity.DataCtrl.TerrainData.CurrentScene, super["terrain_id"]);
+        Assert.EndsWith("Event(login_day, {\"day\":\"3\",\"continuous_day\":\"2\"})", AndroidPlayer.Events.Last());
+    }
+
+    [Fact]
+    public void M3_TheNativeAttributionMakesAHighValueUserPricedFromTheABTableAndTheNativeABValuesSetTheGroup()
+    {
+        AndroidPlayer.Info["GetHwAttributionValue"] = "1";
+        AndroidPlayer.Info["GetHwABTestValue"] = "[{\"test_id\":252,\"params\":[{\"test_id\":252,\"variant_code\":\"v2\",\"params_name\":\"numbertest\",\"value\":\"b\",\"variant_name\":\"B\",\"ratio\":50}]}]";
+        try
+        {
+            // What the login's delayed calls run, 10 and 15 s after it.
+            GameEntity.ABTest.TryGetAndChangeUserIAPValueType();
+            typeof(ABTestCtrl).GetMethod("GetAndSaveABTestParamsAgain", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(GameEntity.ABTest, null);
+            Assert.Equal(ABTestGroup.B, ABTestCfgHelper.GetABTestGroup("numbertest"));
+            // A value type changed under an open window waits for the windows to close.
+            GameEntity.UICtrl.CloseAllWindow();
+            StartedGame.Wait(0.3f);
+            Assert.Equal(1.99f, StoreCfgHelper.GetBuyPrice(StoreProductEnum.ws_purchase_diamond_1));
+            Assert.Equal("ws_purchase_diamond_1_b", StoreCfgHelper.GetProductPaytagByEnum(StoreProductEnum.ws_purchase_diamond_1));
+        }
+        finally
+        {
+            AndroidPlayer.Info["GetHwAttributionValue"] = AndroidPlayer.Info["GetHwABTestValue"] = "";
+            GameEntity.ABTest.ChangeUserIAPValueType(UserIAPValueType.Low);
+        }
+        Assert.Equal(0.99f, StoreCfgHelper.GetBuyPrice(StoreProductEnum.ws_purchase_diamond_1));
+    }
 }
