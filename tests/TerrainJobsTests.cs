@@ -1,5 +1,6 @@
 using System.Linq;
 using Dortario.Framework;
+using Dortario.Game;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -162,6 +163,7 @@ public class TerrainJobsTests
     public void B5_TimeAwayPaysItsIncomeOnceAndTheTripleTakesDiamonds()
     {
         OnTheTerrain();
+        System.Console.WriteLine("DBG windows " + string.Join(",", GameStart.OpenWindows()) + " guiding " + GameEntity.GuideCtrl.IsGuiding);
         var win = AwayTenMinutes();
         double income = GameEntity.OfflineIncome.GetOfflineIncome();
         Assert.Equal(10 * GameEntity.Device.GetProfitPerMinuteSum() * NormalCfgHelper.Data.OfflineIncomeScale, income, 3);
@@ -184,5 +186,55 @@ public class TerrainJobsTests
         Press(triple);
         Assert.Equal(before + 3 * income, Coins, 3);
         Assert.Equal(0, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+    }
+
+    static void EnterAndWait(int terrain)
+    {
+        for (int i = 0; i < 40 && !(GameEntity.Terrain.IsLoaded && GameEntity.Terrain.CurrentTerrainId == terrain && !GameEntity.SceneCtrl.IsLoadingScene); i++)
+            StartedGame.Wait(0.25f);
+        StartedGame.Wait(0.5f);
+    }
+
+    [Fact]
+    public void B4_TheNextTerrainOpensOnceTheDevicesAreMaxedAndItsArrivalPaysItsReward()
+    {
+        OnTheTerrain();
+        var device = GameEntity.Device.Devices[0];
+        BuildDevice(device);
+        StartedGame.Wait(0.5f);
+        GameEntity.UICtrl.OpenWindow<UIGoNextTerrainWindow>(win => win.RefreshUI());
+        StartedGame.Wait(0.3f);
+        var goNext = GameEntity.UICtrl.GetOpenWindow<UIGoNextTerrainWindow>().transform.Find("Bg/Center/GoNext").GetComponent<Button>();
+
+        // Not all devices at their top level: refused, the window stays on terrain 1.
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, TerrainCfgHelper.GetTerrainCfg(2).UnlockNeedCoin);
+        goNext.onClick.Invoke();
+        Assert.Equal(1, GameEntity.DataCtrl.TerrainData.CurrentScene);
+        Assert.True(GameEntity.UICtrl.HasOpen<UIGoNextTerrainWindow>());
+
+        while (device.Lvl < device.MaxLvl)
+        {
+            GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, device.Cost);
+            GameEntity.Device.ClickDevice(device.Id);
+            StartedGame.Wait(0.3f);
+            Press(GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find("CanvasGroup/UpgradePop/UpgradePopRect/Upgrade"));
+        }
+        GameEntity.UICtrl.CloseWindow<UIUpgradeWindow>();
+        goNext.onClick.Invoke();
+        EnterAndWait(2);
+        Assert.Equal(2, GameEntity.DataCtrl.TerrainData.CurrentScene);
+
+        // Its story, then the arrival window; closing the reward window pays terrain 2's unlock reward.
+        GameEntity.Story.EndStory(2);
+        StartedGame.Wait(1.5f);
+        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        Press(GameEntity.UICtrl.GetOpenWindow<UIArriveNewTerrainWindow>().transform.Find("#Bg/ConfirmBtn"));
+        StartedGame.Wait(0.5f);
+        GameEntity.UICtrl.GetOpenWindow<UIArriveNewTerrainRewardWindow>().transform.Find("#mask").GetComponent<Button>().onClick.Invoke();
+        StartedGame.Wait(1.5f);
+        Assert.Equal(diamonds + TerrainCfgHelper.GetTerrainCfg(2).unlockRewardCounts[0], GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+
+        GameEntity.GameSceneCtrl.EnterTerrain(1, true);
+        EnterAndWait(1);
     }
 }

@@ -15,7 +15,7 @@ internal class ClickBackKeyCommand : BaseCommand
         UIGroupEnum.Tip,
         UIGroupEnum.Guide,
     };
-    private static string[] ExcludedWindows = new[] {"MainWindow", "UITopWindow", "Dortario.Game.UIBottomWindow", "UIAdBubbleWindow"};
+    private static string[] ExcludedWindows = new[] {"MainWindow", "UITopWindow", "UIBottomWindow", "UIAdBubbleWindow"};
 
     /// <summary>
     /// Closes the topmost window of the checked groups; with none open, asks whether to quit.

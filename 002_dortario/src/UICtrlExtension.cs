@@ -91,7 +91,7 @@ public static class UICtrlExtension
 
     private static string[] ignoreWindowNames = new[]
     {
-        "MainWindow", "UITopWindow", "Dortario.Game.UIBottomWindow", "UIGuideWindow", "UIAdBubbleWindow",
+        "MainWindow", "UITopWindow", "UIBottomWindow", "UIGuideWindow", "UIAdBubbleWindow",
     };
 
     private static string[] ignoreWindowNames_Act = new[]
@@ -108,7 +108,7 @@ public static class UICtrlExtension
     // 打开界面但中途会关闭所有界面不关随时开关的（Spine动画）
     private static string[] ignoreWindowNames2 = new[]
     {
-        "MainWindow", "UITopWindow", "Dortario.Game.UIBottomWindow", "UIAdBubbleWindow"
+        "MainWindow", "UITopWindow", "UIBottomWindow", "UIAdBubbleWindow"
     };
 
 
@@ -131,7 +131,7 @@ public static class UICtrlExtension
     // 只打开引导弹窗时关闭的窗口
     private static string[] ignoreWindowNames3 = new[]
     {
-        "MainWindow", "UITopWindow", "Dortario.Game.UIBottomWindow", "UIGuideWindow","LoadingWindow", "UIAdBubbleWindow"
+        "MainWindow", "UITopWindow", "UIBottomWindow", "UIGuideWindow","LoadingWindow", "UIAdBubbleWindow"
     };
 
     private static string[] ignoreWindowNames3_Act = new[]
@@ -156,7 +156,7 @@ public static class UICtrlExtension
 
     private static string[] ignoreWindowNames_Explore = new[]
     {
-        "UIExploreWindow", "UITopWindow", "Dortario.Game.UIBottomWindow", "UIGuideWindow", "UIAdBubbleWindow"
+        "UIExploreWindow", "UITopWindow", "UIBottomWindow", "UIGuideWindow", "UIAdBubbleWindow"
     };
 
     private static string[] ignoreWindowNames_Explore_Act = new[]
@@ -166,7 +166,7 @@ public static class UICtrlExtension
 
     private static string[] ignoreWindowNames_Upgrade = new[]
     {
-        "MainWindow", "UITopWindow", "Dortario.Game.UIBottomWindow", "UIGuideWindow", "UIAdBubbleWindow", "UIUpgradeWindow"
+        "MainWindow", "UITopWindow", "UIBottomWindow", "UIGuideWindow", "UIAdBubbleWindow", "UIUpgradeWindow"
     };
 
     private static string[] ignoreWindowNames_Upgrade_Act = new[]
@@ -186,7 +186,7 @@ public static class UICtrlExtension
 
     private static string[] ignoreWindowNames_CloseAllWindow = new[]
     {
-        "MainWindow", "UITopWindow", "Dortario.Game.UIBottomWindow", "UIGuideWindow", "UIAdBubbleWindow", "UIGearWindow", "UIDungeonEntranceWindow",
+        "MainWindow", "UITopWindow", "UIBottomWindow", "UIGuideWindow", "UIAdBubbleWindow", "UIGearWindow", "UIDungeonEntranceWindow",
         "UIExploreWindow", "UIStoreWindow"
     };
 
@@ -197,7 +197,7 @@ public static class UICtrlExtension
 
     private static string[] ignoreWindowNames_TabMainWindow = new[]
     {
-        "MainWindow", "UITopWindow", "Dortario.Game.UIBottomWindow", "UIGuideWindow", "UIAdBubbleWindow", "UIUpgradeWindow", "UIGearWindow", "UIDungeonEntranceWindow",
+        "MainWindow", "UITopWindow", "UIBottomWindow", "UIGuideWindow", "UIAdBubbleWindow", "UIUpgradeWindow", "UIGearWindow", "UIDungeonEntranceWindow",
         "UIExploreWindow", "UIStoreWindow"
     };
     
