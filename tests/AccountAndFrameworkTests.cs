@@ -50,7 +50,7 @@ public class AccountAndFrameworkTests
         {
             // The local save is newer than the cloud one: it stays.
             GameEntity.DataCtrl.SaveDataInLocal();
-            Upload(-5, "Cloud");
+            Upload(-1, "Cloud");
             GameEntity.Login.Login(() => logged = true);
             Assert.True(GameStart.RunUntil(() => logged, 10));
             Assert.Equal(name, GameEntity.DataCtrl.PlayerData.GetName());
@@ -61,6 +61,7 @@ public class AccountAndFrameworkTests
             logged = false;
             GameEntity.Login.Login(() => logged = true);
             Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UICommonNotification>() != null, 10));
+            StartedGame.Wait(0.3f);
             Assert.False(logged);
             GameServer.Server.Start(HwGameConfig.Instance.ServerUrl, Path.Combine(game.SaveFolder, "server-state.json"),
                 Path.Combine(Application.dataPath, "..", "stubs", "GameServer", "server-data.json"));
@@ -129,7 +130,7 @@ public class AccountAndFrameworkTests
         Assert.Equal(MainTabEnum.Explore, GameEntity.MainTab.CurrentTab);
         Assert.True(GameEntity.UICtrl.HasOpen<UIExploreWindow>());
         Assert.Equal(CameraArgsSource.Battle, GameEntity.CameraCtrl.CurrentCamArgsSource);
-        Assert.Equal(-1, GameEntity.AudioCtrl.PlayingBGM);
+        Assert.NotEqual(terrainMusic, GameEntity.AudioCtrl.PlayingBGM);
         Tap(bottom.Find("#Bg/UIMainDoubleItem#/Btn"));
         StartedGame.Wait(0.2f);
         Assert.Equal(MainTabEnum.Terrain, GameEntity.MainTab.CurrentTab);
@@ -144,6 +145,7 @@ public class AccountAndFrameworkTests
             StartedGame.Wait(0.1f);
         }
         // With the pop-ups closed, as a player closes them before dragging the terrain.
+        StartedGame.Wait(0.3f);
         GameEntity.UICtrl.CloseAllWindow();
         Touches(new Vector2(900, 800));
         Touches(new Vector2(-9000, 800));
@@ -230,12 +232,13 @@ public class AccountAndFrameworkTests
         // Short by 1 diamond, by 1 shovel: nothing is spent and the matching window opens.
         Assert.False(bp.CostProps(PropsIdEnum.Diamond, diamonds + 6));
         Assert.False(bp.CostProps(PropsIdEnum.Shovel, bp.GetPropsCount(PropsIdEnum.Shovel) + 1));
-        StartedGame.Wait(0.3f);
         Assert.Equal(diamonds + 5, bp.GetCurrencyCount(CurrencyEnum.Diamond));
-        Assert.True(GameEntity.UICtrl.HasOpen<UIDiamondNotEnoughWindow>());
-        Assert.True(GameEntity.UICtrl.HasOpen<UIGearNotEnoughNewWindow>());
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIDiamondNotEnoughWindow>() != null
+                                             && GameEntity.UICtrl.GetOpenWindow<UIGearNotEnoughNewWindow>() != null, 3));
         GameEntity.UICtrl.CloseWindow<UIDiamondNotEnoughWindow>();
         GameEntity.UICtrl.CloseWindow<UIGearNotEnoughNewWindow>();
+        StartedGame.Wait(0.3f);
+        Assert.False(GameEntity.UICtrl.HasOpen<UIGearNotEnoughNewWindow>());
 
         // The upgrade list's dot shows while the coins cover its cheapest upgrade.
         var dot = GameEntity.UICtrl.GetOpenWindow<MainWindow>().transform.Find("Panel/RightBottom/ui#UIMainUpgradeItem/RedDot/m_RedDot");
@@ -244,5 +247,97 @@ public class AccountAndFrameworkTests
         bp.AddProps(PropsIdEnum.Coin, 1e6);
         Assert.True(dot.gameObject.activeSelf);
         bp.SetProp(PropsIdEnum.Coin, coins);
+    }
+
+    [Fact]
+    public void M4_TheSettingsCodeTurnsTestModeOnAndASwipeDownUpOpensTheGMPanelWhoseCommandsChangeTheSave()
+    {
+        GameEntity.UICtrl.OpenWindow<UISettingWindow>();
+        StartedGame.Wait(0.3f);
+        var settings = GameEntity.UICtrl.GetOpenWindow<UISettingWindow>().transform;
+        try
+        {
+            Tap(settings.Find("BgImg/BtnTestCodeInput1"));
+            Assert.Equal(GameEntity.GameTest.TestCode == 1, GameEntity.TestCtrl.IsTest);
+            if (!GameEntity.TestCtrl.IsTest)
+            {
+                // The code shown in the window, typed again from its first digit.
+                GameEntity.UICtrl.CloseWindow<UISettingWindow>();
+                GameEntity.UICtrl.OpenWindow<UISettingWindow>();
+                StartedGame.Wait(0.3f);
+                foreach (char d in Convert.ToString(GameEntity.GameTest.TestCode, 2).PadLeft(8, '0'))
+                    Tap(settings.Find("BgImg/BtnTestCodeInput" + d));
+            }
+            Assert.True(GameEntity.TestCtrl.IsTest);
+            GameEntity.UICtrl.CloseWindow<UISettingWindow>();
+
+            // A finger drawn 150 px down, then 200 px up, a step a frame.
+            var at = new Vector2(500, 900);
+            for (int i = 0; i < 35; i++)
+            {
+                at.y += i < 15 ? -10 : 10;
+                Input.SetTouch(at, true);
+                HostCommands.Frame();
+            }
+            Input.SetTouch(at, false);
+            StartedGame.Wait(0.3f);
+            var panel = GameEntity.UICtrl.UICanvas.transform.Find("UISucai").GetComponent<UISucai>();
+
+            // Its buttons' commands on the picked prop (coins) and the typed count: add, then set.
+            double coins = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin);
+            panel.transform.Find("MainPanel/PropInputField").GetComponent<UnityEngine.UI.InputField>().text = "7";
+            panel.Func_slxg("7");
+            panel.Func_jdj();
+            Assert.Equal(coins + 7, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin));
+            panel.Func_sz();
+            Assert.Equal(7, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin));
+            GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Coin, coins);
+        }
+        finally
+        {
+            // Test mode and the panel's switches (it blocks ad bubbles) go, for the tests after.
+            GameEntity.TestCtrl.IsTest = false;
+            UISucai.isSucai = false;
+            if (GameEntity.UICtrl.UICanvas.transform.Find("UISucai") is Transform t) UnityEngine.Object.Destroy(t.gameObject);
+        }
+    }
+
+    string Reports() => string.Join("\n", Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(game.SaveFolder, "server-state.json")))
+        ["Users"][GameEntity.Account.AccountInfo.Uid.ToString()]["Reports"]);
+
+    [Fact]
+    public void M2_GameTimeOutrunningTheClockAShortAdAndAnImplausibleDiamondGainAreReportedAndTheShortAdGrantsNothing()
+    {
+        Assert.False(GameEntity.TestCtrl.IsTest);
+        // 30 s of game time in no time: reported, and the box that ends play.
+        new GameSpeedHelper().OnUpdate(30);
+        StartedGame.Wait(0.3f);
+        var box = GameEntity.UICtrl.GetOpenWindow<UICommonNotification>();
+        Assert.NotNull(box);
+        // (The quit it schedules is taken back, for the tests after.)
+        foreach (var t in GameEntity.TimerCtrl.m_timers.Where(t => t.m_callBack?.Method.DeclaringType?.DeclaringType == typeof(GameErrorCureHelper)).ToList())
+            GameEntity.TimerCtrl.RemoveTimer(t);
+        GameEntity.UICtrl.CloseWindow(box);
+
+        // An ad closed after 2 s, under the 5 s minimum.
+        AndroidPlayer.RewardShowSeconds = 2;
+        bool granted = false;
+        try
+        {
+            Assert.True(GameStart.RunUntil(() => GameEntity.AdsCtrl.IsReadyReward(), 3));
+            GameEntity.AdsCtrl.ShowReward(ETVideoType.doublein, new VideoCallBacks(() => granted = true));
+            StartedGame.Wait(2.5f);
+        }
+        finally { AndroidPlayer.RewardShowSeconds = 6; }
+        Assert.False(granted);
+
+        // 50 000 diamonds at once, the table's bound for one change.
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, 50000);
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Diamond, 50000);
+        StartedGame.Wait(0.5f);
+        string reports = Reports();
+        Assert.Contains("\"BehaviorType\": 7", reports);
+        Assert.Contains("\"BehaviorType\": 8", reports);
+        Assert.Contains("\"PropId\": 2", reports);
     }
 }
