@@ -341,4 +341,32 @@ public class DailyAndProfileTests
         EngineLoop.ApplicationPause(false);
         Assert.Empty(scheduled);
     }
+
+    [Fact]
+    public void SevenDayClaimAllTakesTheDoneTasksAndTheEndAutoClaimsThePointRewards()
+    {
+        var sevenDay = GameEntity.DataCtrl.SevenDay;
+        Assert.True(GameEntity.SevenDay.IsOpen());
+        var win = Open<UISevenDayWindow>();
+        // Task 101 (terrain 1 open) is done from the start: 50 coins and 20 points.
+        double coins = Count(PropsIdEnum.Coin);
+        Click(win, "#bottomNode/#/btnGetAll");
+        StartedGame.Wait(1.5f);
+        Assert.True(sevenDay.TaskIsComplete(101));
+        Assert.True(sevenDay.GetPoints() >= 20);
+        Assert.True(Count(PropsIdEnum.Coin) >= coins + 50);
+        GameEntity.UICtrl.CloseWindow(win);
+
+        // Its end comes (as at its last day): the 20-point reward (200 coins) waits, then the main item claims it.
+        sevenDay.RecordEndTime(0);
+        StartedGame.Wait(1.2f);
+        Assert.True(GameEntity.SevenDay.IsWaitGetReward());
+        coins = Count(PropsIdEnum.Coin);
+        var main = GameEntity.UICtrl.GetOpenWindow<MainWindow>();
+        Click(main, "Panel/LeftTop/ui#UIMainSevenDayItem/#/btn");
+        StartedGame.Wait(1.5f);
+        Assert.True(sevenDay.RewardIsGet(1) && GameEntity.SevenDay.IsOver());
+        Assert.True(Count(PropsIdEnum.Coin) >= coins + 200);
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+    }
 }

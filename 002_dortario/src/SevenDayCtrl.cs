@@ -230,7 +230,7 @@ public class SevenDayCtrl : BaseCtrl
                 }
                 GameEntity.EventCtrl.TriggerEvent("Event_SevenDay_OnEnd");
             }
-        });
+        }, destroyOnSceneChange: false);
     }
 
 
