@@ -262,4 +262,50 @@ public class StoreAndSupervisorTests
         GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnSlotMachine_CostProp", 100));
         Assert.True(pot.IsActSavingCanBuy());
     }
+
+    [Fact]
+    public void SupervisorPassTasksGrantExpExpBuysForDiamondsAndAnEndedPassOffersItsRewards()
+    {
+        var data = GameEntity.DataCtrl.Supervisor;
+        var pass = Open<UIBattlePassWindow>();
+        Click(pass, "Content/TabGroup_ContentSizeFitter/tabSupervisor/Bg");
+        int level = data.GetPassLevel(), exp = data.GetAllPassExp();
+
+        // Levelling a supervisor counts for its pass task, which grants 100 exp once.
+        if (!data.HasSupervisor(2)) GameEntity.BackpackCtrl.AddProps(1902, 1);
+        GameEntity.BackpackCtrl.AddProps(15, 5);
+        GameEntity.Supervisor.LevelUpSupervisor(2);
+        GameEntity.Supervisor.ClaimPassTaskReward(2);
+        GameEntity.Supervisor.ClaimPassTaskReward(2);
+        Assert.Equal(exp + 100, data.GetAllPassExp());
+        Assert.Equal(level + 1, data.GetPassLevel());
+
+        // The next level's exp sells at a diamond each; short of them, nothing.
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, 99);
+        Assert.False(GameEntity.Supervisor.TryBuyPassExp());
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, 100);
+        Assert.True(GameEntity.Supervisor.TryBuyPassExp());
+        Assert.Equal(level + 2, data.GetPassLevel());
+        Assert.Equal(0, Count(PropsIdEnum.Diamond));
+
+        // Its VIP is cash: billing answers unpaid.
+        Click(pass, "Content/UISupervisorPassContent(Clone)/Mid/#rewardTitleNode/vipLowTitle");
+        StartedGame.Wait(1.5f);
+        Assert.False(data.IsVipAble());
+
+        // Its season over (the save's last pass is another id, with its levels unclaimed), the tab offers them, then clears.
+        GameEntity.UICtrl.CloseWindow(pass);
+        data.SetLastPassId(data.GetPassId() % SupervisorConfigHelper.GetPassCount() + 1);
+        Assert.True(GameEntity.Supervisor.HasLastPassRewardNotClaim());
+        pass = Open<UIBattlePassWindow>();
+        Click(pass, "Content/TabGroup_ContentSizeFitter/prefab_tabEnum/Bg");
+        Click(pass, "Content/TabGroup_ContentSizeFitter/tabSupervisor/Bg");
+        var ended = GameEntity.UICtrl.GetOpenWindow<UISupervisorPassExpiredWindow>();
+        Assert.True(ended.IsOpening);
+        Click(ended, "#Main/#Bg/#BtnGroup/BtnGet");
+        StartedGame.Wait(2);
+        Assert.True(Count(PropsIdEnum.Diamond) > 0);
+        Assert.False(GameEntity.Supervisor.HasLastPassRewardNotClaim());
+        GameEntity.UICtrl.CloseWindow(pass);
+    }
 }

@@ -1437,8 +1437,8 @@ public class SupervisorCtrl : BaseCtrl
         }
 
         int needExp = GetNextPassLvNeedExp();
-        // The diamond price is this exp gap times a constant read from EasterConfigHelper.
-        int needDiamond = needExp * EasterConfigHelper.Const.PassExpCostDiamond;
+        // The diamond price is this exp gap times the supervisor pass's price of one exp.
+        int needDiamond = needExp * SupervisorConfigHelper.GetDiamondCountPerExp();
         if (!GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Diamond, needDiamond))
         {
             return false;
