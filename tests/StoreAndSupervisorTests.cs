@@ -58,10 +58,11 @@ public class StoreAndSupervisorTests
         Assert.Equal(tickets + 1, Count(PropsIdEnum.SkipADTicket));
 
         // A cash product goes to billing, which answers unpaid: nothing granted, nothing paid, no receipt kept.
+        double paid = store.GetTotalPayDollar();
         GameEntity.Store.Buy(StoreProductEnum.ws_purchase_diamond_1);
         StartedGame.Wait(1.5f);
         Assert.Equal(diamonds - 10, Count(PropsIdEnum.Diamond));
-        Assert.Equal(0d, store.GetTotalPayDollar());
+        Assert.Equal(paid, store.GetTotalPayDollar());
         Assert.False(PlayerPrefs.HasKey(IAPPurchaseVerify.PurchaseVerifyKey));
         Assert.False(GameEntity.UICtrl.GetOpenWindow<UILoadingTipWindow>()?.IsOpening == true);
 
@@ -307,5 +308,34 @@ public class StoreAndSupervisorTests
         Assert.True(Count(PropsIdEnum.Diamond) > 0);
         Assert.False(GameEntity.Supervisor.HasLastPassRewardNotClaim());
         GameEntity.UICtrl.CloseWindow(pass);
+    }
+
+    [Fact]
+    public void GrowthFundClaimsAreRefusedUntilItsVerifiedPurchase()
+    {
+        var data = GameEntity.DataCtrl.Supervisor;
+        var win = Open<UISupervisorGrowthWindow>(w => w.Refresh());
+        StartedGame.Wait(0.3f);
+        Assert.Equal(SupervisorGrowthPackState.Open, GameEntity.Supervisor.CurrentGrowthPackState);
+        const string pack1 = "#Main/#Content/ContentScrollArea/Viewport/Content/GameObject(Clone)/#BtnGroup/GetBtn";
+        double diamonds = Count(PropsIdEnum.Diamond);
+
+        // Not bought: the claim is refused; buying is cash, and billing answers unpaid.
+        Click(win, pack1);
+        Click(win, "#Main/#Content/BuyBtn");
+        StartedGame.Wait(1.5f);
+        Assert.False(data.HasPurchasedGrowthPack);
+        Assert.False(data.HasClaimedGrowthPackId(1));
+        Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
+
+        // Behind the check: a purchase verified (as the start re-verifies a kept receipt) buys it, and pack 1 claims.
+        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3(GameEventDefines.Event_OnTradeVerifySuccess, "ws_growthFund_boundle", "receipt", true));
+        Assert.True(data.HasPurchasedGrowthPack);
+        Click(win, pack1);
+        StartedGame.Wait(2);
+        Assert.True(data.HasClaimedGrowthPackId(1));
+        Assert.Equal(diamonds + 50, Count(PropsIdEnum.Diamond));
+        GameEntity.UICtrl.CloseWindow<UICommonNotification>();
+        GameEntity.UICtrl.CloseWindow(win);
     }
 }

@@ -1291,6 +1291,8 @@ public partial class StoreCtrl : BaseCtrl
                 break;
             case StoreProductEnum.ws_supervisor_growth_pack:
             case StoreProductEnum.ws_supervisor_growth_pack_2:
+            case StoreProductEnum.ws_growthFund_boundle:
+            case StoreProductEnum.ws_fuseGrowthFund_boundle:
                 GameEntity.Supervisor.BuyGrowthPack();
                 break;
             case StoreProductEnum.ws_supervisor_pass:
