@@ -338,4 +338,29 @@ public class StoreAndSupervisorTests
         GameEntity.UICtrl.CloseWindow<UICommonNotification>();
         GameEntity.UICtrl.CloseWindow(win);
     }
+
+    [Fact]
+    public void LostBattlePopsTheHelmetPackOnceAndItIsUnpaid()
+    {
+        var store = GameEntity.DataCtrl.StoreData;
+        int pops = store.GetPushPackPopCount(StoreProductEnum.ws_militaryhelment);
+        // The lost battle's notice closes: the helmet pack pops (its limit is one pop an hour).
+        var lost = Open<UICommonBattleFail>(w => w.InitView());
+        GameEntity.UICtrl.CloseWindow(lost);
+        StartedGame.Wait(0.5f);
+        var pack = GameEntity.UICtrl.GetOpenWindow<UIHelmentPushPackWindow>();
+        Assert.True(pack.IsOpening);
+        Assert.Equal(pops + 1, store.GetPushPackPopCount(StoreProductEnum.ws_militaryhelment));
+        Click(pack, "#/Btn");
+        StartedGame.Wait(1.5f);
+        Assert.False(store.HasBuyHelmentPack(0));
+        GameEntity.UICtrl.CloseWindow(pack);
+
+        // The next lost battle within the hour pops nothing.
+        lost = Open<UICommonBattleFail>(w => w.InitView());
+        GameEntity.UICtrl.CloseWindow(lost);
+        StartedGame.Wait(0.5f);
+        Assert.False(IsOpen<UIHelmentPushPackWindow>());
+        Assert.Equal(pops + 1, store.GetPushPackPopCount(StoreProductEnum.ws_militaryhelment));
+    }
 }
