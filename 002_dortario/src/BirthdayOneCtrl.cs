@@ -174,7 +174,7 @@ public class BirthdayOneCtrl : BaseCtrl
             {
                 GameEntity.EventCtrl.TriggerEvent(GameEventDefines.BirthdayOne_CountDownChanged);
             }
-        }, "Default", 0f);
+        }, "Default", 0f, destroyOnSceneChange: false);
     }
 
     private async ETTask ReqActivity()
@@ -847,7 +847,7 @@ public class BirthdayOneCtrl : BaseCtrl
         // The start time is what the tick compares against. The timer ends on the first tick that
         // falls on another calendar day.
         timerOpenTime = GameEntity.DateTime.Now;
-        GameEntity.TimerCtrl.AddTimer(BirthdayOne_NextDayCountDonw_Timer, 1, -1, OnNextDayCountDownUpdate, "Default", -1f);
+        GameEntity.TimerCtrl.AddTimer(BirthdayOne_NextDayCountDonw_Timer, 1, -1, OnNextDayCountDownUpdate, "Default", -1f, destroyOnSceneChange: false);
     }
 
     const string BirthdayOne_NextDayCountDonw_Timer = "BirthdayOne_NextDayCountDonw_Timer";
