@@ -161,7 +161,7 @@ public class UIBirthdayOnePersonal : UIElement
 			GameEntity.TipCtrl.Tip("BirthdayCake_5", 600, 700);
 			return;
 		}
-		GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.BirthdayOneSubmitToken, ui.DecorateButton.transform.position, 5, ui.LevelText.rectTransform);
+		GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.BirthdayOneSubmitToken, ui.DecorateButton.transform.position, 5, ui.LevelText.rectTransform, true);
 		// The commit is sent after the one second fly animation. The token count was captured
 		// before the delay, so changes made during the delay are not counted.
 		GameEntity.TimerCtrl.Delay(1f, () =>

@@ -148,7 +148,7 @@ public class UIChristmasTreePersonal : UIElement
         }
 
         // 消耗道具
-        GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.ChristmasCandies, ui.btnCommit.transform.position, 5, ui.currentLvTxt.rectTransform);
+        GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.ChristmasCandies, ui.btnCommit.transform.position, 5, ui.currentLvTxt.rectTransform, true);
 
         // 等待飞行动画结束后，开始计算个人树等级
         GameEntity.TimerCtrl.Delay(1f, () =>

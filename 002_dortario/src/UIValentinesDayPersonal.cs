@@ -157,7 +157,7 @@ public class UIValentinesDayPersonal : UIElement
 		}
 
 		GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.ValentinesDayRose, ui.DecorateButton.transform.position,
-			5, ui.LevelText.rectTransform);
+			5, ui.LevelText.rectTransform, true);
 		GameEntity.TimerCtrl.Delay(1f, () =>
 		{
 			// Only whole multiples of CommitUnitCount are handed in, e.g. 27 roses with a unit of

@@ -160,7 +160,7 @@ public class ValentinesDayCtrl : BaseCtrl
             {
                 GameEntity.EventCtrl.TriggerEvent("ValentinesDay_CountdownChange");
             }
-        });
+        }, destroyOnSceneChange: false);
     }
 
     private void ClearData()
