@@ -190,7 +190,7 @@ namespace Dortario.Game
                 {
                     GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Christmas_CountdownChange);
                 }
-            });
+            }, destroyOnSceneChange: false);
         }
 
         /// <summary>
