@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Dortario.Framework;
+using Dortario.Game;
 using Dortario.PB;
 using ET;
 using UnityEngine;
@@ -49,7 +50,7 @@ public class AccountAndFrameworkTests
         {
             // The local save is newer than the cloud one: it stays.
             GameEntity.DataCtrl.SaveDataInLocal();
-            Upload(-5, "Cloud");
+            Upload(-1, "Cloud");
             GameEntity.Login.Login(() => logged = true);
             Assert.True(GameStart.RunUntil(() => logged, 10));
             Assert.Equal(name, GameEntity.DataCtrl.PlayerData.GetName());
@@ -60,6 +61,7 @@ public class AccountAndFrameworkTests
             logged = false;
             GameEntity.Login.Login(() => logged = true);
             Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UICommonNotification>() != null, 10));
+            StartedGame.Wait(0.3f);
             Assert.False(logged);
             GameServer.Server.Start(HwGameConfig.Instance.ServerUrl, Path.Combine(game.SaveFolder, "server-state.json"),
                 Path.Combine(Application.dataPath, "..", "stubs", "GameServer", "server-data.json"));
@@ -102,5 +104,240 @@ public class AccountAndFrameworkTests
         Assert.True(GameStart.RunUntil(() => data.AdData.AdsTimeTodayRealFinish == 0, 11));
         Assert.Equal(0, data.DailyTask.GetWeeklyPointsCount());
         data.BaseData.ThisLoginTime = login;
+    }
+
+    static string TipText() =>
+        GameEntity.UICtrl.GetAllOpenWindows(UIGroupEnum.Tip).Last().gameObject.GetComponentsInChildren<UnityEngine.UI.Text>()[0].text;
+
+    [Fact]
+    public void L5_TabsLockOpenTheirScreenCameraAndMusicAndTheTerrainCameraPansInsideItsLimits()
+    {
+        var bottom = GameEntity.UICtrl.GetOpenWindow<UIBottomWindow>().transform;
+        var explore = bottom.Find("#Bg/UIMainExploreItem#/Btn");
+        if (!MainTabCfgHelper.IsTabUnlock(MainTabEnum.Explore))
+        {
+            Tap(explore);
+            StartedGame.Wait(0.2f);
+            Assert.Equal(MainTabEnum.Terrain, GameEntity.MainTab.CurrentTab);
+            Assert.Contains("level 3", TipText());
+            // The Sword bench reaches level 3, as its upgrade reports it: the tab unlocks.
+            GameEntity.DataCtrl.TerrainData.UpgradeDeviceLvl(1, 1, 3);
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", 1));
+        }
+        int terrainMusic = GameEntity.AudioCtrl.PlayingBGM;
+        Tap(explore);
+        StartedGame.Wait(0.2f);
+        Assert.Equal(MainTabEnum.Explore, GameEntity.MainTab.CurrentTab);
+        Assert.True(GameEntity.UICtrl.HasOpen<UIExploreWindow>());
+        Assert.Equal(CameraArgsSource.Battle, GameEntity.CameraCtrl.CurrentCamArgsSource);
+        Assert.NotEqual(terrainMusic, GameEntity.AudioCtrl.PlayingBGM);
+        Tap(bottom.Find("#Bg/UIMainDoubleItem#/Btn"));
+        StartedGame.Wait(0.2f);
+        Assert.Equal(MainTabEnum.Terrain, GameEntity.MainTab.CurrentTab);
+        Assert.False(GameEntity.UICtrl.HasOpen<UIExploreWindow>());
+        Assert.Equal(CameraArgsSource.Terrain, GameEntity.CameraCtrl.CurrentCamArgsSource);
+        Assert.Equal(terrainMusic, GameEntity.AudioCtrl.PlayingBGM);
+
+        // A long drag to the left stops at the terrain's right edge (x 5); a pinch leaves the fixed zoom (10).
+        void Touches(params Vector2[] at)
+        {
+            Input.touches = at.Select(p => new Touch { position = p, phase = TouchPhase.Moved }).ToArray();
+            StartedGame.Wait(0.1f);
+        }
+        // With the pop-ups closed, as a player closes them before dragging the terrain.
+        StartedGame.Wait(0.3f);
+        GameEntity.UICtrl.CloseAllWindow();
+        Touches(new Vector2(900, 800));
+        Touches(new Vector2(-9000, 800));
+        Touches(new Vector2(400, 800), new Vector2(600, 800));
+        Touches(new Vector2(100, 800), new Vector2(900, 800));
+        Input.touches = new Touch[0];
+        Assert.Equal(5f, GameEntity.CameraCtrl.GetPosition().x);
+        Assert.Equal(10f, GameEntity.CameraCtrl.GetSize());
+    }
+
+    [Fact]
+    public void FW1_AWindowAnimatesInClosesByItsMaskAndTheBackKeyAndReopensFromItsCache()
+    {
+        GameEntity.UICtrl.OpenWindow<UISettingGroupWindow>();
+        StartedGame.Wait(0.3f);
+        var win = GameEntity.UICtrl.GetOpenWindow<UISettingGroupWindow>();
+        Assert.Equal(Vector2.zero, ((RectTransform)win.transform).anchoredPosition);
+        Assert.Equal(1f, win.gameObject.GetComponent<CanvasGroup>().alpha);
+
+        Tap(win.transform.Find("#mask"));
+        StartedGame.Wait(0.3f);
+        Assert.False(win.IsOpening);
+        Assert.False(win.gameObject.activeSelf);
+
+        GameEntity.UICtrl.OpenWindow<UISettingGroupWindow>();
+        StartedGame.Wait(0.3f);
+        Assert.Same(win, GameEntity.UICtrl.GetOpenWindow<UISettingGroupWindow>());
+        Assert.True(win.gameObject.activeSelf);
+        Input.SetKey(KeyCode.Escape, true);
+        StartedGame.Wait(0.05f);
+        Input.SetKey(KeyCode.Escape, false);
+        StartedGame.Wait(0.3f);
+        Assert.False(win.IsOpening);
+    }
+
+    [Fact]
+    public void FW9_EveryTableConfigCtrlLoadsParsesAndItsHelpersAnswerFromTheRows()
+    {
+        var loaders = typeof(ConfigCtrl).GetMethods(BindingFlags.Public | BindingFlags.Static).Where(m => m.Name.StartsWith("InitData_")).ToList();
+        Assert.True(loaders.Count > 300);
+        foreach (var load in loaders)
+            Assert.All(((Array)load.Invoke(null, null)).Cast<object>(), Assert.NotNull);
+
+        // Cells as typed: enums by number, a vector list "(-5 5),(-5 5)".
+        Assert.Equal(SystemIDEnum.Explore, MainTabCfgHelper.GetTabSystemId(MainTabEnum.Explore));
+        Assert.Equal(new Vector2(-5, 5), TerrainCfgHelper.GetCameraArgs(1).ClampX);
+    }
+
+    enum Light { Off, On }
+
+    [Fact]
+    public void FW11_AnFsmFromFsmCtrlLeavesEntersAndUpdatesItsStateOnTheFrames()
+    {
+        var log = new System.Collections.Generic.List<string>();
+        int ticks = 0;
+        var fsm = GameEntity.FsmCtrl.CreateFSM<Light>("FW11");
+        fsm.AddState(new FsmState<Light>(Light.Off).OnLeave(() => log.Add("leave off")));
+        fsm.AddState(new FsmState<Light>(Light.On).OnEnter(() => log.Add("enter on")).OnUpdate(() => ticks++));
+        fsm.StartFsm(Light.Off);
+        fsm.SetState(Light.On);
+        StartedGame.Wait(0.2f);
+        Assert.Equal(Light.On, fsm.State);
+        Assert.Equal(new[] { "leave off", "enter on" }, log);
+        Assert.True(ticks > 1);
+
+        GameEntity.FsmCtrl.DestroyFsm(fsm);
+        int stopped = ticks;
+        StartedGame.Wait(0.1f);
+        Assert.Equal(stopped, ticks);
+    }
+
+    [Fact]
+    public void L1_ARewardFliesToItsCounterAShortSpendOpensItsNotEnoughWindowAndTheRedDotFollowsTheCoins()
+    {
+        var bp = GameEntity.BackpackCtrl;
+        double diamonds = bp.GetCurrencyCount(CurrencyEnum.Diamond), coins = bp.GetCurrencyCount(CurrencyEnum.Coin);
+        var counter = GameEntity.UICtrl.GetOpenWindow<UITopWindow>().transform
+            .Find("imgBg/ui#UIMainCurrencyItem/#/UIMainDiamondItem#/Btn/TotalDiamonds").GetComponent<UnityEngine.UI.Text>();
+        GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.Diamond, Vector3.zero, 5);
+        Assert.True(GameStart.RunUntil(() => bp.GetCurrencyCount(CurrencyEnum.Diamond) == diamonds + 5, 5));
+        StartedGame.Wait(0.1f);
+        Assert.Equal((diamonds + 5).ToString(), counter.text);
+
+        // Short by 1 diamond, by 1 shovel: nothing is spent and the matching window opens.
+        Assert.False(bp.CostProps(PropsIdEnum.Diamond, diamonds + 6));
+        Assert.False(bp.CostProps(PropsIdEnum.Shovel, bp.GetPropsCount(PropsIdEnum.Shovel) + 1));
+        Assert.Equal(diamonds + 5, bp.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIDiamondNotEnoughWindow>() != null
+                                             && GameEntity.UICtrl.GetOpenWindow<UIGearNotEnoughNewWindow>() != null, 3));
+        GameEntity.UICtrl.CloseWindow<UIDiamondNotEnoughWindow>();
+        GameEntity.UICtrl.CloseWindow<UIGearNotEnoughNewWindow>();
+        StartedGame.Wait(0.3f);
+        Assert.False(GameEntity.UICtrl.HasOpen<UIGearNotEnoughNewWindow>());
+
+        // The upgrade list's dot shows while the coins cover its cheapest upgrade.
+        var dot = GameEntity.UICtrl.GetOpenWindow<MainWindow>().transform.Find("Panel/RightBottom/ui#UIMainUpgradeItem/RedDot/m_RedDot");
+        bp.SetProp(PropsIdEnum.Coin, 0);
+        Assert.False(dot.gameObject.activeSelf);
+        bp.AddProps(PropsIdEnum.Coin, 1e6);
+        Assert.True(dot.gameObject.activeSelf);
+        bp.SetProp(PropsIdEnum.Coin, coins);
+    }
+
+    [Fact]
+    public void M4_TheSettingsCodeTurnsTestModeOnAndASwipeDownUpOpensTheGMPanelWhoseCommandsChangeTheSave()
+    {
+        GameEntity.UICtrl.OpenWindow<UISettingWindow>();
+        StartedGame.Wait(0.3f);
+        var settings = GameEntity.UICtrl.GetOpenWindow<UISettingWindow>().transform;
+        try
+        {
+            Tap(settings.Find("BgImg/BtnTestCodeInput1"));
+            Assert.Equal(GameEntity.GameTest.TestCode == 1, GameEntity.TestCtrl.IsTest);
+            if (!GameEntity.TestCtrl.IsTest)
+            {
+                // The code shown in the window, typed again from its first digit.
+                GameEntity.UICtrl.CloseWindow<UISettingWindow>();
+                GameEntity.UICtrl.OpenWindow<UISettingWindow>();
+                StartedGame.Wait(0.3f);
+                foreach (char d in Convert.ToString(GameEntity.GameTest.TestCode, 2).PadLeft(8, '0'))
+                    Tap(settings.Find("BgImg/BtnTestCodeInput" + d));
+            }
+            Assert.True(GameEntity.TestCtrl.IsTest);
+            GameEntity.UICtrl.CloseWindow<UISettingWindow>();
+
+            // A finger drawn 150 px down, then 200 px up, a step a frame.
+            var at = new Vector2(500, 900);
+            for (int i = 0; i < 35; i++)
+            {
+                at.y += i < 15 ? -10 : 10;
+                Input.SetTouch(at, true);
+                HostCommands.Frame();
+            }
+            Input.SetTouch(at, false);
+            StartedGame.Wait(0.3f);
+            var panel = GameEntity.UICtrl.UICanvas.transform.Find("UISucai").GetComponent<UISucai>();
+
+            // Its buttons' commands on the picked prop (coins) and the typed count: add, then set.
+            double coins = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin);
+            panel.transform.Find("MainPanel/PropInputField").GetComponent<UnityEngine.UI.InputField>().text = "7";
+            panel.Func_slxg("7");
+            panel.Func_jdj();
+            Assert.Equal(coins + 7, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin));
+            panel.Func_sz();
+            Assert.Equal(7, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin));
+            GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Coin, coins);
+        }
+        finally
+        {
+            // Test mode and the panel's switches (it blocks ad bubbles) go, for the tests after.
+            GameEntity.TestCtrl.IsTest = false;
+            UISucai.isSucai = false;
+            if (GameEntity.UICtrl.UICanvas.transform.Find("UISucai") is Transform t) UnityEngine.Object.Destroy(t.gameObject);
+        }
+    }
+
+    string Reports() => string.Join("\n", Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(game.SaveFolder, "server-state.json")))
+        ["Users"][GameEntity.Account.AccountInfo.Uid.ToString()]["Reports"]);
+
+    [Fact]
+    public void M2_GameTimeOutrunningTheClockAShortAdAndAnImplausibleDiamondGainAreReportedAndTheShortAdGrantsNothing()
+    {
+        Assert.False(GameEntity.TestCtrl.IsTest);
+        // 30 s of game time in no time: reported, and the box that ends play.
+        new GameSpeedHelper().OnUpdate(30);
+        StartedGame.Wait(0.3f);
+        var box = GameEntity.UICtrl.GetOpenWindow<UICommonNotification>();
+        Assert.NotNull(box);
+        // (The quit it schedules is taken back, for the tests after.)
+        foreach (var t in GameEntity.TimerCtrl.m_timers.Where(t => t.m_callBack?.Method.DeclaringType?.DeclaringType == typeof(GameErrorCureHelper)).ToList())
+            GameEntity.TimerCtrl.RemoveTimer(t);
+        GameEntity.UICtrl.CloseWindow(box);
+
+        // An ad closed after 2 s, under the 5 s minimum.
+        AndroidPlayer.RewardShowSeconds = 2;
+        bool granted = false;
+        try
+        {
+            Assert.True(GameStart.RunUntil(() => GameEntity.AdsCtrl.IsReadyReward(), 3));
+            GameEntity.AdsCtrl.ShowReward(ETVideoType.doublein, new VideoCallBacks(() => granted = true));
+            StartedGame.Wait(2.5f);
+        }
+        finally { AndroidPlayer.RewardShowSeconds = 6; }
+        Assert.False(granted);
+
+        // 50 000 diamonds at once, the table's bound for one change.
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, 50000);
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Diamond, 50000);
+        StartedGame.Wait(0.5f);
+        string reports = Reports();
+        Assert.Contains("\"BehaviorType\": 7", reports);
+        Assert.Contains("\"BehaviorType\": 8", reports);
+        Assert.Contains("\"PropId\": 2", reports);
     }
 }
