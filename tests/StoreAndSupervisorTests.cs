@@ -58,10 +58,11 @@ public class StoreAndSupervisorTests
         Assert.Equal(tickets + 1, Count(PropsIdEnum.SkipADTicket));
 
         // A cash product goes to billing, which answers unpaid: nothing granted, nothing paid, no receipt kept.
+        double paid = store.GetTotalPayDollar();
         GameEntity.Store.Buy(StoreProductEnum.ws_purchase_diamond_1);
         StartedGame.Wait(1.5f);
         Assert.Equal(diamonds - 10, Count(PropsIdEnum.Diamond));
-        Assert.Equal(0d, store.GetTotalPayDollar());
+        Assert.Equal(paid, store.GetTotalPayDollar());
         Assert.False(PlayerPrefs.HasKey(IAPPurchaseVerify.PurchaseVerifyKey));
         Assert.False(GameEntity.UICtrl.GetOpenWindow<UILoadingTipWindow>()?.IsOpening == true);
 
@@ -152,5 +153,214 @@ public class StoreAndSupervisorTests
         GameEntity.UICtrl.CloseWindow(pack);
         GameEntity.UICtrl.CloseWindow<UISupervisorLotteryResultsWindow>();
         GameEntity.UICtrl.CloseWindow(store);
+    }
+
+    [Fact]
+    public void BattlePassTasksGrantExpNodesClaimLevelsSellForDiamondsVipIsUnpaid()
+    {
+        var pass = GameEntity.BattlePassCtrl;
+        var info = pass.BattlePassInfo;
+        Assert.Equal(BattlePassStatus.InProgress, pass.BPStatus);
+
+        // The level-1 node claims once.
+        double diamonds = Count(PropsIdEnum.Diamond);
+        pass.TryGetBattlePassReward(BattlePassVIPEnum.Normal, 1, Vector3.zero);
+        pass.TryGetBattlePassReward(BattlePassVIPEnum.Normal, 1, Vector3.zero);
+        StartedGame.Wait(2);
+        Assert.Equal(diamonds + 10, Count(PropsIdEnum.Diamond));
+
+        // The login task (counted when the pass started) grants 100 exp: level 2.
+        GameEntity.BattlePassTask.TryGetTaskReward(1);
+        Assert.Equal(2, info.Level);
+
+        // A level sells for its missing exp in diamonds; without them the code's tip, no level.
+        var buy = Open<UIBattlePassBuyLevelWindow>(w => w.InitView(UIBattlePassBuyLevelWindow.BattleTargetWindowType.Battle));
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, 100);
+        Click(buy, "#Bg/BtnBuy");
+        Assert.Equal(3, info.Level);
+        Assert.Equal(0, Count(PropsIdEnum.Diamond));
+        Assert.False(pass.TryBuyBattlePassLv());
+        Assert.Equal(3, info.Level);
+        GameEntity.UICtrl.CloseWindow<UIStoreWindow>();
+
+        // The VIP pass is cash: billing answers unpaid.
+        GameEntity.UICtrl.OpenWindow<UIBattlePassBuyVIPWindow>(new object[] { BattlePassVIPEnum.LowVip, UIBattlePassBuyLevelWindow.BattleTargetWindowType.Battle });
+        StartedGame.Wait(0.3f);
+        Click(GameEntity.UICtrl.GetOpenWindow<UIBattlePassBuyVIPWindow>(), "#Bg/BtnBuy");
+        StartedGame.Wait(1.5f);
+        Assert.False(info.IsLowVIP);
+        GameEntity.UICtrl.CloseWindow<UIBattlePassBuyVIPWindow>();
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, diamonds);
+    }
+
+    [Fact]
+    public void PrivilegeCardIsUnpaidAndItsDailyRewardIsRefusedWithoutIt()
+    {
+        var store = GameEntity.DataCtrl.StoreData;
+        var win = Open<UIPrivilegeWindow>();
+        double diamonds = Count(PropsIdEnum.Diamond);
+        // No card: the claim button is hidden, and its handler refuses.
+        var receive = win.transform.Find("#Bg/ReceiveRewardBtn").GetComponent<Button>();
+        Assert.False(receive.gameObject.activeSelf);
+        receive.onClick.Invoke();
+        Click(win, "#Bg/SubscriptBtn7");
+        StartedGame.Wait(1.5f);
+        Assert.False(store.IsSubscriptionWeeklyCard);
+        Assert.False(store.TodayIsReceiveWeeklyCardReward);
+        Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
+        GameEntity.UICtrl.CloseWindow(win);
+    }
+
+    [Fact]
+    public void NewPlayerPackPopsInItsSellTimeIsUnpaidAndClosesWhenItEnds()
+    {
+        var store = GameEntity.DataCtrl.StoreData;
+        // Its sell time started when the pack's sub-page opened (device 1 at level 5).
+        Assert.True(GameEntity.Store.IsInNewPlayerPackSellTime());
+        Assert.True(GameEntity.Store.TryShowNewPlayerPackWindow());
+        StartedGame.Wait(0.3f);
+        Click(GameEntity.UICtrl.GetOpenWindow<UINewPlayerPackWindow>(), "#bg/btnBuy");
+        StartedGame.Wait(1.5f);
+        Assert.False(store.IsPurchaseNewPlayerPack);
+        Assert.True(IsOpen<UINewPlayerPackWindow>());
+
+        // Three days on, the sell time ends and the window closes.
+        store.NewPlayerPackStartTime = GameEntity.DateTime.Now.AddDays(-3).AddSeconds(1);
+        StartedGame.Wait(2.5f);
+        Assert.False(GameEntity.Store.IsInNewPlayerPackSellTime());
+        Assert.False(IsOpen<UINewPlayerPackWindow>());
+        Assert.False(GameEntity.Store.TryShowNewPlayerPackWindow());
+    }
+
+    [Fact]
+    public void SavingPotFillsOnTerrainUpgradesUpToItsCapAndBreakingItIsUnpaid()
+    {
+        var pot = GameEntity.DataCtrl.SavingPot;
+        Assert.True(pot.IsOpen());
+        pot.ResetAccumulateDiamondCount();
+        // Each terrain upgrade adds 20 diamonds, up to the pot's 50.
+        GameEntity.EventCtrl.TriggerEvent("Event_OnTerrainUpgradeAdded");
+        Assert.Equal(20, pot.GetAccumulateDiamondCount());
+        GameEntity.EventCtrl.TriggerEvent("Event_OnTerrainUpgradeAdded");
+        GameEntity.EventCtrl.TriggerEvent("Event_OnTerrainUpgradeAdded");
+        Assert.Equal(50, pot.GetAccumulateDiamondCount());
+
+        // Full, it breaks for cash: billing answers unpaid, the pot stays full and unbought.
+        double diamonds = Count(PropsIdEnum.Diamond);
+        var win = Open<UISavingPotWindow>();
+        Assert.Equal("50/50", win.transform.Find("ProgressBar/AccumulateCount").GetComponent<Text>().text);
+        Click(win, "PurchaseBtn");
+        StartedGame.Wait(1.5f);
+        Assert.False(pot.ThisRoundIsPurchase());
+        Assert.Equal(50, pot.GetAccumulateDiamondCount());
+        Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
+        GameEntity.UICtrl.CloseWindow(win);
+
+        // The activity pot fills with the activity slot machine's costs, up to its level's 100.
+        int act = pot.GetActAccumulateCount();
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnSlotMachine_CostProp", 30));
+        Assert.Equal(System.Math.Min(100, act + 30), pot.GetActAccumulateCount());
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnSlotMachine_CostProp", 100));
+        Assert.True(pot.IsActSavingCanBuy());
+    }
+
+    [Fact]
+    public void SupervisorPassTasksGrantExpExpBuysForDiamondsAndAnEndedPassOffersItsRewards()
+    {
+        var data = GameEntity.DataCtrl.Supervisor;
+        var pass = Open<UIBattlePassWindow>();
+        Click(pass, "Content/TabGroup_ContentSizeFitter/tabSupervisor/Bg");
+        int level = data.GetPassLevel(), exp = data.GetAllPassExp();
+
+        // Levelling a supervisor counts for its pass task, which grants 100 exp once.
+        if (!data.HasSupervisor(2)) GameEntity.BackpackCtrl.AddProps(1902, 1);
+        GameEntity.BackpackCtrl.AddProps(15, 5);
+        GameEntity.Supervisor.LevelUpSupervisor(2);
+        GameEntity.Supervisor.ClaimPassTaskReward(2);
+        GameEntity.Supervisor.ClaimPassTaskReward(2);
+        Assert.Equal(exp + 100, data.GetAllPassExp());
+        Assert.Equal(level + 1, data.GetPassLevel());
+
+        // The next level's exp sells at a diamond each; short of them, nothing.
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, 99);
+        Assert.False(GameEntity.Supervisor.TryBuyPassExp());
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, 100);
+        Assert.True(GameEntity.Supervisor.TryBuyPassExp());
+        Assert.Equal(level + 2, data.GetPassLevel());
+        Assert.Equal(0, Count(PropsIdEnum.Diamond));
+
+        // Its VIP is cash: billing answers unpaid.
+        Click(pass, "Content/UISupervisorPassContent(Clone)/Mid/#rewardTitleNode/vipLowTitle");
+        StartedGame.Wait(1.5f);
+        Assert.False(data.IsVipAble());
+
+        // Its season over (the save's last pass is another id, with its levels unclaimed), the tab offers them, then clears.
+        GameEntity.UICtrl.CloseWindow(pass);
+        data.SetLastPassId(data.GetPassId() % SupervisorConfigHelper.GetPassCount() + 1);
+        Assert.True(GameEntity.Supervisor.HasLastPassRewardNotClaim());
+        pass = Open<UIBattlePassWindow>();
+        Click(pass, "Content/TabGroup_ContentSizeFitter/prefab_tabEnum/Bg");
+        Click(pass, "Content/TabGroup_ContentSizeFitter/tabSupervisor/Bg");
+        var ended = GameEntity.UICtrl.GetOpenWindow<UISupervisorPassExpiredWindow>();
+        Assert.True(ended.IsOpening);
+        Click(ended, "#Main/#Bg/#BtnGroup/BtnGet");
+        StartedGame.Wait(2);
+        Assert.True(Count(PropsIdEnum.Diamond) > 0);
+        Assert.False(GameEntity.Supervisor.HasLastPassRewardNotClaim());
+        GameEntity.UICtrl.CloseWindow(pass);
+    }
+
+    [Fact]
+    public void GrowthFundClaimsAreRefusedUntilItsVerifiedPurchase()
+    {
+        var data = GameEntity.DataCtrl.Supervisor;
+        var win = Open<UISupervisorGrowthWindow>(w => w.Refresh());
+        StartedGame.Wait(0.3f);
+        Assert.Equal(SupervisorGrowthPackState.Open, GameEntity.Supervisor.CurrentGrowthPackState);
+        const string pack1 = "#Main/#Content/ContentScrollArea/Viewport/Content/GameObject(Clone)/#BtnGroup/GetBtn";
+        double diamonds = Count(PropsIdEnum.Diamond);
+
+        // Not bought: the claim is refused; buying is cash, and billing answers unpaid.
+        Click(win, pack1);
+        Click(win, "#Main/#Content/BuyBtn");
+        StartedGame.Wait(1.5f);
+        Assert.False(data.HasPurchasedGrowthPack);
+        Assert.False(data.HasClaimedGrowthPackId(1));
+        Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
+
+        // Behind the check: a purchase verified (as the start re-verifies a kept receipt) buys it, and pack 1 claims.
+        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3(GameEventDefines.Event_OnTradeVerifySuccess, "ws_growthFund_boundle", "receipt", true));
+        Assert.True(data.HasPurchasedGrowthPack);
+        Click(win, pack1);
+        StartedGame.Wait(2);
+        Assert.True(data.HasClaimedGrowthPackId(1));
+        Assert.Equal(diamonds + 50, Count(PropsIdEnum.Diamond));
+        GameEntity.UICtrl.CloseWindow<UICommonNotification>();
+        GameEntity.UICtrl.CloseWindow(win);
+    }
+
+    [Fact]
+    public void LostBattlePopsTheHelmetPackOnceAndItIsUnpaid()
+    {
+        var store = GameEntity.DataCtrl.StoreData;
+        int pops = store.GetPushPackPopCount(StoreProductEnum.ws_militaryhelment);
+        // The lost battle's notice closes: the helmet pack pops (its limit is one pop an hour).
+        var lost = Open<UICommonBattleFail>(w => w.InitView());
+        GameEntity.UICtrl.CloseWindow(lost);
+        StartedGame.Wait(0.5f);
+        var pack = GameEntity.UICtrl.GetOpenWindow<UIHelmentPushPackWindow>();
+        Assert.True(pack.IsOpening);
+        Assert.Equal(pops + 1, store.GetPushPackPopCount(StoreProductEnum.ws_militaryhelment));
+        Click(pack, "#/Btn");
+        StartedGame.Wait(1.5f);
+        Assert.False(store.HasBuyHelmentPack(0));
+        GameEntity.UICtrl.CloseWindow(pack);
+
+        // The next lost battle within the hour pops nothing.
+        lost = Open<UICommonBattleFail>(w => w.InitView());
+        GameEntity.UICtrl.CloseWindow(lost);
+        StartedGame.Wait(0.5f);
+        Assert.False(IsOpen<UIHelmentPushPackWindow>());
+        Assert.Equal(pops + 1, store.GetPushPackPopCount(StoreProductEnum.ws_militaryhelment));
     }
 }

@@ -1,5 +1,6 @@
 using System.Linq;
 using Dortario.Framework;
+using Dortario.Game;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -109,5 +110,131 @@ public class TerrainJobsTests
         Assert.True(GameEntity.DataCtrl.MainTask.IsTaskCompleted(task));
         Assert.Equal(diamonds + cfg.TaskAwardNums[0], GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
         Assert.Equal(MainTaskCfgHelper.GetNextTask(task, 1), GameEntity.MainTaskCtrl.GetCurrentTaskId());
+    }
+
+    [Fact]
+    public void B2_UpgradesHireByCoinsRaiseTheCustomerCapByAdAndTheInstantItemTakesDiamonds()
+    {
+        OnTheTerrain();
+        var terrain = GameEntity.DataCtrl.TerrainData;
+        GameEntity.UICtrl.OpenWindow<UITerrainUpgradesWindow>(new object[] { TerrainCfgHelper.GetRemainTerrainUpgrades(1) });
+        StartedGame.Wait(0.5f);
+        var win = GameEntity.UICtrl.GetOpenWindow<UITerrainUpgradesWindow>().transform;
+
+        // The cheapest row (the apprentice) by coins; the box it drops brings the employee in.
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, TerrainCfgHelper.GetTerrainUpgrade(1, 1).NeedCoin);
+        win.Find("#/Scroll/Content/Item(Clone)/Upgrade").GetComponent<Button>().onClick.Invoke();
+        Assert.True(terrain.IsUpgradeIdOwned(1, 1));
+        StartedGame.Wait(0.3f);
+        Object.FindObjectsOfType<ClickableBox>().Single().OnClick();
+        for (int i = 0; i < 10 && !GameEntity.Character.IsEmployeeExist(1); i++) StartedGame.Wait(0.5f);
+        Assert.True(GameEntity.Character.IsEmployeeExist(1));
+
+        // With too few coins for the next one the instant item offers its ad, then (its one ad watched) diamonds.
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Coin, Coins);
+        int cap = GameEntity.Terrain.TotalAdventurerAmount;
+        for (int i = 0; i < 10 && !GameEntity.AdsCtrl.IsReadyReward(); i++) StartedGame.Wait(1);
+        var instant = win.Find("ui#UITerrainUpgradeImmediatelyGetItem/Bg/#");
+        Press(instant.Find("WatchAdBtn"));
+        StartedGame.Wait(7);
+        Assert.True(terrain.IsUpgradeIdOwned(1, 2));
+        Assert.Equal(cap + 1, GameEntity.Terrain.TotalAdventurerAmount);
+
+        double cost = TerrainCfgHelper.GetTerrainUpgradeDiamondCostCount(1, 3);
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, cost);
+        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        Press(instant.Find("AddUpgradeBtn"));
+        Assert.True(terrain.IsUpgradeIdOwned(1, 3));
+        Assert.Equal(diamonds - cost, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        GameEntity.UICtrl.CloseWindow<UITerrainUpgradesWindow>();
+    }
+
+    // Ten minutes in the background: the pause saves the leave time, which the clock then leaves ten minutes behind.
+    static UIOffLineRevenueWindow AwayTenMinutes()
+    {
+        EngineLoop.ApplicationPause(true);
+        GameEntity.DataCtrl.TerrainData.SetCurTerrainLeaveTime(GameEntity.DateTime.Now.AddMinutes(-10));
+        EngineLoop.ApplicationPause(false);
+        StartedGame.Wait(0.5f);
+        return GameEntity.UICtrl.GetOpenWindow<UIOffLineRevenueWindow>();
+    }
+
+    [Fact]
+    public void B5_TimeAwayPaysItsIncomeOnceAndTheTripleTakesDiamonds()
+    {
+        OnTheTerrain();
+        System.Console.WriteLine("DBG windows " + string.Join(",", GameStart.OpenWindows()) + " guiding " + GameEntity.GuideCtrl.IsGuiding);
+        var win = AwayTenMinutes();
+        double income = GameEntity.OfflineIncome.GetOfflineIncome();
+        Assert.Equal(10 * GameEntity.Device.GetProfitPerMinuteSum() * NormalCfgHelper.Data.OfflineIncomeScale, income, 3);
+        double before = Coins;
+        win.transform.Find("#/#Bg/CloseBtn").GetComponent<Button>().onClick.Invoke();
+        Assert.Equal(before + income, Coins, 3);
+        StartedGame.Wait(0.5f);
+        Assert.False(GameEntity.UICtrl.HasOpen<UIOffLineRevenueWindow>());
+
+        // x3 costs diamonds: without them the window stays; with them it pays three times.
+        win = AwayTenMinutes();
+        income = GameEntity.OfflineIncome.GetOfflineIncome();
+        int cost = GameEntity.OfflineIncome.GetCurrTripleRevenueCostDiamondCount();
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Diamond, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        var triple = win.transform.Find("#/#Bg/TripleReceiveBtn");
+        Press(triple);
+        Assert.True(GameEntity.UICtrl.HasOpen<UIOffLineRevenueWindow>());
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, cost);
+        before = Coins;
+        Press(triple);
+        Assert.Equal(before + 3 * income, Coins, 3);
+        Assert.Equal(0, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+    }
+
+    static void EnterAndWait(int terrain)
+    {
+        for (int i = 0; i < 40 && !(GameEntity.Terrain.IsLoaded && GameEntity.Terrain.CurrentTerrainId == terrain && !GameEntity.SceneCtrl.IsLoadingScene); i++)
+            StartedGame.Wait(0.25f);
+        StartedGame.Wait(0.5f);
+    }
+
+    [Fact]
+    public void B4_TheNextTerrainOpensOnceTheDevicesAreMaxedAndItsArrivalPaysItsReward()
+    {
+        OnTheTerrain();
+        var device = GameEntity.Device.Devices[0];
+        BuildDevice(device);
+        StartedGame.Wait(0.5f);
+        GameEntity.UICtrl.OpenWindow<UIGoNextTerrainWindow>(win => win.RefreshUI());
+        StartedGame.Wait(0.3f);
+        var goNext = GameEntity.UICtrl.GetOpenWindow<UIGoNextTerrainWindow>().transform.Find("Bg/Center/GoNext").GetComponent<Button>();
+
+        // Not all devices at their top level: refused, the window stays on terrain 1.
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, TerrainCfgHelper.GetTerrainCfg(2).UnlockNeedCoin);
+        goNext.onClick.Invoke();
+        Assert.Equal(1, GameEntity.DataCtrl.TerrainData.CurrentScene);
+        Assert.True(GameEntity.UICtrl.HasOpen<UIGoNextTerrainWindow>());
+
+        while (device.Lvl < device.MaxLvl)
+        {
+            GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, device.Cost);
+            GameEntity.Device.ClickDevice(device.Id);
+            StartedGame.Wait(0.3f);
+            Press(GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find("CanvasGroup/UpgradePop/UpgradePopRect/Upgrade"));
+        }
+        GameEntity.UICtrl.CloseWindow<UIUpgradeWindow>();
+        goNext.onClick.Invoke();
+        EnterAndWait(2);
+        Assert.Equal(2, GameEntity.DataCtrl.TerrainData.CurrentScene);
+
+        // Its story, then the arrival window; closing the reward window pays terrain 2's unlock reward.
+        GameEntity.Story.EndStory(2);
+        StartedGame.Wait(1.5f);
+        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        Press(GameEntity.UICtrl.GetOpenWindow<UIArriveNewTerrainWindow>().transform.Find("#Bg/ConfirmBtn"));
+        StartedGame.Wait(0.5f);
+        GameEntity.UICtrl.GetOpenWindow<UIArriveNewTerrainRewardWindow>().transform.Find("#mask").GetComponent<Button>().onClick.Invoke();
+        StartedGame.Wait(1.5f);
+        Assert.Equal(diamonds + TerrainCfgHelper.GetTerrainCfg(2).unlockRewardCounts[0], GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+
+        GameEntity.GameSceneCtrl.EnterTerrain(1, true);
+        EnterAndWait(1);
     }
 }
