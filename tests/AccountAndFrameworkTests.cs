@@ -464,4 +464,31 @@ public class AccountAndFrameworkTests
         // It closes itself when its animation ends.
         Assert.True(GameStart.RunUntil(() => !GameEntity.UICtrl.HasOpen<UIPowerHoistWindow>(), 3));
     }
+
+    [Fact]
+    public void L3_AfterATerrainLoadThePopQueueOpensItsWindowsOneAtATimeInOrder()
+    {
+        // The Sword bench at level 5 opens the club (the privilege offer); the terrain was left two hours ago.
+        var terrain = GameEntity.DataCtrl.TerrainData;
+        terrain.UpgradeDeviceLvl(1, 1, 5);
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", 1));
+        StartedGame.Wait(0.5f);
+        GameEntity.UICtrl.CloseAllWindow();
+        StartedGame.Wait(0.3f);
+        terrain.SetCurTerrainLeaveTime(GameEntity.DateTime.Now.AddHours(-2));
+        GameEntity.OfflineIncome.SaveTerrainEnterTime();
+        GameEntity.OfflineIncome.CalOfflineIncome();
+
+        // As the terrain load's end does.
+        GameEntity.WindowPop.InitPopWindow();
+        Assert.True(GameEntity.WindowPop.PopWindow());
+        bool Offer() => GameEntity.UICtrl.HasOpen<UIPrivilegeWindow>() || GameEntity.UICtrl.HasOpen<UINewPlayerPackWindow>();
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIOffLineRevenueWindow>() != null, 3));
+        StartedGame.Wait(0.3f);
+        Assert.False(Offer());
+        GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
+        Assert.True(GameStart.RunUntil(Offer, 3));
+        StartedGame.Wait(0.3f);
+        GameEntity.UICtrl.CloseAllWindow();
+    }
 }
