@@ -491,4 +491,29 @@ public class AccountAndFrameworkTests
         StartedGame.Wait(0.3f);
         GameEntity.UICtrl.CloseAllWindow();
     }
+
+    [Fact]
+    public void L2_AChestInTheBackpackOpensThroughItsWindowsWithTheRewardsOfItsTable()
+    {
+        var bp = GameEntity.BackpackCtrl;
+        double coins = bp.GetCurrencyCount(CurrencyEnum.Coin), diamonds = bp.GetCurrencyCount(CurrencyEnum.Diamond);
+        bp.AddProps(1250, 1);
+        // As the main screen's chest button opens it.
+        GameEntity.UICtrl.OpenWindow<UIOpenChestSelectWindow>(w => w.InitView());
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIOpenChestSelectWindow>() != null, 3));
+        StartedGame.Wait(0.3f);
+        Tap(GameEntity.UICtrl.GetOpenWindow<UIOpenChestSelectWindow>().transform.Find("#bg/tranBtnList/btnOpenOneChest"));
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIOpenChestWindow>() != null, 3));
+        StartedGame.Wait(0.5f);
+        var open = GameEntity.UICtrl.GetOpenWindow<UIOpenChestWindow>();
+        // Open reveals them all; close collects them (they fly to their counters).
+        Tap(open.transform.Find("Node/BtnOpen"));
+        StartedGame.Wait(0.5f);
+        Tap(open.transform.Find("Node/BtnClose"));
+        StartedGame.Wait(0.3f);
+        Assert.False(open.IsOpening);
+        Assert.True(GameStart.RunUntil(() => bp.GetCurrencyCount(CurrencyEnum.Coin) >= coins + 500 && bp.GetCurrencyCount(CurrencyEnum.Diamond) >= diamonds + 20, 3));
+        Assert.Equal(0, bp.GetPropsCount(1250));
+        GameEntity.UICtrl.CloseAllWindow();
+    }
 }
