@@ -516,4 +516,33 @@ public class AccountAndFrameworkTests
         Assert.Equal(0, bp.GetPropsCount(1250));
         GameEntity.UICtrl.CloseAllWindow();
     }
+
+    public class FW4Counter : IBaseData
+    {
+        public int count;
+        public override void OnCreate() => count = 1;
+        public override string GetSaveKey() => nameof(FW4Counter);
+    }
+
+    [Fact]
+    public void FW4_TheSaveStoreReadsItsTypesBackThroughPlayerPrefsAndATestArchiveSlotRestoresThem()
+    {
+        // The game's store (DataCtrl gave it the PlayerPrefs adapter), given a type.
+        var store = BaseEntity.DataSaveCtrl;
+        store.SetSaveDataTypes(new[] { typeof(FW4Counter) });
+        store.GetData<FW4Counter>().count = 7;
+        store.SaveAllDatas();
+        BaseEntity.TestArchiveCtrl.AddArchive("seven");
+        int slot = BaseEntity.TestArchiveCtrl.GetAllArchiveIDs().Last();
+
+        store.GetData<FW4Counter>().count = 9;
+        store.SaveAllDatas();
+        store.SetSaveDataTypes(new Type[0]);
+        Assert.Equal(9, store.GetData<FW4Counter>().count);
+
+        BaseEntity.TestArchiveCtrl.UseArchive(slot);
+        store.SetSaveDataTypes(new Type[0]);
+        Assert.Equal(7, store.GetData<FW4Counter>().count);
+        Assert.Equal("seven", BaseEntity.TestArchiveCtrl.GetArchiveName(slot));
+    }
 }
