@@ -545,4 +545,44 @@ public class AccountAndFrameworkTests
         Assert.Equal(7, store.GetData<FW4Counter>().count);
         Assert.Equal("seven", BaseEntity.TestArchiveCtrl.GetArchiveName(slot));
     }
+
+    [Fact]
+    public void FW5_ARepeatPausesWithItsTimeRateTheServerClockFiresItsDayAndWeekAndRemainingTimesRead()
+    {
+        int fired = 0;
+        if (!BaseEntity.TimeRateCtrl.IsExistTimeRate("FW5")) BaseEntity.TimeRateCtrl.AddTimeRate("FW5", TimeDefineType.Default, 1);
+        GameEntity.TimerCtrl.AddTimer("FW5", 0.2f, 3, () => fired++, "FW5");
+        StartedGame.Wait(0.5f);
+        Assert.Equal(2, fired);
+        BaseEntity.TimeRateCtrl.ChangeTimeRate("FW5", 0);
+        StartedGame.Wait(0.5f);
+        Assert.Equal(2, fired);
+        BaseEntity.TimeRateCtrl.ChangeTimeRate("FW5", 1);
+        StartedGame.Wait(0.6f);
+        Assert.Equal(3, fired);
+
+        // The server clock two seconds before a Monday (UTC): its day and week change follow.
+        var clock = GameEntity.DateTimeServer;
+        var monday = DateTime.UtcNow.Date.AddDays(1);
+        while (monday.DayOfWeek != DayOfWeek.Monday) monday = monday.AddDays(1);
+        var changes = new System.Collections.Generic.List<string>();
+        void Day(BaseEventArgs a) => changes.Add("day");
+        void Week(BaseEventArgs a) => changes.Add("week");
+        GameEntity.EventCtrl.AddListener("DateTimeServer_Day_Change", Day);
+        GameEntity.EventCtrl.AddListener("DateTimeServer_Week_Change", Week);
+        try
+        {
+            clock.UpdateServerTime((long)(monday - DateTime.UnixEpoch).TotalSeconds - 2);
+            Assert.Equal("2s", clock.GetRemainingTimeString(clock.TimeStamp + 2));
+            Assert.Equal("1d 1h", clock.GetRemainingTimeString(clock.TimeStamp + 90000));
+            Assert.True(GameStart.RunUntil(() => changes.Count == 2, 6));
+            Assert.Equal(new[] { "day", "week" }, changes);
+        }
+        finally
+        {
+            clock.UpdateServerTime(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+            GameEntity.EventCtrl.RemoveListener("DateTimeServer_Day_Change", Day);
+            GameEntity.EventCtrl.RemoveListener("DateTimeServer_Week_Change", Week);
+        }
+    }
 }

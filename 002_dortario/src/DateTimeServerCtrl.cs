@@ -58,7 +58,7 @@ public class DateTimeServerCtrl : BaseCtrl
             var useTime = tickMax * loopTimes;
             tick -= useTime;
 
-            if (GetServerRemainSecondsInToday() == 0)
+            if (GetServerRemainSecondsInToday() % 86400 == 0)
             {
                 UpdateAsync().Coroutine();
             }
