@@ -369,4 +369,44 @@ public class DailyAndProfileTests
         Assert.True(Count(PropsIdEnum.Coin) >= coins + 200);
         GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
     }
+
+    [Fact]
+    public void FlipBoxSpendsADailyAttemptWinsOrFailsByTheRollAndCapsTheAttempts()
+    {
+        var flip = GameEntity.DataCtrl.FlipBox;
+        flip.ResetTodayAlreadyTimes();
+        var start = Open<UIFlipBoxStartWindow>();
+        Click(start, "startBtn");
+        StartedGame.Wait(0.3f);
+        var game = GameEntity.UICtrl.GetOpenWindow<UIFlipBoxWindow>();
+        double wealth = Count(PropsIdEnum.Coin) + Count(PropsIdEnum.Diamond);
+        Click(game.transform.Find("#CenterPin/targets").GetChild(0));
+        Assert.Equal(1, flip.GetTodayAlreadyTimes());
+        StartedGame.Wait(3.5f);
+        // Stage 1 rolls coins, diamonds or the bomb by the table's weights.
+        if (GameEntity.UICtrl.GetOpenWindow<UIFlipBoxFailWindow>() is UIFlipBoxFailWindow fail)
+        {
+            Click(fail, "#MainNode/BtnGiveUp");
+            StartedGame.Wait(0.3f);
+            Assert.False(game.IsOpening);
+        }
+        else
+        {
+            Click(game, "#BottomPin/#BottomBgNode/#/TakeRewardBtn");
+            StartedGame.Wait(0.3f);
+            Click(GameEntity.UICtrl.GetOpenWindow<UIFlipBoxAwardWindow>(), "#MainNode/BtnGetReward");
+            StartedGame.Wait(1.5f);
+            Assert.True(Count(PropsIdEnum.Coin) + Count(PropsIdEnum.Diamond) >= wealth + 10);
+        }
+
+        // A second game spends the last of the day's two attempts: the start button stays off until the day resets.
+        GameEntity.FlipBox.StartFlipBox();
+        StartedGame.Wait(3.2f);
+        Assert.False(GameEntity.FlipBox.IsFlipBoxEnable());
+        start = Open<UIFlipBoxStartWindow>();
+        Assert.False(start.transform.Find("startBtn").gameObject.activeSelf);
+        GameEntity.UICtrl.CloseWindow(start);
+        flip.ResetTodayAlreadyTimes();
+        Assert.True(GameEntity.FlipBox.IsFlipBoxEnable());
+    }
 }

@@ -275,7 +275,7 @@ public class UIFlipBoxWindow : UIWindow
 
     void StartFsm()
     {
-        fsm.StartFsm(FlipBoxStatus.Start);
+        fsm.StartFsm(FlipBoxStatus.Start, true);
     }
 
     void ClearFsm()
@@ -419,7 +419,7 @@ public class UIFlipBoxWindow : UIWindow
             // The target reward slot is found by its position in the sorted reward dictionary.
             // Slots for new entries are created before the lookup.
             RectTransform rectTransform = await GetRewardItemTarget((PropsIdEnum)awardType);
-            FlyAnimCtrlExtension.PlayPropFly(GameEntity.FlyAnim, (PropsIdEnum)awardType, operateBoxItems[index].GetStartPos(), 10, rectTransform);
+            FlyAnimCtrlExtension.PlayPropFly(GameEntity.FlyAnim, (PropsIdEnum)awardType, operateBoxItems[index].GetStartPos(), 10, rectTransform, true);
             GameEntity.TimerCtrl.Delay(0.7f, UpdateRewardsUI);
             // Wash is entered right after the fly starts. The rewards list is refreshed 0.7s
             // later, once the icons arrive.
