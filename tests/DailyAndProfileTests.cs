@@ -1,6 +1,7 @@
 using Dortario.Framework;
 using Dortario.Game;
 using Dortario.PB;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -408,5 +409,37 @@ public class DailyAndProfileTests
         GameEntity.UICtrl.CloseWindow(start);
         flip.ResetTodayAlreadyTimes();
         Assert.True(GameEntity.FlipBox.IsFlipBoxEnable());
+    }
+
+    [Fact]
+    public void ReturnEventGrantsItsTaskAndPointsAndItsFreePackWhileTheCashPackStaysUnpaid()
+    {
+        var ret = GameEntity.ReturnRewardCtrl;
+        var data = GameEntity.DataCtrl.ReturnReward;
+        // As a start after three days away opens it.
+        ret.GMOpenAct();
+        Assert.True(ret.IsOpen && ret.IsCanGetTaskReward());
+        double coins = Count(PropsIdEnum.Coin);
+        ret.GetTaskReward(1, Vector3.zero);
+        ret.GetTaskPointsReward(1, Vector3.zero);
+        StartedGame.Wait(1.5f);
+        Assert.Equal(20, data.GetPoints());
+        Assert.True(Count(PropsIdEnum.Coin) >= coins + 300);
+
+        GameEntity.UICtrl.OpenWindow<UIReturnRewardPackWindow>(w => w.InitView());
+        StartedGame.Wait(0.5f);
+        var packs = GameEntity.UICtrl.GetOpenWindow<UIReturnRewardPackWindow>();
+        var list = packs.transform.Find("#bg/#mainNode/sclvPackList/Viewport/Content");
+        Transform Pack(string name) => Enumerable.Range(0, list.childCount).Select(list.GetChild).First(
+            t => t.Find("#titleNode/txtName").GetComponent<Text>().text == name);
+        double diamonds = Count(PropsIdEnum.Diamond);
+        Click(Pack("return_pack_2").Find("#rightNode/btnPurchase"));
+        StartedGame.Wait(0.5f);
+        Assert.Equal((diamonds, 0), (Count(PropsIdEnum.Diamond), data.GetPackBuyCount(2)));
+        Click(Pack("return_pack_1").Find("#rightNode/btnFree"));
+        StartedGame.Wait(0.5f);
+        Assert.Equal((diamonds + 10, 1), (Count(PropsIdEnum.Diamond), data.GetPackBuyCount(1)));
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+        GameEntity.UICtrl.CloseWindow(packs);
     }
 }
