@@ -1,4 +1,5 @@
 using Dortario.Framework;
+using Dortario.Game;
 using Dortario.PB;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -362,5 +363,46 @@ public class StoreAndSupervisorTests
         StartedGame.Wait(0.5f);
         Assert.False(IsOpen<UIHelmentPushPackWindow>());
         Assert.Equal(pops + 1, store.GetPushPackPopCount(StoreProductEnum.ws_militaryhelment));
+    }
+
+    [Fact]
+    public void WebPayIsOfferedToUsPayersItsOrdersAreClaimedOnceAndItsWeeklyRewardsClaim()
+    {
+        var store = GameEntity.DataCtrl.StoreData;
+        // A US user (the native side's answer) who paid before, on an earlier day.
+        GameEntity.BridgeCtrl.CheckIfUserIsUSUser("1");
+        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3(GameEventDefines.Event_OnTradeVerifySuccess, "ws_purchase_diamond_1", "receipt", true));
+        store.SetFirstPurchaseTime(GameEntity.DateTime.Now.AddDays(-1));
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+
+        // Below the threshold (4.5) billing is asked; at it, the web shop is offered and opens its page.
+        GameEntity.Store.Buy(StoreProductEnum.ws_purchase_diamond_1);
+        StartedGame.Wait(1.5f);
+        Assert.False(IsOpen<UIChannelPay>());
+        GameEntity.Store.Buy(StoreProductEnum.ws_supervisor_pack_1);
+        StartedGame.Wait(0.3f);
+        Click(GameEntity.UICtrl.GetOpenWindow<UIChannelPay>(), "#/#chanel/#Top/channelBtn");
+        Assert.Contains(Application.openedUrls, u => u.Contains("sku=ws_supervisor_pack_1"));
+
+        // The server's unclaimed web order is claimed and granted once, with its bonus diamonds.
+        double diamonds = Count(PropsIdEnum.Diamond);
+        int times = store.WebPayTimesThisWeek;
+        GameEntity.ThirdChannelPay.ReplenishOrders(false);
+        StartedGame.Wait(2);
+        Assert.Equal(diamonds + 100 + 10, Count(PropsIdEnum.Diamond));
+        Assert.Equal(times + 1, store.WebPayTimesThisWeek);
+        GameEntity.ThirdChannelPay.ReplenishOrders(true);
+        StartedGame.Wait(2);
+        Assert.Equal(diamonds + 110, Count(PropsIdEnum.Diamond));
+
+        // The week's first web payment claims its progress reward, once.
+        Assert.True(ChannelPayCfgHelper.IsChannelPayRewardCanGet(1));
+        GameEntity.ThirdChannelPay.GetChannelPayReward(1);
+        Assert.False(ChannelPayCfgHelper.IsChannelPayRewardCanGet(1));
+        Assert.False(ChannelPayCfgHelper.IsChannelPayRewardCanGet(2));
+        GameEntity.BridgeCtrl.CheckIfUserIsUSUser("0");
+        GameEntity.UICtrl.CloseWindow<UIChannelPayWeeklyWindow>();
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+        GameEntity.UICtrl.CloseWindow<UIChannelPay>();
     }
 }

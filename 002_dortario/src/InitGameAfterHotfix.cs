@@ -146,7 +146,7 @@ public class InitGameAfterHotfix : MonoBehaviour
         GameEntity.TimerCtrl.Delay(5, () =>
         {
             GameEntity.ThirdChannelPay.ReplenishOrders(false);
-        });
+        }, false);
         
         // Entering the saved terrain is the last step, after all data and systems are ready.
         GameEntity.GameSceneCtrl.EnterTerrain(GameEntity.DataCtrl.TerrainData.CurrentScene, true);

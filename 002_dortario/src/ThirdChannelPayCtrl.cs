@@ -303,7 +303,7 @@ public class ThirdChannelPayCtrl : BaseCtrl
     /// </summary>
     public bool IsOpenChannelPay()
     {
-        return false;
+        return isOpenChannelPay;
     }
     
     private void Log(string message)
