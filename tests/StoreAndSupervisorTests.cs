@@ -405,4 +405,30 @@ public class StoreAndSupervisorTests
         GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
         GameEntity.UICtrl.CloseWindow<UIChannelPay>();
     }
+
+    [Fact]
+    public void CumulativeTopUpReadsTheServerTotalAndItsTierAndDailyRewardsClaimOnce()
+    {
+        var data = GameEntity.DataCtrl.CumulativePay;
+        var pay = GameEntity.CumulativePay;
+        Assert.Equal(CumulativePayActivityState.Open, pay.State);
+        // The server holds a total (paid on another device); the window reads it.
+        GameEntity.WebRequest.RequestAppendCumulativePay(RankIdEnum.CumulativePay, 5, pay.ServerSeasonId, pay.ServerActivityId).Coroutine();
+        StartedGame.Wait(1);
+        double total = data.CumulativePay;
+        var win = Open<UICumulativePayWindow>();
+        StartedGame.Wait(1);
+        Assert.True(data.CumulativePay >= 5 && data.CumulativePay >= total);
+
+        // Tier 1 claims once; the daily diamonds once a day.
+        double diamonds = Count(PropsIdEnum.Diamond);
+        Assert.True(CumulativePayCfgHelper.IsRewardCanGet(data.CurActivityId, 1));
+        pay.GetReward(1);
+        Assert.False(CumulativePayCfgHelper.IsRewardCanGet(data.CurActivityId, 1));
+        pay.GetDailyReward();
+        pay.GetDailyReward();
+        StartedGame.Wait(2);
+        Assert.Equal(diamonds + 50 + 20, Count(PropsIdEnum.Diamond));
+        GameEntity.UICtrl.CloseWindow(win);
+    }
 }

@@ -139,7 +139,7 @@ public class CumulativePayCtrl : BaseCtrl
         UpdateDataInfo();
         RefreshCumulativePayFromServer().Coroutine();
         //定时器用于检测已成功获取到活动信息后，累充状态的变化，需要自调计时器
-        GameEntity.TimerCtrl.AddTimer(TK_CumulativePayStateChange, 1, -1, UpdateCumulativePayStateByServerInfo);
+        GameEntity.TimerCtrl.AddTimer(TK_CumulativePayStateChange, 1, -1, UpdateCumulativePayStateByServerInfo, destroyOnSceneChange: false);
     }
 
     /// <summary>

@@ -32,7 +32,8 @@ namespace UnityEngine.Purchasing
     {
         public string localizedPriceString { get; internal set; }
         public decimal localizedPrice { get; internal set; }
-        public string isoCurrencyCode { get; internal set; }
+        // The store's region is this machine's: its prices are in dollars (no price is known).
+        public string isoCurrencyCode { get; internal set; } = "USD";
     }
 
     public class Product
