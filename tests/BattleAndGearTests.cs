@@ -1,3 +1,4 @@
+using System.Linq;
 using Dortario.Framework;
 using Dortario.Game;
 using Dortario.PB;
@@ -27,11 +28,20 @@ public class BattleAndGearTests
 
     static T Win<T>() where T : UIWindow => GameEntity.UICtrl.GetOpenWindow<T>();
 
+    // Windows open on a later frame: let them, then close every instance.
+    static void CloseAll<T>() where T : UIWindow
+    {
+        StartedGame.Wait(0.3f);
+        foreach (UIGroupEnum g in System.Enum.GetValues(typeof(UIGroupEnum)))
+            foreach (var w in GameEntity.UICtrl.GetAllOpenWindows(g)?.OfType<T>().ToList() ?? new()) GameEntity.UICtrl.CloseWindow(w);
+    }
+
     [Fact]
     public void ExploreDigsForEquipmentDressesItAndAutoExploresUntilTheShovelsRunOut()
     {
-        // The start's offline-income window would hold the finds back.
+        // The start's offline-income window and a story page would hold the finds back.
         GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
+        CloseAll<UIStoryWindow>();
         GameEntity.MainTab.SetTab(MainTabEnum.Explore);
         StartedGame.Wait(0.5f);
         var explore = Win<UIExploreWindow>();
@@ -95,20 +105,57 @@ public class BattleAndGearTests
         FightBoss(explore);
         Assert.Equal((1, 2), battle.GetChallengingChapterAndLv());
         Assert.Equal(chests + 1, Count(PropsIdEnum.PrintBox_Explore_1));
-        GameEntity.UICtrl.CloseWindow<UIOpenChestWindow>();
+        CloseAll<UIOpenChestWindow>();
         FightBoss(explore);
         Assert.Equal((1, 3), battle.GetChallengingChapterAndLv());
         StartedGame.Wait(0.5f);
         Click(Win<UIFightVictoryWindow>(), "tranLeftBox/UIFightVictoryBoxItem(Clone)/btnGet");
         Assert.Equal(chests + 2, Count(PropsIdEnum.PrintBox_Explore_1));
         Assert.False(GameEntity.UICtrl.HasOpen<UIFightVictoryWindow>());
-        GameEntity.UICtrl.CloseWindow<UIOpenChestWindow>();
+        CloseAll<UIOpenChestWindow>();
 
         // The third boss is far stronger: the fight is lost and the level stays.
         FightBoss(explore);
         Assert.Equal((1, 3), battle.GetChallengingChapterAndLv());
         Assert.True(GameEntity.UICtrl.HasOpen<UICommonBattleFail>());
-        GameEntity.UICtrl.CloseWindow<UICommonBattleFail>();
+        CloseAll<UICommonBattleFail>();
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
+
+    [Fact]
+    public void IdleBattleIncomeFillsToItsCapAndIsClaimedAndBoughtWithDiamondsTwiceADay()
+    {
+        if (GameEntity.DataCtrl.PlayerData.GetLv() < 1) GameEntity.Player.UpgradeLv();
+        Assert.True(GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.Afkincome));
+        GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
+        GameEntity.MainTab.SetTab(MainTabEnum.Explore);
+        StartedGame.Wait(0.5f);
+        Click(Win<UIExploreWindow>(), "ui#UIAFKIncomeBtn/btn");
+        StartedGame.Wait(0.3f);
+        var win = Win<UIAFKIncomeWindow>();
+        var afk = GameEntity.DataCtrl.BattleAFKIncome;
+        double material = Count(PropsIdEnum.GearMaterial1), diamonds = Count(PropsIdEnum.Diamond);
+
+        // Two diamond buys a day, 10 then 20, each paying two periods at once; the third is refused.
+        Click(win, "#/#node/bottomNode/btnDiamondGet");
+        Click(win, "#/#node/bottomNode/btnDiamondGet");
+        Click(win, "#/#node/bottomNode/btnDiamondGet");
+        Assert.Equal(diamonds - 30, Count(PropsIdEnum.Diamond));
+        Assert.True(Count(PropsIdEnum.GearMaterial1) >= material + 40);
+        CloseAll<UICommonRewardWindow>();
+
+        // The income timer runs; its periods stop adding at the cap, and claiming grants and empties the store.
+        Assert.True(GameEntity.TimerCtrl.ExistTimer("BattleAFKIncomeCtrlTimer"));
+        GameEntity.BattleAFKIncome.AddRewardByTimes(9);
+        Assert.True(GameEntity.BattleAFKIncome.IsFull());
+        double stored = afk.GetGearMaterial1Count();
+        Assert.Equal(GameEntity.BattleAFKIncome.GetMaxCapacity(), stored);
+        material = Count(PropsIdEnum.GearMaterial1);
+        Click(win, "#/#node/bottomNode/btnGet");
+        Assert.Equal(material + stored, Count(PropsIdEnum.GearMaterial1));
+        Assert.False(GameEntity.BattleAFKIncome.CanGetReward());
+        CloseAll<UICommonRewardWindow>();
+        GameEntity.UICtrl.CloseWindow(win);
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
 }

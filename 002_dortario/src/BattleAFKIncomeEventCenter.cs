@@ -8,7 +8,8 @@ using BehaviorDesigner.Runtime.Tasks;
 
 
 /// <summary>
-/// Both handlers are bound to their events but currently do nothing.
+/// Starts the income timer once the terrain is in and whenever the system opens or the battle
+/// level changes.
 /// </summary>
 public class BattleAFKIncomeEventCenter: MonoEventBinder
 {   
@@ -20,7 +21,8 @@ public class BattleAFKIncomeEventCenter: MonoEventBinder
     [EventBinding(GameEventDefines.LoadTerrain_OnLoadDone)]
     void OnEnterGame(BaseEventArgs args)
     {
-
+        if (GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.Afkincome))
+            GameEntity.BattleAFKIncome.AddRewardTimer();
     }
     /// <summary>
     /// Runs on a battle level change, filtered by the AFK income system status binding.
@@ -29,7 +31,8 @@ public class BattleAFKIncomeEventCenter: MonoEventBinder
     [SystemStatusEventBinding(SystemIDEnum.Afkincome)]
     void OnAfkIncomeOpen(BaseEventArgs args)
     {
-
+        if (GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.Afkincome))
+            GameEntity.BattleAFKIncome.AddRewardTimer();
     }
 
 

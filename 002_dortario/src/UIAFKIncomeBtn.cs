@@ -15,6 +15,9 @@ public class UIAFKIncomeBtn : UIElement
     {
         // Hidden at start; only CheckShow turns it on, based on the system unlock state.
         ui.SetActive(false);
+        ui.btn_ButtonPress.AddListener(OnClickBtn);
+        CheckShow();
+        OnAFKIncomeChange(null);
     }
 
     protected override void OnDestroy()
@@ -70,6 +73,7 @@ public class UIAFKIncomeBtn : UIElement
     [SystemStatusEventBinding(SystemIDEnum.Afkincome)]
     private void OnSystemUnlock(BaseEventArgs args)
     {
+        CheckShow();
     }
 
     [EventBinding(GameEventDefines.Event_AFKIncome_OnPropAdd)]
@@ -77,6 +81,9 @@ public class UIAFKIncomeBtn : UIElement
     [EventBinding(GameEventDefines.Battle_Lv_Change)]
     private void OnAFKIncomeChange(BaseEventArgs args)
     {
+        UpdateBtn();
+        UpdateLevel();
+        UpdateIncome();
     }
 
     [EventBinding(GameEventDefines.Battle_Click_FightBtn)]
