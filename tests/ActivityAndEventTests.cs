@@ -124,4 +124,175 @@ public class ActivityAndEventTests
             GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
         });
     }
+
+    [Fact]
+    public void J1_ActivityTerrainEntersAndGoesBackAndItsMilestoneScoreRaisesThePhase()
+    {
+        Unlock(SystemIDEnum.ActivityTerrain);
+        int terrain = GameEntity.DataCtrl.ActivityTerrain.CurTerrainId;
+        Assert.Equal(101, terrain);
+        try
+        {
+            GameEntity.GameSceneCtrl.EnterTerrain(terrain);
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIActMainWindow>(), 20));
+            Assert.True(GameEntity.DataCtrl.TerrainData.IsInActivityScene);
+            int phase = GameEntity.ActivityTerrain.GetCurPhase();
+            double score = GameEntity.DataCtrl.ActivityTerrain.MilestoneScore;
+            GameEntity.ActivityTerrain.AddMilestoneScore(ActTerrMilestoneCfgHelper.GetTargetScoreByPhase(phase) - score);
+            Assert.Equal(phase + 1, GameEntity.ActivityTerrain.GetCurPhase());
+            Assert.True(GameStart.RunUntil(() => !GameEntity.UICtrl.HasOpen<UICommonBlockWindow>(), 20));
+        }
+        finally
+        {
+            GameEntity.GameSceneCtrl.BackToCurMainTerrain();
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<MainWindow>(), 20));
+        }
+        Assert.False(GameEntity.DataCtrl.TerrainData.IsInActivityScene);
+    }
+
+    [Fact]
+    public void J6_GrowthPackIsUnpaidAndWithoutItTheRewardsAreRefused()
+    {
+        Assert.False(GameEntity.DataCtrl.ActivityTerrain.IsBuyGrowthPack);
+        double diamonds = GameStart.Diamonds();
+        GameEntity.Store.Buy(StoreProductEnum.ws_growthpack_1);
+        StartedGame.Wait(1);
+        GameEntity.ActGrowthPack.GetAllAvailableGrowthPackRewards();
+        Assert.False(GameEntity.DataCtrl.ActivityTerrain.IsBuyGrowthPack);
+        Assert.Equal(diamonds, GameStart.Diamonds());
+    }
+
+    [Fact]
+    public void J9_TheStarStoreExchangesSprintCoinsUpToItsCost()
+    {
+        Assert.True(GameEntity.SprintActCtrl.TryGetSprintAct(ActivityIdEnum.SprintAct_Active, out var act));
+        GameEntity.BackpackCtrl.AddProps(1301, 10 - GameEntity.BackpackCtrl.GetPropsCount(1301));
+        double diamonds = GameStart.Diamonds();
+        Assert.True(GameEntity.SprintActCtrl.TryConvertSprintActProp(act, 1));
+        Assert.Equal(diamonds + 50, GameStart.Diamonds());
+        Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(1301));
+        Assert.False(GameEntity.SprintActCtrl.TryConvertSprintActProp(act, 1));
+        Assert.Equal(diamonds + 50, GameStart.Diamonds());
+    }
+
+    [Fact]
+    public void K2_ThanksgivingTenDrawsSpendTenWheatAndTheTotalRewardClaimsOnce()
+    {
+        Unlock(SystemIDEnum.Thanksgiving);
+        UIThanksgivingWindow window = null;
+        GameEntity.UICtrl.OpenWindow<UIThanksgivingWindow>(win => { window = win; win.InitView(UIThanksgivingPageEnum.Lottery); });
+        try
+        {
+            StartedGame.Wait(1);
+            var data = GameEntity.DataCtrl.Thanksgiving;
+            GameEntity.BackpackCtrl.AddProps((int)PropsIdEnum.Wheat, 10 - GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Wheat, true));
+            int draws = data.TotalDrawTimes;
+            Tap(window, "DrawTenTimes");
+            StartedGame.Wait(8);
+            Assert.Equal(draws + 10, data.TotalDrawTimes);
+            Assert.True(GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Wheat, true) < 10);
+            bool claimed = data.GetTotalRewardState(1);
+            double diamonds = GameStart.Diamonds();
+            if (!claimed) Tap(window, "CanReceiveBackground");
+            StartedGame.Wait(2);
+            Assert.True(data.GetTotalRewardState(1));
+            Assert.Equal(diamonds + (claimed ? 0 : 10), GameStart.Diamonds());
+        }
+        finally
+        {
+            GameEntity.UICtrl.CloseWindow<UIThanksgivingWindow>();
+        }
+    }
+
+    [Fact]
+    public void K5_NewYearPassLevelBoughtWithDiamondsAndItsRewardClaimsOnce()
+    {
+        var data = GameEntity.DataCtrl.NewYear;
+        int level = GameEntity.NewYear.GetCurrentLevel();
+        int need = GameEntity.NewYear.GetNextPassLvNeedExp();
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, need * 2);
+        double diamonds = GameStart.Diamonds();
+        Assert.True(GameEntity.NewYear.TryBuyPassExp());
+        Assert.Equal(diamonds - need * 2, GameStart.Diamonds());
+        Assert.Equal(level + 1, GameEntity.NewYear.GetCurrentLevel());
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Diamond, GameStart.Diamonds());
+        Assert.False(GameEntity.NewYear.TryBuyPassExp());
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, diamonds);
+    }
+
+    [Fact]
+    public void K6_ValentineRosesCommitAndThePersonalRewardClaimsOnce()
+    {
+        WithCalendar("[" + Open(13) + "]", () =>
+        {
+            GameEntity.ValentinesDay.InitCtrl();
+            var data = GameEntity.DataCtrl.ValentinesDay;
+            GameEntity.BackpackCtrl.AddProps(PropsIdEnum.ValentinesDayRose, 5);
+            int before = data.PersonalRoseCount;
+            GameEntity.ValentinesDay.CommitPersonalCandies(5);
+            Assert.Equal(before + 5, data.PersonalRoseCount);
+            Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.ValentinesDayRose, true));
+            bool claimed = data.IsPersonalRewardGet(1);
+            double diamonds = GameStart.Diamonds();
+            GameEntity.ValentinesDay.GetPersonalReward(1, Vector3.zero);
+            GameEntity.ValentinesDay.GetPersonalReward(1, Vector3.zero);
+            StartedGame.Wait(2);
+            Assert.Equal(diamonds + (claimed ? 0 : 10), GameStart.Diamonds());
+        });
+    }
+
+    [Fact]
+    public void K7_AnniversaryTokenPackTakesDiamondsAndGivesTokens()
+    {
+        double tokens = GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.BirthdayOneSubmitToken, true);
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, 20);
+        double diamonds = GameStart.Diamonds();
+        GameEntity.Store.Buy(StoreProductEnum.ws_birthdayone_token_diamondpack_1);
+        StartedGame.Wait(2);
+        Assert.Equal(diamonds - 20, GameStart.Diamonds());
+        Assert.Equal(tokens + 10, GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.BirthdayOneSubmitToken, true));
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+    }
+
+    [Fact]
+    public void K8_EasterTenEggSpinsComeFromTheSpinTable()
+    {
+        var spins = GameEntity.Easter.GetTenRandomEggRewards();
+        Assert.Equal(10, spins.Count);
+        Assert.All(spins, s => Assert.Contains(s.Id, Enumerable.Range(1, 10)));
+    }
+
+    [Fact]
+    public void K9_MothersDayFreePackGrantsOnce()
+    {
+        double flowers = GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.MothersDayCarnation, true);
+        bool canBuy = GameEntity.MothersDay.CanBuyPack(StoreProductEnum.ws_mothersday_freepack_1);
+        GameEntity.Store.Buy(StoreProductEnum.ws_mothersday_freepack_1);
+        StartedGame.Wait(2);
+        Assert.Equal(flowers + (canBuy ? 5 : 0), GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.MothersDayCarnation, true));
+        Assert.False(GameEntity.MothersDay.CanBuyPack(StoreProductEnum.ws_mothersday_freepack_1));
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+    }
+
+    [Fact]
+    public void K4_ChristmasTreeCandiesCommitAndThePersonalRewardClaimsOnceWhenReached()
+    {
+        var data = GameEntity.DataCtrl.Christmas;
+        double diamonds = GameStart.Diamonds();
+        bool claimed = data.IsPersonalRewardGet(1);
+        if (data.PersonalCandiesNum < 5 && !claimed)
+        {
+            GameEntity.Christmas.GetPersonalReward(1, Vector3.zero);
+            Assert.False(data.IsPersonalRewardGet(1));
+        }
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.ChristmasCandies, 5);
+        double before = data.PersonalCandiesNum;
+        GameEntity.Christmas.CommitPersonalCandies(5);
+        Assert.Equal(before + 5, data.PersonalCandiesNum);
+        GameEntity.Christmas.GetPersonalReward(1, Vector3.zero);
+        GameEntity.Christmas.GetPersonalReward(1, Vector3.zero);
+        StartedGame.Wait(2);
+        Assert.True(data.IsPersonalRewardGet(1));
+        Assert.Equal(diamonds + (claimed ? 0 : 10), GameStart.Diamonds());
+    }
 }
