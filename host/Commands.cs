@@ -90,15 +90,25 @@ public static class HostCommands
         return null;
     }
 
+    // "name[k]" is the k-th of several siblings of that name (as show prints them).
     static Transform Descend(Transform t, string[] parts, int i)
     {
         if (i == parts.Length) return t;
-        for (int c = 0; c < t.childCount; c++)
+        var m = System.Text.RegularExpressions.Regex.Match(parts[i], @"^(.*)\[(\d+)\]$");
+        for (int c = 0, k = 0; c < t.childCount; c++)
             if (t.GetChild(c).name == parts[i] && Descend(t.GetChild(c), parts, i + 1) is Transform found) return found;
+            else if (m.Success && t.GetChild(c).name == m.Groups[1].Value && k++ == int.Parse(m.Groups[2].Value))
+                return Descend(t.GetChild(c), parts, i + 1);
         return null;
     }
 
-    static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+    static string PathOf(Transform t)
+    {
+        if (t.parent == null) return t.name;
+        int k = 0, n = 0;
+        foreach (Transform s in t.parent) { if (s.name != t.name) continue; if (s == t) k = n; n++; }
+        return PathOf(t.parent) + "/" + t.name + (n > 1 ? $"[{k}]" : "");
+    }
 
     // A finger's tap: down, held a tenth of a second, up. A UI object takes it through the EventSystem; elsewhere it lands
     // on the object's screen point under the main camera, where the game's own raycasts find it.
