@@ -90,8 +90,9 @@ public class ActivityAndEventTests
             StartedGame.Wait(6);
             Assert.Equal(draws + 1, GameEntity.DataCtrl.Hallowmas.TotalDrawTimes);
             Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Candies, true));
-            // one of the table's prizes: 5 or 50 diamonds, or 100 coins
-            Assert.Contains((GameStart.Coins() - coins, GameStart.Diamonds() - diamonds), new[] { (0d, 5d), (100d, 0d), (0d, 50d) });
+            // one of the table's prizes: 5 or 50 diamonds, or 100 coins (coins also come in from sales meanwhile)
+            Assert.Contains(GameStart.Diamonds() - diamonds, new[] { 0d, 5d, 50d });
+            Assert.True(GameStart.Diamonds() > diamonds || GameStart.Coins() >= coins + 100);
 
             Tap(window, "DrawTenTimes");
             StartedGame.Wait(0.5f);
