@@ -124,6 +124,7 @@ namespace UnityEngine.Networking
             m_Op = new UnityWebRequestAsyncOperation { webRequest = this };
             m_Cancel = timeout > 0 ? new CancellationTokenSource(TimeSpan.FromSeconds(timeout)) : new CancellationTokenSource();
             var msg = BuildMessage();
+            int sentFrame = Time.frameCount;
             Task.Run(async () =>
             {
                 long code = 0; byte[] body = null; string err = null; var res = Result.Success; Dictionary<string, string> headers = null;
@@ -139,13 +140,16 @@ namespace UnityEngine.Networking
                 }
                 catch (OperationCanceledException) { res = Result.ConnectionError; err = m_Cancel.IsCancellationRequested && timeout > 0 ? "Request timeout" : "Request aborted"; }
                 catch (Exception e) { res = Result.ConnectionError; err = "Cannot connect to destination host: " + e.Message; }
-                EngineLoop.Post(() =>
+                // As over a device's network, an answer takes a few frames, even from this machine.
+                void Deliver()
                 {
+                    if (Time.frameCount < sentFrame + 3) { EngineLoop.Post(Deliver); return; }
                     responseCode = code; m_ResponseHeaders = headers; result = res; error = err;
                     if (body != null) downloadHandler?.Receive(body);
                     isDone = true;
                     m_Op.Finish();
-                });
+                }
+                EngineLoop.Post(Deliver);
             });
             return m_Op;
         }
