@@ -442,4 +442,27 @@ public class DailyAndProfileTests
         GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
         GameEntity.UICtrl.CloseWindow(packs);
     }
+
+    [Fact]
+    public void WeeklyRankRacesTheTableRobotsAndTheWeekEndGrantsThePlacesReward()
+    {
+        var rank = GameEntity.DataCtrl.WeeklyRank;
+        // As its unlock starts it: three robots with their first scores, the player last.
+        GameEntity.WeeklyRank.TryStartActivity();
+        Assert.Equal((WeeklyRankState.InProgress, 4, 0), (rank.State, rank.PlayerRank, rank.PlayerScore));
+        Assert.Equal(3, GameEntity.WeeklyRank.SortedIds.Count(id => id != 0 && rank.GetRobotInfo(id).Score > 0));
+        // An investor ad's points (as its reward adds them) lift the player above them.
+        GameEntity.WeeklyRank.AddScore_Player(500);
+        StartedGame.Wait(0.2f);
+        Assert.Equal((500, 1), (rank.PlayerScore, rank.PlayerRank));
+
+        // The week ends; the main item's tap opens the board and grants the first place's chest (prop 401).
+        GameEntity.WeeklyRank.GM_EndActivity();
+        double chests = Count((PropsIdEnum)401);
+        Click(GameEntity.UICtrl.GetOpenWindow<MainWindow>(), "Panel/RightBottom/UIMainWeeklyRankItem#/BtnEnter");
+        StartedGame.Wait(0.3f);
+        Assert.True(rank.IsGetReward);
+        Assert.Equal(chests + 1, Count((PropsIdEnum)401));
+        GameEntity.UICtrl.CloseWindow<UIWeeklyRankWindow>();
+    }
 }

@@ -60,7 +60,7 @@ public class WeeklyRankCtrl : BaseCtrl
         }
         // Both timers tick every second and repeat until removed; the existence check stops a
         // duplicate when InitCtrl and StartActivity both run.
-        GameEntity.TimerCtrl.AddTimer(TK_RobotUpdateScore, 1, -1, TryUpdateRobotScore);
+        GameEntity.TimerCtrl.AddTimer(TK_RobotUpdateScore, 1, -1, TryUpdateRobotScore, destroyOnSceneChange: false);
     }
 
     void CheckActivityEndTimer()
@@ -69,7 +69,7 @@ public class WeeklyRankCtrl : BaseCtrl
         {
             return;
         }
-        GameEntity.TimerCtrl.AddTimer(TK_ActivityEnd, 1, -1, TryEndActivity);        
+        GameEntity.TimerCtrl.AddTimer(TK_ActivityEnd, 1, -1, TryEndActivity, destroyOnSceneChange: false);        
     }
 
     void TryUpdateRobotScore()
@@ -88,7 +88,7 @@ public class WeeklyRankCtrl : BaseCtrl
     public void AddScore_Player(int score)
     {
         GameEntity.BackpackCtrl.AddProps(PropsIdEnum.WeeklyRankPoint, score);
-        GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.WeeklyRankPoint, InputUtility.PointerUIWorldPos, score);
+        GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.WeeklyRankPoint, InputUtility.PointerUIWorldPos, score, onlyShowAnim: true);
     }
 
     public void UpdateRobotScore(int robotId)
