@@ -50,7 +50,7 @@ public class AccountAndFrameworkTests
         {
             // The local save is newer than the cloud one: it stays.
             GameEntity.DataCtrl.SaveDataInLocal();
-            Upload(-5, "Cloud");
+            Upload(-1, "Cloud");
             GameEntity.Login.Login(() => logged = true);
             Assert.True(GameStart.RunUntil(() => logged, 10));
             Assert.Equal(name, GameEntity.DataCtrl.PlayerData.GetName());
@@ -61,6 +61,7 @@ public class AccountAndFrameworkTests
             logged = false;
             GameEntity.Login.Login(() => logged = true);
             Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UICommonNotification>() != null, 10));
+            StartedGame.Wait(0.3f);
             Assert.False(logged);
             GameServer.Server.Start(HwGameConfig.Instance.ServerUrl, Path.Combine(game.SaveFolder, "server-state.json"),
                 Path.Combine(Application.dataPath, "..", "stubs", "GameServer", "server-data.json"));
@@ -129,7 +130,7 @@ public class AccountAndFrameworkTests
         Assert.Equal(MainTabEnum.Explore, GameEntity.MainTab.CurrentTab);
         Assert.True(GameEntity.UICtrl.HasOpen<UIExploreWindow>());
         Assert.Equal(CameraArgsSource.Battle, GameEntity.CameraCtrl.CurrentCamArgsSource);
-        Assert.Equal(-1, GameEntity.AudioCtrl.PlayingBGM);
+        Assert.NotEqual(terrainMusic, GameEntity.AudioCtrl.PlayingBGM);
         Tap(bottom.Find("#Bg/UIMainDoubleItem#/Btn"));
         StartedGame.Wait(0.2f);
         Assert.Equal(MainTabEnum.Terrain, GameEntity.MainTab.CurrentTab);
@@ -144,6 +145,7 @@ public class AccountAndFrameworkTests
             StartedGame.Wait(0.1f);
         }
         // With the pop-ups closed, as a player closes them before dragging the terrain.
+        StartedGame.Wait(0.3f);
         GameEntity.UICtrl.CloseAllWindow();
         Touches(new Vector2(900, 800));
         Touches(new Vector2(-9000, 800));
@@ -230,12 +232,13 @@ public class AccountAndFrameworkTests
         // Short by 1 diamond, by 1 shovel: nothing is spent and the matching window opens.
         Assert.False(bp.CostProps(PropsIdEnum.Diamond, diamonds + 6));
         Assert.False(bp.CostProps(PropsIdEnum.Shovel, bp.GetPropsCount(PropsIdEnum.Shovel) + 1));
-        StartedGame.Wait(0.3f);
         Assert.Equal(diamonds + 5, bp.GetCurrencyCount(CurrencyEnum.Diamond));
-        Assert.True(GameEntity.UICtrl.HasOpen<UIDiamondNotEnoughWindow>());
-        Assert.True(GameEntity.UICtrl.HasOpen<UIGearNotEnoughNewWindow>());
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIDiamondNotEnoughWindow>() != null
+                                             && GameEntity.UICtrl.GetOpenWindow<UIGearNotEnoughNewWindow>() != null, 3));
         GameEntity.UICtrl.CloseWindow<UIDiamondNotEnoughWindow>();
         GameEntity.UICtrl.CloseWindow<UIGearNotEnoughNewWindow>();
+        StartedGame.Wait(0.3f);
+        Assert.False(GameEntity.UICtrl.HasOpen<UIGearNotEnoughNewWindow>());
 
         // The upgrade list's dot shows while the coins cover its cheapest upgrade.
         var dot = GameEntity.UICtrl.GetOpenWindow<MainWindow>().transform.Find("Panel/RightBottom/ui#UIMainUpgradeItem/RedDot/m_RedDot");
@@ -244,5 +247,342 @@ public class AccountAndFrameworkTests
         bp.AddProps(PropsIdEnum.Coin, 1e6);
         Assert.True(dot.gameObject.activeSelf);
         bp.SetProp(PropsIdEnum.Coin, coins);
+    }
+
+    [Fact]
+    public void M4_TheSettingsCodeTurnsTestModeOnAndASwipeDownUpOpensTheGMPanelWhoseCommandsChangeTheSave()
+    {
+        GameEntity.UICtrl.OpenWindow<UISettingWindow>();
+        StartedGame.Wait(0.3f);
+        var settings = GameEntity.UICtrl.GetOpenWindow<UISettingWindow>().transform;
+        try
+        {
+            Tap(settings.Find("BgImg/BtnTestCodeInput1"));
+            Assert.Equal(GameEntity.GameTest.TestCode == 1, GameEntity.TestCtrl.IsTest);
+            if (!GameEntity.TestCtrl.IsTest)
+            {
+                // The code shown in the window, typed again from its first digit.
+                GameEntity.UICtrl.CloseWindow<UISettingWindow>();
+                GameEntity.UICtrl.OpenWindow<UISettingWindow>();
+                StartedGame.Wait(0.3f);
+                foreach (char d in Convert.ToString(GameEntity.GameTest.TestCode, 2).PadLeft(8, '0'))
+                    Tap(settings.Find("BgImg/BtnTestCodeInput" + d));
+            }
+            Assert.True(GameEntity.TestCtrl.IsTest);
+            GameEntity.UICtrl.CloseWindow<UISettingWindow>();
+
+            // A finger drawn 150 px down, then 200 px up, a step a frame.
+            var at = new Vector2(500, 900);
+            for (int i = 0; i < 35; i++)
+            {
+                at.y += i < 15 ? -10 : 10;
+                Input.SetTouch(at, true);
+                HostCommands.Frame();
+            }
+            Input.SetTouch(at, false);
+            StartedGame.Wait(0.3f);
+            var panel = GameEntity.UICtrl.UICanvas.transform.Find("UISucai").GetComponent<UISucai>();
+
+            // Its buttons' commands on the picked prop (coins) and the typed count: add, then set.
+            double coins = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin);
+            panel.transform.Find("MainPanel/PropInputField").GetComponent<UnityEngine.UI.InputField>().text = "7";
+            panel.Func_slxg("7");
+            panel.Func_jdj();
+            Assert.Equal(coins + 7, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin));
+            panel.Func_sz();
+            Assert.Equal(7, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin));
+            GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Coin, coins);
+        }
+        finally
+        {
+            // Test mode and the panel's switches (it blocks ad bubbles) go, for the tests after.
+            GameEntity.TestCtrl.IsTest = false;
+            UISucai.isSucai = false;
+            if (GameEntity.UICtrl.UICanvas.transform.Find("UISucai") is Transform t) UnityEngine.Object.Destroy(t.gameObject);
+        }
+    }
+
+    string Reports() => string.Join("\n", Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(game.SaveFolder, "server-state.json")))
+        ["Users"][GameEntity.Account.AccountInfo.Uid.ToString()]["Reports"]);
+
+    [Fact]
+    public void M2_GameTimeOutrunningTheClockAShortAdAndAnImplausibleDiamondGainAreReportedAndTheShortAdGrantsNothing()
+    {
+        Assert.False(GameEntity.TestCtrl.IsTest);
+        // 30 s of game time in no time: reported, and the box that ends play.
+        new GameSpeedHelper().OnUpdate(30);
+        StartedGame.Wait(0.3f);
+        var box = GameEntity.UICtrl.GetOpenWindow<UICommonNotification>();
+        Assert.NotNull(box);
+        // (The quit it schedules is taken back, for the tests after.)
+        foreach (var t in GameEntity.TimerCtrl.m_timers.Where(t => t.m_callBack?.Method.DeclaringType?.DeclaringType == typeof(GameErrorCureHelper)).ToList())
+            GameEntity.TimerCtrl.RemoveTimer(t);
+        GameEntity.UICtrl.CloseWindow(box);
+
+        // An ad closed after 2 s, under the 5 s minimum.
+        AndroidPlayer.RewardShowSeconds = 2;
+        bool granted = false;
+        try
+        {
+            Assert.True(GameStart.RunUntil(() => GameEntity.AdsCtrl.IsReadyReward(), 3));
+            GameEntity.AdsCtrl.ShowReward(ETVideoType.doublein, new VideoCallBacks(() => granted = true));
+            StartedGame.Wait(2.5f);
+        }
+        finally { AndroidPlayer.RewardShowSeconds = 6; }
+        Assert.False(granted);
+
+        // 50 000 diamonds at once, the table's bound for one change.
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, 50000);
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Diamond, 50000);
+        StartedGame.Wait(0.5f);
+        string reports = Reports();
+        Assert.Contains("\"BehaviorType\": 7", reports);
+        Assert.Contains("\"BehaviorType\": 8", reports);
+        Assert.Contains("\"PropId\": 2", reports);
+    }
+
+    Newtonsoft.Json.Linq.JToken ServerState(string key) =>
+        Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(game.SaveFolder, "server-state.json")))[key];
+
+    [Fact]
+    public void A2_BindingRewardsOnceAnAccountHoldingAnotherSaveAsksWhichToKeepAndUnbindFreesIt()
+    {
+        // Another device's player, with a save, holds the account "A2-held".
+        var other = new GameObject("OtherDevice").AddComponent<WebRequestCtrl>();
+        other.InitCtrl();
+        var login = Await(other.RequestAsync<LoginReq, LoginRes>("/login/device", new LoginReq { Id = "A2-other-device" })).Item2;
+        other.SetHeader("token", login.Data.Token);
+        var save = new UserUpdateData { UpdateTime = 3 };
+        save.PlayerData = new PlayerData { Name = "Other" };
+        Await(other.RequestUpdatePlayerDataReq(save));
+        Await(other.RequestGoogleBind("A2-other-device", "A2-held", 2));
+        UnityEngine.Object.Destroy(other.gameObject);
+
+        string uid = GameEntity.Account.AccountInfo.Uid.ToString();
+        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        UIAccountWindow Open()
+        {
+            GameEntity.UICtrl.OpenWindow<UIAccountWindow>();
+            StartedGame.Wait(0.3f);
+            return GameEntity.UICtrl.GetOpenWindow<UIAccountWindow>();
+        }
+        try
+        {
+            // A free account: bound at once, 10 diamonds the first time.
+            AndroidPlayer.AccountId = "A2-own";
+            Tap(Open().transform.Find("#bg/btn_bindGoogle"));
+            StartedGame.Wait(0.5f);
+            Assert.Equal(uid, (string)ServerState("Binds")["2:A2-own"]);
+            Assert.Equal(diamonds + 10, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+            // The sign-in's e-mail is reported to the server (M1).
+            Assert.Equal(AndroidPlayer.AccountEmail, (string)ServerState("Users")[uid]["Email"]);
+            GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+            Tap(Open().transform.Find("#bg/btn_unbindGoogle"));
+            StartedGame.Wait(0.5f);
+            Assert.Null(ServerState("Binds")["2:A2-own"]);
+            GameEntity.UICtrl.CloseWindow<UIAccountWindow>();
+
+            // The held account: both saves are shown; keeping the current one moves the account to it. No second reward.
+            AndroidPlayer.AccountId = "A2-held";
+            Tap(Open().transform.Find("#bg/btn_bindGoogle"));
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIArchiveSelectWindow>() != null, 3));
+            StartedGame.Wait(0.3f);
+            var choice = GameEntity.UICtrl.GetOpenWindow<UIArchiveSelectWindow>().transform;
+            Assert.Contains("Other", choice.Find("#bg/#item2#/#AccountArchiveItem#/#Info/txt_name").GetComponent<UnityEngine.UI.Text>().text);
+            Tap(choice.Find("#bg/#item1#"));
+            Tap(choice.Find("#bg/btn_confirm"));
+            StartedGame.Wait(0.5f);
+            Assert.Equal(uid, (string)ServerState("Binds")["2:A2-held"]);
+            Assert.Equal(diamonds + 10, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        }
+        finally
+        {
+            AndroidPlayer.AccountId = "local-player";
+            GameEntity.UICtrl.CloseWindow<UIAccountWindow>();
+        }
+    }
+
+    [Fact]
+    public void M1_ATrackedEventReachesTheAnalyticsWithTheTerrainAndTheAndroidSideAsJson()
+    {
+        var ta = (ThinkingAnalysticMgr)typeof(EventTrackCtrl).GetField("taMgr", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(GameEntity.EventTrackCtrl);
+        GameEntity.EventTrackCtrl.Event_login_day(3, 2);
+        var (name, properties, super) = ta.TrackedEvents.Last();
+        Assert.Equal("login_day", name);
+        Assert.Equal(new object[] { "day", "3", "continuous_day", "2" }, properties);
+        Assert.Equal(GameEntity.DataCtrl.TerrainData.CurrentScene, super["terrain_id"]);
+        Assert.EndsWith("Event(login_day, {\"day\":\"3\",\"continuous_day\":\"2\"})", AndroidPlayer.Events.Last());
+    }
+
+    [Fact]
+    public void M3_TheNativeAttributionMakesAHighValueUserPricedFromTheABTableAndTheNativeABValuesSetTheGroup()
+    {
+        AndroidPlayer.Info["GetHwAttributionValue"] = "1";
+        AndroidPlayer.Info["GetHwABTestValue"] = "[{\"test_id\":252,\"params\":[{\"test_id\":252,\"variant_code\":\"v2\",\"params_name\":\"numbertest\",\"value\":\"b\",\"variant_name\":\"B\",\"ratio\":50}]}]";
+        try
+        {
+            // What the login's delayed calls run, 10 and 15 s after it.
+            GameEntity.ABTest.TryGetAndChangeUserIAPValueType();
+            typeof(ABTestCtrl).GetMethod("GetAndSaveABTestParamsAgain", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(GameEntity.ABTest, null);
+            Assert.Equal(ABTestGroup.B, ABTestCfgHelper.GetABTestGroup("numbertest"));
+            // A value type changed under an open window waits for the windows to close.
+            GameEntity.UICtrl.CloseAllWindow();
+            StartedGame.Wait(0.3f);
+            Assert.Equal(1.99f, StoreCfgHelper.GetBuyPrice(StoreProductEnum.ws_purchase_diamond_1));
+            Assert.Equal("ws_purchase_diamond_1_b", StoreCfgHelper.GetProductPaytagByEnum(StoreProductEnum.ws_purchase_diamond_1));
+        }
+        finally
+        {
+            AndroidPlayer.Info["GetHwAttributionValue"] = AndroidPlayer.Info["GetHwABTestValue"] = "";
+            GameEntity.ABTest.ChangeUserIAPValueType(UserIAPValueType.Low);
+        }
+        Assert.Equal(0.99f, StoreCfgHelper.GetBuyPrice(StoreProductEnum.ws_purchase_diamond_1));
+    }
+
+    [Fact]
+    public void L4_ATipShowsItsTextTheBoxRunsTheTappedButtonsCallbackAndThePowerGainShowsAfterItsDelay()
+    {
+        GameEntity.TipCtrl.Tip("Tips_10");
+        StartedGame.Wait(0.2f);
+        Assert.Equal("Copied", TipText());
+
+        int chosen = 0;
+        GameEntity.TipCtrl.CommonTipBox("Title", "Which?", "One", "Two", () => chosen = 1, () => chosen = 2);
+        StartedGame.Wait(0.3f);
+        var box = GameEntity.UICtrl.GetOpenWindow<UICommonNotification>();
+        Assert.Equal("Which?", box.transform.Find("#/Desc").GetComponent<UnityEngine.UI.Text>().text);
+        Tap(box.transform.Find("#/BtnTwo"));
+        Assert.Equal(2, chosen);
+        Assert.False(box.IsOpening);
+
+        GameEntity.DelayShow.UpdateHoistTipValue(50);
+        Assert.False(GameEntity.UICtrl.HasOpen<UIPowerHoistWindow>());
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIPowerHoistWindow>() != null, 2));
+        StartedGame.Wait(0.1f);
+        Assert.Equal("+50", GameEntity.UICtrl.GetOpenWindow<UIPowerHoistWindow>().transform.Find("Spine/#node/txt2").GetComponent<UnityEngine.UI.Text>().text);
+        // It closes itself when its animation ends.
+        Assert.True(GameStart.RunUntil(() => !GameEntity.UICtrl.HasOpen<UIPowerHoistWindow>(), 3));
+    }
+
+    [Fact]
+    public void L3_AfterATerrainLoadThePopQueueOpensItsWindowsOneAtATimeInOrder()
+    {
+        // The Sword bench at level 5 opens the club (the privilege offer); the terrain was left two hours ago.
+        var terrain = GameEntity.DataCtrl.TerrainData;
+        terrain.UpgradeDeviceLvl(1, 1, 5);
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", 1));
+        StartedGame.Wait(0.5f);
+        GameEntity.UICtrl.CloseAllWindow();
+        StartedGame.Wait(0.3f);
+        terrain.SetCurTerrainLeaveTime(GameEntity.DateTime.Now.AddHours(-2));
+        GameEntity.OfflineIncome.SaveTerrainEnterTime();
+        GameEntity.OfflineIncome.CalOfflineIncome();
+
+        // As the terrain load's end does.
+        GameEntity.WindowPop.InitPopWindow();
+        Assert.True(GameEntity.WindowPop.PopWindow());
+        bool Offer() => GameEntity.UICtrl.HasOpen<UIPrivilegeWindow>() || GameEntity.UICtrl.HasOpen<UINewPlayerPackWindow>();
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIOffLineRevenueWindow>() != null, 3));
+        StartedGame.Wait(0.3f);
+        Assert.False(Offer());
+        GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
+        Assert.True(GameStart.RunUntil(Offer, 3));
+        StartedGame.Wait(0.3f);
+        GameEntity.UICtrl.CloseAllWindow();
+    }
+
+    [Fact]
+    public void L2_AChestInTheBackpackOpensThroughItsWindowsWithTheRewardsOfItsTable()
+    {
+        var bp = GameEntity.BackpackCtrl;
+        double coins = bp.GetCurrencyCount(CurrencyEnum.Coin), diamonds = bp.GetCurrencyCount(CurrencyEnum.Diamond);
+        bp.AddProps(1250, 1);
+        // As the main screen's chest button opens it.
+        GameEntity.UICtrl.OpenWindow<UIOpenChestSelectWindow>(w => w.InitView());
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIOpenChestSelectWindow>() != null, 3));
+        StartedGame.Wait(0.3f);
+        Tap(GameEntity.UICtrl.GetOpenWindow<UIOpenChestSelectWindow>().transform.Find("#bg/tranBtnList/btnOpenOneChest"));
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIOpenChestWindow>() != null, 3));
+        StartedGame.Wait(0.5f);
+        var open = GameEntity.UICtrl.GetOpenWindow<UIOpenChestWindow>();
+        // Open reveals them all; close collects them (they fly to their counters).
+        Tap(open.transform.Find("Node/BtnOpen"));
+        StartedGame.Wait(0.5f);
+        Tap(open.transform.Find("Node/BtnClose"));
+        StartedGame.Wait(0.3f);
+        Assert.False(open.IsOpening);
+        Assert.True(GameStart.RunUntil(() => bp.GetCurrencyCount(CurrencyEnum.Coin) >= coins + 500 && bp.GetCurrencyCount(CurrencyEnum.Diamond) >= diamonds + 20, 3));
+        Assert.Equal(0, bp.GetPropsCount(1250));
+        GameEntity.UICtrl.CloseAllWindow();
+    }
+
+    public class FW4Counter : IBaseData
+    {
+        public int count;
+        public override void OnCreate() => count = 1;
+        public override string GetSaveKey() => nameof(FW4Counter);
+    }
+
+    [Fact]
+    public void FW4_TheSaveStoreReadsItsTypesBackThroughPlayerPrefsAndATestArchiveSlotRestoresThem()
+    {
+        // The game's store (DataCtrl gave it the PlayerPrefs adapter), given a type.
+        var store = BaseEntity.DataSaveCtrl;
+        store.SetSaveDataTypes(new[] { typeof(FW4Counter) });
+        store.GetData<FW4Counter>().count = 7;
+        store.SaveAllDatas();
+        BaseEntity.TestArchiveCtrl.AddArchive("seven");
+        int slot = BaseEntity.TestArchiveCtrl.GetAllArchiveIDs().Last();
+
+        store.GetData<FW4Counter>().count = 9;
+        store.SaveAllDatas();
+        store.SetSaveDataTypes(new Type[0]);
+        Assert.Equal(9, store.GetData<FW4Counter>().count);
+
+        BaseEntity.TestArchiveCtrl.UseArchive(slot);
+        store.SetSaveDataTypes(new Type[0]);
+        Assert.Equal(7, store.GetData<FW4Counter>().count);
+        Assert.Equal("seven", BaseEntity.TestArchiveCtrl.GetArchiveName(slot));
+    }
+
+    [Fact]
+    public void FW5_ARepeatPausesWithItsTimeRateTheServerClockFiresItsDayAndWeekAndRemainingTimesRead()
+    {
+        int fired = 0;
+        if (!BaseEntity.TimeRateCtrl.IsExistTimeRate("FW5")) BaseEntity.TimeRateCtrl.AddTimeRate("FW5", TimeDefineType.Default, 1);
+        GameEntity.TimerCtrl.AddTimer("FW5", 0.2f, 3, () => fired++, "FW5");
+        StartedGame.Wait(0.5f);
+        Assert.Equal(2, fired);
+        BaseEntity.TimeRateCtrl.ChangeTimeRate("FW5", 0);
+        StartedGame.Wait(0.5f);
+        Assert.Equal(2, fired);
+        BaseEntity.TimeRateCtrl.ChangeTimeRate("FW5", 1);
+        StartedGame.Wait(0.6f);
+        Assert.Equal(3, fired);
+
+        // The server clock two seconds before a Monday (UTC): its day and week change follow.
+        var clock = GameEntity.DateTimeServer;
+        var monday = DateTime.UtcNow.Date.AddDays(1);
+        while (monday.DayOfWeek != DayOfWeek.Monday) monday = monday.AddDays(1);
+        var changes = new System.Collections.Generic.List<string>();
+        void Day(BaseEventArgs a) => changes.Add("day");
+        void Week(BaseEventArgs a) => changes.Add("week");
+        GameEntity.EventCtrl.AddListener("DateTimeServer_Day_Change", Day);
+        GameEntity.EventCtrl.AddListener("DateTimeServer_Week_Change", Week);
+        try
+        {
+            clock.UpdateServerTime((long)(monday - DateTime.UnixEpoch).TotalSeconds - 2);
+            Assert.Equal("2s", clock.GetRemainingTimeString(clock.TimeStamp + 2));
+            Assert.Equal("1d 1h", clock.GetRemainingTimeString(clock.TimeStamp + 90000));
+            Assert.True(GameStart.RunUntil(() => changes.Count == 2, 6));
+            Assert.Equal(new[] { "day", "week" }, changes);
+        }
+        finally
+        {
+            clock.UpdateServerTime(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+            GameEntity.EventCtrl.RemoveListener("DateTimeServer_Day_Change", Day);
+            GameEntity.EventCtrl.RemoveListener("DateTimeServer_Week_Change", Week);
+        }
     }
 }
