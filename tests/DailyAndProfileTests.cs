@@ -29,6 +29,13 @@ public class DailyAndProfileTests
         toggle.isOn = !toggle.isOn;
     }
 
+    // A request's loading tip opens a frame after the request has already closed it (the stand-in answers at once).
+    static void HideLoadingTip()
+    {
+        StartedGame.Wait(0.1f);
+        GameEntity.TipCtrl.HideTipLoading();
+    }
+
     static double Count(PropsIdEnum id) => GameEntity.BackpackCtrl.GetPropsCount(id);
 
     [Fact]
@@ -124,6 +131,7 @@ public class DailyAndProfileTests
         GameEntity.UICtrl.CloseWindow(content);
         GameEntity.UICtrl.CloseWindow(list);
         GameEntity.UICtrl.CloseWindow<UISettingGroupWindow>();
+        HideLoadingTip();
     }
 
     [Fact]
@@ -159,6 +167,7 @@ public class DailyAndProfileTests
         GameEntity.UICtrl.CloseWindow(cdk);
         GameEntity.UICtrl.CloseWindow(settings);
         GameEntity.UICtrl.CloseWindow<UISettingGroupWindow>();
+        HideLoadingTip();
     }
 
     [Fact]
@@ -276,6 +285,7 @@ public class DailyAndProfileTests
         win = Open<UIChangeNameWindow>();
         Assert.Equal("Rob", Rename("Rob", "btnConfirm_diamond"));
         Assert.Equal(diamonds - NormalCfgHelper.Data.ChangeNameCostDiamond, Count(PropsIdEnum.Diamond));
+        HideLoadingTip();
     }
 
     [Fact]
@@ -441,6 +451,9 @@ public class DailyAndProfileTests
         Assert.Equal((diamonds + 10, 1), (Count(PropsIdEnum.Diamond), data.GetPackBuyCount(1)));
         GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
         GameEntity.UICtrl.CloseWindow(packs);
+        // Nothing left to claim, its end closes it.
+        ret.GMCloseAct();
+        Assert.True(ret.IsClose);
     }
 
     [Fact]
@@ -463,6 +476,9 @@ public class DailyAndProfileTests
         StartedGame.Wait(0.3f);
         Assert.True(rank.IsGetReward);
         Assert.Equal(chests + 1, Count((PropsIdEnum)401));
+        // Its next button starts the next week from nothing.
+        Click(GameEntity.UICtrl.GetOpenWindow<UIWeeklyRankWindow>(), "nextBtn");
+        Assert.Equal((WeeklyRankState.InProgress, 0), (rank.State, rank.PlayerScore));
         GameEntity.UICtrl.CloseWindow<UIWeeklyRankWindow>();
     }
 }
