@@ -585,4 +585,30 @@ public class AccountAndFrameworkTests
             GameEntity.EventCtrl.RemoveListener("DateTimeServer_Week_Change", Week);
         }
     }
+
+    [Fact]
+    public void FW7_APooledObjectIsReusedAfterItsReleaseThePoolClearsOnSceneLoadAndEventArgsReturnToTheirPool()
+    {
+        var pools = BaseEntity.GameObjectPool;
+        pools.AddNewPool("FW7", "Assets/ResBundles/Prefabs/FW7Item.prefab", 2, PoolIsFullGetStrategy.ReturnNull, PoolAutoClearType.DestroyOnLoadNewScene);
+        var first = Await(pools.Get("FW7"));
+        Assert.NotSame(first, Await(pools.Get("FW7")));
+        Assert.Null(Await(pools.Get("FW7")));
+        pools.Release(first);
+        Assert.Same(first, Await(pools.Get("FW7")));
+        // What a scene load runs.
+        pools.AutoClearOnLoadScene();
+        StartedGame.Wait(0.1f);
+        Assert.True(first == null);
+
+        // Args in use while their event runs are not handed out again; afterwards they are.
+        EventArgsOne<int> inner = null;
+        void Listener(BaseEventArgs a) => inner = EventArgsPool.Args1("FW7_Inner", 2);
+        GameEntity.EventCtrl.AddListener("FW7", Listener);
+        var outer = EventArgsPool.Args1("FW7", 1);
+        GameEntity.EventCtrl.TriggerEvent(outer);
+        GameEntity.EventCtrl.RemoveListener("FW7", Listener);
+        Assert.NotSame(outer, inner);
+        Assert.Same(outer, EventArgsPool.Args1("FW7", 3));
+    }
 }
