@@ -1,6 +1,7 @@
 using Dortario.Framework;
 using Dortario.Game;
 using Dortario.PB;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -368,5 +369,77 @@ public class DailyAndProfileTests
         Assert.True(sevenDay.RewardIsGet(1) && GameEntity.SevenDay.IsOver());
         Assert.True(Count(PropsIdEnum.Coin) >= coins + 200);
         GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+    }
+
+    [Fact]
+    public void FlipBoxSpendsADailyAttemptWinsOrFailsByTheRollAndCapsTheAttempts()
+    {
+        var flip = GameEntity.DataCtrl.FlipBox;
+        flip.ResetTodayAlreadyTimes();
+        var start = Open<UIFlipBoxStartWindow>();
+        Click(start, "startBtn");
+        StartedGame.Wait(0.3f);
+        var game = GameEntity.UICtrl.GetOpenWindow<UIFlipBoxWindow>();
+        double wealth = Count(PropsIdEnum.Coin) + Count(PropsIdEnum.Diamond);
+        Click(game.transform.Find("#CenterPin/targets").GetChild(0));
+        Assert.Equal(1, flip.GetTodayAlreadyTimes());
+        StartedGame.Wait(3.5f);
+        // Stage 1 rolls coins, diamonds or the bomb by the table's weights.
+        if (GameEntity.UICtrl.GetOpenWindow<UIFlipBoxFailWindow>() is UIFlipBoxFailWindow fail)
+        {
+            Click(fail, "#MainNode/BtnGiveUp");
+            StartedGame.Wait(0.3f);
+            Assert.False(game.IsOpening);
+        }
+        else
+        {
+            Click(game, "#BottomPin/#BottomBgNode/#/TakeRewardBtn");
+            StartedGame.Wait(0.3f);
+            Click(GameEntity.UICtrl.GetOpenWindow<UIFlipBoxAwardWindow>(), "#MainNode/BtnGetReward");
+            StartedGame.Wait(1.5f);
+            Assert.True(Count(PropsIdEnum.Coin) + Count(PropsIdEnum.Diamond) >= wealth + 10);
+        }
+
+        // A second game spends the last of the day's two attempts: the start button stays off until the day resets.
+        GameEntity.FlipBox.StartFlipBox();
+        StartedGame.Wait(3.2f);
+        Assert.False(GameEntity.FlipBox.IsFlipBoxEnable());
+        start = Open<UIFlipBoxStartWindow>();
+        Assert.False(start.transform.Find("startBtn").gameObject.activeSelf);
+        GameEntity.UICtrl.CloseWindow(start);
+        flip.ResetTodayAlreadyTimes();
+        Assert.True(GameEntity.FlipBox.IsFlipBoxEnable());
+    }
+
+    [Fact]
+    public void ReturnEventGrantsItsTaskAndPointsAndItsFreePackWhileTheCashPackStaysUnpaid()
+    {
+        var ret = GameEntity.ReturnRewardCtrl;
+        var data = GameEntity.DataCtrl.ReturnReward;
+        // As a start after three days away opens it.
+        ret.GMOpenAct();
+        Assert.True(ret.IsOpen && ret.IsCanGetTaskReward());
+        double coins = Count(PropsIdEnum.Coin);
+        ret.GetTaskReward(1, Vector3.zero);
+        ret.GetTaskPointsReward(1, Vector3.zero);
+        StartedGame.Wait(1.5f);
+        Assert.Equal(20, data.GetPoints());
+        Assert.True(Count(PropsIdEnum.Coin) >= coins + 300);
+
+        GameEntity.UICtrl.OpenWindow<UIReturnRewardPackWindow>(w => w.InitView());
+        StartedGame.Wait(0.5f);
+        var packs = GameEntity.UICtrl.GetOpenWindow<UIReturnRewardPackWindow>();
+        var list = packs.transform.Find("#bg/#mainNode/sclvPackList/Viewport/Content");
+        Transform Pack(string name) => Enumerable.Range(0, list.childCount).Select(list.GetChild).First(
+            t => t.Find("#titleNode/txtName").GetComponent<Text>().text == name);
+        double diamonds = Count(PropsIdEnum.Diamond);
+        Click(Pack("return_pack_2").Find("#rightNode/btnPurchase"));
+        StartedGame.Wait(0.5f);
+        Assert.Equal((diamonds, 0), (Count(PropsIdEnum.Diamond), data.GetPackBuyCount(2)));
+        Click(Pack("return_pack_1").Find("#rightNode/btnFree"));
+        StartedGame.Wait(0.5f);
+        Assert.Equal((diamonds + 10, 1), (Count(PropsIdEnum.Diamond), data.GetPackBuyCount(1)));
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+        GameEntity.UICtrl.CloseWindow(packs);
     }
 }
