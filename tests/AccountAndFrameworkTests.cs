@@ -611,4 +611,13 @@ public class AccountAndFrameworkTests
         Assert.NotSame(outer, inner);
         Assert.Same(outer, EventArgsPool.Args1("FW7", 3));
     }
+
+    [Fact]
+    public void FW10_TheBundleCheckFindsNothingToDownloadAndTheDownloadFinishes()
+    {
+        bool finished = false;
+        BaseEntity.DownloadCtrl.StartDownLoad(new System.Collections.Generic.Dictionary<string, bool> { ["Main"] = true }, null,
+            new DownloadActionGroup { OnDownloadFinish = () => finished = true, OnDownloadError = () => Assert.Fail("cancelled") });
+        Assert.True(GameStart.RunUntil(() => finished, 2));
+    }
 }
