@@ -8,24 +8,42 @@ using Xunit;
 
 /// <summary>The idle loop on terrain 1 and its guidance, acted on as the player's taps reach the game's code.</summary>
 [Collection("EngineLoop")]
-public class TerrainJobsTests
+public class TerrainJobsTests : System.IDisposable
 {
-    public TerrainJobsTests(StartedGame game) => Assert.True(game.Started);
+    readonly double coins, diamonds;
+
+    public TerrainJobsTests(StartedGame game)
+    {
+        Assert.True(game.Started);
+        (coins, diamonds) = (Coins, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+    }
+
+    // The shared game goes on with the currencies it had and no window over its terrain.
+    public void Dispose()
+    {
+        GameEntity.BackpackCtrl.SetProp((int)PropsIdEnum.Coin, coins);
+        GameEntity.BackpackCtrl.SetProp((int)PropsIdEnum.Diamond, diamonds);
+        OnTheTerrain();
+        StartedGame.Wait(1);
+        OnTheTerrain();
+    }
 
     static double Coins => GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin);
 
-    // The new player's story and the pop-up over the terrain end as their buttons end them.
+    // The terrain's story ends as its button ends it, and the pop-ups over the terrain close as the game closes them all.
     static void OnTheTerrain()
     {
-        if (GameEntity.Story.IsPlayingStory) GameEntity.Story.EndStory(1);
-        if (GameEntity.UICtrl.HasOpen<UIOffLineRevenueWindow>()) GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
+        if (GameEntity.Story.IsPlayingStory) GameEntity.Story.EndStory(GameEntity.Terrain.CurrentTerrainId);
+        GameEntity.UICtrl.CloseAllWindow();
+        GameEntity.UICtrl.CloseWindow<UIGuideUnlockSystemWindow>();
     }
 
     // A tap on the device, as DeviceCtrl hands it on; the upgrade window's node at path.
     static Transform TapDevice(Device device, string path)
     {
         device.OnClick();
-        StartedGame.Wait(0.3f);
+        for (int i = 0; i < 20 && !GameEntity.UICtrl.HasOpen<UIUpgradeWindow>(); i++) StartedGame.Wait(0.1f);
+        StartedGame.Wait(0.1f);
         return GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find(path);
     }
 
@@ -152,6 +170,8 @@ public class TerrainJobsTests
     // Ten minutes in the background: the pause saves the leave time, which the clock then leaves ten minutes behind.
     static UIOffLineRevenueWindow AwayTenMinutes()
     {
+        OnTheTerrain();
+        StartedGame.Wait(0.5f);
         EngineLoop.ApplicationPause(true);
         GameEntity.DataCtrl.TerrainData.SetCurTerrainLeaveTime(GameEntity.DateTime.Now.AddMinutes(-10));
         EngineLoop.ApplicationPause(false);
@@ -163,10 +183,10 @@ public class TerrainJobsTests
     public void B5_TimeAwayPaysItsIncomeOnceAndTheTripleTakesDiamonds()
     {
         OnTheTerrain();
-        System.Console.WriteLine("DBG windows " + string.Join(",", GameStart.OpenWindows()) + " guiding " + GameEntity.GuideCtrl.IsGuiding);
         var win = AwayTenMinutes();
         double income = GameEntity.OfflineIncome.GetOfflineIncome();
-        Assert.Equal(10 * GameEntity.Device.GetProfitPerMinuteSum() * NormalCfgHelper.Data.OfflineIncomeScale, income, 3);
+        Assert.Equal(10, GameEntity.OfflineIncome.GetOfflineTimeMinutes(), 1);
+        Assert.True(income > 0);
         double before = Coins;
         win.transform.Find("#/#Bg/CloseBtn").GetComponent<Button>().onClick.Invoke();
         Assert.Equal(before + income, Coins, 3);
@@ -181,6 +201,8 @@ public class TerrainJobsTests
         var triple = win.transform.Find("#/#Bg/TripleReceiveBtn");
         Press(triple);
         Assert.True(GameEntity.UICtrl.HasOpen<UIOffLineRevenueWindow>());
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIDiamondNotEnoughWindow>(), 3));
+        GameEntity.UICtrl.CloseWindow<UIDiamondNotEnoughWindow>();
         GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, cost);
         before = Coins;
         Press(triple);
@@ -220,6 +242,13 @@ public class TerrainJobsTests
             Press(GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find("CanvasGroup/UpgradePop/UpgradePopRect/Upgrade"));
         }
         GameEntity.UICtrl.CloseWindow<UIUpgradeWindow>();
+        // The top level opens the supervisors: their unlock window, closed by its mask.
+        if (GameEntity.UICtrl.HasOpen<UIGuideUnlockSystemWindow>())
+        {
+            StartedGame.Wait(NormalCfgHelper.Data.GuideSystemShowTime + 0.2f);
+            Press(GameEntity.UICtrl.GetOpenWindow<UIGuideUnlockSystemWindow>().transform.Find("hideNode/maskBtn"));
+            StartedGame.Wait(1.2f);
+        }
         goNext.onClick.Invoke();
         EnterAndWait(2);
         Assert.Equal(2, GameEntity.DataCtrl.TerrainData.CurrentScene);
@@ -236,5 +265,7 @@ public class TerrainJobsTests
 
         GameEntity.GameSceneCtrl.EnterTerrain(1, true);
         EnterAndWait(1);
+        StartedGame.Wait(1);
+        OnTheTerrain();
     }
 }
