@@ -1,6 +1,7 @@
 using System.Linq;
 using Dortario.Framework;
 using Dortario.Game;
+using Dortario.PB;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -267,5 +268,36 @@ public class TerrainJobsTests : System.IDisposable
         EnterAndWait(1);
         StartedGame.Wait(1);
         OnTheTerrain();
+    }
+
+    [Fact]
+    public void C3_ASystemOpensByItsConditionItsWindowFliesItsIconAndItsTabLosesTheLock()
+    {
+        OnTheTerrain();
+        var device = GameEntity.Device.GetDeviceById(1);
+        var tab = GameEntity.UICtrl.GetOpenWindow<UIBottomWindow>().transform.Find("#Bg/UIMainSupervisorItem#/Btn/CloseNode/imgMain/LockNode");
+        // The lock tip names the condition of its row (device 1 at level 5), as the parser reads it.
+        Assert.Equal("Unlocks when the Sword bench reaches level 5", GameEntity.SystemCtrl.GetSystemLockTips(SystemIDEnum.Supervisor));
+
+        if (!GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.Supervisor))
+        {
+            Assert.True(tab.gameObject.activeSelf);
+            BuildDevice(device);
+            StartedGame.Wait(0.5f);
+            while (device.Lvl < 5)
+            {
+                GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, device.Cost);
+                GameEntity.Device.ClickDevice(device.Id);
+                StartedGame.Wait(0.3f);
+                Press(GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find("CanvasGroup/UpgradePop/UpgradePopRect/Upgrade"));
+            }
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIGuideUnlockSystemWindow>(), 3));
+            StartedGame.Wait(NormalCfgHelper.Data.GuideSystemShowTime + 0.2f);
+            Press(GameEntity.UICtrl.GetOpenWindow<UIGuideUnlockSystemWindow>().transform.Find("hideNode/maskBtn"));
+            StartedGame.Wait(1.5f);
+            Assert.False(GameEntity.UICtrl.HasOpen<UIGuideUnlockSystemWindow>());
+        }
+        Assert.True(GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.Supervisor));
+        Assert.False(tab.gameObject.activeSelf);
     }
 }
