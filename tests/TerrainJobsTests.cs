@@ -300,4 +300,32 @@ public class TerrainJobsTests : System.IDisposable
         Assert.True(GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.Supervisor));
         Assert.False(tab.gameObject.activeSelf);
     }
+
+    [Fact]
+    public void B3_ATechnologyBoughtWithDiamondsRaisesItsLevelAndItsFigureAndTooFewDiamondsAreRefused()
+    {
+        OnTheTerrain();
+        var tech = GameEntity.Technology.CachedTechnologyLvl.First(t => t.Value < TechnologyCfgHelper.GetMaxLvl(t.Key));
+        double cost = TechnologyCfgHelper.GetCost(tech.Key, tech.Value);
+        float figure = TechnologyCfgHelper.GetCurrentEffectNum(tech.Key);
+        Transform Upgrade()
+        {
+            // As its row's button opens it.
+            GameEntity.UICtrl.OpenWindow<UITechnologyUpgradeWindow>(new object[] { tech.Key, tech.Value });
+            StartedGame.Wait(0.3f);
+            return GameEntity.UICtrl.GetOpenWindow<UITechnologyUpgradeWindow>().transform.Find("#/Upgrade");
+        }
+
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, cost - 1);
+        Upgrade().GetComponent<CostButton>().Btn.onClick.Invoke();
+        Assert.Equal(tech.Value, GameEntity.DataCtrl.Technology.GetLvl(tech.Key));
+        Assert.Equal(cost - 1, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, cost);
+        Upgrade().GetComponent<CostButton>().Btn.onClick.Invoke();
+        Assert.Equal(tech.Value + 1, GameEntity.DataCtrl.Technology.GetLvl(tech.Key));
+        Assert.Equal(0, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.Equal(TechnologyCfgHelper.GetEffectNum(tech.Key, tech.Value + 1), TechnologyCfgHelper.GetCurrentEffectNum(tech.Key));
+        Assert.NotEqual(figure, TechnologyCfgHelper.GetCurrentEffectNum(tech.Key));
+    }
 }
