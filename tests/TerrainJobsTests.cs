@@ -328,4 +328,29 @@ public class TerrainJobsTests : System.IDisposable
         Assert.Equal(TechnologyCfgHelper.GetEffectNum(tech.Key, tech.Value + 1), TechnologyCfgHelper.GetCurrentEffectNum(tech.Key));
         Assert.NotEqual(figure, TechnologyCfgHelper.GetCurrentEffectNum(tech.Key));
     }
+
+    [Fact]
+    public void B6_TheDoubleIncomeAdLengthensTheBoostAndTheForeverDoubleByCashStaysUnpaid()
+    {
+        OnTheTerrain();
+        var ad = GameEntity.DataCtrl.ADReward;
+        GameEntity.UICtrl.OpenWindow<UITotalRevenueWindow>();
+        StartedGame.Wait(0.5f);
+        var bottom = GameEntity.UICtrl.GetOpenWindow<UITotalRevenueWindow>().transform.Find("Bg/Bottom");
+
+        var end = ad.IsOpenningOnlineRevenue() ? ad.GetOnlineRevenueEndTime() : GameEntity.DateTime.Now;
+        for (int i = 0; i < 10 && !GameEntity.AdsCtrl.IsReadyReward(); i++) StartedGame.Wait(1);
+        Press(bottom.Find("ui#UITotalRevenueDoubleRevenueByAdItem/WatchAdBtn"));
+        StartedGame.Wait(7);
+        Assert.True(ad.IsOpenningOnlineRevenue());
+        Assert.True(ad.GetOnlineRevenueEndTime() > end.AddMinutes(14));
+        Assert.True(ad.GetRevenueMultiple() >= 2);
+
+        // The forever x2 goes to billing, which answers unpaid: not bought, the multiplier unchanged.
+        float multiple = ad.GetRevenueMultiple();
+        Press(bottom.Find("ui#UITotalRevenueDoubleRevenueByMoneyItem/BuyBtn"));
+        StartedGame.Wait(1.5f);
+        Assert.False(GameEntity.DataCtrl.StoreData.IsPurchaseSpecialPack(StoreProductEnum.ws_forever_double_revenue_1));
+        Assert.Equal(multiple, ad.GetRevenueMultiple());
+    }
 }
