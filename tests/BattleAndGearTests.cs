@@ -12,10 +12,10 @@ public class BattleAndGearTests
     public BattleAndGearTests(StartedGame game)
     {
         Assert.True(game.Started);
-        // Explore opens at device 1 level 3, the challenge tab at 4: raised as the upgrade button does.
+        // Explore opens at device 1 level 3, the challenge tab at 4, the gear tab at 5: raised as the upgrade button does.
         int lv = GameEntity.DataCtrl.TerrainData.GetDeviceLvlById(GameEntity.Terrain.CurrentTerrainId, 1);
-        if (lv >= 4) return;
-        GameEntity.DataCtrl.TerrainData.UpgradeDeviceLvl(GameEntity.Terrain.CurrentTerrainId, 1, 4 - lv);
+        if (lv >= 5) return;
+        GameEntity.DataCtrl.TerrainData.UpgradeDeviceLvl(GameEntity.Terrain.CurrentTerrainId, 1, 5 - lv);
         GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", 1));
         StartedGame.Wait(0.5f);
     }
@@ -28,6 +28,22 @@ public class BattleAndGearTests
 
     static T Win<T>() where T : UIWindow => GameEntity.UICtrl.GetOpenWindow<T>();
 
+    // The tab a test works on, with the pop-ups of earlier steps (packs, guides, stories, results) closed.
+    static void OnTab(MainTabEnum tab)
+    {
+        GameEntity.MainTab.SetTab(tab);
+        StartedGame.Wait(0.5f);
+        GameEntity.UICtrl.CloseAllWindow();
+        CloseAll<UIStoryWindow>();
+    }
+
+    // A choice the code asks to confirm: its first button.
+    static void ConfirmIfAsked()
+    {
+        StartedGame.Wait(0.2f);
+        if (GameEntity.UICtrl.HasOpen<UICommonNotification>()) Click(Win<UICommonNotification>(), "#/BtnOne");
+    }
+
     // Windows open on a later frame: let them, then close every instance.
     static void CloseAll<T>() where T : UIWindow
     {
@@ -39,11 +55,7 @@ public class BattleAndGearTests
     [Fact]
     public void ExploreDigsForEquipmentDressesItAndAutoExploresUntilTheShovelsRunOut()
     {
-        // The start's offline-income window and a story page would hold the finds back.
-        GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
-        CloseAll<UIStoryWindow>();
-        GameEntity.MainTab.SetTab(MainTabEnum.Explore);
-        StartedGame.Wait(0.5f);
+        OnTab(MainTabEnum.Explore);
         var explore = Win<UIExploreWindow>();
         GameEntity.BackpackCtrl.SetProp((int)PropsIdEnum.Shovel, 3);
         int exp = GameEntity.DataCtrl.PlayerData.GetExp(), lv = GameEntity.DataCtrl.PlayerData.GetLv();
@@ -93,9 +105,7 @@ public class BattleAndGearTests
     [Fact]
     public void BossBattlesAreWonForTheirChestsAndLostToAStrongerBoss()
     {
-        GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
-        GameEntity.MainTab.SetTab(MainTabEnum.Explore);
-        StartedGame.Wait(0.5f);
+        OnTab(MainTabEnum.Explore);
         var explore = Win<UIExploreWindow>();
         var battle = GameEntity.DataCtrl.Battle;
         Assert.Equal((1, 1), battle.GetChallengingChapterAndLv());
@@ -127,9 +137,7 @@ public class BattleAndGearTests
     {
         if (GameEntity.DataCtrl.PlayerData.GetLv() < 1) GameEntity.Player.UpgradeLv();
         Assert.True(GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.Afkincome));
-        GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
-        GameEntity.MainTab.SetTab(MainTabEnum.Explore);
-        StartedGame.Wait(0.5f);
+        OnTab(MainTabEnum.Explore);
         Click(Win<UIExploreWindow>(), "ui#UIAFKIncomeBtn/btn");
         StartedGame.Wait(0.3f);
         var win = Win<UIAFKIncomeWindow>();
@@ -156,6 +164,62 @@ public class BattleAndGearTests
         Assert.False(GameEntity.BattleAFKIncome.CanGetReward());
         CloseAll<UICommonRewardWindow>();
         GameEntity.UICtrl.CloseWindow(win);
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
+
+    [Fact]
+    public void PrintsBuildGearThatDressesOrBreaksDownAndPiecesMergeIntoGear()
+    {
+        var data = GameEntity.DataCtrl.Blueprint;
+        OnTab(MainTabEnum.GearBag);
+        CloseAll<UIGuideUnlockSystemWindow>();
+        var bag = Win<UIGearWindow>().transform.Find("#BottomPin/ui#UIGearBagItem");
+        void Tap(string path) => bag.Find(path).GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+
+        // No random print: the build button only tells so.
+        data.SetRandomPrintNum(0);
+        Tap("BtnBuildRandomBlueprint");
+        Assert.False(GameEntity.AutoBuildGear.IsBuilding);
+
+        // A random print builds a gear offered beside the slot's; dressing it raises the income.
+        GameEntity.Blueprint.AddRandomPrint(2);
+        int gears = data.GetAllGears().Length;
+        Tap("BtnBuildRandomBlueprint");
+        StartedGame.Wait(1.5f);
+        Assert.Equal(1, data.GetRandomPrintNum());
+        Click(Win<UIGearCompareWindow>(), "ViewRoot/ui#BuildGearItem/ButtonGroup/btnDress");
+        ConfirmIfAsked();
+        Assert.True(data.TryGetDressedGearUniqueId(1, out _));
+        Assert.True(BlueprintCfgHelper.GetDressedGearIncomeAdditionPercent() > 0);
+
+        // The next one is broken down into proficiency material and divine stone.
+        double material = Count(PropsIdEnum.ProficiencyLvMaterial1), stones = Count(PropsIdEnum.DivineStone);
+        Tap("BtnBuildRandomBlueprint");
+        StartedGame.Wait(1.5f);
+        Click(Win<UIGearCompareWindow>(), "ViewRoot/ui#BuildGearItem/ButtonGroup/btnDecompose");
+        ConfirmIfAsked();
+        Assert.True(Count(PropsIdEnum.ProficiencyLvMaterial1) > material && Count(PropsIdEnum.DivineStone) > stones);
+
+        // Three pieces merge into a gear.
+        GameEntity.BackpackCtrl.AddProps(51, 3);
+        gears = data.GetAllGears().Length;
+        GameEntity.UICtrl.OpenWindow<UIGearPieceComposizeWindow>(w => w.InitView(EquipQuality.Normal1));
+        StartedGame.Wait(0.3f);
+        Click(Win<UIGearPieceComposizeWindow>(), "#Bg/ComposizeButton");
+        StartedGame.Wait(0.8f);
+        Assert.Equal(gears + 1, data.GetAllGears().Length);
+        Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(51));
+        GameEntity.UICtrl.CloseWindow<UIGearPieceComposizeWindow>();
+
+        // The break-down window takes every gear but the worn one and each slot's best.
+        Tap("BtnDecomposeGear");
+        StartedGame.Wait(0.3f);
+        var decompose = Win<UIDecomposeWindow>();
+        Click(decompose, "MidNode/ui#UIDecomposeBagItem/#SelectAllNode/SelectAllBtn");
+        Click(decompose, "MidNode/ui#UIDecomposeBagItem/BtnDecompose");
+        Assert.True(data.GetAllGears().Length < gears + 1);
+        Assert.True(data.TryGetDressedGearUniqueId(1, out _));
+        GameEntity.UICtrl.CloseWindow(decompose);
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
 }
