@@ -2,6 +2,7 @@ using System.Linq;
 using Dortario.Framework;
 using Dortario.Game;
 using Dortario.PB;
+using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
@@ -211,15 +212,71 @@ public class BattleAndGearTests
         Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(51));
         GameEntity.UICtrl.CloseWindow<UIGearPieceComposizeWindow>();
 
-        // The break-down window takes every gear but the worn one and each slot's best.
+        // The break-down window takes every gear but the worn one and each slot's best (one slot here).
         Tap("BtnDecomposeGear");
         StartedGame.Wait(0.3f);
         var decompose = Win<UIDecomposeWindow>();
         Click(decompose, "MidNode/ui#UIDecomposeBagItem/#SelectAllNode/SelectAllBtn");
         Click(decompose, "MidNode/ui#UIDecomposeBagItem/BtnDecompose");
-        Assert.True(data.GetAllGears().Length < gears + 1);
+        Assert.True(data.GetAllGears().Length <= 2);
         Assert.True(data.TryGetDressedGearUniqueId(1, out _));
         GameEntity.UICtrl.CloseWindow(decompose);
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
+
+    static void Tap(Transform t) => t.GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+
+    // The challenge tab's entrance row for a dungeon id (999: the arena).
+    static Transform Entrance(int dungeonId)
+    {
+        OnTab(MainTabEnum.Challenge);
+        var rows = Win<UIDungeonEntranceWindow>().transform.Find("#Center/#ScrollArea/#VisibleArea/Container#");
+        return rows.GetChild(dungeonId == 999 ? 2 : dungeonId - 1);
+    }
+
+    [Fact]
+    public void ArenaRanksThePlayerOnTheServerAFightSpendsATicketAndCommitsItsScore()
+    {
+        Tap(Entrance(999).Find("Content/EnterButton"));
+        StartedGame.Wait(2);
+        CloseAll<UIArenaSeasonFirstEnterWindow>();
+        var arena = GameEntity.Arena;
+        Assert.True(GameEntity.UICtrl.HasOpen<UIArenaMainWindow>());
+        Assert.Equal(3, arena.ArenaFighterList.Count);
+        double score = arena.ArenaScore, tickets = DungeonCfgHelper.GetTicketNum(999);
+
+        // The weakest seeded fighter is beaten: a ticket is spent, the server scores the win and the victory shows.
+        var list = Win<UIArenaMainWindow>().transform.Find("#bottomBg/tf_fighterCircleList/Viewport/Content");
+        Tap(list.Cast<Transform>().First(r => r.Find("txt_name").GetComponent<MyText>().text == "Ilse").Find("btn_fight"));
+        StartedGame.Wait(0.5f);
+        Click(Win<UIArenaPlayerFightWindow>(), "bg_reward/btn_fight");
+        Assert.Equal(tickets - 1, DungeonCfgHelper.GetTicketNum(999));
+        for (int i = 0; i < 60 && !GameEntity.UICtrl.HasOpen<UIArenaBattleVictoryWindow>(); i++) StartedGame.Wait(0.5f);
+        double won = arena.ArenaScore;
+        Assert.True(won > score);
+        GameEntity.Rank.RequestGetRankDataByRankIdEnum(RankIdEnum.Arena).Coroutine();
+        StartedGame.Wait(0.5f);
+        Assert.Equal(won, (double)arena.ArenaScore);
+
+        // Its boxes: the plain one goes to the bag.
+        Click(Win<UIArenaBattleVictoryWindow>(), "#content/btn_next");
+        StartedGame.Wait(0.5f);
+        double chests = Count(PropsIdEnum.PrintBox_Arena_1);
+        Click(Win<UIFightVictoryWindow>(), "tranLeftBox/UIFightVictoryBoxItem(Clone)/btnGet");
+        Assert.Equal(chests + 1, Count(PropsIdEnum.PrintBox_Arena_1));
+        CloseAll<UIOpenChestWindow>();
+
+        // The first-victory task pays conqueror points, which reach the first milestone; it pays once.
+        double points = Count(PropsIdEnum.ArenaPoints), diamonds = Count(PropsIdEnum.Diamond);
+        GameEntity.ArenaTask.GetTaskAwardAndClearTaskUselessData(1, 1);
+        Assert.Equal(points + 10, Count(PropsIdEnum.ArenaPoints));
+        var milestone = arena.SeasonArenaMilestoneList[0];
+        arena.PickArenaMilestoneReward(milestone);
+        arena.PickArenaMilestoneReward(milestone);
+        Assert.Equal(diamonds + 20, Count(PropsIdEnum.Diamond));
+        // A day's reward needs yesterday's rank, which a player new today has not.
+        Assert.False(arena.DailyRewardCanPick());
+        CloseAll<UIArenaMainWindow>();
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
 }
