@@ -13,6 +13,8 @@ public class BattleAndGearTests
     public BattleAndGearTests(StartedGame game)
     {
         Assert.True(game.Started);
+        // Tactics, flags, pets and idle income open at player level 1, which digs' experience gives.
+        if (GameEntity.DataCtrl.PlayerData.GetLv() < 1) GameEntity.Player.UpgradeLv();
         // Explore opens at device 1 level 3, the challenge tab at 4, the gear tab at 5: raised as the upgrade button does.
         int lv = GameEntity.DataCtrl.TerrainData.GetDeviceLvlById(GameEntity.Terrain.CurrentTerrainId, 1);
         if (lv >= 5) return;
@@ -136,7 +138,6 @@ public class BattleAndGearTests
     [Fact]
     public void IdleBattleIncomeFillsToItsCapAndIsClaimedAndBoughtWithDiamondsTwiceADay()
     {
-        if (GameEntity.DataCtrl.PlayerData.GetLv() < 1) GameEntity.Player.UpgradeLv();
         Assert.True(GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.Afkincome));
         OnTab(MainTabEnum.Explore);
         Click(Win<UIExploreWindow>(), "ui#UIAFKIncomeBtn/btn");
@@ -277,6 +278,56 @@ public class BattleAndGearTests
         // A day's reward needs yesterday's rank, which a player new today has not.
         Assert.False(arena.DailyRewardCanPick());
         CloseAll<UIArenaMainWindow>();
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
+
+    [Fact]
+    public void PetChestsDrawWithPityAndPetsFeedDeployLockAndFuse()
+    {
+        var pets = GameEntity.DataCtrl.Pet;
+        Assert.Empty(pets.PetUidList);
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.PetTicket, 1);
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.PetBone, 10);
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, 80);
+        OnTab(MainTabEnum.Explore);
+        Click(Win<UIExploreWindow>(), "#bg/ui#UIExplorePetItem/Btn");
+        StartedGame.Wait(0.3f);
+        var boxes = Win<UIPetBoxWindow>().transform.Find("#Bg/ui#PetBoxGroupItem/BoxGroup");
+
+        // The ticket chest's first pet is the fixed starter; the diamond chest gives Rare1, and every third draw is raised to Epic1.
+        double diamonds = Count(PropsIdEnum.Diamond);
+        Tap(boxes.Find("Box1/LotteryBtn"));
+        for (int i = 0; i < 4; i++) Tap(boxes.Find("Box2/LotteryBtn"));
+        Assert.Equal(diamonds - 80, Count(PropsIdEnum.Diamond));
+        var qualities = pets.PetUidList.Select(u => pets.GetPetByUid(u).Quality).ToList();
+        Assert.Equal(new[] { EquipQuality.Normal1, EquipQuality.Rare1, EquipQuality.Rare1, EquipQuality.Epic1, EquipQuality.Rare1 }, qualities);
+        Assert.Equal(1, pets.GetGuaranteeDrawCount());
+        // No ticket left: the ticket chest draws nothing.
+        Tap(boxes.Find("Box1/LotteryBtn"));
+        Assert.Equal(5, pets.PetUidList.Length);
+        CloseAll<UIPetBoxOpenWindow>();
+        CloseAll<UIPetBoxWindow>();
+
+        // The pet window acts on the first pet: ten bones level it, it is deployed and locked.
+        Click(Win<UIExploreWindow>(), "#bg/ui#UIExplorePetItem/Btn");
+        StartedGame.Wait(0.3f);
+        var win = Win<UIPetWindow>();
+        int first = pets.PetUidList[0];
+        Click(win, "#Bg/ui#UIPetBtnGroupItem/FeedBtn1");
+        Assert.Equal(2, pets.GetPetByUid(first).Level);
+        Click(win, "#Bg/ui#UIPetBtnGroupItem/EquipBtn");
+        Assert.Equal(first, pets.UsingPetUid);
+        Click(win, "#Bg/ui#UIPetInfoItem/#Top/LockBtn");
+        Assert.True(pets.GetPetByUid(first).IsLock);
+        Assert.False(GameEntity.Pet.IsCanFuse(first));
+
+        // Three Rare1 pets fuse into one Rare2.
+        var rares = pets.PetUidList.Where(u => pets.GetPetByUid(u).Quality == EquipQuality.Rare1).ToArray();
+        Assert.True(GameEntity.Pet.IsCanFuse(rares[0]));
+        GameEntity.Pet.Fuse(rares[0], rares[1], rares[2]);
+        Assert.Equal(EquipQuality.Rare2, pets.GetPetByUid(rares[0]).Quality);
+        Assert.Equal(3, pets.PetUidList.Length);
+        GameEntity.UICtrl.CloseWindow(win);
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
 }
