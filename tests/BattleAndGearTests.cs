@@ -2,6 +2,7 @@ using System.Linq;
 using Dortario.Framework;
 using Dortario.Game;
 using Dortario.PB;
+using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
@@ -12,10 +13,12 @@ public class BattleAndGearTests
     public BattleAndGearTests(StartedGame game)
     {
         Assert.True(game.Started);
-        // Explore opens at device 1 level 3, the challenge tab at 4: raised as the upgrade button does.
+        // Tactics, flags, pets and idle income open at player level 1, which digs' experience gives.
+        if (GameEntity.DataCtrl.PlayerData.GetLv() < 1) GameEntity.Player.UpgradeLv();
+        // Explore opens at device 1 level 3, the challenge tab at 4, the gear tab at 5: raised as the upgrade button does.
         int lv = GameEntity.DataCtrl.TerrainData.GetDeviceLvlById(GameEntity.Terrain.CurrentTerrainId, 1);
-        if (lv >= 4) return;
-        GameEntity.DataCtrl.TerrainData.UpgradeDeviceLvl(GameEntity.Terrain.CurrentTerrainId, 1, 4 - lv);
+        if (lv >= 5) return;
+        GameEntity.DataCtrl.TerrainData.UpgradeDeviceLvl(GameEntity.Terrain.CurrentTerrainId, 1, 5 - lv);
         GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", 1));
         StartedGame.Wait(0.5f);
     }
@@ -28,6 +31,22 @@ public class BattleAndGearTests
 
     static T Win<T>() where T : UIWindow => GameEntity.UICtrl.GetOpenWindow<T>();
 
+    // The tab a test works on, with the pop-ups of earlier steps (packs, guides, stories, results) closed.
+    static void OnTab(MainTabEnum tab)
+    {
+        GameEntity.MainTab.SetTab(tab);
+        StartedGame.Wait(0.5f);
+        GameEntity.UICtrl.CloseAllWindow();
+        CloseAll<UIStoryWindow>();
+    }
+
+    // A choice the code asks to confirm: its first button.
+    static void ConfirmIfAsked()
+    {
+        StartedGame.Wait(0.2f);
+        if (GameEntity.UICtrl.HasOpen<UICommonNotification>()) Click(Win<UICommonNotification>(), "#/BtnOne");
+    }
+
     // Windows open on a later frame: let them, then close every instance.
     static void CloseAll<T>() where T : UIWindow
     {
@@ -39,11 +58,7 @@ public class BattleAndGearTests
     [Fact]
     public void ExploreDigsForEquipmentDressesItAndAutoExploresUntilTheShovelsRunOut()
     {
-        // The start's offline-income window and a story page would hold the finds back.
-        GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
-        CloseAll<UIStoryWindow>();
-        GameEntity.MainTab.SetTab(MainTabEnum.Explore);
-        StartedGame.Wait(0.5f);
+        OnTab(MainTabEnum.Explore);
         var explore = Win<UIExploreWindow>();
         GameEntity.BackpackCtrl.SetProp((int)PropsIdEnum.Shovel, 3);
         int exp = GameEntity.DataCtrl.PlayerData.GetExp(), lv = GameEntity.DataCtrl.PlayerData.GetLv();
@@ -93,9 +108,7 @@ public class BattleAndGearTests
     [Fact]
     public void BossBattlesAreWonForTheirChestsAndLostToAStrongerBoss()
     {
-        GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
-        GameEntity.MainTab.SetTab(MainTabEnum.Explore);
-        StartedGame.Wait(0.5f);
+        OnTab(MainTabEnum.Explore);
         var explore = Win<UIExploreWindow>();
         var battle = GameEntity.DataCtrl.Battle;
         Assert.Equal((1, 1), battle.GetChallengingChapterAndLv());
@@ -125,11 +138,8 @@ public class BattleAndGearTests
     [Fact]
     public void IdleBattleIncomeFillsToItsCapAndIsClaimedAndBoughtWithDiamondsTwiceADay()
     {
-        if (GameEntity.DataCtrl.PlayerData.GetLv() < 1) GameEntity.Player.UpgradeLv();
         Assert.True(GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.Afkincome));
-        GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
-        GameEntity.MainTab.SetTab(MainTabEnum.Explore);
-        StartedGame.Wait(0.5f);
+        OnTab(MainTabEnum.Explore);
         Click(Win<UIExploreWindow>(), "ui#UIAFKIncomeBtn/btn");
         StartedGame.Wait(0.3f);
         var win = Win<UIAFKIncomeWindow>();
@@ -155,6 +165,168 @@ public class BattleAndGearTests
         Assert.Equal(material + stored, Count(PropsIdEnum.GearMaterial1));
         Assert.False(GameEntity.BattleAFKIncome.CanGetReward());
         CloseAll<UICommonRewardWindow>();
+        GameEntity.UICtrl.CloseWindow(win);
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
+
+    [Fact]
+    public void PrintsBuildGearThatDressesOrBreaksDownAndPiecesMergeIntoGear()
+    {
+        var data = GameEntity.DataCtrl.Blueprint;
+        OnTab(MainTabEnum.GearBag);
+        CloseAll<UIGuideUnlockSystemWindow>();
+        var bag = Win<UIGearWindow>().transform.Find("#BottomPin/ui#UIGearBagItem");
+        void Tap(string path) => bag.Find(path).GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+
+        // No random print: the build button only tells so.
+        data.SetRandomPrintNum(0);
+        Tap("BtnBuildRandomBlueprint");
+        Assert.False(GameEntity.AutoBuildGear.IsBuilding);
+
+        // A random print builds a gear offered beside the slot's; dressing it raises the income.
+        GameEntity.Blueprint.AddRandomPrint(2);
+        int gears = data.GetAllGears().Length;
+        Tap("BtnBuildRandomBlueprint");
+        StartedGame.Wait(1.5f);
+        Assert.Equal(1, data.GetRandomPrintNum());
+        Click(Win<UIGearCompareWindow>(), "ViewRoot/ui#BuildGearItem/ButtonGroup/btnDress");
+        ConfirmIfAsked();
+        Assert.True(data.TryGetDressedGearUniqueId(1, out _));
+        Assert.True(BlueprintCfgHelper.GetDressedGearIncomeAdditionPercent() > 0);
+
+        // The next one is broken down into proficiency material and divine stone.
+        double material = Count(PropsIdEnum.ProficiencyLvMaterial1), stones = Count(PropsIdEnum.DivineStone);
+        Tap("BtnBuildRandomBlueprint");
+        StartedGame.Wait(1.5f);
+        Click(Win<UIGearCompareWindow>(), "ViewRoot/ui#BuildGearItem/ButtonGroup/btnDecompose");
+        ConfirmIfAsked();
+        Assert.True(Count(PropsIdEnum.ProficiencyLvMaterial1) > material && Count(PropsIdEnum.DivineStone) > stones);
+
+        // Three pieces merge into a gear.
+        GameEntity.BackpackCtrl.AddProps(51, 3);
+        gears = data.GetAllGears().Length;
+        GameEntity.UICtrl.OpenWindow<UIGearPieceComposizeWindow>(w => w.InitView(EquipQuality.Normal1));
+        StartedGame.Wait(0.3f);
+        Click(Win<UIGearPieceComposizeWindow>(), "#Bg/ComposizeButton");
+        StartedGame.Wait(0.8f);
+        Assert.Equal(gears + 1, data.GetAllGears().Length);
+        Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(51));
+        GameEntity.UICtrl.CloseWindow<UIGearPieceComposizeWindow>();
+
+        // The break-down window takes every gear but the worn one and each slot's best (one slot here).
+        Tap("BtnDecomposeGear");
+        StartedGame.Wait(0.3f);
+        var decompose = Win<UIDecomposeWindow>();
+        Click(decompose, "MidNode/ui#UIDecomposeBagItem/#SelectAllNode/SelectAllBtn");
+        Click(decompose, "MidNode/ui#UIDecomposeBagItem/BtnDecompose");
+        Assert.True(data.GetAllGears().Length <= 2);
+        Assert.True(data.TryGetDressedGearUniqueId(1, out _));
+        GameEntity.UICtrl.CloseWindow(decompose);
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
+
+    static void Tap(Transform t) => t.GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+
+    // The challenge tab's entrance row for a dungeon id (999: the arena).
+    static Transform Entrance(int dungeonId)
+    {
+        OnTab(MainTabEnum.Challenge);
+        var rows = Win<UIDungeonEntranceWindow>().transform.Find("#Center/#ScrollArea/#VisibleArea/Container#");
+        return rows.GetChild(dungeonId == 999 ? 2 : dungeonId - 1);
+    }
+
+    [Fact]
+    public void ArenaRanksThePlayerOnTheServerAFightSpendsATicketAndCommitsItsScore()
+    {
+        Tap(Entrance(999).Find("Content/EnterButton"));
+        StartedGame.Wait(2);
+        CloseAll<UIArenaSeasonFirstEnterWindow>();
+        var arena = GameEntity.Arena;
+        Assert.True(GameEntity.UICtrl.HasOpen<UIArenaMainWindow>());
+        Assert.Equal(3, arena.ArenaFighterList.Count);
+        double score = arena.ArenaScore, tickets = DungeonCfgHelper.GetTicketNum(999);
+
+        // The weakest seeded fighter is beaten: a ticket is spent, the server scores the win and the victory shows.
+        var list = Win<UIArenaMainWindow>().transform.Find("#bottomBg/tf_fighterCircleList/Viewport/Content");
+        Tap(list.Cast<Transform>().First(r => r.Find("txt_name").GetComponent<MyText>().text == "Ilse").Find("btn_fight"));
+        StartedGame.Wait(0.5f);
+        Click(Win<UIArenaPlayerFightWindow>(), "bg_reward/btn_fight");
+        Assert.Equal(tickets - 1, DungeonCfgHelper.GetTicketNum(999));
+        for (int i = 0; i < 60 && !GameEntity.UICtrl.HasOpen<UIArenaBattleVictoryWindow>(); i++) StartedGame.Wait(0.5f);
+        double won = arena.ArenaScore;
+        Assert.True(won > score);
+        GameEntity.Rank.RequestGetRankDataByRankIdEnum(RankIdEnum.Arena).Coroutine();
+        StartedGame.Wait(0.5f);
+        Assert.Equal(won, (double)arena.ArenaScore);
+
+        // Its boxes: the plain one goes to the bag.
+        Click(Win<UIArenaBattleVictoryWindow>(), "#content/btn_next");
+        StartedGame.Wait(0.5f);
+        double chests = Count(PropsIdEnum.PrintBox_Arena_1);
+        Click(Win<UIFightVictoryWindow>(), "tranLeftBox/UIFightVictoryBoxItem(Clone)/btnGet");
+        Assert.Equal(chests + 1, Count(PropsIdEnum.PrintBox_Arena_1));
+        CloseAll<UIOpenChestWindow>();
+
+        // The first-victory task pays conqueror points, which reach the first milestone; it pays once.
+        double points = Count(PropsIdEnum.ArenaPoints), diamonds = Count(PropsIdEnum.Diamond);
+        GameEntity.ArenaTask.GetTaskAwardAndClearTaskUselessData(1, 1);
+        Assert.Equal(points + 10, Count(PropsIdEnum.ArenaPoints));
+        var milestone = arena.SeasonArenaMilestoneList[0];
+        arena.PickArenaMilestoneReward(milestone);
+        arena.PickArenaMilestoneReward(milestone);
+        Assert.Equal(diamonds + 20, Count(PropsIdEnum.Diamond));
+        // A day's reward needs yesterday's rank, which a player new today has not.
+        Assert.False(arena.DailyRewardCanPick());
+        CloseAll<UIArenaMainWindow>();
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
+
+    [Fact]
+    public void PetChestsDrawWithPityAndPetsFeedDeployLockAndFuse()
+    {
+        var pets = GameEntity.DataCtrl.Pet;
+        Assert.Empty(pets.PetUidList);
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.PetTicket, 1);
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.PetBone, 10);
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, 80);
+        OnTab(MainTabEnum.Explore);
+        Click(Win<UIExploreWindow>(), "#bg/ui#UIExplorePetItem/Btn");
+        StartedGame.Wait(0.3f);
+        var boxes = Win<UIPetBoxWindow>().transform.Find("#Bg/ui#PetBoxGroupItem/BoxGroup");
+
+        // The ticket chest's first pet is the fixed starter; the diamond chest gives Rare1, and every third draw is raised to Epic1.
+        double diamonds = Count(PropsIdEnum.Diamond);
+        Tap(boxes.Find("Box1/LotteryBtn"));
+        for (int i = 0; i < 4; i++) Tap(boxes.Find("Box2/LotteryBtn"));
+        Assert.Equal(diamonds - 80, Count(PropsIdEnum.Diamond));
+        var qualities = pets.PetUidList.Select(u => pets.GetPetByUid(u).Quality).ToList();
+        Assert.Equal(new[] { EquipQuality.Normal1, EquipQuality.Rare1, EquipQuality.Rare1, EquipQuality.Epic1, EquipQuality.Rare1 }, qualities);
+        Assert.Equal(1, pets.GetGuaranteeDrawCount());
+        // No ticket left: the ticket chest draws nothing.
+        Tap(boxes.Find("Box1/LotteryBtn"));
+        Assert.Equal(5, pets.PetUidList.Length);
+        CloseAll<UIPetBoxOpenWindow>();
+        CloseAll<UIPetBoxWindow>();
+
+        // The pet window acts on the first pet: ten bones level it, it is deployed and locked.
+        Click(Win<UIExploreWindow>(), "#bg/ui#UIExplorePetItem/Btn");
+        StartedGame.Wait(0.3f);
+        var win = Win<UIPetWindow>();
+        int first = pets.PetUidList[0];
+        Click(win, "#Bg/ui#UIPetBtnGroupItem/FeedBtn1");
+        Assert.Equal(2, pets.GetPetByUid(first).Level);
+        Click(win, "#Bg/ui#UIPetBtnGroupItem/EquipBtn");
+        Assert.Equal(first, pets.UsingPetUid);
+        Click(win, "#Bg/ui#UIPetInfoItem/#Top/LockBtn");
+        Assert.True(pets.GetPetByUid(first).IsLock);
+        Assert.False(GameEntity.Pet.IsCanFuse(first));
+
+        // Three Rare1 pets fuse into one Rare2.
+        var rares = pets.PetUidList.Where(u => pets.GetPetByUid(u).Quality == EquipQuality.Rare1).ToArray();
+        Assert.True(GameEntity.Pet.IsCanFuse(rares[0]));
+        GameEntity.Pet.Fuse(rares[0], rares[1], rares[2]);
+        Assert.Equal(EquipQuality.Rare2, pets.GetPetByUid(rares[0]).Quality);
+        Assert.Equal(3, pets.PetUidList.Length);
         GameEntity.UICtrl.CloseWindow(win);
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
