@@ -13,6 +13,7 @@ public class AndroidSideTests
         void WatchForDoubleIncome() =>
             GameEntity.AdsCtrl.ShowReward(ETVideoType.doublein, new VideoCallBacks(GameEntity.ADReward.OpenOnlineRevenue));
         int watched = GameEntity.DataCtrl.AdData.AdsTimeTodayRealFinish;
+        var doubleEnd = GameEntity.DataCtrl.ADReward.GetOnlineRevenueEndTime();
         StartedGame.Wait(1.5f);
 
         // Loaded, the ad plays for its seconds (past the game's minimum watch time) and then grants.
@@ -20,10 +21,11 @@ public class AndroidSideTests
         WatchForDoubleIncome();
         Assert.True(GameEntity.AdsCtrl.IsADVideoPlaying);
         StartedGame.Wait(4);
-        Assert.False(GameEntity.DataCtrl.ADReward.IsOpenningOnlineRevenue());
+        Assert.Equal(doubleEnd, GameEntity.DataCtrl.ADReward.GetOnlineRevenueEndTime());
         StartedGame.Wait(2.5f);
         Assert.False(GameEntity.AdsCtrl.IsADVideoPlaying);
         Assert.True(GameEntity.DataCtrl.ADReward.IsOpenningOnlineRevenue());
+        Assert.True(GameEntity.DataCtrl.ADReward.GetOnlineRevenueEndTime() > doubleEnd);
         Assert.Equal(watched + 1, GameEntity.DataCtrl.AdData.AdsTimeTodayRealFinish);
 
         // The next ad is not loaded yet: nothing plays and nothing is granted.
