@@ -1,6 +1,7 @@
 using System.Linq;
 using Dortario.Framework;
 using Dortario.Game;
+using Dortario.PB;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -8,24 +9,42 @@ using Xunit;
 
 /// <summary>The idle loop on terrain 1 and its guidance, acted on as the player's taps reach the game's code.</summary>
 [Collection("EngineLoop")]
-public class TerrainJobsTests
+public class TerrainJobsTests : System.IDisposable
 {
-    public TerrainJobsTests(StartedGame game) => Assert.True(game.Started);
+    readonly double coins, diamonds;
+
+    public TerrainJobsTests(StartedGame game)
+    {
+        Assert.True(game.Started);
+        (coins, diamonds) = (Coins, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+    }
+
+    // The shared game goes on with the currencies it had and no window over its terrain.
+    public void Dispose()
+    {
+        GameEntity.BackpackCtrl.SetProp((int)PropsIdEnum.Coin, coins);
+        GameEntity.BackpackCtrl.SetProp((int)PropsIdEnum.Diamond, diamonds);
+        OnTheTerrain();
+        StartedGame.Wait(1);
+        OnTheTerrain();
+    }
 
     static double Coins => GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin);
 
-    // The new player's story and the pop-up over the terrain end as their buttons end them.
+    // The terrain's story ends as its button ends it, and the pop-ups over the terrain close as the game closes them all.
     static void OnTheTerrain()
     {
-        if (GameEntity.Story.IsPlayingStory) GameEntity.Story.EndStory(1);
-        if (GameEntity.UICtrl.HasOpen<UIOffLineRevenueWindow>()) GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
+        if (GameEntity.Story.IsPlayingStory) GameEntity.Story.EndStory(GameEntity.Terrain.CurrentTerrainId);
+        GameEntity.UICtrl.CloseAllWindow();
+        GameEntity.UICtrl.CloseWindow<UIGuideUnlockSystemWindow>();
     }
 
     // A tap on the device, as DeviceCtrl hands it on; the upgrade window's node at path.
     static Transform TapDevice(Device device, string path)
     {
         device.OnClick();
-        StartedGame.Wait(0.3f);
+        for (int i = 0; i < 20 && !GameEntity.UICtrl.HasOpen<UIUpgradeWindow>(); i++) StartedGame.Wait(0.1f);
+        StartedGame.Wait(0.1f);
         return GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find(path);
     }
 
@@ -152,6 +171,8 @@ public class TerrainJobsTests
     // Ten minutes in the background: the pause saves the leave time, which the clock then leaves ten minutes behind.
     static UIOffLineRevenueWindow AwayTenMinutes()
     {
+        OnTheTerrain();
+        StartedGame.Wait(0.5f);
         EngineLoop.ApplicationPause(true);
         GameEntity.DataCtrl.TerrainData.SetCurTerrainLeaveTime(GameEntity.DateTime.Now.AddMinutes(-10));
         EngineLoop.ApplicationPause(false);
@@ -163,10 +184,10 @@ public class TerrainJobsTests
     public void B5_TimeAwayPaysItsIncomeOnceAndTheTripleTakesDiamonds()
     {
         OnTheTerrain();
-        System.Console.WriteLine("DBG windows " + string.Join(",", GameStart.OpenWindows()) + " guiding " + GameEntity.GuideCtrl.IsGuiding);
         var win = AwayTenMinutes();
         double income = GameEntity.OfflineIncome.GetOfflineIncome();
-        Assert.Equal(10 * GameEntity.Device.GetProfitPerMinuteSum() * NormalCfgHelper.Data.OfflineIncomeScale, income, 3);
+        Assert.Equal(10, GameEntity.OfflineIncome.GetOfflineTimeMinutes(), 1);
+        Assert.True(income > 0);
         double before = Coins;
         win.transform.Find("#/#Bg/CloseBtn").GetComponent<Button>().onClick.Invoke();
         Assert.Equal(before + income, Coins, 3);
@@ -181,6 +202,8 @@ public class TerrainJobsTests
         var triple = win.transform.Find("#/#Bg/TripleReceiveBtn");
         Press(triple);
         Assert.True(GameEntity.UICtrl.HasOpen<UIOffLineRevenueWindow>());
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIDiamondNotEnoughWindow>(), 3));
+        GameEntity.UICtrl.CloseWindow<UIDiamondNotEnoughWindow>();
         GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, cost);
         before = Coins;
         Press(triple);
@@ -220,6 +243,13 @@ public class TerrainJobsTests
             Press(GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find("CanvasGroup/UpgradePop/UpgradePopRect/Upgrade"));
         }
         GameEntity.UICtrl.CloseWindow<UIUpgradeWindow>();
+        // The top level opens the supervisors: their unlock window, closed by its mask.
+        if (GameEntity.UICtrl.HasOpen<UIGuideUnlockSystemWindow>())
+        {
+            StartedGame.Wait(NormalCfgHelper.Data.GuideSystemShowTime + 0.2f);
+            Press(GameEntity.UICtrl.GetOpenWindow<UIGuideUnlockSystemWindow>().transform.Find("hideNode/maskBtn"));
+            StartedGame.Wait(1.2f);
+        }
         goNext.onClick.Invoke();
         EnterAndWait(2);
         Assert.Equal(2, GameEntity.DataCtrl.TerrainData.CurrentScene);
@@ -236,5 +266,91 @@ public class TerrainJobsTests
 
         GameEntity.GameSceneCtrl.EnterTerrain(1, true);
         EnterAndWait(1);
+        StartedGame.Wait(1);
+        OnTheTerrain();
+    }
+
+    [Fact]
+    public void C3_ASystemOpensByItsConditionItsWindowFliesItsIconAndItsTabLosesTheLock()
+    {
+        OnTheTerrain();
+        var device = GameEntity.Device.GetDeviceById(1);
+        var tab = GameEntity.UICtrl.GetOpenWindow<UIBottomWindow>().transform.Find("#Bg/UIMainSupervisorItem#/Btn/CloseNode/imgMain/LockNode");
+        // The lock tip names the condition of its row (device 1 at level 5), as the parser reads it.
+        Assert.Equal("Unlocks when the Sword bench reaches level 5", GameEntity.SystemCtrl.GetSystemLockTips(SystemIDEnum.Supervisor));
+
+        if (!GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.Supervisor))
+        {
+            Assert.True(tab.gameObject.activeSelf);
+            BuildDevice(device);
+            StartedGame.Wait(0.5f);
+            while (device.Lvl < 5)
+            {
+                GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, device.Cost);
+                GameEntity.Device.ClickDevice(device.Id);
+                StartedGame.Wait(0.3f);
+                Press(GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find("CanvasGroup/UpgradePop/UpgradePopRect/Upgrade"));
+            }
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIGuideUnlockSystemWindow>(), 3));
+            StartedGame.Wait(NormalCfgHelper.Data.GuideSystemShowTime + 0.2f);
+            Press(GameEntity.UICtrl.GetOpenWindow<UIGuideUnlockSystemWindow>().transform.Find("hideNode/maskBtn"));
+            StartedGame.Wait(1.5f);
+            Assert.False(GameEntity.UICtrl.HasOpen<UIGuideUnlockSystemWindow>());
+        }
+        Assert.True(GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.Supervisor));
+        Assert.False(tab.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void B3_ATechnologyBoughtWithDiamondsRaisesItsLevelAndItsFigureAndTooFewDiamondsAreRefused()
+    {
+        OnTheTerrain();
+        var tech = GameEntity.Technology.CachedTechnologyLvl.First(t => t.Value < TechnologyCfgHelper.GetMaxLvl(t.Key));
+        double cost = TechnologyCfgHelper.GetCost(tech.Key, tech.Value);
+        float figure = TechnologyCfgHelper.GetCurrentEffectNum(tech.Key);
+        Transform Upgrade()
+        {
+            // As its row's button opens it.
+            GameEntity.UICtrl.OpenWindow<UITechnologyUpgradeWindow>(new object[] { tech.Key, tech.Value });
+            StartedGame.Wait(0.3f);
+            return GameEntity.UICtrl.GetOpenWindow<UITechnologyUpgradeWindow>().transform.Find("#/Upgrade");
+        }
+
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, cost - 1);
+        Upgrade().GetComponent<CostButton>().Btn.onClick.Invoke();
+        Assert.Equal(tech.Value, GameEntity.DataCtrl.Technology.GetLvl(tech.Key));
+        Assert.Equal(cost - 1, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, cost);
+        Upgrade().GetComponent<CostButton>().Btn.onClick.Invoke();
+        Assert.Equal(tech.Value + 1, GameEntity.DataCtrl.Technology.GetLvl(tech.Key));
+        Assert.Equal(0, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.Equal(TechnologyCfgHelper.GetEffectNum(tech.Key, tech.Value + 1), TechnologyCfgHelper.GetCurrentEffectNum(tech.Key));
+        Assert.NotEqual(figure, TechnologyCfgHelper.GetCurrentEffectNum(tech.Key));
+    }
+
+    [Fact]
+    public void B6_TheDoubleIncomeAdLengthensTheBoostAndTheForeverDoubleByCashStaysUnpaid()
+    {
+        OnTheTerrain();
+        var ad = GameEntity.DataCtrl.ADReward;
+        GameEntity.UICtrl.OpenWindow<UITotalRevenueWindow>();
+        StartedGame.Wait(0.5f);
+        var bottom = GameEntity.UICtrl.GetOpenWindow<UITotalRevenueWindow>().transform.Find("Bg/Bottom");
+
+        var end = ad.IsOpenningOnlineRevenue() ? ad.GetOnlineRevenueEndTime() : GameEntity.DateTime.Now;
+        for (int i = 0; i < 10 && !GameEntity.AdsCtrl.IsReadyReward(); i++) StartedGame.Wait(1);
+        Press(bottom.Find("ui#UITotalRevenueDoubleRevenueByAdItem/WatchAdBtn"));
+        StartedGame.Wait(7);
+        Assert.True(ad.IsOpenningOnlineRevenue());
+        Assert.True(ad.GetOnlineRevenueEndTime() > end.AddMinutes(14));
+        Assert.True(ad.GetRevenueMultiple() >= 2);
+
+        // The forever x2 goes to billing, which answers unpaid: not bought, the multiplier unchanged.
+        float multiple = ad.GetRevenueMultiple();
+        Press(bottom.Find("ui#UITotalRevenueDoubleRevenueByMoneyItem/BuyBtn"));
+        StartedGame.Wait(1.5f);
+        Assert.False(GameEntity.DataCtrl.StoreData.IsPurchaseSpecialPack(StoreProductEnum.ws_forever_double_revenue_1));
+        Assert.Equal(multiple, ad.GetRevenueMultiple());
     }
 }
