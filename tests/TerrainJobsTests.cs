@@ -353,4 +353,33 @@ public class TerrainJobsTests : System.IDisposable
         Assert.False(GameEntity.DataCtrl.StoreData.IsPurchaseSpecialPack(StoreProductEnum.ws_forever_double_revenue_1));
         Assert.Equal(multiple, ad.GetRevenueMultiple());
     }
+
+    [Fact]
+    public void B7_TheBubbleAdGrantsItsRewardAndTheDiamondShortfallIsReplenishedByAnAd()
+    {
+        OnTheTerrain();
+        for (int i = 0; i < 10 && !GameEntity.AdsCtrl.IsReadyReward(); i++) StartedGame.Wait(1);
+        // The GM panel's way to bring the next bubble now; the player taps it and watches its ad.
+        GameEntity.ADReward.GMShowAdBubble(0);
+        StartedGame.Wait(1.5f);
+        GameEntity.UICtrl.GetOpenWindow<UIAdBubbleWindow>().transform.Find("BubbleItemGroup/BubbleNormalNode/ui#UIAdBubbleItem/BubbleBtn")
+            .GetComponent<Button>().onClick.Invoke();
+        StartedGame.Wait(0.5f);
+        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        float speedUp = GameEntity.DataCtrl.TerrainData.GetProcessingMultiplierRemainingTime();
+        Press(GameEntity.UICtrl.GetOpenWindow<UIAdvertisementWindow>().transform.Find("Bg/Bottom/GetRewardBtn"));
+        StartedGame.Wait(8);
+        // Its type is the gem (10 diamonds) or the speed-up (3 minutes of faster making).
+        Assert.True(GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond) == diamonds + 10
+                    || GameEntity.DataCtrl.TerrainData.GetProcessingMultiplierRemainingTime() > speedUp);
+
+        // Short of diamonds: the not-enough window's ad gives the amount it asked for.
+        for (int i = 0; i < 10 && !GameEntity.AdsCtrl.IsReadyReward(); i++) StartedGame.Wait(1);
+        diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        Assert.False(GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Diamond, diamonds + 5));
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIDiamondNotEnoughWindow>(), 3));
+        Press(GameEntity.UICtrl.GetOpenWindow<UIDiamondNotEnoughWindow>().transform.Find("#Bg/WatchAdBtn"));
+        StartedGame.Wait(8);
+        Assert.Equal(diamonds + 5, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+    }
 }

@@ -72,7 +72,7 @@ namespace Dortario.Game
             bubbleCD = AdsCfgHelper.GetBubbleCDSeconds();
             // Ticks every second forever; the regular bubble cycles Cooling -> Idle -> Playing ->
             // Cooling.
-            GameEntity.TimerCtrl.AddTimer(BubbleUpdateTimer, 1, -1, UpdateBubbleAd);
+            GameEntity.TimerCtrl.AddTimer(BubbleUpdateTimer, 1, -1, UpdateBubbleAd, destroyOnSceneChange: false);
         }
 
         public void UpdateBubbleAd()
@@ -173,7 +173,7 @@ namespace Dortario.Game
 
         private void StartGoldBubbleAdCountDown()
         {
-            GameEntity.TimerCtrl.AddTimer(GoldBubbleCDTimer, goldBubbleCD, 1, OnGoldBubbleCountDownEnd);
+            GameEntity.TimerCtrl.AddTimer(GoldBubbleCDTimer, goldBubbleCD, 1, OnGoldBubbleCountDownEnd, destroyOnSceneChange: false);
         }
 
         private void OnGoldBubbleCountDownEnd()
@@ -190,7 +190,7 @@ namespace Dortario.Game
             // Decided when the bubble appears, so the diamond bonus is fixed for that showing.
             investorHasDiamond = AdsCfgHelper.CanInvestorAdditiveDiamond();
             GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("AD_GoldBubbleAdTrigger", duration));
-            GameEntity.TimerCtrl.AddTimer(GoldBubbleShowTimer, duration, 1, OnGoldBubbleShowTimeEnd);
+            GameEntity.TimerCtrl.AddTimer(GoldBubbleShowTimer, duration, 1, OnGoldBubbleShowTimeEnd, destroyOnSceneChange: false);
         }
 
         public void OnGoldBubbleShowTimeEnd()
@@ -446,7 +446,7 @@ namespace Dortario.Game
 
             if (!timerCtrl.ExistTimer(ExtraDiamondTimer))
             {
-                timerCtrl.AddTimer(ExtraDiamondTimer, cdSec, 1, OnExtraDiamondCDEnd);
+                timerCtrl.AddTimer(ExtraDiamondTimer, cdSec, 1, OnExtraDiamondCDEnd, destroyOnSceneChange: false);
             }
         }
 
@@ -488,7 +488,7 @@ namespace Dortario.Game
                 // Ticks each second only to raise UI update events; it stops itself once revenue
                 // is no longer open.
                 GameEntity.TimerCtrl.AddTimer(OnlineRevenueCDTimer, 1, -1,
-                    OnlineRevenueCDUpdate);
+                    OnlineRevenueCDUpdate, destroyOnSceneChange: false);
             }
         }
 
