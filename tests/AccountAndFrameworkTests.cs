@@ -340,4 +340,284 @@ public class AccountAndFrameworkTests
         Assert.Contains("\"BehaviorType\": 8", reports);
         Assert.Contains("\"PropId\": 2", reports);
     }
+
+    Newtonsoft.Json.Linq.JToken ServerState(string key) =>
+        Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(game.SaveFolder, "server-state.json")))[key];
+
+    [Fact]
+    public void A2_BindingRewardsOnceAnAccountHoldingAnotherSaveAsksWhichToKeepAndUnbindFreesIt()
+    {
+        // Another device's player, with a save, holds the account "A2-held".
+        var other = new GameObject("OtherDevice").AddComponent<WebRequestCtrl>();
+        other.InitCtrl();
+        var login = Await(other.RequestAsync<LoginReq, LoginRes>("/login/device", new LoginReq { Id = "A2-other-device" })).Item2;
+        other.SetHeader("token", login.Data.Token);
+        var save = new UserUpdateData { UpdateTime = 3 };
+        save.PlayerData = new PlayerData { Name = "Other" };
+        Await(other.RequestUpdatePlayerDataReq(save));
+        Await(other.RequestGoogleBind("A2-other-device", "A2-held", 2));
+        UnityEngine.Object.Destroy(other.gameObject);
+
+        string uid = GameEntity.Account.AccountInfo.Uid.ToString();
+        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        UIAccountWindow Open()
+        {
+            GameEntity.UICtrl.OpenWindow<UIAccountWindow>();
+            StartedGame.Wait(0.3f);
+            return GameEntity.UICtrl.GetOpenWindow<UIAccountWindow>();
+        }
+        try
+        {
+            // A free account: bound at once, 10 diamonds the first time.
+            AndroidPlayer.AccountId = "A2-own";
+            Tap(Open().transform.Find("#bg/btn_bindGoogle"));
+            StartedGame.Wait(0.5f);
+            Assert.Equal(uid, (string)ServerState("Binds")["2:A2-own"]);
+            Assert.Equal(diamonds + 10, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+            // The sign-in's e-mail is reported to the server (M1).
+            Assert.Equal(AndroidPlayer.AccountEmail, (string)ServerState("Users")[uid]["Email"]);
+            GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+            Tap(Open().transform.Find("#bg/btn_unbindGoogle"));
+            StartedGame.Wait(0.5f);
+            Assert.Null(ServerState("Binds")["2:A2-own"]);
+            GameEntity.UICtrl.CloseWindow<UIAccountWindow>();
+
+            // The held account: both saves are shown; keeping the current one moves the account to it. No second reward.
+            AndroidPlayer.AccountId = "A2-held";
+            Tap(Open().transform.Find("#bg/btn_bindGoogle"));
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIArchiveSelectWindow>() != null, 3));
+            StartedGame.Wait(0.3f);
+            var choice = GameEntity.UICtrl.GetOpenWindow<UIArchiveSelectWindow>().transform;
+            Assert.Contains("Other", choice.Find("#bg/#item2#/#AccountArchiveItem#/#Info/txt_name").GetComponent<UnityEngine.UI.Text>().text);
+            Tap(choice.Find("#bg/#item1#"));
+            Tap(choice.Find("#bg/btn_confirm"));
+            StartedGame.Wait(0.5f);
+            Assert.Equal(uid, (string)ServerState("Binds")["2:A2-held"]);
+            Assert.Equal(diamonds + 10, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        }
+        finally
+        {
+            AndroidPlayer.AccountId = "local-player";
+            GameEntity.UICtrl.CloseWindow<UIAccountWindow>();
+        }
+    }
+
+    [Fact]
+    public void M1_ATrackedEventReachesTheAnalyticsWithTheTerrainAndTheAndroidSideAsJson()
+    {
+        var ta = (ThinkingAnalysticMgr)typeof(EventTrackCtrl).GetField("taMgr", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(GameEntity.EventTrackCtrl);
+        GameEntity.EventTrackCtrl.Event_login_day(3, 2);
+        var (name, properties, super) = ta.TrackedEvents.Last();
+        Assert.Equal("login_day", name);
+        Assert.Equal(new object[] { "day", "3", "continuous_day", "2" }, properties);
+        Assert.Equal(GameEntity.DataCtrl.TerrainData.CurrentScene, super["terrain_id"]);
+        Assert.EndsWith("Event(login_day, {\"day\":\"3\",\"continuous_day\":\"2\"})", AndroidPlayer.Events.Last());
+    }
+
+    [Fact]
+    public void M3_TheNativeAttributionMakesAHighValueUserPricedFromTheABTableAndTheNativeABValuesSetTheGroup()
+    {
+        AndroidPlayer.Info["GetHwAttributionValue"] = "1";
+        AndroidPlayer.Info["GetHwABTestValue"] = "[{\"test_id\":252,\"params\":[{\"test_id\":252,\"variant_code\":\"v2\",\"params_name\":\"numbertest\",\"value\":\"b\",\"variant_name\":\"B\",\"ratio\":50}]}]";
+        try
+        {
+            // What the login's delayed calls run, 10 and 15 s after it.
+            GameEntity.ABTest.TryGetAndChangeUserIAPValueType();
+            typeof(ABTestCtrl).GetMethod("GetAndSaveABTestParamsAgain", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(GameEntity.ABTest, null);
+            Assert.Equal(ABTestGroup.B, ABTestCfgHelper.GetABTestGroup("numbertest"));
+            // A value type changed under an open window waits for the windows to close.
+            GameEntity.UICtrl.CloseAllWindow();
+            StartedGame.Wait(0.3f);
+            Assert.Equal(1.99f, StoreCfgHelper.GetBuyPrice(StoreProductEnum.ws_purchase_diamond_1));
+            Assert.Equal("ws_purchase_diamond_1_b", StoreCfgHelper.GetProductPaytagByEnum(StoreProductEnum.ws_purchase_diamond_1));
+        }
+        finally
+        {
+            AndroidPlayer.Info["GetHwAttributionValue"] = AndroidPlayer.Info["GetHwABTestValue"] = "";
+            GameEntity.ABTest.ChangeUserIAPValueType(UserIAPValueType.Low);
+        }
+        Assert.Equal(0.99f, StoreCfgHelper.GetBuyPrice(StoreProductEnum.ws_purchase_diamond_1));
+    }
+
+    [Fact]
+    public void L4_ATipShowsItsTextTheBoxRunsTheTappedButtonsCallbackAndThePowerGainShowsAfterItsDelay()
+    {
+        GameEntity.TipCtrl.Tip("Tips_10");
+        StartedGame.Wait(0.2f);
+        Assert.Equal("Copied", TipText());
+
+        int chosen = 0;
+        GameEntity.TipCtrl.CommonTipBox("Title", "Which?", "One", "Two", () => chosen = 1, () => chosen = 2);
+        StartedGame.Wait(0.3f);
+        var box = GameEntity.UICtrl.GetOpenWindow<UICommonNotification>();
+        Assert.Equal("Which?", box.transform.Find("#/Desc").GetComponent<UnityEngine.UI.Text>().text);
+        Tap(box.transform.Find("#/BtnTwo"));
+        Assert.Equal(2, chosen);
+        Assert.False(box.IsOpening);
+
+        GameEntity.DelayShow.UpdateHoistTipValue(50);
+        Assert.False(GameEntity.UICtrl.HasOpen<UIPowerHoistWindow>());
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIPowerHoistWindow>() != null, 2));
+        StartedGame.Wait(0.1f);
+        Assert.Equal("+50", GameEntity.UICtrl.GetOpenWindow<UIPowerHoistWindow>().transform.Find("Spine/#node/txt2").GetComponent<UnityEngine.UI.Text>().text);
+        // It closes itself when its animation ends.
+        Assert.True(GameStart.RunUntil(() => !GameEntity.UICtrl.HasOpen<UIPowerHoistWindow>(), 3));
+    }
+
+    [Fact]
+    public void L3_AfterATerrainLoadThePopQueueOpensItsWindowsOneAtATimeInOrder()
+    {
+        // The Sword bench at level 5 opens the club (the privilege offer); the terrain was left two hours ago.
+        var terrain = GameEntity.DataCtrl.TerrainData;
+        terrain.UpgradeDeviceLvl(1, 1, 5);
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", 1));
+        StartedGame.Wait(0.5f);
+        GameEntity.UICtrl.CloseAllWindow();
+        StartedGame.Wait(0.3f);
+        terrain.SetCurTerrainLeaveTime(GameEntity.DateTime.Now.AddHours(-2));
+        GameEntity.OfflineIncome.SaveTerrainEnterTime();
+        GameEntity.OfflineIncome.CalOfflineIncome();
+
+        // As the terrain load's end does.
+        GameEntity.WindowPop.InitPopWindow();
+        Assert.True(GameEntity.WindowPop.PopWindow());
+        bool Offer() => GameEntity.UICtrl.HasOpen<UIPrivilegeWindow>() || GameEntity.UICtrl.HasOpen<UINewPlayerPackWindow>();
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIOffLineRevenueWindow>() != null, 3));
+        StartedGame.Wait(0.3f);
+        Assert.False(Offer());
+        GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
+        Assert.True(GameStart.RunUntil(Offer, 3));
+        StartedGame.Wait(0.3f);
+        GameEntity.UICtrl.CloseAllWindow();
+    }
+
+    [Fact]
+    public void L2_AChestInTheBackpackOpensThroughItsWindowsWithTheRewardsOfItsTable()
+    {
+        var bp = GameEntity.BackpackCtrl;
+        double coins = bp.GetCurrencyCount(CurrencyEnum.Coin), diamonds = bp.GetCurrencyCount(CurrencyEnum.Diamond);
+        bp.AddProps(1250, 1);
+        // As the main screen's chest button opens it.
+        GameEntity.UICtrl.OpenWindow<UIOpenChestSelectWindow>(w => w.InitView());
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIOpenChestSelectWindow>() != null, 3));
+        StartedGame.Wait(0.3f);
+        Tap(GameEntity.UICtrl.GetOpenWindow<UIOpenChestSelectWindow>().transform.Find("#bg/tranBtnList/btnOpenOneChest"));
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIOpenChestWindow>() != null, 3));
+        StartedGame.Wait(0.5f);
+        var open = GameEntity.UICtrl.GetOpenWindow<UIOpenChestWindow>();
+        // Open reveals them all; close collects them (they fly to their counters).
+        Tap(open.transform.Find("Node/BtnOpen"));
+        StartedGame.Wait(0.5f);
+        Tap(open.transform.Find("Node/BtnClose"));
+        StartedGame.Wait(0.3f);
+        Assert.False(open.IsOpening);
+        Assert.True(GameStart.RunUntil(() => bp.GetCurrencyCount(CurrencyEnum.Coin) >= coins + 500 && bp.GetCurrencyCount(CurrencyEnum.Diamond) >= diamonds + 20, 3));
+        Assert.Equal(0, bp.GetPropsCount(1250));
+        GameEntity.UICtrl.CloseAllWindow();
+    }
+
+    public class FW4Counter : IBaseData
+    {
+        public int count;
+        public override void OnCreate() => count = 1;
+        public override string GetSaveKey() => nameof(FW4Counter);
+    }
+
+    [Fact]
+    public void FW4_TheSaveStoreReadsItsTypesBackThroughPlayerPrefsAndATestArchiveSlotRestoresThem()
+    {
+        // The game's store (DataCtrl gave it the PlayerPrefs adapter), given a type.
+        var store = BaseEntity.DataSaveCtrl;
+        store.SetSaveDataTypes(new[] { typeof(FW4Counter) });
+        store.GetData<FW4Counter>().count = 7;
+        store.SaveAllDatas();
+        BaseEntity.TestArchiveCtrl.AddArchive("seven");
+        int slot = BaseEntity.TestArchiveCtrl.GetAllArchiveIDs().Last();
+
+        store.GetData<FW4Counter>().count = 9;
+        store.SaveAllDatas();
+        store.SetSaveDataTypes(new Type[0]);
+        Assert.Equal(9, store.GetData<FW4Counter>().count);
+
+        BaseEntity.TestArchiveCtrl.UseArchive(slot);
+        store.SetSaveDataTypes(new Type[0]);
+        Assert.Equal(7, store.GetData<FW4Counter>().count);
+        Assert.Equal("seven", BaseEntity.TestArchiveCtrl.GetArchiveName(slot));
+    }
+
+    [Fact]
+    public void FW5_ARepeatPausesWithItsTimeRateTheServerClockFiresItsDayAndWeekAndRemainingTimesRead()
+    {
+        int fired = 0;
+        if (!BaseEntity.TimeRateCtrl.IsExistTimeRate("FW5")) BaseEntity.TimeRateCtrl.AddTimeRate("FW5", TimeDefineType.Default, 1);
+        GameEntity.TimerCtrl.AddTimer("FW5", 0.2f, 3, () => fired++, "FW5");
+        StartedGame.Wait(0.5f);
+        Assert.Equal(2, fired);
+        BaseEntity.TimeRateCtrl.ChangeTimeRate("FW5", 0);
+        StartedGame.Wait(0.5f);
+        Assert.Equal(2, fired);
+        BaseEntity.TimeRateCtrl.ChangeTimeRate("FW5", 1);
+        StartedGame.Wait(0.6f);
+        Assert.Equal(3, fired);
+
+        // The server clock two seconds before a Monday (UTC): its day and week change follow.
+        var clock = GameEntity.DateTimeServer;
+        var monday = DateTime.UtcNow.Date.AddDays(1);
+        while (monday.DayOfWeek != DayOfWeek.Monday) monday = monday.AddDays(1);
+        var changes = new System.Collections.Generic.List<string>();
+        void Day(BaseEventArgs a) => changes.Add("day");
+        void Week(BaseEventArgs a) => changes.Add("week");
+        GameEntity.EventCtrl.AddListener("DateTimeServer_Day_Change", Day);
+        GameEntity.EventCtrl.AddListener("DateTimeServer_Week_Change", Week);
+        try
+        {
+            clock.UpdateServerTime((long)(monday - DateTime.UnixEpoch).TotalSeconds - 2);
+            Assert.Equal("2s", clock.GetRemainingTimeString(clock.TimeStamp + 2));
+            Assert.Equal("1d 1h", clock.GetRemainingTimeString(clock.TimeStamp + 90000));
+            Assert.True(GameStart.RunUntil(() => changes.Count == 2, 6));
+            Assert.Equal(new[] { "day", "week" }, changes);
+        }
+        finally
+        {
+            clock.UpdateServerTime(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+            GameEntity.EventCtrl.RemoveListener("DateTimeServer_Day_Change", Day);
+            GameEntity.EventCtrl.RemoveListener("DateTimeServer_Week_Change", Week);
+        }
+    }
+
+    [Fact]
+    public void FW7_APooledObjectIsReusedAfterItsReleaseThePoolClearsOnSceneLoadAndEventArgsReturnToTheirPool()
+    {
+        var pools = BaseEntity.GameObjectPool;
+        pools.AddNewPool("FW7", "Assets/ResBundles/Prefabs/FW7Item.prefab", 2, PoolIsFullGetStrategy.ReturnNull, PoolAutoClearType.DestroyOnLoadNewScene);
+        var first = Await(pools.Get("FW7"));
+        Assert.NotSame(first, Await(pools.Get("FW7")));
+        Assert.Null(Await(pools.Get("FW7")));
+        pools.Release(first);
+        Assert.Same(first, Await(pools.Get("FW7")));
+        // What a scene load runs.
+        pools.AutoClearOnLoadScene();
+        StartedGame.Wait(0.1f);
+        Assert.True(first == null);
+
+        // Args in use while their event runs are not handed out again; afterwards they are.
+        EventArgsOne<int> inner = null;
+        void Listener(BaseEventArgs a) => inner = EventArgsPool.Args1("FW7_Inner", 2);
+        GameEntity.EventCtrl.AddListener("FW7", Listener);
+        var outer = EventArgsPool.Args1("FW7", 1);
+        GameEntity.EventCtrl.TriggerEvent(outer);
+        GameEntity.EventCtrl.RemoveListener("FW7", Listener);
+        Assert.NotSame(outer, inner);
+        Assert.Same(outer, EventArgsPool.Args1("FW7", 3));
+    }
+
+    [Fact]
+    public void FW10_TheBundleCheckFindsNothingToDownloadAndTheDownloadFinishes()
+    {
+        bool finished = false;
+        BaseEntity.DownloadCtrl.StartDownLoad(new System.Collections.Generic.Dictionary<string, bool> { ["Main"] = true }, null,
+            new DownloadActionGroup { OnDownloadFinish = () => finished = true, OnDownloadError = () => Assert.Fail("cancelled") });
+        Assert.True(GameStart.RunUntil(() => finished, 2));
+    }
 }

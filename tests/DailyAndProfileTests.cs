@@ -1,6 +1,7 @@
 using Dortario.Framework;
 using Dortario.Game;
 using Dortario.PB;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -26,6 +27,13 @@ public class DailyAndProfileTests
     {
         var toggle = w.transform.Find(path).GetComponent<Toggle>();
         toggle.isOn = !toggle.isOn;
+    }
+
+    // A request's loading tip opens a frame after the request has already closed it (the stand-in answers at once).
+    static void HideLoadingTip()
+    {
+        StartedGame.Wait(0.1f);
+        GameEntity.TipCtrl.HideTipLoading();
     }
 
     static double Count(PropsIdEnum id) => GameEntity.BackpackCtrl.GetPropsCount(id);
@@ -123,6 +131,7 @@ public class DailyAndProfileTests
         GameEntity.UICtrl.CloseWindow(content);
         GameEntity.UICtrl.CloseWindow(list);
         GameEntity.UICtrl.CloseWindow<UISettingGroupWindow>();
+        HideLoadingTip();
     }
 
     [Fact]
@@ -158,6 +167,7 @@ public class DailyAndProfileTests
         GameEntity.UICtrl.CloseWindow(cdk);
         GameEntity.UICtrl.CloseWindow(settings);
         GameEntity.UICtrl.CloseWindow<UISettingGroupWindow>();
+        HideLoadingTip();
     }
 
     [Fact]
@@ -275,6 +285,7 @@ public class DailyAndProfileTests
         win = Open<UIChangeNameWindow>();
         Assert.Equal("Rob", Rename("Rob", "btnConfirm_diamond"));
         Assert.Equal(diamonds - NormalCfgHelper.Data.ChangeNameCostDiamond, Count(PropsIdEnum.Diamond));
+        HideLoadingTip();
     }
 
     [Fact]
@@ -340,5 +351,134 @@ public class DailyAndProfileTests
         Assert.InRange((reminder.FireTime - System.DateTime.Now).TotalHours, 7.9, 8);
         EngineLoop.ApplicationPause(false);
         Assert.Empty(scheduled);
+    }
+
+    [Fact]
+    public void SevenDayClaimAllTakesTheDoneTasksAndTheEndAutoClaimsThePointRewards()
+    {
+        var sevenDay = GameEntity.DataCtrl.SevenDay;
+        Assert.True(GameEntity.SevenDay.IsOpen());
+        var win = Open<UISevenDayWindow>();
+        // Task 101 (terrain 1 open) is done from the start: 50 coins and 20 points.
+        double coins = Count(PropsIdEnum.Coin);
+        Click(win, "#bottomNode/#/btnGetAll");
+        StartedGame.Wait(1.5f);
+        Assert.True(sevenDay.TaskIsComplete(101));
+        Assert.True(sevenDay.GetPoints() >= 20);
+        Assert.True(Count(PropsIdEnum.Coin) >= coins + 50);
+        GameEntity.UICtrl.CloseWindow(win);
+
+        // Its end comes (as at its last day): the 20-point reward (200 coins) waits, then the main item claims it.
+        sevenDay.RecordEndTime(0);
+        StartedGame.Wait(1.2f);
+        Assert.True(GameEntity.SevenDay.IsWaitGetReward());
+        coins = Count(PropsIdEnum.Coin);
+        var main = GameEntity.UICtrl.GetOpenWindow<MainWindow>();
+        Click(main, "Panel/LeftTop/ui#UIMainSevenDayItem/#/btn");
+        StartedGame.Wait(1.5f);
+        Assert.True(sevenDay.RewardIsGet(1) && GameEntity.SevenDay.IsOver());
+        Assert.True(Count(PropsIdEnum.Coin) >= coins + 200);
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+    }
+
+    [Fact]
+    public void FlipBoxSpendsADailyAttemptWinsOrFailsByTheRollAndCapsTheAttempts()
+    {
+        var flip = GameEntity.DataCtrl.FlipBox;
+        flip.ResetTodayAlreadyTimes();
+        var start = Open<UIFlipBoxStartWindow>();
+        Click(start, "startBtn");
+        StartedGame.Wait(0.3f);
+        var game = GameEntity.UICtrl.GetOpenWindow<UIFlipBoxWindow>();
+        double wealth = Count(PropsIdEnum.Coin) + Count(PropsIdEnum.Diamond);
+        Click(game.transform.Find("#CenterPin/targets").GetChild(0));
+        Assert.Equal(1, flip.GetTodayAlreadyTimes());
+        StartedGame.Wait(3.5f);
+        // Stage 1 rolls coins, diamonds or the bomb by the table's weights.
+        if (GameEntity.UICtrl.GetOpenWindow<UIFlipBoxFailWindow>() is UIFlipBoxFailWindow fail)
+        {
+            Click(fail, "#MainNode/BtnGiveUp");
+            StartedGame.Wait(0.3f);
+            Assert.False(game.IsOpening);
+        }
+        else
+        {
+            Click(game, "#BottomPin/#BottomBgNode/#/TakeRewardBtn");
+            StartedGame.Wait(0.3f);
+            Click(GameEntity.UICtrl.GetOpenWindow<UIFlipBoxAwardWindow>(), "#MainNode/BtnGetReward");
+            StartedGame.Wait(1.5f);
+            Assert.True(Count(PropsIdEnum.Coin) + Count(PropsIdEnum.Diamond) >= wealth + 10);
+        }
+
+        // A second game spends the last of the day's two attempts: the start button stays off until the day resets.
+        GameEntity.FlipBox.StartFlipBox();
+        StartedGame.Wait(3.2f);
+        Assert.False(GameEntity.FlipBox.IsFlipBoxEnable());
+        start = Open<UIFlipBoxStartWindow>();
+        Assert.False(start.transform.Find("startBtn").gameObject.activeSelf);
+        GameEntity.UICtrl.CloseWindow(start);
+        flip.ResetTodayAlreadyTimes();
+        Assert.True(GameEntity.FlipBox.IsFlipBoxEnable());
+    }
+
+    [Fact]
+    public void ReturnEventGrantsItsTaskAndPointsAndItsFreePackWhileTheCashPackStaysUnpaid()
+    {
+        var ret = GameEntity.ReturnRewardCtrl;
+        var data = GameEntity.DataCtrl.ReturnReward;
+        // As a start after three days away opens it.
+        ret.GMOpenAct();
+        Assert.True(ret.IsOpen && ret.IsCanGetTaskReward());
+        double coins = Count(PropsIdEnum.Coin);
+        ret.GetTaskReward(1, Vector3.zero);
+        ret.GetTaskPointsReward(1, Vector3.zero);
+        StartedGame.Wait(1.5f);
+        Assert.Equal(20, data.GetPoints());
+        Assert.True(Count(PropsIdEnum.Coin) >= coins + 300);
+
+        GameEntity.UICtrl.OpenWindow<UIReturnRewardPackWindow>(w => w.InitView());
+        StartedGame.Wait(0.5f);
+        var packs = GameEntity.UICtrl.GetOpenWindow<UIReturnRewardPackWindow>();
+        var list = packs.transform.Find("#bg/#mainNode/sclvPackList/Viewport/Content");
+        Transform Pack(string name) => Enumerable.Range(0, list.childCount).Select(list.GetChild).First(
+            t => t.Find("#titleNode/txtName").GetComponent<Text>().text == name);
+        double diamonds = Count(PropsIdEnum.Diamond);
+        Click(Pack("return_pack_2").Find("#rightNode/btnPurchase"));
+        StartedGame.Wait(0.5f);
+        Assert.Equal((diamonds, 0), (Count(PropsIdEnum.Diamond), data.GetPackBuyCount(2)));
+        Click(Pack("return_pack_1").Find("#rightNode/btnFree"));
+        StartedGame.Wait(0.5f);
+        Assert.Equal((diamonds + 10, 1), (Count(PropsIdEnum.Diamond), data.GetPackBuyCount(1)));
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+        GameEntity.UICtrl.CloseWindow(packs);
+        // Nothing left to claim, its end closes it.
+        ret.GMCloseAct();
+        Assert.True(ret.IsClose);
+    }
+
+    [Fact]
+    public void WeeklyRankRacesTheTableRobotsAndTheWeekEndGrantsThePlacesReward()
+    {
+        var rank = GameEntity.DataCtrl.WeeklyRank;
+        // As its unlock starts it: three robots with their first scores, the player last.
+        GameEntity.WeeklyRank.TryStartActivity();
+        Assert.Equal((WeeklyRankState.InProgress, 4, 0), (rank.State, rank.PlayerRank, rank.PlayerScore));
+        Assert.Equal(3, GameEntity.WeeklyRank.SortedIds.Count(id => id != 0 && rank.GetRobotInfo(id).Score > 0));
+        // An investor ad's points (as its reward adds them) lift the player above them.
+        GameEntity.WeeklyRank.AddScore_Player(500);
+        StartedGame.Wait(0.2f);
+        Assert.Equal((500, 1), (rank.PlayerScore, rank.PlayerRank));
+
+        // The week ends; the main item's tap opens the board and grants the first place's chest (prop 401).
+        GameEntity.WeeklyRank.GM_EndActivity();
+        double chests = Count((PropsIdEnum)401);
+        Click(GameEntity.UICtrl.GetOpenWindow<MainWindow>(), "Panel/RightBottom/UIMainWeeklyRankItem#/BtnEnter");
+        StartedGame.Wait(0.3f);
+        Assert.True(rank.IsGetReward);
+        Assert.Equal(chests + 1, Count((PropsIdEnum)401));
+        // Its next button starts the next week from nothing.
+        Click(GameEntity.UICtrl.GetOpenWindow<UIWeeklyRankWindow>(), "nextBtn");
+        Assert.Equal((WeeklyRankState.InProgress, 0), (rank.State, rank.PlayerScore));
+        GameEntity.UICtrl.CloseWindow<UIWeeklyRankWindow>();
     }
 }

@@ -1,4 +1,5 @@
 using Dortario.Framework;
+using Dortario.Game;
 using Dortario.PB;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -58,10 +59,11 @@ public class StoreAndSupervisorTests
         Assert.Equal(tickets + 1, Count(PropsIdEnum.SkipADTicket));
 
         // A cash product goes to billing, which answers unpaid: nothing granted, nothing paid, no receipt kept.
+        double paid = store.GetTotalPayDollar();
         GameEntity.Store.Buy(StoreProductEnum.ws_purchase_diamond_1);
         StartedGame.Wait(1.5f);
         Assert.Equal(diamonds - 10, Count(PropsIdEnum.Diamond));
-        Assert.Equal(0d, store.GetTotalPayDollar());
+        Assert.Equal(paid, store.GetTotalPayDollar());
         Assert.False(PlayerPrefs.HasKey(IAPPurchaseVerify.PurchaseVerifyKey));
         Assert.False(GameEntity.UICtrl.GetOpenWindow<UILoadingTipWindow>()?.IsOpening == true);
 
@@ -261,5 +263,172 @@ public class StoreAndSupervisorTests
         Assert.Equal(System.Math.Min(100, act + 30), pot.GetActAccumulateCount());
         GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnSlotMachine_CostProp", 100));
         Assert.True(pot.IsActSavingCanBuy());
+    }
+
+    [Fact]
+    public void SupervisorPassTasksGrantExpExpBuysForDiamondsAndAnEndedPassOffersItsRewards()
+    {
+        var data = GameEntity.DataCtrl.Supervisor;
+        var pass = Open<UIBattlePassWindow>();
+        Click(pass, "Content/TabGroup_ContentSizeFitter/tabSupervisor/Bg");
+        int level = data.GetPassLevel(), exp = data.GetAllPassExp();
+
+        // Levelling a supervisor counts for its pass task, which grants 100 exp once.
+        if (!data.HasSupervisor(2)) GameEntity.BackpackCtrl.AddProps(1902, 1);
+        GameEntity.BackpackCtrl.AddProps(15, 5);
+        GameEntity.Supervisor.LevelUpSupervisor(2);
+        GameEntity.Supervisor.ClaimPassTaskReward(2);
+        GameEntity.Supervisor.ClaimPassTaskReward(2);
+        Assert.Equal(exp + 100, data.GetAllPassExp());
+        Assert.Equal(level + 1, data.GetPassLevel());
+
+        // The next level's exp sells at a diamond each; short of them, nothing.
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, 99);
+        Assert.False(GameEntity.Supervisor.TryBuyPassExp());
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, 100);
+        Assert.True(GameEntity.Supervisor.TryBuyPassExp());
+        Assert.Equal(level + 2, data.GetPassLevel());
+        Assert.Equal(0, Count(PropsIdEnum.Diamond));
+
+        // Its VIP is cash: billing answers unpaid.
+        Click(pass, "Content/UISupervisorPassContent(Clone)/Mid/#rewardTitleNode/vipLowTitle");
+        StartedGame.Wait(1.5f);
+        Assert.False(data.IsVipAble());
+
+        // Its season over (the save's last pass is another id, with its levels unclaimed), the tab offers them, then clears.
+        GameEntity.UICtrl.CloseWindow(pass);
+        data.SetLastPassId(data.GetPassId() % SupervisorConfigHelper.GetPassCount() + 1);
+        Assert.True(GameEntity.Supervisor.HasLastPassRewardNotClaim());
+        pass = Open<UIBattlePassWindow>();
+        Click(pass, "Content/TabGroup_ContentSizeFitter/prefab_tabEnum/Bg");
+        Click(pass, "Content/TabGroup_ContentSizeFitter/tabSupervisor/Bg");
+        var ended = GameEntity.UICtrl.GetOpenWindow<UISupervisorPassExpiredWindow>();
+        Assert.True(ended.IsOpening);
+        Click(ended, "#Main/#Bg/#BtnGroup/BtnGet");
+        StartedGame.Wait(2);
+        Assert.True(Count(PropsIdEnum.Diamond) > 0);
+        Assert.False(GameEntity.Supervisor.HasLastPassRewardNotClaim());
+        GameEntity.UICtrl.CloseWindow(pass);
+    }
+
+    [Fact]
+    public void GrowthFundClaimsAreRefusedUntilItsVerifiedPurchase()
+    {
+        var data = GameEntity.DataCtrl.Supervisor;
+        var win = Open<UISupervisorGrowthWindow>(w => w.Refresh());
+        StartedGame.Wait(0.3f);
+        Assert.Equal(SupervisorGrowthPackState.Open, GameEntity.Supervisor.CurrentGrowthPackState);
+        const string pack1 = "#Main/#Content/ContentScrollArea/Viewport/Content/GameObject(Clone)/#BtnGroup/GetBtn";
+        double diamonds = Count(PropsIdEnum.Diamond);
+
+        // Not bought: the claim is refused; buying is cash, and billing answers unpaid.
+        Click(win, pack1);
+        Click(win, "#Main/#Content/BuyBtn");
+        StartedGame.Wait(1.5f);
+        Assert.False(data.HasPurchasedGrowthPack);
+        Assert.False(data.HasClaimedGrowthPackId(1));
+        Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
+
+        // Behind the check: a purchase verified (as the start re-verifies a kept receipt) buys it, and pack 1 claims.
+        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3(GameEventDefines.Event_OnTradeVerifySuccess, "ws_growthFund_boundle", "receipt", true));
+        Assert.True(data.HasPurchasedGrowthPack);
+        Click(win, pack1);
+        StartedGame.Wait(2);
+        Assert.True(data.HasClaimedGrowthPackId(1));
+        Assert.Equal(diamonds + 50, Count(PropsIdEnum.Diamond));
+        GameEntity.UICtrl.CloseWindow<UICommonNotification>();
+        GameEntity.UICtrl.CloseWindow(win);
+    }
+
+    [Fact]
+    public void LostBattlePopsTheHelmetPackOnceAndItIsUnpaid()
+    {
+        var store = GameEntity.DataCtrl.StoreData;
+        int pops = store.GetPushPackPopCount(StoreProductEnum.ws_militaryhelment);
+        // The lost battle's notice closes: the helmet pack pops (its limit is one pop an hour).
+        var lost = Open<UICommonBattleFail>(w => w.InitView());
+        GameEntity.UICtrl.CloseWindow(lost);
+        StartedGame.Wait(0.5f);
+        var pack = GameEntity.UICtrl.GetOpenWindow<UIHelmentPushPackWindow>();
+        Assert.True(pack.IsOpening);
+        Assert.Equal(pops + 1, store.GetPushPackPopCount(StoreProductEnum.ws_militaryhelment));
+        Click(pack, "#/Btn");
+        StartedGame.Wait(1.5f);
+        Assert.False(store.HasBuyHelmentPack(0));
+        GameEntity.UICtrl.CloseWindow(pack);
+
+        // The next lost battle within the hour pops nothing.
+        lost = Open<UICommonBattleFail>(w => w.InitView());
+        GameEntity.UICtrl.CloseWindow(lost);
+        StartedGame.Wait(0.5f);
+        Assert.False(IsOpen<UIHelmentPushPackWindow>());
+        Assert.Equal(pops + 1, store.GetPushPackPopCount(StoreProductEnum.ws_militaryhelment));
+    }
+
+    [Fact]
+    public void WebPayIsOfferedToUsPayersItsOrdersAreClaimedOnceAndItsWeeklyRewardsClaim()
+    {
+        var store = GameEntity.DataCtrl.StoreData;
+        // A US user (the native side's answer) who paid before, on an earlier day.
+        GameEntity.BridgeCtrl.CheckIfUserIsUSUser("1");
+        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3(GameEventDefines.Event_OnTradeVerifySuccess, "ws_purchase_diamond_1", "receipt", true));
+        store.SetFirstPurchaseTime(GameEntity.DateTime.Now.AddDays(-1));
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+
+        // Below the threshold (4.5) billing is asked; at it, the web shop is offered and opens its page.
+        GameEntity.Store.Buy(StoreProductEnum.ws_purchase_diamond_1);
+        StartedGame.Wait(1.5f);
+        Assert.False(IsOpen<UIChannelPay>());
+        GameEntity.Store.Buy(StoreProductEnum.ws_supervisor_pack_1);
+        StartedGame.Wait(0.3f);
+        Click(GameEntity.UICtrl.GetOpenWindow<UIChannelPay>(), "#/#chanel/#Top/channelBtn");
+        Assert.Contains(Application.openedUrls, u => u.Contains("sku=ws_supervisor_pack_1"));
+
+        // The server's unclaimed web order is claimed and granted once, with its bonus diamonds.
+        double diamonds = Count(PropsIdEnum.Diamond);
+        int times = store.WebPayTimesThisWeek;
+        GameEntity.ThirdChannelPay.ReplenishOrders(false);
+        StartedGame.Wait(2);
+        Assert.Equal(diamonds + 100 + 10, Count(PropsIdEnum.Diamond));
+        Assert.Equal(times + 1, store.WebPayTimesThisWeek);
+        GameEntity.ThirdChannelPay.ReplenishOrders(true);
+        StartedGame.Wait(2);
+        Assert.Equal(diamonds + 110, Count(PropsIdEnum.Diamond));
+
+        // The week's first web payment claims its progress reward, once.
+        Assert.True(ChannelPayCfgHelper.IsChannelPayRewardCanGet(1));
+        GameEntity.ThirdChannelPay.GetChannelPayReward(1);
+        Assert.False(ChannelPayCfgHelper.IsChannelPayRewardCanGet(1));
+        Assert.False(ChannelPayCfgHelper.IsChannelPayRewardCanGet(2));
+        GameEntity.BridgeCtrl.CheckIfUserIsUSUser("0");
+        GameEntity.UICtrl.CloseWindow<UIChannelPayWeeklyWindow>();
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+        GameEntity.UICtrl.CloseWindow<UIChannelPay>();
+    }
+
+    [Fact]
+    public void CumulativeTopUpReadsTheServerTotalAndItsTierAndDailyRewardsClaimOnce()
+    {
+        var data = GameEntity.DataCtrl.CumulativePay;
+        var pay = GameEntity.CumulativePay;
+        Assert.Equal(CumulativePayActivityState.Open, pay.State);
+        // The server holds a total (paid on another device); the window reads it.
+        GameEntity.WebRequest.RequestAppendCumulativePay(RankIdEnum.CumulativePay, 5, pay.ServerSeasonId, pay.ServerActivityId).Coroutine();
+        StartedGame.Wait(1);
+        double total = data.CumulativePay;
+        var win = Open<UICumulativePayWindow>();
+        StartedGame.Wait(1);
+        Assert.True(data.CumulativePay >= 5 && data.CumulativePay >= total);
+
+        // Tier 1 claims once; the daily diamonds once a day.
+        double diamonds = Count(PropsIdEnum.Diamond);
+        Assert.True(CumulativePayCfgHelper.IsRewardCanGet(data.CurActivityId, 1));
+        pay.GetReward(1);
+        Assert.False(CumulativePayCfgHelper.IsRewardCanGet(data.CurActivityId, 1));
+        pay.GetDailyReward();
+        pay.GetDailyReward();
+        StartedGame.Wait(2);
+        Assert.Equal(diamonds + 50 + 20, Count(PropsIdEnum.Diamond));
+        GameEntity.UICtrl.CloseWindow(win);
     }
 }
