@@ -444,7 +444,7 @@ public class OrderCtrl : BaseCtrl
         IsOrderEntranceHasRedDot = true;
         // Guard keeps a single one-second repeating refresh timer.
         if (!GameEntity.TimerCtrl.ExistTimer(TK_TryRefreshOrder))
-            GameEntity.TimerCtrl.AddTimer(TK_TryRefreshOrder, 1f, -1, TryAutoRefreshOrder);
+            GameEntity.TimerCtrl.AddTimer(TK_TryRefreshOrder, 1f, -1, TryAutoRefreshOrder, destroyOnSceneChange: false);
     }
 
     private void OnLeave_WaitAccept()
@@ -467,7 +467,7 @@ public class OrderCtrl : BaseCtrl
     private void OnEnter_CD()
     {
         if (!GameEntity.TimerCtrl.ExistTimer(TK_TryEndCD))
-            GameEntity.TimerCtrl.AddTimer(TK_TryEndCD, 1f, -1, TryEndCD);
+            GameEntity.TimerCtrl.AddTimer(TK_TryEndCD, 1f, -1, TryEndCD, destroyOnSceneChange: false);
     }
 
     private void OnLeave_CD()
