@@ -330,4 +330,71 @@ public class BattleAndGearTests
         GameEntity.UICtrl.CloseWindow(win);
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
+
+    [Fact]
+    public void TacticalCardsAreDrawnForTicketsAndAnAdWithAGuaranteeAndAreDressedAndEnhanced()
+    {
+        var tac = GameEntity.DataCtrl.Tactical;
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.TacticalTicket, 30 - Count(PropsIdEnum.TacticalTicket));
+        OnTab(MainTabEnum.Explore);
+        Click(Win<UIExploreWindow>(), "#bg/ui#UIExploreTacticalsItem/Btn");
+        StartedGame.Wait(0.3f);
+        Click(Win<UITacticalEquipWindow>(), "#Bg/GetMoreBtn");
+        StartedGame.Wait(0.3f);
+        var lottery = Win<UITacticalBoxLotteryWindow>();
+
+        // Ten draws cost ten tickets; the chest plays its opening, then the cards are shown.
+        Click(lottery, "#Bg/ui#UITacticalBoxBtnItem/TenLotteryBtn");
+        StartedGame.Wait(1f);
+        Assert.Equal(20, Count(PropsIdEnum.TacticalTicket));
+        Assert.Equal(10, tac.TotalDrawCount);
+        Assert.Equal(10, tac.GetGuaranteeDrawCount());
+        Assert.NotEmpty(tac.GetAllUnlockedTacticals());
+        Assert.True(GameEntity.UICtrl.HasOpen<UIShowTacRewardWindow>());
+        Click(Win<UIShowTacRewardWindow>(), "ConfirmBtn");
+
+        // Twenty more pass the guarantee (at 15 draws one card is a Rare1 one, here card 3; one guarantee a draw, the rest
+        // carries over) and the chest's 20 experience (level 2). The guaranteed card stays out of the pool's draw count.
+        Click(lottery, "#Bg/ui#UITacticalBoxBtnItem/TwentyLotteryBtn");
+        StartedGame.Wait(1f);
+        Assert.Equal(0, Count(PropsIdEnum.TacticalTicket));
+        Assert.Equal(15, tac.GetGuaranteeDrawCount());
+        Assert.Equal(29, tac.TotalDrawCount);
+        Assert.Contains(3, tac.GetAllUnlockedTacticals());
+        Assert.Equal(2, tac.GetChestLv());
+        CloseAll<UIShowTacRewardWindow>();
+        // Without tickets the ten draw does nothing.
+        Click(lottery, "#Bg/ui#UITacticalBoxBtnItem/TenLotteryBtn");
+        StartedGame.Wait(1f);
+        Assert.Equal(29, tac.TotalDrawCount);
+
+        // An ad (6 s) draws two cards, which reach the guarantee again, and counts toward the ad level.
+        Click(lottery, "#Bg/ui#UITacticalBoxBtnItem/WatchAdBtn");
+        StartedGame.Wait(8f);
+        Assert.Equal(2, tac.GetGuaranteeDrawCount());
+        Assert.Equal(30, tac.TotalDrawCount);
+        Assert.Equal(1, tac.DailyWatchAdCount);
+        Assert.Equal(1, tac.GetWatchedADCount());
+        CloseAll<UIShowTacRewardWindow>();
+        Click(lottery, "#Bg/CloseBtn");
+        StartedGame.Wait(0.3f);
+
+        // The card the window selects (the first unlocked one) is dressed into the first slot, enhanced as far as its copies go, and taken off.
+        var equip = Win<UITacticalEquipWindow>();
+        Click(equip, "#Bg/ui#UITacticalSelectedEquipItem/DressBtn");
+        int first = Assert.Single(tac.GetAllEquipedTacticals());
+        Assert.True(equip.transform.Find("#Bg/ui#UITacticalDressedEquipsItem/Slots/Slot1/EquipItem").gameObject.activeSelf);
+        int before = tac.GetTacticalInfoById(first).Lv;
+        bool could = TacticalCfgHelper.IsTacCanUpgrade(first);
+        Click(equip, "#Bg/ui#UITacticalSelectedEquipItem/StrengthenBtn");
+        Assert.Equal(could, tac.GetTacticalInfoById(first).Lv > before);
+        Assert.False(TacticalCfgHelper.IsTacCanUpgrade(first));
+        Click(equip, "#Bg/StrengthenAllBtn");
+        Assert.False(GameEntity.Tactical.hasAnyEnhance());
+        Click(equip, "#Bg/ui#UITacticalSelectedEquipItem/TakeOffBtn");
+        Assert.Empty(tac.GetAllEquipedTacticals());
+        CloseAll<UIUpgradeTacticalsResultWindow>();
+        GameEntity.UICtrl.CloseWindow(equip);
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
 }

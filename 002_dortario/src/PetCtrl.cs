@@ -56,7 +56,7 @@ using UnityEngine;
 				return;
 			
 			//开启一秒定时器，用于推送倒计时更新事件
-			GameEntity.TimerCtrl.AddTimer(Pet_GuaranteeCD_Timer, 1, -1, OnUpdateGuaranteeTimer);
+			GameEntity.TimerCtrl.AddTimer(Pet_GuaranteeCD_Timer, 1, -1, OnUpdateGuaranteeTimer, destroyOnSceneChange: false);
 		}
 		
 		private void OnUpdateGuaranteeTimer()

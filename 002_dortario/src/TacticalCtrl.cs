@@ -375,7 +375,7 @@ public class TacticalCtrl : BaseCtrl
 		{
 			// A repeating one-second timer; the existence check keeps repeated init calls from
 			// stacking duplicates.
-			GameEntity.TimerCtrl.AddTimer(GuaranteeLimitTimeTimer, 1, -1, GuaranteeLimitTimeTimerTick);
+			GameEntity.TimerCtrl.AddTimer(GuaranteeLimitTimeTimer, 1, -1, GuaranteeLimitTimeTimerTick, destroyOnSceneChange: false);
 		}
 	}
 

@@ -214,6 +214,9 @@ namespace Dortario.PB {
     public override void OnCreate() {
       EquipedTacticalSet = new HashSetInt();
       GuaranteeLimitStartTime = new pbwkt::Timestamp();
+      // The chest and the ad draw start at level 1 (the tables start there; the GM reset sets ChestLv = 1 too)
+      ChestLv = 1;
+      ADLv = 1;
     }
   }
   public sealed partial class FlagData : global::Dortario.Framework.IBaseData {
