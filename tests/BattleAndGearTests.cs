@@ -397,4 +397,61 @@ public class BattleAndGearTests
         GameEntity.UICtrl.CloseWindow(equip);
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
+
+    [Fact]
+    public void FlagsAreWornLevelledWithThreadRankedUpWithGoldThreadAndUnlockedWithDiamonds()
+    {
+        var flag = GameEntity.DataCtrl.Flag;
+        // The free flag 1 came with the system's unlock.
+        Assert.Contains(1, flag.GetAllUnlockedFlag());
+        OnTab(MainTabEnum.Explore);
+        Click(Win<UIExploreWindow>(), "#bg/ui#UIExploreFlagItem/Btn");
+        StartedGame.Wait(0.3f);
+        var win = Win<UIFlagWindow>();
+        Click(win, "#MainContent/BtnGroup/BtnEquip");
+        Assert.Equal(1, flag.GetUsingFlag());
+        double atk = BattleCfgHelper.PlayerBattleInfo.Atk;
+
+        // No thread: the level stays (the code's tip and its offer to buy).
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Thread, Count(PropsIdEnum.Thread));
+        Click(win, "#MainContent/BtnGroup/BtnUpgrade");
+        Assert.Equal(0, flag.GetLv());
+        CloseAll<UICommonNotification>();
+        // Levels 0→1→2 cost 10 and 20 thread and raise the worn flag's attack; rank 0 caps the level at 2.
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Thread, 30);
+        Click(win, "#MainContent/BtnGroup/BtnUpgrade");
+        Click(win, "#MainContent/BtnGroup/BtnUpgrade");
+        Assert.Equal(2, flag.GetLv());
+        Assert.Equal(0, Count(PropsIdEnum.Thread));
+        Assert.Equal(atk + 4, BattleCfgHelper.PlayerBattleInfo.Atk);
+        CloseAll<UIFlagUpgradeSuccWindow>();
+
+        // At the cap the button opens the rank window; rank 1 costs 10 gold thread.
+        Click(win, "#MainContent/BtnGroup/BtnUpgrade");
+        StartedGame.Wait(0.3f);
+        var rank = Win<UIFlagRankWindow>();
+        Click(rank, "MainContent/BtnUpgradeRank");
+        Assert.Equal(0, flag.GetRank());
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.GoldThread, 10);
+        Click(rank, "MainContent/BtnUpgradeRank");
+        Assert.Equal(1, flag.GetRank());
+        Assert.False(FlagCfgHelper.IsFlagLvMaxWithLimit());
+        GameEntity.UICtrl.CloseWindow(rank);
+
+        // Flag 2 is locked: its detail window unlocks it for 100 diamonds; then it is worn.
+        var flag2 = win.transform.Find("#MainContent/ui#UIAllFlagsItem/FlagsSV/#/Content").GetChild(1).Find("Btn");
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, 100);
+        double diamonds = Count(PropsIdEnum.Diamond);
+        flag2.GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+        StartedGame.Wait(0.3f);
+        Click(Win<UIFlagDetailWindow>(), "MainContent/BtnUnlock");
+        Assert.Contains(2, flag.GetAllUnlockedFlag());
+        Assert.Equal(diamonds - 100, Count(PropsIdEnum.Diamond));
+        flag2.GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+        Click(win, "#MainContent/BtnGroup/BtnEquip");
+        Assert.Equal(2, flag.GetUsingFlag());
+        CloseAll<UIFlagDetailWindow>();
+        GameEntity.UICtrl.CloseWindow(win);
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
 }
