@@ -454,4 +454,58 @@ public class BattleAndGearTests
         GameEntity.UICtrl.CloseWindow(win);
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
+
+    // Dungeon battles run at double speed (the HP-bar or multi-enemy window's button) until their victory or defeat window.
+    static UIWindow DungeonFight(string battleWindow)
+    {
+        Click(Win<UIDungeonDetailWindow>(), "#Content/EnterButton");
+        StartedGame.Wait(0.5f);
+        Tap(GameObject.Find("BaseRoot/UICanvas/Main/" + battleWindow + "/UIBattleBtnSpeedx2Item#/btn").transform);
+        Assert.Equal(2, GameEntity.Battle.BattleSpeed);
+        for (int i = 0; i < 40 && GameEntity.Battle.IsInBattle; i++) StartedGame.Wait(0.5f);
+        StartedGame.Wait(0.3f);
+        return (UIWindow)Win<UIBattleVictoryWindow>() ?? Win<UIDungeonDefeatWindow>();
+    }
+
+    [Fact]
+    public void DungeonsAreFoughtForTheirRecordRewardsAndAStrongerLevelIsLost()
+    {
+        var dungeon = GameEntity.DataCtrl.Dungeon;
+        double diamonds = Count(PropsIdEnum.Diamond);
+        // Dungeon 1: the boss's HP bars (20, 40, then 5000) are hit for 4 turns; the bars broken set the record and pay 5 + 10 diamonds.
+        Tap(Entrance(1).Find("Content/EnterButton"));
+        StartedGame.Wait(0.3f);
+        CloseAll<DungeonChangeInstructionWindow>();
+        var win = DungeonFight("UIBattleHPBarWindow");
+        Assert.IsType<UIBattleVictoryWindow>(win);
+        Assert.Equal(2, dungeon.GetLevelCount(1));
+        Assert.Equal(diamonds + 15, Count(PropsIdEnum.Diamond));
+        Click(win, "ui#UIDungeonVictoryItem1/#btnList/btnSure");
+        Assert.Equal(1, GameEntity.Battle.BattleSpeed);
+
+        // Dungeon 2 level 1: two enemies in turn; the first clear pays 10 diamonds once (the fly-in shows them, no second grant).
+        Tap(Entrance(2).Find("Content/EnterButton"));
+        StartedGame.Wait(0.3f);
+        CloseAll<DungeonChangeInstructionWindow>();
+        // Level 2 can't be paged to before level 1 is cleared (the code's tip).
+        var detail = Win<UIDungeonDetailWindow>();
+        Click(detail, "#Content/Center/UIDungeonDetail2(Clone)/RightButton");
+        Assert.Equal("1", detail.transform.Find("#Content/Center/UIDungeonDetail2(Clone)/#LevelBackground/LevelText").GetComponent<MyText>().text);
+        win = DungeonFight("UIBattleMultiEnemiesWindow");
+        Assert.IsType<UIBattleVictoryWindow>(win);
+        Assert.Equal(1, dungeon.GetLevelCount(2));
+        Click(win, "ui#UIDungeonVictoryItem2/#btnList/btnSure");
+        StartedGame.Wait(1.5f);
+        Assert.Equal(diamonds + 25, Count(PropsIdEnum.Diamond));
+
+        // Level 2's boss is far stronger: the defeat window, no record, no reward.
+        Tap(Entrance(2).Find("Content/EnterButton"));
+        StartedGame.Wait(0.3f);
+        win = DungeonFight("UIBattleMultiEnemiesWindow");
+        Assert.IsType<UIDungeonDefeatWindow>(win);
+        Assert.Equal(1, dungeon.GetLevelCount(2));
+        Assert.Equal(diamonds + 25, Count(PropsIdEnum.Diamond));
+        Click(win, "btnSure");
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
 }

@@ -102,7 +102,7 @@ public class UIDungeonVictoryItem2 : UIElement
 
             if (item.TryGetRewardPropId(out int propId, out double num))
             {
-                GameEntity.FlyAnim.PlayPropFly((PropsIdEnum)propId, item.transform.position, num);
+                GameEntity.FlyAnim.PlayPropFly((PropsIdEnum)propId, item.transform.position, num, null, true);
             }
         }
 

@@ -145,7 +145,7 @@ namespace Dortario.Game
                     GetRecoverTimerKey(dungeonID),
                     TimeToRecover,
                     -1,
-                    () => TicketRecoverCB(dungeonID));
+                    () => TicketRecoverCB(dungeonID), destroyOnSceneChange: false);
             }
         }
         
