@@ -330,4 +330,182 @@ public class BattleAndGearTests
         GameEntity.UICtrl.CloseWindow(win);
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
+
+    [Fact]
+    public void TacticalCardsAreDrawnForTicketsAndAnAdWithAGuaranteeAndAreDressedAndEnhanced()
+    {
+        var tac = GameEntity.DataCtrl.Tactical;
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.TacticalTicket, 30 - Count(PropsIdEnum.TacticalTicket));
+        OnTab(MainTabEnum.Explore);
+        Click(Win<UIExploreWindow>(), "#bg/ui#UIExploreTacticalsItem/Btn");
+        StartedGame.Wait(0.3f);
+        Click(Win<UITacticalEquipWindow>(), "#Bg/GetMoreBtn");
+        StartedGame.Wait(0.3f);
+        var lottery = Win<UITacticalBoxLotteryWindow>();
+
+        // Ten draws cost ten tickets; the chest plays its opening, then the cards are shown.
+        Click(lottery, "#Bg/ui#UITacticalBoxBtnItem/TenLotteryBtn");
+        StartedGame.Wait(1f);
+        Assert.Equal(20, Count(PropsIdEnum.TacticalTicket));
+        Assert.Equal(10, tac.TotalDrawCount);
+        Assert.Equal(10, tac.GetGuaranteeDrawCount());
+        Assert.NotEmpty(tac.GetAllUnlockedTacticals());
+        Assert.True(GameEntity.UICtrl.HasOpen<UIShowTacRewardWindow>());
+        Click(Win<UIShowTacRewardWindow>(), "ConfirmBtn");
+
+        // Twenty more pass the guarantee (at 15 draws one card is a Rare1 one, here card 3; one guarantee a draw, the rest
+        // carries over) and the chest's 20 experience (level 2). The guaranteed card stays out of the pool's draw count.
+        Click(lottery, "#Bg/ui#UITacticalBoxBtnItem/TwentyLotteryBtn");
+        StartedGame.Wait(1f);
+        Assert.Equal(0, Count(PropsIdEnum.TacticalTicket));
+        Assert.Equal(15, tac.GetGuaranteeDrawCount());
+        Assert.Equal(29, tac.TotalDrawCount);
+        Assert.Contains(3, tac.GetAllUnlockedTacticals());
+        Assert.Equal(2, tac.GetChestLv());
+        CloseAll<UIShowTacRewardWindow>();
+        // Without tickets the ten draw does nothing.
+        Click(lottery, "#Bg/ui#UITacticalBoxBtnItem/TenLotteryBtn");
+        StartedGame.Wait(1f);
+        Assert.Equal(29, tac.TotalDrawCount);
+
+        // An ad (6 s) draws two cards, which reach the guarantee again, and counts toward the ad level.
+        Click(lottery, "#Bg/ui#UITacticalBoxBtnItem/WatchAdBtn");
+        StartedGame.Wait(8f);
+        Assert.Equal(2, tac.GetGuaranteeDrawCount());
+        Assert.Equal(30, tac.TotalDrawCount);
+        Assert.Equal(1, tac.DailyWatchAdCount);
+        Assert.Equal(1, tac.GetWatchedADCount());
+        CloseAll<UIShowTacRewardWindow>();
+        Click(lottery, "#Bg/CloseBtn");
+        StartedGame.Wait(0.3f);
+
+        // The card the window selects (the first unlocked one) is dressed into the first slot, enhanced as far as its copies go, and taken off.
+        var equip = Win<UITacticalEquipWindow>();
+        Click(equip, "#Bg/ui#UITacticalSelectedEquipItem/DressBtn");
+        int first = Assert.Single(tac.GetAllEquipedTacticals());
+        Assert.True(equip.transform.Find("#Bg/ui#UITacticalDressedEquipsItem/Slots/Slot1/EquipItem").gameObject.activeSelf);
+        int before = tac.GetTacticalInfoById(first).Lv;
+        bool could = TacticalCfgHelper.IsTacCanUpgrade(first);
+        Click(equip, "#Bg/ui#UITacticalSelectedEquipItem/StrengthenBtn");
+        Assert.Equal(could, tac.GetTacticalInfoById(first).Lv > before);
+        Assert.False(TacticalCfgHelper.IsTacCanUpgrade(first));
+        Click(equip, "#Bg/StrengthenAllBtn");
+        Assert.False(GameEntity.Tactical.hasAnyEnhance());
+        Click(equip, "#Bg/ui#UITacticalSelectedEquipItem/TakeOffBtn");
+        Assert.Empty(tac.GetAllEquipedTacticals());
+        CloseAll<UIUpgradeTacticalsResultWindow>();
+        GameEntity.UICtrl.CloseWindow(equip);
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
+
+    [Fact]
+    public void FlagsAreWornLevelledWithThreadRankedUpWithGoldThreadAndUnlockedWithDiamonds()
+    {
+        var flag = GameEntity.DataCtrl.Flag;
+        // The free flag 1 came with the system's unlock.
+        Assert.Contains(1, flag.GetAllUnlockedFlag());
+        OnTab(MainTabEnum.Explore);
+        Click(Win<UIExploreWindow>(), "#bg/ui#UIExploreFlagItem/Btn");
+        StartedGame.Wait(0.3f);
+        var win = Win<UIFlagWindow>();
+        Click(win, "#MainContent/BtnGroup/BtnEquip");
+        Assert.Equal(1, flag.GetUsingFlag());
+        double atk = BattleCfgHelper.PlayerBattleInfo.Atk;
+
+        // No thread: the level stays (the code's tip and its offer to buy).
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Thread, Count(PropsIdEnum.Thread));
+        Click(win, "#MainContent/BtnGroup/BtnUpgrade");
+        Assert.Equal(0, flag.GetLv());
+        CloseAll<UICommonNotification>();
+        // Levels 0→1→2 cost 10 and 20 thread and raise the worn flag's attack; rank 0 caps the level at 2.
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Thread, 30);
+        Click(win, "#MainContent/BtnGroup/BtnUpgrade");
+        Click(win, "#MainContent/BtnGroup/BtnUpgrade");
+        Assert.Equal(2, flag.GetLv());
+        Assert.Equal(0, Count(PropsIdEnum.Thread));
+        Assert.Equal(atk + 4, BattleCfgHelper.PlayerBattleInfo.Atk);
+        CloseAll<UIFlagUpgradeSuccWindow>();
+
+        // At the cap the button opens the rank window; rank 1 costs 10 gold thread.
+        Click(win, "#MainContent/BtnGroup/BtnUpgrade");
+        StartedGame.Wait(0.3f);
+        var rank = Win<UIFlagRankWindow>();
+        Click(rank, "MainContent/BtnUpgradeRank");
+        Assert.Equal(0, flag.GetRank());
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.GoldThread, 10);
+        Click(rank, "MainContent/BtnUpgradeRank");
+        Assert.Equal(1, flag.GetRank());
+        Assert.False(FlagCfgHelper.IsFlagLvMaxWithLimit());
+        GameEntity.UICtrl.CloseWindow(rank);
+
+        // Flag 2 is locked: its detail window unlocks it for 100 diamonds; then it is worn.
+        var flag2 = win.transform.Find("#MainContent/ui#UIAllFlagsItem/FlagsSV/#/Content").GetChild(1).Find("Btn");
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, 100);
+        double diamonds = Count(PropsIdEnum.Diamond);
+        flag2.GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+        StartedGame.Wait(0.3f);
+        Click(Win<UIFlagDetailWindow>(), "MainContent/BtnUnlock");
+        Assert.Contains(2, flag.GetAllUnlockedFlag());
+        Assert.Equal(diamonds - 100, Count(PropsIdEnum.Diamond));
+        flag2.GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
+        Click(win, "#MainContent/BtnGroup/BtnEquip");
+        Assert.Equal(2, flag.GetUsingFlag());
+        CloseAll<UIFlagDetailWindow>();
+        GameEntity.UICtrl.CloseWindow(win);
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
+
+    // Dungeon battles run at double speed (the HP-bar or multi-enemy window's button) until their victory or defeat window.
+    static UIWindow DungeonFight(string battleWindow)
+    {
+        Click(Win<UIDungeonDetailWindow>(), "#Content/EnterButton");
+        StartedGame.Wait(0.5f);
+        Tap(GameObject.Find("BaseRoot/UICanvas/Main/" + battleWindow + "/UIBattleBtnSpeedx2Item#/btn").transform);
+        Assert.Equal(2, GameEntity.Battle.BattleSpeed);
+        for (int i = 0; i < 40 && GameEntity.Battle.IsInBattle; i++) StartedGame.Wait(0.5f);
+        StartedGame.Wait(0.3f);
+        return (UIWindow)Win<UIBattleVictoryWindow>() ?? Win<UIDungeonDefeatWindow>();
+    }
+
+    [Fact]
+    public void DungeonsAreFoughtForTheirRecordRewardsAndAStrongerLevelIsLost()
+    {
+        var dungeon = GameEntity.DataCtrl.Dungeon;
+        double diamonds = Count(PropsIdEnum.Diamond);
+        // Dungeon 1: the boss's HP bars (20, 40, then 5000) are hit for 4 turns; the bars broken set the record and pay 5 + 10 diamonds.
+        Tap(Entrance(1).Find("Content/EnterButton"));
+        StartedGame.Wait(0.3f);
+        CloseAll<DungeonChangeInstructionWindow>();
+        var win = DungeonFight("UIBattleHPBarWindow");
+        Assert.IsType<UIBattleVictoryWindow>(win);
+        Assert.Equal(2, dungeon.GetLevelCount(1));
+        Assert.Equal(diamonds + 15, Count(PropsIdEnum.Diamond));
+        Click(win, "ui#UIDungeonVictoryItem1/#btnList/btnSure");
+        Assert.Equal(1, GameEntity.Battle.BattleSpeed);
+
+        // Dungeon 2 level 1: two enemies in turn; the first clear pays 10 diamonds once (the fly-in shows them, no second grant).
+        Tap(Entrance(2).Find("Content/EnterButton"));
+        StartedGame.Wait(0.3f);
+        CloseAll<DungeonChangeInstructionWindow>();
+        // Level 2 can't be paged to before level 1 is cleared (the code's tip).
+        var detail = Win<UIDungeonDetailWindow>();
+        Click(detail, "#Content/Center/UIDungeonDetail2(Clone)/RightButton");
+        Assert.Equal("1", detail.transform.Find("#Content/Center/UIDungeonDetail2(Clone)/#LevelBackground/LevelText").GetComponent<MyText>().text);
+        win = DungeonFight("UIBattleMultiEnemiesWindow");
+        Assert.IsType<UIBattleVictoryWindow>(win);
+        Assert.Equal(1, dungeon.GetLevelCount(2));
+        Click(win, "ui#UIDungeonVictoryItem2/#btnList/btnSure");
+        StartedGame.Wait(1.5f);
+        Assert.Equal(diamonds + 25, Count(PropsIdEnum.Diamond));
+
+        // Level 2's boss is far stronger: the defeat window, no record, no reward.
+        Tap(Entrance(2).Find("Content/EnterButton"));
+        StartedGame.Wait(0.3f);
+        win = DungeonFight("UIBattleMultiEnemiesWindow");
+        Assert.IsType<UIDungeonDefeatWindow>(win);
+        Assert.Equal(1, dungeon.GetLevelCount(2));
+        Assert.Equal(diamonds + 25, Count(PropsIdEnum.Diamond));
+        Click(win, "btnSure");
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
 }
