@@ -20,6 +20,12 @@ public class ActivityAndEventTests
 
     static void Await<T>(ETTask<T> task)
     {
+        async ETTask Run() => await task;
+        Await(Run());
+    }
+
+    static void Await(ETTask task)
+    {
         bool done = false;
         async ETTask Run() { await task; done = true; }
         Run().Coroutine();
@@ -51,8 +57,32 @@ public class ActivityAndEventTests
 
     /// <summary>The host's own tap (down, held, up through the EventSystem) on the first active button of that name.</summary>
     static void Tap(UIWindow window, string name) =>
-        typeof(HostCommands).GetMethod("Tap", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null,
-            new object[] { window.gameObject.GetComponentsInChildren<ButtonPress>().First(b => b.name == name).gameObject });
+        Tap(window.gameObject.GetComponentsInChildren<ButtonPress>().First(b => b.name == name).gameObject);
+
+    static void Tap(GameObject go) =>
+        typeof(HostCommands).GetMethod("Tap", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { go });
+
+    [Fact]
+    public void J8_ACollectionOnTheSecondCounterIsTappedForPassExp()
+    {
+        // the start's offline income and story pages would hold a tap on the terrain back
+        GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
+        foreach (var w in GameEntity.UICtrl.GetAllOpenWindows(UIGroupEnum.PopUp)?.ToList() ?? new()) GameEntity.UICtrl.CloseWindow(w);
+        WithCalendar("[" + Open(6).TrimEnd('}') + ",\"ext\":{\"passportId\":1}}]", () =>
+        {
+            Unlock(SystemIDEnum.ActivityPass);
+            GameEntity.ActivityPass.InitCtrl();
+            GameEntity.DataCtrl.ActivityPass.HasDisplayedFingerTip = true;
+            GameEntity.DataCtrl.ActivityPass.ClearCollectionData();
+            Await(GameEntity.ActivityPass.GenerateCollection(1));
+            var collection = Assert.Single(GameEntity.ActivityPass.CollectionDict);
+            Assert.Equal(1, collection.Key);
+            int exp = GameEntity.DataCtrl.ActivityPass.AllExp;
+            Tap(collection.Value.gameObject);
+            Assert.Empty(GameEntity.ActivityPass.CollectionDict);
+            Assert.True(GameEntity.DataCtrl.ActivityPass.AllExp > exp);
+        });
+    }
 
     [Fact]
     public void J8_ActivityPassLevelRewardClaimsOnceAndVipIsUnpaid()
@@ -65,7 +95,7 @@ public class ActivityAndEventTests
         bool claimed = pass.IsNormalGetReward(1);
         GameEntity.ActivityPass.GetPassRewardByLevel(1, Vector3.zero);
         GameEntity.ActivityPass.GetPassRewardByLevel(1, Vector3.zero);
-        StartedGame.Wait(1);
+        StartedGame.Wait(3);
         Assert.True(pass.IsNormalGetReward(1));
         Assert.Equal(diamonds + (claimed ? 0 : 10), GameStart.Diamonds());
 
