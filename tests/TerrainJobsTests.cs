@@ -276,11 +276,10 @@ public class TerrainJobsTests : System.IDisposable
         OnTheTerrain();
         var device = GameEntity.Device.GetDeviceById(1);
         var tab = GameEntity.UICtrl.GetOpenWindow<UIBottomWindow>().transform.Find("#Bg/UIMainSupervisorItem#/Btn/CloseNode/imgMain/LockNode");
-        // The lock tip names the condition of its row (device 1 at level 5), as the parser reads it.
-        Assert.Equal("Unlocks when the Sword bench reaches level 5", GameEntity.SystemCtrl.GetSystemLockTips(SystemIDEnum.Supervisor));
-
+        // Earlier tests may have raised device 1 already; while locked, the lock tip names the condition of its row (device 1 at level 5), as the parser reads it.
         if (!GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.Supervisor))
         {
+            Assert.Equal("Unlocks when the Sword bench reaches level 5", GameEntity.SystemCtrl.GetSystemLockTips(SystemIDEnum.Supervisor));
             Assert.True(tab.gameObject.activeSelf);
             BuildDevice(device);
             StartedGame.Wait(0.5f);
