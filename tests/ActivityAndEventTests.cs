@@ -65,9 +65,12 @@ public class ActivityAndEventTests
     [Fact]
     public void J8_ACollectionOnTheSecondCounterIsTappedForPassExp()
     {
-        // the start's offline income and story pages would hold a tap on the terrain back
-        GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
-        foreach (var w in GameEntity.UICtrl.GetAllOpenWindows(UIGroupEnum.PopUp)?.ToList() ?? new()) GameEntity.UICtrl.CloseWindow(w);
+        // the terrain tab, without the windows (the start's offline income, story pages, what earlier tests left) that would hold a tap on the terrain back
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+        foreach (UIGroupEnum group in Enum.GetValues(typeof(UIGroupEnum)))
+            foreach (var w in GameEntity.UICtrl.GetAllOpenWindows(group)?.ToList() ?? new())
+                if (!new[] { "MainWindow", "UITopWindow", "UIBottomWindow", "UIAdBubbleWindow" }.Contains(w.WindowName)) GameEntity.UICtrl.CloseWindow(w);
+        StartedGame.Wait(0.3f);
         WithCalendar("[" + Open(6).TrimEnd('}') + ",\"ext\":{\"passportId\":1}}]", () =>
         {
             Unlock(SystemIDEnum.ActivityPass);
