@@ -28,6 +28,7 @@ namespace GameServer
         readonly State state;
         readonly Task loop;
         Dictionary<string, string> headers;
+        volatile bool stopped;
 
         /// <summary>Listens at url (e.g. http://127.0.0.1:8200) until Stop; state is read from and written to
         /// stateFile, the calendar, mail, codes, shop and seeded players come from dataFile.</summary>
@@ -47,6 +48,7 @@ namespace GameServer
 
         public void Stop()
         {
+            stopped = true;
             listener.Close();
             loop.Wait();
         }
@@ -57,7 +59,7 @@ namespace GameServer
             {
                 HttpListenerContext ctx;
                 try { ctx = await listener.GetContextAsync(); }
-                catch (Exception) when (!listener.IsListening) { return; }
+                catch (Exception) when (stopped) { return; }
                 try { Answer(ctx); }
                 catch (Exception) { ctx.Response.StatusCode = 500; }
                 ctx.Response.Close();
