@@ -30,6 +30,11 @@ public class AccountAndFrameworkTests
     static void Home()
     {
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+        ClosePopUps();
+    }
+
+    static void ClosePopUps()
+    {
         foreach (UIGroupEnum group in Enum.GetValues(typeof(UIGroupEnum)))
             foreach (var w in GameEntity.UICtrl.GetAllOpenWindows(group)?.ToList() ?? new())
                 if (!new[] { "MainWindow", "UITopWindow", "UIBottomWindow", "UIAdBubbleWindow" }.Contains(w.WindowName))
@@ -150,7 +155,7 @@ public class AccountAndFrameworkTests
         Assert.Equal(CameraArgsSource.Terrain, GameEntity.CameraCtrl.CurrentCamArgsSource);
         Assert.Equal(terrainMusic, GameEntity.AudioCtrl.PlayingBGM);
 
-        // A long drag to the left stops at the terrain's right edge (x 5); a pinch leaves the fixed zoom (10).
+        // A long drag to the left stops at the terrain's right edge; a pinch leaves the fixed zoom.
         void Touches(params Vector2[] at)
         {
             Input.touches = at.Select(p => new Touch { position = p, phase = TouchPhase.Moved }).ToArray();
@@ -164,8 +169,9 @@ public class AccountAndFrameworkTests
         Touches(new Vector2(400, 800), new Vector2(600, 800));
         Touches(new Vector2(100, 800), new Vector2(900, 800));
         Input.touches = new Touch[0];
-        Assert.Equal(5f, GameEntity.CameraCtrl.GetPosition().x);
-        Assert.Equal(10f, GameEntity.CameraCtrl.GetSize());
+        var limits = TerrainCfgHelper.GetCameraArgs(GameEntity.Terrain.CurrentTerrainId);
+        Assert.Equal(limits.ClampX.y, GameEntity.CameraCtrl.GetPosition().x);
+        Assert.Equal(limits.DefaultSize, GameEntity.CameraCtrl.GetSize());
     }
 
     [Fact]
@@ -247,12 +253,12 @@ public class AccountAndFrameworkTests
         Assert.False(bp.CostProps(PropsIdEnum.Diamond, diamonds + 6));
         Assert.False(bp.CostProps(PropsIdEnum.Shovel, bp.GetPropsCount(PropsIdEnum.Shovel) + 1));
         Assert.Equal(diamonds + 5, bp.GetCurrencyCount(CurrencyEnum.Diamond));
-        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIDiamondNotEnoughWindow>() != null
+        // (The diamond top-up only while today's top-ups last, which earlier tests may have used: else the shop.)
+        bool topUp = GameEntity.DataCtrl.ADReward.TodayIsCanUseDiamondReplenish();
+        Assert.True(GameStart.RunUntil(() => (GameEntity.UICtrl.GetOpenWindow<UIDiamondNotEnoughWindow>() != null) == topUp
                                              && GameEntity.UICtrl.GetOpenWindow<UIGearNotEnoughNewWindow>() != null, 3),
-            $"open {string.Join(",", GameStart.OpenWindows())}, top-ups today {GameEntity.DataCtrl.ADReward.TodayIsCanUseDiamondReplenish()}");
-        GameEntity.UICtrl.CloseWindow<UIDiamondNotEnoughWindow>();
-        GameEntity.UICtrl.CloseWindow<UIGearNotEnoughNewWindow>();
-        StartedGame.Wait(0.3f);
+            $"open {string.Join(",", GameStart.OpenWindows())}, top-ups today {topUp}");
+        Home();
         Assert.False(GameEntity.UICtrl.HasOpen<UIGearNotEnoughNewWindow>());
 
         // The upgrade list's dot shows while the coins cover its cheapest upgrade (none once all are bought).
@@ -502,19 +508,31 @@ public class AccountAndFrameworkTests
         GameEntity.OfflineIncome.SaveTerrainEnterTime();
         GameEntity.OfflineIncome.CalOfflineIncome();
 
-        // As the terrain load's end does.
+        // As the terrain load's end does. The pop-ups due now (an earlier test may have left the weekly rank's reward
+        // or shown the once-a-session offer) open one at a time, in the queue's order, each when the one before closes.
+        var conditions = (System.Collections.Generic.Dictionary<WindowPopTypeEnum, WindowPopInfo>)typeof(WindowPopCtrl)
+            .GetField("windowPopConditionDic", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameEntity.WindowPop);
+        var due = Enum.GetValues<WindowPopTypeEnum>().Where(t => conditions[t].IsCanPop()).ToList();
+        Assert.Contains(WindowPopTypeEnum.Offline, due);
+        var windows = new System.Collections.Generic.Dictionary<WindowPopTypeEnum, string[]>
+        {
+            [WindowPopTypeEnum.WeeklyRank] = new[] { "UIWeeklyRankWindow" },
+            [WindowPopTypeEnum.Offline] = new[] { "UIOffLineRevenueWindow" },
+            [WindowPopTypeEnum.NewPlayerAndNoble] = new[] { "UINewPlayerPackWindow", "UIPrivilegeWindow" },
+            [WindowPopTypeEnum.ReturnReward] = new[] { "UIReturnRewardWindow", "UIReturnRewardPackWindow" },
+            [WindowPopTypeEnum.BlackFriday] = new[] { "UIBlackFridayEntrance" },
+        };
+        UIWindow Open(WindowPopTypeEnum t) => Enum.GetValues<UIGroupEnum>().SelectMany(g => GameEntity.UICtrl.GetAllOpenWindows(g) ?? new())
+            .FirstOrDefault(w => windows[t].Contains(w.WindowName));
         GameEntity.WindowPop.InitPopWindow();
         Assert.True(GameEntity.WindowPop.PopWindow(), $"guiding {GameEntity.GuideCtrl.IsGuiding}, open {string.Join(",", GameStart.OpenWindows())}");
-        bool Offer() => GameEntity.UICtrl.HasOpen<UIPrivilegeWindow>() || GameEntity.UICtrl.HasOpen<UINewPlayerPackWindow>();
-        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIOffLineRevenueWindow>() != null, 3));
-        StartedGame.Wait(0.3f);
-        Assert.False(Offer());
-        // The offer shows once a session: it follows unless an earlier terrain load showed it.
-        var offer = ((System.Collections.IDictionary)typeof(WindowPopCtrl).GetField("windowPopConditionDic", BindingFlags.NonPublic | BindingFlags.Instance)
-            .GetValue(GameEntity.WindowPop))[WindowPopTypeEnum.NewPlayerAndNoble];
-        bool offerLeft = (bool)offer.GetType().GetMethod("IsCanPop").Invoke(offer, null);
-        GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
-        Assert.Equal(offerLeft, GameStart.RunUntil(Offer, 3));
+        foreach (var t in due)
+        {
+            Assert.True(GameStart.RunUntil(() => Open(t) != null, 3), $"{t}: open {string.Join(",", GameStart.OpenWindows())}");
+            StartedGame.Wait(0.3f);
+            Assert.All(due.Where(other => other != t), other => Assert.Null(Open(other)));
+            ClosePopUps();
+        }
         StartedGame.Wait(0.3f);
         GameEntity.UICtrl.CloseAllWindow();
     }
