@@ -164,6 +164,7 @@ public class AccountAndFrameworkTests
         // With the pop-ups closed, as a player closes them before dragging the terrain.
         StartedGame.Wait(0.3f);
         GameEntity.UICtrl.CloseAllWindow();
+        var before = GameEntity.CameraCtrl.GetPosition();
         Touches(new Vector2(900, 800));
         Touches(new Vector2(-9000, 800));
         Touches(new Vector2(400, 800), new Vector2(600, 800));
@@ -172,6 +173,10 @@ public class AccountAndFrameworkTests
         var limits = TerrainCfgHelper.GetCameraArgs(GameEntity.Terrain.CurrentTerrainId);
         Assert.Equal(limits.ClampX.y, GameEntity.CameraCtrl.GetPosition().x);
         Assert.Equal(limits.DefaultSize, GameEntity.CameraCtrl.GetSize());
+        // Back where it was, for what later tests tap on the terrain.
+        GameEntity.CameraCtrl.SetTargetPos(before, 0);
+        StartedGame.Wait(0.1f);
+        Home();
     }
 
     [Fact]
@@ -499,9 +504,19 @@ public class AccountAndFrameworkTests
         Home();
         // The Sword bench at level 5 opens the club (the privilege offer); the terrain was left two hours ago.
         var terrain = GameEntity.DataCtrl.TerrainData;
-        terrain.UpgradeDeviceLvl(1, 1, 5);
-        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", 1));
-        StartedGame.Wait(0.5f);
+        int bench = terrain.GetDeviceLvlById(1, 1);
+        if (bench < 5)
+        {
+            terrain.UpgradeDeviceLvl(1, 1, 5 - bench);
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", 1));
+            // The unlock window, tapped as the player taps it, flies the new systems' icons to their tabs.
+            if (GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIGuideUnlockSystemWindow>(), 2))
+            {
+                StartedGame.Wait(NormalCfgHelper.Data.GuideSystemShowTime + 0.2f);
+                Tap(GameEntity.UICtrl.GetOpenWindow<UIGuideUnlockSystemWindow>().transform.Find("hideNode/maskBtn"));
+                StartedGame.Wait(1.5f);
+            }
+        }
         GameEntity.UICtrl.CloseAllWindow();
         StartedGame.Wait(0.3f);
         terrain.SetCurTerrainLeaveTime(GameEntity.DateTime.Now.AddHours(-2));
