@@ -1,6 +1,7 @@
 using System.Linq;
 using Dortario.Framework;
 using Dortario.Game;
+using Dortario.Game.Order;
 using Dortario.PB;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -380,5 +381,145 @@ public class TerrainJobsTests : System.IDisposable
         Press(GameEntity.UICtrl.GetOpenWindow<UIDiamondNotEnoughWindow>().transform.Find("#Bg/WatchAdBtn"));
         StartedGame.Wait(8);
         Assert.Equal(diamonds + 5, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+    }
+
+    // Device 1 raised by its upgrade window's button to at least that level (built first through its box).
+    static void RaiseDevice1(int lvl)
+    {
+        var device = GameEntity.Device.GetDeviceById(1);
+        BuildDevice(device);
+        StartedGame.Wait(0.5f);
+        while (device.Lvl < lvl)
+        {
+            GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, device.Cost);
+            GameEntity.Device.ClickDevice(device.Id);
+            StartedGame.Wait(0.3f);
+            Press(GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find("CanvasGroup/UpgradePop/UpgradePopRect/Upgrade"));
+        }
+        GameEntity.UICtrl.CloseWindow<UIUpgradeWindow>();
+        OnTheTerrain();
+        StartedGame.Wait(0.5f);
+    }
+
+    static Transform OpenOrders()
+    {
+        Press(GameEntity.UICtrl.GetOpenWindow<MainWindow>().transform.Find("Panel/LeftTop/ui#UIMainOrderItem/Btn"));
+        StartedGame.Wait(0.5f);
+        return GameEntity.UICtrl.GetOpenWindow<UIOrderWindow>().transform.Find("#MainContent/#Bg");
+    }
+
+    // In the cool-down the diamond button refuses with too few diamonds and skips it with enough.
+    static void SkipOrderCoolDown()
+    {
+        var cd = OpenOrders().Find("CDNode/BtnDiamondRefresh");
+        double cost = OrderCfgHelper.Const.OrderRefreshNeedDiamond;
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, cost - 1);
+        Press(cd);
+        Assert.Equal(OrderState.CD, GameEntity.DataCtrl.Order.CurOrderState);
+        GameEntity.UICtrl.CloseWindow<UIDiamondNotEnoughWindow>();
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, cost);
+        Press(cd);
+        Assert.Equal(OrderState.WaitAccept, GameEntity.DataCtrl.Order.CurOrderState);
+        Assert.Equal(0, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.Equal(3, GameEntity.DataCtrl.Order.GetOrders().Count);
+        OnTheTerrain();
+    }
+
+    [Fact]
+    public void B8_AnAcceptedOrderPaysItsCustomerFillsItAndDiamondsSkipTheCoolDownOnlyWhenEnough()
+    {
+        OnTheTerrain();
+        RaiseDevice1(2);
+        Assert.True(GameEntity.Order.IsSystemOpen);
+        var orders = GameEntity.DataCtrl.Order;
+        if (orders.CurOrderState == OrderState.InProgress) GameStart.RunUntil(() => orders.CurOrderState == OrderState.CD, 60);
+        if (orders.CurOrderState == OrderState.CD) SkipOrderCoolDown();
+
+        // The offered orders; one the shop level allows is accepted: its reward is paid, its customer comes for it.
+        var list = OpenOrders().Find("WaitAcceptNode/OrderSV/Viewport/Content");
+        int k = orders.GetOrders().FindIndex(o => o.IsIgnoreLvLimit || GameEntity.DataCtrl.Blueprint.GetLv() >= o.NeedShopLv);
+        var order = orders.GetOrders()[k];
+        double before = Coins, reward = order.GetRewardNum();
+        Press(list.GetChild(k).Find("#Bottom/BtnNode/BtnAccept"));
+        StartedGame.Wait(1.5f);
+        Assert.Equal(OrderState.InProgress, orders.CurOrderState);
+        Assert.True(Coins >= before + reward);
+        Assert.True(GameStart.RunUntil(() => orders.CurOrderState == OrderState.CD, 60));
+        Assert.Equal(order.ProductNeedNum, orders.GetInProgressOrder().ProductGetNum);
+
+        SkipOrderCoolDown();
+    }
+
+    [Fact]
+    public void B9_APreferenceStartsOnTheChosenDeviceEndsIntoItsCoolDownAndTheButtonWaitsItOut()
+    {
+        OnTheTerrain();
+        RaiseDevice1(3);
+        var prefer = GameEntity.DataCtrl.ProductPrefer;
+        Transform Open()
+        {
+            Press(GameEntity.UICtrl.GetOpenWindow<MainWindow>().transform.Find("Panel/CenterTop/ui#UIMainProductPreferItem/btn"));
+            StartedGame.Wait(0.5f);
+            return GameEntity.UICtrl.GetOpenWindow<UIProductPreferWindow>().transform.Find("bg/btnStart");
+        }
+        var start = Open();
+        if (GameEntity.ProductPrefer.IsStart()) Press(start);
+        // In its cool-down the button does nothing; an hour on (the clock moved), it is over.
+        Assert.True(GameEntity.ProductPrefer.IsCD() || GameEntity.ProductPrefer.IsNotStart());
+        if (GameEntity.ProductPrefer.IsCD())
+        {
+            Press(start);
+            Assert.True(GameEntity.ProductPrefer.IsCD());
+            prefer.RecordCDEndTime(0);
+            StartedGame.Wait(0.5f);
+        }
+        Assert.True(GameEntity.ProductPrefer.IsNotStart());
+
+        // The first device is chosen as the window opens; the button starts it for its duration, and ends it early.
+        start = Open();
+        Press(start);
+        Assert.True(GameEntity.ProductPrefer.IsStart());
+        Assert.Equal(1, prefer.GetProductPreferDeviceId());
+        Assert.Equal(NormalCfgHelper.Data.ProductPreferDurationTime, (prefer.GetPreferDurationTime() - GameEntity.DateTime.Now).TotalMinutes, 0);
+        Press(start);
+        Assert.True(GameEntity.ProductPrefer.IsCD());
+        Assert.Equal(NormalCfgHelper.Data.ProductPreferCDTime, (prefer.GetCDEndTime() - GameEntity.DateTime.Now).TotalMinutes, 0);
+    }
+
+    [Fact]
+    public void B10_TheCoachPackByCashGrantsNothingAndAHeldCoachLengthensTheCapsAndStandsInTheTerrain()
+    {
+        OnTheTerrain();
+        const int coach = 1003;
+        bool held = GameEntity.DataCtrl.Coach.HaveCoachByCoachId(coach);
+        float offline = GameEntity.OfflineIncome.GetOfflineMaxMinutes();
+        int afk = GameEntity.Coach.GetAddBattleIncomeMinutese();
+
+        // As the coach pack's buy button: billing answers unpaid, nothing is granted.
+        GameEntity.Store.Buy(StoreProductEnum.ws_manager_all);
+        StartedGame.Wait(1.5f);
+        Assert.Equal(held, GameEntity.DataCtrl.Coach.HaveCoachByCoachId(coach));
+        Assert.Equal(offline, GameEntity.OfflineIncome.GetOfflineMaxMinutes());
+        OnTheTerrain();
+
+        // Granted as the GM panel grants it: its reward window, longer caps, the manager in the terrain.
+        if (!held)
+        {
+            GameEntity.Coach.GetCoach(coach);
+            StartedGame.Wait(1);
+            Assert.True(GameEntity.UICtrl.HasOpen<UICoachRewardWindow>());
+            Assert.Equal(offline + CoachCfgHelper.GetCoachAddOfflineMinutese(coach), GameEntity.OfflineIncome.GetOfflineMaxMinutes());
+            Assert.Equal(afk + CoachCfgHelper.GetCoachAddBattleIncomeMinutese(coach), GameEntity.Coach.GetAddBattleIncomeMinutese());
+            OnTheTerrain();
+        }
+        Assert.Contains(Object.FindObjectsOfType<OfflineManager>(), m => m.gameObject.activeInHierarchy);
+
+        // A coach held already turns into its diamonds.
+        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        offline = GameEntity.OfflineIncome.GetOfflineMaxMinutes();
+        GameEntity.Coach.GetCoach(coach, false);
+        StartedGame.Wait(1.5f);
+        Assert.Equal(diamonds + CoachCfgHelper.GetConvertDimaond(coach), GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.Equal(offline, GameEntity.OfflineIncome.GetOfflineMaxMinutes());
     }
 }

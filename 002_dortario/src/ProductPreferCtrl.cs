@@ -76,7 +76,7 @@ public class ProductPreferCtrl : BaseCtrl
         var timerCtrl = GameEntity.TimerCtrl;
         // The old timer is removed first, so each state has only one countdown running.
         timerCtrl.RemoveTimerByKey(ProductPreferCtrlCountDownTimerKey);
-        timerCtrl.AddTimer(ProductPreferCtrlCountDownTimerKey, 0.1f, -1, OnCountDown);
+        timerCtrl.AddTimer(ProductPreferCtrlCountDownTimerKey, 0.1f, -1, OnCountDown, destroyOnSceneChange: false);
     }
 
     private void OnCountDown()
