@@ -434,13 +434,16 @@ public class TerrainJobsTests : System.IDisposable
         var orders = GameEntity.DataCtrl.Order;
         if (orders.CurOrderState == OrderState.InProgress) GameStart.RunUntil(() => orders.CurOrderState == OrderState.CD, 60);
         if (orders.CurOrderState == OrderState.CD) SkipOrderCoolDown();
+        // Newly unlocked, its first orders come with the refresh timer's next second.
+        Assert.True(GameStart.RunUntil(() => orders.GetOrders().Count == 3, 3));
 
         // The offered orders; one the shop level allows is accepted: its reward is paid, its customer comes for it.
         var list = OpenOrders().Find("WaitAcceptNode/OrderSV/Viewport/Content");
         int k = orders.GetOrders().FindIndex(o => o.IsIgnoreLvLimit || GameEntity.DataCtrl.Blueprint.GetLv() >= o.NeedShopLv);
         var order = orders.GetOrders()[k];
         double before = Coins, reward = order.GetRewardNum();
-        Press(list.GetChild(k).Find("#Bottom/BtnNode/BtnAccept"));
+        Assert.True(GameStart.RunUntil(() => list.Cast<Transform>().Count(t => t.name == "UIOrderItem(Clone)") == 3, 3));
+        Press(list.Cast<Transform>().Where(t => t.name == "UIOrderItem(Clone)").ElementAt(k).Find("#Bottom/BtnNode/BtnAccept"));
         StartedGame.Wait(1.5f);
         Assert.Equal(OrderState.InProgress, orders.CurOrderState);
         Assert.True(Coins >= before + reward);
