@@ -244,8 +244,8 @@ public class TerrainJobsTests : System.IDisposable
             Press(GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find("CanvasGroup/UpgradePop/UpgradePopRect/Upgrade"));
         }
         GameEntity.UICtrl.CloseWindow<UIUpgradeWindow>();
-        // The top level opens the supervisors: their unlock window, closed by its mask.
-        if (GameEntity.UICtrl.HasOpen<UIGuideUnlockSystemWindow>())
+        // The top level opens the supervisors (unless an earlier test did): their unlock window, closed by its mask.
+        if (GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIGuideUnlockSystemWindow>(), 2))
         {
             StartedGame.Wait(NormalCfgHelper.Data.GuideSystemShowTime + 0.2f);
             Press(GameEntity.UICtrl.GetOpenWindow<UIGuideUnlockSystemWindow>().transform.Find("hideNode/maskBtn"));
