@@ -64,7 +64,7 @@ public class ChristmasTree : GameObjectPoolItem, IClickable
     private async ETTask initRewardBubble()
     {
         var item = await GameEntity.AutoFollowCtrl.CreateAutoFollowEntityAsync<ChristmasTreeBubble_AutoFollow>(
-            "Assets/ResBundles/Prefabs/AutoFollow/ChristmasTreeBubble.prefab",TranBubblePos);
+            "Assets/ResBundles/Prefabs/AutoFollow/ChristmasTreeBubble.prefab",TranBubblePos, float.MaxValue);
         m_bubble = item;
         m_bubble.UpdateView();
     }

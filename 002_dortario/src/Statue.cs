@@ -95,7 +95,7 @@ public class Statue : GameObjectPoolItem, IClickable
     {
         var win =await GameEntity.AutoFollowCtrl.CreateAutoFollowEntityAsync<StatueIncomeBubble_AutoFollow>(
             "Assets/ResBundles/Prefabs/AutoFollow/StatueIncomeBubble.prefab",
-            TranBubblePos
+            TranBubblePos, float.MaxValue
         );
         m_bubble = win;
         m_bubble.UpdateView();

@@ -138,7 +138,7 @@ public class StatueCtrl : BaseCtrl
                 {
                     GameEntity.TimerCtrl.RemoveTimerByKey(TK_StatueIncomeTimer, false);
                 }
-            }
+            }, destroyOnSceneChange: false
         );
     }
 }
