@@ -41,7 +41,9 @@ namespace UnityEngine.UI
         public RectTransform rectTransform => transform as RectTransform;
         public Canvas canvas => GetComponentInParent<Canvas>();
 
-        public virtual Material defaultMaterial => null;
+        // as Canvas.GetDefaultCanvasMaterial(): a graphic without a material of its own reads the shared default one
+        static Material s_DefaultMaterial;
+        public virtual Material defaultMaterial => s_DefaultMaterial ??= new Material((Shader)null) { name = "Default UI Material" };
         public virtual Material material
         {
             get => m_Material != null ? m_Material : defaultMaterial;
