@@ -21,7 +21,14 @@ public class TerrainDecorAndGuideTests : System.IDisposable
     static double Diamonds => GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
     static double Coins => GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin);
     static void Press(Transform button) => button.GetComponent<ButtonPress>().OnPointerClick(new PointerEventData(EventSystem.current));
-    static Transform Tip(string path) => GameEntity.UICtrl.GetGroupNode(UIGroupEnum.Tip).Find(path);
+    // The bubble that follows its object now (a pooled one from an earlier terrain waits inactive).
+    static Transform Tip(string path)
+    {
+        var tip = GameEntity.UICtrl.GetGroupNode(UIGroupEnum.Tip);
+        var name = path.Split('/')[0];
+        var root = Enumerable.Range(0, tip.childCount).Select(tip.GetChild).FirstOrDefault(t => t.name == name && t.gameObject.activeSelf);
+        return root == null || path == name ? root : root.Find(path.Substring(name.Length + 1));
+    }
 
     [Fact]
     public void B11_TheOwnedStatueAccruesDiamondsAndItsBubbleTapClaimsThem()
@@ -68,7 +75,7 @@ public class TerrainDecorAndGuideTests : System.IDisposable
             Press(bubble.Find("btnBubble"));
             // Data_Christmas_Const: 5 diamonds or 100 coins by weight, shown in the reward window.
             Assert.True(GameStart.RunUntil(() => Diamonds == diamonds + 5 || Coins == coins + 100, 3));
-            Assert.True(GameEntity.UICtrl.HasOpen<UICommonRewardWindow>());
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UICommonRewardWindow>(), 2));
             GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
             // Claimed today: the bubble is gone until the next day.
             Assert.True(GameEntity.DataCtrl.Decoration.IsGetChristmasTreeReward);
