@@ -263,6 +263,31 @@ public class DailyAndProfileTests
     }
 
     [Fact]
+    public void AvatarOfAnOwnedRoleEquipsWhileALockedOneShowsWhereItComesFrom()
+    {
+        var player = GameEntity.DataCtrl.PlayerData;
+        // Role 2's piece unlocks it and its avatar.
+        if (!player.IsRoleUnlock(2)) GameEntity.BackpackCtrl.AddProps(1202, 1);
+        if (player.GetCurrentAvatarId() == 2) GameEntity.Player.ChangeAvatar(1);
+        var win = Open<UISkinAvatarWindow>();
+        StartedGame.Wait(0.3f);
+        var list = win.transform.Find("#Content/CenterContent/AvatarContent#/#Background/AvatarScroll").GetComponent<ScrollRect>().content;
+        var sorted = PlayerCfgHelper.GetSortedAvatarConfigList();
+        // The list's first child is its hidden template.
+        Transform Item(int id) => list.GetChild(sorted.FindIndex(c => c.Id == id) + 1).Find("AvatarButton");
+        var equip = win.transform.Find("#Content/#BottomArea/EquipButton").gameObject;
+        var tip = win.transform.Find("#Content/#BottomArea/TipText").gameObject;
+        Click(Item(3));
+        Assert.Equal((false, true), (equip.activeSelf, tip.activeSelf));
+        Click(Item(2));
+        Assert.Equal((true, false), (equip.activeSelf, tip.activeSelf));
+        Click(equip.transform);
+        Assert.Equal(2, player.GetCurrentAvatarId());
+        Assert.False(equip.activeSelf);
+        GameEntity.UICtrl.CloseWindow(win);
+    }
+
+    [Fact]
     public void RenameRefusesTheSameOrABadNameAndCostsDiamondsAfterTheFirst()
     {
         var player = GameEntity.DataCtrl.PlayerData;
@@ -426,8 +451,24 @@ public class DailyAndProfileTests
     {
         var ret = GameEntity.ReturnRewardCtrl;
         var data = GameEntity.DataCtrl.ReturnReward;
-        // As a start after three days away opens it.
-        ret.GMOpenAct();
+        var baseData = GameEntity.DataCtrl.BaseData;
+        var logout = baseData.LastLogoutTime;
+        if (ret.IsOpen) ret.GMCloseAct();
+        // The start's rule (ReturnRewardCtrl.InitCtrl): unlocked (device 1 at level 2), closed, and the last logout
+        // OfflineDay (3) calendar days ago. Two days away leave it closed.
+        int away = ReturnRewardCfgHelper.Const.OfflineDay;
+        baseData.LastLogoutTime = GameEntity.DateTime.Now.AddDays(1 - away);
+        ret.InitCtrl();
+        Assert.True(ret.IsClose);
+        if (!GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.ReturnReward))
+        {
+            var terrain = GameEntity.DataCtrl.TerrainData;
+            terrain.UpgradeDeviceLvl(1, 1, 2 - terrain.GetDeviceLvlById(1, 1));
+            GameEntity.SystemCtrl.TryUnlockSystemByID(SystemIDEnum.ReturnReward);
+        }
+        baseData.LastLogoutTime = GameEntity.DateTime.Now.AddDays(-away);
+        ret.InitCtrl();
+        baseData.LastLogoutTime = logout;
         Assert.True(ret.IsOpen && ret.IsCanGetTaskReward());
         double coins = Count(PropsIdEnum.Coin);
         ret.GetTaskReward(1, Vector3.zero);
@@ -451,9 +492,9 @@ public class DailyAndProfileTests
         Assert.Equal((diamonds + 10, 1), (Count(PropsIdEnum.Diamond), data.GetPackBuyCount(1)));
         GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
         GameEntity.UICtrl.CloseWindow(packs);
-        // Nothing left to claim, its end closes it.
+        // Its end waits while the day's sign-in reward is unclaimed.
         ret.GMCloseAct();
-        Assert.True(ret.IsClose);
+        Assert.True(ret.IsWaitReward);
     }
 
     [Fact]
@@ -464,10 +505,16 @@ public class DailyAndProfileTests
         GameEntity.WeeklyRank.TryStartActivity();
         Assert.Equal((WeeklyRankState.InProgress, 4, 0), (rank.State, rank.PlayerRank, rank.PlayerScore));
         Assert.Equal(3, GameEntity.WeeklyRank.SortedIds.Count(id => id != 0 && rank.GetRobotInfo(id).Score > 0));
-        // An investor ad's points (as its reward adds them) lift the player above them.
+        // The investor's ad (its window as the investor's tap opens it) adds its point after the ad.
+        var gold = Open<UIGoldAdWindow>();
+        Assert.True(GameStart.RunUntil(GameEntity.AdsCtrl.IsReadyReward, 10));
+        Click(gold, "GetRewardBtn");
+        StartedGame.Wait(6.5f);
+        Assert.Equal(NormalCfgHelper.Data.WeeklyRankPointFromInvestor, rank.PlayerScore);
+        // Slot machine draws add theirs the same way (AddScore_Player); enough of them lift the player above the robots.
         GameEntity.WeeklyRank.AddScore_Player(500);
         StartedGame.Wait(0.2f);
-        Assert.Equal((500, 1), (rank.PlayerScore, rank.PlayerRank));
+        Assert.Equal(1, rank.PlayerRank);
 
         // The week ends; the main item's tap opens the board and grants the first place's chest (prop 401).
         GameEntity.WeeklyRank.GM_EndActivity();
