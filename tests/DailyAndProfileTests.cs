@@ -523,6 +523,9 @@ public class DailyAndProfileTests
         StartedGame.Wait(0.3f);
         Assert.True(rank.IsGetReward);
         Assert.Equal(chests + 1, Count((PropsIdEnum)401));
+        // The chest opens at once (its blueprint box 1).
+        Assert.True(GameEntity.UICtrl.HasOpen<UIOpenChestWindow>());
+        GameEntity.UICtrl.CloseWindow<UIOpenChestWindow>();
         // Its next button starts the next week from nothing.
         Click(GameEntity.UICtrl.GetOpenWindow<UIWeeklyRankWindow>(), "nextBtn");
         Assert.Equal((WeeklyRankState.InProgress, 0), (rank.State, rank.PlayerScore));
