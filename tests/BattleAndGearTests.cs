@@ -508,4 +508,178 @@ public class BattleAndGearTests
         Click(win, "btnSure");
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
+
+    [Fact]
+    public void ExplorerRankIsPromotedForDiamondsOnATimerThatAnAdAndDiamondsShorten()
+    {
+        var player = GameEntity.DataCtrl.PlayerData;
+        Assert.Equal(0, player.GetRank());
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, 20);
+        // At rank 0's level cap (2) with no experience yet.
+        while (!PlayerCfgHelper.IsLvMaxWithLimit()) GameEntity.Player.UpgradeLv();
+        player.SetExp(0);
+        OnTab(MainTabEnum.Explore);
+        Click(Win<UIExploreWindow>(), "#bg/ui#UIExploreUpgardeBtnItem/Btn");
+        StartedGame.Wait(0.3f);
+        var win = Win<UIExploreLevelWindow>();
+        double diamonds = Count(PropsIdEnum.Diamond);
+
+        // Experience can still grow: the promotion is refused (the code's tip).
+        Click(win, "Bg/Bottom/UpgradeArea/UpgradeCostDiamondBtn");
+        Assert.False(player.IsRankUpgrading());
+        Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
+
+        // Full experience: 10 diamonds start the one-minute promotion; an ad takes 30 s off; the rest is paid at 0.1 a second.
+        GameEntity.Player.TryAddExpAndUpgradeLv(PlayerCfgHelper.GetPlayerLvCfg(player.GetLv()).UpgradeNeedExp);
+        Click(win, "Bg/Bottom/UpgradeArea/UpgradeCostDiamondBtn");
+        Assert.True(player.IsRankUpgrading());
+        Assert.Equal(diamonds - 10, Count(PropsIdEnum.Diamond));
+        Click(win, "Bg/Bottom/UpgradingArea/WatchAdBtn");
+        StartedGame.Wait(7);
+        double left = PlayerCfgHelper.GetRankUpgradeLeftSeconds();
+        Assert.InRange(left, 1, 30);
+        Click(win, "Bg/Bottom/UpgradingArea/ImmediateCompleteBtn");
+        Assert.Equal(diamonds - 10 - System.Math.Max(1, (int)(0.1 * left)), Count(PropsIdEnum.Diamond), 0);
+        Assert.Equal(1, player.GetRank());
+        Assert.False(player.IsRankUpgrading());
+        StartedGame.Wait(0.3f);
+        Assert.True(GameEntity.UICtrl.HasOpen<UIPlayerRankUpWindow>());
+        CloseAll<UIPlayerRankUpWindow>();
+        CloseAll<UIPlayerLevelUpWindow>();
+        GameEntity.UICtrl.CloseWindow(win);
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
+
+    [Fact]
+    public void AutoBuildBreaksDownWhatFallsBelowItsSettingsAndStopsForABetterGear()
+    {
+        var data = GameEntity.DataCtrl.Blueprint;
+        OnTab(MainTabEnum.GearBag);
+        CloseAll<UIGuideUnlockSystemWindow>();
+        var bag = Win<UIGearWindow>().transform.Find("#BottomPin/ui#UIGearBagItem");
+        // Without auto-build time the button plays an ad (6 s), which grants it.
+        if (!GameEntity.AutoBuildGear.HaveAutoBuildTime)
+        {
+            Tap(bag.Find("BtnBuild"));
+            StartedGame.Wait(8);
+        }
+        Assert.True(GameEntity.AutoBuildGear.HaveAutoBuildTime);
+
+        // Keeping only Relic1 gear, two prints are built and both broken down; the run ends with the prints.
+        GameEntity.Blueprint.AddRandomPrint(2 - data.GetRandomPrintNum());
+        int gears = data.GetAllGears().Length;
+        double stones = Count(PropsIdEnum.DivineStone);
+        Tap(bag.Find("BtnBuild"));
+        StartedGame.Wait(0.5f);
+        var win = Win<UIAutoBuildGearWindow>().transform.Find("#Bg");
+        // Five prints a build is locked (the code's tip); one stays.
+        var nums = win.Find("#blueprintCost/NumDrawer/NListNode/#ScrollView/#mask/NumContent");
+        Tap(nums.GetChild(1));
+        Assert.Equal(1, GameEntity.AutoBuildGear.AutoBuildGear.GetBlueprintCost());
+        var qualities = win.Find("#quality/#QualityDrawer/QListNode/#ScrollView/#mask/QualityContent");
+        Tap(qualities.GetChild(qualities.childCount - 1));
+        Assert.Equal(EquipQuality.Relic1, GameEntity.AutoBuildGear.AutoBuildGear.GetMinimumGearQuality());
+        Tap(win.Find("startBtn"));
+        for (int i = 0; i < 20 && GameEntity.AutoBuildGear.AutoBuildGear.IsAutoBuilding; i++) StartedGame.Wait(0.5f);
+        Assert.False(GameEntity.AutoBuildGear.AutoBuildGear.IsAutoBuilding);
+        Assert.Equal(0, data.GetRandomPrintNum());
+        Assert.Equal(gears, data.GetAllGears().Length);
+        Assert.True(Count(PropsIdEnum.DivineStone) > stones);
+        Assert.False(GameEntity.UICtrl.HasOpen<UIGearCompareWindow>());
+
+        // Any quality (the window keeps its last settings) and no income check: the first build stops the run at the compare
+        // window; breaking it down ends the run.
+        GameEntity.Blueprint.AddRandomPrint(1);
+        Tap(bag.Find("BtnBuild"));
+        StartedGame.Wait(0.5f);
+        Tap(qualities.GetChild(0));
+        Tap(win.Find("#higherIncome/btnChoosHigherIncome"));
+        Tap(win.Find("startBtn"));
+        StartedGame.Wait(2);
+        Assert.True(GameEntity.UICtrl.HasOpen<UIGearCompareWindow>());
+        Assert.True(GameEntity.AutoBuildGear.AutoBuildGear.IsAutoBuilding);
+        Click(Win<UIGearCompareWindow>(), "ViewRoot/ui#BuildGearItem/ButtonGroup/btnDecompose");
+        ConfirmIfAsked();
+        StartedGame.Wait(0.5f);
+        Assert.False(GameEntity.AutoBuildGear.AutoBuildGear.IsAutoBuilding);
+        Assert.Equal(gears, data.GetAllGears().Length);
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
+
+    [Fact]
+    public void WorkshopRankIsPromotedOnceItsTaskIsClaimedAndItsLevelRisesWithBuildExperience()
+    {
+        var bp = GameEntity.DataCtrl.Blueprint;
+        Assert.Equal(1, bp.GetRank());
+        OnTab(MainTabEnum.GearBag);
+        CloseAll<UIGuideUnlockSystemWindow>();
+        Click(Win<UIGearWindow>(), "#TopPin/UIWeaponShopLvItem#/Slider/BtnUpgradeRank");
+        StartedGame.Wait(0.5f);
+        var win = Win<UIBlueprintRankPromotionWindow>();
+        // The rank's task (two builds) is not claimed: the promotion is refused (the code's tip).
+        Click(win, "Bg/Bottom/PromotionBtn");
+        Assert.Equal(1, bp.GetRank());
+
+        // Builds count for the task and fill the workshop's experience; the task's reward is claimed.
+        for (int i = 0; i < 20 && !(BlueprintCfgHelper.IsTaskAchievable(1) && BlueprintCfgHelper.IsShopExpFull()); i++)
+        {
+            GameEntity.Blueprint.AddRandomPrint(1);
+            GameEntity.Blueprint.BuildOneRandomBlueprint();
+        }
+        double diamonds = Count(PropsIdEnum.Diamond);
+        Click(win, "Bg/Bottom/ui#UIBlueprintRankPromotionConditionItem/Tasks/Task1/ReceiveBtn");
+        Assert.True(bp.IsTaskCompleted(1));
+        StartedGame.Wait(2);
+        Assert.Equal(diamonds + 10, Count(PropsIdEnum.Diamond));
+
+        // Rank 2 raises the level cap to 3, and the stored experience raises the level at once.
+        Click(win, "Bg/Bottom/PromotionBtn");
+        Assert.Equal(2, bp.GetRank());
+        Assert.True(bp.GetLv() >= 2);
+        StartedGame.Wait(0.3f);
+        Assert.True(GameEntity.UICtrl.HasOpen<UIBlueprintRankPromotionResultWindow>());
+        CloseAll<UIBlueprintRankPromotionResultWindow>();
+        GameEntity.UICtrl.CloseWindow(win);
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
+
+    [Fact]
+    public void WorldBossIsChallengedForATicketAndItsScoreRanksThePlayer()
+    {
+        var boss = GameEntity.WorldBoss;
+        OnTab(MainTabEnum.Terrain);
+        Assert.Equal(WorldBossActivityState.Open, boss.State);
+        // The entrance shows once the minute's timer has read the ranking.
+        for (int i = 0; i < 130 && boss.RankInfoData == null; i++) StartedGame.Wait(0.5f);
+        int ticket = WorldBossCfgHelper.GetActivityTicketPropID(boss.ServerActivityId);
+        Tap(Win<MainWindow>().transform.Find("Panel/LeftTop/ui#UIMainWorldBossItem/BtnEnter"));
+        StartedGame.Wait(1);
+        var main = Win<UIWorldBossMainWindow>();
+
+        // No ticket: the challenge does not start.
+        GameEntity.BackpackCtrl.SetProp(ticket, 0, true);
+        Click(main, "#Bottom/BtnChallenge");
+        Assert.False(GameEntity.Battle.IsInBattle);
+
+        // The day's tickets (3); a challenge spends one and fights the boss's HP bars for its turns.
+        boss.TryRecoverTicket();
+        Assert.Equal(3, GameEntity.BackpackCtrl.GetPropsCount(ticket));
+        double score = GameEntity.DataCtrl.WorldBoss.Score, coins = GameEntity.BackpackCtrl.GetPropsCount(1014);
+        Click(main, "#Bottom/BtnChallenge");
+        Assert.Equal(2, GameEntity.BackpackCtrl.GetPropsCount(ticket));
+        // The buff offer is declined (its ad would double HP and attack); the fight starts as it closes.
+        StartedGame.Wait(1);
+        Click(Win<UIWorldBossBuffWindow>(), "#Content/CloseButton");
+        Tap(GameObject.Find("BaseRoot/UICanvas/Main/UIBattleHPBarWindow/UIBattleBtnSpeedx2Item#/btn").transform);
+        for (int i = 0; i < 120 && GameEntity.Battle.IsInBattle; i++) StartedGame.Wait(0.5f);
+        StartedGame.Wait(0.5f);
+        Assert.True(GameEntity.UICtrl.HasOpen<UIBattleVictoryWindow>());
+        Assert.True(GameEntity.DataCtrl.WorldBoss.Score > score);
+        Assert.True(GameEntity.BackpackCtrl.GetPropsCount(1014) > coins);
+        // Over 3000 the score passes the seeded 2500 (Tobin) but not 5000 (Mira): second.
+        Assert.Equal(2, boss.SelfRankCache);
+        CloseAll<UIBattleVictoryWindow>();
+        CloseAll<UIWorldBossMainWindow>();
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
 }

@@ -182,7 +182,7 @@ public class WorldBossCtrl : BaseCtrl {
     {
         UpdateServerInfo();
         UpdateDataInfo();
-        GameEntity.TimerCtrl.AddTimer(TK_WorldBossStateChange, 1f, -1, UpdateWorldBossStateByServerInfo);
+        GameEntity.TimerCtrl.AddTimer(TK_WorldBossStateChange, 1f, -1, UpdateWorldBossStateByServerInfo, destroyOnSceneChange: false);
         InitWorldBossRank();
     }
     
@@ -575,7 +575,7 @@ public class WorldBossCtrl : BaseCtrl {
 
             if (GameEntity.WorldBoss.State == WorldBossActivityState.Open)
                 CommitScore();
-        });
+        }, destroyOnSceneChange: false);
     }
 
 
