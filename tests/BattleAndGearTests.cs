@@ -464,7 +464,8 @@ public class BattleAndGearTests
         Assert.Equal(2, GameEntity.Battle.BattleSpeed);
         for (int i = 0; i < 40 && GameEntity.Battle.IsInBattle; i++) StartedGame.Wait(0.5f);
         StartedGame.Wait(0.3f);
-        return (UIWindow)Win<UIBattleVictoryWindow>() ?? Win<UIDungeonDefeatWindow>();
+        // (a victory window closed earlier stays in the window cache: the defeat window is asked for first)
+        return (UIWindow)Win<UIDungeonDefeatWindow>() ?? Win<UIBattleVictoryWindow>();
     }
 
     [Fact]
@@ -678,7 +679,9 @@ public class BattleAndGearTests
         Assert.True(GameEntity.BackpackCtrl.GetPropsCount(1014) > coins);
         // Over 3000 the score passes the seeded 2500 (Tobin) but not 5000 (Mira): second.
         Assert.Equal(2, boss.SelfRankCache);
-        CloseAll<UIBattleVictoryWindow>();
+        Click(Win<UIBattleVictoryWindow>(), "ui#UIWorldBossVictoryItem/btnSure");
+        StartedGame.Wait(1);
+        Assert.Equal(1, GameEntity.Battle.BattleSpeed);
         CloseAll<UIWorldBossMainWindow>();
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
