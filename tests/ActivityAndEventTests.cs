@@ -67,6 +67,8 @@ public class ActivityAndEventTests
     {
         // the start's offline income and story pages would hold a tap on the terrain back
         GameEntity.UICtrl.CloseWindow<UIOffLineRevenueWindow>();
+        // the block window that stays open after a return from the activity terrain (J1) would too
+        GameEntity.UICtrl.CloseWindow<UICommonBlockWindow>();
         foreach (var w in GameEntity.UICtrl.GetAllOpenWindows(UIGroupEnum.PopUp)?.ToList() ?? new()) GameEntity.UICtrl.CloseWindow(w);
         WithCalendar("[" + Open(6).TrimEnd('}') + ",\"ext\":{\"passportId\":1}}]", () =>
         {
@@ -325,5 +327,89 @@ public class ActivityAndEventTests
         StartedGame.Wait(2);
         Assert.True(data.IsPersonalRewardGet(1));
         Assert.Equal(diamonds + (claimed ? 0 : 10), GameStart.Diamonds());
+    }
+
+    /// <summary>Enters the activity terrain as J1 does, acts there and goes back to the main terrain.</summary>
+    static void InTheActivityTerrain(Action action)
+    {
+        Unlock(SystemIDEnum.ActivityTerrain);
+        try
+        {
+            GameEntity.GameSceneCtrl.EnterTerrain(GameEntity.DataCtrl.ActivityTerrain.CurTerrainId);
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIActMainWindow>(), 20));
+            action();
+        }
+        finally
+        {
+            GameEntity.UICtrl.CloseAllWindow();
+            GameEntity.GameSceneCtrl.BackToCurMainTerrain();
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<MainWindow>(), 20));
+            GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+        }
+    }
+
+    static void TapAt(UIWindow window, string path) => Tap(window.transform.Find(path).gameObject);
+
+    [Fact]
+    public void J3_ASpinSpendsADrawCoinAndGrantsAPrizeAndWithoutCoinsItIsRefused()
+    {
+        InTheActivityTerrain(() =>
+        {
+            UnityEngine.Object.FindAnyObjectByType<SlotMachineClicker>().OnClick();
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UISlotMachine_Act1>(), 5));
+            StartedGame.Wait(1);
+            var window = GameEntity.UICtrl.GetOpenWindow<UISlotMachine_Act1>();
+            var data = GameEntity.DataCtrl.SlotMachine;
+            GameEntity.BackpackCtrl.AddProps(1102, 1 - GameEntity.BackpackCtrl.GetPropsCount(1102));
+            double coins = GameStart.Coins(), diamonds = GameStart.Diamonds(), props = GameEntity.BackpackCtrl.GetPropsCount(1101);
+            bool ranking = data.IsRankStart();
+            int score = data.GetRankScore();
+            TapAt(window, "#content/#btns/BtnStartRaffle#/btn");
+            StartedGame.Wait(6);
+            Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(1102));
+            // the first spin's fixed 100 coins, else one of the table's prizes: 100 coins, 2 upgrade props, 20 diamonds
+            Assert.True(GameStart.Coins() >= coins + 100 || GameEntity.BackpackCtrl.GetPropsCount(1101) == props + 2 || GameStart.Diamonds() == diamonds + 20);
+            Assert.Equal(score + (ranking ? 1 : 0), data.GetRankScore());
+
+            diamonds = GameStart.Diamonds();
+            TapAt(window, "#content/#btns/BtnStartRaffle#/btn");
+            StartedGame.Wait(1);
+            Assert.Equal(SlotMachineRewardType.None, GameEntity.SlotMachine.StartRaffle());
+            Assert.Equal(score + (ranking ? 1 : 0), data.GetRankScore());
+            Assert.Equal(diamonds, GameStart.Diamonds());
+        });
+    }
+
+    [Fact]
+    public void J2_PiecesUnlockTheManagerAndItsLackingUpgradeIsBoughtWithDiamonds()
+    {
+        InTheActivityTerrain(() =>
+        {
+            const int manager = 1111;
+            var managers = GameEntity.DataCtrl.Manager;
+            if (managers.GetManagerLv(manager) == 0) GameEntity.BackpackCtrl.AddProps(manager, 2);
+            Assert.Equal(1, managers.GetManagerLv(manager));
+            GameEntity.BackpackCtrl.AddProps(manager, 2 - GameEntity.BackpackCtrl.GetPropsCount(manager));
+            GameEntity.BackpackCtrl.CostProps(1101, GameEntity.BackpackCtrl.GetPropsCount(1101));
+            GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, 100);
+            double diamonds = GameStart.Diamonds();
+
+            TapAt(GameEntity.UICtrl.GetOpenWindow<UIActBottomWindow>(), "#Bg/UIActMainManagerItem#/Btn");
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIManagerDirectoryWindow>(), 5));
+            StartedGame.Wait(0.5f);
+            TapAt(GameEntity.UICtrl.GetOpenWindow<UIManagerDirectoryWindow>(), "#BgColor/ScrollRect/Viewport/Content/GameObject(Clone)/BtnBg");
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIManagerDetailWindow>(), 5));
+            StartedGame.Wait(0.5f);
+            // short of upgrade props: the upgrade is refused and the lack window offers them for diamonds
+            TapAt(GameEntity.UICtrl.GetOpenWindow<UIManagerDetailWindow>(), "Bg/BtnNode/BtnUpgrade");
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIManagerUpgradeLackWindow>(), 5));
+            Assert.Equal(1, managers.GetManagerLv(manager));
+            StartedGame.Wait(0.5f);
+            TapAt(GameEntity.UICtrl.GetOpenWindow<UIManagerUpgradeLackWindow>(), "#Bg/#BtnNode/BtnBuy");
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIActTerrIncomeMultipleWindow>(), 5));
+            Assert.Equal(2, managers.GetManagerLv(manager));
+            Assert.Equal(diamonds - 100, GameStart.Diamonds());
+            Assert.Equal(3, ManagerCfgHelper.GetBuffMultuplier(manager, 2));
+        });
     }
 }
