@@ -412,4 +412,54 @@ public class ActivityAndEventTests
             Assert.Equal(3, ManagerCfgHelper.GetBuffMultuplier(manager, 2));
         });
     }
+
+    [Fact]
+    public void J5_ActivityBundlesGoOnSaleByTheClockTheFreeOneGrantsAndTheCashOneIsUnpaid()
+    {
+        Unlock(SystemIDEnum.PushPack);
+        InTheActivityTerrain(() =>
+        {
+            GameEntity.ActBundle.CheckSystem();
+            var bundles = GameEntity.DataCtrl.ActBundle;
+            // the 5-second check of the activity's open hours puts one bundle a round on sale
+            Assert.True(GameStart.RunUntil(() => (bundles.IsBundleOnSale(1) || bundles.HasInSelledList(1)) && (bundles.IsBundleOnSale(2) || bundles.HasInSelledList(2)), 15));
+            double props = GameEntity.BackpackCtrl.GetPropsCount(1101), diamonds = GameStart.Diamonds();
+            bool free = bundles.IsBundleOnSale(2), cash = bundles.IsBundleOnSale(1);
+            if (free) GameEntity.ActBundle.BuyActBunlde(bundles.GetActBundleSellData(2));
+            StartedGame.Wait(1);
+            Assert.Equal(props + (free ? 3 : 0), GameEntity.BackpackCtrl.GetPropsCount(1101));
+            Assert.False(bundles.IsBundleOnSale(2));
+            if (cash) GameEntity.ActBundle.BuyActBunlde(bundles.GetActBundleSellData(1));
+            StartedGame.Wait(1);
+            Assert.Equal(props + (free ? 3 : 0), GameEntity.BackpackCtrl.GetPropsCount(1101));
+            Assert.Equal(diamonds, GameStart.Diamonds());
+            Assert.Equal(cash, bundles.IsBundleOnSale(1));
+        });
+    }
+
+    [Fact]
+    public void J7_ActivityTerrainPassExpRaisesTheLevelItsRewardClaimsOnceAndVipIsUnpaid()
+    {
+        InTheActivityTerrain(() =>
+        {
+            var pass = GameEntity.DataCtrl.ActivityPassAct;
+            TapAt(GameEntity.UICtrl.GetOpenWindow<UIActMainWindow>(), "Panel/RightBottom/ui#UIActActivePassItem/Btn");
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIActivityPassActWindow>(), 5));
+            Assert.Equal(101, GameEntity.ActivityPassAct.CurPassId);
+            // what a collection's tap adds
+            if (pass.CurrentLevel < 2) GameEntity.ActivityPassAct.AddPassExp(10);
+            Assert.True(pass.CurrentLevel >= 2);
+            bool claimed = pass.IsNormalGetReward(1);
+            double diamonds = GameStart.Diamonds();
+            GameEntity.ActivityPassAct.GetPassRewardByLevel(1, Vector3.zero);
+            GameEntity.ActivityPassAct.GetPassRewardByLevel(1, Vector3.zero);
+            StartedGame.Wait(2);
+            Assert.True(pass.IsNormalGetReward(1));
+            Assert.Equal(diamonds + (claimed ? 0 : 10), GameStart.Diamonds());
+
+            GameEntity.Store.Buy(StoreProductEnum.ws_activitypass_act_pass);
+            StartedGame.Wait(1);
+            Assert.False(pass.IsVip);
+        });
+    }
 }
