@@ -389,6 +389,11 @@ public class ActivityAndEventTests
             var managers = GameEntity.DataCtrl.Manager;
             if (managers.GetManagerLv(manager) == 0) GameEntity.BackpackCtrl.AddProps(manager, 2);
             Assert.Equal(1, managers.GetManagerLv(manager));
+            // at level 1 it automates its device 1001 for 50 coins, once
+            GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, 50);
+            Assert.Equal(!managers.IsManagerActiveAutomatic(manager), GameEntity.Manager.TryEnableManagerAutomatic(manager));
+            Assert.True(managers.IsManagerActiveAutomaticByDeviceId(1001));
+            Assert.False(GameEntity.Manager.TryEnableManagerAutomatic(manager));
             GameEntity.BackpackCtrl.AddProps(manager, 2 - GameEntity.BackpackCtrl.GetPropsCount(manager));
             GameEntity.BackpackCtrl.CostProps(1101, GameEntity.BackpackCtrl.GetPropsCount(1101));
             GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, 100);
