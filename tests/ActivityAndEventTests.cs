@@ -65,7 +65,7 @@ public class ActivityAndEventTests
     [Fact]
     public void J8_ACollectionOnTheSecondCounterIsTappedForPassExp()
     {
-        // the terrain tab, without the windows (the start's offline income, story pages, what earlier tests left) that would hold a tap on the terrain back
+        // the terrain tab, without the windows (the start's offline income, story pages, the block window left after a return from the activity terrain) that would hold a tap on the terrain back
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
         foreach (UIGroupEnum group in Enum.GetValues(typeof(UIGroupEnum)))
             foreach (var w in GameEntity.UICtrl.GetAllOpenWindows(group)?.ToList() ?? new())
@@ -328,5 +328,144 @@ public class ActivityAndEventTests
         StartedGame.Wait(2);
         Assert.True(data.IsPersonalRewardGet(1));
         Assert.Equal(diamonds + (claimed ? 0 : 10), GameStart.Diamonds());
+    }
+
+    /// <summary>Enters the activity terrain as J1 does, acts there and goes back to the main terrain.</summary>
+    static void InTheActivityTerrain(Action action)
+    {
+        Unlock(SystemIDEnum.ActivityTerrain);
+        try
+        {
+            GameEntity.GameSceneCtrl.EnterTerrain(GameEntity.DataCtrl.ActivityTerrain.CurTerrainId);
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIActMainWindow>(), 20));
+            action();
+        }
+        finally
+        {
+            GameEntity.UICtrl.CloseAllWindow();
+            GameEntity.GameSceneCtrl.BackToCurMainTerrain();
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<MainWindow>(), 20));
+            GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+        }
+    }
+
+    static void TapAt(UIWindow window, string path) => Tap(window.transform.Find(path).gameObject);
+
+    [Fact]
+    public void J3_ASpinSpendsADrawCoinAndGrantsAPrizeAndWithoutCoinsItIsRefused()
+    {
+        InTheActivityTerrain(() =>
+        {
+            UnityEngine.Object.FindAnyObjectByType<SlotMachineClicker>().OnClick();
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UISlotMachine_Act1>(), 5));
+            StartedGame.Wait(1);
+            var window = GameEntity.UICtrl.GetOpenWindow<UISlotMachine_Act1>();
+            var data = GameEntity.DataCtrl.SlotMachine;
+            GameEntity.BackpackCtrl.AddProps(1102, 1 - GameEntity.BackpackCtrl.GetPropsCount(1102));
+            double coins = GameStart.Coins(), diamonds = GameStart.Diamonds(), props = GameEntity.BackpackCtrl.GetPropsCount(1101);
+            bool ranking = data.IsRankStart();
+            int score = data.GetRankScore();
+            TapAt(window, "#content/#btns/BtnStartRaffle#/btn");
+            StartedGame.Wait(6);
+            Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(1102));
+            // the first spin's fixed 100 coins, else one of the table's prizes: 100 coins, 2 upgrade props, 20 diamonds
+            Assert.True(GameStart.Coins() >= coins + 100 || GameEntity.BackpackCtrl.GetPropsCount(1101) == props + 2 || GameStart.Diamonds() == diamonds + 20);
+            Assert.Equal(score + (ranking ? 1 : 0), data.GetRankScore());
+
+            diamonds = GameStart.Diamonds();
+            TapAt(window, "#content/#btns/BtnStartRaffle#/btn");
+            StartedGame.Wait(1);
+            Assert.Equal(SlotMachineRewardType.None, GameEntity.SlotMachine.StartRaffle());
+            Assert.Equal(score + (ranking ? 1 : 0), data.GetRankScore());
+            Assert.Equal(diamonds, GameStart.Diamonds());
+        });
+    }
+
+    [Fact]
+    public void J2_PiecesUnlockTheManagerAndItsLackingUpgradeIsBoughtWithDiamonds()
+    {
+        InTheActivityTerrain(() =>
+        {
+            const int manager = 1111;
+            var managers = GameEntity.DataCtrl.Manager;
+            if (managers.GetManagerLv(manager) == 0) GameEntity.BackpackCtrl.AddProps(manager, 2);
+            Assert.Equal(1, managers.GetManagerLv(manager));
+            // at level 1 it automates its device 1001 for 50 coins, once
+            GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, 50);
+            Assert.Equal(!managers.IsManagerActiveAutomatic(manager), GameEntity.Manager.TryEnableManagerAutomatic(manager));
+            Assert.True(managers.IsManagerActiveAutomaticByDeviceId(1001));
+            Assert.False(GameEntity.Manager.TryEnableManagerAutomatic(manager));
+            GameEntity.BackpackCtrl.AddProps(manager, 2 - GameEntity.BackpackCtrl.GetPropsCount(manager));
+            GameEntity.BackpackCtrl.CostProps(1101, GameEntity.BackpackCtrl.GetPropsCount(1101));
+            GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, 100);
+            double diamonds = GameStart.Diamonds();
+
+            TapAt(GameEntity.UICtrl.GetOpenWindow<UIActBottomWindow>(), "#Bg/UIActMainManagerItem#/Btn");
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIManagerDirectoryWindow>(), 5));
+            StartedGame.Wait(0.5f);
+            TapAt(GameEntity.UICtrl.GetOpenWindow<UIManagerDirectoryWindow>(), "#BgColor/ScrollRect/Viewport/Content/GameObject(Clone)/BtnBg");
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIManagerDetailWindow>(), 5));
+            StartedGame.Wait(0.5f);
+            // short of upgrade props: the upgrade is refused and the lack window offers them for diamonds
+            TapAt(GameEntity.UICtrl.GetOpenWindow<UIManagerDetailWindow>(), "Bg/BtnNode/BtnUpgrade");
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIManagerUpgradeLackWindow>(), 5));
+            Assert.Equal(1, managers.GetManagerLv(manager));
+            StartedGame.Wait(0.5f);
+            TapAt(GameEntity.UICtrl.GetOpenWindow<UIManagerUpgradeLackWindow>(), "#Bg/#BtnNode/BtnBuy");
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIActTerrIncomeMultipleWindow>(), 5));
+            Assert.Equal(2, managers.GetManagerLv(manager));
+            Assert.Equal(diamonds - 100, GameStart.Diamonds());
+            Assert.Equal(3, ManagerCfgHelper.GetBuffMultuplier(manager, 2));
+        });
+    }
+
+    [Fact]
+    public void J5_ActivityBundlesGoOnSaleByTheClockTheFreeOneGrantsAndTheCashOneIsUnpaid()
+    {
+        Unlock(SystemIDEnum.PushPack);
+        InTheActivityTerrain(() =>
+        {
+            GameEntity.ActBundle.CheckSystem();
+            var bundles = GameEntity.DataCtrl.ActBundle;
+            // the 5-second check of the activity's open hours puts one bundle a round on sale
+            Assert.True(GameStart.RunUntil(() => (bundles.IsBundleOnSale(1) || bundles.HasInSelledList(1)) && (bundles.IsBundleOnSale(2) || bundles.HasInSelledList(2)), 15));
+            double props = GameEntity.BackpackCtrl.GetPropsCount(1101), diamonds = GameStart.Diamonds();
+            bool free = bundles.IsBundleOnSale(2), cash = bundles.IsBundleOnSale(1);
+            if (free) GameEntity.ActBundle.BuyActBunlde(bundles.GetActBundleSellData(2));
+            StartedGame.Wait(1);
+            Assert.Equal(props + (free ? 3 : 0), GameEntity.BackpackCtrl.GetPropsCount(1101));
+            Assert.False(bundles.IsBundleOnSale(2));
+            if (cash) GameEntity.ActBundle.BuyActBunlde(bundles.GetActBundleSellData(1));
+            StartedGame.Wait(1);
+            Assert.Equal(props + (free ? 3 : 0), GameEntity.BackpackCtrl.GetPropsCount(1101));
+            Assert.Equal(diamonds, GameStart.Diamonds());
+            Assert.Equal(cash, bundles.IsBundleOnSale(1));
+        });
+    }
+
+    [Fact]
+    public void J7_ActivityTerrainPassExpRaisesTheLevelItsRewardClaimsOnceAndVipIsUnpaid()
+    {
+        InTheActivityTerrain(() =>
+        {
+            var pass = GameEntity.DataCtrl.ActivityPassAct;
+            TapAt(GameEntity.UICtrl.GetOpenWindow<UIActMainWindow>(), "Panel/RightBottom/ui#UIActActivePassItem/Btn");
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIActivityPassActWindow>(), 5));
+            Assert.Equal(101, GameEntity.ActivityPassAct.CurPassId);
+            // what a collection's tap adds
+            if (pass.CurrentLevel < 2) GameEntity.ActivityPassAct.AddPassExp(10);
+            Assert.True(pass.CurrentLevel >= 2);
+            bool claimed = pass.IsNormalGetReward(1);
+            double diamonds = GameStart.Diamonds();
+            GameEntity.ActivityPassAct.GetPassRewardByLevel(1, Vector3.zero);
+            GameEntity.ActivityPassAct.GetPassRewardByLevel(1, Vector3.zero);
+            StartedGame.Wait(2);
+            Assert.True(pass.IsNormalGetReward(1));
+            Assert.Equal(diamonds + (claimed ? 0 : 10), GameStart.Diamonds());
+
+            GameEntity.Store.Buy(StoreProductEnum.ws_activitypass_act_pass);
+            StartedGame.Wait(1);
+            Assert.False(pass.IsVip);
+        });
     }
 }
