@@ -58,6 +58,7 @@ public class AccountAndFrameworkTests
     [Fact]
     public void A1_LoginTakesTheNewerSaveAndAnUnreachableServerRetriesThenAsks()
     {
+        Home();
         var own = GameEntity.DataCtrl.UserData;
         string name = GameEntity.DataCtrl.PlayerData.GetName();
         Assert.False(string.IsNullOrEmpty(name));
@@ -76,7 +77,8 @@ public class AccountAndFrameworkTests
             GameStart.Server.Stop();
             logged = false;
             GameEntity.Login.Login(() => logged = true);
-            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UICommonNotification>() != null, 10));
+            // (a box that an earlier test left, e.g. the speed check's, has no retry button)
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UICommonNotification>()?.gameObject.GetComponentsInChildren<ButtonPress>().Any(b => b.name == "BtnOne") == true, 10));
             StartedGame.Wait(0.3f);
             Assert.False(logged);
             GameServer.Server.Start(HwGameConfig.Instance.ServerUrl, Path.Combine(game.SaveFolder, "server-state.json"),
