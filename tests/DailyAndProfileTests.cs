@@ -197,7 +197,8 @@ public class DailyAndProfileTests
         var wheel = Open<UITurntableWindow>();
         Assert.True(GameStart.RunUntil(GameEntity.AdsCtrl.IsReadyReward, 10));
         Click(wheel, "#Bg/SpinBtn");
-        StartedGame.Wait(6.5f);
+        // the ad plays 6 s of game time, then the spin counts (frames may come slower on a busy machine)
+        Assert.True(GameStart.RunUntil(() => DailyTaskCfgHelper.GetAllTaskCfgs().All(t => t.GetProgress(TaskSystemEnum.DailyTask).isComplete), 15));
         var win = Open<UIDailyTaskWindow>();
         var list = win.transform.Find("#bg/#taskNode/#/scrollView/#/content");
         // A claimed task sorts last, so the next claimable one comes first.
