@@ -274,6 +274,7 @@ public class BattleAndGearTests
         var milestone = arena.SeasonArenaMilestoneList[0];
         arena.PickArenaMilestoneReward(milestone);
         arena.PickArenaMilestoneReward(milestone);
+        StartedGame.Wait(2);
         Assert.Equal(diamonds + 20, Count(PropsIdEnum.Diamond));
         // A day's reward needs yesterday's rank, which a player new today has not.
         Assert.False(arena.DailyRewardCanPick());
@@ -645,6 +646,43 @@ public class BattleAndGearTests
     }
 
     [Fact]
+    public void ProficiencyLevelRisesForMaterialOnATimerThatAnAdAndDiamondsShorten()
+    {
+        var bp = GameEntity.DataCtrl.Blueprint;
+        int lv = bp.GetProficiencyLv();
+        OnTab(MainTabEnum.GearBag);
+        CloseAll<UIGuideUnlockSystemWindow>();
+        Tap(Win<UIGearWindow>().transform.Find("#BottomPin/ui#UIGearBagItem/ui#UIUpgradeProcifiencyLvBtnItem/Btn"));
+        StartedGame.Wait(0.5f);
+        var win = Win<UITechnicLevelWindow>();
+        // Short of material: the code offers breaking gear down instead; no upgrade starts.
+        GameEntity.BackpackCtrl.SetProp((int)PropsIdEnum.ProficiencyLvMaterial1, 0, true);
+        Click(win, "#Bg/#/ui#UITechnicUpgradeAreaItem/UpgradeBtn");
+        Assert.False(bp.IsProficiencyLvUpgrading());
+        CloseAll<UICommonNotification>();
+
+        // Enough material starts the timer (level 1: 10 material, 10 minutes); the ad takes 5 minutes off; diamonds finish it at 0.1 a second.
+        double need = BlueprintCfgHelper.GetShopProficiencyLvCfg(lv).UpgradeNeedPropNums[0];
+        GameEntity.BackpackCtrl.SetProp((int)PropsIdEnum.ProficiencyLvMaterial1, need, true);
+        Click(win, "#Bg/#/ui#UITechnicUpgradeAreaItem/UpgradeBtn");
+        Assert.True(bp.IsProficiencyLvUpgrading());
+        Assert.Equal(0, Count(PropsIdEnum.ProficiencyLvMaterial1));
+        double before = BlueprintCfgHelper.GetShopProficiencyLvUpgradeLeftSeconds();
+        Click(win, "#Bg/#/ui#UIUpgradingAreaItem/SubTimeBtn");
+        StartedGame.Wait(7);
+        double left = BlueprintCfgHelper.GetShopProficiencyLvUpgradeLeftSeconds();
+        Assert.True(left <= before - 290);
+        double diamonds = Count(PropsIdEnum.Diamond);
+        Click(win, "#Bg/#/ui#UIUpgradingAreaItem/ImmediatelyCompleteBtn");
+        Assert.Equal(diamonds - System.Math.Max(1, (int)(0.1 * left)), Count(PropsIdEnum.Diamond), 0);
+        Assert.Equal(lv + 1, bp.GetProficiencyLv());
+        Assert.False(bp.IsProficiencyLvUpgrading());
+        CloseAll<UITechnicLevelUpgradeSuccWindow>();
+        GameEntity.UICtrl.CloseWindow(win);
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
+
+    [Fact]
     public void WorldBossIsChallengedForATicketAndItsScoreRanksThePlayer()
     {
         var boss = GameEntity.WorldBoss;
@@ -682,6 +720,36 @@ public class BattleAndGearTests
         Click(Win<UIBattleVictoryWindow>(), "ui#UIWorldBossVictoryItem/btnSure");
         StartedGame.Wait(1);
         Assert.Equal(1, GameEntity.Battle.BattleSpeed);
+
+        // Exchange shop: product 1 (10 diamonds) costs 20 boss coins, once; short of coins nothing is bought.
+        Click(main, "#Top/BtnShop");
+        StartedGame.Wait(1);
+        var shop = Win<UIChristmasBossExchangeShopWindow>();
+        // The list's first child is its hidden template; the shown rows follow it.
+        var buy = shop.transform.Find("#Content/ScrollView").GetComponent<ScrollRect>().content.GetChild(1).Find("Background/ExchangeButton");
+        double diamonds = Count(PropsIdEnum.Diamond);
+        GameEntity.BackpackCtrl.SetProp(1014, 19, true);
+        Tap(buy);
+        Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
+        GameEntity.BackpackCtrl.SetProp(1014, 45, true);
+        Tap(buy);
+        Tap(buy);
+        StartedGame.Wait(2);
+        Assert.Equal(diamonds + 10, Count(PropsIdEnum.Diamond));
+        Assert.Equal(25, GameEntity.BackpackCtrl.GetPropsCount(1014));
+        GameEntity.UICtrl.CloseWindow(shop);
+
+        // Ranking rewards: the day's reward follows yesterday's rank (the server's LastRank, set as a next day reports it).
+        boss.RankInfoData.LastRank = 2;
+        Click(main, "#Top/BtnRewards");
+        StartedGame.Wait(1);
+        var rewards = Win<UIChristmasBossRankingRewardWindow>();
+        Click(rewards, "#Content/#MyRankingArea/ClaimButton");
+        Click(rewards, "#Content/#MyRankingArea/ClaimButton");
+        Assert.True(GameEntity.DataCtrl.WorldBoss.IsDailyRewardClamied);
+        StartedGame.Wait(2);
+        Assert.Equal(diamonds + 20, Count(PropsIdEnum.Diamond));
+        GameEntity.UICtrl.CloseWindow(rewards);
         CloseAll<UIWorldBossMainWindow>();
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
