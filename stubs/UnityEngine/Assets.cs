@@ -89,7 +89,7 @@ namespace UnityEngine
         /// <summary>A view shipped as text: a line a node, its path from the root, then its component types,
         /// "layer=N" and "pos=x,y,z" (its local position); "member=value" sets a serialized member of the component
         /// before it (else of any of the node's components): a reference to the node at that path under this one, a
-        /// plain value, or "null" (a reference the art left empty). It grows further like a placeholder.</summary>
+        /// plain value, a blank sprite of that name (a Sprite member), or "null" (a reference the art left empty). It grows further like a placeholder.</summary>
         internal static GameObject BuildView(string[] lines, string name)
         {
             var root = GameObject.CreateAsset(name, true);
@@ -126,6 +126,7 @@ namespace UnityEngine
                     object v = value == "null" ? null
                         : type == typeof(GameObject) ? go.transform.Find(value).gameObject
                         : typeof(Component).IsAssignableFrom(type) ? go.transform.Find(value).gameObject.GetComponent(type)
+                        : type == typeof(Sprite) ? Placeholder(type, value)
                         : type.IsEnum ? Enum.Parse(type, value) : Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
                     if (prop != null) prop.SetValue(c, v); else f.SetValue(c, v);
                     return;
