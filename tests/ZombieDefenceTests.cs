@@ -57,6 +57,12 @@ public class ZombieDefenceTests
             Assert.Equal(1, tower.Lvl);
             Assert.Equal(1, td.CurLevel);
             var level = ZombieTDCfgHelper.GetLevelCfg(1);
+            var bossButton = GameEntity.UICtrl.GetOpenWindow<UIActMainWindow>().gameObject.GetComponentsInChildren<ButtonPress>().First(b => b.name == "btnChallenge").gameObject;
+
+            // before enough kills the boss button is refused
+            Assert.True(td.KillZombieCount < level.NeedKillZombieCount);
+            Tap(bossButton);
+            Assert.False(td.IsChallengingBoss);
 
             // a zombie spawns at the path's start and walks it
             Assert.True(GameStart.RunUntil(() => td.ZombieList.Count > 0, 10));
@@ -93,7 +99,7 @@ public class ZombieDefenceTests
             Press(TapDevice(tower, "CanvasGroup/UpgradePop/UpgradePopRect/Upgrade"));
             GameEntity.UICtrl.CloseWindow<UIUpgradeWindow>();
             Assert.Equal(100, tower.Profit);
-            Tap(GameEntity.UICtrl.GetOpenWindow<UIActMainWindow>().gameObject.GetComponentsInChildren<ButtonPress>().First(b => b.name == "btnChallenge").gameObject);
+            Tap(bossButton);
             Assert.True(td.IsChallengingBoss);
             Assert.True(GameStart.RunUntil(() =>
             {
