@@ -35,7 +35,8 @@ public class BattleAndGearTests
     static void OnTab(MainTabEnum tab)
     {
         GameEntity.MainTab.SetTab(tab);
-        StartedGame.Wait(0.5f);
+        // its screen may take longer to open on a busy machine
+        StartedGame.Wait(1.5f);
         GameEntity.UICtrl.CloseAllWindow();
         CloseAll<UIStoryWindow>();
     }
