@@ -449,10 +449,25 @@ public class ActivityAndEventTests
         InTheActivityTerrain(() =>
         {
             var pass = GameEntity.DataCtrl.ActivityPassAct;
+            Assert.Equal(101, GameEntity.ActivityPassAct.CurPassId);
+            // the automatic device 1002, built as the build button and its box do, makes a collection as it produces
+            var device = GameEntity.Device.GetDeviceById(1002);
+            if (device.Lvl == 0)
+            {
+                GameEntity.DataCtrl.TerrainData.UpgradeDeviceLvl(101, 1002, 1);
+                GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", 1002));
+                device.Build();
+            }
+            int exp = pass.AllExp;
+            bool full = !GameEntity.ActivityPassAct.IsGenerable;
+            Assert.True(full || GameStart.RunUntil(() => GameEntity.ActivityPassAct.GetCurrentActivityCollectionCount() > 0, 15));
+            var collection = UnityEngine.Object.FindAnyObjectByType<ActivityCollection>();
+            if (collection != null) Tap(collection.gameObject);
+            StartedGame.Wait(0.5f);
+            Assert.True(full || pass.AllExp > exp);
             TapAt(GameEntity.UICtrl.GetOpenWindow<UIActMainWindow>(), "Panel/RightBottom/ui#UIActActivePassItem/Btn");
             Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIActivityPassActWindow>(), 5));
-            Assert.Equal(101, GameEntity.ActivityPassAct.CurPassId);
-            // what a collection's tap adds
+            // the rest of level 1 as further collections would add
             if (pass.CurrentLevel < 2) GameEntity.ActivityPassAct.AddPassExp(10);
             Assert.True(pass.CurrentLevel >= 2);
             bool claimed = pass.IsNormalGetReward(1);
