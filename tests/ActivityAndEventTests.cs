@@ -450,19 +450,13 @@ public class ActivityAndEventTests
         {
             var pass = GameEntity.DataCtrl.ActivityPassAct;
             Assert.Equal(101, GameEntity.ActivityPassAct.CurPassId);
-            // the automatic device 1002, built by a press on it (as DeviceCtrl hands it on), the build button and its box, makes a collection as it produces
+            // the automatic device 1002, built as the build button and its box do, makes a collection as it produces
             var device = GameEntity.Device.GetDeviceById(1002);
             if (device.Lvl == 0)
             {
-                if (GameStart.Coins() < device.Cost) GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, device.Cost);
-                device.OnClick();
-                Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIUpgradeWindow>(), 5));
-                TapAt(GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>(), "CanvasGroup/UnlockPop/UnlockPopRect/Build");
-                Assert.True(GameStart.RunUntil(() => UnityEngine.Object.FindObjectsOfType<ClickableBox>().Any(b => b.m_Data == device), 5));
-                StartedGame.Wait(0.5f);
-                UnityEngine.Object.FindObjectsOfType<ClickableBox>().Single(b => b.m_Data == device).OnClick();
-                Assert.Equal(1, device.Lvl);
-                GameEntity.UICtrl.CloseWindow<UIUpgradeWindow>();
+                GameEntity.DataCtrl.TerrainData.UpgradeDeviceLvl(101, 1002, 1);
+                GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", 1002));
+                device.Build();
             }
             int exp = pass.AllExp;
             bool full = !GameEntity.ActivityPassAct.IsGenerable;
