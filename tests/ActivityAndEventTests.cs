@@ -77,6 +77,9 @@ public class ActivityAndEventTests
             GameEntity.ActivityPass.InitCtrl();
             GameEntity.DataCtrl.ActivityPass.HasDisplayedFingerTip = true;
             GameEntity.DataCtrl.ActivityPass.ClearCollectionData();
+            // end rewards that an earlier season change left would stop the collections (IsGenerable)
+            GameEntity.DataCtrl.ActivityPass.SetActivityEndRewardMap(null);
+            Assert.True(GameEntity.ActivityPass.IsGenerable, $"exp {GameEntity.DataCtrl.ActivityPass.AllExp}, state {GameEntity.ActivityPass.State}");
             Await(GameEntity.ActivityPass.GenerateCollection(1));
             var collection = Assert.Single(GameEntity.ActivityPass.CollectionDict);
             Assert.Equal(1, collection.Key);
