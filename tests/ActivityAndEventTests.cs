@@ -80,7 +80,10 @@ public class ActivityAndEventTests
             // end rewards that an earlier season change left would stop the collections (IsGenerable)
             GameEntity.DataCtrl.ActivityPass.SetActivityEndRewardMap(null);
             Assert.True(GameEntity.ActivityPass.IsGenerable, $"exp {GameEntity.DataCtrl.ActivityPass.AllExp}, state {GameEntity.ActivityPass.State}");
+            // supervisor pieces that earlier tests left waiting on the counters hold them (a counter takes one or the other)
+            GameEntity.DataCtrl.Supervisor.ClearUpgradeProp();
             Await(GameEntity.ActivityPass.GenerateCollection(1));
+            Assert.True(GameEntity.ActivityPass.CollectionDict.Count == 1, string.Join("; ", GameEntity.Device.Counters.Select(c => $"{c.counterId} {c.CounterType}")));
             var collection = Assert.Single(GameEntity.ActivityPass.CollectionDict);
             Assert.Equal(1, collection.Key);
             int exp = GameEntity.DataCtrl.ActivityPass.AllExp;
