@@ -165,6 +165,7 @@ namespace Spine
             for (int n = Passed(entry.TrackTime) - Passed(before); n > 0; n--)
                 foreach (var name in SkeletonData.PlaceholderEvents)
                 {
+                    if (SkeletonData.PlaceholderEventAnimations.TryGetValue(name, out var keyedIn) && (entry.Loop || Array.IndexOf(keyedIn, entry.Animation.Name) < 0)) continue;
                     var e = new Event(end / 2, Data.SkeletonData.FindEvent(name));
                     entry.OnEvent(e);
                     Event?.Invoke(entry, e);

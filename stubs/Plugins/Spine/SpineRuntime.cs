@@ -126,6 +126,9 @@ namespace Spine
         public const float PlaceholderDuration = 0.5f;
         /// <summary>The events the project's rigs key (an attack's hit, a chest's appear, ...): a placeholder animation keys each at its middle.</summary>
         public static readonly string[] PlaceholderEvents = { "attack", "appear", "change", "disappear", "die", "get", "glow", "black" };
+        /// <summary>Events the rigs key only in some animations, and never in a looped play: a slot machine's "glow" ends its
+        /// reels' special, its "change" is in the refresh (not in the idle or the spin); a gallery's "change" is in its start.</summary>
+        public static readonly Dictionary<string, string[]> PlaceholderEventAnimations = new() { ["glow"] = new[] { "special" }, ["change"] = new[] { "refresh", "change", "start" } };
         public string Name { get; set; }
         public ExposedList<Animation> Animations { get; } = new ExposedList<Animation>();
         public ExposedList<Skin> Skins { get; } = new ExposedList<Skin>();
