@@ -26,26 +26,6 @@ public class AccountAndFrameworkTests
         return result;
     }
 
-    /// <summary>Back on the terrain tab with the pop-ups closed, as a player starts a job.</summary>
-    static void Home()
-    {
-        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
-        ClosePopUps();
-    }
-
-    static void ClosePopUps()
-    {
-        foreach (UIGroupEnum group in Enum.GetValues(typeof(UIGroupEnum)))
-            foreach (var w in GameEntity.UICtrl.GetAllOpenWindows(group)?.ToList() ?? new())
-                if (!new[] { "MainWindow", "UITopWindow", "UIBottomWindow", "UIAdBubbleWindow" }.Contains(w.WindowName))
-                    GameEntity.UICtrl.CloseWindow(w);
-        StartedGame.Wait(0.3f);
-    }
-
-    /// <summary>The host's own tap (down, held, up through the EventSystem).</summary>
-    static void Tap(Component c) =>
-        typeof(HostCommands).GetMethod("Tap", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { c.gameObject });
-
     static UserUpdateData Upload(int updateTimeOffset, string name)
     {
         var copy = GameEntity.DataCtrl.UserData.Clone();
@@ -58,7 +38,7 @@ public class AccountAndFrameworkTests
     [Fact]
     public void A1_LoginTakesTheNewerSaveAndAnUnreachableServerRetriesThenAsks()
     {
-        Home();
+        StartedGame.Home();
         var own = GameEntity.DataCtrl.UserData;
         string name = GameEntity.DataCtrl.PlayerData.GetName();
         Assert.False(string.IsNullOrEmpty(name));
@@ -84,7 +64,7 @@ public class AccountAndFrameworkTests
             GameServer.Server.Start(HwGameConfig.Instance.ServerUrl, Path.Combine(game.SaveFolder, "server-state.json"),
                 Path.Combine(Application.dataPath, "..", "stubs", "GameServer", "server-data.json"));
             var box = GameEntity.UICtrl.GetOpenWindow<UICommonNotification>();
-            Tap(box.gameObject.GetComponentsInChildren<ButtonPress>().First(b => b.name == "BtnOne"));
+            StartedGame.Tap(box, "BtnOne");
             Assert.True(GameStart.RunUntil(() => logged, 10));
             Assert.Equal("Cloud", GameEntity.DataCtrl.PlayerData.GetName());
         }
@@ -130,12 +110,12 @@ public class AccountAndFrameworkTests
     [Fact]
     public void L5_TabsLockOpenTheirScreenCameraAndMusicAndTheTerrainCameraPansInsideItsLimits()
     {
-        Home();
+        StartedGame.Home();
         var bottom = GameEntity.UICtrl.GetOpenWindow<UIBottomWindow>().transform;
         var explore = bottom.Find("#Bg/UIMainExploreItem#/Btn");
         if (!MainTabCfgHelper.IsTabUnlock(MainTabEnum.Explore))
         {
-            Tap(explore);
+            StartedGame.Tap(explore);
             StartedGame.Wait(0.2f);
             Assert.Equal(MainTabEnum.Terrain, GameEntity.MainTab.CurrentTab);
             Assert.Contains("level 3", TipText());
@@ -144,13 +124,13 @@ public class AccountAndFrameworkTests
             GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", 1));
         }
         int terrainMusic = GameEntity.AudioCtrl.PlayingBGM;
-        Tap(explore);
+        StartedGame.Tap(explore);
         StartedGame.Wait(0.2f);
         Assert.Equal(MainTabEnum.Explore, GameEntity.MainTab.CurrentTab);
         Assert.True(GameEntity.UICtrl.HasOpen<UIExploreWindow>());
         Assert.Equal(CameraArgsSource.Battle, GameEntity.CameraCtrl.CurrentCamArgsSource);
         if (terrainMusic != -1) Assert.NotEqual(terrainMusic, GameEntity.AudioCtrl.PlayingBGM);
-        Tap(bottom.Find("#Bg/UIMainDoubleItem#/Btn"));
+        StartedGame.Tap(bottom.Find("#Bg/UIMainDoubleItem#/Btn"));
         StartedGame.Wait(0.2f);
         Assert.Equal(MainTabEnum.Terrain, GameEntity.MainTab.CurrentTab);
         Assert.False(GameEntity.UICtrl.HasOpen<UIExploreWindow>());
@@ -178,20 +158,20 @@ public class AccountAndFrameworkTests
         // Back where it was, for what later tests tap on the terrain.
         GameEntity.CameraCtrl.SetTargetPos(before, 0);
         StartedGame.Wait(0.1f);
-        Home();
+        StartedGame.Home();
     }
 
     [Fact]
     public void FW1_AWindowAnimatesInClosesByItsMaskAndTheBackKeyAndReopensFromItsCache()
     {
-        Home();
+        StartedGame.Home();
         GameEntity.UICtrl.OpenWindow<UISettingGroupWindow>();
         StartedGame.Wait(0.3f);
         var win = GameEntity.UICtrl.GetOpenWindow<UISettingGroupWindow>();
         Assert.Equal(Vector2.zero, ((RectTransform)win.transform).anchoredPosition);
         Assert.Equal(1f, win.gameObject.GetComponent<CanvasGroup>().alpha);
 
-        Tap(win.transform.Find("#mask"));
+        StartedGame.Tap(win.transform.Find("#mask"));
         StartedGame.Wait(0.3f);
         Assert.False(win.IsOpening);
         Assert.False(win.gameObject.activeSelf);
@@ -246,26 +226,26 @@ public class AccountAndFrameworkTests
     [Fact]
     public void L1_ARewardFliesToItsCounterAShortSpendOpensItsNotEnoughWindowAndTheRedDotFollowsTheCoins()
     {
-        Home();
+        StartedGame.Home();
         var bp = GameEntity.BackpackCtrl;
-        double diamonds = bp.GetCurrencyCount(CurrencyEnum.Diamond), coins = bp.GetCurrencyCount(CurrencyEnum.Coin);
+        double diamonds = GameStart.Diamonds(), coins = GameStart.Coins();
         var counter = GameEntity.UICtrl.GetOpenWindow<UITopWindow>().transform
             .Find("imgBg/ui#UIMainCurrencyItem/#/UIMainDiamondItem#/Btn/TotalDiamonds").GetComponent<UnityEngine.UI.Text>();
         GameEntity.FlyAnim.PlayPropFly(PropsIdEnum.Diamond, Vector3.zero, 5);
-        Assert.True(GameStart.RunUntil(() => bp.GetCurrencyCount(CurrencyEnum.Diamond) == diamonds + 5, 5));
+        Assert.True(GameStart.RunUntil(() => GameStart.Diamonds() == diamonds + 5, 5));
         StartedGame.Wait(0.1f);
         Assert.Equal((diamonds + 5).ToString(), counter.text);
 
         // Short by 1 diamond, by 1 shovel: nothing is spent and the matching window opens.
         Assert.False(bp.CostProps(PropsIdEnum.Diamond, diamonds + 6));
         Assert.False(bp.CostProps(PropsIdEnum.Shovel, bp.GetPropsCount(PropsIdEnum.Shovel) + 1));
-        Assert.Equal(diamonds + 5, bp.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.Equal(diamonds + 5, GameStart.Diamonds());
         // (The diamond top-up only while today's top-ups last, which earlier tests may have used: else the shop.)
         bool topUp = GameEntity.DataCtrl.ADReward.TodayIsCanUseDiamondReplenish();
         Assert.True(GameStart.RunUntil(() => (GameEntity.UICtrl.GetOpenWindow<UIDiamondNotEnoughWindow>() != null) == topUp
                                              && GameEntity.UICtrl.GetOpenWindow<UIGearNotEnoughNewWindow>() != null, 3),
             $"open {string.Join(",", GameStart.OpenWindows())}, top-ups today {topUp}");
-        Home();
+        StartedGame.Home();
         Assert.False(GameEntity.UICtrl.HasOpen<UIGearNotEnoughNewWindow>());
 
         // The upgrade list's dot shows while the coins cover its cheapest upgrade (none once all are bought).
@@ -281,13 +261,13 @@ public class AccountAndFrameworkTests
     [Fact]
     public void M4_TheSettingsCodeTurnsTestModeOnAndASwipeDownUpOpensTheGMPanelWhoseCommandsChangeTheSave()
     {
-        Home();
+        StartedGame.Home();
         GameEntity.UICtrl.OpenWindow<UISettingWindow>();
         StartedGame.Wait(0.3f);
         var settings = GameEntity.UICtrl.GetOpenWindow<UISettingWindow>().transform;
         try
         {
-            Tap(settings.Find("BgImg/BtnTestCodeInput1"));
+            StartedGame.Tap(settings.Find("BgImg/BtnTestCodeInput1"));
             Assert.Equal(GameEntity.GameTest.TestCode == 1, GameEntity.TestCtrl.IsTest);
             if (!GameEntity.TestCtrl.IsTest)
             {
@@ -296,7 +276,7 @@ public class AccountAndFrameworkTests
                 GameEntity.UICtrl.OpenWindow<UISettingWindow>();
                 StartedGame.Wait(0.3f);
                 foreach (char d in Convert.ToString(GameEntity.GameTest.TestCode, 2).PadLeft(8, '0'))
-                    Tap(settings.Find("BgImg/BtnTestCodeInput" + d));
+                    StartedGame.Tap(settings.Find("BgImg/BtnTestCodeInput" + d));
             }
             Assert.True(GameEntity.TestCtrl.IsTest);
             GameEntity.UICtrl.CloseWindow<UISettingWindow>();
@@ -314,13 +294,13 @@ public class AccountAndFrameworkTests
             var panel = GameEntity.UICtrl.UICanvas.transform.Find("UISucai").GetComponent<UISucai>();
 
             // Its buttons' commands on the picked prop (coins) and the typed count: add, then set.
-            double coins = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin);
+            double coins = GameStart.Coins();
             panel.transform.Find("MainPanel/PropInputField").GetComponent<UnityEngine.UI.InputField>().text = "7";
             panel.Func_slxg("7");
             panel.Func_jdj();
-            Assert.Equal(coins + 7, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin));
+            Assert.Equal(coins + 7, GameStart.Coins());
             panel.Func_sz();
-            Assert.Equal(7, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin));
+            Assert.Equal(7, GameStart.Coins());
             GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Coin, coins);
         }
         finally
@@ -377,7 +357,7 @@ public class AccountAndFrameworkTests
     [Fact]
     public void A2_BindingRewardsOnceAnAccountHoldingAnotherSaveAsksWhichToKeepAndUnbindFreesIt()
     {
-        Home();
+        StartedGame.Home();
         // Another device's player, with a save, holds the account "A2-held".
         var other = new GameObject("OtherDevice").AddComponent<WebRequestCtrl>();
         other.InitCtrl();
@@ -390,7 +370,7 @@ public class AccountAndFrameworkTests
         UnityEngine.Object.Destroy(other.gameObject);
 
         string uid = GameEntity.Account.AccountInfo.Uid.ToString();
-        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        double diamonds = GameStart.Diamonds();
         UIAccountWindow Open()
         {
             GameEntity.UICtrl.OpenWindow<UIAccountWindow>();
@@ -401,30 +381,30 @@ public class AccountAndFrameworkTests
         {
             // A free account: bound at once, 10 diamonds the first time.
             AndroidPlayer.AccountId = "A2-own";
-            Tap(Open().transform.Find("#bg/btn_bindGoogle"));
+            StartedGame.Tap(Open().transform.Find("#bg/btn_bindGoogle"));
             StartedGame.Wait(0.5f);
             Assert.Equal(uid, (string)ServerState("Binds")["2:A2-own"]);
-            Assert.Equal(diamonds + 10, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+            Assert.Equal(diamonds + 10, GameStart.Diamonds());
             // The sign-in's e-mail is reported to the server (M1).
             Assert.Equal(AndroidPlayer.AccountEmail, (string)ServerState("Users")[uid]["Email"]);
             GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
-            Tap(Open().transform.Find("#bg/btn_unbindGoogle"));
+            StartedGame.Tap(Open().transform.Find("#bg/btn_unbindGoogle"));
             StartedGame.Wait(0.5f);
             Assert.Null(ServerState("Binds")["2:A2-own"]);
             GameEntity.UICtrl.CloseWindow<UIAccountWindow>();
 
             // The held account: both saves are shown; keeping the current one moves the account to it. No second reward.
             AndroidPlayer.AccountId = "A2-held";
-            Tap(Open().transform.Find("#bg/btn_bindGoogle"));
+            StartedGame.Tap(Open().transform.Find("#bg/btn_bindGoogle"));
             Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIArchiveSelectWindow>() != null, 3));
             StartedGame.Wait(0.3f);
             var choice = GameEntity.UICtrl.GetOpenWindow<UIArchiveSelectWindow>().transform;
             Assert.Contains("Other", choice.Find("#bg/#item2#/#AccountArchiveItem#/#Info/txt_name").GetComponent<UnityEngine.UI.Text>().text);
-            Tap(choice.Find("#bg/#item1#"));
-            Tap(choice.Find("#bg/btn_confirm"));
+            StartedGame.Tap(choice.Find("#bg/#item1#"));
+            StartedGame.Tap(choice.Find("#bg/btn_confirm"));
             StartedGame.Wait(0.5f);
             Assert.Equal(uid, (string)ServerState("Binds")["2:A2-held"]);
-            Assert.Equal(diamonds + 10, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+            Assert.Equal(diamonds + 10, GameStart.Diamonds());
         }
         finally
         {
@@ -449,7 +429,7 @@ public class AccountAndFrameworkTests
     [Fact]
     public void M3_TheNativeAttributionMakesAHighValueUserPricedFromTheABTableAndTheNativeABValuesSetTheGroup()
     {
-        Home();
+        StartedGame.Home();
         AndroidPlayer.Info["GetHwAttributionValue"] = "1";
         AndroidPlayer.Info["GetHwABTestValue"] = "[{\"test_id\":252,\"params\":[{\"test_id\":252,\"variant_code\":\"v2\",\"params_name\":\"numbertest\",\"value\":\"b\",\"variant_name\":\"B\",\"ratio\":50}]}]";
         try
@@ -475,7 +455,7 @@ public class AccountAndFrameworkTests
     [Fact]
     public void L4_ATipShowsItsTextTheBoxRunsTheTappedButtonsCallbackAndThePowerGainShowsAfterItsDelay()
     {
-        Home();
+        StartedGame.Home();
         GameEntity.TipCtrl.Tip("Tips_10");
         StartedGame.Wait(0.2f);
         Assert.Equal("Copied", TipText());
@@ -485,7 +465,7 @@ public class AccountAndFrameworkTests
         StartedGame.Wait(0.3f);
         var box = GameEntity.UICtrl.GetOpenWindow<UICommonNotification>();
         Assert.Equal("Which?", box.transform.Find("#/Desc").GetComponent<UnityEngine.UI.Text>().text);
-        Tap(box.transform.Find("#/BtnTwo"));
+        StartedGame.Tap(box.transform.Find("#/BtnTwo"));
         Assert.Equal(2, chosen);
         Assert.False(box.IsOpening);
 
@@ -503,7 +483,7 @@ public class AccountAndFrameworkTests
     [Fact]
     public void L3_AfterATerrainLoadThePopQueueOpensItsWindowsOneAtATimeInOrder()
     {
-        Home();
+        StartedGame.Home();
         // The Sword bench at level 5 opens the club (the privilege offer); the terrain was left two hours ago.
         var terrain = GameEntity.DataCtrl.TerrainData;
         int bench = terrain.GetDeviceLvlById(1, 1);
@@ -515,7 +495,7 @@ public class AccountAndFrameworkTests
             if (GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIGuideUnlockSystemWindow>(), 2))
             {
                 StartedGame.Wait(NormalCfgHelper.Data.GuideSystemShowTime + 0.2f);
-                Tap(GameEntity.UICtrl.GetOpenWindow<UIGuideUnlockSystemWindow>().transform.Find("hideNode/maskBtn"));
+                StartedGame.Tap(GameEntity.UICtrl.GetOpenWindow<UIGuideUnlockSystemWindow>().transform.Find("hideNode/maskBtn"));
                 StartedGame.Wait(1.5f);
             }
         }
@@ -548,7 +528,7 @@ public class AccountAndFrameworkTests
             Assert.True(GameStart.RunUntil(() => Open(t) != null, 3), $"{t}: open {string.Join(",", GameStart.OpenWindows())}");
             StartedGame.Wait(0.3f);
             Assert.All(due.Where(other => other != t), other => Assert.Null(Open(other)));
-            ClosePopUps();
+            StartedGame.ClosePopUps();
         }
         StartedGame.Wait(0.3f);
         GameEntity.UICtrl.CloseAllWindow();
@@ -557,25 +537,25 @@ public class AccountAndFrameworkTests
     [Fact]
     public void L2_AChestInTheBackpackOpensThroughItsWindowsWithTheRewardsOfItsTable()
     {
-        Home();
+        StartedGame.Home();
         var bp = GameEntity.BackpackCtrl;
-        double coins = bp.GetCurrencyCount(CurrencyEnum.Coin), diamonds = bp.GetCurrencyCount(CurrencyEnum.Diamond);
+        double coins = GameStart.Coins(), diamonds = GameStart.Diamonds();
         bp.AddProps(1250, 1);
         // As the main screen's chest button opens it.
         GameEntity.UICtrl.OpenWindow<UIOpenChestSelectWindow>(w => w.InitView());
         Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIOpenChestSelectWindow>() != null, 3));
         StartedGame.Wait(0.3f);
-        Tap(GameEntity.UICtrl.GetOpenWindow<UIOpenChestSelectWindow>().transform.Find("#bg/tranBtnList/btnOpenOneChest"));
+        StartedGame.Tap(GameEntity.UICtrl.GetOpenWindow<UIOpenChestSelectWindow>().transform.Find("#bg/tranBtnList/btnOpenOneChest"));
         Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIOpenChestWindow>() != null, 3), string.Join(",", GameStart.OpenWindows()));
         StartedGame.Wait(0.5f);
         var open = GameEntity.UICtrl.GetOpenWindow<UIOpenChestWindow>();
         // Open reveals them all; close collects them (they fly to their counters).
-        Tap(open.transform.Find("Node/BtnOpen"));
+        StartedGame.Tap(open.transform.Find("Node/BtnOpen"));
         StartedGame.Wait(0.5f);
-        Tap(open.transform.Find("Node/BtnClose"));
+        StartedGame.Tap(open.transform.Find("Node/BtnClose"));
         StartedGame.Wait(0.3f);
         Assert.False(open.IsOpening);
-        Assert.True(GameStart.RunUntil(() => bp.GetCurrencyCount(CurrencyEnum.Coin) >= coins + 500 && bp.GetCurrencyCount(CurrencyEnum.Diamond) >= diamonds + 20, 3));
+        Assert.True(GameStart.RunUntil(() => GameStart.Coins() >= coins + 500 && GameStart.Diamonds() >= diamonds + 20, 3));
         Assert.Equal(0, bp.GetPropsCount(1250));
         GameEntity.UICtrl.CloseAllWindow();
     }

@@ -55,22 +55,11 @@ public class ActivityAndEventTests
 
     static void Unlock(SystemIDEnum id) => GameEntity.DataCtrl.SystemStatus.AddSystemToUnlockSet(id);
 
-    /// <summary>The host's own tap (down, held, up through the EventSystem) on the first active button of that name.</summary>
-    static void Tap(UIWindow window, string name) =>
-        Tap(window.gameObject.GetComponentsInChildren<ButtonPress>().First(b => b.name == name).gameObject);
-
-    static void Tap(GameObject go) =>
-        typeof(HostCommands).GetMethod("Tap", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { go });
-
     [Fact]
     public void J8_ACollectionOnTheSecondCounterIsTappedForPassExp()
     {
         // the terrain tab, without the windows (the start's offline income, story pages, the block window left after a return from the activity terrain) that would hold a tap on the terrain back
-        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
-        foreach (UIGroupEnum group in Enum.GetValues(typeof(UIGroupEnum)))
-            foreach (var w in GameEntity.UICtrl.GetAllOpenWindows(group)?.ToList() ?? new())
-                if (!new[] { "MainWindow", "UITopWindow", "UIBottomWindow", "UIAdBubbleWindow" }.Contains(w.WindowName)) GameEntity.UICtrl.CloseWindow(w);
-        StartedGame.Wait(0.3f);
+        StartedGame.Home();
         WithCalendar("[" + Open(6).TrimEnd('}') + ",\"ext\":{\"passportId\":1}}]", () =>
         {
             Unlock(SystemIDEnum.ActivityPass);
@@ -87,7 +76,7 @@ public class ActivityAndEventTests
             var collection = Assert.Single(GameEntity.ActivityPass.CollectionDict);
             Assert.Equal(1, collection.Key);
             int exp = GameEntity.DataCtrl.ActivityPass.AllExp;
-            Tap(collection.Value.gameObject);
+            StartedGame.Tap(collection.Value.gameObject);
             Assert.Empty(GameEntity.ActivityPass.CollectionDict);
             Assert.True(GameEntity.DataCtrl.ActivityPass.AllExp > exp);
         });
@@ -125,7 +114,7 @@ public class ActivityAndEventTests
             GameEntity.BackpackCtrl.AddProps((int)PropsIdEnum.Candies, 1);
             int draws = GameEntity.DataCtrl.Hallowmas.TotalDrawTimes;
             double coins = GameStart.Coins(), diamonds = GameStart.Diamonds();
-            Tap(window, "DrawOnce");
+            StartedGame.Tap(window, "DrawOnce");
             StartedGame.Wait(6);
             Assert.Equal(draws + 1, GameEntity.DataCtrl.Hallowmas.TotalDrawTimes);
             Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Candies, true));
@@ -133,7 +122,7 @@ public class ActivityAndEventTests
             Assert.Contains(GameStart.Diamonds() - diamonds, new[] { 0d, 5d, 50d });
             Assert.True(GameStart.Diamonds() > diamonds || GameStart.Coins() >= coins + 100);
 
-            Tap(window, "DrawTenTimes");
+            StartedGame.Tap(window, "DrawTenTimes");
             StartedGame.Wait(0.5f);
             Assert.NotNull(GameEntity.UICtrl.GetOpenWindow<UICommonNotification>());
             Assert.Equal(draws + 1, GameEntity.DataCtrl.Hallowmas.TotalDrawTimes);
@@ -227,13 +216,13 @@ public class ActivityAndEventTests
             var data = GameEntity.DataCtrl.Thanksgiving;
             GameEntity.BackpackCtrl.AddProps((int)PropsIdEnum.Wheat, 10 - GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Wheat, true));
             int draws = data.TotalDrawTimes;
-            Tap(window, "DrawTenTimes");
+            StartedGame.Tap(window, "DrawTenTimes");
             StartedGame.Wait(8);
             Assert.Equal(draws + 10, data.TotalDrawTimes);
             Assert.True(GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Wheat, true) < 10);
             bool claimed = data.GetTotalRewardState(1);
             double diamonds = GameStart.Diamonds();
-            if (!claimed) Tap(window, "CanReceiveBackground");
+            if (!claimed) StartedGame.Tap(window, "CanReceiveBackground");
             StartedGame.Wait(2);
             Assert.True(data.GetTotalRewardState(1));
             Assert.Equal(diamonds + (claimed ? 0 : 10), GameStart.Diamonds());
@@ -355,7 +344,7 @@ public class ActivityAndEventTests
         }
     }
 
-    static void TapAt(UIWindow window, string path) => Tap(window.transform.Find(path).gameObject);
+    static void TapAt(UIWindow window, string path) => StartedGame.Tap(window.transform.Find(path));
 
     [Fact]
     public void J3_ASpinSpendsADrawCoinAndGrantsAPrizeAndWithoutCoinsItIsRefused()
@@ -468,7 +457,7 @@ public class ActivityAndEventTests
             bool full = !GameEntity.ActivityPassAct.IsGenerable;
             Assert.True(full || GameStart.RunUntil(() => GameEntity.ActivityPassAct.GetCurrentActivityCollectionCount() > 0, 15));
             var collection = UnityEngine.Object.FindAnyObjectByType<ActivityCollection>();
-            if (collection != null) Tap(collection.gameObject);
+            if (collection != null) StartedGame.Tap(collection.gameObject);
             StartedGame.Wait(0.5f);
             Assert.True(full || pass.AllExp > exp);
             TapAt(GameEntity.UICtrl.GetOpenWindow<UIActMainWindow>(), "Panel/RightBottom/ui#UIActActivePassItem/Btn");

@@ -41,6 +41,14 @@ public class BattleAndGearTests
         CloseAll<UIStoryWindow>();
     }
 
+    // The gear tab without its unlock guide; its bag.
+    static Transform GearBag()
+    {
+        OnTab(MainTabEnum.GearBag);
+        CloseAll<UIGuideUnlockSystemWindow>();
+        return Win<UIGearWindow>().transform.Find("#BottomPin/ui#UIGearBagItem");
+    }
+
     // A choice the code asks to confirm: its first button.
     static void ConfirmIfAsked()
     {
@@ -174,9 +182,7 @@ public class BattleAndGearTests
     public void PrintsBuildGearThatDressesOrBreaksDownAndPiecesMergeIntoGear()
     {
         var data = GameEntity.DataCtrl.Blueprint;
-        OnTab(MainTabEnum.GearBag);
-        CloseAll<UIGuideUnlockSystemWindow>();
-        var bag = Win<UIGearWindow>().transform.Find("#BottomPin/ui#UIGearBagItem");
+        var bag = GearBag();
         void Tap(string path) => bag.Find(path).GetComponent<Button>().OnPointerClick(new PointerEventData(EventSystem.current));
 
         // No random print: the build button only tells so.
@@ -557,9 +563,7 @@ public class BattleAndGearTests
     public void AutoBuildBreaksDownWhatFallsBelowItsSettingsAndStopsForABetterGear()
     {
         var data = GameEntity.DataCtrl.Blueprint;
-        OnTab(MainTabEnum.GearBag);
-        CloseAll<UIGuideUnlockSystemWindow>();
-        var bag = Win<UIGearWindow>().transform.Find("#BottomPin/ui#UIGearBagItem");
+        var bag = GearBag();
         // Without auto-build time the button plays an ad (6 s), which grants it.
         if (!GameEntity.AutoBuildGear.HaveAutoBuildTime)
         {
@@ -651,9 +655,7 @@ public class BattleAndGearTests
     {
         var bp = GameEntity.DataCtrl.Blueprint;
         int lv = bp.GetProficiencyLv();
-        OnTab(MainTabEnum.GearBag);
-        CloseAll<UIGuideUnlockSystemWindow>();
-        Tap(Win<UIGearWindow>().transform.Find("#BottomPin/ui#UIGearBagItem/ui#UIUpgradeProcifiencyLvBtnItem/Btn"));
+        Tap(GearBag().Find("ui#UIUpgradeProcifiencyLvBtnItem/Btn"));
         StartedGame.Wait(0.5f);
         var win = Win<UITechnicLevelWindow>();
         // Short of material: the code offers breaking gear down instead; no upgrade starts.

@@ -1,6 +1,11 @@
+using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using Dortario.Framework;
+using UnityEngine;
 using Xunit;
 
 /// <summary>The tests that drive the engine loop share one process-wide world: the game, started once through the
@@ -30,4 +35,31 @@ public class StartedGame
 
     /// <summary>Frames at the clock's pace, as the host runs them between a player's commands.</summary>
     public static void Wait(float seconds) => HostCommands.RunFrames(seconds);
+
+    /// <summary>The host's own tap (down, held, up through the EventSystem).</summary>
+    public static void Tap(GameObject go) =>
+        typeof(HostCommands).GetMethod("Tap", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { go });
+
+    public static void Tap(Component c) => Tap(c.gameObject);
+
+    /// <summary>The host's tap on the window's first active button of that name.</summary>
+    public static void Tap(UIWindow window, string name) =>
+        Tap(window.gameObject.GetComponentsInChildren<ButtonPress>().First(b => b.name == name));
+
+    /// <summary>Back on the terrain tab with the pop-ups closed, as a player starts a job.</summary>
+    public static void Home()
+    {
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+        ClosePopUps();
+    }
+
+    /// <summary>Every open window closed but the main screen's (main, top and bottom bars, ad bubble).</summary>
+    public static void ClosePopUps()
+    {
+        foreach (UIGroupEnum group in Enum.GetValues(typeof(UIGroupEnum)))
+            foreach (var w in GameEntity.UICtrl.GetAllOpenWindows(group)?.ToList() ?? new())
+                if (!new[] { "MainWindow", "UITopWindow", "UIBottomWindow", "UIAdBubbleWindow" }.Contains(w.WindowName))
+                    GameEntity.UICtrl.CloseWindow(w);
+        Wait(0.3f);
+    }
 }

@@ -18,8 +18,6 @@ public class TerrainDecorAndGuideTests : System.IDisposable
         StartedGame.Wait(0.5f);
     }
 
-    static double Diamonds => GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
-    static double Coins => GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin);
     static void Press(Transform button) => button.GetComponent<ButtonPress>().OnPointerClick(new PointerEventData(EventSystem.current));
     // The bubble that follows its object now (a pooled one from an earlier terrain waits inactive).
     static Transform Tip(string path)
@@ -49,10 +47,10 @@ public class TerrainDecorAndGuideTests : System.IDisposable
         Assert.True(GameStart.RunUntil(() => statue.CanGetDiamondCount == 5, 7));
         Assert.True(bubble.gameObject.activeSelf);
         Assert.Equal("x5", bubble.Find("btnBubble/txtCount").GetComponent<UnityEngine.UI.Text>().text);
-        double diamonds = Diamonds;
+        double diamonds = GameStart.Diamonds();
         Press(bubble.Find("btnBubble"));
         // The diamonds fly to the counter and land there.
-        Assert.True(GameStart.RunUntil(() => Diamonds == diamonds + 5, 3));
+        Assert.True(GameStart.RunUntil(() => GameStart.Diamonds() == diamonds + 5, 3));
         Assert.Equal(0, statue.CanGetDiamondCount);
         Assert.False(bubble.gameObject.activeSelf);
     }
@@ -71,10 +69,10 @@ public class TerrainDecorAndGuideTests : System.IDisposable
             if (GameEntity.DataCtrl.Decoration.IsGetChristmasTreeReward || day == 1)
                 GameEntity.EventCtrl.TriggerEvent(GameEventDefines.Event_Time_Day_Change);
             Assert.True(bubble.gameObject.activeSelf);
-            double diamonds = Diamonds, coins = Coins;
+            double diamonds = GameStart.Diamonds(), coins = GameStart.Coins();
             Press(bubble.Find("btnBubble"));
             // Data_Christmas_Const: 5 diamonds or 100 coins by weight, shown in the reward window.
-            Assert.True(GameStart.RunUntil(() => Diamonds == diamonds + 5 || Coins == coins + 100, 3));
+            Assert.True(GameStart.RunUntil(() => GameStart.Diamonds() == diamonds + 5 || GameStart.Coins() == coins + 100, 3));
             Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UICommonRewardWindow>(), 2));
             GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
             // Claimed today: the bubble is gone until the next day.

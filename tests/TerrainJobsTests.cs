@@ -17,7 +17,7 @@ public class TerrainJobsTests : System.IDisposable
     public TerrainJobsTests(StartedGame game)
     {
         Assert.True(game.Started);
-        (coins, diamonds) = (Coins, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        (coins, diamonds) = (GameStart.Coins(), GameStart.Diamonds());
     }
 
     // The shared game goes on with the currencies it had and no window over its terrain.
@@ -29,8 +29,6 @@ public class TerrainJobsTests : System.IDisposable
         StartedGame.Wait(1);
         OnTheTerrain();
     }
-
-    static double Coins => GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin);
 
     // The terrain's story ends as its button ends it, and the pop-ups over the terrain close as the game closes them all.
     static void OnTheTerrain()
@@ -54,7 +52,7 @@ public class TerrainJobsTests : System.IDisposable
     static void BuildDevice(Device device)
     {
         if (device.Lvl > 0) return;
-        if (Coins < device.Cost) GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, device.Cost);
+        if (GameStart.Coins() < device.Cost) GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, device.Cost);
         TapDevice(device, "CanvasGroup/UnlockPop/UnlockPopRect/Build").GetComponent<Button>().onClick.Invoke();
         StartedGame.Wait(0.3f);
         Object.FindObjectsOfType<ClickableBox>().Single(b => b.m_Data == device).OnClick();
@@ -70,14 +68,14 @@ public class TerrainJobsTests : System.IDisposable
         Assert.True(device.GetComponent<BoxCollider2D>().enabled);
 
         // A customer orders at the counter, the employee makes and sells it: the device's profit is paid.
-        double before = Coins;
-        for (int i = 0; i < 30 && Coins < before + device.Profit; i++) StartedGame.Wait(1);
-        Assert.True(Coins >= before + device.Profit);
+        double before = GameStart.Coins();
+        for (int i = 0; i < 30 && GameStart.Coins() < before + device.Profit; i++) StartedGame.Wait(1);
+        Assert.True(GameStart.Coins() >= before + device.Profit);
 
-        before = Coins;
+        before = GameStart.Coins();
         GameEntity.Character.Monsters.First().OnClick();
         StartedGame.Wait(1.5f);
-        Assert.True(Coins > before);
+        Assert.True(GameStart.Coins() > before);
     }
 
     [Fact]
@@ -91,14 +89,14 @@ public class TerrainJobsTests : System.IDisposable
         int lvl = device.Lvl;
         double cost = device.Cost;
 
-        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Coin, Coins);
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Coin, GameStart.Coins());
         Press(upgrade);
         Assert.Equal(lvl, device.Lvl);
 
         GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, cost);
         Press(upgrade);
         Assert.Equal(lvl + 1, device.Lvl);
-        Assert.Equal(0, Coins, 3);
+        Assert.Equal(0, GameStart.Coins(), 3);
         GameEntity.UICtrl.CloseWindow<UIUpgradeWindow>();
     }
 
@@ -124,11 +122,11 @@ public class TerrainJobsTests : System.IDisposable
         GameEntity.UICtrl.CloseWindow<UIUpgradeWindow>();
         StartedGame.Wait(0.5f);
 
-        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        double diamonds = GameStart.Diamonds();
         Press(taskButton);
         StartedGame.Wait(1.5f);
         Assert.True(GameEntity.DataCtrl.MainTask.IsTaskCompleted(task));
-        Assert.Equal(diamonds + cfg.TaskAwardNums[0], GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.Equal(diamonds + cfg.TaskAwardNums[0], GameStart.Diamonds());
         Assert.Equal(MainTaskCfgHelper.GetNextTask(task, 1), GameEntity.MainTaskCtrl.GetCurrentTaskId());
     }
 
@@ -151,7 +149,7 @@ public class TerrainJobsTests : System.IDisposable
         Assert.True(GameEntity.Character.IsEmployeeExist(1));
 
         // With too few coins for the next one the instant item offers its ad, then (its one ad watched) diamonds.
-        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Coin, Coins);
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Coin, GameStart.Coins());
         int cap = GameEntity.Terrain.TotalAdventurerAmount;
         for (int i = 0; i < 10 && !GameEntity.AdsCtrl.IsReadyReward(); i++) StartedGame.Wait(1);
         var instant = win.Find("ui#UITerrainUpgradeImmediatelyGetItem/Bg/#");
@@ -162,10 +160,10 @@ public class TerrainJobsTests : System.IDisposable
 
         double cost = TerrainCfgHelper.GetTerrainUpgradeDiamondCostCount(1, 3);
         GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, cost);
-        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        double diamonds = GameStart.Diamonds();
         Press(instant.Find("AddUpgradeBtn"));
         Assert.True(terrain.IsUpgradeIdOwned(1, 3));
-        Assert.Equal(diamonds - cost, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.Equal(diamonds - cost, GameStart.Diamonds());
         GameEntity.UICtrl.CloseWindow<UITerrainUpgradesWindow>();
     }
 
@@ -189,9 +187,9 @@ public class TerrainJobsTests : System.IDisposable
         double income = GameEntity.OfflineIncome.GetOfflineIncome();
         Assert.Equal(10, GameEntity.OfflineIncome.GetOfflineTimeMinutes(), 1);
         Assert.True(income > 0);
-        double before = Coins;
+        double before = GameStart.Coins();
         win.transform.Find("#/#Bg/CloseBtn").GetComponent<Button>().onClick.Invoke();
-        Assert.Equal(before + income, Coins, 3);
+        Assert.Equal(before + income, GameStart.Coins(), 3);
         StartedGame.Wait(0.5f);
         Assert.False(GameEntity.UICtrl.HasOpen<UIOffLineRevenueWindow>());
 
@@ -199,17 +197,17 @@ public class TerrainJobsTests : System.IDisposable
         win = AwayTenMinutes();
         income = GameEntity.OfflineIncome.GetOfflineIncome();
         int cost = GameEntity.OfflineIncome.GetCurrTripleRevenueCostDiamondCount();
-        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Diamond, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Diamond, GameStart.Diamonds());
         var triple = win.transform.Find("#/#Bg/TripleReceiveBtn");
         Press(triple);
         Assert.True(GameEntity.UICtrl.HasOpen<UIOffLineRevenueWindow>());
         Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIDiamondNotEnoughWindow>(), 3));
         GameEntity.UICtrl.CloseWindow<UIDiamondNotEnoughWindow>();
         GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, cost);
-        before = Coins;
+        before = GameStart.Coins();
         Press(triple);
-        Assert.Equal(before + 3 * income, Coins, 3);
-        Assert.Equal(0, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.Equal(before + 3 * income, GameStart.Coins(), 3);
+        Assert.Equal(0, GameStart.Diamonds());
     }
 
     static void EnterAndWait(int terrain)
@@ -258,12 +256,12 @@ public class TerrainJobsTests : System.IDisposable
         // Its story, then the arrival window; closing the reward window pays terrain 2's unlock reward.
         GameEntity.Story.EndStory(2);
         StartedGame.Wait(1.5f);
-        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        double diamonds = GameStart.Diamonds();
         Press(GameEntity.UICtrl.GetOpenWindow<UIArriveNewTerrainWindow>().transform.Find("#Bg/ConfirmBtn"));
         StartedGame.Wait(0.5f);
         GameEntity.UICtrl.GetOpenWindow<UIArriveNewTerrainRewardWindow>().transform.Find("#mask").GetComponent<Button>().onClick.Invoke();
         StartedGame.Wait(1.5f);
-        Assert.Equal(diamonds + TerrainCfgHelper.GetTerrainCfg(2).unlockRewardCounts[0], GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.Equal(diamonds + TerrainCfgHelper.GetTerrainCfg(2).unlockRewardCounts[0], GameStart.Diamonds());
 
         GameEntity.GameSceneCtrl.EnterTerrain(1, true);
         EnterAndWait(1);
@@ -319,12 +317,12 @@ public class TerrainJobsTests : System.IDisposable
         GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, cost - 1);
         Upgrade().GetComponent<CostButton>().Btn.onClick.Invoke();
         Assert.Equal(tech.Value, GameEntity.DataCtrl.Technology.GetLvl(tech.Key));
-        Assert.Equal(cost - 1, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.Equal(cost - 1, GameStart.Diamonds());
 
         GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, cost);
         Upgrade().GetComponent<CostButton>().Btn.onClick.Invoke();
         Assert.Equal(tech.Value + 1, GameEntity.DataCtrl.Technology.GetLvl(tech.Key));
-        Assert.Equal(0, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.Equal(0, GameStart.Diamonds());
         Assert.Equal(TechnologyCfgHelper.GetEffectNum(tech.Key, tech.Value + 1), TechnologyCfgHelper.GetCurrentEffectNum(tech.Key));
         Assert.NotEqual(figure, TechnologyCfgHelper.GetCurrentEffectNum(tech.Key));
     }
@@ -365,22 +363,22 @@ public class TerrainJobsTests : System.IDisposable
         GameEntity.UICtrl.GetOpenWindow<UIAdBubbleWindow>().transform.Find("BubbleItemGroup/BubbleNormalNode/ui#UIAdBubbleItem/BubbleBtn")
             .GetComponent<Button>().onClick.Invoke();
         StartedGame.Wait(0.5f);
-        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        double diamonds = GameStart.Diamonds();
         float speedUp = GameEntity.DataCtrl.TerrainData.GetProcessingMultiplierRemainingTime();
         Press(GameEntity.UICtrl.GetOpenWindow<UIAdvertisementWindow>().transform.Find("Bg/Bottom/GetRewardBtn"));
         StartedGame.Wait(8);
         // Its type is the gem (10 diamonds) or the speed-up (3 minutes of faster making).
-        Assert.True(GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond) == diamonds + 10
+        Assert.True(GameStart.Diamonds() == diamonds + 10
                     || GameEntity.DataCtrl.TerrainData.GetProcessingMultiplierRemainingTime() > speedUp);
 
         // Short of diamonds: the not-enough window's ad gives the amount it asked for.
         for (int i = 0; i < 10 && !GameEntity.AdsCtrl.IsReadyReward(); i++) StartedGame.Wait(1);
-        diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        diamonds = GameStart.Diamonds();
         Assert.False(GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Diamond, diamonds + 5));
         Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIDiamondNotEnoughWindow>(), 3));
         Press(GameEntity.UICtrl.GetOpenWindow<UIDiamondNotEnoughWindow>().transform.Find("#Bg/WatchAdBtn"));
         StartedGame.Wait(8);
-        Assert.Equal(diamonds + 5, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.Equal(diamonds + 5, GameStart.Diamonds());
     }
 
     // Device 1 raised by its upgrade window's button to at least that level (built first through its box).
@@ -420,7 +418,7 @@ public class TerrainJobsTests : System.IDisposable
         GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, cost);
         Press(cd);
         Assert.Equal(OrderState.WaitAccept, GameEntity.DataCtrl.Order.CurOrderState);
-        Assert.Equal(0, GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.Equal(0, GameStart.Diamonds());
         Assert.Equal(3, GameEntity.DataCtrl.Order.GetOrders().Count);
         OnTheTerrain();
     }
@@ -441,12 +439,12 @@ public class TerrainJobsTests : System.IDisposable
         var list = OpenOrders().Find("WaitAcceptNode/OrderSV/Viewport/Content");
         int k = orders.GetOrders().FindIndex(o => o.IsIgnoreLvLimit || GameEntity.DataCtrl.Blueprint.GetLv() >= o.NeedShopLv);
         var order = orders.GetOrders()[k];
-        double before = Coins, reward = order.GetRewardNum();
+        double before = GameStart.Coins(), reward = order.GetRewardNum();
         Assert.True(GameStart.RunUntil(() => list.Cast<Transform>().Count(t => t.name == "UIOrderItem(Clone)") == 3, 3));
         Press(list.Cast<Transform>().Where(t => t.name == "UIOrderItem(Clone)").ElementAt(k).Find("#Bottom/BtnNode/BtnAccept"));
         StartedGame.Wait(1.5f);
         Assert.Equal(OrderState.InProgress, orders.CurOrderState);
-        Assert.True(Coins >= before + reward);
+        Assert.True(GameStart.Coins() >= before + reward);
         Assert.True(GameStart.RunUntil(() => orders.CurOrderState == OrderState.CD, 60));
         Assert.Equal(order.ProductNeedNum, orders.GetInProgressOrder().ProductGetNum);
 
@@ -518,11 +516,11 @@ public class TerrainJobsTests : System.IDisposable
         Assert.Contains(Object.FindObjectsOfType<OfflineManager>(), m => m.gameObject.activeInHierarchy);
 
         // A coach held already turns into its diamonds.
-        double diamonds = GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond);
+        double diamonds = GameStart.Diamonds();
         offline = GameEntity.OfflineIncome.GetOfflineMaxMinutes();
         GameEntity.Coach.GetCoach(coach, false);
         StartedGame.Wait(1.5f);
-        Assert.Equal(diamonds + CoachCfgHelper.GetConvertDimaond(coach), GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Diamond));
+        Assert.Equal(diamonds + CoachCfgHelper.GetConvertDimaond(coach), GameStart.Diamonds());
         Assert.Equal(offline, GameEntity.OfflineIncome.GetOfflineMaxMinutes());
     }
 }

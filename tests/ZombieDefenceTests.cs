@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using Dortario.Framework;
 using Dortario.Game;
 using Dortario.PB;
@@ -17,8 +16,6 @@ public class ZombieDefenceTests
 {
     public ZombieDefenceTests(StartedGame game) => Assert.True(game.Started);
 
-    static double Coins => GameEntity.BackpackCtrl.GetCurrencyCount(CurrencyEnum.Coin);
-
     // A tap on the device, as DeviceCtrl hands it on; the upgrade window's node at path.
     static Transform TapDevice(Device device, string path)
     {
@@ -27,9 +24,6 @@ public class ZombieDefenceTests
         StartedGame.Wait(0.1f);
         return GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find(path);
     }
-
-    static void Tap(GameObject go) =>
-        typeof(HostCommands).GetMethod("Tap", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { go });
 
     static void Press(Transform button) => button.GetComponent<ButtonPress>().OnPointerClick(new PointerEventData(EventSystem.current));
 
@@ -48,7 +42,7 @@ public class ZombieDefenceTests
             var tower = GameEntity.Device.Devices.Single(d => d.Id == 4001);
             if (tower.Lvl == 0)
             {
-                if (Coins < tower.Cost) GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, tower.Cost);
+                if (GameStart.Coins() < tower.Cost) GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, tower.Cost);
                 TapDevice(tower, "CanvasGroup/UnlockPop/UnlockPopRect/Build").GetComponent<Button>().onClick.Invoke();
                 StartedGame.Wait(0.3f);
                 Object.FindObjectsOfType<ClickableBox>().Single(b => b.m_Data == tower).OnClick();
@@ -61,7 +55,7 @@ public class ZombieDefenceTests
 
             // before enough kills the boss button is refused
             Assert.True(td.KillZombieCount < level.NeedKillZombieCount);
-            Tap(bossButton);
+            StartedGame.Tap(bossButton);
             Assert.False(td.IsChallengingBoss);
 
             // a zombie spawns at the path's start and walks it
@@ -77,7 +71,7 @@ public class ZombieDefenceTests
             var harvest = Object.FindObjectsOfType<Button>(true).First(b => b.name.Contains("Harvest") && b.gameObject.scene.IsValid());
             Assert.True(GameStart.RunUntil(() =>
             {
-                if (harvest.gameObject.activeInHierarchy) Tap(harvest.gameObject);
+                if (harvest.gameObject.activeInHierarchy) StartedGame.Tap(harvest.gameObject);
                 return td.KillZombieCount >= level.NeedKillZombieCount;
             }, 60));
             Assert.True(td.KillZombieCount > kills);
@@ -87,7 +81,7 @@ public class ZombieDefenceTests
             Assert.True(GameStart.RunUntil(() => td.IsChallengingBoss, 5));
             Assert.True(GameStart.RunUntil(() =>
             {
-                if (harvest.gameObject.activeInHierarchy) Tap(harvest.gameObject);
+                if (harvest.gameObject.activeInHierarchy) StartedGame.Tap(harvest.gameObject);
                 return !td.IsChallengingBoss;
             }, 60));
             Assert.Equal(1, td.CurLevel);
@@ -99,11 +93,11 @@ public class ZombieDefenceTests
             Press(TapDevice(tower, "CanvasGroup/UpgradePop/UpgradePopRect/Upgrade"));
             GameEntity.UICtrl.CloseWindow<UIUpgradeWindow>();
             Assert.Equal(100, tower.Profit);
-            Tap(bossButton);
+            StartedGame.Tap(bossButton);
             Assert.True(td.IsChallengingBoss);
             Assert.True(GameStart.RunUntil(() =>
             {
-                if (harvest.gameObject.activeInHierarchy) Tap(harvest.gameObject);
+                if (harvest.gameObject.activeInHierarchy) StartedGame.Tap(harvest.gameObject);
                 return td.CurLevel == 2;
             }, 60));
             Assert.False(td.IsChallengingBoss);
