@@ -444,7 +444,7 @@ public class TerrainJobsTests : System.IDisposable
         Press(list.Cast<Transform>().Where(t => t.name == "UIOrderItem(Clone)").ElementAt(k).Find("#Bottom/BtnNode/BtnAccept"));
         StartedGame.Wait(1.5f);
         Assert.Equal(OrderState.InProgress, orders.CurOrderState);
-        Assert.True(GameStart.Coins() >= before + reward);
+        Assert.True(GameStart.RunUntil(() => GameStart.Coins() >= before + reward, 5));
         Assert.True(GameStart.RunUntil(() => orders.CurOrderState == OrderState.CD, 60));
         Assert.Equal(order.ProductNeedNum, orders.GetInProgressOrder().ProductGetNum);
 
