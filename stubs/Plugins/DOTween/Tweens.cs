@@ -54,6 +54,7 @@ namespace DG.Tweening
             if (started) return;
             started = true;
             Startup();
+            if (!active) return;
             onPlay?.Invoke();
             onStart?.Invoke();
         }
@@ -324,7 +325,9 @@ namespace DG.Tweening.Core
 
         internal override void Startup()
         {
-            if (!_startSet) startValue = getter();
+            // As DOTween's safe mode: a getter on a missing (null) target fails the startup, and the tween is killed.
+            try { if (!_startSet) startValue = getter(); }
+            catch (NullReferenceException) { Debug.LogWarning("DOTween: tween startup failed (null target/property), the tween is killed"); Kill(false); return; }
             _startSet = true;
             if (isRelative && addRelative != null) { endValue = addRelative(startValue, endValue); isRelative = false; }
             if (isSpeedBased && distance != null)
