@@ -124,8 +124,8 @@ namespace Spine
     public class SkeletonData
     {
         public const float PlaceholderDuration = 0.5f;
-        /// <summary>The events the project's rigs key (an attack's hit, a chest's appear, ...): a placeholder animation keys each at its middle.</summary>
-        public static readonly string[] PlaceholderEvents = { "attack", "appear", "change", "disappear", "die", "get", "glow", "black" };
+        /// <summary>The events the project's rigs key (an attack's hit, a chest's appear, a hammer's hit, ...): a placeholder animation keys each at its middle.</summary>
+        public static readonly string[] PlaceholderEvents = { "attack", "appear", "change", "disappear", "die", "get", "glow", "black", "hit" };
         public string Name { get; set; }
         public ExposedList<Animation> Animations { get; } = new ExposedList<Animation>();
         public ExposedList<Skin> Skins { get; } = new ExposedList<Skin>();
