@@ -111,6 +111,8 @@ public class ActivityAndEventTests
         try
         {
             StartedGame.Wait(1);
+            // one candy: candies an earlier test got (the ad pack) are spent first
+            GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Candies, GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Candies, true));
             GameEntity.BackpackCtrl.AddProps((int)PropsIdEnum.Candies, 1);
             int draws = GameEntity.DataCtrl.Hallowmas.TotalDrawTimes;
             double coins = GameStart.Coins(), diamonds = GameStart.Diamonds();
@@ -289,6 +291,83 @@ public class ActivityAndEventTests
         var spins = GameEntity.Easter.GetTenRandomEggRewards();
         Assert.Equal(10, spins.Count);
         Assert.All(spins, s => Assert.Contains(s.Id, Enumerable.Range(1, 10)));
+    }
+
+    [Fact]
+    public void K8_AnEggSmashFromTheSpinPanelSpendsAMalletCountsASpinAndGrantsByTheTable()
+    {
+        Unlock(SystemIDEnum.Easter);
+        WithCalendar("[" + Open(15) + "]", () =>
+        {
+            GameEntity.Easter.InitCtrl();
+            GameEntity.BackpackCtrl.AddProps(PropsIdEnum.EasterMallet, 1);
+            double mallets = GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.EasterMallet, true), diamonds = GameStart.Diamonds(), coins = GameStart.Coins();
+            int spins = GameEntity.Easter.GetTotalDrawTimes();
+            GameEntity.UICtrl.OpenWindow<UIEasterPassWindow>();
+            StartedGame.Wait(1);
+            var window = GameEntity.UICtrl.GetOpenWindow<UIEasterPassWindow>();
+            window.SetTab(UIEasterPassWindow.TabType.Spin);
+            StartedGame.Wait(3);                 // ten eggs and hammers (the view's EggsArea slots)
+            StartedGame.Tap(window, "BtnOneKill");
+            StartedGame.Wait(3);                 // the hammer's "hit" → the egg's reward
+            Assert.Equal(mallets - 1, GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.EasterMallet, true));
+            Assert.Equal(spins + 1, GameEntity.Easter.GetTotalDrawTimes());
+            Assert.True(GameStart.Diamonds() > diamonds || GameStart.Coins() >= coins + 100);   // Data_EasterSpin: diamonds or 100 coins
+            GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+            GameEntity.UICtrl.CloseWindow(window);
+        });
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
+
+    [Fact]
+    public void K1_HallowmasAdPackGrantsTenCandiesOnce()
+    {
+        Unlock(SystemIDEnum.Hallowmas);
+        UIHallowmasWindow window = null;
+        GameEntity.UICtrl.OpenWindow<UIHallowmasWindow>(w => { window = w; w.InitView(UIHallowmasPageEnum.Pack); });
+        try
+        {
+            StartedGame.Wait(1);
+            bool bought = !GameEntity.DataCtrl.Hallowmas.HaveBuyTime(StoreProductEnum.ws_hallowmas_adpack_1);
+            double candies = GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Candies, true);
+            if (!bought) StartedGame.Tap(window, "btnAD");
+            StartedGame.Wait(8);
+            Assert.Equal(candies + (bought ? 0 : 10), GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Candies, true));
+            Assert.False(GameEntity.DataCtrl.Hallowmas.HaveBuyTime(StoreProductEnum.ws_hallowmas_adpack_1));
+        }
+        finally
+        {
+            GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+            GameEntity.UICtrl.CloseWindow<UIHallowmasWindow>();
+        }
+    }
+
+    [Fact]
+    public void K4_ChristmasLotteryDrawOnceSpendsOneSockAndPaysOnePrize()
+    {
+        WithCalendar("[" + Open(9) + "]", () =>
+        {
+            Unlock(SystemIDEnum.Christmas);
+            GameEntity.Christmas.InitCtrl();
+            GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Sock, 1);
+            GameEntity.UICtrl.OpenWindow<UIChristmasWindow>();
+            StartedGame.Wait(0.5f);
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Christmas_TabChanged", (int)UIChristmasPageEnum.Lottery));
+            StartedGame.Wait(0.5f);
+            var window = GameEntity.UICtrl.GetOpenWindow<UIChristmasWindow>();
+            double socks = GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Sock), coins = GameStart.Coins(), diamonds = GameStart.Diamonds();
+            int draws = GameEntity.DataCtrl.Christmas.TotalDrawTimes;
+            StartedGame.Tap(window, "DrawOnce");
+            StartedGame.Wait(6);   // the spin, the reels' stop and a special's glow
+            Assert.Equal(socks - 1, GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Sock));
+            Assert.Equal(draws + 1, GameEntity.DataCtrl.Christmas.TotalDrawTimes);
+            // exactly one of the table's prizes: 5 or 50 diamonds, or 100 coins (coins also come in from sales meanwhile)
+            double gained = GameStart.Diamonds() - diamonds;
+            Assert.True(gained == 5 || gained == 50 || (gained == 0 && GameStart.Coins() >= coins + 100), $"diamonds +{gained}");
+            GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+            GameEntity.UICtrl.CloseWindow(window);
+        });
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
 
     [Fact]
