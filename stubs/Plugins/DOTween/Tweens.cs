@@ -222,7 +222,8 @@ namespace DG.Tweening
                 if (t.active && t.parent == null)
                 {
                     try { t.Advance(t.independentUpdate ? unscaled : scaled); }
-                    catch (Exception e) { Debug.LogException(e); }
+                    // DOTween's safe mode: a tween whose target/getter fails is logged once and killed.
+                    catch (Exception e) { Debug.LogException(e); t.Kill(false); }
                 }
             }
             All.RemoveAll(t => !t.active || t.parent != null && !t.parent.active);
