@@ -103,31 +103,37 @@ public class ActivityAndEventTests
     }
 
     [Fact]
-    public void K1_HallowmasCandyDrawGrantsByTheTableAndTenDrawsWantTenCandies()
+    public void K1_HallowmasCandyDrawGrantsByTheTableAndTenDrawsWantTenCandies() => OnHallowmasPage(UIHallowmasPageEnum.Lottery, window =>
+    {
+        // one candy: candies an earlier test got (the ad pack) are spent first
+        GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Candies, GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Candies, true));
+        GameEntity.BackpackCtrl.AddProps((int)PropsIdEnum.Candies, 1);
+        int draws = GameEntity.DataCtrl.Hallowmas.TotalDrawTimes;
+        double coins = GameStart.Coins(), diamonds = GameStart.Diamonds();
+        StartedGame.Tap(window, "DrawOnce");
+        StartedGame.Wait(6);
+        Assert.Equal(draws + 1, GameEntity.DataCtrl.Hallowmas.TotalDrawTimes);
+        Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Candies, true));
+        // one of the table's prizes: 5 or 50 diamonds, or 100 coins (coins also come in from sales meanwhile)
+        Assert.Contains(GameStart.Diamonds() - diamonds, new[] { 0d, 5d, 50d });
+        Assert.True(GameStart.Diamonds() > diamonds || GameStart.Coins() >= coins + 100);
+
+        StartedGame.Tap(window, "DrawTenTimes");
+        StartedGame.Wait(0.5f);
+        Assert.NotNull(GameEntity.UICtrl.GetOpenWindow<UICommonNotification>());
+        Assert.Equal(draws + 1, GameEntity.DataCtrl.Hallowmas.TotalDrawTimes);
+    });
+
+    /// <summary>The Hallowmas window opened on a page for the action, and closed after it with the boxes it opened.</summary>
+    static void OnHallowmasPage(UIHallowmasPageEnum page, Action<UIHallowmasWindow> action)
     {
         Unlock(SystemIDEnum.Hallowmas);
         UIHallowmasWindow window = null;
-        GameEntity.UICtrl.OpenWindow<UIHallowmasWindow>(win => { window = win; win.InitView(UIHallowmasPageEnum.Lottery); });
+        GameEntity.UICtrl.OpenWindow<UIHallowmasWindow>(win => { window = win; win.InitView(page); });
         try
         {
             StartedGame.Wait(1);
-            // one candy: candies an earlier test got (the ad pack) are spent first
-            GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Candies, GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Candies, true));
-            GameEntity.BackpackCtrl.AddProps((int)PropsIdEnum.Candies, 1);
-            int draws = GameEntity.DataCtrl.Hallowmas.TotalDrawTimes;
-            double coins = GameStart.Coins(), diamonds = GameStart.Diamonds();
-            StartedGame.Tap(window, "DrawOnce");
-            StartedGame.Wait(6);
-            Assert.Equal(draws + 1, GameEntity.DataCtrl.Hallowmas.TotalDrawTimes);
-            Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Candies, true));
-            // one of the table's prizes: 5 or 50 diamonds, or 100 coins (coins also come in from sales meanwhile)
-            Assert.Contains(GameStart.Diamonds() - diamonds, new[] { 0d, 5d, 50d });
-            Assert.True(GameStart.Diamonds() > diamonds || GameStart.Coins() >= coins + 100);
-
-            StartedGame.Tap(window, "DrawTenTimes");
-            StartedGame.Wait(0.5f);
-            Assert.NotNull(GameEntity.UICtrl.GetOpenWindow<UICommonNotification>());
-            Assert.Equal(draws + 1, GameEntity.DataCtrl.Hallowmas.TotalDrawTimes);
+            action(window);
         }
         finally
         {
@@ -320,27 +326,15 @@ public class ActivityAndEventTests
     }
 
     [Fact]
-    public void K1_HallowmasAdPackGrantsTenCandiesOnce()
+    public void K1_HallowmasAdPackGrantsTenCandiesOnce() => OnHallowmasPage(UIHallowmasPageEnum.Pack, window =>
     {
-        Unlock(SystemIDEnum.Hallowmas);
-        UIHallowmasWindow window = null;
-        GameEntity.UICtrl.OpenWindow<UIHallowmasWindow>(w => { window = w; w.InitView(UIHallowmasPageEnum.Pack); });
-        try
-        {
-            StartedGame.Wait(1);
-            bool bought = !GameEntity.DataCtrl.Hallowmas.HaveBuyTime(StoreProductEnum.ws_hallowmas_adpack_1);
-            double candies = GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Candies, true);
-            if (!bought) StartedGame.Tap(window, "btnAD");
-            StartedGame.Wait(8);
-            Assert.Equal(candies + (bought ? 0 : 10), GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Candies, true));
-            Assert.False(GameEntity.DataCtrl.Hallowmas.HaveBuyTime(StoreProductEnum.ws_hallowmas_adpack_1));
-        }
-        finally
-        {
-            GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
-            GameEntity.UICtrl.CloseWindow<UIHallowmasWindow>();
-        }
-    }
+        bool bought = !GameEntity.DataCtrl.Hallowmas.HaveBuyTime(StoreProductEnum.ws_hallowmas_adpack_1);
+        double candies = GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Candies, true);
+        if (!bought) StartedGame.Tap(window, "btnAD");
+        StartedGame.Wait(8);
+        Assert.Equal(candies + (bought ? 0 : 10), GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Candies, true));
+        Assert.False(GameEntity.DataCtrl.Hallowmas.HaveBuyTime(StoreProductEnum.ws_hallowmas_adpack_1));
+    });
 
     [Fact]
     public void K4_ChristmasLotteryDrawOnceSpendsOneSockAndPaysOnePrize()
