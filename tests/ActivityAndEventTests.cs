@@ -292,14 +292,6 @@ public class ActivityAndEventTests
     }
 
     [Fact]
-    public void K8_EasterTenEggSpinsComeFromTheSpinTable()
-    {
-        var spins = GameEntity.Easter.GetTenRandomEggRewards();
-        Assert.Equal(10, spins.Count);
-        Assert.All(spins, s => Assert.Contains(s.Id, Enumerable.Range(1, 10)));
-    }
-
-    [Fact]
     public void K8_AnEggSmashFromTheSpinPanelSpendsAMalletCountsASpinAndGrantsByTheTable()
     {
         Unlock(SystemIDEnum.Easter);

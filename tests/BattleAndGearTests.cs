@@ -139,7 +139,7 @@ public class BattleAndGearTests
         // The third boss is far stronger: the fight is lost and the level stays.
         FightBoss(explore);
         Assert.Equal((1, 3), battle.GetChallengingChapterAndLv());
-        Assert.True(GameEntity.UICtrl.HasOpen<UICommonBattleFail>());
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UICommonBattleFail>(), 10));   // the defeat window opens a little after the battle ends
         CloseAll<UICommonBattleFail>();
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
