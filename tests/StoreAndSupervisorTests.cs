@@ -1,6 +1,10 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
 using Dortario.Framework;
 using Dortario.Game;
 using Dortario.PB;
+using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -37,6 +41,30 @@ public class StoreAndSupervisorTests
     }
 
     static bool IsOpen<T>() where T : UIWindow => GameEntity.UICtrl.GetOpenWindow<T>()?.IsOpening == true;
+
+    /// <summary>The server's web shop for the action: its switch on (fetched again, as at the start) and an unclaimed
+    /// order of the sku; both go after.</summary>
+    static void WithWebOrder(string orderNo, string sku, System.Action action)
+    {
+        var data = typeof(GameServer.Server).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameStart.Server);
+        var orders = (IList)data.GetType().GetField("Orders").GetValue(data);
+        var switches = (IDictionary<string, int>)data.GetType().GetField("Switches").GetValue(data);
+        int count = orders.Count;
+        try
+        {
+            JsonConvert.PopulateObject($"{{\"switches\":{{\"payment_redirect\":1}},\"orders\":[{{\"uid\":0,\"orderNo\":\"{orderNo}\",\"sku\":\"{sku}\"}}]}}", data);
+            GameEntity.ThirdChannelPay.InitCtrl();
+            StartedGame.Wait(0.5f);
+            action();
+        }
+        finally
+        {
+            while (orders.Count > count) orders.RemoveAt(count);
+            switches.Remove("payment_redirect");
+            GameEntity.ThirdChannelPay.InitCtrl();
+            StartedGame.Wait(0.5f);
+        }
+    }
 
     [Fact]
     public void StoreSellsForAnAdForDiamondsAndNotForCash()
@@ -366,7 +394,8 @@ public class StoreAndSupervisorTests
     }
 
     [Fact]
-    public void WebPayIsOfferedToUsPayersItsOrdersAreClaimedOnceAndItsWeeklyRewardsClaim()
+    public void WebPayIsOfferedToUsPayersItsOrdersAreClaimedOnceAndItsWeeklyRewardsClaim() =>
+        WithWebOrder("web-1", "ws_purchase_diamond_1", () =>
     {
         var store = GameEntity.DataCtrl.StoreData;
         // A US user (the native side's answer) who paid before, on an earlier day.
@@ -404,7 +433,7 @@ public class StoreAndSupervisorTests
         GameEntity.UICtrl.CloseWindow<UIChannelPayWeeklyWindow>();
         GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
         GameEntity.UICtrl.CloseWindow<UIChannelPay>();
-    }
+    });
 
     [Fact]
     public void CumulativeTopUpReadsTheServerTotalAndItsTierAndDailyRewardsClaimOnce()
