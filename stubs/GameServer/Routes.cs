@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
-using System.Text;
 using Google.Protobuf;
 using Newtonsoft.Json;
 using Dortario.PB;
@@ -22,7 +21,7 @@ namespace GameServer
                 u.Save = Convert.ToBase64String(bytes);
                 return new UserUpdateRes { Code = Ok, Time = Now };
             }, false);
-            On<BaseReq>("/user/data/delete", (r, u) => { u.Save = null; return new Res { Code = Ok }; });
+            On<BaseReq>("/user/data/delete", Delete);
 
             On<GoogleBindReq>("/user/bind/google", Bind);
             On<BaseReq>("/user/unbind", (r, u) =>
@@ -108,12 +107,6 @@ namespace GameServer
                 };
             });
 
-            On<GetSignReq>("/heartbeat/sha", (r, u) => new GetSignResp
-            {
-                Code = Ok, Package = r.Package,
-                Sha1 = Convert.ToHexString(SHA1.HashData(Encoding.UTF8.GetBytes(r.Package))).ToLowerInvariant(),
-                Sha256 = Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(r.Package))).ToLowerInvariant()
-            }, true);
             On<ReviewSwitchReq>("/heartbeat/review/switch", (r, u) => new ReviewSwitchRsp
             {
                 Code = Ok, Items = { r.Entrys.Select(e => new ReviewSwitchItem { Entry = e, Status = data.Switches.GetValueOrDefault(e) }) }
@@ -198,6 +191,21 @@ namespace GameServer
             if (req.IsOld) state.Devices[u.Device] = req.InviteCode;
             else state.Binds[u.PendingBind] = u.Uid;
             u.PendingBind = null;
+            return new Res { Code = Ok };
+        }
+
+        /// <summary>The account goes: the user, its device link, binds, scores, battles and share codes; the device's
+        /// next login is a new player.</summary>
+        IMessage Delete(BaseReq req, User u)
+        {
+            state.Users.Remove(u.Uid);
+            foreach (var k in state.Devices.Where(d => d.Value == u.Uid).Select(d => d.Key).ToList()) state.Devices.Remove(k);
+            foreach (var k in state.Binds.Where(b => b.Value == u.Uid).Select(b => b.Key).ToList()) state.Binds.Remove(k);
+            foreach (var board in state.Ranks.Values) board.Remove(u.Uid);
+            foreach (var snap in state.LastRanks.Values) snap.Ranks.Remove(u.Uid);
+            state.Battles.RemoveAll(b => BattleRecordInfo.Parser.ParseFrom(Convert.FromBase64String(b)) is var x && (x.Winner.Code == u.Uid || x.Loser.Code == u.Uid));
+            foreach (var k in state.Shares.Where(s => s.Value.Owner == u.Uid).Select(s => s.Key).ToList()) state.Shares.Remove(k);
+            foreach (var share in state.Shares.Values) share.UsedBy.Remove(u.Uid);
             return new Res { Code = Ok };
         }
 
