@@ -42,6 +42,11 @@ public static class GameStart
         Server ??= GameServer.Server.Start(HwGameConfig.Instance.ServerUrl, Path.Combine(saveFolder, "server-state.json"),
             Path.Combine(Application.dataPath, "..", "stubs", "GameServer", "server-data.json"));
 
+        // The store's console prices each product (in dollars) as the store tables do; a B tag at its A/B row's price.
+        UnityEngine.Purchasing.UnityPurchasing.Prices = id =>
+            (decimal?)ConfigCtrl.InitData_StoreBase_ABTest().FirstOrDefault(c => c.payTag_B == id)?.buyPrice_B
+            ?? (decimal?)ConfigCtrl.InitData_StoreBase().FirstOrDefault(c => c.payTag == id || c.iosPayTag == id)?.buyPrice ?? 0;
+
         var baseRoot = new GameObject("BaseRoot");
         Object.DontDestroyOnLoad(baseRoot);
         var canvas = new GameObject("UICanvas", typeof(RectTransform), typeof(Canvas), typeof(UnityEngine.UI.CanvasScaler));

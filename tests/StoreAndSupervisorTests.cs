@@ -460,4 +460,28 @@ public class StoreAndSupervisorTests
         Assert.Equal(diamonds + 50 + 20, Count(PropsIdEnum.Diamond));
         GameEntity.UICtrl.CloseWindow(win);
     }
+
+    [Fact]
+    public void CumulativeTopUpShowsItsTierTargetsAndRefusesATierItsTotalHasNotReached()
+    {
+        var data = GameEntity.DataCtrl.CumulativePay;
+        // The targets are priced through the everyday pack's price (0.99 in dollars here): tier 2 asks 9.99.
+        Assert.Equal(9.99, GameEntity.IAPCtrl.DollarsToLocalPrice(9.99), 4);
+        var win = Open<UICumulativePayWindow>();
+        StartedGame.Wait(1);
+        double total = data.CumulativePay;
+        Assert.True(total < 9.99);
+
+        // Tier 2's row reads the total over its target and offers the store, not the claim; the tier is refused.
+        var content = win.transform.Find("MainContent/#Main/#/SV/Viewport/Content");
+        Transform row = null;
+        for (int i = 0; i < content.childCount; i++)
+            if (content.GetChild(i).Find("txtProgress").GetComponent<Text>().text.EndsWith("/9.99")) row = content.GetChild(i);
+        Assert.NotNull(row);
+        Assert.False(row.Find("btnGet").gameObject.activeSelf);
+        Assert.True(row.Find("btnJump").gameObject.activeSelf);
+        Assert.False(CumulativePayCfgHelper.IsRewardCanGet(data.CurActivityId, 2));
+        Assert.False(data.IsRewardClaimed(2));
+        GameEntity.UICtrl.CloseWindow(win);
+    }
 }

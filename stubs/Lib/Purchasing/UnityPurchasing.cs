@@ -32,7 +32,7 @@ namespace UnityEngine.Purchasing
     {
         public string localizedPriceString { get; internal set; }
         public decimal localizedPrice { get; internal set; }
-        // The store's region is this machine's: its prices are in dollars (no price is known).
+        // The store's region is this machine's: its prices are in dollars.
         public string isoCurrencyCode { get; internal set; } = "USD";
     }
 
@@ -150,13 +150,27 @@ namespace UnityEngine.Purchasing
         /// </summary>
         public static Func<Product, string> TestPayment;
 
-        /// <summary>The store answers on the next frame, as a real store answers asynchronously.</summary>
+        /// <summary>The store's price list (the prices its console holds, in dollars) by product id; the host sets it.
+        /// Left null, no price is known.</summary>
+        public static Func<string, decimal> Prices;
+
+        /// <summary>The store answers on the next frame, as a real store answers asynchronously, with each product's
+        /// price.</summary>
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {
             var store = builder.m_Store;
             store.m_Listener = listener;
             store.products = new ProductCollection(builder.m_Products);
-            EngineLoop.Post(() => listener.OnInitialized(store, store));
+            EngineLoop.Post(() =>
+            {
+                if (Prices != null)
+                    foreach (var p in store.products.all)
+                    {
+                        p.metadata.localizedPrice = Prices(p.definition.id);
+                        p.metadata.localizedPriceString = "$" + p.metadata.localizedPrice.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                listener.OnInitialized(store, store);
+            });
         }
     }
 
