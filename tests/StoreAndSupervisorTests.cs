@@ -4,6 +4,7 @@ using System.Reflection;
 using Dortario.Framework;
 using Dortario.Game;
 using Dortario.PB;
+using ET;
 using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -465,19 +466,33 @@ public class StoreAndSupervisorTests
     public void CumulativeTopUpShowsItsTierTargetsAndRefusesATierItsTotalHasNotReached()
     {
         var data = GameEntity.DataCtrl.CumulativePay;
+        var pay = GameEntity.CumulativePay;
         // The targets are priced through the everyday pack's price (0.99 in dollars here): tier 2 asks 9.99.
         Assert.Equal(9.99, GameEntity.IAPCtrl.DollarsToLocalPrice(9.99), 4);
+
+        // The season's total starts again (as a new season clears it, here and on the server), then 5 is paid.
+        async ETTask Restart()
+        {
+            var (_, own, _) = await GameEntity.WebRequest.RequestGetCumulativePay(RankIdEnum.CumulativePay, pay.ServerSeasonId, pay.ServerActivityId);
+            await GameEntity.WebRequest.RequestAppendCumulativePay(RankIdEnum.CumulativePay, 5 - own.Score, pay.ServerSeasonId, pay.ServerActivityId);
+        }
+        Restart().Coroutine();
+        StartedGame.Wait(1);
+        data.ClearCumulativePayData();
         var win = Open<UICumulativePayWindow>();
         StartedGame.Wait(1);
-        double total = data.CumulativePay;
-        Assert.True(total < 9.99);
+        Assert.Equal(5, data.CumulativePay, 6);
 
-        // Tier 2's row reads the total over its target and offers the store, not the claim; the tier is refused.
+        // Tier 1 (0.99) offers its claim; tier 2 reads the total over its target and offers the store: it is refused.
         var content = win.transform.Find("MainContent/#Main/#/SV/Viewport/Content");
-        Transform row = null;
-        for (int i = 0; i < content.childCount; i++)
-            if (content.GetChild(i).Find("txtProgress").GetComponent<Text>().text.EndsWith("/9.99")) row = content.GetChild(i);
-        Assert.NotNull(row);
+        Transform Row(string progress)
+        {
+            for (int i = 0; i < content.childCount; i++)
+                if (content.GetChild(i).Find("txtProgress").GetComponent<Text>().text == progress) return content.GetChild(i);
+            return null;
+        }
+        Assert.True(Row("5/0.99").Find("btnGet").gameObject.activeSelf);
+        var row = Row("<color=#D73E3E>5</color>/9.99");
         Assert.False(row.Find("btnGet").gameObject.activeSelf);
         Assert.True(row.Find("btnJump").gameObject.activeSelf);
         Assert.False(CumulativePayCfgHelper.IsRewardCanGet(data.CurActivityId, 2));
