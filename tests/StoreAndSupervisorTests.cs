@@ -1,6 +1,11 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
 using Dortario.Framework;
 using Dortario.Game;
 using Dortario.PB;
+using ET;
+using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -37,6 +42,30 @@ public class StoreAndSupervisorTests
     }
 
     static bool IsOpen<T>() where T : UIWindow => GameEntity.UICtrl.GetOpenWindow<T>()?.IsOpening == true;
+
+    /// <summary>The server's web shop for the action: its switch on (fetched again, as at the start) and an unclaimed
+    /// order of the sku; both go after.</summary>
+    static void WithWebOrder(string orderNo, string sku, System.Action action)
+    {
+        var data = typeof(GameServer.Server).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameStart.Server);
+        var orders = (IList)data.GetType().GetField("Orders").GetValue(data);
+        var switches = (IDictionary<string, int>)data.GetType().GetField("Switches").GetValue(data);
+        int count = orders.Count;
+        try
+        {
+            JsonConvert.PopulateObject($"{{\"switches\":{{\"payment_redirect\":1}},\"orders\":[{{\"uid\":0,\"orderNo\":\"{orderNo}\",\"sku\":\"{sku}\"}}]}}", data);
+            GameEntity.ThirdChannelPay.InitCtrl();
+            StartedGame.Wait(0.5f);
+            action();
+        }
+        finally
+        {
+            while (orders.Count > count) orders.RemoveAt(count);
+            switches.Remove("payment_redirect");
+            GameEntity.ThirdChannelPay.InitCtrl();
+            StartedGame.Wait(0.5f);
+        }
+    }
 
     [Fact]
     public void StoreSellsForAnAdForDiamondsAndNotForCash()
@@ -366,7 +395,8 @@ public class StoreAndSupervisorTests
     }
 
     [Fact]
-    public void WebPayIsOfferedToUsPayersItsOrdersAreClaimedOnceAndItsWeeklyRewardsClaim()
+    public void WebPayIsOfferedToUsPayersItsOrdersAreClaimedOnceAndItsWeeklyRewardsClaim() =>
+        WithWebOrder("web-1", "ws_purchase_diamond_1", () =>
     {
         var store = GameEntity.DataCtrl.StoreData;
         // A US user (the native side's answer) who paid before, on an earlier day.
@@ -404,7 +434,7 @@ public class StoreAndSupervisorTests
         GameEntity.UICtrl.CloseWindow<UIChannelPayWeeklyWindow>();
         GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
         GameEntity.UICtrl.CloseWindow<UIChannelPay>();
-    }
+    });
 
     [Fact]
     public void CumulativeTopUpReadsTheServerTotalAndItsTierAndDailyRewardsClaimOnce()
@@ -429,6 +459,44 @@ public class StoreAndSupervisorTests
         pay.GetDailyReward();
         StartedGame.Wait(2);
         Assert.Equal(diamonds + 50 + 20, Count(PropsIdEnum.Diamond));
+        GameEntity.UICtrl.CloseWindow(win);
+    }
+
+    [Fact]
+    public void CumulativeTopUpShowsItsTierTargetsAndRefusesATierItsTotalHasNotReached()
+    {
+        var data = GameEntity.DataCtrl.CumulativePay;
+        var pay = GameEntity.CumulativePay;
+        // The targets are priced through the everyday pack's price (0.99 in dollars here): tier 2 asks 9.99.
+        Assert.Equal(9.99, GameEntity.IAPCtrl.DollarsToLocalPrice(9.99), 4);
+
+        // The season's total starts again (as a new season clears it, here and on the server), then 5 is paid.
+        async ETTask Restart()
+        {
+            var (_, own, _) = await GameEntity.WebRequest.RequestGetCumulativePay(RankIdEnum.CumulativePay, pay.ServerSeasonId, pay.ServerActivityId);
+            await GameEntity.WebRequest.RequestAppendCumulativePay(RankIdEnum.CumulativePay, 5 - own.Score, pay.ServerSeasonId, pay.ServerActivityId);
+        }
+        Restart().Coroutine();
+        StartedGame.Wait(1);
+        data.ClearCumulativePayData();
+        var win = Open<UICumulativePayWindow>();
+        StartedGame.Wait(1);
+        Assert.Equal(5, data.CumulativePay, 6);
+
+        // Tier 1 (0.99) offers its claim; tier 2 reads the total over its target and offers the store: it is refused.
+        var content = win.transform.Find("MainContent/#Main/#/SV/Viewport/Content");
+        Transform Row(string progress)
+        {
+            for (int i = 0; i < content.childCount; i++)
+                if (content.GetChild(i).Find("txtProgress").GetComponent<Text>().text == progress) return content.GetChild(i);
+            return null;
+        }
+        Assert.True(Row("5/0.99").Find("btnGet").gameObject.activeSelf);
+        var row = Row("<color=#D73E3E>5</color>/9.99");
+        Assert.False(row.Find("btnGet").gameObject.activeSelf);
+        Assert.True(row.Find("btnJump").gameObject.activeSelf);
+        Assert.False(CumulativePayCfgHelper.IsRewardCanGet(data.CurActivityId, 2));
+        Assert.False(data.IsRewardClaimed(2));
         GameEntity.UICtrl.CloseWindow(win);
     }
 }
