@@ -485,10 +485,10 @@ public class DailyAndProfileTests
         Transform Pack(string name) => Enumerable.Range(0, list.childCount).Select(list.GetChild).First(
             t => t.Find("#titleNode/txtName").GetComponent<Text>().text == name);
         double diamonds = Count(PropsIdEnum.Diamond);
-        Click(Pack("return_pack_2").Find("#rightNode/btnPurchase"));
+        Click(Pack(GameEntity.LanguageCtrl.GetById("return_pack_2")).Find("#rightNode/btnPurchase"));
         StartedGame.Wait(0.5f);
         Assert.Equal((diamonds, 0), (Count(PropsIdEnum.Diamond), data.GetPackBuyCount(2)));
-        Click(Pack("return_pack_1").Find("#rightNode/btnFree"));
+        Click(Pack(GameEntity.LanguageCtrl.GetById("return_pack_1")).Find("#rightNode/btnFree"));
         StartedGame.Wait(0.5f);
         Assert.Equal((diamonds + 10, 1), (Count(PropsIdEnum.Diamond), data.GetPackBuyCount(1)));
         GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
