@@ -319,6 +319,10 @@ public struct BattleInfo
                 return Hp_Percentage;
             case BattleAttributeEnum.ATK_Percentage:
                 return Atk_Percentage;
+            // Not a stat a BattleInfo holds (it bounds the auto-explore filter's list); the
+            // windows that list every attribute read it as 0.
+            case BattleAttributeEnum.BuffReceiveRate:
+                return 0;
             default:
                 Debug.LogError("请补充逻辑");
                 return 0;
