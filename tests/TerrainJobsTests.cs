@@ -72,8 +72,11 @@ public class TerrainJobsTests : System.IDisposable
         for (int i = 0; i < 30 && GameStart.Coins() < before + device.Profit; i++) StartedGame.Wait(1);
         Assert.True(GameStart.Coins() >= before + device.Profit);
 
+        // Back on the terrain (the upgrade window and the guide closed), the host's tap at the monster's screen point.
+        OnTheTerrain();
+        StartedGame.Wait(0.3f);
         before = GameStart.Coins();
-        GameEntity.Character.Monsters.First().OnClick();
+        StartedGame.Tap(GameEntity.Character.Monsters.First());
         StartedGame.Wait(1.5f);
         Assert.True(GameStart.Coins() > before);
     }
