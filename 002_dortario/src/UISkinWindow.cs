@@ -4,8 +4,8 @@ using Dortario.Framework;
 using Dortario.Game;
 
 /// <summary>
-/// The character skin window: the player's name on top, a tab a page (characters, gallery, get), closed by its
-/// close button. A page is built on its tab's first visit.
+/// The character skin window: the player's avatar card (opens the portraits) and name (its button renames) on top,
+/// a tab a page (characters, gallery, get), closed by its close button. A page is built on its tab's first visit.
 /// </summary>
 [UIWindowConfigBinding((int)UIWindowEnum.UISkinWindow)]
 public class UISkinWindow : UIWindow
@@ -16,10 +16,15 @@ public class UISkinWindow : UIWindow
     private readonly Dictionary<UISkinTabEnum, UISkinTabItem> tabDict = new();
     private readonly Dictionary<UISkinTabEnum, UIElement> contentDict = new();
     private UISkinTabEnum currentTabEnum = UISkinTabEnum.Character;
+    private readonly CommonPlayerItem playerItem = new();
 
     protected override async ETTask OnAwake()
     {
         ui.CloseButton.AddListener(ToCloseWindow);
+        ui.RenameButton.AddListener(() => GameEntity.UICtrl.OpenWindow<UIChangeNameWindow>());
+        // The player's own avatar card opens the portrait window.
+        await playerItem.Awake(ui.CommonPlayerItem.gameObject, this);
+        playerItem.UpdateSelfInfo().SetOnClickAction(() => GameEntity.UICtrl.OpenWindow<UISkinAvatarWindow>());
         foreach (UISkinTabEnum tabEnum in Enum.GetValues(typeof(UISkinTabEnum)))
         {
             var tab = await GameEntity.UICtrl.CreateElement<UISkinTabItem>(ui.TabArea_HorizontalLayoutGroup.transform, UIWindowPath.UISkinTabItem);
@@ -36,6 +41,7 @@ public class UISkinWindow : UIWindow
 
     protected override void OnDestroy()
     {
+        playerItem.Destroy();
         foreach (var tab in tabDict.Values) tab.Destroy();
         foreach (var content in contentDict.Values) content.Destroy();
     }
