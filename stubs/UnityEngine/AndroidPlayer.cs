@@ -14,6 +14,16 @@ namespace UnityEngine
         public static string AccountId { get; set; } = "local-player";
         public static string AccountEmail { get; set; } = "player@localhost";
         public static string AdjustAdid { get => s_AdjustAdid ?? SystemInfo.deviceUniqueIdentifier.Substring(0, 32); set => s_AdjustAdid = value; }
+        static string s_Region;
+        /// <summary>The user's region, read from the device's locale: this machine's (LC_ALL, else LANG: en_US.UTF-8 is "US",
+        /// a locale without a region such as C.UTF-8 has none); CheckIfUserIsUSUser answers "1" (a US payer) for "US", else "0".</summary>
+        public static string Region
+        {
+            get => s_Region ?? System.Text.RegularExpressions.Regex.Match(
+                System.Environment.GetEnvironmentVariable("LC_ALL") is { Length: > 0 } all ? all : System.Environment.GetEnvironmentVariable("LANG") ?? "",
+                @"^[a-zA-Z]+_([a-zA-Z]{2})\b").Groups[1].Value.ToUpperInvariant();
+            set => s_Region = value;
+        }
         /// <summary>Game time (unscaled) a rewarded ad takes to load, and to play before it answers RewardADSuccess.</summary>
         public static float RewardLoadSeconds { get; set; } = 1f;
         public static float RewardShowSeconds { get; set; } = 6f;
@@ -84,6 +94,7 @@ namespace UnityEngine
                     break;
                 case "Login": SendMessage("LoginSuccess", AndroidPlayer.AccountId); break;
                 case "LoginOut": SendMessage("LoginOutSuccess", ""); break;
+                case "CheckIfUserIsUSUser": SendMessage("CheckIfUserIsUSUser", AndroidPlayer.Region == "US" ? "1" : "0"); break;
                 case "GetAdjustAdid": SendMessage("OnGetAdjustAdid", AndroidPlayer.AdjustAdid); break;
                 case "SaveCloud": m_Cloud[(string)args[0]] = (string)args[1]; SendMessage("SaveCloudSuccess", ""); break;
                 case "LoadCloud":

@@ -55,6 +55,11 @@ namespace Dortario.Game
             return _versionName;
         }
 
+        public override void CheckIfUserIsUSUser()
+        {
+            GameEntity.BridgeCtrl.Call("CheckIfUserIsUSUser");
+        }
+
         public override void GoComment()
         {
             GameEntity.BridgeCtrl.Call("showComment");
