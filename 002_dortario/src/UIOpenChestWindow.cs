@@ -482,7 +482,7 @@ public class UIOpenChestWindow : UIWindow
                             else
                             {
                                 // 如果飞入，则播放飞入动画
-                                GameEntity.FlyAnim.PlayPropFly((PropsIdEnum) propsId, item.transform.position, count);
+                                GameEntity.FlyAnim.PlayPropFly((PropsIdEnum) propsId, item.transform.position, count, null, true);
                             }
                         }
                     }
