@@ -18,7 +18,8 @@ internal class ClickBackKeyCommand : BaseCommand
     private static string[] ExcludedWindows = new[] {"MainWindow", "UITopWindow", "UIBottomWindow", "UIAdBubbleWindow"};
 
     /// <summary>
-    /// Closes the topmost window of the checked groups; with none open, asks whether to quit.
+    /// Closes the topmost window of the checked groups as it closes itself (OnBackKeyClick), if it listens
+    /// to the back key (enableBackKey); with none open, asks whether to quit.
     /// </summary>
     protected override void Run(BaseEventArgs args)
     {
@@ -30,9 +31,9 @@ internal class ClickBackKeyCommand : BaseCommand
         for (int i = BackKeyCheckEnums.Length - 1; i >= 0; i--)
         {
             var window = BaseEntity.UICtrl.GetTopOpenWindowByGroup(BackKeyCheckEnums[i]);
-            if (window != null && Array.IndexOf(ExcludedWindows, window.WindowName) < 0)
+            if (window != null && window.EnableBackKey && Array.IndexOf(ExcludedWindows, window.WindowName) < 0)
             {
-                BaseEntity.UICtrl.CloseWindow(window);
+                window.OnBackKeyClick();
                 return;
             }
         }

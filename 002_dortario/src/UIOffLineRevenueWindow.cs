@@ -232,6 +232,12 @@ public class UIOffLineRevenueWindow : UIWindow
         ReceiveOffLineRevenue(1, ui.transform.position);
     }
 
+    public override void OnBackKeyClick()
+    {
+        // The back key closes as the close button does, so the 1x reward is claimed there too.
+        OnClose();
+    }
+
     private void OnDoubleReceiveBtnClick()
     {
         ReceiveOffLineRevenue(2, ui.DoubleReceiveBtn.transform.position);

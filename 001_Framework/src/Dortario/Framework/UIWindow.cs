@@ -210,6 +210,13 @@ namespace Dortario.Framework
             BaseEntity.UICtrl.CloseWindow(this);
         }
         /// <summary>
+        /// The back key on a window that listens to it (enableBackKey): closes it as it closes itself.
+        /// </summary>
+        public virtual void OnBackKeyClick()
+        {
+            ToCloseWindow();
+        }
+        /// <summary>
         /// 是否可以自动销毁
         /// 如打开状态，则不可销毁
         /// 超过关闭时间指定时间
