@@ -56,8 +56,9 @@ public class UICommonRewardWindow : UIWindow
     private async ETTask InitRewardsSync(BaseRewardItem[] rewards)
     {
         baseReward = rewards;
-        // chestRewardItems is only cleared in OnAfterHide, so this loop expects the list to be
-        // empty when it starts.
+        // A reward that arrives while the window is open replaces the items shown, so the loop
+        // starts from an empty list.
+        ClearRewardItems();
         showCount = rewards.Length;
         await CreateRewardItem(showCount);
         for (int i = 0; i < chestRewardItems.Count; i++)
@@ -72,6 +73,7 @@ public class UICommonRewardWindow : UIWindow
     {
         // Info entries come first, then item rewards, in one grid. Only item rewards fly away on
         // close, and this path does not set baseReward.
+        ClearRewardItems();
         showCount = infoList.Length + itemList.Length;
         await CreateRewardItem(showCount);
         for (int i = 0; i < chestRewardItems.Count; i++)
@@ -181,9 +183,14 @@ public class UICommonRewardWindow : UIWindow
     protected override async ETTask OnAfterHide()
     {
         // The items are destroyed on hide, so each opening rebuilds the grid from nothing.
+        ClearRewardItems();
+        await ETTask.CompletedTask;
+    }
+
+    private void ClearRewardItems()
+    {
         chestRewardItems.ForEach(item => { item.Destroy();});
         chestRewardItems.Clear();
-        await ETTask.CompletedTask;
     }
 }
 public class uiUICommonRewardWindow : UnityEngine.MonoBehaviour
