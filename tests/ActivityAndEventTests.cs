@@ -203,11 +203,11 @@ public class ActivityAndEventTests
     public void J9_TheStarStoreExchangesSprintCoinsUpToItsCost()
     {
         Assert.True(GameEntity.SprintActCtrl.TryGetSprintAct(ActivityIdEnum.SprintAct_Active, out var act));
-        GameEntity.BackpackCtrl.AddProps(1301, 10 - GameEntity.BackpackCtrl.GetPropsCount(1301));
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.SprintActToken1, 10 - GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.SprintActToken1));
         double diamonds = GameStart.Diamonds();
         Assert.True(GameEntity.SprintActCtrl.TryConvertSprintActProp(act, 1));
         Assert.Equal(diamonds + 50, GameStart.Diamonds());
-        Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(1301));
+        Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.SprintActToken1));
         Assert.False(GameEntity.SprintActCtrl.TryConvertSprintActProp(act, 1));
         Assert.Equal(diamonds + 50, GameStart.Diamonds());
     }
