@@ -502,10 +502,10 @@ public class DailyAndProfileTests
     public void WeeklyRankRacesTheTableRobotsAndTheWeekEndGrantsThePlacesReward()
     {
         var rank = GameEntity.DataCtrl.WeeklyRank;
-        // As its unlock starts it: three robots with their first scores, the player last.
+        // As its unlock starts it: nine robots with their first scores, the player last of ten.
         GameEntity.WeeklyRank.TryStartActivity();
-        Assert.Equal((WeeklyRankState.InProgress, 4, 0), (rank.State, rank.PlayerRank, rank.PlayerScore));
-        Assert.Equal(3, GameEntity.WeeklyRank.SortedIds.Count(id => id != 0 && rank.GetRobotInfo(id).Score > 0));
+        Assert.Equal((WeeklyRankState.InProgress, 10, 0), (rank.State, rank.PlayerRank, rank.PlayerScore));
+        Assert.Equal(9, GameEntity.WeeklyRank.SortedIds.Count(id => id != 0 && rank.GetRobotInfo(id).Score > 0));
         // The investor's ad (its window as the investor's tap opens it) adds its point after the ad.
         var gold = Open<UIGoldAdWindow>();
         Assert.True(GameStart.RunUntil(GameEntity.AdsCtrl.IsReadyReward, 10));
