@@ -94,7 +94,8 @@ public class UIExploreLevelWindow : UIWindow
             if (quality == EquipQuality.None ||
                 quality == EquipQuality.Antiquity1 ||
                 quality == EquipQuality.Tale1 ||
-                quality == EquipQuality.Relic1)
+                quality == EquipQuality.Relic1 ||
+                quality == EquipQuality.Count)
             {
                 continue;
             }
