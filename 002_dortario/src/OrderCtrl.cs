@@ -121,10 +121,12 @@ public class OrderCtrl : BaseCtrl
         if (!isVIPGuarantee)
             isVIPGuarantee = OrderCfgHelper.Const.VIPOrderRefreshProbability > RandomUtils.GetRandom(0, 100);
         // Keeps the previous device ids when none are unlocked, so the random picks below still
-        // have a source array once one has been filled.
+        // have a source array once one has been filled; until then no orders are made.
         var tmpHighestProfitDeviceIds = GetHighestProfitDeviceIds(ORDER_COUNT - 1);
         if (tmpHighestProfitDeviceIds.Length != 0)
             highestProfitDeviceIds = tmpHighestProfitDeviceIds;
+        if (highestProfitDeviceIds == null)
+            return;
         var lastUnlockDeviceId = DeviceCfgHelper.GetLastUnlockedDeviceID(GameEntity.DataCtrl.TerrainData.CurrentTerrainScene);
         var needShopLv = 0;
         var cfg = DeviceCfgHelper.GetDeviceCfg(lastUnlockDeviceId);
