@@ -15,8 +15,8 @@ namespace Dortario.Framework
 
         public virtual async ETTask Awake(GameObject gameObj, UIBase parentWindow = null)
         {
-            await base.Awake(gameObj);
             this.parentWindow = parentWindow;
+            await base.Awake(gameObj);
         }
 
         /// <summary>
