@@ -556,9 +556,9 @@ public class AccountAndFrameworkTests
         StartedGame.Wait(0.3f);
         Assert.False(open.IsOpening);
         Assert.True(GameStart.RunUntil(() => GameStart.Coins() >= coins + 500 && GameStart.Diamonds() >= diamonds + 20, 3));
-        // Once each: the open paid them, the fly only shows them.
+        // Once each: the open paid them, the fly only shows them (the terrain's customers pay coins meanwhile, under 500).
         StartedGame.Wait(3f);
-        Assert.Equal(coins + 500, GameStart.Coins());
+        Assert.InRange(GameStart.Coins() - coins, 500, 999);
         Assert.Equal(diamonds + 20, GameStart.Diamonds());
         Assert.Equal(0, bp.GetPropsCount(1250));
         GameEntity.UICtrl.CloseAllWindow();
