@@ -61,6 +61,14 @@ public static class HostCommands
         switch (cmd)
         {
             case "tap": if (Lookup(arg, output) is GameObject go) Tap(go); break;
+            case "drag": case "pinch":
+                var a = Array.ConvertAll(arg.Split(' ', StringSplitOptions.RemoveEmptyEntries), x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture));
+                if (a.Length < 4) { output.WriteLine(cmd + " takes <x> <y> " + (cmd == "drag" ? "<dx> <dy>" : "<from> <to>") + " [seconds]"); break; }
+                var at = new Vector2(a[0], a[1]);
+                if (cmd == "drag") Drag(at, new Vector2(a[2], a[3]), a.Length > 4 ? a[4] : 0.3f);
+                else Pinch(at, a[2], a[3], a.Length > 4 ? a[4] : 0.3f);
+                ShowCamera(output);
+                break;
             case "wait": RunFrames(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); break;
             case "windows": Windows(output); break;
             case "show": if (Lookup(arg, output) is GameObject root) Show(root.transform, output); break;
@@ -125,6 +133,43 @@ public static class HostCommands
         Input.SetTouch(point, false);
         Frame();
         EventSystem.tapTarget = null;
+    }
+
+    // A finger down at a screen point, moved a step a frame by (dx, dy) over the time, then up; the EventSystem raycasts
+    // where it lies, as it does for any touch.
+    static void Drag(Vector2 from, Vector2 by, float seconds)
+    {
+        Input.SetTouch(from, true);
+        Frame();
+        for (int i = 1, n = Steps(seconds); i <= n; i++) { Input.SetTouch(from + by * ((float)i / n), true); Frame(); }
+        Input.SetTouch(from + by, false);
+        Frame();
+    }
+
+    // Two fingers on a horizontal line through (x, y), from `from` to `to` pixels apart, a step a frame, then up.
+    static void Pinch(Vector2 at, float from, float to, float seconds)
+    {
+        Vector2 Finger(int k, float d) => at + new Vector2(k == 0 ? -d / 2 : d / 2, 0);
+        Input.SetTouch(0, Finger(0, from), true); Input.SetTouch(1, Finger(1, from), true);
+        Frame();
+        for (int i = 1, n = Steps(seconds); i <= n; i++)
+        {
+            float d = from + (to - from) * i / n;
+            Input.SetTouch(0, Finger(0, d), true); Input.SetTouch(1, Finger(1, d), true);
+            Frame();
+        }
+        Input.SetTouch(0, Finger(0, to), false); Input.SetTouch(1, Finger(1, to), false);
+        Frame();
+    }
+
+    static int Steps(float seconds) => Math.Max(1, (int)Math.Round(seconds * (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30)));
+
+    static void ShowCamera(TextWriter output)
+    {
+        var cam = Camera.main;
+        if (cam == null) { output.WriteLine("no main camera"); return; }
+        var p = cam.transform.position;
+        output.WriteLine(FormattableString.Invariant($"camera {PathOf(cam.transform)}: pos {p.x:0.##},{p.y:0.##},{p.z:0.##} size {(cam.orthographic ? cam.orthographicSize : cam.fieldOfView):0.##}"));
     }
 
     static void Windows(TextWriter output)

@@ -93,16 +93,18 @@ namespace UnityEngine
         static readonly Dictionary<string, float> s_Axes = new Dictionary<string, float>();
         static Touch[] s_Touches = new Touch[0];
         static int s_TouchFrame = int.MaxValue;
-        /// <summary>A touch set by SetTouch is Began or Ended for the frame after, then Stationary or gone.</summary>
+        /// <summary>A touch set by SetTouch is Began, Moved or Ended for the frame after, then Stationary or gone.</summary>
         public static Touch[] touches
         {
             get
             {
                 if (Time.frameCount > s_TouchFrame)
                 {
-                    var t = s_Touches[0];
-                    t.phase = TouchPhase.Stationary;
-                    s_Touches = s_Touches[0].phase == TouchPhase.Ended ? new Touch[0] : new[] { t };
+                    var held = new List<Touch>();
+                    foreach (var t in s_Touches)
+                        if (t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled)
+                            held.Add(new Touch { fingerId = t.fingerId, position = t.position, rawPosition = t.rawPosition, tapCount = t.tapCount, phase = TouchPhase.Stationary });
+                    s_Touches = held.ToArray();
                     s_TouchFrame = int.MaxValue;
                 }
                 return s_Touches;
@@ -131,12 +133,22 @@ namespace UnityEngine
         }
         public static void SetMouseButton(int button, bool pressed) => SetKey(KeyCode.Mouse0 + button, pressed);
         /// <summary>Puts a finger down on (or lifts it from) the screen at a point; the mouse follows, as the engine's touch-to-mouse emulation does.</summary>
-        public static void SetTouch(Vector2 position, bool pressed)
+        public static void SetTouch(Vector2 position, bool pressed) => SetTouch(0, position, pressed);
+        /// <summary>Puts finger fingerId down at a point (Began), moves it there while it is down (Moved, with the delta) or
+        /// lifts it there (Ended); the other fingers stay. The mouse follows the first finger.</summary>
+        public static void SetTouch(int fingerId, Vector2 position, bool pressed)
         {
+            var list = new List<Touch>(touches);
+            int i = list.FindIndex(t => t.fingerId == fingerId);
+            var last = i >= 0 ? list[i] : default;
+            var touch = new Touch { fingerId = fingerId, position = position, rawPosition = position, tapCount = 1, deltaPosition = i >= 0 ? position - last.position : Vector2.zero,
+                phase = !pressed ? TouchPhase.Ended : i < 0 || last.phase == TouchPhase.Ended ? TouchPhase.Began : position != last.position || last.phase == TouchPhase.Moved ? TouchPhase.Moved : last.phase };
+            if (i >= 0) list[i] = touch; else list.Add(touch);
+            s_Touches = list.ToArray();
+            s_TouchFrame = Time.frameCount + 1;
+            if (list[0].fingerId != fingerId) return;
             mousePosition = position;
             SetMouseButton(0, pressed);
-            s_Touches = new[] { new Touch { position = position, rawPosition = position, tapCount = 1, phase = pressed ? TouchPhase.Began : TouchPhase.Ended } };
-            s_TouchFrame = Time.frameCount + 1;
         }
         public static void SetAxis(string axisName, float value) => s_Axes[axisName] = value;
         static HashSet<int> Edge(HashSet<int> set)
