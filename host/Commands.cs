@@ -118,8 +118,10 @@ public static class HostCommands
         return PathOf(t.parent) + "/" + t.name + (n > 1 ? $"[{k}]" : "");
     }
 
-    // A finger's tap: down, held a tenth of a second, up. A UI object takes it through the EventSystem; elsewhere it lands
-    // on the object's screen point under the main camera, where the game's own raycasts find it.
+    // A finger's tap: down, held a tenth of a second, up. A UI object takes it through the EventSystem alone (the pointer
+    // its input module reads): no raw touch that code forwarding touches to what lies under it (the guide's) would
+    // deliver a second time. Elsewhere it is a touch on the object's screen point under the main camera, where the
+    // game's own raycasts find it.
     static void Tap(GameObject go)
     {
         var raycaster = go.GetComponentInParent<BaseRaycaster>();
@@ -128,9 +130,9 @@ public static class HostCommands
         Vector2 point = raycaster != null ? RectTransformUtility.WorldToScreenPoint(raycaster.eventCamera, go.transform.position)
             : Camera.main != null ? (Vector2)Camera.main.WorldToScreenPoint(center) : Vector2.zero;
         EventSystem.tapTarget = go;
-        Input.SetTouch(point, true);
+        Press(raycaster != null, point, true);
         RunFrames(0.1f);
-        Input.SetTouch(point, false);
+        Press(raycaster != null, point, false);
         Frame();
         EventSystem.tapTarget = null;
     }
@@ -170,6 +172,13 @@ public static class HostCommands
         if (cam == null) { output.WriteLine("no main camera"); return; }
         var p = cam.transform.position;
         output.WriteLine(FormattableString.Invariant($"camera {PathOf(cam.transform)}: pos {p.x:0.##},{p.y:0.##},{p.z:0.##} size {(cam.orthographic ? cam.orthographicSize : cam.fieldOfView):0.##}"));
+    }
+
+    static void Press(bool ui, Vector2 point, bool pressed)
+    {
+        if (!ui) { Input.SetTouch(point, pressed); return; }
+        Input.mousePosition = point;
+        Input.SetMouseButton(0, pressed);
     }
 
     static void Windows(TextWriter output)

@@ -1,3 +1,4 @@
+using Dortario.Framework;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -72,5 +73,35 @@ public class UiTests
         Object.DestroyImmediate(canvas);
         Object.DestroyImmediate(es);
         EventSystem.current = gameEvents;
+    }
+
+    [Fact]
+    public void TheHostsTapOnAButtonTheGuidePointsAtLandsOnce()
+    {
+        // A button of the main screen, and the guide's step pointing at it (a step as the guide table gives one:
+        // mask, hole and finger, its click passed on to what lies under the hole).
+        var go = new GameObject("UiTestsGuided", typeof(RectTransform));
+        go.transform.SetParent(GameEntity.UICtrl.GetGroupNode(UIGroupEnum.Main), false);
+        go.AddComponent<Image>();
+        var btn = go.AddComponent<ButtonPress>();
+        btn.isPlayAudio = false;
+        btn.hasScale = false;
+        int clicks = 0;
+        btn.AddListener(() => clicks++);
+        var step = new Data_Guide(("UiTests\t1\t0\t0\t1004\t4\tnull\tnull\t0\tBaseRoot/UICanvas/Main/UiTestsGuided\tFalse\t1\tTrue\tTrue\tTrue" +
+                                   "\t0\t(0 0)\tnull\t0\tTrue\tnull\tnull\tTrue\tFalse\t0\t0").Split('\t'));
+        GameEntity.UICtrl.OpenWindow<UIGuideWindow>(win => win.InitView(step));
+        try
+        {
+            StartedGame.Wait(0.5f);
+            StartedGame.Tap(go);
+            StartedGame.Wait(0.2f);
+            Assert.Equal(1, clicks);
+        }
+        finally
+        {
+            GameEntity.UICtrl.CloseWindow<UIGuideWindow>();
+            Object.DestroyImmediate(go);
+        }
     }
 }
