@@ -61,6 +61,14 @@ public static class HostCommands
         switch (cmd)
         {
             case "tap": if (Lookup(arg, output) is GameObject go) Tap(go); break;
+            case "drag": case "pinch":
+                var a = Array.ConvertAll(arg.Split(' ', StringSplitOptions.RemoveEmptyEntries), x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture));
+                if (a.Length < 4) { output.WriteLine(cmd + " takes <x> <y> " + (cmd == "drag" ? "<dx> <dy>" : "<from> <to>") + " [seconds]"); break; }
+                var at = new Vector2(a[0], a[1]);
+                if (cmd == "drag") Drag(at, new Vector2(a[2], a[3]), a.Length > 4 ? a[4] : 0.3f);
+                else Pinch(at, a[2], a[3], a.Length > 4 ? a[4] : 0.3f);
+                ShowCamera(output);
+                break;
             case "wait": RunFrames(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); break;
             case "windows": Windows(output); break;
             case "show": if (Lookup(arg, output) is GameObject root) Show(root.transform, output); break;
@@ -110,8 +118,10 @@ public static class HostCommands
         return PathOf(t.parent) + "/" + t.name + (n > 1 ? $"[{k}]" : "");
     }
 
-    // A finger's tap: down, held a tenth of a second, up. A UI object takes it through the EventSystem; elsewhere it lands
-    // on the object's screen point under the main camera, where the game's own raycasts find it.
+    // A finger's tap: down, held a tenth of a second, up. A UI object takes it through the EventSystem alone (the pointer
+    // its input module reads): no raw touch that code forwarding touches to what lies under it (the guide's) would
+    // deliver a second time. Elsewhere it is a touch on the object's screen point under the main camera, where the
+    // game's own raycasts find it.
     static void Tap(GameObject go)
     {
         var raycaster = go.GetComponentInParent<BaseRaycaster>();
@@ -120,11 +130,55 @@ public static class HostCommands
         Vector2 point = raycaster != null ? RectTransformUtility.WorldToScreenPoint(raycaster.eventCamera, go.transform.position)
             : Camera.main != null ? (Vector2)Camera.main.WorldToScreenPoint(center) : Vector2.zero;
         EventSystem.tapTarget = go;
-        Input.SetTouch(point, true);
+        Press(raycaster != null, point, true);
         RunFrames(0.1f);
-        Input.SetTouch(point, false);
+        Press(raycaster != null, point, false);
         Frame();
         EventSystem.tapTarget = null;
+    }
+
+    // A finger down at a screen point, moved a step a frame by (dx, dy) over the time, then up; the EventSystem raycasts
+    // where it lies, as it does for any touch.
+    static void Drag(Vector2 from, Vector2 by, float seconds)
+    {
+        Input.SetTouch(from, true);
+        Frame();
+        for (int i = 1, n = Steps(seconds); i <= n; i++) { Input.SetTouch(from + by * ((float)i / n), true); Frame(); }
+        Input.SetTouch(from + by, false);
+        Frame();
+    }
+
+    // Two fingers on a horizontal line through (x, y), from `from` to `to` pixels apart, a step a frame, then up.
+    static void Pinch(Vector2 at, float from, float to, float seconds)
+    {
+        Vector2 Finger(int k, float d) => at + new Vector2(k == 0 ? -d / 2 : d / 2, 0);
+        Input.SetTouch(0, Finger(0, from), true); Input.SetTouch(1, Finger(1, from), true);
+        Frame();
+        for (int i = 1, n = Steps(seconds); i <= n; i++)
+        {
+            float d = from + (to - from) * i / n;
+            Input.SetTouch(0, Finger(0, d), true); Input.SetTouch(1, Finger(1, d), true);
+            Frame();
+        }
+        Input.SetTouch(0, Finger(0, to), false); Input.SetTouch(1, Finger(1, to), false);
+        Frame();
+    }
+
+    static int Steps(float seconds) => Math.Max(1, (int)Math.Round(seconds * (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30)));
+
+    static void ShowCamera(TextWriter output)
+    {
+        var cam = Camera.main;
+        if (cam == null) { output.WriteLine("no main camera"); return; }
+        var p = cam.transform.position;
+        output.WriteLine(FormattableString.Invariant($"camera {PathOf(cam.transform)}: pos {p.x:0.##},{p.y:0.##},{p.z:0.##} size {(cam.orthographic ? cam.orthographicSize : cam.fieldOfView):0.##}"));
+    }
+
+    static void Press(bool ui, Vector2 point, bool pressed)
+    {
+        if (!ui) { Input.SetTouch(point, pressed); return; }
+        Input.mousePosition = point;
+        Input.SetMouseButton(0, pressed);
     }
 
     static void Windows(TextWriter output)
