@@ -25,9 +25,9 @@ namespace UnityEngine.UI
                 if (!value && es != null && es.currentSelectedGameObject == gameObject) es.SetSelectedGameObject(null);
             }
         }
-        /// <summary>The graphic the control tints; when none was set, the Graphic on the same object. Once found it stays,
-        /// as a serialized reference does, after the objects are destroyed.</summary>
-        public Graphic targetGraphic { get => (object)m_TargetGraphic != null ? m_TargetGraphic : m_TargetGraphic = GetComponent<Graphic>() ?? (gameObject.m_Placeholder ? GetComponent<Image>() : null); set => m_TargetGraphic = value; }
+        /// <summary>The graphic the control tints; when none was set, the Graphic on the same object (on a placeholder view,
+        /// its Image, as a button's art is).</summary>
+        public Graphic targetGraphic { get => m_TargetGraphic != null ? m_TargetGraphic : m_TargetGraphic = gameObject.m_Placeholder ? GetComponent<Image>() : GetComponent<Graphic>(); set => m_TargetGraphic = value; }
         public Image image { get => targetGraphic as Image; set => m_TargetGraphic = value; }
 
         /// <summary>Interactable, and no enclosing CanvasGroup turns interaction off.</summary>
