@@ -295,9 +295,10 @@ public class AccountAndFrameworkTests
 
             // Its buttons' commands on the picked prop (coins) and the typed count: add, then set.
             double coins = GameStart.Coins();
-            panel.transform.Find("MainPanel/PropInputField").GetComponent<UnityEngine.UI.InputField>().text = "7";
-            panel.Func_slxg("7");
-            panel.Func_jdj();
+            var field = panel.transform.Find("MainPanel/PropInputField").GetComponent<UnityEngine.UI.InputField>();
+            field.text = "7";
+            field.onEndEdit.Invoke("7");            // as the host's type ends the edit: the view wires it to Func_slxg
+            StartedGame.Tap(panel.transform.Find("MainPanel/AddProp"));
             Assert.Equal(coins + 7, GameStart.Coins());
             panel.Func_sz();
             Assert.Equal(7, GameStart.Coins());
@@ -540,6 +541,8 @@ public class AccountAndFrameworkTests
         StartedGame.Home();
         var bp = GameEntity.BackpackCtrl;
         double coins = GameStart.Coins(), diamonds = GameStart.Diamonds();
+        int ChestCoinGrants() => AndroidPlayer.Events.Count(e => e.Contains("{\"value\":\"500\",\"resource_type\":\"COINS\"}"));
+        int chestCoinGrants = ChestCoinGrants();
         bp.AddProps(1250, 1);
         // As the main screen's chest button opens it.
         GameEntity.UICtrl.OpenWindow<UIOpenChestSelectWindow>(w => w.InitView());
@@ -556,9 +559,9 @@ public class AccountAndFrameworkTests
         StartedGame.Wait(0.3f);
         Assert.False(open.IsOpening);
         Assert.True(GameStart.RunUntil(() => GameStart.Coins() >= coins + 500 && GameStart.Diamonds() >= diamonds + 20, 3));
-        // Once each: the open paid them, the fly only shows them (the terrain's customers pay coins meanwhile, under 500).
+        // Once each: the open paid them, the fly only shows them (the terrain's customers pay coins meanwhile).
         StartedGame.Wait(3f);
-        Assert.InRange(GameStart.Coins() - coins, 500, 999);
+        Assert.Equal(chestCoinGrants + 1, ChestCoinGrants());
         Assert.Equal(diamonds + 20, GameStart.Diamonds());
         Assert.Equal(0, bp.GetPropsCount(1250));
         GameEntity.UICtrl.CloseAllWindow();

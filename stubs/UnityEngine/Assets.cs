@@ -89,7 +89,7 @@ namespace UnityEngine
         /// <summary>A view shipped as text: a line a node, its path from the root, then its component types,
         /// "layer=N" and "pos=x,y,z" (its local position); "member=value" sets a serialized member of the component
         /// before it (else of any of the node's components): a reference to the node at that path under this one, a
-        /// plain value, a blank sprite of that name (a Sprite member), or "null" (a reference the art left empty). It grows further like a placeholder.</summary>
+        /// plain value, "Component.Method" for an event (a call the art wires to that component on the node or above it), a blank sprite of that name (a Sprite member), or "null" (a reference the art left empty). It grows further like a placeholder.</summary>
         internal static GameObject BuildView(string[] lines, string name)
         {
             var root = GameObject.CreateAsset(name, true);
@@ -122,6 +122,13 @@ namespace UnityEngine
                     var type = prop?.PropertyType ?? f?.FieldType;
                     if (type == null || (prop != null && !prop.CanWrite)) continue;
                     // a component grown to fill the reference goes with it
+                    // an event: "Component.Method" wires a call to that component on the node or above it (a persistent listener)
+                    if (typeof(Events.UnityEventBase).IsAssignableFrom(type) && value.Split('.') is var call)
+                    {
+                        var target = go.GetComponentInParent(FindType(call[0]), true) ?? throw new ArgumentException("no component " + call[0] + " above " + go.name);
+                        ((Events.UnityEventBase)(prop != null ? prop.GetValue(c) : f.GetValue(c))).m_PersistentCalls.Add((target, call[1]));
+                        return;
+                    }
                     if (value == "null" && f?.GetValue(c) is Component grown && grown.gameObject == go && grown != c) Object.DestroyImmediate(grown, true);
                     object v = value == "null" ? null
                         : type == typeof(GameObject) ? go.transform.Find(value).gameObject

@@ -187,7 +187,10 @@ namespace UnityEngine
             {
                 case null: return null;
                 case Object o: return map.TryGetValue(o, out var m) ? m : o;
-                case Events.UnityEventBase e: return Activator.CreateInstance(e.GetType());
+                case Events.UnityEventBase e:
+                    var ne = (Events.UnityEventBase)Activator.CreateInstance(e.GetType());
+                    foreach (var (target, method) in e.m_PersistentCalls) ne.m_PersistentCalls.Add((map.TryGetValue(target, out var mt) ? mt : target, method));
+                    return ne;
                 case Array a:
                     var na = (Array)a.Clone();
                     for (int i = 0; i < na.Length; i++) na.SetValue(CopyValue(na.GetValue(i), map, project), i);
