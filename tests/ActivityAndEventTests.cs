@@ -188,6 +188,37 @@ public class ActivityAndEventTests
     }
 
     [Fact]
+    public void J1_CustomersPayInTheActivityTerrainAndTheirPaymentsRaiseTheMilestoneScore()
+    {
+        InTheActivityTerrain(() =>
+        {
+            // devices 1001 and 1002, built as their build buttons do: 1001 draws the customers, the courier carries
+            // 1002's harvest to them, and each pays its price into the milestone score at the dragon
+            foreach (var id in new[] { 1001, 1002 })
+            {
+                var device = GameEntity.Device.GetDeviceById(id);
+                if (device.Lvl > 0) continue;
+                GameEntity.DataCtrl.TerrainData.UpgradeDeviceLvl(101, id, 1);
+                GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", id));
+                device.Build();
+            }
+            var autonomy = GameEntity.Device.GetDeviceById(1002).GetModule<AutonomyModule>();
+            double score = GameEntity.DataCtrl.ActivityTerrain.MilestoneScore, price = GameEntity.Device.GetDeviceById(1002).Profit;
+            // the bar's Harvest button, each time its round is done
+            for (int i = 0; i < 40 && GameEntity.DataCtrl.ActivityTerrain.MilestoneScore == score; i++)
+            {
+                GameStart.RunUntil(() => autonomy.CanProduce && autonomy.IsProduceCompleted, 10);
+                GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnClickHarvest", 1002));
+                StartedGame.Wait(2);
+            }
+            double paid = GameEntity.DataCtrl.ActivityTerrain.MilestoneScore - score;
+            Assert.True(paid > 0);
+            // a payment is the harvested product's price, 1002's profit a harvest (a product left waiting adds one more)
+            Assert.Equal(0, paid % price);
+        });
+    }
+
+    [Fact]
     public void J6_GrowthPackIsUnpaidAndWithoutItTheRewardsAreRefused()
     {
         Assert.False(GameEntity.DataCtrl.ActivityTerrain.IsBuyGrowthPack);

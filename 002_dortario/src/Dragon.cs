@@ -78,8 +78,9 @@ public class Dragon : ActMilestoneNodeBase, IDamageable, IModuleable
     {
         await AddModule<CombatModule>();
         // Combat is only kept on terrain 101; elsewhere the module is added and then removed
-        // again.
-        if (GameEntity.Terrain.CurrentTerrainId != 101)
+        // again. The scene's objects wake before the terrain id is set, so the scene being loaded
+        // is asked.
+        if (GameEntity.DataCtrl.TerrainData.CurrentScene != 101)
         {
             RemoveModule<CombatModule>();
             return;
