@@ -298,8 +298,10 @@ public class AccountAndFrameworkTests
             var field = panel.transform.Find("MainPanel/PropInputField").GetComponent<UnityEngine.UI.InputField>();
             field.text = "7";
             field.onEndEdit.Invoke("7");            // as the host's type ends the edit: the view wires it to Func_slxg
+            int Grants() => AndroidPlayer.Events.Count(e => e.Contains("{\"value\":\"7\",\"resource_type\":\"COINS\"}"));
+            int grants = Grants();
             StartedGame.Tap(panel.transform.Find("MainPanel/AddProp"));
-            Assert.Equal(coins + 7, GameStart.Coins());
+            Assert.Equal(grants + 1, Grants());      // its 7 coins (the customers pay theirs meanwhile)
             panel.Func_sz();
             Assert.Equal(7, GameStart.Coins());
             GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Coin, coins);
