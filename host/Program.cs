@@ -1,5 +1,6 @@
 // The start: does the engine's part (what the boot scene and the Unity player did) and starts the game.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -42,10 +43,9 @@ public static class GameStart
         Server ??= GameServer.Server.Start(HwGameConfig.Instance.ServerUrl, Path.Combine(saveFolder, "server-state.json"),
             Path.Combine(Application.dataPath, "..", "stubs", "GameServer", "server-data.json"));
 
-        // The store's console prices each product (in dollars) as the store tables do; a B tag at its A/B row's price.
-        UnityEngine.Purchasing.UnityPurchasing.Prices = id =>
-            (decimal?)ConfigCtrl.InitData_StoreBase_ABTest().FirstOrDefault(c => c.payTag_B == id)?.buyPrice_B
-            ?? (decimal?)ConfigCtrl.InitData_StoreBase().FirstOrDefault(c => c.payTag == id || c.iosPayTag == id)?.buyPrice ?? 0;
+        // The store's console prices each product (in dollars) as the store tables do, read once when the store asks.
+        Dictionary<string, decimal> prices = null;
+        UnityEngine.Purchasing.UnityPurchasing.Prices = id => (prices ??= StorePrices()).GetValueOrDefault(id);
 
         var baseRoot = new GameObject("BaseRoot");
         Object.DontDestroyOnLoad(baseRoot);
@@ -83,6 +83,18 @@ public static class GameStart
 
         RunUntil(() => Finished, limitSeconds);
         return Finished;
+    }
+
+    // Each pay tag's price: a store or iOS tag at its row's price (the first row that names it), a B tag at its A/B row's.
+    static Dictionary<string, decimal> StorePrices()
+    {
+        var prices = new Dictionary<string, decimal>();
+        foreach (var c in ConfigCtrl.InitData_StoreBase())
+            foreach (var tag in new[] { c.payTag, c.iosPayTag })
+                if (tag != null) prices.TryAdd(tag, (decimal)c.buyPrice);
+        foreach (var c in ConfigCtrl.InitData_StoreBase_ABTest())
+            if (c.payTag_B != null) prices[c.payTag_B] = (decimal)c.buyPrice_B;
+        return prices;
     }
 
     public static bool RunUntil(Func<bool> done, float limitSeconds)

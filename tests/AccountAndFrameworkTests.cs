@@ -298,10 +298,9 @@ public class AccountAndFrameworkTests
             var field = panel.transform.Find("MainPanel/PropInputField").GetComponent<UnityEngine.UI.InputField>();
             field.text = "7";
             field.onEndEdit.Invoke("7");            // as the host's type ends the edit: the view wires it to Func_slxg
-            int Grants() => AndroidPlayer.Events.Count(e => e.Contains("{\"value\":\"7\",\"resource_type\":\"COINS\"}"));
-            int grants = Grants();
+            int grants = StartedGame.CoinGrants(7);
             StartedGame.Tap(panel.transform.Find("MainPanel/AddProp"));
-            Assert.Equal(grants + 1, Grants());      // its 7 coins (the customers pay theirs meanwhile)
+            Assert.Equal(grants + 1, StartedGame.CoinGrants(7));      // its 7 coins (the customers pay theirs meanwhile)
             panel.Func_sz();
             Assert.Equal(7, GameStart.Coins());
             GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Coin, coins);
@@ -543,8 +542,7 @@ public class AccountAndFrameworkTests
         StartedGame.Home();
         var bp = GameEntity.BackpackCtrl;
         double coins = GameStart.Coins(), diamonds = GameStart.Diamonds();
-        int ChestCoinGrants() => AndroidPlayer.Events.Count(e => e.Contains("{\"value\":\"500\",\"resource_type\":\"COINS\"}"));
-        int chestCoinGrants = ChestCoinGrants();
+        int chestCoinGrants = StartedGame.CoinGrants(500);
         bp.AddProps(1250, 1);
         // As the main screen's chest button opens it.
         GameEntity.UICtrl.OpenWindow<UIOpenChestSelectWindow>(w => w.InitView());
@@ -563,7 +561,7 @@ public class AccountAndFrameworkTests
         Assert.True(GameStart.RunUntil(() => GameStart.Coins() >= coins + 500 && GameStart.Diamonds() >= diamonds + 20, 3));
         // Once each: the open paid them, the fly only shows them (the terrain's customers pay coins meanwhile).
         StartedGame.Wait(3f);
-        Assert.Equal(chestCoinGrants + 1, ChestCoinGrants());
+        Assert.Equal(chestCoinGrants + 1, StartedGame.CoinGrants(500));
         Assert.Equal(diamonds + 20, GameStart.Diamonds());
         Assert.Equal(0, bp.GetPropsCount(1250));
         GameEntity.UICtrl.CloseAllWindow();

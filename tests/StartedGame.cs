@@ -37,6 +37,10 @@ public class StartedGame
     public static void Wait(float seconds) => HostCommands.RunFrames(seconds);
 
     /// <summary>The host's own tap (down, held, up through the EventSystem).</summary>
+    /// <summary>How many grants of that many coins the analytics saw (each grant is reported once), as customers pay
+    /// theirs beside.</summary>
+    public static int CoinGrants(int value) => AndroidPlayer.Events.Count(e => e.Contains($"{{\"value\":\"{value}\",\"resource_type\":\"COINS\"}}"));
+
     public static void Tap(GameObject go) =>
         typeof(HostCommands).GetMethod("Tap", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { go });
 

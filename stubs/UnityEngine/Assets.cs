@@ -121,7 +121,6 @@ namespace UnityEngine
                     var f = prop == null ? t.GetField(member, all) : null;
                     var type = prop?.PropertyType ?? f?.FieldType;
                     if (type == null || (prop != null && !prop.CanWrite)) continue;
-                    // a component grown to fill the reference goes with it
                     // an event: "Component.Method" wires a call to that component on the node or above it (a persistent listener)
                     if (typeof(Events.UnityEventBase).IsAssignableFrom(type) && value.Split('.') is var call)
                     {
@@ -129,6 +128,7 @@ namespace UnityEngine
                         ((Events.UnityEventBase)(prop != null ? prop.GetValue(c) : f.GetValue(c))).m_PersistentCalls.Add((target, call[1]));
                         return;
                     }
+                    // a component grown to fill the reference goes with it
                     if (value == "null" && f?.GetValue(c) is Component grown && grown.gameObject == go && grown != c) Object.DestroyImmediate(grown, true);
                     object v = value == "null" ? null
                         : type == typeof(GameObject) ? go.transform.Find(value).gameObject
