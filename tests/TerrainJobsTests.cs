@@ -442,12 +442,14 @@ public class TerrainJobsTests : System.IDisposable
         var list = OpenOrders().Find("WaitAcceptNode/OrderSV/Viewport/Content");
         int k = orders.GetOrders().FindIndex(o => o.IsIgnoreLvLimit || GameEntity.DataCtrl.Blueprint.GetLv() >= o.NeedShopLv);
         var order = orders.GetOrders()[k];
-        double before = GameStart.Coins(), reward = order.GetRewardNum();
+        // A normal order pays coins; a VIP or special one (drawn at random) pays its table's prop.
+        int rewardId = order.GetRewardID();
+        double before = GameEntity.BackpackCtrl.GetPropsCount(rewardId), reward = order.GetRewardNum();
         Assert.True(GameStart.RunUntil(() => list.Cast<Transform>().Count(t => t.name == "UIOrderItem(Clone)") == 3, 3));
         Press(list.Cast<Transform>().Where(t => t.name == "UIOrderItem(Clone)").ElementAt(k).Find("#Bottom/BtnNode/BtnAccept"));
         StartedGame.Wait(1.5f);
         Assert.Equal(OrderState.InProgress, orders.CurOrderState);
-        Assert.True(GameStart.RunUntil(() => GameStart.Coins() >= before + reward, 5));
+        Assert.True(GameStart.RunUntil(() => GameEntity.BackpackCtrl.GetPropsCount(rewardId) >= before + reward, 5));
         Assert.True(GameStart.RunUntil(() => orders.CurOrderState == OrderState.CD, 60));
         Assert.Equal(order.ProductNeedNum, orders.GetInProgressOrder().ProductGetNum);
 
