@@ -511,7 +511,7 @@ public class ActivityAndEventTests
     }
 
     [Fact]
-    public void J5_ActivityBundlesGoOnSaleByTheClockTheFreeOneGrantsAndTheCashOneIsUnpaid()
+    public void J5_ActivityBundlesGoOnSaleByTheClockAndABuyOfEitherAsksBillingAndGrantsNothing()
     {
         Unlock(SystemIDEnum.PushPack);
         InTheActivityTerrain(() =>
@@ -519,18 +519,20 @@ public class ActivityAndEventTests
             GameEntity.ActBundle.CheckSystem();
             var bundles = GameEntity.DataCtrl.ActBundle;
             // the 5-second check of the activity's open hours puts one bundle a round on sale
-            Assert.True(GameStart.RunUntil(() => (bundles.IsBundleOnSale(1) || bundles.HasInSelledList(1)) && (bundles.IsBundleOnSale(2) || bundles.HasInSelledList(2)), 15));
+            Assert.True(GameStart.RunUntil(() => bundles.IsBundleOnSale(1) && bundles.IsBundleOnSale(2), 15));
             double props = GameEntity.BackpackCtrl.GetPropsCount(1101), diamonds = GameStart.Diamonds();
-            bool free = bundles.IsBundleOnSale(2), cash = bundles.IsBundleOnSale(1);
-            if (free) GameEntity.ActBundle.BuyActBunlde(bundles.GetActBundleSellData(2));
-            StartedGame.Wait(1);
-            Assert.Equal(props + (free ? 3 : 0), GameEntity.BackpackCtrl.GetPropsCount(1101));
-            Assert.False(bundles.IsBundleOnSale(2));
-            if (cash) GameEntity.ActBundle.BuyActBunlde(bundles.GetActBundleSellData(1));
-            StartedGame.Wait(1);
-            Assert.Equal(props + (free ? 3 : 0), GameEntity.BackpackCtrl.GetPropsCount(1101));
+            foreach (var (id, payTag) in new[] { (1, "ws_actpack_1"), (2, "ws_actpack_2") })
+            {
+                // billing's answer, as the game reports it
+                int Unpaid() => AndroidPlayer.Events.Count(e => e.Contains($"\"paytag\":\"{payTag}\",\"status\":\"false\""));
+                int unpaid = Unpaid();
+                GameEntity.ActBundle.BuyActBunlde(bundles.GetActBundleSellData(id));
+                StartedGame.Wait(1.5f);
+                Assert.Equal(unpaid + 1, Unpaid());
+                Assert.True(bundles.IsBundleOnSale(id));
+            }
+            Assert.Equal(props, GameEntity.BackpackCtrl.GetPropsCount(1101));
             Assert.Equal(diamonds, GameStart.Diamonds());
-            Assert.Equal(cash, bundles.IsBundleOnSale(1));
         });
     }
 
