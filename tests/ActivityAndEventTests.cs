@@ -453,14 +453,15 @@ public class ActivityAndEventTests
             var window = GameEntity.UICtrl.GetOpenWindow<UISlotMachine_Act1>();
             var data = GameEntity.DataCtrl.SlotMachine;
             GameEntity.BackpackCtrl.AddProps(1102, 1 - GameEntity.BackpackCtrl.GetPropsCount(1102));
-            double coins = GameStart.Coins(), diamonds = GameStart.Diamonds(), props = GameEntity.BackpackCtrl.GetPropsCount(1101);
+            double coins = GameStart.Coins(), diamonds = GameStart.Diamonds(), props = GameEntity.BackpackCtrl.GetPropsCount(1101), pieces = GameEntity.BackpackCtrl.GetPropsCount(1112);
             bool ranking = data.IsRankStart();
             int score = data.GetRankScore();
             TapAt(window, "#content/#btns/BtnStartRaffle#/btn");
             StartedGame.Wait(6);
             Assert.Equal(0, GameEntity.BackpackCtrl.GetPropsCount(1102));
-            // the first spin's fixed 100 coins, else one of the table's prizes: 100 coins, 2 upgrade props, 20 diamonds
-            Assert.True(GameStart.Coins() >= coins + 100 || GameEntity.BackpackCtrl.GetPropsCount(1101) == props + 2 || GameStart.Diamonds() == diamonds + 20);
+            // the first spin's fixed 100 coins, else one of the table's prizes: 100 coins, 2 upgrade props, 20 diamonds, a piece of manager 1112
+            Assert.True(GameStart.Coins() >= coins + 100 || GameEntity.BackpackCtrl.GetPropsCount(1101) == props + 2 || GameStart.Diamonds() == diamonds + 20
+                || GameEntity.BackpackCtrl.GetPropsCount(1112) == pieces + 1);
             Assert.Equal(score + (ranking ? 1 : 0), data.GetRankScore());
 
             diamonds = GameStart.Diamonds();
