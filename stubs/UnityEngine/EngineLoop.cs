@@ -207,6 +207,8 @@ namespace UnityEngine
                 bool moved;
                 try { moved = top.MoveNext(); }
                 catch (Exception e) { Debug.LogException(e, m_Owner); Stop(); return; }
+                // A coroutine that stopped itself (StopCoroutine on its own handle) ends there.
+                if (m_Done) return;
                 if (!moved) { m_Stack.Pop(); continue; }
                 var y = top.Current;
                 if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { m_Stack.Push(nested); continue; }

@@ -127,8 +127,9 @@ namespace Spine
         /// <summary>The events the project's rigs key (an attack's hit, a chest's appear, a hammer's hit, ...): a placeholder animation keys each at its middle.</summary>
         public static readonly string[] PlaceholderEvents = { "attack", "appear", "change", "disappear", "die", "get", "glow", "black", "hit" };
         /// <summary>Events the rigs key only in some animations, and never in a looped play: a slot machine's "glow" ends its
-        /// reels' special, its "change" is in the refresh (not in the idle or the spin); a gallery's "change" is in its start.</summary>
-        public static readonly Dictionary<string, string[]> PlaceholderEventAnimations = new() { ["glow"] = new[] { "special" }, ["change"] = new[] { "refresh", "change", "start" } };
+        /// reels' special, its "change" is in the refresh (not in the idle or the spin); a gallery's "change" is in its start;
+        /// "get" is in a prize tile's get (not in the start its highlight plays each lap) and in a slot machine's down.</summary>
+        public static readonly Dictionary<string, string[]> PlaceholderEventAnimations = new() { ["glow"] = new[] { "special" }, ["change"] = new[] { "refresh", "change", "start" }, ["get"] = new[] { "get", "down" } };
         public string Name { get; set; }
         public ExposedList<Animation> Animations { get; } = new ExposedList<Animation>();
         public ExposedList<Skin> Skins { get; } = new ExposedList<Skin>();
