@@ -186,7 +186,7 @@ namespace Dortario.Framework
             // ActivityTerrain.CurTerrainId as SetData does.
             var productCfg = StoreCfgHelper.GetActivityPayTagCfg(GameEntity.DataCtrl.TerrainData.CurrentActivityScene, payTag);
             // The fly animation starts from the ad button even when the daily button was used.
-            GameEntity.FlyAnim.PlayPropFly((PropsIdEnum)productCfg.PropId, ui.watchAdBtn.transform.position, productCfg.PropCount);
+            GameEntity.FlyAnim.PlayPropFly((PropsIdEnum)productCfg.PropId, ui.watchAdBtn.transform.position, productCfg.PropCount, null, true);
         }
     }
 }
