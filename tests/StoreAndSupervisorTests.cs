@@ -499,4 +499,48 @@ public class StoreAndSupervisorTests
         Assert.False(data.IsRewardClaimed(2));
         GameEntity.UICtrl.CloseWindow(win);
     }
+
+    [Fact]
+    public void ActivityTerrainStoreShowsItsPageAndItsAdTokensGrantOncePerAdUpToTheLimit()
+    {
+        GameEntity.DataCtrl.SystemStatus.AddSystemToUnlockSet(SystemIDEnum.ActivityTerrain);
+        int terrain = GameEntity.DataCtrl.ActivityTerrain.CurTerrainId;
+        try
+        {
+            GameEntity.GameSceneCtrl.EnterTerrain(terrain);
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIActMainWindow>(), 20));
+            // the bottom bar's store tab opens the terrain's page: its tokens for an ad and its cash products
+            GameEntity.MainTab.SetTab(MainTabEnum.Store);
+            StartedGame.Wait(1);
+            var store = GameEntity.UICtrl.GetOpenWindow<UIStoreWindow>();
+            Assert.Equal(ActivityTerrainCfgHelper.GetActTerrainStorePage(terrain), store.CurrSelectedPage);
+            var content = store.transform.Find("PageItems/UIStoreOperationPageItem2(Clone)/ProductScrollView/#Viewport/Content");
+            var ad = content.Find("#FreeChest/Btn/watchAdBtn#");
+            int token = ActivityTerrainCfgHelper.GetDrawCoinPropId(terrain);
+            for (int i = GameEntity.DataCtrl.StoreData.TodayFreePropADTimes; i < ActivityTerrainCfgHelper.GetStoreFreePropADUplimit(terrain); i++)
+            {
+                double tokens = GameEntity.BackpackCtrl.GetPropsCount(token);
+                StartedGame.Tap(ad);
+                StartedGame.Wait(8);
+                Assert.Equal(tokens + 2, GameEntity.BackpackCtrl.GetPropsCount(token));
+            }
+            Assert.False(ad.gameObject.activeSelf);
+            Assert.False(GameEntity.DataCtrl.StoreData.IsCanReceiveFreeProduct(StoreProductEnum.ws_activity_freetokens));
+
+            // a cash product answers unpaid
+            double before = GameEntity.BackpackCtrl.GetPropsCount(token);
+            StartedGame.Tap(content.Find("ConsumablesSubTagGroupItem").GetChild(1).Find("ProductGroup").GetChild(0).Find("PurchaseBtn"));
+            StartedGame.Wait(1.5f);
+            Assert.Equal(before, GameEntity.BackpackCtrl.GetPropsCount(token));
+            // the tokens go back: the slot machine's test counts its own
+            GameEntity.BackpackCtrl.CostProps(token, before);
+        }
+        finally
+        {
+            GameEntity.UICtrl.CloseAllWindow();
+            GameEntity.GameSceneCtrl.BackToCurMainTerrain();
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<MainWindow>(), 20));
+            GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+        }
+    }
 }
