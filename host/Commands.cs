@@ -151,16 +151,11 @@ public static class HostCommands
     // Two fingers on a horizontal line through (x, y), from `from` to `to` pixels apart, a step a frame, then up.
     static void Pinch(Vector2 at, float from, float to, float seconds)
     {
-        Vector2 Finger(int k, float d) => at + new Vector2(k == 0 ? -d / 2 : d / 2, 0);
-        Input.SetTouch(0, Finger(0, from), true); Input.SetTouch(1, Finger(1, from), true);
+        void Fingers(float d, bool down) { Input.SetTouch(0, at - new Vector2(d / 2, 0), down); Input.SetTouch(1, at + new Vector2(d / 2, 0), down); }
+        Fingers(from, true);
         Frame();
-        for (int i = 1, n = Steps(seconds); i <= n; i++)
-        {
-            float d = from + (to - from) * i / n;
-            Input.SetTouch(0, Finger(0, d), true); Input.SetTouch(1, Finger(1, d), true);
-            Frame();
-        }
-        Input.SetTouch(0, Finger(0, to), false); Input.SetTouch(1, Finger(1, to), false);
+        for (int i = 1, n = Steps(seconds); i <= n; i++) { Fingers(from + (to - from) * i / n, true); Frame(); }
+        Fingers(to, false);
         Frame();
     }
 

@@ -190,7 +190,7 @@ public class ActivityAndEventTests
     [Fact]
     public void J1_CustomersPayInTheActivityTerrainAndTheirPaymentsRaiseTheMilestoneScore()
     {
-        InTheActivityTerrain(() =>
+        StartedGame.InTheActivityTerrain(() =>
         {
             // devices 1001 and 1002, built as their build buttons do: 1001 draws the customers, the courier carries
             // 1002's harvest to them, and each pays its price into the milestone score at the dragon
@@ -421,31 +421,12 @@ public class ActivityAndEventTests
         Assert.Equal(diamonds + (claimed ? 0 : 10), GameStart.Diamonds());
     }
 
-    /// <summary>Enters the activity terrain as J1 does, acts there and goes back to the main terrain.</summary>
-    static void InTheActivityTerrain(Action action)
-    {
-        Unlock(SystemIDEnum.ActivityTerrain);
-        try
-        {
-            GameEntity.GameSceneCtrl.EnterTerrain(GameEntity.DataCtrl.ActivityTerrain.CurTerrainId);
-            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIActMainWindow>(), 20));
-            action();
-        }
-        finally
-        {
-            GameEntity.UICtrl.CloseAllWindow();
-            GameEntity.GameSceneCtrl.BackToCurMainTerrain();
-            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<MainWindow>(), 20));
-            GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
-        }
-    }
-
     static void TapAt(UIWindow window, string path) => StartedGame.Tap(window.transform.Find(path));
 
     [Fact]
     public void J3_ASpinSpendsADrawCoinAndGrantsAPrizeAndWithoutCoinsItIsRefused()
     {
-        InTheActivityTerrain(() =>
+        StartedGame.InTheActivityTerrain(() =>
         {
             UnityEngine.Object.FindAnyObjectByType<SlotMachineClicker>().OnClick();
             Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UISlotMachine_Act1>(), 5));
@@ -476,7 +457,7 @@ public class ActivityAndEventTests
     [Fact]
     public void J2_PiecesUnlockTheManagerAndItsLackingUpgradeIsBoughtWithDiamonds()
     {
-        InTheActivityTerrain(() =>
+        StartedGame.InTheActivityTerrain(() =>
         {
             const int manager = 1111;
             var managers = GameEntity.DataCtrl.Manager;
@@ -515,7 +496,7 @@ public class ActivityAndEventTests
     public void J5_ActivityBundlesGoOnSaleByTheClockAndABuyOfEitherAsksBillingAndGrantsNothing()
     {
         Unlock(SystemIDEnum.PushPack);
-        InTheActivityTerrain(() =>
+        StartedGame.InTheActivityTerrain(() =>
         {
             GameEntity.ActBundle.CheckSystem();
             var bundles = GameEntity.DataCtrl.ActBundle;
@@ -540,7 +521,7 @@ public class ActivityAndEventTests
     [Fact]
     public void J7_ActivityTerrainPassExpRaisesTheLevelItsRewardClaimsOnceAndVipIsUnpaid()
     {
-        InTheActivityTerrain(() =>
+        StartedGame.InTheActivityTerrain(() =>
         {
             var pass = GameEntity.DataCtrl.ActivityPassAct;
             Assert.Equal(101, GameEntity.ActivityPassAct.CurPassId);

@@ -50,6 +50,25 @@ public class StartedGame
     public static void Tap(UIWindow window, string name) =>
         Tap(window.gameObject.GetComponentsInChildren<ButtonPress>().First(b => b.name == name));
 
+    /// <summary>The action run in the season's activity terrain, entered as its entry does; back on the main terrain after.</summary>
+    public static void InTheActivityTerrain(Action action)
+    {
+        GameEntity.DataCtrl.SystemStatus.AddSystemToUnlockSet(Dortario.PB.SystemIDEnum.ActivityTerrain);
+        try
+        {
+            GameEntity.GameSceneCtrl.EnterTerrain(GameEntity.DataCtrl.ActivityTerrain.CurTerrainId);
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIActMainWindow>(), 20));
+            action();
+        }
+        finally
+        {
+            GameEntity.UICtrl.CloseAllWindow();
+            GameEntity.GameSceneCtrl.BackToCurMainTerrain();
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<MainWindow>(), 20));
+            GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+        }
+    }
+
     /// <summary>Back on the terrain tab with the pop-ups closed, as a player starts a job.</summary>
     public static void Home()
     {

@@ -503,12 +503,9 @@ public class StoreAndSupervisorTests
     [Fact]
     public void ActivityTerrainStoreShowsItsPageAndItsAdTokensGrantOncePerAdUpToTheLimit()
     {
-        GameEntity.DataCtrl.SystemStatus.AddSystemToUnlockSet(SystemIDEnum.ActivityTerrain);
-        int terrain = GameEntity.DataCtrl.ActivityTerrain.CurTerrainId;
-        try
+        StartedGame.InTheActivityTerrain(() =>
         {
-            GameEntity.GameSceneCtrl.EnterTerrain(terrain);
-            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIActMainWindow>(), 20));
+            int terrain = GameEntity.DataCtrl.ActivityTerrain.CurTerrainId;
             // the bottom bar's store tab opens the terrain's page: its tokens for an ad and its cash products
             GameEntity.MainTab.SetTab(MainTabEnum.Store);
             StartedGame.Wait(1);
@@ -534,13 +531,6 @@ public class StoreAndSupervisorTests
             Assert.Equal(before, GameEntity.BackpackCtrl.GetPropsCount(token));
             // the tokens go back: the slot machine's test counts its own
             GameEntity.BackpackCtrl.CostProps(token, before);
-        }
-        finally
-        {
-            GameEntity.UICtrl.CloseAllWindow();
-            GameEntity.GameSceneCtrl.BackToCurMainTerrain();
-            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<MainWindow>(), 20));
-            GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
-        }
+        });
     }
 }
