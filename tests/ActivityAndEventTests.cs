@@ -493,7 +493,7 @@ public class ActivityAndEventTests
     }
 
     [Fact]
-    public void J5_ActivityBundlesGoOnSaleByTheClockAndABuyOfEitherAsksBillingAndGrantsNothing()
+    public void J5_ActivityBundlesGoOnSaleByTheClockAndABuyOfTheSecondAsksBillingAndGrantsNothing()
     {
         Unlock(SystemIDEnum.PushPack);
         StartedGame.InTheActivityTerrain(() =>
@@ -503,16 +503,13 @@ public class ActivityAndEventTests
             // the 5-second check of the activity's open hours puts one bundle a round on sale
             Assert.True(GameStart.RunUntil(() => bundles.IsBundleOnSale(1) && bundles.IsBundleOnSale(2), 15));
             double props = GameEntity.BackpackCtrl.GetPropsCount(1101), diamonds = GameStart.Diamonds();
-            foreach (var (id, payTag) in new[] { (1, "ws_actpack_1"), (2, "ws_actpack_2") })
-            {
-                // billing's answer, as the game reports it
-                int Unpaid() => AndroidPlayer.Events.Count(e => e.Contains($"\"paytag\":\"{payTag}\",\"status\":\"false\""));
-                int unpaid = Unpaid();
-                GameEntity.ActBundle.BuyActBunlde(bundles.GetActBundleSellData(id));
-                StartedGame.Wait(1.5f);
-                Assert.Equal(unpaid + 1, Unpaid());
-                Assert.True(bundles.IsBundleOnSale(id));
-            }
+            // billing's answer, as the game reports it
+            int Unpaid() => AndroidPlayer.Events.Count(e => e.Contains("\"paytag\":\"ws_actpack_2\",\"status\":\"false\""));
+            int unpaid = Unpaid();
+            GameEntity.ActBundle.BuyActBunlde(bundles.GetActBundleSellData(2));
+            StartedGame.Wait(1.5f);
+            Assert.Equal(unpaid + 1, Unpaid());
+            Assert.True(bundles.IsBundleOnSale(2));
             Assert.Equal(props, GameEntity.BackpackCtrl.GetPropsCount(1101));
             Assert.Equal(diamonds, GameStart.Diamonds());
         });

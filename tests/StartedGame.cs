@@ -36,11 +36,11 @@ public class StartedGame
     /// <summary>Frames at the clock's pace, as the host runs them between a player's commands.</summary>
     public static void Wait(float seconds) => HostCommands.RunFrames(seconds);
 
-    /// <summary>The host's own tap (down, held, up through the EventSystem).</summary>
     /// <summary>How many grants of that many coins the analytics saw (each grant is reported once), as customers pay
     /// theirs beside.</summary>
     public static int CoinGrants(int value) => AndroidPlayer.Events.Count(e => e.Contains($"{{\"value\":\"{value}\",\"resource_type\":\"COINS\"}}"));
 
+    /// <summary>The host's own tap (down, held, up through the EventSystem).</summary>
     public static void Tap(GameObject go) =>
         typeof(HostCommands).GetMethod("Tap", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { go });
 

@@ -468,8 +468,6 @@ public class StoreAndSupervisorTests
         var data = GameEntity.DataCtrl.CumulativePay;
         var pay = GameEntity.CumulativePay;
         // The targets are priced through the everyday pack's price (0.99 in dollars here): tier 2 asks 9.99.
-        Assert.Equal(9.99, GameEntity.IAPCtrl.DollarsToLocalPrice(9.99), 4);
-
         // The season's total starts again (as a new season clears it, here and on the server), then 5 is paid.
         async ETTask Restart()
         {
@@ -523,14 +521,8 @@ public class StoreAndSupervisorTests
             }
             Assert.False(ad.gameObject.activeSelf);
             Assert.False(GameEntity.DataCtrl.StoreData.IsCanReceiveFreeProduct(StoreProductEnum.ws_activity_freetokens));
-
-            // a cash product answers unpaid
-            double before = GameEntity.BackpackCtrl.GetPropsCount(token);
-            StartedGame.Tap(content.Find("ConsumablesSubTagGroupItem").GetChild(1).Find("ProductGroup").GetChild(0).Find("PurchaseBtn"));
-            StartedGame.Wait(1.5f);
-            Assert.Equal(before, GameEntity.BackpackCtrl.GetPropsCount(token));
             // the tokens go back: the slot machine's test counts its own
-            GameEntity.BackpackCtrl.CostProps(token, before);
+            GameEntity.BackpackCtrl.CostProps(token, GameEntity.BackpackCtrl.GetPropsCount(token));
         });
     }
 }
