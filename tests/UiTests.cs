@@ -1,4 +1,5 @@
 using Dortario.Framework;
+using Dortario.Game;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -102,6 +103,30 @@ public class UiTests
         {
             GameEntity.UICtrl.CloseWindow<UIGuideWindow>();
             Object.DestroyImmediate(go);
+        }
+    }
+
+    [Fact]
+    public void TheBackKeyUnderAWindowThatDoesNotListenClosesNothing()
+    {
+        // The settings (Main, listens to the back key) under the block window (ScreenMask, doesn't listen).
+        StartedGame.Home();
+        GameEntity.UICtrl.OpenWindow<UISettingGroupWindow>();
+        StartedGame.Wait(0.3f);
+        GameEntity.UICtrl.OpenWindow<UICommonBlockWindow>();
+        StartedGame.Wait(0.3f);
+        try
+        {
+            Input.SetKey(KeyCode.Escape, true);
+            StartedGame.Wait(0.05f);
+            Input.SetKey(KeyCode.Escape, false);
+            StartedGame.Wait(0.3f);
+            Assert.True(GameEntity.UICtrl.HasOpen<UICommonBlockWindow>());
+            Assert.True(GameEntity.UICtrl.HasOpen<UISettingGroupWindow>());
+        }
+        finally
+        {
+            StartedGame.ClosePopUps();
         }
     }
 }

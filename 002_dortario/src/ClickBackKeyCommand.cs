@@ -18,8 +18,9 @@ internal class ClickBackKeyCommand : BaseCommand
     private static string[] ExcludedWindows = new[] {"MainWindow", "UITopWindow", "UIBottomWindow", "UIAdBubbleWindow"};
 
     /// <summary>
-    /// Closes the topmost window of the checked groups as it closes itself (OnBackKeyClick), if it listens
-    /// to the back key (enableBackKey); with none open, asks whether to quit.
+    /// The topmost window of the checked groups takes the key: it closes as it closes itself (OnBackKeyClick) if it
+    /// listens to the back key (enableBackKey), and a window that doesn't listen keeps the key from the windows
+    /// beneath it; with none open, asks whether to quit.
     /// </summary>
     protected override void Run(BaseEventArgs args)
     {
@@ -31,9 +32,12 @@ internal class ClickBackKeyCommand : BaseCommand
         for (int i = BackKeyCheckEnums.Length - 1; i >= 0; i--)
         {
             var window = BaseEntity.UICtrl.GetTopOpenWindowByGroup(BackKeyCheckEnums[i]);
-            if (window != null && window.EnableBackKey && Array.IndexOf(ExcludedWindows, window.WindowName) < 0)
+            if (window != null && Array.IndexOf(ExcludedWindows, window.WindowName) < 0)
             {
-                window.OnBackKeyClick();
+                if (window.EnableBackKey)
+                {
+                    window.OnBackKeyClick();
+                }
                 return;
             }
         }
