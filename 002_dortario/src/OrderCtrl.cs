@@ -91,11 +91,12 @@ public class OrderCtrl : BaseCtrl
 
     /// <summary>
     /// Runs every second while in WaitAccept; only rebuilds orders once the auto-refresh interval
-    /// has passed.
+    /// has passed, or at once for an empty list (none were made while the terrain's first device
+    /// lacked the level orders need), and never before that device has it.
     /// </summary>
     void TryAutoRefreshOrder()
     {
-        if (!IsTriggerOrderRefresh())
+        if (!OrderCfgHelper.IsOrderUnlock() || (!IsTriggerOrderRefresh() && GameEntity.DataCtrl.Order.GetOrders().Count != 0))
             return;
         RefreshOrder();
         IsOrderEntranceHasRedDot = true;    // 订单刷新有红点
@@ -117,16 +118,21 @@ public class OrderCtrl : BaseCtrl
     {
         #region Data ready   
 
+        // Until the terrain's first device has the level orders need, none are offered (an
+        // accepted order left in the list included); from then on its devices are unlocked.
+        if (!OrderCfgHelper.IsOrderUnlock())
+        {
+            GameEntity.DataCtrl.Order.ClearOrders();
+            return;
+        }
         // 高利润前2
         if (!isVIPGuarantee)
             isVIPGuarantee = OrderCfgHelper.Const.VIPOrderRefreshProbability > RandomUtils.GetRandom(0, 100);
-        // Keeps the previous device ids when none are unlocked, so the random picks below still
-        // have a source array once one has been filled; until then no orders are made.
+        // Past the check above the first device is unlocked, so these are the current terrain's
+        // device ids.
         var tmpHighestProfitDeviceIds = GetHighestProfitDeviceIds(ORDER_COUNT - 1);
         if (tmpHighestProfitDeviceIds.Length != 0)
             highestProfitDeviceIds = tmpHighestProfitDeviceIds;
-        if (highestProfitDeviceIds == null)
-            return;
         var lastUnlockDeviceId = DeviceCfgHelper.GetLastUnlockedDeviceID(GameEntity.DataCtrl.TerrainData.CurrentTerrainScene);
         var needShopLv = 0;
         var cfg = DeviceCfgHelper.GetDeviceCfg(lastUnlockDeviceId);
@@ -443,7 +449,7 @@ public class OrderCtrl : BaseCtrl
     private void OnEnter_WaitAccept()
     {
         isRefreshWithVIPGuarantee = false;
-        IsOrderEntranceHasRedDot = true;
+        IsOrderEntranceHasRedDot = OrderCfgHelper.IsOrderUnlock();
         // Guard keeps a single one-second repeating refresh timer.
         if (!GameEntity.TimerCtrl.ExistTimer(TK_TryRefreshOrder))
             GameEntity.TimerCtrl.AddTimer(TK_TryRefreshOrder, 1f, -1, TryAutoRefreshOrder, destroyOnSceneChange: false);

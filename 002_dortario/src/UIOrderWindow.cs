@@ -65,7 +65,8 @@ public class UIOrderWindow : UIWindow
         // The daily VIP counter is refreshed for every state, shown as "(completed/max)", for
         // example "(2/5)".
         ui.Tiptxt.SetTextID("Delivery_14", string.Format("({0}/{1})", allCompletedVipOrderCount, allVipOrderMaxCountPerDayWithSystem));
-        switch (GameEntity.DataCtrl.Order.CurOrderState)
+        // Until the terrain's first device has the level orders need, the window offers none.
+        switch (OrderCfgHelper.IsOrderUnlock() ? GameEntity.DataCtrl.Order.CurOrderState : OrderState.None)
         {
             case OrderState.None:
                 {
