@@ -173,6 +173,7 @@ public class UIGearBagItem : UIElement
         // this 0 into a grid of minShowNum blanks.
         listCountByTab[BagSelectTab.None] = 0;
         InitGearInfos();
+        InitPrintInfos();
         InitGearMaterialPropIds();
         InitGearPieceInfos();
         UpdateAllCountAndFillList();
