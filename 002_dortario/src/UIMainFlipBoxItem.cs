@@ -75,7 +75,7 @@ public class UIMainFlipBoxItem : UIElement
             ui.LeftTimeBg.SetActive(time > 0);
             if (time > 0)
             {
-                ui.leftTime.SetText(TimeFormatUtils.ToString(time, TimeUnit.Hour, Language.ChineseSimplified));
+                ui.leftTime.SetText(TimeFormatUtils.ToString(time, TimeUnit.Second, Language.ChineseSimplified));
             }
         }
         // The red dot is refreshed on every tick because enablement can change when the countdown

@@ -30,7 +30,7 @@ public class UIMainNewPlayerPackItem : UIElement
     private void updateCountDown()
     {
         // Seconds left until the pack ends; a past end time gives a negative value.
-        string txt = TimeFormatUtils.ToString((GameEntity.Store.NewPlayerPackEndTime - GameEntity.DateTime.Now).TotalSeconds, TimeUnit.Hour, Language.ChineseSimplified);
+        string txt = TimeFormatUtils.ToString((GameEntity.Store.NewPlayerPackEndTime - GameEntity.DateTime.Now).TotalSeconds, TimeUnit.Second, Language.ChineseSimplified);
         ui.txtCountDown.SetText(txt);
     }
     
