@@ -30,7 +30,12 @@ namespace GameServer
                 return new Res { Code = Ok };
             });
             On<ChooseUserReq>("/user/bind/choose", Choose);
-            On<ChangeNameReq>("/user/name/change", (r, u) => { u.Name = r.Name; return new Res { Code = Ok }; });
+            On<ChangeNameReq>("/user/name/change", (r, u) =>
+            {
+                if (string.IsNullOrWhiteSpace(r.Name)) return Fail(1201, "empty name");
+                u.Name = r.Name;
+                return new Res { Code = Ok };
+            });
             On<SubmitEmailReq>("/user/email/submit", (r, u) => { u.Email = r.Email; return new Res { Code = Ok }; });
             On<SubmitAdjustAdidReq>("/user/adjust/adid/submit", (r, u) => { u.AdjustId = r.AdjustId; return new Res { Code = Ok }; });
             On<MonitorBehaviorV2Req>("/monitor/v2/behavior", Report);
