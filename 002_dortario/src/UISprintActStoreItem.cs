@@ -383,7 +383,7 @@ public class UISprintActStoreItem : UIElement
           }
         }
 
-        element.RewardGet(true, 1, ui.btnPurchase_PurchaseButton.GetComponent<RectTransform>().position);
+        element.RewardGet(true, 1, ui.btnPurchase_PurchaseButton.GetComponent<RectTransform>().position, default, true);
       }
 
       // Tracking is sent only when some blueprint reward was found.
