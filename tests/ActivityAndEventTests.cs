@@ -534,7 +534,8 @@ public class ActivityAndEventTests
             bool full = !GameEntity.ActivityPassAct.IsGenerable;
             Assert.True(full || GameStart.RunUntil(() => GameEntity.ActivityPassAct.GetCurrentActivityCollectionCount() > 0, 15));
             var collection = UnityEngine.Object.FindAnyObjectByType<ActivityCollection>();
-            if (collection != null) StartedGame.Tap(collection.gameObject);
+            // it takes a tap once its drop has landed (its collider is off until then)
+            if (collection != null && GameStart.RunUntil(() => collection.GetComponent<BoxCollider2D>().enabled, 5)) StartedGame.Tap(collection.gameObject);
             StartedGame.Wait(0.5f);
             Assert.True(full || pass.AllExp > exp);
             TapAt(GameEntity.UICtrl.GetOpenWindow<UIActMainWindow>(), "Panel/RightBottom/ui#UIActActivePassItem/Btn");
