@@ -56,28 +56,46 @@ public class ActivityAndEventTests
     static void Unlock(SystemIDEnum id) => GameEntity.DataCtrl.SystemStatus.AddSystemToUnlockSet(id);
 
     [Fact]
-    public void J8_ACollectionOnTheSecondCounterIsTappedForPassExp()
+    public void J8_ACollectionAppearsAtACounterInPlayAndItsTapAddsPassExp()
     {
         // the terrain tab, without the windows (the start's offline income, story pages, the block window left after a return from the activity terrain) that would hold a tap on the terrain back
         StartedGame.Home();
+        if (GameEntity.Story.IsPlayingStory) GameEntity.Story.EndStory(GameEntity.Terrain.CurrentTerrainId);
+        // the sword bench built (its box hires the staff) and at its top level, where its tasks lead: the supervisors open
+        var device = GameEntity.Device.Devices[0];
+        if (device.Lvl == 0)
+        {
+            GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, device.Cost);
+            device.OnClick();
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIUpgradeWindow>(), 2));
+            StartedGame.Wait(0.1f);
+            StartedGame.Tap(GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find("CanvasGroup/UnlockPop/UnlockPopRect/Build").gameObject);
+            StartedGame.Wait(0.3f);
+            StartedGame.Tap(UnityEngine.Object.FindObjectsOfType<ClickableBox>().Single(b => b.m_Data == device));
+        }
+        device.UpgradeToMax();
+        Unlock(SystemIDEnum.Supervisor);
         WithCalendar("[" + Open(6).TrimEnd('}') + ",\"ext\":{\"passportId\":1}}]", () =>
         {
             Unlock(SystemIDEnum.ActivityPass);
             GameEntity.ActivityPass.InitCtrl();
-            GameEntity.DataCtrl.ActivityPass.HasDisplayedFingerTip = true;
-            GameEntity.DataCtrl.ActivityPass.ClearCollectionData();
             // end rewards that an earlier season change left would stop the collections (IsGenerable)
             GameEntity.DataCtrl.ActivityPass.SetActivityEndRewardMap(null);
+            // while the day's collections are used up, the supervisors' upgrade props take the counters that collections also take
+            GameEntity.DataCtrl.ActivityPass.ClearCollection();
+            GameEntity.DataCtrl.ActivityPass.TodayCollectionCount = GameEntity.DataCtrl.ActivityPass.CollectionLimit;
+            Assert.True(GameStart.RunUntil(() => GameEntity.DataCtrl.Supervisor.ContainsUpgradeProp(1), 70));
+            // a new day: customers order at the counter and the sword bench drops a collection at a free counter
+            GameEntity.DataCtrl.ActivityPass.ResetTodayCollectionCount();
             Assert.True(GameEntity.ActivityPass.IsGenerable, $"exp {GameEntity.DataCtrl.ActivityPass.AllExp}, state {GameEntity.ActivityPass.State}");
-            // supervisor pieces that earlier tests left waiting on the counters hold them (a counter takes one or the other)
-            GameEntity.DataCtrl.Supervisor.ClearUpgradeProp();
-            Await(GameEntity.ActivityPass.GenerateCollection(1));
-            Assert.True(GameEntity.ActivityPass.CollectionDict.Count == 1, string.Join("; ", GameEntity.Device.Counters.Select(c => $"{c.counterId} {c.CounterType}")));
-            var collection = Assert.Single(GameEntity.ActivityPass.CollectionDict);
-            Assert.Equal(1, collection.Key);
+            Assert.True(GameStart.RunUntil(() => GameEntity.ActivityPass.CollectionDict.Count > 0, 120),
+                string.Join("; ", GameEntity.Device.Counters.Select(c => $"{c.counterId}: prop {GameEntity.DataCtrl.Supervisor.ContainsUpgradeProp(c.counterId)}")));
+            var collection = GameEntity.ActivityPass.CollectionDict.Values.First();
+            StartedGame.Wait(1);
+            StartedGame.ClosePopUps();
             int exp = GameEntity.DataCtrl.ActivityPass.AllExp;
-            StartedGame.Tap(collection.Value.gameObject);
-            Assert.Empty(GameEntity.ActivityPass.CollectionDict);
+            StartedGame.Tap(collection.gameObject);
+            Assert.DoesNotContain(collection, GameEntity.ActivityPass.CollectionDict.Values);
             Assert.True(GameEntity.DataCtrl.ActivityPass.AllExp > exp);
         });
     }
