@@ -61,7 +61,7 @@ public class ActivityAndEventTests
         // the terrain tab, without the windows (the start's offline income, story pages, the block window left after a return from the activity terrain) that would hold a tap on the terrain back
         StartedGame.Home();
         if (GameEntity.Story.IsPlayingStory) GameEntity.Story.EndStory(GameEntity.Terrain.CurrentTerrainId);
-        // the sword bench built (its box hires the staff) and at its top level, where its tasks lead: the supervisors open
+        // the sword bench built (its box hires the staff) and at its top level, where its tasks lead
         var device = GameEntity.Device.Devices[0];
         if (device.Lvl == 0)
         {
@@ -74,22 +74,25 @@ public class ActivityAndEventTests
             StartedGame.Tap(UnityEngine.Object.FindObjectsOfType<ClickableBox>().Single(b => b.m_Data == device));
         }
         device.UpgradeToMax();
-        Unlock(SystemIDEnum.Supervisor);
         WithCalendar("[" + Open(6).TrimEnd('}') + ",\"ext\":{\"passportId\":1}}]", () =>
         {
             Unlock(SystemIDEnum.ActivityPass);
             GameEntity.ActivityPass.InitCtrl();
             // end rewards that an earlier season change left would stop the collections (IsGenerable)
             GameEntity.DataCtrl.ActivityPass.SetActivityEndRewardMap(null);
-            // while the day's collections are used up, the supervisors' upgrade props take the counters that collections also take
             GameEntity.DataCtrl.ActivityPass.ClearCollection();
-            GameEntity.DataCtrl.ActivityPass.TodayCollectionCount = GameEntity.DataCtrl.ActivityPass.CollectionLimit;
-            Assert.True(GameStart.RunUntil(() => GameEntity.DataCtrl.Supervisor.ContainsUpgradeProp(1), 70));
-            // a new day: customers order at the counter and the sword bench drops a collection at a free counter
             GameEntity.DataCtrl.ActivityPass.ResetTodayCollectionCount();
+            // the supervisors' upgrade props at their limit, made as the supervisors make them on the counters after the first (a counter holds a prop or a collection)
+            GameEntity.Supervisor.ClearUpgradeProp();
+            var create = typeof(SupervisorCtrl).GetMethod("CreateUpgradeProp", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (var counter in GameEntity.Device.Counters.Where(c => c.counterId != 0).Take((int)SupervisorConfigHelper.UpgradePropLimit))
+                Await((ETTask)create.Invoke(GameEntity.Supervisor, new object[] { counter, SupervisorConfigHelper.GetLevelUpCommonPropId(), 1.0 }));
             Assert.True(GameEntity.ActivityPass.IsGenerable, $"exp {GameEntity.DataCtrl.ActivityPass.AllExp}, state {GameEntity.ActivityPass.State}");
-            Assert.True(GameStart.RunUntil(() => GameEntity.ActivityPass.CollectionDict.Count > 0, 120),
-                string.Join("; ", GameEntity.Device.Counters.Select(c => $"{c.counterId}: prop {GameEntity.DataCtrl.Supervisor.ContainsUpgradeProp(c.counterId)}")));
+            // customers order at the counter and the sword bench drops a collection at the free counter
+            bool appeared = GameStart.RunUntil(() => GameEntity.ActivityPass.CollectionDict.Count > 0, 120);
+            string counters = string.Join("; ", GameEntity.Device.Counters.Select(c => $"{c.counterId}: prop {GameEntity.DataCtrl.Supervisor.ContainsUpgradeProp(c.counterId)}"));
+            GameEntity.Supervisor.ClearUpgradeProp();
+            Assert.True(appeared, counters);
             var collection = GameEntity.ActivityPass.CollectionDict.Values.First();
             StartedGame.Wait(1);
             StartedGame.ClosePopUps();
@@ -550,12 +553,13 @@ public class ActivityAndEventTests
             }
             int exp = pass.AllExp;
             bool full = !GameEntity.ActivityPassAct.IsGenerable;
-            Assert.True(full || GameStart.RunUntil(() => GameEntity.ActivityPassAct.GetCurrentActivityCollectionCount() > 0, 15));
-            var collection = UnityEngine.Object.FindAnyObjectByType<ActivityCollection>();
-            // it takes a tap once its drop has landed (its collider is off until then)
-            if (collection != null && GameStart.RunUntil(() => collection.GetComponent<BoxCollider2D>().enabled, 5)) StartedGame.Tap(collection.gameObject);
+            // a collection on the terrain takes a tap once its drop has landed (its collider is off until then)
+            ActivityCollection collection = null;
+            Assert.True(full || GameStart.RunUntil(() => (collection = UnityEngine.Object.FindAnyObjectByType<ActivityCollection>()) != null
+                && collection.GetComponent<BoxCollider2D>().enabled, 15));
+            if (collection != null) StartedGame.Tap(collection.gameObject);
             StartedGame.Wait(0.5f);
-            Assert.True(full || pass.AllExp > exp);
+            Assert.True(full || pass.AllExp > exp, $"today {pass.TodayCollectionCount}/{pass.CollectionLimit}, open {string.Join(",", GameStart.OpenWindows())}");
             TapAt(GameEntity.UICtrl.GetOpenWindow<UIActMainWindow>(), "Panel/RightBottom/ui#UIActActivePassItem/Btn");
             Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIActivityPassActWindow>(), 5));
             // the rest of level 1 as further collections would add
