@@ -553,6 +553,8 @@ public class ActivityAndEventTests
             }
             int exp = pass.AllExp;
             bool full = !GameEntity.ActivityPassAct.IsGenerable;
+            // the pop-ups that the entry may open (growth packs) closed, as a player closes them before a tap on the terrain
+            StartedGame.ClosePopUps("UIActTopWindow", "UIActBottomWindow", "UIActMainWindow", "UIAdBubbleWindow");
             // a collection on the terrain takes a tap once its drop has landed (its collider is off until then)
             ActivityCollection collection = null;
             Assert.True(full || GameStart.RunUntil(() => (collection = UnityEngine.Object.FindAnyObjectByType<ActivityCollection>()) != null

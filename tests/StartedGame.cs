@@ -76,12 +76,13 @@ public class StartedGame
         ClosePopUps();
     }
 
-    /// <summary>Every open window closed but the main screen's (main, top and bottom bars, ad bubble).</summary>
-    public static void ClosePopUps()
+    /// <summary>Every open window closed but the screen's own (by default the main screen's: main, top and bottom bars, ad bubble).</summary>
+    public static void ClosePopUps(params string[] screen)
     {
+        if (screen.Length == 0) screen = new[] { "MainWindow", "UITopWindow", "UIBottomWindow", "UIAdBubbleWindow" };
         foreach (UIGroupEnum group in Enum.GetValues(typeof(UIGroupEnum)))
             foreach (var w in GameEntity.UICtrl.GetAllOpenWindows(group)?.ToList() ?? new())
-                if (!new[] { "MainWindow", "UITopWindow", "UIBottomWindow", "UIAdBubbleWindow" }.Contains(w.WindowName))
+                if (!screen.Contains(w.WindowName))
                     GameEntity.UICtrl.CloseWindow(w);
         Wait(0.3f);
     }
