@@ -63,16 +63,7 @@ public class ActivityAndEventTests
         if (GameEntity.Story.IsPlayingStory) GameEntity.Story.EndStory(GameEntity.Terrain.CurrentTerrainId);
         // the sword bench built (its box hires the staff) and at its top level, where its tasks lead
         var device = GameEntity.Device.Devices[0];
-        if (device.Lvl == 0)
-        {
-            GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, device.Cost);
-            device.OnClick();
-            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIUpgradeWindow>(), 2));
-            StartedGame.Wait(0.1f);
-            StartedGame.Tap(GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find("CanvasGroup/UnlockPop/UnlockPopRect/Build").gameObject);
-            StartedGame.Wait(0.3f);
-            StartedGame.Tap(UnityEngine.Object.FindObjectsOfType<ClickableBox>().Single(b => b.m_Data == device));
-        }
+        TerrainJobsTests.BuildDevice(device);
         device.UpgradeToMax();
         WithCalendar("[" + Open(6).TrimEnd('}') + ",\"ext\":{\"passportId\":1}}]", () =>
         {

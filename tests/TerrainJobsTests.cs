@@ -49,7 +49,7 @@ public class TerrainJobsTests : System.IDisposable
 
     static void Press(Transform button) => button.GetComponent<ButtonPress>().OnPointerClick(new PointerEventData(EventSystem.current));
 
-    static void BuildDevice(Device device)
+    internal static void BuildDevice(Device device)
     {
         if (device.Lvl > 0) return;
         if (GameStart.Coins() < device.Cost) GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Coin, device.Cost);
