@@ -544,12 +544,12 @@ public class ActivityAndEventTests
             }
             int exp = pass.AllExp;
             bool full = !GameEntity.ActivityPassAct.IsGenerable;
-            // the pop-ups that the entry may open (growth packs) closed, as a player closes them before a tap on the terrain
-            StartedGame.ClosePopUps("UIActTopWindow", "UIActBottomWindow", "UIActMainWindow", "UIAdBubbleWindow");
             // a collection on the terrain takes a tap once its drop has landed (its collider is off until then)
             ActivityCollection collection = null;
             Assert.True(full || GameStart.RunUntil(() => (collection = UnityEngine.Object.FindAnyObjectByType<ActivityCollection>()) != null
                 && collection.GetComponent<BoxCollider2D>().enabled, 15));
+            // the pop-ups that the terrain opens meanwhile (growth packs) closed, as a player closes them before a tap on the terrain
+            StartedGame.ClosePopUps("UIActTopWindow", "UIActBottomWindow", "UIActMainWindow", "UIAdBubbleWindow");
             if (collection != null) StartedGame.Tap(collection.gameObject);
             StartedGame.Wait(0.5f);
             Assert.True(full || pass.AllExp > exp, $"today {pass.TodayCollectionCount}/{pass.CollectionLimit}, open {string.Join(",", GameStart.OpenWindows())}");
