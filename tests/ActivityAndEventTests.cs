@@ -89,7 +89,7 @@ public class ActivityAndEventTests
             StartedGame.ClosePopUps();
             int exp = GameEntity.DataCtrl.ActivityPass.AllExp;
             StartedGame.Tap(collection.gameObject);
-            Assert.DoesNotContain(collection, GameEntity.ActivityPass.CollectionDict.Values);
+            Assert.False(GameEntity.ActivityPass.CollectionDict.ContainsValue(collection), $"at {collection.transform.position}, open {string.Join(",", GameStart.OpenWindows())}");
             Assert.True(GameEntity.DataCtrl.ActivityPass.AllExp > exp);
         });
     }
@@ -548,7 +548,9 @@ public class ActivityAndEventTests
             ActivityCollection collection = null;
             Assert.True(full || GameStart.RunUntil(() => (collection = UnityEngine.Object.FindAnyObjectByType<ActivityCollection>()) != null
                 && collection.GetComponent<BoxCollider2D>().enabled, 15));
-            // the pop-ups that the terrain opens meanwhile (growth packs) closed, as a player closes them before a tap on the terrain
+            // the pop-ups that the terrain opens closed, as a player closes them before a tap on the terrain: the growth packs
+            // open when the screen clears (Event_NoWindow), so those are closed in turn
+            StartedGame.ClosePopUps("UIActTopWindow", "UIActBottomWindow", "UIActMainWindow", "UIAdBubbleWindow");
             StartedGame.ClosePopUps("UIActTopWindow", "UIActBottomWindow", "UIActMainWindow", "UIAdBubbleWindow");
             if (collection != null) StartedGame.Tap(collection.gameObject);
             StartedGame.Wait(0.5f);
