@@ -550,8 +550,9 @@ public class ActivityAndEventTests
                 && collection.GetComponent<BoxCollider2D>().enabled, 15));
             // the pop-ups that the terrain opens closed, as a player closes them before a tap on the terrain: the growth packs
             // open when the screen clears (Event_NoWindow), so those are closed in turn
-            StartedGame.ClosePopUps("UIActTopWindow", "UIActBottomWindow", "UIActMainWindow", "UIAdBubbleWindow");
-            StartedGame.ClosePopUps("UIActTopWindow", "UIActBottomWindow", "UIActMainWindow", "UIAdBubbleWindow");
+            string[] screen = { "UIActTopWindow", "UIActBottomWindow", "UIActMainWindow", "UIAdBubbleWindow" };
+            StartedGame.ClosePopUps(screen);
+            StartedGame.ClosePopUps(screen);
             if (collection != null) StartedGame.Tap(collection.gameObject);
             StartedGame.Wait(0.5f);
             Assert.True(full || pass.AllExp > exp, $"today {pass.TodayCollectionCount}/{pass.CollectionLimit}, open {string.Join(",", GameStart.OpenWindows())}");
