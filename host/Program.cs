@@ -28,7 +28,7 @@ public static class Program
 public static class GameStart
 {
     public static bool Finished { get; private set; }
-    public static GameServer.Server Server { get; private set; }
+    public static GameServer.Server Server { get; set; }
 
     /// <summary>Creates the boot scene's objects, starts the game and runs frames until the loading window hides
     /// (Event_HideLoadingWindow) or the time limit passes.</summary>

@@ -57,15 +57,17 @@ public class AccountAndFrameworkTests
             GameStart.Server.Stop();
             logged = false;
             GameEntity.Login.Login(() => logged = true);
-            // (a box that an earlier test left, e.g. the speed check's, has no retry button)
-            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UICommonNotification>()?.gameObject.GetComponentsInChildren<ButtonPress>().Any(b => b.name == "BtnOne") == true, 10));
+            // (its own text: a one-button box, e.g. the speed check's, has a BtnOne too, and that one quits)
+            string ask = GameEntity.LanguageCtrl.GetById("UISetting_29");
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UICommonNotification>() is { IsOpening: true } b
+                && b.transform.Find("#/Desc").GetComponent<UnityEngine.UI.Text>().text.StartsWith(ask), 10));
             StartedGame.Wait(0.3f);
             Assert.False(logged);
-            GameServer.Server.Start(HwGameConfig.Instance.ServerUrl, Path.Combine(game.SaveFolder, "server-state.json"),
+            GameStart.Server = GameServer.Server.Start(HwGameConfig.Instance.ServerUrl, Path.Combine(game.SaveFolder, "server-state.json"),
                 Path.Combine(Application.dataPath, "..", "stubs", "GameServer", "server-data.json"));
             var box = GameEntity.UICtrl.GetOpenWindow<UICommonNotification>();
             StartedGame.Tap(box, "BtnOne");
-            Assert.True(GameStart.RunUntil(() => logged, 10));
+            Assert.True(GameStart.RunUntil(() => logged, 10), $"quitting {Application.isQuitting}, open {string.Join(",", GameStart.OpenWindows())}");
             Assert.Equal("Cloud", GameEntity.DataCtrl.PlayerData.GetName());
         }
         finally
