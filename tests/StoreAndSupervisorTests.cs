@@ -105,6 +105,37 @@ public class StoreAndSupervisorTests
     }
 
     [Fact]
+    public void B10_SpecialOffersSellTheSingleCoachesUnpaidAndTheCoachPackTipReadsItsValues()
+    {
+        var store = Open<UIStoreWindow>(w => w.InitView(StorePageEnum.SpecialOffer, StoreSubPageEnum.CoachSingle));
+        Assert.True(GameStart.RunUntil(() => store.gameObject.GetComponentsInChildren<uiUIStoreSpeciaCoachItem>().Length == 2, 5));
+        var group = store.transform.Find("PageItems/UIStoreSpecialPackPageItem(Clone)/ScrollView/#Viewport/PackGroup");
+        var coach1003 = group.Find("#UIStoreSpecialPackItem_Coach#/Node").GetChild(1);
+        Assert.Equal("$4.99", coach1003.Find("GetBtn/BtnDesc").GetComponent<MyText>().text);
+
+        // Its buy answers unpaid: no coach, no diamonds. A coach gained while the page lives marks its tile.
+        bool held = GameEntity.DataCtrl.Coach.HaveCoachByCoachId(1003);
+        double diamonds = Count(PropsIdEnum.Diamond);
+        StartedGame.Tap(coach1003.Find("GetBtn").gameObject);
+        StartedGame.Wait(1.5f);
+        Assert.Equal(held, GameEntity.DataCtrl.Coach.HaveCoachByCoachId(1003));
+        Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
+        GameEntity.Coach.GetCoach(1003, false);
+        StartedGame.Wait(0.5f);
+        Assert.True(coach1003.Find("Bought").gameObject.activeSelf);
+
+        // The coach pack's tip: its title, an original price above the price, whole battle hours.
+        StartedGame.Tap(group.Find("ManagerAllPack/#Bg/TipBtn").gameObject);
+        StartedGame.Wait(0.5f);
+        var tip = GameEntity.UICtrl.GetOpenWindow<UIStoreSpecialPackTipWindow>().transform.Find("#Bg");
+        Assert.Equal("All managers pack", tip.Find("TitleBanner/Title").GetComponent<MyText>().text);
+        Assert.Equal("USD29.97", tip.Find("BuyBtn/OriginPrice").GetComponent<MyText>().text);
+        Assert.EndsWith("+2h", tip.Find("#/Desc2").GetComponent<MyText>().text);
+        GameEntity.UICtrl.CloseWindow<UIStoreSpecialPackTipWindow>();
+        GameEntity.UICtrl.CloseWindow<UIStoreWindow>();
+    }
+
+    [Fact]
     public void SupervisorLevelsWithPropsStarsWithPiecesAndRaisesItsDeviceIncome()
     {
         var data = GameEntity.DataCtrl.Supervisor;
