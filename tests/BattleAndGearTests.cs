@@ -644,8 +644,12 @@ public class BattleAndGearTests
         Assert.Equal(2, bp.GetRank());
         Assert.True(bp.GetLv() >= 2);
         StartedGame.Wait(0.3f);
-        Assert.True(GameEntity.UICtrl.HasOpen<UIBlueprintRankPromotionResultWindow>());
-        CloseAll<UIBlueprintRankPromotionResultWindow>();
+        Assert.Equal(new[] { 2 }, GameEntity.ShopRankTask.GetCurrentTaskIds());
+        // The result's confirm button shows 2.5 s after its animation keys event01, and closes it.
+        var result = Win<UIBlueprintRankPromotionResultWindow>().transform;
+        Assert.True(GameStart.RunUntil(() => result.Find("ConfirmBtn").gameObject.activeInHierarchy, 5));
+        StartedGame.Tap(result.Find("ConfirmBtn"));
+        Assert.True(GameStart.RunUntil(() => !GameEntity.UICtrl.HasOpen<UIBlueprintRankPromotionResultWindow>(), 2));
         GameEntity.UICtrl.CloseWindow(win);
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }

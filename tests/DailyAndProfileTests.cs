@@ -226,6 +226,11 @@ public class DailyAndProfileTests
         StartedGame.Wait(1.5f);
         GameEntity.UICtrl.CloseWindow(win);
         GameEntity.UICtrl.CloseWindow(wheel);
+
+        // The new day's wheel task (second) offers its jump: the windows close and the wheel opens.
+        StartedGame.Tap(Open<UIDailyTaskWindow>().transform.Find("#bg/#taskNode/#/scrollView/#/content").GetChild(1).Find("btnJump"));
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UITurntableWindow>() && !GameEntity.UICtrl.HasOpen<UIDailyTaskWindow>(), 2));
+        GameEntity.UICtrl.CloseWindow<UITurntableWindow>();
     }
 
     [Fact]

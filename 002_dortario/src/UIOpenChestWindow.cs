@@ -339,13 +339,6 @@ public class UIOpenChestWindow : UIWindow
                     if (!m_isSkip)
                     {
                         await new WaitForSeconds(Time.deltaTime * 5f);
-                        // The window can close during the delay. Stop here so items that have been
-                        // released are not touched.
-                        if (!IsOpening)
-                        {
-                            return;
-                        }
-
                         // Rows are counted for a grid three items wide. m_row starts at 4, so the
                         // first 12 items (rows 1 to 4) never scroll the list. Item 12 is on row 5
                         // and is the first to trigger a scroll.
@@ -354,6 +347,12 @@ public class UIOpenChestWindow : UIWindow
                         {
                             m_row = row;
                             await updateListByItemIndex(i);
+                        }
+                        // The window can close during the delay or the scroll. Stop here so items
+                        // that have been released are not touched.
+                        if (!IsOpening)
+                        {
+                            return;
                         }
                     }
                     rewardItem.SetBgActiveState(true);

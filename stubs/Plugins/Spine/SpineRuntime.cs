@@ -125,7 +125,7 @@ namespace Spine
     {
         public const float PlaceholderDuration = 0.5f;
         /// <summary>The events the project's rigs key (an attack's hit, a chest's appear, a hammer's hit, ...): a placeholder animation keys each at its middle.</summary>
-        public static readonly string[] PlaceholderEvents = { "attack", "appear", "change", "disappear", "die", "get", "glow", "black", "hit" };
+        public static readonly string[] PlaceholderEvents = { "attack", "appear", "change", "disappear", "die", "get", "glow", "black", "hit", "event01" };
         /// <summary>Events the rigs key only in some animations, and never in a looped play: a slot machine's "glow" ends its
         /// reels' special, its "change" is in the refresh (not in the idle or the spin); a gallery's "change" is in its start;
         /// "get" is in a prize tile's get (not in the start its highlight plays each lap) and in a slot machine's down.</summary>
