@@ -149,6 +149,31 @@ public class StoreAndSupervisorTests
     }
 
     [Fact]
+    public void SupervisorUpgradePropOnACounterIsTappedOnTheTerrainAndCountsOnce()
+    {
+        StartedGame.Home();
+        if (GameEntity.Story.IsPlayingStory) GameEntity.Story.EndStory(GameEntity.Terrain.CurrentTerrainId);
+        // A prop made as the supervisors' spawn makes it: on a free counter after the first, reserved until it stands.
+        var counter = System.Linq.Enumerable.First(GameEntity.Device.Counters, c => c.counterId != 0
+            && !GameEntity.DataCtrl.ActivityPass.ContainsCollection(c.counterId) && !GameEntity.DataCtrl.Supervisor.ContainsUpgradeProp(c.counterId));
+        int propId = SupervisorConfigHelper.GetLevelUpCommonPropId();
+        GameEntity.Supervisor.CurrentProcessingCountId = counter.counterId;
+        ((ETTask)typeof(SupervisorCtrl).GetMethod("CreateUpgradeProp", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(GameEntity.Supervisor, new object[] { counter, propId, 2.0 })).Coroutine();
+        Assert.True(GameStart.RunUntil(() => GameEntity.Supervisor.UpgradePropDict.ContainsKey(counter.counterId), 5));
+        var prop = GameEntity.Supervisor.UpgradePropDict[counter.counterId];
+
+        // The host's tap at its screen point: it flies to the supervisors' count, once, and frees the counter.
+        double before = GameEntity.BackpackCtrl.GetPropsCount(propId);
+        StartedGame.Tap(prop);
+        StartedGame.Wait(2);
+        Assert.False(GameEntity.DataCtrl.Supervisor.ContainsUpgradeProp(counter.counterId), $"at {prop.transform.position}, open {string.Join(",", GameStart.OpenWindows())}");
+        Assert.Equal(before + 2, GameEntity.BackpackCtrl.GetPropsCount(propId));
+        StartedGame.Tap(prop);
+        Assert.Equal(before + 2, GameEntity.BackpackCtrl.GetPropsCount(propId));
+    }
+
+    [Fact]
     public void SupervisorDrawsSpendTicketsAddPiecesAndKeepTheLegendaryPity()
     {
         const string shop = "PageItems/UIStoreSupervisorPageItem(Clone)/ScrollView/#Viewport/Content/UISupervisorStore#/";

@@ -116,7 +116,7 @@ public class SupervisorCtrl : BaseCtrl
         GameEntity.TimerCtrl.Delay((float)(int)(SupervisorConfigHelper.UpgradePropInternal * 60), () =>
         {
             isGenerableUpgradeProp = true;
-        });
+        }, false);
     }
 
     private async ETTask CreateUpgradeProp(Counter counter, int propId, double propCount)
