@@ -55,16 +55,22 @@ public class AccountAndFrameworkTests
             // The cloud save is newer, and the server is down: three tries, then the retry/quit box.
             Upload(+5, "Cloud");
             GameStart.Server.Stop();
-            logged = false;
-            GameEntity.Login.Login(() => logged = true);
-            // (its own text: a one-button box, e.g. the speed check's, has a BtnOne too, and that one quits)
-            string ask = GameEntity.LanguageCtrl.GetById("UISetting_29");
-            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UICommonNotification>() is { IsOpening: true } b
-                && b.transform.Find("#/Desc").GetComponent<UnityEngine.UI.Text>().text.StartsWith(ask), 10));
-            StartedGame.Wait(0.3f);
-            Assert.False(logged);
-            GameStart.Server = GameServer.Server.Start(HwGameConfig.Instance.ServerUrl, Path.Combine(game.SaveFolder, "server-state.json"),
-                Path.Combine(Application.dataPath, "..", "stubs", "GameServer", "server-data.json"));
+            try
+            {
+                logged = false;
+                GameEntity.Login.Login(() => logged = true);
+                // (its own text: a one-button box, e.g. the speed check's, has a BtnOne too, and that one quits)
+                string ask = GameEntity.LanguageCtrl.GetById("UISetting_29");
+                Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UICommonNotification>() is { IsOpening: true } b
+                    && b.transform.Find("#/Desc").GetComponent<UnityEngine.UI.Text>().text.StartsWith(ask), 10));
+                StartedGame.Wait(0.3f);
+                Assert.False(logged);
+            }
+            finally
+            {
+                GameStart.Server = GameServer.Server.Start(HwGameConfig.Instance.ServerUrl, Path.Combine(game.SaveFolder, "server-state.json"),
+                    Path.Combine(Application.dataPath, "..", "stubs", "GameServer", "server-data.json"));
+            }
             var box = GameEntity.UICtrl.GetOpenWindow<UICommonNotification>();
             StartedGame.Tap(box, "BtnOne");
             Assert.True(GameStart.RunUntil(() => logged, 10), $"quitting {Application.isQuitting}, open {string.Join(",", GameStart.OpenWindows())}");
@@ -503,6 +509,8 @@ public class AccountAndFrameworkTests
                 StartedGame.Wait(1.5f);
             }
         }
+        // (On a new save the first guide is still running; it holds the pop-ups back until skipped.)
+        if (GameEntity.GuideCtrl.IsGuiding) GameEntity.GuideCtrl.JumpCurrentGuide(true);
         GameEntity.UICtrl.CloseAllWindow();
         StartedGame.Wait(0.3f);
         terrain.SetCurTerrainLeaveTime(GameEntity.DateTime.Now.AddHours(-2));

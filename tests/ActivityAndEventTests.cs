@@ -542,20 +542,21 @@ public class ActivityAndEventTests
                 GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_OnDeviceUpgradeLvl", 1002));
                 device.Build();
             }
+            // a new day's allowance, as the day check resets it (earlier tests may have taken today's)
+            pass.ResetTodayCollectionCount();
             int exp = pass.AllExp;
-            bool full = !GameEntity.ActivityPassAct.IsGenerable;
             // a collection on the terrain takes a tap once its drop has landed (its collider is off until then)
             ActivityCollection collection = null;
-            Assert.True(full || GameStart.RunUntil(() => (collection = UnityEngine.Object.FindAnyObjectByType<ActivityCollection>()) != null
+            Assert.True(GameStart.RunUntil(() => (collection = UnityEngine.Object.FindAnyObjectByType<ActivityCollection>()) != null
                 && collection.GetComponent<BoxCollider2D>().enabled, 15));
             // the pop-ups that the terrain opens closed, as a player closes them before a tap on the terrain: the growth packs
             // open when the screen clears (Event_NoWindow), so those are closed in turn
             string[] screen = { "UIActTopWindow", "UIActBottomWindow", "UIActMainWindow", "UIAdBubbleWindow" };
             StartedGame.ClosePopUps(screen);
             StartedGame.ClosePopUps(screen);
-            if (collection != null) StartedGame.Tap(collection.gameObject);
+            StartedGame.Tap(collection.gameObject);
             StartedGame.Wait(0.5f);
-            Assert.True(full || pass.AllExp > exp, $"today {pass.TodayCollectionCount}/{pass.CollectionLimit}, open {string.Join(",", GameStart.OpenWindows())}");
+            Assert.True(pass.AllExp > exp, $"today {pass.TodayCollectionCount}/{pass.CollectionLimit}, open {string.Join(",", GameStart.OpenWindows())}");
             TapAt(GameEntity.UICtrl.GetOpenWindow<UIActMainWindow>(), "Panel/RightBottom/ui#UIActActivePassItem/Btn");
             Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIActivityPassActWindow>(), 5));
             // the rest of level 1 as further collections would add

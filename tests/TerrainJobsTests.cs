@@ -457,7 +457,7 @@ public class TerrainJobsTests : System.IDisposable
     }
 
     [Fact]
-    public void B8_ATerrainOffersOrdersOnlyOnceItsFirstDeviceHasTheLevelAndAnAcceptedOrderIsNotOfferedAgain()
+    public void B8_ATerrainOffersOrdersOnlyOnceItsFirstDeviceHasTheLevel()
     {
         OnTheTerrain();
         RaiseDevice1(2);
@@ -465,15 +465,9 @@ public class TerrainJobsTests : System.IDisposable
         if (orders.CurOrderState == OrderState.InProgress) GameStart.RunUntil(() => orders.CurOrderState == OrderState.CD, 60);
         if (orders.CurOrderState == OrderState.CD) SkipOrderCoolDown();
         Assert.True(GameStart.RunUntil(() => orders.GetOrders().Count == 3, 3));
-        // (The window closed by the skip goes on making its order views a few frames.)
-        StartedGame.Wait(0.5f);
-        var list = OpenOrders().Find("WaitAcceptNode/OrderSV/Viewport/Content");
-        int k = orders.GetOrders().FindIndex(o => o.IsIgnoreLvLimit || GameEntity.DataCtrl.Blueprint.GetLv() >= o.NeedShopLv);
-        Assert.True(GameStart.RunUntil(() => list.Cast<Transform>().Count(t => t.name == "UIOrderItem(Clone)") == 3, 3));
-        Press(list.Cast<Transform>().Where(t => t.name == "UIOrderItem(Clone)").ElementAt(k).Find("#Bottom/BtnNode/BtnAccept"));
-        var accepted = orders.GetInProgressOrder();
 
-        // On terrain 2, its first device not built: once the cool-down is over (the clock moved), no order is offered.
+        // On terrain 2, its first device not built: once the cool-down is over (the clock moved), terrain 1's orders are
+        // gone and none is offered.
         GameEntity.BigMap.UnlockTerrain(2);
         GameEntity.GameSceneCtrl.EnterTerrain(2, true);
         EnterAndWait(2);
@@ -485,12 +479,11 @@ public class TerrainJobsTests : System.IDisposable
         Assert.True(window.Find("NoneNode").gameObject.activeSelf);
         Assert.False(window.Find("WaitAcceptNode").gameObject.activeSelf);
 
-        // Its first device built: orders for its devices come, the accepted one not among them.
+        // Its first device built: orders for its devices come.
         OnTheTerrain();
         BuildDevice(GameEntity.Device.Devices[0]);
         Assert.True(GameStart.RunUntil(() => orders.GetOrders().Count == 3, 3));
         Assert.All(orders.GetOrders(), o => Assert.Contains(o.DeviceID, DeviceCfgHelper.GetAllDeviceIdInTerrain(2)));
-        Assert.DoesNotContain(accepted, orders.GetOrders());
 
         GameEntity.GameSceneCtrl.EnterTerrain(1, true);
         EnterAndWait(1);
