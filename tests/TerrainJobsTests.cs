@@ -220,6 +220,16 @@ public class TerrainJobsTests : System.IDisposable
         StartedGame.Wait(0.5f);
     }
 
+    // The supervisors' unlock window, if it opened, closed by its mask: its icon flies to the tab and takes the lock off
+    // (closed otherwise, the tab keeps its lock).
+    static void CloseSupervisorUnlockByItsMask()
+    {
+        if (!GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIGuideUnlockSystemWindow>(), 2)) return;
+        StartedGame.Wait(NormalCfgHelper.Data.GuideSystemShowTime + 0.2f);
+        Press(GameEntity.UICtrl.GetOpenWindow<UIGuideUnlockSystemWindow>().transform.Find("hideNode/maskBtn"));
+        StartedGame.Wait(1.2f);
+    }
+
     [Fact]
     public void B4_TheNextTerrainOpensOnceTheDevicesAreMaxedAndItsArrivalPaysItsReward()
     {
@@ -245,13 +255,8 @@ public class TerrainJobsTests : System.IDisposable
             Press(GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find("CanvasGroup/UpgradePop/UpgradePopRect/Upgrade"));
         }
         GameEntity.UICtrl.CloseWindow<UIUpgradeWindow>();
-        // The top level opens the supervisors (unless an earlier test did): their unlock window, closed by its mask.
-        if (GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIGuideUnlockSystemWindow>(), 2))
-        {
-            StartedGame.Wait(NormalCfgHelper.Data.GuideSystemShowTime + 0.2f);
-            Press(GameEntity.UICtrl.GetOpenWindow<UIGuideUnlockSystemWindow>().transform.Find("hideNode/maskBtn"));
-            StartedGame.Wait(1.2f);
-        }
+        // The top level opens the supervisors (unless an earlier test did).
+        CloseSupervisorUnlockByItsMask();
         goNext.onClick.Invoke();
         EnterAndWait(2);
         Assert.Equal(2, GameEntity.DataCtrl.TerrainData.CurrentScene);
@@ -484,6 +489,8 @@ public class TerrainJobsTests : System.IDisposable
         BuildDevice(GameEntity.Device.Devices[0]);
         Assert.True(GameStart.RunUntil(() => orders.GetOrders().Count == 3, 3));
         Assert.All(orders.GetOrders(), o => Assert.Contains(o.DeviceID, DeviceCfgHelper.GetAllDeviceIdInTerrain(2)));
+        // (With terrain 2 unlocked the supervisors count as open, unless an earlier test opened them.)
+        CloseSupervisorUnlockByItsMask();
 
         GameEntity.GameSceneCtrl.EnterTerrain(1, true);
         EnterAndWait(1);
