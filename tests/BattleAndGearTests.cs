@@ -163,9 +163,9 @@ public class BattleAndGearTests
         Assert.True(Count(PropsIdEnum.GearMaterial1) >= material + 40);
         CloseAll<UICommonRewardWindow>();
 
-        // The income timer runs; its periods stop adding at the cap, and claiming grants and empties the store.
+        // The income timer runs; its periods (more than the cap holds, with the coaches' battle hours too) stop adding at the cap, and claiming grants and empties the store.
         Assert.True(GameEntity.TimerCtrl.ExistTimer("BattleAFKIncomeCtrlTimer"));
-        GameEntity.BattleAFKIncome.AddRewardByTimes(9);
+        GameEntity.BattleAFKIncome.AddRewardByTimes(1000);
         Assert.True(GameEntity.BattleAFKIncome.IsFull());
         double stored = afk.GetGearMaterial1Count();
         Assert.Equal(GameEntity.BattleAFKIncome.GetMaxCapacity(), stored);

@@ -227,7 +227,8 @@ public class DailyAndProfileTests
         GameEntity.UICtrl.CloseWindow(win);
         GameEntity.UICtrl.CloseWindow(wheel);
 
-        // The new day's wheel task (second) offers its jump: the windows close and the wheel opens.
+        // The next day's wheel task (second; the spin above may count on the day it ends) offers its jump: the windows close and the wheel opens.
+        GameEntity.DailyTask.ResetDailyTask();
         StartedGame.Tap(Open<UIDailyTaskWindow>().transform.Find("#bg/#taskNode/#/scrollView/#/content").GetChild(1).Find("btnJump"));
         Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UITurntableWindow>() && !GameEntity.UICtrl.HasOpen<UIDailyTaskWindow>(), 2));
         GameEntity.UICtrl.CloseWindow<UITurntableWindow>();

@@ -184,11 +184,13 @@ public class StoreAndSupervisorTests
     {
         StartedGame.Home();
         if (GameEntity.Story.IsPlayingStory) GameEntity.Story.EndStory(GameEntity.Terrain.CurrentTerrainId);
-        // A prop made as the supervisors' spawn makes it: on a free counter after the first, reserved until it stands.
-        var counter = System.Linq.Enumerable.First(GameEntity.Device.Counters, c => c.counterId != 0
-            && !GameEntity.DataCtrl.ActivityPass.ContainsCollection(c.counterId) && !GameEntity.DataCtrl.Supervisor.ContainsUpgradeProp(c.counterId));
+        // A prop made as the supervisors' spawn makes it: on a counter after the first, reserved until it stands, that the
+        // player frees of its props and collection.
+        GameEntity.Supervisor.ClearUpgradeProp();
+        var counter = System.Linq.Enumerable.First(GameEntity.Device.Counters, c => c.counterId != 0);
         int propId = SupervisorConfigHelper.GetLevelUpCommonPropId();
         GameEntity.Supervisor.CurrentProcessingCountId = counter.counterId;
+        if (GameEntity.ActivityPass.CollectionDict.TryGetValue(counter.counterId, out var collection)) StartedGame.Tap(collection);
         ((ETTask)typeof(SupervisorCtrl).GetMethod("CreateUpgradeProp", BindingFlags.NonPublic | BindingFlags.Instance)
             .Invoke(GameEntity.Supervisor, new object[] { counter, propId, 2.0 })).Coroutine();
         Assert.True(GameStart.RunUntil(() => GameEntity.Supervisor.UpgradePropDict.ContainsKey(counter.counterId), 5));
