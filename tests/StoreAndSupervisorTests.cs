@@ -185,9 +185,9 @@ public class StoreAndSupervisorTests
         StartedGame.Home();
         if (GameEntity.Story.IsPlayingStory) GameEntity.Story.EndStory(GameEntity.Terrain.CurrentTerrainId);
         // A prop made as the supervisors' spawn makes it: on a counter after the first, reserved until it stands, that the
-        // player frees of its props and collection.
+        // player frees of its props and collection (not the one a collection is on its way to).
         GameEntity.Supervisor.ClearUpgradeProp();
-        var counter = System.Linq.Enumerable.First(GameEntity.Device.Counters, c => c.counterId != 0);
+        var counter = System.Linq.Enumerable.First(GameEntity.Device.Counters, c => c.counterId != 0 && c.counterId != GameEntity.ActivityPass.CurrentProcessingCountId);
         int propId = SupervisorConfigHelper.GetLevelUpCommonPropId();
         GameEntity.Supervisor.CurrentProcessingCountId = counter.counterId;
         if (GameEntity.ActivityPass.CollectionDict.TryGetValue(counter.counterId, out var collection)) StartedGame.Tap(collection);
@@ -200,7 +200,7 @@ public class StoreAndSupervisorTests
         double before = GameEntity.BackpackCtrl.GetPropsCount(propId);
         StartedGame.Tap(prop);
         StartedGame.Wait(2);
-        Assert.False(GameEntity.DataCtrl.Supervisor.ContainsUpgradeProp(counter.counterId), $"at {prop.transform.position}, open {string.Join(",", GameStart.OpenWindows())}");
+        Assert.False(GameEntity.DataCtrl.Supervisor.ContainsUpgradeProp(counter.counterId), $"at {prop.transform.position}, collection there {GameEntity.ActivityPass.CollectionDict.ContainsKey(counter.counterId)}, open {string.Join(",", GameStart.OpenWindows())}");
         Assert.Equal(before + 2, GameEntity.BackpackCtrl.GetPropsCount(propId));
         StartedGame.Tap(prop);
         Assert.Equal(before + 2, GameEntity.BackpackCtrl.GetPropsCount(propId));
