@@ -75,9 +75,8 @@ public class ActivityAndEventTests
             GameEntity.DataCtrl.ActivityPass.ResetTodayCollectionCount();
             // the supervisors' upgrade props at their limit, made as the supervisors make them on the counters after the first (a counter holds a prop or a collection)
             GameEntity.Supervisor.ClearUpgradeProp();
-            var create = typeof(SupervisorCtrl).GetMethod("CreateUpgradeProp", BindingFlags.NonPublic | BindingFlags.Instance);
             foreach (var counter in GameEntity.Device.Counters.Where(c => c.counterId != 0).Take((int)SupervisorConfigHelper.UpgradePropLimit))
-                Await((ETTask)create.Invoke(GameEntity.Supervisor, new object[] { counter, SupervisorConfigHelper.GetLevelUpCommonPropId(), 1.0 }));
+                Await(StoreAndSupervisorTests.CreateUpgradeProp(counter, 1.0));
             Assert.True(GameEntity.ActivityPass.IsGenerable, $"exp {GameEntity.DataCtrl.ActivityPass.AllExp}, state {GameEntity.ActivityPass.State}");
             // customers order at the counter and the sword bench drops a collection at the free counter
             bool appeared = GameStart.RunUntil(() => GameEntity.ActivityPass.CollectionDict.Count > 0, 120);

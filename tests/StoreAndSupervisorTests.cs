@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Dortario.Framework;
 using Dortario.Game;
@@ -179,6 +180,12 @@ public class StoreAndSupervisorTests
         GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
     }
 
+    /// <summary>A supervisors' upgrade prop of that count on the counter, made by their own spawn (their timer can't be
+    /// waited for within a run).</summary>
+    internal static ETTask CreateUpgradeProp(Counter counter, double count) =>
+        (ETTask)typeof(SupervisorCtrl).GetMethod("CreateUpgradeProp", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(GameEntity.Supervisor, new object[] { counter, SupervisorConfigHelper.GetLevelUpCommonPropId(), count });
+
     [Fact]
     public void SupervisorUpgradePropOnACounterIsTappedOnTheTerrainAndCountsOnce()
     {
@@ -187,12 +194,11 @@ public class StoreAndSupervisorTests
         // A prop made as the supervisors' spawn makes it: on a counter after the first, reserved until it stands, that the
         // player frees of its props and collection (not the one a collection is on its way to).
         GameEntity.Supervisor.ClearUpgradeProp();
-        var counter = System.Linq.Enumerable.First(GameEntity.Device.Counters, c => c.counterId != 0 && c.counterId != GameEntity.ActivityPass.CurrentProcessingCountId);
+        var counter = GameEntity.Device.Counters.First(c => c.counterId != 0 && c.counterId != GameEntity.ActivityPass.CurrentProcessingCountId);
         int propId = SupervisorConfigHelper.GetLevelUpCommonPropId();
         GameEntity.Supervisor.CurrentProcessingCountId = counter.counterId;
         if (GameEntity.ActivityPass.CollectionDict.TryGetValue(counter.counterId, out var collection)) StartedGame.Tap(collection);
-        ((ETTask)typeof(SupervisorCtrl).GetMethod("CreateUpgradeProp", BindingFlags.NonPublic | BindingFlags.Instance)
-            .Invoke(GameEntity.Supervisor, new object[] { counter, propId, 2.0 })).Coroutine();
+        CreateUpgradeProp(counter, 2.0).Coroutine();
         Assert.True(GameStart.RunUntil(() => GameEntity.Supervisor.UpgradePropDict.ContainsKey(counter.counterId), 5));
         var prop = GameEntity.Supervisor.UpgradePropDict[counter.counterId];
 
