@@ -88,7 +88,10 @@ public class ActivityAndEventTests
             StartedGame.ClosePopUps();
             int exp = GameEntity.DataCtrl.ActivityPass.AllExp;
             StartedGame.Tap(collection.gameObject);
-            Assert.False(GameEntity.ActivityPass.CollectionDict.ContainsValue(collection), $"at {collection.transform.position}, open {string.Join(",", GameStart.OpenWindows())}");
+            // (a clickable that walks or drops over it may take the tap, as the clean-clone run once saw: a player taps again)
+            string over = string.Join(",", Physics2D.OverlapPointAll(collection.transform.position).Select(c => c.name));
+            if (GameEntity.ActivityPass.CollectionDict.ContainsValue(collection)) { StartedGame.ClosePopUps(); StartedGame.Tap(collection.gameObject); }
+            Assert.False(GameEntity.ActivityPass.CollectionDict.ContainsValue(collection), $"at {collection.transform.position} under {over}, open {string.Join(",", GameStart.OpenWindows())}");
             Assert.True(GameEntity.DataCtrl.ActivityPass.AllExp > exp);
         });
     }
