@@ -87,11 +87,8 @@ public class ActivityAndEventTests
             StartedGame.Wait(1);
             StartedGame.ClosePopUps();
             int exp = GameEntity.DataCtrl.ActivityPass.AllExp;
-            StartedGame.Tap(collection.gameObject);
-            // (a clickable that walks or drops over it may take the tap, as the clean-clone run once saw: a player taps again)
-            string over = string.Join(",", Physics2D.OverlapPointAll(collection.transform.position).Select(c => c.name));
-            if (GameEntity.ActivityPass.CollectionDict.ContainsValue(collection)) { StartedGame.ClosePopUps(); StartedGame.Tap(collection.gameObject); }
-            Assert.False(GameEntity.ActivityPass.CollectionDict.ContainsValue(collection), $"at {collection.transform.position} under {over}, open {string.Join(",", GameStart.OpenWindows())}");
+            StartedGame.TapUncovered(collection);
+            Assert.False(GameEntity.ActivityPass.CollectionDict.ContainsValue(collection), $"at {collection.transform.position}, open {string.Join(",", GameStart.OpenWindows())}");
             Assert.True(GameEntity.DataCtrl.ActivityPass.AllExp > exp);
         });
     }
@@ -556,7 +553,7 @@ public class ActivityAndEventTests
             string[] screen = { "UIActTopWindow", "UIActBottomWindow", "UIActMainWindow", "UIAdBubbleWindow" };
             StartedGame.ClosePopUps(screen);
             StartedGame.ClosePopUps(screen);
-            StartedGame.Tap(collection.gameObject);
+            StartedGame.TapUncovered(collection);
             StartedGame.Wait(0.5f);
             Assert.True(pass.AllExp > exp, $"today {pass.TodayCollectionCount}/{pass.CollectionLimit}, open {string.Join(",", GameStart.OpenWindows())}");
             TapAt(GameEntity.UICtrl.GetOpenWindow<UIActMainWindow>(), "Panel/RightBottom/ui#UIActActivePassItem/Btn");

@@ -46,6 +46,15 @@ public class StartedGame
 
     public static void Tap(Component c) => Tap(c.gameObject);
 
+    /// <summary>The host's tap on a terrain object once no other clickable (a wandering monster, whose collider the
+    /// game's raycast may find first) stands over it, as a player waits for it to pass.</summary>
+    public static void TapUncovered(Component c)
+    {
+        var at = c.GetComponentInChildren<Collider2D>().bounds.center;
+        GameStart.RunUntil(() => Physics2D.OverlapPointAll(at).All(o => o.GetComponentInParent<IClickable>() is not { } k || ReferenceEquals(k, c)), 20);
+        Tap(c);
+    }
+
     /// <summary>The host's tap on the window's first active button of that name.</summary>
     public static void Tap(UIWindow window, string name) =>
         Tap(window.gameObject.GetComponentsInChildren<ButtonPress>().First(b => b.name == name));

@@ -197,14 +197,14 @@ public class StoreAndSupervisorTests
         var counter = GameEntity.Device.Counters.First(c => c.counterId != 0 && c.counterId != GameEntity.ActivityPass.CurrentProcessingCountId);
         int propId = SupervisorConfigHelper.GetLevelUpCommonPropId();
         GameEntity.Supervisor.CurrentProcessingCountId = counter.counterId;
-        if (GameEntity.ActivityPass.CollectionDict.TryGetValue(counter.counterId, out var collection)) StartedGame.Tap(collection);
+        if (GameEntity.ActivityPass.CollectionDict.TryGetValue(counter.counterId, out var collection)) StartedGame.TapUncovered(collection);
         CreateUpgradeProp(counter, 2.0).Coroutine();
         Assert.True(GameStart.RunUntil(() => GameEntity.Supervisor.UpgradePropDict.ContainsKey(counter.counterId), 5));
         var prop = GameEntity.Supervisor.UpgradePropDict[counter.counterId];
 
         // The host's tap at its screen point: it flies to the supervisors' count, once, and frees the counter.
         double before = GameEntity.BackpackCtrl.GetPropsCount(propId);
-        StartedGame.Tap(prop);
+        StartedGame.TapUncovered(prop);
         StartedGame.Wait(2);
         Assert.False(GameEntity.DataCtrl.Supervisor.ContainsUpgradeProp(counter.counterId), $"at {prop.transform.position}, collection there {GameEntity.ActivityPass.CollectionDict.ContainsKey(counter.counterId)}, open {string.Join(",", GameStart.OpenWindows())}");
         Assert.Equal(before + 2, GameEntity.BackpackCtrl.GetPropsCount(propId));
