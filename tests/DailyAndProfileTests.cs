@@ -425,10 +425,11 @@ public class DailyAndProfileTests
         double wealth = Count(PropsIdEnum.Coin) + Count(PropsIdEnum.Diamond);
         Click(game.transform.Find("#CenterPin/targets").GetChild(0));
         Assert.Equal(1, flip.GetTodayAlreadyTimes());
-        StartedGame.Wait(3.5f);
-        // Stage 1 rolls coins, diamonds or the bomb by the table's weights.
-        if (GameEntity.UICtrl.GetOpenWindow<UIFlipBoxFailWindow>() is UIFlipBoxFailWindow fail)
+        // Stage 1 rolls coins, diamonds or the bomb by the table's weights; the bomb's fail window opens 3.2 s of game time
+        // after the tap.
+        if (GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIFlipBoxFailWindow>(), 5))
         {
+            var fail = GameEntity.UICtrl.GetOpenWindow<UIFlipBoxFailWindow>();
             Click(fail, "#MainNode/BtnGiveUp");
             StartedGame.Wait(0.3f);
             Assert.False(game.IsOpening);

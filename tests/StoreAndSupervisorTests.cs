@@ -201,15 +201,24 @@ public class StoreAndSupervisorTests
         CreateUpgradeProp(counter, 2.0).Coroutine();
         Assert.True(GameStart.RunUntil(() => GameEntity.Supervisor.UpgradePropDict.ContainsKey(counter.counterId), 5));
         var prop = GameEntity.Supervisor.UpgradePropDict[counter.counterId];
-
-        // The host's tap at its screen point: it flies to the supervisors' count, once, and frees the counter.
-        double before = GameEntity.BackpackCtrl.GetPropsCount(propId);
-        StartedGame.TapUncovered(prop);
-        StartedGame.Wait(2);
-        Assert.False(GameEntity.DataCtrl.Supervisor.ContainsUpgradeProp(counter.counterId), $"at {prop.transform.position}, collection there {GameEntity.ActivityPass.CollectionDict.ContainsKey(counter.counterId)}, open {string.Join(",", GameStart.OpenWindows())}");
-        Assert.Equal(before + 2, GameEntity.BackpackCtrl.GetPropsCount(propId));
-        StartedGame.Tap(prop);
-        Assert.Equal(before + 2, GameEntity.BackpackCtrl.GetPropsCount(propId));
+        // The counter held as a spawn on its way holds it: the supervisors' next prop (due once a minute, waiting for a
+        // free counter) and the pass's collections go to the lowest free counter, which the tap frees.
+        GameEntity.Supervisor.CurrentProcessingCountId = GameEntity.ActivityPass.CurrentProcessingCountId = counter.counterId;
+        try
+        {
+            // The host's tap at its screen point: it flies to the supervisors' count, once, and frees the counter.
+            double before = GameEntity.BackpackCtrl.GetPropsCount(propId);
+            StartedGame.TapUncovered(prop);
+            StartedGame.Wait(2);
+            Assert.False(GameEntity.DataCtrl.Supervisor.ContainsUpgradeProp(counter.counterId), $"at {prop.transform.position}, counted {GameEntity.BackpackCtrl.GetPropsCount(propId) - before}, the counter's prop holds {GameEntity.DataCtrl.Supervisor.GetUpgradeProp(counter.counterId)}, open {string.Join(",", GameStart.OpenWindows())}");
+            Assert.Equal(before + 2, GameEntity.BackpackCtrl.GetPropsCount(propId));
+            StartedGame.Tap(prop);
+            Assert.Equal(before + 2, GameEntity.BackpackCtrl.GetPropsCount(propId));
+        }
+        finally
+        {
+            GameEntity.Supervisor.CurrentProcessingCountId = GameEntity.ActivityPass.CurrentProcessingCountId = -1;
+        }
     }
 
     [Fact]
