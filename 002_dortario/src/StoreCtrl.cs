@@ -720,7 +720,7 @@ public partial class StoreCtrl : BaseCtrl
             case StoreSubPageEnum.WeeklyPack:
                 // Only child products in this enum range use the child config. It depends on the
                 // enum order between child 1 and child 6.
-                if (prodKey >= StoreProductEnum.ws_everydaypack_1_childproduct_1 && prodKey <= StoreProductEnum.ws_everydaypack_1_childproduct_6)
+                if (prodKey >= StoreProductEnum.ws_weeklypack_child_1 && prodKey <= StoreProductEnum.ws_weeklypack_child_6)
                 {
                     var cfg = StoreCfgHelper.GetProductCfg<Data_StoreRepetition_Child>(prodKey);
                     DoDailyOrWeeklyPackReward(cfg);
