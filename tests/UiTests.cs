@@ -1,3 +1,4 @@
+using System.Linq;
 using Dortario.Framework;
 using Dortario.Game;
 using UnityEngine;
@@ -128,5 +129,26 @@ public class UiTests
         {
             StartedGame.ClosePopUps();
         }
+    }
+
+    [Fact]
+    public void TheTopBarsTicketColumnShowsTheTicketsAndItsPlusListsThemWithTheStorePageThatSellsThem()
+    {
+        StartedGame.Home();
+        var column = GameEntity.UICtrl.GetOpenWindow<UITopWindow>().transform.Find("imgBg/ui#UIMainCurrencyItem/#/UIMainAdTicketItem#");
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.SkipADTicket, 1);
+        string tickets = UnitUtils.ConvertCurrencyFormatDynamic(GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.SkipADTicket));
+        Assert.True(column.gameObject.activeInHierarchy);
+        Assert.Equal(tickets, column.Find("Btn/TotalAdsTickets").GetComponent<Text>().text);
+
+        // Its "+" lists the ticket (Data_GamePropUnlock) with its count; the row leads to the store's page that sells it.
+        StartedGame.Tap(column.Find("Btn").gameObject);
+        // (The list's rows, without growing the placeholder view's root.)
+        uiUITopPropItem Row() => GameEntity.UICtrl.GetOpenWindow<UITopPropPoolWindow>()?.transform.GetComponentsInChildren<uiUITopPropItem>().FirstOrDefault();
+        Assert.True(GameStart.RunUntil(() => Row()?.PropCount.text == tickets, 3));
+        GameEntity.DataCtrl.SystemStatus.AddSystemToUnlockSet(Dortario.PB.SystemIDEnum.Store);
+        StartedGame.Tap(Row().gameObject);
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIStoreWindow>()?.CurrSelectedPage == StorePageEnum.CurrencyAndTickets, 3));
+        StartedGame.Home();
     }
 }

@@ -488,8 +488,9 @@ public class UIOpenChestWindow : UIWindow
                     break;
                 case ChestType.ActivityChest:
                     (item as FlyRewardItemInActivity).TryGetRewardPropId(out var itemId, out var itemCount);
+                    // The opener granted the rewards when the chest opened; here they only fly.
                     BaseRewardItem.CreateByRewardId(itemId, itemCount)
-                        .RewardGet(true,1, item.transform.position);
+                        .RewardGet(true,1, item.transform.position, onlyShowAnim: true);
                     break;
             }
         }
