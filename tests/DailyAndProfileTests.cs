@@ -509,7 +509,9 @@ public class DailyAndProfileTests
     public void WeeklyRankRacesTheTableRobotsAndTheWeekEndGrantsThePlacesReward()
     {
         var rank = GameEntity.DataCtrl.WeeklyRank;
-        // As its unlock starts it: nine robots with their first scores, the player last of ten.
+        // A week starts as its unlock starts it (from nothing, whatever points an earlier week held, e.g. a device
+        // chest's in the activity terrain): nine robots with their first scores, the player last of ten.
+        rank.State = WeeklyRankState.Lock;
         GameEntity.WeeklyRank.TryStartActivity();
         Assert.Equal((WeeklyRankState.InProgress, 10, 0), (rank.State, rank.PlayerRank, rank.PlayerScore));
         Assert.Equal(9, GameEntity.WeeklyRank.SortedIds.Count(id => id != 0 && rank.GetRobotInfo(id).Score > 0));

@@ -38,7 +38,8 @@ public class StoreRepetitionOnSaleTests
         StartedGame.Tap(ticket.Find("ReceiveFreeRoleTicketBtn"));
         Assert.True(GameStart.RunUntil(() => GameEntity.BackpackCtrl.GetPropsCount((int)PropsIdEnum.RoleTicket) == tickets + 1, 5));
         Assert.False(ticket.Find("ReceiveFreeRoleTicketBtn").gameObject.activeSelf);
-        Assert.StartsWith("23h", ticket.Find("ReceivedRoleTicket/CountDown").GetComponent<MyText>().text);
+        // A day's countdown: "23h 59m", or "1d" when the claim's stored second rounds the rest up to a whole day.
+        Assert.Matches(@"^(23h|1d)", ticket.Find("ReceivedRoleTicket/CountDown").GetComponent<MyText>().text);
         StartedGame.Home();
     }
 }
