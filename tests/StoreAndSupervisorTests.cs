@@ -335,6 +335,85 @@ public class StoreAndSupervisorTests
         Assert.False(GameEntity.Store.TryShowNewPlayerPackWindow());
     }
 
+    /// <summary>On the terrain with the store window released, as the game releases a closed window after a while: its
+    /// pages are built again, under an open window (a placeholder row built under a hidden one keeps its buttons unwired).</summary>
+    static void HomeWithTheStoreReleased()
+    {
+        StartedGame.Home();
+        GameEntity.UICtrl.DestoryWindow<UIStoreWindow>();
+    }
+
+    /// <summary>The store as the game's jump opens it, on that page once its pages are built.</summary>
+    static UIStoreWindow StoreOn(StorePageEnum page)
+    {
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIStoreWindow>() is { IsOpening: true } w && w.CurrSelectedPage == page, 5));
+        return GameEntity.UICtrl.GetOpenWindow<UIStoreWindow>();
+    }
+
+    [Fact]
+    public void BundlesPageShowsItsPacksUnpaidAndItsFreeShovelsClaimOnceThenCountDown()
+    {
+        HomeWithTheStoreReleased();
+        GameEntity.Store.JumpToShop(StorePageEnum.CombinationBundle, StoreSubPageEnum.FreeSholve);
+        var content = StoreOn(StorePageEnum.CombinationBundle).transform.Find("PageItems/UIStoreCombinationPageItem(Clone)/ProductList/#Viewport/Content");
+        var packs = content.Find("PackContent");
+        string Price(string pack) => packs.Find(pack + "/Btn/Price").GetComponent<Text>().text;
+        Assert.Equal("$2.99", Price("UIStoreHelmentPackItem#"));
+        Assert.Equal("$1.99", Price("UIStoreArenaPackItem#"));
+        Assert.Equal("$1.99", Price("UIStorePetPackItem#"));
+        Assert.Equal("$1.99", Price("UIStoreFlagPackItem#"));
+        Assert.Equal(GameEntity.Store.IsInNewPlayerPackSellTime(), packs.Find("UIStoreNewPlayerPackItem#").gameObject.activeSelf);
+
+        // The pet pack is cash: billing answers unpaid, nothing granted.
+        double diamonds = Count(PropsIdEnum.Diamond), petTickets = Count(PropsIdEnum.PetTicket);
+        StartedGame.Tap(packs.Find("UIStorePetPackItem#/Btn"));
+        StartedGame.Wait(1.5f);
+        Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
+        Assert.Equal(petTickets, Count(PropsIdEnum.PetTicket));
+
+        // The free shovels play their ad and grant 5, once; then the claimed mark counts down a day.
+        var free = content.Find("FreeEnerge/#Anim");
+        Assert.Equal("5", free.Find("#/EnergyCount").GetComponent<Text>().text);
+        double shovels = Count(PropsIdEnum.Shovel);
+        StartedGame.Tap(free.Find("ReceiveFreeEnergeBtn"));
+        Assert.True(GameStart.RunUntil(() => Count(PropsIdEnum.Shovel) > shovels, 10));
+        Assert.Equal(shovels + 5, Count(PropsIdEnum.Shovel));
+        Assert.False(free.Find("ReceiveFreeEnergeBtn").gameObject.activeSelf);
+        free.Find("ReceiveFreeEnergeBtn").GetComponent<Button>().onClick.Invoke();
+        StartedGame.Wait(8);
+        Assert.Equal(shovels + 5, Count(PropsIdEnum.Shovel));
+        Assert.Equal("23h 59m", free.Find("ReceivedReceiveFreeEnerge/CountDown").GetComponent<Text>().text);
+        StartedGame.Home();
+    }
+
+    [Fact]
+    public void SupervisorsCommonPropTapLandsOnItsRowWhichSellsForDiamondsOnceAndNotWhenShort()
+    {
+        HomeWithTheStoreReleased();
+        GameEntity.MainTab.SetTab(MainTabEnum.Supervisor);
+        StartedGame.Wait(0.5f);
+        StartedGame.Tap(GameEntity.UICtrl.GetOpenWindow<UISupervisorInventoryWindow>().transform.Find("#Props/CommonProp"));
+        var store = StoreOn(StorePageEnum.CurrencyAndTickets);
+        uiUIStoreConsumableProductItem Row() => store.gameObject.GetComponentsInChildren<uiUIStoreConsumableProductItem>().SingleOrDefault(r => r.Name.text == "Supervisor training book");
+        Assert.True(GameStart.RunUntil(() => Row() != null, 3));
+        var row = Row();
+        Assert.Equal("10", row.Count.text);
+
+        // 20 diamonds buy the 10 books once; short of them, the tap spends and grants nothing.
+        double diamonds = Count(PropsIdEnum.Diamond), books = GameEntity.BackpackCtrl.GetPropsCount(15);
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, 30);
+        StartedGame.Tap(row.ExchangeBtn);
+        Assert.Equal(10, Count(PropsIdEnum.Diamond));
+        Assert.Equal(books + 10, GameEntity.BackpackCtrl.GetPropsCount(15));
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+        StartedGame.Tap(row.ExchangeBtn);
+        StartedGame.Wait(0.5f);
+        Assert.Equal(10, Count(PropsIdEnum.Diamond));
+        Assert.Equal(books + 10, GameEntity.BackpackCtrl.GetPropsCount(15));
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Diamond, diamonds);
+        StartedGame.Home();
+    }
+
     [Fact]
     public void SavingPotFillsOnTerrainUpgradesUpToItsCapAndBreakingItIsUnpaid()
     {
