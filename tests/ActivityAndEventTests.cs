@@ -574,4 +574,112 @@ public class ActivityAndEventTests
             Assert.False(pass.IsVip);
         });
     }
+
+    /// <summary>Device 1001 built as its build button and its box do: terrain 101's own systems (Data_ActTern_SystemStatus) open with it.</summary>
+    static void BuildTheFirstDevice() => TerrainJobsTests.BuildDevice(GameEntity.Device.GetDeviceById(1001));
+
+    static readonly string[] ActScreen = { "UIActTopWindow", "UIActBottomWindow", "UIActMainWindow", "UIAdBubbleWindow" };
+
+    /// <summary>A tap on a terrain object, once the pop-ups the terrain opens over it (the rating prompt after a build, the growth
+    /// packs when the screen clears) are closed, as a player closes them; true when it opened what it should.</summary>
+    static bool TapOnTheTerrain(Component c, Func<bool> opened)
+    {
+        for (int i = 0; i < 3; i++)
+        {
+            StartedGame.ClosePopUps(ActScreen);
+            StartedGame.TapUncovered(c);
+            if (GameStart.RunUntil(opened, 2)) return true;
+        }
+        return false;
+    }
+
+    [Fact]
+    public void J10_TheSavingPotShowsWithTheFirstDeviceFillsFromTheSpinsAndItsBuyIsUnpaid()
+    {
+        StartedGame.InTheActivityTerrain(() =>
+        {
+            var icon = GameEntity.UICtrl.GetOpenWindow<UIActMainWindow>().transform.Find("Panel/RightBottom/ui#UIActSavingPotItem");
+            BuildTheFirstDevice();
+            Assert.True(GameStart.RunUntil(() => icon.gameObject.activeSelf, 2));
+
+            // a spin's draw coin goes into the pot
+            var pot = GameEntity.DataCtrl.SavingPot;
+            double limit = SavingPotCfgHelper.GetActSavingUplimit(pot.GetCurActSavingPotLv());
+            int saved = pot.GetActAccumulateCount();
+            GameEntity.BackpackCtrl.AddProps(1102, 1 - GameEntity.BackpackCtrl.GetPropsCount(1102));
+            UnityEngine.Object.FindAnyObjectByType<SlotMachineClicker>().OnClick();
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UISlotMachine_Act1>(), 5));
+            StartedGame.Wait(1);
+            TapAt(GameEntity.UICtrl.GetOpenWindow<UISlotMachine_Act1>(), "#content/#btns/BtnStartRaffle#/btn");
+            StartedGame.Wait(6);
+            Assert.Equal(Math.Min(saved + 1, limit), pot.GetActAccumulateCount());
+
+            // the icon opens the pot with its saving; short of full, its buy is hidden
+            Transform OpenThePot()
+            {
+                StartedGame.ClosePopUps(ActScreen);
+                StartedGame.Tap(icon.Find("Btn"));
+                Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIActSavingPotWindow>(), 3));
+                StartedGame.Wait(0.5f);
+                return GameEntity.UICtrl.GetOpenWindow<UIActSavingPotWindow>().transform;
+            }
+            var window = OpenThePot();
+            Assert.Equal($"{pot.GetActAccumulateCount()}/{limit}", window.Find("ProgressBar/AccumulateCount").GetComponent<MyText>().text);
+            Assert.Equal(pot.GetActAccumulateCount() >= limit, window.Find("PurchaseBtn").gameObject.activeSelf);
+
+            // full (the rest as further spins would add), its buy goes to billing, which answers unpaid: nothing granted, the pot as it was
+            pot.AddActSavingPotNum((int)limit);
+            window = OpenThePot();
+            Assert.Equal($"{limit}/{limit}", window.Find("ProgressBar/AccumulateCount").GetComponent<MyText>().text);
+            int level = pot.GetCurActSavingPotLv();
+            string payTag = SavingPotCfgHelper.GetActSavingPotCfg(level).payTag;
+            int Unpaid() => AndroidPlayer.Events.Count(e => e.Contains($"\"paytag\":\"{payTag}\",\"status\":\"false\""));
+            int unpaid = Unpaid();
+            double coins = GameEntity.BackpackCtrl.GetPropsCount(1102);
+            StartedGame.Tap(window.Find("PurchaseBtn"));
+            StartedGame.Wait(1.5f);
+            Assert.Equal(unpaid + 1, Unpaid());
+            Assert.Equal(level, pot.GetCurActSavingPotLv());
+            Assert.Equal(limit, pot.GetActAccumulateCount());
+            Assert.Equal(coins, GameEntity.BackpackCtrl.GetPropsCount(1102));
+        });
+    }
+
+    [Fact]
+    public void J11_TheGoblinsAdGrantsItsUpgradePropsOnceAndTheInvestorPaysOnce()
+    {
+        StartedGame.InTheActivityTerrain(() =>
+        {
+            BuildTheFirstDevice();
+            // the goblin at terrain 101's goblin position; its tap opens its window, whose ad grants the level's upgrade props
+            ActGoblin goblin = null;
+            Assert.True(GameStart.RunUntil(() => (goblin = UnityEngine.Object.FindAnyObjectByType<ActGoblin>()) != null, 5));
+            Assert.Equal(GameEntity.Terrain.Positions.Map[Level.PositionsType.ActGoblin][0].Item2, goblin.transform.position);
+            Assert.True(TapOnTheTerrain(goblin, () => GameEntity.UICtrl.HasOpen<UIActAD1Window>()));
+            StartedGame.Wait(0.5f);
+            var ads = GameEntity.DataCtrl.AdData;
+            double props = GameEntity.BackpackCtrl.GetPropsCount(1101);
+            int reward = AdsCfgHelper.GetUpgradePropCfg(ads.CurUpgradePropAdLv).CurRewardNum;
+            GameStart.RunUntil(() => GameEntity.AdsCtrl.IsReadyReward(), 10);
+            TapAt(GameEntity.UICtrl.GetOpenWindow<UIActAD1Window>(), "#MainContent/#BtnNode/VideoButton");
+            Assert.True(GameStart.RunUntil(() => GameEntity.BackpackCtrl.GetPropsCount(1101) == props + reward, 10));
+            // in its cool-down a second tap opens nothing and grants nothing
+            Assert.False(TapOnTheTerrain(goblin, () => GameEntity.UICtrl.HasOpen<UIActAD1Window>()));
+            Assert.Equal(props + reward, GameEntity.BackpackCtrl.GetPropsCount(1101));
+
+            // the GM panel's way to bring the investor now; its tap opens the gold ad, which pays once and takes the investor away
+            GameEntity.ADReward.GMShowAdBubble(AdsCfgHelper.GetBubbleRoundGroup().Length);
+            Investor investor = null;
+            Assert.True(GameStart.RunUntil(() => (investor = UnityEngine.Object.FindAnyObjectByType<Investor>()) != null, 3));
+            Assert.True(TapOnTheTerrain(investor, () => GameEntity.UICtrl.HasOpen<UIGoldAdWindow>()));
+            StartedGame.Wait(0.5f);
+            double coins = GameStart.Coins(), pay = AdsCfgHelper.GetInvestCashCount();
+            int watched = ads.GetTodayAdCountByType(ETVideoType.invest_cash_1);
+            GameStart.RunUntil(() => GameEntity.AdsCtrl.IsReadyReward(), 10);
+            TapAt(GameEntity.UICtrl.GetOpenWindow<UIGoldAdWindow>(), "GetRewardBtn");
+            Assert.True(GameStart.RunUntil(() => GameStart.Coins() >= coins + pay, 10));
+            Assert.True(GameStart.RunUntil(() => UnityEngine.Object.FindAnyObjectByType<Investor>() == null, 3));
+            Assert.Equal(watched + 1, ads.GetTodayAdCountByType(ETVideoType.invest_cash_1));
+        });
+    }
 }

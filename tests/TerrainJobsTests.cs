@@ -12,19 +12,20 @@ using Xunit;
 [Collection("EngineLoop")]
 public class TerrainJobsTests : System.IDisposable
 {
-    readonly double coins, diamonds;
+    readonly double coins, diamonds, adTickets;
 
     public TerrainJobsTests(StartedGame game)
     {
         Assert.True(game.Started);
-        (coins, diamonds) = (GameStart.Coins(), GameStart.Diamonds());
+        (coins, diamonds, adTickets) = (GameStart.Coins(), GameStart.Diamonds(), GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.SkipADTicket));
     }
 
-    // The shared game goes on with the currencies it had and no window over its terrain.
+    // The shared game goes on with the currencies and ad tickets it had (a ticket skips the next ad) and no window over its terrain.
     public void Dispose()
     {
         GameEntity.BackpackCtrl.SetProp((int)PropsIdEnum.Coin, coins);
         GameEntity.BackpackCtrl.SetProp((int)PropsIdEnum.Diamond, diamonds);
+        GameEntity.BackpackCtrl.SetProp((int)PropsIdEnum.SkipADTicket, adTickets);
         OnTheTerrain();
         StartedGame.Wait(1);
         OnTheTerrain();
@@ -371,13 +372,19 @@ public class TerrainJobsTests : System.IDisposable
         GameEntity.UICtrl.GetOpenWindow<UIAdBubbleWindow>().transform.Find("BubbleItemGroup/BubbleNormalNode/ui#UIAdBubbleItem/BubbleBtn")
             .GetComponent<Button>().onClick.Invoke();
         StartedGame.Wait(0.5f);
-        double diamonds = GameStart.Diamonds();
+        double diamonds = GameStart.Diamonds(), shovels = GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Shovel);
+        double tickets = GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.SkipADTicket);
         float speedUp = GameEntity.DataCtrl.TerrainData.GetProcessingMultiplierRemainingTime();
+        float worker = GameEntity.DataCtrl.TerrainData.GetExtraEmployeeRemainingTime();
         Press(GameEntity.UICtrl.GetOpenWindow<UIAdvertisementWindow>().transform.Find("Bg/Bottom/GetRewardBtn"));
         StartedGame.Wait(8);
-        // Its type is the gem (10 diamonds) or the speed-up (3 minutes of faster making).
+        // Its type is one of the round's: the gem (10 diamonds), the speed-up (3 minutes of faster making), an extra
+        // worker (3 minutes), 5 shovels or 2 ad tickets.
         Assert.True(GameStart.Diamonds() == diamonds + 10
-                    || GameEntity.DataCtrl.TerrainData.GetProcessingMultiplierRemainingTime() > speedUp);
+                    || GameEntity.DataCtrl.TerrainData.GetProcessingMultiplierRemainingTime() > speedUp
+                    || GameEntity.DataCtrl.TerrainData.GetExtraEmployeeRemainingTime() > worker
+                    || GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Shovel) == shovels + 5
+                    || GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.SkipADTicket) >= tickets + 1);
 
         // Short of diamonds: the not-enough window's ad gives the amount it asked for.
         for (int i = 0; i < 10 && !GameEntity.AdsCtrl.IsReadyReward(); i++) StartedGame.Wait(1);
@@ -387,6 +394,68 @@ public class TerrainJobsTests : System.IDisposable
         Press(GameEntity.UICtrl.GetOpenWindow<UIDiamondNotEnoughWindow>().transform.Find("#Bg/WatchAdBtn"));
         StartedGame.Wait(8);
         Assert.Equal(diamonds + 5, GameStart.Diamonds());
+    }
+
+    [Fact]
+    public void B7_TheWorkerShovelAndTicketBubblesComeInTheirTurnAndEachGrantsItsRewardOnce()
+    {
+        OnTheTerrain();
+        var data = GameEntity.DataCtrl;
+        var wanted = new System.Collections.Generic.List<ETVideoType> { ETVideoType.employee, ETVideoType.shovel, ETVideoType.ticket };
+        // The GM panel's way to end the bubble shown and bring the next (on the bubbles' next second); then these three's
+        // cool-downs and an earlier extra worker's minutes run out, as time would bring them.
+        GameEntity.ADReward.GMShowAdBubble(0);
+        foreach (var type in wanted) data.ADReward.SetBubbleNextShowTime(type, 0);
+        data.TerrainData.SetExtraEmployeeRemainingTime(0);
+        Assert.True(GameStart.RunUntil(() => GameEntity.Character.GetADEmployee() == null, 20));
+        var bubble = GameEntity.UICtrl.GetOpenWindow<UIAdBubbleWindow>().transform.Find("BubbleItemGroup/BubbleNormalNode/ui#UIAdBubbleItem/BubbleBtn");
+        // A bubble not wanted is closed unwatched, and the GM way brings the next.
+        for (int i = 0; i < 8 && wanted.Count > 0; i++)
+        {
+            if (i > 0) GameEntity.ADReward.GMShowAdBubble(0);
+            StartedGame.Wait(1.5f);
+            if (!bubble.gameObject.activeInHierarchy) continue;
+            StartedGame.Tap(bubble);
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIAdvertisementWindow>(), 3));
+            StartedGame.Wait(0.5f);
+            var window = GameEntity.UICtrl.GetOpenWindow<UIAdvertisementWindow>().transform;
+            string title = window.Find("Bg/#Top/#Title/Title").GetComponent<MyText>().showTextId;
+            var shown = wanted.FirstOrDefault(t => AdsCfgHelper.GetAdCfg(t).Title == title);
+            if (shown == ETVideoType.None)
+            {
+                StartedGame.Tap(window.Find("Bg/#Top/CloseBtn"));
+                Assert.True(GameStart.RunUntil(() => !GameEntity.UICtrl.HasOpen<UIAdvertisementWindow>(), 3));
+                continue;
+            }
+            wanted.Remove(shown);
+            var reward = AdsCfgHelper.GetAdCfg(shown).RewardParam;
+            double Shovels() => GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.Shovel);
+            double Tickets() => GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.SkipADTicket);
+            double shovels = Shovels() + (shown == ETVideoType.shovel ? reward[1] : 0);
+            // an ad ticket held skips the ad and is spent
+            double tickets = Tickets() + (shown == ETVideoType.ticket ? reward[1] : 0) - (Tickets() > 0 ? 1 : 0);
+            if (Tickets() == 0) GameStart.RunUntil(() => GameEntity.AdsCtrl.IsReadyReward(), 10);
+            Press(window.Find("Bg/Bottom/GetRewardBtn"));
+            Assert.True(GameStart.RunUntil(() => Shovels() == shovels && Tickets() == tickets
+                                                 && (shown != ETVideoType.employee || GameEntity.Character.GetADEmployee() != null), 10));
+            if (shown == ETVideoType.employee)
+            {
+                // a worker more, for the ad's minutes
+                float left = data.TerrainData.GetExtraEmployeeRemainingTime();
+                Assert.InRange(left, reward[0] * 60 - 5, reward[0] * 60);
+                StartedGame.Wait(2);
+                Assert.True(data.TerrainData.GetExtraEmployeeRemainingTime() < left);
+            }
+            // once: the bubble goes with its watch, and nothing more comes
+            Assert.False(bubble.gameObject.activeInHierarchy);
+            StartedGame.Wait(1);
+            Assert.Equal(shovels, Shovels());
+            Assert.Equal(tickets, Tickets());
+        }
+        Assert.Empty(wanted);
+        // the worker's minutes over, it leaves
+        data.TerrainData.SetExtraEmployeeRemainingTime(1);
+        Assert.True(GameStart.RunUntil(() => GameEntity.Character.GetADEmployee() == null, 30));
     }
 
     // Device 1 raised by its upgrade window's button to at least that level (built first through its box).
