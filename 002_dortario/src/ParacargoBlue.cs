@@ -92,9 +92,9 @@ public class ParacargoBlue : GameObjectPoolItem, IClickable
         if (args is EventArgsOne<int> eventArgs)
         {
             // The prop flies from the crate's screen position, worked out in UI camera space, with
-            // the amount taken from the event.
+            // the amount taken from the event; AdsCtrl granted it before the event, so it only flies.
             var endPos = GameEntity.UICtrl.WorldPos3dToUICameraWorldPos(transform.position);
-            GameEntity.FlyAnim.PlayPropFly((PropsIdEnum)GameEntity.Manager.CurUpgradePropId, endPos, eventArgs.param1);
+            GameEntity.FlyAnim.PlayPropFly((PropsIdEnum)GameEntity.Manager.CurUpgradePropId, endPos, eventArgs.param1, null, true);
             m_SkeletonAnimation.Play("idle_01");
         }
     }
