@@ -20,10 +20,7 @@ public class DeviceUnlockChestTests
         Assert.True(device.ChestSpriteRenderer.gameObject.activeSelf);
         double before = bag.GetPropsCount(rewardProp), chests = bag.GetPropsCount(chest);
         bag.AddProps(PropsIdEnum.Coin, device.Cost);
-        device.OnClick();
-        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIUpgradeWindow>(), 5));
-        StartedGame.Wait(0.1f);
-        StartedGame.Tap(GameEntity.UICtrl.GetOpenWindow<UIUpgradeWindow>().transform.Find("CanvasGroup/UnlockPop/UnlockPopRect/Build").gameObject);
+        StartedGame.Tap(TerrainJobsTests.TapDevice(device, "CanvasGroup/UnlockPop/UnlockPopRect/Build"));
 
         // The chest leaves the device for its window and waits in the bag; the tap opens it: the chest spent, its rewards granted.
         Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIOpenChestWindow>(), 3));
@@ -75,10 +72,7 @@ public class DeviceUnlockChestTests
         {
             // The bench's level back as it was, read as the terrain is entered.
             terrains.UpgradeDeviceLvl(1, 1, bench - terrains.GetDeviceLvlById(1, 1));
-            GameEntity.UICtrl.CloseAllWindow();
-            GameEntity.GameSceneCtrl.BackToCurMainTerrain();
-            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<MainWindow>(), 20));
-            GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+            StartedGame.BackToTheMainTerrain();
         }
     }
 }

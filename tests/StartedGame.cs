@@ -71,11 +71,17 @@ public class StartedGame
         }
         finally
         {
-            GameEntity.UICtrl.CloseAllWindow();
-            GameEntity.GameSceneCtrl.BackToCurMainTerrain();
-            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<MainWindow>(), 20));
-            GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+            BackToTheMainTerrain();
         }
+    }
+
+    /// <summary>Every window closed and the main terrain entered again (its saved levels read anew), on its tab.</summary>
+    public static void BackToTheMainTerrain()
+    {
+        GameEntity.UICtrl.CloseAllWindow();
+        GameEntity.GameSceneCtrl.BackToCurMainTerrain();
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<MainWindow>(), 20));
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
 
     /// <summary>Back on the terrain tab with the pop-ups closed, as a player starts a job.</summary>

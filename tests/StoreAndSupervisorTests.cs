@@ -686,17 +686,16 @@ public class StoreAndSupervisorTests
         StartedGame.Tap(GameEntity.UICtrl.GetOpenWindow<UIBottomWindow>().transform.Find("#Bg/UIMainSupervisorItem#/Btn"));
         StartedGame.Wait(1);
         StartedGame.Tap(GameEntity.UICtrl.GetOpenWindow<UISupervisorInventoryWindow>().transform.Find("#Props/SuperProp"));
-        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIStoreWindow>()?.CurrSelectedPage == StorePageEnum.RepetitionOnSale, 5), string.Join(",", GameStart.OpenWindows()));
-        var store = GameEntity.UICtrl.GetOpenWindow<UIStoreWindow>();
+        var store = StoreOn(StorePageEnum.RepetitionOnSale);
         var content = store.transform.Find("PageItems/UIStoreRepetitionOnSalePageItem(Clone)/ProductScrollView/#Viewport/Content");
         string Prices() => string.Join(" ", store.gameObject.GetComponentsInChildren<uiUIRepetitionOnSaleProductItem>().Select(p => p.Price.text));
         Assert.True(GameStart.RunUntil(() => Prices() == "$0.99 $1.99 $4.99", 5), Prices());
 
         // The free ticket: one role ticket, then its countdown in place of the button.
         var ticket = content.Find("FreeRoleTicketItem/#Anim");
-        double tickets = GameEntity.BackpackCtrl.GetPropsCount((int)PropsIdEnum.RoleTicket);
+        double tickets = Count(PropsIdEnum.RoleTicket);
         StartedGame.Tap(ticket.Find("ReceiveFreeRoleTicketBtn"));
-        Assert.True(GameStart.RunUntil(() => GameEntity.BackpackCtrl.GetPropsCount((int)PropsIdEnum.RoleTicket) == tickets + 1, 5));
+        Assert.True(GameStart.RunUntil(() => Count(PropsIdEnum.RoleTicket) == tickets + 1, 5));
         Assert.False(ticket.Find("ReceiveFreeRoleTicketBtn").gameObject.activeSelf);
         // A day's countdown: "23h 59m", or "1d" when the claim's stored second rounds the rest up to a whole day.
         Assert.Matches(@"^(23h|1d)", ticket.Find("ReceivedRoleTicket/CountDown").GetComponent<MyText>().text);

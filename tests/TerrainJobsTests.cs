@@ -40,7 +40,7 @@ public class TerrainJobsTests : System.IDisposable
     }
 
     // A tap on the device, as DeviceCtrl hands it on; the upgrade window's node at path.
-    static Transform TapDevice(Device device, string path)
+    internal static Transform TapDevice(Device device, string path)
     {
         device.OnClick();
         for (int i = 0; i < 20 && !GameEntity.UICtrl.HasOpen<UIUpgradeWindow>(); i++) StartedGame.Wait(0.1f);
