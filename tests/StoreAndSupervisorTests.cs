@@ -492,33 +492,51 @@ public class StoreAndSupervisorTests
         GameEntity.UICtrl.CloseWindow(pass);
     }
 
+    static void MoveTheServersClock(long aheadSeconds)
+    {
+        GameServer.Server.ClockOffsetSeconds = aheadSeconds;
+        GameEntity.DateTimeServer.UpdateServerTime(System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() + aheadSeconds);
+    }
+
     [Fact]
     public void GrowthFundClaimsAreRefusedUntilItsVerifiedPurchase()
     {
-        var data = GameEntity.DataCtrl.Supervisor;
-        var win = Open<UISupervisorGrowthWindow>(w => w.Refresh());
-        StartedGame.Wait(0.3f);
-        Assert.Equal(SupervisorGrowthPackState.Open, GameEntity.Supervisor.CurrentGrowthPackState);
-        const string pack1 = "#Main/#Content/ContentScrollArea/Viewport/Content/GameObject(Clone)/#BtnGroup/GetBtn";
-        double diamonds = Count(PropsIdEnum.Diamond);
+        // The fund sells on its open days, a cycle of the calendar (3 open, 1 closed): on a closed day the server's
+        // clock a day on (the game's too, as a sync brings it), and back after.
+        bool closedToday = GameEntity.Supervisor.CurrentGrowthPackState != SupervisorGrowthPackState.Open;
+        if (closedToday) MoveTheServersClock(86400);
+        StartedGame.Wait(1.2f);
+        try
+        {
+            var data = GameEntity.DataCtrl.Supervisor;
+            var win = Open<UISupervisorGrowthWindow>(w => w.Refresh());
+            StartedGame.Wait(0.3f);
+            Assert.Equal(SupervisorGrowthPackState.Open, GameEntity.Supervisor.CurrentGrowthPackState);
+            const string pack1 = "#Main/#Content/ContentScrollArea/Viewport/Content/GameObject(Clone)/#BtnGroup/GetBtn";
+            double diamonds = Count(PropsIdEnum.Diamond);
 
-        // Not bought: the claim is refused; buying is cash, and billing answers unpaid.
-        Click(win, pack1);
-        Click(win, "#Main/#Content/BuyBtn");
-        StartedGame.Wait(1.5f);
-        Assert.False(data.HasPurchasedGrowthPack);
-        Assert.False(data.HasClaimedGrowthPackId(1));
-        Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
+            // Not bought: the claim is refused; buying is cash, and billing answers unpaid.
+            Click(win, pack1);
+            Click(win, "#Main/#Content/BuyBtn");
+            StartedGame.Wait(1.5f);
+            Assert.False(data.HasPurchasedGrowthPack);
+            Assert.False(data.HasClaimedGrowthPackId(1));
+            Assert.Equal(diamonds, Count(PropsIdEnum.Diamond));
 
-        // Behind the check: a purchase verified (as the start re-verifies a kept receipt) buys it, and pack 1 claims.
-        GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3(GameEventDefines.Event_OnTradeVerifySuccess, "ws_growthFund_boundle", "receipt", true));
-        Assert.True(data.HasPurchasedGrowthPack);
-        Click(win, pack1);
-        StartedGame.Wait(2);
-        Assert.True(data.HasClaimedGrowthPackId(1));
-        Assert.Equal(diamonds + 50, Count(PropsIdEnum.Diamond));
-        GameEntity.UICtrl.CloseWindow<UICommonNotification>();
-        GameEntity.UICtrl.CloseWindow(win);
+            // Behind the check: a purchase verified (as the start re-verifies a kept receipt) buys it, and pack 1 claims.
+            GameEntity.EventCtrl.TriggerEvent(GameEventArgsPool.Args3(GameEventDefines.Event_OnTradeVerifySuccess, "ws_growthFund_boundle", "receipt", true));
+            Assert.True(data.HasPurchasedGrowthPack);
+            Click(win, pack1);
+            StartedGame.Wait(2);
+            Assert.True(data.HasClaimedGrowthPackId(1));
+            Assert.Equal(diamonds + 50, Count(PropsIdEnum.Diamond));
+            GameEntity.UICtrl.CloseWindow<UICommonNotification>();
+            GameEntity.UICtrl.CloseWindow(win);
+        }
+        finally
+        {
+            if (closedToday) MoveTheServersClock(0);
+        }
     }
 
     [Fact]

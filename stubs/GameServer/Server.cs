@@ -122,7 +122,9 @@ namespace GameServer
         // Every response starts with Code (1) and Msg (2), so a Res reads as any of them with only those set.
         static Res Fail(int code, string msg) => new Res { Code = code, Msg = msg };
 
-        static long Now => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        /// <summary>Seconds the server's clock stands ahead of this machine's (0; a test's own call may move it).</summary>
+        public static long ClockOffsetSeconds;
+        static long Now => DateTimeOffset.UtcNow.ToUnixTimeSeconds() + ClockOffsetSeconds;
         static long Day(long time) => time / 86400;
         static long Seconds(DateTime d) => (long)(d.Kind == DateTimeKind.Local ? d.ToUniversalTime() : d).Subtract(DateTime.UnixEpoch).TotalSeconds;
     }
