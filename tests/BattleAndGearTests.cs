@@ -8,7 +8,7 @@ using UnityEngine.UI;
 using Xunit;
 
 [Collection("EngineLoop")]
-public class BattleAndGearTests
+public partial class BattleAndGearTests
 {
     public BattleAndGearTests(StartedGame game)
     {

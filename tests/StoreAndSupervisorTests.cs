@@ -13,7 +13,7 @@ using UnityEngine.UI;
 using Xunit;
 
 [Collection("EngineLoop")]
-public class StoreAndSupervisorTests
+public partial class StoreAndSupervisorTests
 {
     public StoreAndSupervisorTests(StartedGame game)
     {
