@@ -527,7 +527,7 @@ namespace Dortario.Game
             if (endTime > nowTime && !GameEntity.TimerCtrl.ExistTimer(TK_ActGoblinRefresher))
             {
 
-                GameEntity.TimerCtrl.AddTimer(TK_ActGoblinRefresher, 1,-1, ActGoblinTimerCB);
+                GameEntity.TimerCtrl.AddTimer(TK_ActGoblinRefresher, 1,-1, ActGoblinTimerCB, destroyOnSceneChange: false);
             }
 
         }
