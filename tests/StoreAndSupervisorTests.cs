@@ -719,4 +719,22 @@ public partial class StoreAndSupervisorTests
         Assert.Matches(@"^(23h|1d)", ticket.Find("ReceivedRoleTicket/CountDown").GetComponent<MyText>().text);
         StartedGame.Home();
     }
+
+    [Fact]
+    public void TheWeeklyDealsOfPage5CountDownToNextMonday()
+    {
+        HomeWithTheStoreReleased();
+        // The week starts when the weekly pack's system opens with the store (device 1 level 5): on a new save its
+        // countdown reads the time to next Monday's midnight, not a negative time.
+        GameEntity.Store.JumpToShop(StorePageEnum.RepetitionOnSale, StoreSubPageEnum.WeeklyPack);
+        var store = StoreOn(StorePageEnum.RepetitionOnSale);
+        string CountDown() => store.gameObject.GetComponentsInChildren<uiUIRepetitionOnSaleSubTagItem>().SingleOrDefault(t => t.Title.text == "Weekly deals")?.CountDown.text;
+        string ToMonday()
+        {
+            var now = GameEntity.DateTime.Now;
+            return "：" + TimeFormatUtils.ToString((now.Date.AddDays(7 - ((int)now.DayOfWeek + 6) % 7) - now).TotalSeconds);
+        }
+        Assert.True(GameStart.RunUntil(() => CountDown()?.EndsWith(ToMonday()) == true, 5), CountDown());
+        StartedGame.Home();
+    }
 }
