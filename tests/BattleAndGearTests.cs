@@ -290,6 +290,36 @@ public partial class BattleAndGearTests
     }
 
     [Fact]
+    public void ArenaTicketWindowsAdRowGivesOneTicketOnceAndHidesAtItsQuota()
+    {
+        Tap(Entrance(999).Find("Content/EnterButton"));
+        StartedGame.Wait(2);
+        CloseAll<UIArenaSeasonFirstEnterWindow>();
+        double tickets = Count(PropsIdEnum.ArenaTicket);
+        try
+        {
+            // The top bar's arena "+" opens the ticket window while today's ad or buys are left.
+            Tap(Win<UITopWindow>().transform.Find("imgBg/ui#UIMainCurrencyItem/#/ui#UIMainTopArenaItem/Btn"));
+            StartedGame.Wait(0.3f);
+            var row = Win<UIBugArenaTicketWindow>().transform.Find("ui#UIBugArenaTicketItem");
+
+            // The ad (6 s) gives one ticket and the row hides at its quota (one a day).
+            Tap(row.Find("#ContentArea/WatchAdButton#"));
+            StartedGame.Wait(8);
+            Assert.Equal(tickets + 1, Count(PropsIdEnum.ArenaTicket));
+            Assert.False(row.gameObject.activeSelf);
+        }
+        finally
+        {
+            GameEntity.DataCtrl.Arena.ResetDataByDayChange();
+            GameEntity.BackpackCtrl.SetProp(PropsIdEnum.ArenaTicket, tickets);
+            CloseAll<UIBugArenaTicketWindow>();
+            CloseAll<UIArenaMainWindow>();
+            GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+        }
+    }
+
+    [Fact]
     public void PetChestsDrawWithPityAndPetsFeedDeployLockAndFuse()
     {
         var pets = GameEntity.DataCtrl.Pet;
