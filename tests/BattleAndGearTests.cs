@@ -721,17 +721,30 @@ public class BattleAndGearTests
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
 
+    // The world boss's window, entered from the terrain: its entrance shows once the minute's timer has read the ranking.
+    static void EnterWorldBoss()
+    {
+        OnTab(MainTabEnum.Terrain);
+        for (int i = 0; i < 130 && GameEntity.WorldBoss.RankInfoData == null; i++) StartedGame.Wait(0.5f);
+        Tap(Win<MainWindow>().transform.Find("Panel/LeftTop/ui#UIMainWorldBossItem/BtnEnter"));
+        StartedGame.Wait(1);
+    }
+
+    // The world boss fight at double speed until it ends.
+    static void FightWorldBossToItsEnd()
+    {
+        Tap(GameObject.Find("BaseRoot/UICanvas/Main/UIBattleHPBarWindow/UIBattleBtnSpeedx2Item#/btn").transform);
+        for (int i = 0; i < 120 && GameEntity.Battle.IsInBattle; i++) StartedGame.Wait(0.5f);
+        StartedGame.Wait(0.5f);
+    }
+
     [Fact]
     public void WorldBossIsChallengedForATicketAndItsScoreRanksThePlayer()
     {
         var boss = GameEntity.WorldBoss;
-        OnTab(MainTabEnum.Terrain);
         Assert.Equal(WorldBossActivityState.Open, boss.State);
-        // The entrance shows once the minute's timer has read the ranking.
-        for (int i = 0; i < 130 && boss.RankInfoData == null; i++) StartedGame.Wait(0.5f);
+        EnterWorldBoss();
         int ticket = WorldBossCfgHelper.GetActivityTicketPropID(boss.ServerActivityId);
-        Tap(Win<MainWindow>().transform.Find("Panel/LeftTop/ui#UIMainWorldBossItem/BtnEnter"));
-        StartedGame.Wait(1);
         var main = Win<UIWorldBossMainWindow>();
 
         // No ticket: the challenge does not start.
@@ -748,9 +761,7 @@ public class BattleAndGearTests
         // The buff offer is declined (its ad would double HP and attack); the fight starts as it closes.
         StartedGame.Wait(1);
         Click(Win<UIWorldBossBuffWindow>(), "#Content/CloseButton");
-        Tap(GameObject.Find("BaseRoot/UICanvas/Main/UIBattleHPBarWindow/UIBattleBtnSpeedx2Item#/btn").transform);
-        for (int i = 0; i < 120 && GameEntity.Battle.IsInBattle; i++) StartedGame.Wait(0.5f);
-        StartedGame.Wait(0.5f);
+        FightWorldBossToItsEnd();
         Assert.True(GameEntity.UICtrl.HasOpen<UIBattleVictoryWindow>());
         Assert.True(GameEntity.DataCtrl.WorldBoss.Score > score);
         Assert.True(GameEntity.BackpackCtrl.GetPropsCount(1014) > coins);
@@ -798,12 +809,9 @@ public class BattleAndGearTests
     {
         var boss = GameEntity.WorldBoss;
         var data = GameEntity.DataCtrl.WorldBoss;
-        OnTab(MainTabEnum.Terrain);
-        for (int i = 0; i < 130 && boss.RankInfoData == null; i++) StartedGame.Wait(0.5f);
+        EnterWorldBoss();
         int ticket = WorldBossCfgHelper.GetActivityTicketPropID(boss.ServerActivityId);
         double tickets = GameEntity.BackpackCtrl.GetPropsCount(ticket), score = data.Score, best = data.SingleHighestScore;
-        Tap(Win<MainWindow>().transform.Find("Panel/LeftTop/ui#UIMainWorldBossItem/BtnEnter"));
-        StartedGame.Wait(1);
         try
         {
             GameEntity.BackpackCtrl.SetProp(ticket, 2, true);
@@ -835,9 +843,7 @@ public class BattleAndGearTests
         var fighter = ((CombatUnit)typeof(WorldBossBattleWorld).GetField("combatUnit_player", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(world)).Info;
         Assert.Equal(ad ? 2 : 1, fighter.Atk / BattleCfgHelper.PlayerBattleInfo.Atk, 3);
         Assert.Equal(ad ? 2 : 1, fighter.Hp / BattleCfgHelper.PlayerBattleInfo.Hp, 3);
-        Tap(GameObject.Find("BaseRoot/UICanvas/Main/UIBattleHPBarWindow/UIBattleBtnSpeedx2Item#/btn").transform);
-        for (int i = 0; i < 120 && GameEntity.Battle.IsInBattle; i++) StartedGame.Wait(0.5f);
-        StartedGame.Wait(0.5f);
+        FightWorldBossToItsEnd();
         Click(Win<UIBattleVictoryWindow>(), "ui#UIWorldBossVictoryItem/btnSure");
         StartedGame.Wait(1);
         return GameEntity.DataCtrl.WorldBoss.Score - score;
