@@ -169,6 +169,7 @@ namespace Dortario.Framework
             string[] strs = str.Split(ConfigConvertExtend.VectorSeparator, StringSplitOptions.RemoveEmptyEntries);
             if (strs.Length != 2) Debug.LogError("Error 1:ConfigConvertExtend parse Vector2 from " + str + " ");
             float x = 0, y = 0;
+            if (strs.Length < 2) return new Vector2(x, y);
             if (!float.TryParse(strs[0], out x)
                 || !float.TryParse(strs[1], out y))
                 Debug.LogError("Error 2:ConfigConvertExtend parse Vector2 from " + str + " ");
@@ -179,6 +180,7 @@ namespace Dortario.Framework
             string[] strs = str.Split(ConfigConvertExtend.VectorSeparator, StringSplitOptions.RemoveEmptyEntries);
             if (strs.Length != 3) Debug.LogError("Error 1:ConfigConvertExtend parse Vector3 from " + str + " ");
             float x = 0, y = 0, z = 0;
+            if (strs.Length < 3) return new Vector3(x, y, z);
             if (!float.TryParse(strs[0], out x)
                 || !float.TryParse(strs[1], out y)
                 || !float.TryParse(strs[2], out z))
@@ -193,6 +195,7 @@ namespace Dortario.Framework
             // Alpha starts at 255, so a three-part cell such as "(255 0 0)" gives an opaque
             // colour.
             byte r = 0, g = 0, b = 0,a=255;
+            if (strs.Length < 3) return new Color32(r, g, b, a);
             if (!byte.TryParse(strs[0], out r)
                 || !byte.TryParse(strs[1], out g)
                 || !byte.TryParse(strs[2], out b))
@@ -244,7 +247,7 @@ namespace Dortario.Framework
         }
         public static string CfgToString(this double val)
         {
-            return val.ToString(); 
+            return val.ToString(CultureInfo.InvariantCulture); 
         }
         public static string CfgToString(this bool val)
         {
