@@ -149,9 +149,10 @@ namespace Dortario.Framework
         }
         public static string FieldTypeToString(Type type, FieldArrayType arrayType)
         {
-            // Enums are written by full name here, without the "enum(...)" wrapper that GetType
+            // Enums are written by full name here, inside the "enum(...)" wrapper that GetType
             // expects.
             string typeStr = GetTypeName(type, true);
+            if (type.IsEnum) typeStr = "enum(" + typeStr + ")";
             if (arrayType == FieldArrayType.Array2D)
             {
                 typeStr += Array2DSuffix;
@@ -177,7 +178,7 @@ namespace Dortario.Framework
             string[] dataStrs = text.Split(new string[] { ConfigHelper.TxtLineSeparator }, StringSplitOptions.RemoveEmptyEntries);
             string[][] allData = new string[dataStrs.Length][];
             for (int i = 0; i < dataStrs.Length; i++)
-                allData[i] = dataStrs[i].Split(new string[] { ConfigHelper.TxtPropertySeparator }, StringSplitOptions.RemoveEmptyEntries);
+                allData[i] = dataStrs[i].Split(new string[] { ConfigHelper.TxtPropertySeparator }, StringSplitOptions.None);
             return allData;
         }
         /// <summary>
