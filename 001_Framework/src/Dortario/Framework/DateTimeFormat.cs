@@ -23,18 +23,17 @@ namespace Dortario.Framework
             }
             try
             {
-                // Starts at {1}, so {0} is never replaced. The symbol at i-1 fills placeholder
-                // {i}.
-                for (int i = 1; i < Symbol.Length; i++)
+                // The symbol at i fills placeholder {i}.
+                string text = Expression;
+                for (int i = 0; i < Symbol.Length; i++)
                 {
-                    // This changes Expression itself, so after the first call there are no
-                    // placeholders left for later runs to fill.
-                    Expression = Expression.Replace("{" + i + "}", GetOutput((TimeSpan)getter, Symbol[i - 1]));
+                    // Works on a copy, so Expression keeps its placeholders for later runs.
+                    text = text.Replace("{" + i + "}", GetOutput((TimeSpan)getter, Symbol[i]));
                 }
 
                 DateTime dt;
                 // Returns null when the filled-in text does not parse as a date.
-                return DateTime.TryParse(Expression, out dt) ? dt : (DateTime?)null;
+                return DateTime.TryParse(text, out dt) ? dt : (DateTime?)null;
             }
             catch
             {
