@@ -41,8 +41,8 @@ namespace Dortario.Framework
             Type baseCtrlType = typeof(BaseCtrl);
             foreach (Type type in types)
             {
-                // Any subclass of BaseCtrl is registered, but BaseCtrl itself is skipped.
-                if(baseCtrlType.IsAssignableFrom(type) && baseCtrlType != type)
+                // Any concrete subclass of BaseCtrl is registered, but BaseCtrl itself and abstract types are skipped.
+                if(baseCtrlType.IsAssignableFrom(type) && baseCtrlType != type && !type.IsAbstract)
                 {
                     bool isExist = false;
                     for(int i = 0; i < baseCtrlList.Count; i++ )
