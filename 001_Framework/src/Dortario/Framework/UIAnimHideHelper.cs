@@ -33,12 +33,11 @@ namespace Dortario.Framework
         {
             var tsc = ETTask.Create(true);
             RectTransform rt = transform.GetComponent<RectTransform>();
+            // Completing a show tween still running lets the awaited show finish before this slide.
+            rt.DOKill(true);
             // Subtracting Vector2.down moves the end point up, so the window slides up 249.9 units
             // from where it currently is.
             Vector2 endValue = rt.anchoredPosition - Vector2.down * 249.9f;
-            rt.DOKill();
-            // Unlike the hide, this tween is not killed, so a show started in the middle would
-            // stop it and this task would never finish.
             rt.DOAnchorPos(endValue, time)
                 .SetEase(Ease.InBack)
                 .OnComplete(() =>
