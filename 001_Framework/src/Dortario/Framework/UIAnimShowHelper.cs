@@ -36,12 +36,13 @@ namespace Dortario.Framework
             transform.gameObject.SetActive(true);
             var tsc = ETTask.Create(true);
             RectTransform rt = transform.GetComponent<RectTransform>();
+            // Completing tweens still running lets a half-done hide run its callbacks now, so it
+            // neither fights this show nor later deactivates the window.
+            rt.DOKill(true);
+            transform.gameObject.SetActive(true);
             // Starts the window 249.9 units above its resting anchor, and it slides down to zero
             // with a small overshoot.
             rt.anchoredPosition = Vector3.up * 249.9f;
-            // Killing tweens still running stops a half-done hide from fighting this show or later
-            // deactivating the window.
-            rt.DOKill();
             rt.DOAnchorPos(Vector3.zero, time)
                 .SetEase(Ease.OutBack)
                 .OnComplete(() => { tsc.SetResult(); });
