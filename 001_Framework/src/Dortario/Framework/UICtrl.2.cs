@@ -10,6 +10,8 @@ namespace Dortario.Framework
     #region 实施
     public partial class UICtrl
     {
+        private readonly Dictionary<string, int> creatingWindowCounts = new Dictionary<string, int>();
+
         /// <summary>
         /// A window that is already open and not multiple is skipped. A count of zero or below
         /// means no limit, and otherwise the count includes closed instances still in the list.
@@ -19,6 +21,12 @@ namespace Dortario.Framework
             // 根据 windowID获取对应的Attribute数据
             UIWindowConfigBindingAttribute attribute = GetUIWindowConfigBindingAttribute<T>();
             LinkedList<UIWindow> list = GetUIWindowsByName(attribute.UIWindowName);
+            creatingWindowCounts.TryGetValue(attribute.UIWindowName, out int creating);
+            if (!attribute.isMultiple && creating > 0)
+            {
+                UnityEngine.Debug.Log($"窗口:【{attribute.UIWindowName}】已打开");
+                return;
+            }
 
             // 如果已打开
             // 对打开 数量没有限制了
@@ -45,7 +53,7 @@ namespace Dortario.Framework
             // >0 才判断
             if (attribute.maxWindowCount > 0)
             {
-                if (list != null && list.Count >= attribute.maxWindowCount)
+                if ((list != null ? list.Count : 0) + creating >= attribute.maxWindowCount)
                 {
                     UnityEngine.Debug.Log($"窗口:【{attribute.UIWindowName}】打开数量【{list.Count}】超限！");
                     return;
@@ -58,8 +66,19 @@ namespace Dortario.Framework
             }
 
             // The window is added to the list only after creation finishes, so two calls made
-            // together can both pass the checks above.
-            UIWindow uiWindow = await CreateWindow<T>();
+            // together are tracked as pending and counted in the checks above.
+            creatingWindowCounts[attribute.UIWindowName] = creating + 1;
+            UIWindow uiWindow;
+            try
+            {
+                uiWindow = await CreateWindow<T>();
+            }
+            finally
+            {
+                int left = creatingWindowCounts[attribute.UIWindowName] - 1;
+                if (left > 0) creatingWindowCounts[attribute.UIWindowName] = left;
+                else creatingWindowCounts.Remove(attribute.UIWindowName);
+            }
 
             //将创建出来的新窗口放到链表上
             list.AddLast(uiWindow);
@@ -117,7 +136,8 @@ namespace Dortario.Framework
         /// </summary>
         public async ETTask CloseWindowAsync(UIWindow window)
         {
-            await CloseWindowAsync(window.WindowName);
+            CloseGroupWindow(window);
+            await ETTask.CompletedTask;
         }
 
         /// <summary>
