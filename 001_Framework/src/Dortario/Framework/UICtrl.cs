@@ -291,6 +291,15 @@ namespace Dortario.Framework
             // load.
             await window.Awake(asset, attribute);
 
+            // If another load of the same single-instance type finished first, this instance is
+            // dropped and the listed one is reused.
+            if (!attribute.isMultiple && GetWindow(attribute) != null)
+            {
+                loadingStateDic[attribute.group].Remove(window);
+                window.Destroy();
+                return await OpenWindowAsync(type, args);
+            }
+
             if (!_windowList.ContainsKey(attribute.group))
             {
                 _windowList.Add(attribute.group, new GameFrameworkLinkedList<UIWindow>());
