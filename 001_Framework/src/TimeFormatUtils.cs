@@ -204,21 +204,21 @@ public static class TimeFormatUtils
         }
         // A zero unit is skipped and not counted. With a total of 2, 86700 s writes days then
         // minutes.
-        if (h > 0 && nonZeroUnitsCount > 0)
+        if (h > 0)
         {
             sb.Append(BaseEntity.LanguageCtrl.GetById("TimeH", h));
             nonZeroUnitsCount++;
             if (nonZeroUnitsCount >= nonZeroUnitsTotal)
                 return sb.ToString();
         }
-        if (m > 0 && nonZeroUnitsCount > 0)
+        if (m > 0)
         {
             sb.Append(BaseEntity.LanguageCtrl.GetById("TimeM", m));
             nonZeroUnitsCount++;
             if (nonZeroUnitsCount >= nonZeroUnitsTotal)
                 return sb.ToString();
         }
-        if (s > 0 && nonZeroUnitsCount > 0)
+        if (s > 0)
         {
             sb.Append(BaseEntity.LanguageCtrl.GetById("TimeS", s));
             nonZeroUnitsCount++;
