@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 /// <summary>
@@ -140,7 +141,7 @@ public class UnitUtils
         {
             // Cuts toward zero before formatting: 1.299 with 2 digits becomes 1.29, and with "N0"
             // 1234.9 becomes 1,234.
-            val = System.Math.Truncate(val * pow) / pow;
+            val = System.Math.Truncate(double.Parse((val * pow).ToString("G15", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture)) / pow;
         }
 
         return val.ToString(format);
