@@ -9,6 +9,7 @@ public class ActGoblin : GameObjectPoolItem, IClickable
 {
     private SkeletonAnimation m_SkeletonAnimation;
     private ActGoblinBubble_AutoFollow bubbleUI;
+    private int m_ActionVersion;
 
     protected override void OnBeginUse()
     {
@@ -50,6 +51,7 @@ public class ActGoblin : GameObjectPoolItem, IClickable
         // Cleared so the next use creates a new bubble in initBubbles.
         bubbleUI = null;
         GameEntity.EventCtrl.RemoveListener("AD_ActGoblinCDStart", AfterWatchAD);
+        m_ActionVersion++;
         base.OnEndUse();
     }
    
@@ -82,10 +84,13 @@ public class ActGoblin : GameObjectPoolItem, IClickable
     {
         // Fires once after 3 to 5 seconds, then re-arms itself when the action clip finishes, so
         // the goblin keeps acting at random intervals.
+        int version = m_ActionVersion;
         GameEntity.TimerCtrl.AddTimer("RandomGoblinAction", Random.Range(3f, 5f), 1, delegate
         {
+            if (version != m_ActionVersion) return;
             m_SkeletonAnimation.Play("action", 0, false).OnComplete(delegate
             {
+                if (version != m_ActionVersion) return;
                 m_SkeletonAnimation.Play("idle", 0, true);
                 RandomGoblinAction();
             });
