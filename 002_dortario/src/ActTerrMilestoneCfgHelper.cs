@@ -118,9 +118,10 @@ public class ActTerrMilestoneCfgHelper: MonoBehaviour
         // 处理最高进度的情况
         if (curPhase == GetMaxPhase())
         {
-            // At the top phase, progress is the score over the final target, capped at 1.
+            // At the top phase, progress is the fraction of the final phase reached, capped at 1.
             double target = milestones.Last().Target;
-            return (float)(curScore >= target ? 1.0 : curScore / target);
+            double prevTarget = milestones.Count > 1 ? milestones[milestones.Count - 2].Target : 0;
+            return (float)(curScore >= target ? 1.0 : (curScore - prevTarget) / (target - prevTarget));
         }
 
         // 处理第一阶段的情况
