@@ -201,6 +201,10 @@ public static class ActivityGiftPackCfgHelper
         info = new ManagerBannerInfo();
         //如果超级礼包没有相关经理
         Data_ActivityCombineGiftPack combineCfg = ActivityGiftPackCfgHelper.GetActivityCombineGiftCfg();
+        if (combineCfg == null)
+        {
+            return info;
+        }
         int[][] rewardIdsCollect = combineCfg.RewardIds;
         int[][] rewardCountsCollect = combineCfg.RewardCounts;
         for (int i = 0; i < rewardIdsCollect.Length; i++)
@@ -225,9 +229,8 @@ public static class ActivityGiftPackCfgHelper
                 {
                     info.managerCount = rewardCounts[j];
                     info.windowType = ActivityGiftPackWindowType.CombineGift;
-                    // Always shows the discount of the last combo pack, whichever pack holds the
-                    // manager.
-                    info.showDiscount = combineCfg.ShowDiscount[rewardIdsCollect.Length - 1];
+                    // Shows the discount of the combo pack that holds the manager.
+                    info.showDiscount = combineCfg.ShowDiscount[i];
                 }
             }
         }
