@@ -335,7 +335,7 @@ public class ActivityPassCtrl : BaseCtrl
         var dataCtrl = GameEntity.DataCtrl.ActivityPass;
 
         if (dataCtrl.CurrentLevel < level) return;
-        var levelCfg = ActivityPassCfgHelper.GetActivityRewardByPassIdAndLv(ServerPassId, level);
+        var levelCfg = ActivityPassCfgHelper.GetActivityRewardByPassIdAndLv(dataCtrl.CurPassId, level);
 
         var reward = BaseRewardItem.CreateByRewardId(levelCfg.RewardID, levelCfg.RewardNum);
         if (!dataCtrl.IsNormalGetReward(level))
@@ -431,6 +431,15 @@ public class ActivityPassCtrl : BaseCtrl
         GameEntity.EventTrackCtrl.Event(EventTrackType.activepass_levelup, "activepass_id", GameEntity.DataCtrl.ActivityPass.CurPassId.ToString()
             , "activepass_level", dataCtrl.CurrentLevel.ToString(), "method", "3");
 
+        if (dataCtrl.CurPassId > 0)
+        {
+            foreach (var levelCfg in ActivityPassCfgHelper.GetAllPassLevelCfgs(dataCtrl.CurPassId))
+            {
+                if (dataCtrl.CurrentLevel < levelCfg.PassLevel) break;
+                if (!dataCtrl.IsNormalGetReward(levelCfg.PassLevel)) dataCtrl.AddInNormalRewardSet(levelCfg.PassLevel);
+                if (dataCtrl.IsVip && !dataCtrl.IsVipGetReward(levelCfg.PassLevel)) dataCtrl.AddInVipRewardSet(levelCfg.PassLevel);
+            }
+        }
         dataCtrl.SetActivityEndRewardMap(null);
         UpdateCurSeasonIdAndTerrainId();
         GameEntity.EventCtrl.TriggerEvent("ActivityPass_AcitivityEndRewardGet");
