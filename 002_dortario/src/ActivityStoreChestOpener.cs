@@ -85,6 +85,7 @@ public class ActivityStoreChestOpener:IOpenChest
 
         // The comparer never returns 0 and is not symmetric for equal types, so the order of
         // equal-ranked items is unstable.
+        var unsortedInfos = new List<UIActivitySuperGiftPackWindow.ItemPropInfo>(infoList);
         infoList.Sort((x, y) =>
         {
             var propTypeX = GamePropCfgHelper.GetPropType(x.propId);
@@ -115,6 +116,13 @@ public class ActivityStoreChestOpener:IOpenChest
                 return 1;
             return 1;
         });
+
+        var unsortedDetails = new List<BasePropDetail>(propDetails);
+        propDetails.Clear();
+        foreach (var info in infoList)
+        {
+            propDetails.Add(unsortedDetails[unsortedInfos.IndexOf(info)]);
+        }
         
     }
 }
