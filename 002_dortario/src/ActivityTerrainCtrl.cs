@@ -196,7 +196,7 @@ public partial class ActivityTerrainCtrl : BaseCtrl
         // The server terrain id must be parsed before the season switch check, because that check
         // copies ServerTerrainId into the saved data.
         updateServerTerrainId();
-        if (!m_isInit)
+        if (!m_isInit && ActivityInfo != null)
         {
             // The state and pending reward check run only on the first call; later refreshes only
             // update ids. HaveSeasonReward must be set before UpdateCurSeasonIdAndTerrainId, which
@@ -205,7 +205,7 @@ public partial class ActivityTerrainCtrl : BaseCtrl
         }
 
         UpdateCurSeasonIdAndTerrainId();
-        if (!m_isInit)
+        if (!m_isInit && ActivityInfo != null)
         {
             // The rank timer is started once, after the ids are settled, so its first commit uses
             // the current season.
