@@ -127,7 +127,7 @@ public partial class ActivityTerrainCtrl
         sortRankList();
         await GetTop3RankUserInfo();
         
-        if (!m_isFirstRequestRank)
+        if (!m_isFirstRequestRank && RankInfoData != null)
         {
             // Only the rank from the first request is cached, so the UI can compare later ranks
             // with the one at first entry.
