@@ -246,7 +246,7 @@ public class ArenaCtrl : BaseCtrl
             {
                 var (succ, resp, _) = await GameEntity.WebRequest.RequestGetArenaPlayerInfo(data.Code);
 
-                if (succ)
+                if (succ && resp.Info != null)
                 {
                     Top3RankExtraInfoList.Add((resp.Info.Detail.EquipData, resp.Info.Detail.PetData.Id,
                         resp.Info.Detail.IsShowSkin));
@@ -610,9 +610,9 @@ public class ArenaCtrl : BaseCtrl
             return (float)GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.ArenaPoints) / data.NeedExp;
         }
 
-        // The list index is assumed to equal Level-1, so index data.Level-1 is the entry just
+        // The list index is assumed to equal Level-1, so index data.Level-2 is the entry just
         // below data. Progress runs from that entry's NeedExp to this one's.
-        var lastData = SeasonArenaMilestoneList[data.Level - 1];
+        var lastData = SeasonArenaMilestoneList[data.Level - 2];
         return (float)(GameEntity.BackpackCtrl.GetPropsCount(PropsIdEnum.ArenaPoints) - lastData.NeedExp) /
                (data.NeedExp - lastData.NeedExp);
     }
@@ -862,6 +862,7 @@ public class ArenaCtrl : BaseCtrl
         if (_tempRobotUserInfo == null)
         {
             _tempRobotUserInfo = new UserInfo();
+            _tempRobotUserInfo.BaseInfo = new();
             _tempRobotUserInfo.Detail = new UserDetailInfo();
         }
 
@@ -915,6 +916,7 @@ public class ArenaCtrl : BaseCtrl
         if (_tempRobotUserInfo == null)
         {
             _tempRobotUserInfo = new UserInfo();
+            _tempRobotUserInfo.BaseInfo = new();
             _tempRobotUserInfo.Detail = new UserDetailInfo();
         }
 
