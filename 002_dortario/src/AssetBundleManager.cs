@@ -29,7 +29,7 @@ public class UnityWebRequestAwaiter : INotifyCompletion
     }
     private void OnRequestCompleted(AsyncOperation obj) 
     {
-        continuation(); 
+        continuation?.Invoke(); 
     }
 }
 
