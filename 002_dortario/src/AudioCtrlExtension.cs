@@ -128,8 +128,11 @@ public static class AudioCtrlExtension
     public static void PauseAudioAndBGM(this AudioCtrl ctrl)
     {
         // Saves the mute state so that restoring it brings back the user's choice, not unmuted.
-        IsAudioMute = GameEntity.AudioCtrl.AudioIsMute;
-        IsBgmMute = GameEntity.AudioCtrl.BgmIsMute;
+        if (!IsAudioMute.HasValue)
+        {
+            IsAudioMute = GameEntity.AudioCtrl.AudioIsMute;
+            IsBgmMute = GameEntity.AudioCtrl.BgmIsMute;
+        }
 
         ctrl.MuteAudio(true);
         ctrl.MuteBGM(true);
@@ -140,8 +143,8 @@ public static class AudioCtrlExtension
     /// </summary>
     public static void RestoreAudioAndBGM(this AudioCtrl ctrl)
     {
-        // Does nothing unless a pause came first, and two pauses in a row overwrite the saved
-        // state with muted.
+        // Does nothing unless a pause came first, and repeated pauses keep the state saved by
+        // the first one.
         if (!IsAudioMute.HasValue) return;
         
         ctrl.MuteAudio(IsAudioMute.Value);
