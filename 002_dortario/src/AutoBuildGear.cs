@@ -45,6 +45,7 @@ public class AutoBuildGear
     private FSM<AutoBuildGearState> fsm;
     private Queue<GearInfo> gearInfoQueue = new Queue<GearInfo>();
     private bool isCurBuildEnd = false;
+    private bool isFsmRunning = false;
     private GearInfo curGearInfo;
 
     public AutoBuildGear()
@@ -68,6 +69,11 @@ public class AutoBuildGear
             return;
         }
         IsAutoBuilding = true;
+        if (isFsmRunning)
+        {
+            return;
+        }
+        isFsmRunning = true;
         GameEntity.EventCtrl.AddListener("Blueprint_OnceAutoBuildEnd", OnOnceAutoBuildEnd);
         fsm.StartFsm(AutoBuildGearState.PlayBuildAnim, true);
     }
@@ -91,6 +97,7 @@ public class AutoBuildGear
         IsAutoBuilding = false;
         GameEntity.AutoBuildGear.IsBuilding = false;
         fsm.EndFsm();
+        isFsmRunning = false;
         gearInfoQueue.Clear();
         GameEntity.EventCtrl.RemoveListener("Blueprint_OnceAutoBuildEnd", OnOnceAutoBuildEnd);
     }
