@@ -17,6 +17,7 @@ public class UIGuideBubbleItem_AutoFollow : SceneAutoFollowEntityBase
     protected override void OnDestroy()
     {
         item.Destroy();
+        base.OnDestroy();
     }
 
     protected override void OnInit()
