@@ -23,6 +23,7 @@ public class UIGuideTaskDescItem_AutoFollow : SceneAutoFollowEntityBase
 
     protected override void OnDestroy()
     {
+        GameEntity.TimerCtrl.RemoveTimerByKey(TIMER_KEY);
         item.Destroy();
         base.OnDestroy();
     }
