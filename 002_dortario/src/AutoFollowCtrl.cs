@@ -18,7 +18,8 @@ public class AutoFollowCtrl : BaseCtrl
     /// Pooled entities keyed by prefab path; a removed entity is reused by the next create with the
     /// same path.
     /// </summary>
-    MyDictionaryQueue<string, AutoFollowEntity> _poolDic = new MyDictionaryQueue<string, AutoFollowEntity>();
+    MyDictionaryQueue<string, AutoFollowEntity> _poolDic = new MyDictionaryQueue<string, AutoFollowEntity>();   // 2D
+    MyDictionaryQueue<string, AutoFollowEntity> _poolDic3d = new MyDictionaryQueue<string, AutoFollowEntity>(); // 3D
     Transform _root;
     Transform _3droot;
 
@@ -115,15 +116,15 @@ public class AutoFollowCtrl : BaseCtrl
             entity.path = path;
         }
         entity.Init(target, leastTime, offSet, followPos, timeRateType);
-        // An entity taken from the 3D pool keeps its 3D parent and its UseIn3D flag, because the
-        // 2D Init never clears them.
+        // 2D and 3D entities are pooled apart, so an entity taken here was created under the 2D
+        // root.
         _entityDic.Add(entity);
         return entity as T;
     }
     public async ETTask<T> CreateAutoFollowEntity3dAsync<T>(string path, Transform target, float leastTime = 4, Vector3 offSet = default(Vector3), string timeRateType = "Default") where T : AutoFollowEntity, new()
     {
         Init3DRoot();
-        AutoFollowEntity entity = _poolDic.Dequeue(path);
+        AutoFollowEntity entity = _poolDic3d.Dequeue(path);
         if (entity == null)
         {
             var go = await GameEntity.LoaderCtrl.InstantiateGameObject(path, _3droot);
@@ -133,7 +134,7 @@ public class AutoFollowCtrl : BaseCtrl
         }
         else
         {
-            // Reparented because a pooled entity may have been created under the 2D root.
+            // Reparented so the pooled entity is kept under the 3D root.
             entity.transform.SetParent(_3droot, false);
         }
         entity.Init(target, leastTime, offSet, timeRateType);
@@ -154,7 +155,7 @@ public class AutoFollowCtrl : BaseCtrl
             _entityDic3d.Remove(entity);
         else
             _entityDic.Remove(entity);
-        _poolDic.Enqueue(entity.path, entity);
+        (entity.UseIn3D ? _poolDic3d : _poolDic).Enqueue(entity.path, entity);
     }
 
     private void InitRoot()
