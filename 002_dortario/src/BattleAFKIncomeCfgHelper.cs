@@ -85,8 +85,9 @@ public static class BattleAFKIncomeCfgHelper
     public static (int[] propIds, double[] propNums) GetAFKFixedProp(int chapterId, int lv)
     {
         var cfg = GetAFKIncomeCfg(chapterId, lv);
-        // Unlike GetAFKIncomeCfg, this does not check for null, so a missing chapter or level
-        // throws.
+        // Like GetAFKIncomeCfg, a missing chapter or level yields null for both arrays.
+        if (cfg == null)
+            return (null, null);
         return (cfg.PropIds, cfg.PropNums);
     }
 
@@ -98,6 +99,9 @@ public static class BattleAFKIncomeCfgHelper
         var lv = maxchapterIdAndLevel.lv;
         // The first fixed prop amount is divided over the settlement duration, e.g. 600 over 3600
         // gives about 0.167 per unit of time.
-        return GetAFKFixedProp(chapterId, lv).propNums[0] / GetAFKTime();
+        var propNums = GetAFKFixedProp(chapterId, lv).propNums;
+        if (propNums == null)
+            return 0;
+        return propNums[0] / GetAFKTime();
     }
 }
