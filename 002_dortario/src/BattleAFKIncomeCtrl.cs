@@ -194,9 +194,9 @@ public class BattleAFKIncomeCtrl : BaseCtrl
             baseRewardItems.Clear();
         }
 
-        // This replaces any earlier pending blueprints, but pending items below are added on top,
-        // not replaced.
-        this.costDiamondListInfo = PrintInfoExtend.GetPrintInfoWithCountList(costDiamondListInfo);
+        // New blueprints are added to any earlier pending blueprints, as pending items below are
+        // added on top, not replaced.
+        this.costDiamondListInfo.AddRange(PrintInfoExtend.GetPrintInfoWithCountList(costDiamondListInfo));
 
         foreach (var item in costdiamondListItem)
         {
