@@ -143,7 +143,13 @@ public struct BattleInfo
     #region 操作符重载、读写
     public static bool operator ==(BattleInfo x, BattleInfo y)
     {
-        return x.Equals(y);
+        return x.hpbase == y.hpbase && x.atkbase == y.atkbase && x.Speed == y.Speed &&
+            x.Stun == y.Stun && x.Dodge == y.Dodge && x.Combo == y.Combo && x.Regen == y.Regen &&
+            x.Steal == y.Steal && x.Crit == y.Crit && x.Poison == y.Poison &&
+            x.Anti_Stun == y.Anti_Stun && x.Anti_Dode == y.Anti_Dode && x.Anti_Combo == y.Anti_Combo &&
+            x.Anti_Regen == y.Anti_Regen && x.Anti_Steal == y.Anti_Steal && x.Anti_Crit == y.Anti_Crit &&
+            x.Anti_Poison == y.Anti_Poison &&
+            x.Hp_Percentage == y.Hp_Percentage && x.Atk_Percentage == y.Atk_Percentage;
     }
     public static bool operator !=(BattleInfo x, BattleInfo y)
     {
