@@ -79,11 +79,14 @@ public class BirthdayOneCtrl : BaseCtrl
         // A new season wipes last season's progress. Its unclaimed pass and lottery rewards are
         // bundled first, but only when no bundle is still waiting, so an unclaimed bundle is never
         // overwritten.
-        if (activityInfo.SeasonId != dataService.CurrentSeasonId && dataService.GetTotalRewardIdCount() == 0)
+        if (activityInfo.SeasonId != dataService.CurrentSeasonId)
         {
             // This must run before ClearData, because it reads the pass and lottery data that
             // ClearData wipes.
-            UpdateTotalReward();
+            if (dataService.GetTotalRewardIdCount() == 0)
+            {
+                UpdateTotalReward();
+            }
             ClearData();
         }
         
