@@ -131,8 +131,15 @@ static class BlindBoxCfgHelper
 
     public static bool CheckIDExist(int id)
     {
-        // Compares against the length plus one and never looks at the stored Id values.
-        return id <= cfgList.Length + 1;
+        // Looks for a row whose stored Id value matches.
+        for (int i = 0; i < cfgList.Length; i++)
+        {
+            if (cfgList[i].Id == id)
+            {
+                return true;
+            }
+        }
+        return false;
     }
 
     public static int GetRewardIDByID(int id, bool isSpecial)
