@@ -20,6 +20,7 @@ public class CameraCtrl: BaseCtrl
 
     private const string TK_SetTarget = "TK_SetTarget";
     private const string TK_CamDelayInvoke = "TK_CamDelayInvoke";
+    private const string TK_CamShake = "TK_CamShake";
     private const string viewPortCheckEventTimer = "viewPortCheckEventTimer";
 
     private Dictionary<string, GameObject> viewPortCheckDic = new Dictionary<string, GameObject>();
@@ -272,6 +273,8 @@ public class CameraCtrl: BaseCtrl
 
     void UpdateCameraPos()
     {
+        if (DOTween.IsTweening(TK_CamShake))
+            return;
         transform.position = cameraArgs.Pos;
     }
 
@@ -361,7 +364,7 @@ public class CameraCtrl: BaseCtrl
         float randomness = 90, bool snapping = false, bool fadeOut = true)
     {
         this.transform.DOShakePosition(duration, strength, vibrato, 
-            randomness, snapping, fadeOut);
+            randomness, snapping, fadeOut).SetId(TK_CamShake);
     }
 
 
@@ -404,6 +407,7 @@ public class CameraCtrl: BaseCtrl
         // Kills the previous move and its pending timers first, so their OnKill callbacks run
         // before CanOperate is set to false again below.
         StopCurrentMove();
+        CanOperate = false;
         Vector3 endPos = GetTargetPosition(target.position + offset);
 
 
