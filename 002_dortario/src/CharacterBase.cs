@@ -387,15 +387,17 @@ public abstract class CharacterBase : GameObjectPoolItem, IModuleable
 
         T module = ObjectPoolKit.Spawn<T>();
         module.SetOwner(gameObject);
-        // The check compares instances, not types, so adding a second module of an already present
-        // type still reaches Add and throws.
-        if (!m_Modules.ContainsValue(module))
+        // The check compares types; a second module of an already present type is released and
+        // the existing one is used instead.
+        if (!m_Modules.ContainsKey(module.GetType()))
         {
             m_Modules.Add(module.GetType(), module);
         }
         else
         {
             Debug.Log("重复添加模块");
+            module.Dispose();
+            module = (T)m_Modules[typeof(T)];
         }
         
         // Returns only after the module reports IsInited; it waits forever if it never does.
