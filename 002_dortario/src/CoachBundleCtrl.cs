@@ -466,8 +466,8 @@ public class ActBundleCtrl : BaseCtrl
 
         // A new bundle pop-up replaces the oldest queued bundle pop-up. When none was queued
         // before, the first match is the new entry itself, so it is written over itself and
-        // nothing changes. When one was queued, the new entry ends up in two places, and the stale
-        // one is dropped.
+        // nothing changes. When one was queued, the new entry is written over it, and the stale
+        // one is dropped along with the appended copy.
         if (pap.WinType == PopWindowType.ActBunle)
         {
             for (int i = 0; i < temPopActionPriorityl.Count; i++)
@@ -475,6 +475,10 @@ public class ActBundleCtrl : BaseCtrl
                 if (temPopActionPriorityl[i].WinType == PopWindowType.ActBunle)
                 {
                     temPopActionPriorityl[i] = pap;
+                    if (i != temPopActionPriorityl.Count - 1)
+                    {
+                        temPopActionPriorityl.RemoveAt(temPopActionPriorityl.Count - 1);
+                    }
                     break;
                 }
             }
