@@ -137,6 +137,7 @@ public class Counter : MonoBehaviour
             return !GameEntity.DataCtrl.ActivityPass.ContainsCollection(c.counterId) &&
                    !GameEntity.DataCtrl.Supervisor.ContainsUpgradeProp(c.counterId) &&
                    c.counterId != GameEntity.Supervisor.CurrentProcessingCountId &&
+                   c.counterId != GameEntity.ActivityPass.CurrentProcessingCountId &&
                    c.CounterType != CounterType.Relay &&
                    c.counterId != 0;
         });
