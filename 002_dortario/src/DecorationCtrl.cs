@@ -34,9 +34,10 @@ public class DecorationCtrl : BaseCtrl
         }
         else
         {
-            // The terrain changed during the load, so the object goes back to the pool but the
-            // field still points to it until Dispose.
+            // The terrain changed during the load, so the object goes back to the pool and the
+            // field is cleared.
             GameEntity.GameObjectPool.Release(christmasTree);
+            christmasTree = null;
         }
         
     }
