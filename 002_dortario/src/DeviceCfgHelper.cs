@@ -630,7 +630,7 @@ public static class DeviceCfgHelper
         
         // The clamp floors the combined multiplier at 1, so bonuses can raise profit but never
         // reduce it. For example, 0.5 × 1.2 = 0.6 is used as 1.
-        return (baseProfit * Math.Clamp(profitMultiple , 1 , profitMultiple));
+        return (baseProfit * Math.Max(profitMultiple , 1));
     }
 
     public static double GetDeviceProfitByTerrainId(int deviceId, int terrainId)
