@@ -119,10 +119,10 @@ using DG.Tweening.Plugins.Options;
                     {
                         pathPoints.Add(BezierPathCalculation(p0, p1, p2, p3, 0));
                     }
-                    for (int j = 0; j < pointCount / segments; j++)
+                    for (int j = 1; j <= pointCount / segments; j++)
                     {
-                        // With 50 points and 2 segments the step is 1/25, so t runs 0, 0.04 …
-                        // 0.96. The next segment's t=0 is this segment's end point.
+                        // With 50 points and 2 segments the step is 1/25, so t runs 0.04 …
+                        // 1. The next segment's t=0 is this segment's end point.
                         float t = 1.0f / (pointCount / segments) * j;
                         Vector3 pixel = new Vector3();
                         pixel = BezierPathCalculation(p0, p1, p2, p3, t);
