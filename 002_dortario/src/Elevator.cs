@@ -177,6 +177,7 @@ public partial class Elevator : MonoBehaviour
 
     private void updateUpgradeArrow()
     {
+        if (m_upgradeBtn == null) return;
         // At max level there is no upgrade, so the arrow stays hidden whatever coin the player
         // holds.
         if (GameEntity.DataCtrl.TerrainData.GetDeviceLvlById(GameEntity.Terrain.CurrentTerrainId, m_device.Id) ==
@@ -195,7 +196,7 @@ public partial class Elevator : MonoBehaviour
     {
         var arg = args as EventArgsOne<int>;
         if (arg == null) return;
-        if (arg.param1 == m_device.Id)
+        if (arg.param1 == m_device.Id && m_upgradeBtn != null)
         {
             var lvl = GameEntity.DataCtrl.TerrainData.GetDeviceLvlById(GameEntity.Terrain.CurrentTerrainId, m_device.Id);
             m_upgradeBtn.SetLevel(lvl);
@@ -214,7 +215,7 @@ public partial class Elevator : MonoBehaviour
     {
         var arg = args as EventArgsOne<int>;
         if (arg == null) return;
-        if (arg.param1 == m_device.Id)
+        if (arg.param1 == m_device.Id && m_upgradeBtn != null)
         {
             m_upgradeBtn.gameObject.SetActive(false);
         }
@@ -224,7 +225,7 @@ public partial class Elevator : MonoBehaviour
     {
         var arg = args as EventArgsOne<int>;
         if (arg == null) return;
-        if (arg.param1 == m_device.Id)
+        if (arg.param1 == m_device.Id && m_upgradeBtn != null)
         {
             m_upgradeBtn.gameObject.SetActive(true);
         }
