@@ -103,7 +103,7 @@ public static class FlyAnimCtrlExtension
         // Each pair starts its own independent flight from the same start position.
         for (int i = 0; i < propsIdEnum.Length; i++)
         {
-            ctrl.PlayPropFly(propsIdEnum[i], uiWorldPos, addOffset[i]);
+            ctrl.PlayPropFly(propsIdEnum[i], uiWorldPos, addOffset[i], target, onlyShowAnim);
         }
     }
 
@@ -123,7 +123,7 @@ public static class FlyAnimCtrlExtension
 
         for (int i = 0; i < propsIdEnum.Length; i++)
         {
-            ctrl.PlayPropFly(propsIdEnum[i], uiWorldPos, addOffset[i]);
+            ctrl.PlayPropFly(propsIdEnum[i], uiWorldPos, addOffset[i], target, onlyShowAnim);
         }
     }
 
