@@ -944,7 +944,7 @@ public class GameEventDefines : EventDefines
     public const string Event_Store_ActivityFreeToken_Update = "Event_Store_ActivityFreeToken_Update";
 
     //活动代币宝箱恢复
-    public const string Event_Store_ActivityFreeToken_Recoverd = "Event_Store_ActivityFreeChest_Recoverd";
+    public const string Event_Store_ActivityFreeToken_Recoverd = "Event_Store_ActivityFreeToken_Recoverd";
 
     /// <summary>
     /// 透传商城时间用
