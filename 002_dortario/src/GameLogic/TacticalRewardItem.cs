@@ -31,7 +31,7 @@ namespace GameLogic
         }
         
         /// <summary>
-        /// onlyShowAnim is not checked here, so the count is always added.
+        /// When onlyShowAnim is set, only the animation plays and the count is not added.
         /// </summary>
         public override void RewardGet(bool showAnimOrEffect, double scale = 1,
             Vector3 startPos = default, Vector3 endPos = default, bool onlyShowAnim = false)
@@ -40,6 +40,10 @@ namespace GameLogic
             {
                 var target = GameEntity.FlyAnim.GetAnimTarget(AnimTargetEnum.Explore);
                 GameEntity.FlyAnim.PlayTacticalPrefabFly(TacticalId, startPos, target.position, 0.5f);
+            }
+            if (onlyShowAnim)
+            {
+                return;
             }
             // Count times scale is truncated, for example 2.5 times 1 gives 2.
             GameEntity.Tactical.AddTacticalCountAndTryUnlock(TacticalId, (int)(m_count * scale));
