@@ -76,7 +76,10 @@ public class GatheringPoint : GameObjectPoolItem
             {
                 return kvp.Key.position;
             }
+        }
 
+        foreach (var kvp in m_WorkingPlace)
+        {
             if (kvp.Value == null)
             {
                 // The first empty spot met in dictionary order is taken; null comes back only when
