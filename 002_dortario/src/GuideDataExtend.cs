@@ -162,8 +162,8 @@ public static class GuideDataExtend
                     GameEntity.GuideCtrl.FinishGuideTasks();
                     break;
                 case 8: //解锁地形
-                    GameEntity.BigMap.UnlockTerrain(args[0]);
-                    GameEntity.GameSceneCtrl.EnterTerrain(args[0]);
+                    GameEntity.BigMap.UnlockTerrain(args[1]);
+                    GameEntity.GameSceneCtrl.EnterTerrain(args[1]);
                     break;
                 case 9: //开启订单（订单状态等于可开启状态）
                     GameEntity.Order.StartOrderGuide(args[1]);
