@@ -100,7 +100,7 @@ public class GuideStoryNode1_5 : MonoBehaviour
     
     private void ShowTaskDesc()
     {
-        taskDesc.Show(true);
+        taskDesc?.Show(true);
     }
     
     private async ETTask InitTaskBar()
