@@ -40,11 +40,17 @@ public class GuideStoryNode1_6 : MonoBehaviour
         trunk = transform.Find("shugan").GetComponent<SkeletonAnimation>();
         helpSpine = transform.Find("helpSpine").GetComponent<SkeletonAnimation>();
         InitTaskAutoFollow();
-        // Listeners live until OnFinishGroup for Node1_6 calls OnDispose; no other path removes
-        // them.
+        // Listeners live until OnFinishGroup for Node1_6 calls OnDispose, or until OnDestroy.
         GameEntity.EventCtrl.AddListener($"GuideTask_TaskGroup_Start", OnTaskGroupIDChange);
         GameEntity.EventCtrl.AddListener($"Event_Guide_StartGroup", OnStartGroup);
         GameEntity.EventCtrl.AddListener($"Event_Guide_FinishGroup", OnFinishGroup);
+    }
+
+    private void OnDestroy()
+    {
+        GameEntity.EventCtrl.RemoveListener("GuideTask_TaskGroup_Start", OnTaskGroupIDChange);
+        GameEntity.EventCtrl.RemoveListener($"Event_Guide_StartGroup", OnStartGroup);
+        GameEntity.EventCtrl.RemoveListener($"Event_Guide_FinishGroup", OnFinishGroup);
     }
 
     private void Start()
@@ -88,9 +94,9 @@ public class GuideStoryNode1_6 : MonoBehaviour
 
     private void ShowTaskDesc()
     {
-        // Assumes InitTaskDesc has finished; a click before the async load completes finds
-        // taskDesc still null.
-        taskDesc.Show(true);
+        // A click before the async load completes, or after dispose, finds taskDesc null and
+        // does nothing.
+        taskDesc?.Show(true);
     }
 
     private async ETTask InitTaskBar()
