@@ -208,7 +208,10 @@ public class ITextScroll : MonoBehaviour
             {
                 //来回滚动的参数旧反向滑动 
                 if (isPingPong)
+                {
                     scrollDirection = (ScrollDirection)(-(int)scrollDirection);
+                    SetAnchorsAndPivot();
+                }
                 // Negating the enum value flips the direction because each pair is stored as
                 // opposites, e.g. Left = 2 and Right = -2.
                 desc.rectTransform.anchoredPosition = GetStarPos();
