@@ -40,8 +40,8 @@ public class Ledge : DongHuaableBase
     void Start ()
     {
         m_device = GetComponent<Device>();
-        // Not awaited, so m_upgradeBtn stays null until the prefab loads; events that arrive
-        // earlier reach handlers that dereference it.
+        // Not awaited, so m_upgradeBtn stays null until the prefab loads; handlers that arrive
+        // earlier skip the button, and initUpgradeBtn applies the current state once it loads.
         initUpgradeBtn().Coroutine();
         updateReddot();
         updateMinerShow();
@@ -115,6 +115,10 @@ public class Ledge : DongHuaableBase
 
     private void updateUpgradeArrow()
     {
+        if (m_upgradeBtn == null)
+        {
+            return;
+        }
         // At max level the arrow is hidden whatever the coin balance, since no further upgrade
         // exists.
         if (GameEntity.DataCtrl.TerrainData.GetDeviceLvlById(GameEntity.Terrain.CurrentTerrainId, m_device.Id) == m_device.MaxLvl)
@@ -233,7 +237,7 @@ public class Ledge : DongHuaableBase
         if (eventArgs.param1 == m_device.Id)
         {
             int level = GameEntity.DataCtrl.TerrainData.GetDeviceLvlById(GameEntity.Terrain.CurrentTerrainId, m_device.Id);
-            m_upgradeBtn.SetLevel(level);
+            if (m_upgradeBtn != null) m_upgradeBtn.SetLevel(level);
             updateUpgradeArrow();
             updateMinerShow();
         }
@@ -249,7 +253,7 @@ public class Ledge : DongHuaableBase
         if (eventArgs.param1 == m_device.Id)
         {
             // Building unlocks the device, so the button appears and the red dot is cleared.
-            m_upgradeBtn.gameObject.SetActive(true);
+            if (m_upgradeBtn != null) m_upgradeBtn.gameObject.SetActive(true);
             updateReddot();
             updateMinerShow();
         }
@@ -271,7 +275,7 @@ public class Ledge : DongHuaableBase
         {
             m_spineUpgrade.SetActive(true);
             // While the upgrade window is open, the button is replaced by the upgrade effect.
-            m_upgradeBtn.gameObject.SetActive(false);
+            if (m_upgradeBtn != null) m_upgradeBtn.gameObject.SetActive(false);
         }
     }
 
@@ -287,7 +291,7 @@ public class Ledge : DongHuaableBase
         if (eventArgs.param1 == m_device.Id && GameEntity.DataCtrl.TerrainData.IsDeviceUnlocked(GameEntity.DataCtrl.TerrainData.CurrentScene, m_device.Id))
         {
             m_spineUpgrade.SetActive(false);
-            m_upgradeBtn.gameObject.SetActive(true);
+            if (m_upgradeBtn != null) m_upgradeBtn.gameObject.SetActive(true);
         }
     }
 }
