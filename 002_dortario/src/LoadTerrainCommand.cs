@@ -104,6 +104,7 @@ class LoadTerrainCommand : BaseCommand
         // scene does not render over them.
         ProcessCamera();
 
+        bool terrainInfoStarted = false;
         try
         {
             GameEntity.BigMap.TryInitNewTerrainData();
@@ -125,6 +126,7 @@ class LoadTerrainCommand : BaseCommand
                 GameEntity.SlotMachine.InitCtrl();
             }
 
+            terrainInfoStarted = true;
             GameEntity.Terrain.LoadTerrainInfo(nowLoadSceneId).Coroutine();
 
             if (isEnterActivityTerrain)
@@ -139,6 +141,8 @@ class LoadTerrainCommand : BaseCommand
         catch (Exception e)
         {
             Debug.LogError("Error in loading ?-0.5f:" + e);
+            if (!terrainInfoStarted)
+                GameEntity.Terrain.LoadTerrainInfo(nowLoadSceneId).Coroutine();
         }
         SetLoadingProgress(0.5f);
         GameEntity.OfflineIncome.SaveTerrainEnterTime();
