@@ -17,8 +17,8 @@ public static class MainTaskCfgHelper
     private static Dictionary<int, List<Data_Task>> m_TaskListDic = new();
 
     /// <summary>
-    /// Stops the whole load at the first task whose type is unknown or whose parameter count is
-    /// wrong, so every later row in the table is skipped, not only the bad one.
+    /// Skips a task whose type is unknown. Stops the whole load at the first task whose parameter
+    /// count is wrong, so every later row in the table is skipped, not only the bad one.
     /// </summary>
     public static void Init(Data_MainTask[] taskCfg)
     {
@@ -27,7 +27,7 @@ public static class MainTaskCfgHelper
             var taskTypeCfg = TaskCfgHelper.GetTaskTypeCfg(task.TaskType);
             if (taskTypeCfg == null)//客户端没有标记该任务类型
             {
-                return;
+                continue;
             }
             else
             {
