@@ -210,7 +210,7 @@ public static class ManagerCfgHelper
                     // next line then throws.
                     var lvconf = GetManagerUpgradeCfg(cfg.managerID, lcfg);
                     var val    = lvconf.BuffMultiplier;
-                    baseValue *= baseMultiplier <= 0 ? 1 : val; //加成值为0时，倍率为1
+                    baseValue *= val <= 0 ? 1 : val; //加成值为0时，倍率为1
                 }
             }
 
@@ -242,7 +242,7 @@ public static class ManagerCfgHelper
                     var lcfg   = GameEntity.DataCtrl.Manager.GetManagerLv(cfg.managerID);
                     var lvconf = GetManagerUpgradeCfg(cfg.managerID, lcfg);
                     var val    = lvconf.BuffMultiplier;
-                    baseValue *= baseMultiplier <= 0 ? 1 : val; //加成值为0时，倍率为1
+                    baseValue *= val <= 0 ? 1 : val; //加成值为0时，倍率为1
                 }
             }
 
