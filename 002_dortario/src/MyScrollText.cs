@@ -64,14 +64,18 @@ public class MyScrollText : MonoBehaviour
     /// </summary>
     public void SetText(string text)
     {
+        if (desc == null) Awake();
         desc?.SetText(text);
+        if (!isActiveAndEnabled) return;
         ScrollStop();
         ScrollStart();
     }
 
     public void SetTextID(string id)
     {
+        if (desc == null) Awake();
         desc?.SetTextID(id);
+        if (!isActiveAndEnabled) return;
         ScrollStop();
         ScrollStart();
     }
@@ -233,6 +237,7 @@ public class MyScrollText : MonoBehaviour
                     scrollDirection = (ScrollDirection)(-(int)scrollDirection);
                 // Negating the enum value flips the direction because opposite pairs share
                 // magnitude.
+                SetAnchorsAndPivot();
                 desc.rectTransform.anchoredPosition = GetStarPos();
                 time = GetTime(false);
                 Tween();
