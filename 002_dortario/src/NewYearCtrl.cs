@@ -103,16 +103,17 @@ public class NewYearCtrl : BaseCtrl
 
         // This point is only reached before the start time. The None state set here can already
         // clear data through OnActivityStateChange; the two calls below repeat that
-        // unconditionally.
+        // unconditionally, and OnActivityStateChange then arms the timer that opens the event.
         State = NewYearState.None;
         UpdateActivityEndReward();
         ClearData();
+        OnActivityStateChange();
     }
 
     /// <summary>
-    /// Arms a once-per-tick timer that moves Open to CloseAndShow, and CloseAndShow to Close. Close
-    /// and None arm nothing. They only settle rewards and wipe data, and only once the activity
-    /// list has loaded.
+    /// Arms a once-per-tick timer that moves None to Open, Open to CloseAndShow, and CloseAndShow to
+    /// Close. Close arms nothing, and None arms only when activity info exists. Both settle rewards
+    /// and wipe data, but only once the activity list has loaded.
     /// </summary>
     private void OnActivityStateChange()
     {
@@ -139,6 +140,13 @@ public class NewYearCtrl : BaseCtrl
                     // lose them, because banking reads pass and lottery progress.
                     UpdateActivityEndReward();
                     ClearData();
+                }
+
+                if (State == NewYearState.None && activityInfo != null)
+                {
+                    targetTime = activityInfo.StartTime;
+                    nextState = NewYearState.Open;
+                    break;
                 }
 
                 return;
@@ -172,7 +180,8 @@ public class NewYearCtrl : BaseCtrl
     /// This only acts in the None and Close states. It rebuilds the banked end-of-event rewards
     /// from unclaimed pass levels and lottery milestones. The old bank is cleared first, then
     /// counts for the same reward id are summed. For example, two entries of id 5 with counts 3 and
-    /// 2 store 5 → 5.
+    /// 2 store 5 → 5. A bank that is left while nothing was earned since the last wipe stays as it
+    /// is, since the wiped pass would only give its first level again.
     /// </summary>
     private void UpdateActivityEndReward()
     {
@@ -180,6 +189,8 @@ public class NewYearCtrl : BaseCtrl
         {
             case NewYearState.None:
             case NewYearState.Close:
+                if (dataService.ActivityEndRewardCount > 0 && dataService.AllExp == 0 && dataService.TotalDrawTimes == 0 && !dataService.IsVip)
+                    break;
                 var finishPassRewardItems = GetFinishPassRewardItem();
                 var unreceivedLotteryTotalRewardItems = GetAllUnreceivedLotteryTotalRewardItem();
                 List<BaseRewardItem> allRewardItems = new List<BaseRewardItem>();
@@ -311,9 +322,9 @@ public class NewYearCtrl : BaseCtrl
     public bool IsShowLotteryRedDot()
     {
         // The dot shows while any milestone is reached but unclaimed. The milestones here come
-        // from ChristmasCfgHelper, not NewYearConfigHelper.
-        return ChristmasCfgHelper.LotteryTotalItemDict.Values.Any(
-            t => dataService.TotalDrawTimes >= t.TotalCount && !dataService.HasReceivedTotalReward(t.Id));
+        // from NewYearConfigHelper.
+        return NewYearConfigHelper.GetAllLotteryTotalConfigId().Any(
+            id => dataService.TotalDrawTimes >= NewYearConfigHelper.GetLotteryTotalConfigById(id).TotalCount && !dataService.HasReceivedTotalReward(id));
     }
     
     /// <summary>
