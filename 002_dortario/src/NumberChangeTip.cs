@@ -32,15 +32,15 @@ public class NumberChangeTip : AutoFollowEntity
     protected override void OnInScreenView()
     {
         changedValueTxt.enabled = true;
-        weightIcon.enabled = true;
-        strengthIcon.enabled = true;
+        if (weightIcon != null) weightIcon.enabled = true;
+        if (strengthIcon != null) strengthIcon.enabled = true;
     }
 
     protected override void OnOutScreenView()
     {
         changedValueTxt.enabled = false;
-        weightIcon.enabled = false;
-        strengthIcon.enabled = false;
+        if (weightIcon != null) weightIcon.enabled = false;
+        if (strengthIcon != null) strengthIcon.enabled = false;
     }
 
     public void ShowValue(string changedValue)
