@@ -207,6 +207,7 @@ public class ActivityStoreChestDetail : BasePropDetail
     {
         float[] deviceNum = cfg.DeviceNum;
         int[] deviceIds = cfg.DeviceIds;
+        if (deviceIds == null || deviceIds.Length == 0) return;
         int[] devicePropIds = cfg.PropDeviceIds;
         int[] deviceProbability = cfg.DeviceProbability;
         int rewardCount = GetRewardCount(deviceNum);
