@@ -193,8 +193,8 @@ using UnityEngine;
 			if (GameEntity.Battle.IsInBattle)
 				return false;
 			var pet = petData.GetPetByUid(petOnlyId);
-			// A pet that is missing returns null here and would throw at pet.IsLock.
-			if (petOnlyId <= 0||pet.IsLock)
+			// A pet that is missing returns null here and is rejected before pet.IsLock is read.
+			if (petOnlyId <= 0||pet == null||pet.IsLock)
 				return false;
 			//当前已是最高品质，无法进行融合
 			if (PetCfgHelper.IsHighestQuality(pet.Quality))
