@@ -123,11 +123,12 @@ public class ProcessingAndSaleModule : EmployeeModuleBase
         var item = await GameEntity.AutoFollowCtrl.CreateAutoFollowEntityAsync<RawmaterialShortageItem_AutoFollow>("Assets/ResBundles/Prefabs/AutoFollow/RawmaterialShortageItem.prefab", Owner.transform, float.MaxValue, offset);
         m_RawmaterialShortageItemAutoFollow = item;
         // If the terrain changed or the owner vanished while loading, the notice is hidden at
-        // once; the flag stays set.
+        // once and the flag is cleared.
         if (tempTerrainId != GameEntity.Terrain.CurrentTerrainId||Owner.GameObject==null)
         {
             m_RawmaterialShortageItemAutoFollow.Hide();
             m_RawmaterialShortageItemAutoFollow = null;
+            HasRawmaterialShortageItem = false;
             return;
         }
 
@@ -141,8 +142,7 @@ public class ProcessingAndSaleModule : EmployeeModuleBase
         {
             m_RawmaterialShortageItemAutoFollow.Hide();
             m_RawmaterialShortageItemAutoFollow = null;
-            // The flag is reset only when a notice exists, so an aborted pop keeps later notices
-            // blocked.
+            // The flag is reset here only when a notice exists.
             HasRawmaterialShortageItem = false;
         }
     }
