@@ -55,6 +55,8 @@ public class ProductFill : GameObjectPoolItem
         if (GameEntity.TimerCtrl.ExistTimer(m_Update.m_key))
             GameEntity.TimerCtrl.RemoveTimer(m_Update);
 
+        GameEntity.EventCtrl.RemoveListener("Blueprint_Gear_DressedChange", OnGearDressedChange);
+
         base.OnEndUse();
     }
 
