@@ -75,7 +75,7 @@ public class RandomDevicePieceDetail : BasePropDetail
             // so the last unlocked device is left out; for example, with devices 0 to 2 unlocked
             // and 3 locked, indices 0 to 2 are eligible. When the very first device is locked,
             // index 0 is still kept.
-            if (lastUnlockedIndex < pieceIds.Length - 1 && lastUnlockedIndex > 0)
+            if (lastUnlockedIndex <= pieceIds.Length - 1 && lastUnlockedIndex > 0)
                 lastUnlockedIndex--;
 
             lastUnlockedIndex = (lastUnlockedIndex >= pieceIds.Length - 1) ? pieceIds.Length - 1 : lastUnlockedIndex;
