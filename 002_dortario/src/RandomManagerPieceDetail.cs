@@ -120,6 +120,7 @@ public class RandomManagerPieceDetail : BasePropDetail
 
         // Despite the name, this list holds the non-epic managers, in configured order.
         var onyyEpic = new List<int>();
+        var onyyEpicProbability = new List<int>();
 
         for (int i = 0; i < managerIds.Length; i++)
         {
@@ -131,7 +132,10 @@ public class RandomManagerPieceDetail : BasePropDetail
                 canGetManagerProbability.Add(managerIdProbability[i]);
             }
             else
+            {
                 onyyEpic.Add(managerIds[i]);
+                onyyEpicProbability.Add(managerIdProbability[i]);
+            }
         }
 
         unlockedCount = 0;
@@ -164,11 +168,10 @@ public class RandomManagerPieceDetail : BasePropDetail
         // 可以添加的
         for (var i = 0; i <= lastUnlockedIndex; i++)
         {
-            // Non-epic entries are put in front of the epic ones. Weights are taken from
-            // managerIdProbability[i], the full list's index, not the index of this manager in the
-            // full list, so they match only when the non-epic ids come first in the config.
+            // Non-epic entries are put in front of the epic ones, each with the weight configured
+            // for that manager.
             canGetMangerList.Insert(i, onyyEpic[i]);
-            canGetManagerProbability.Insert(i, managerIdProbability[i]);
+            canGetManagerProbability.Insert(i, onyyEpicProbability[i]);
         }
     }
 
