@@ -72,6 +72,7 @@ public class Rect2Circle : MonoBehaviour, IMaterialModifier, IClippable
         // The material is destroyed on disable and rebuilt lazily in GetModifiedMaterial once the
         // component is enabled again.
         CleanupMaterial();
+        RefreshMaterial();
     }
     
     private void OnDestroy()
