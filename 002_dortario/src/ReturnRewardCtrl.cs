@@ -99,7 +99,7 @@ public class ReturnRewardCtrl : BaseCtrl
     private void CheckIsEnd()
     {
         // Init means the event has never run, so there is no end time to compare against.
-        if (GameEntity.DataCtrl.ReturnReward.ReturnRewardState != ReturnRewardStateEnum.Init)
+        if (GameEntity.DataCtrl.ReturnReward.ReturnRewardState != ReturnRewardStateEnum.Init && !IsClose)
         {
             var endTime = GameEntity.DataCtrl.ReturnReward.GetEndTime();
             var now = GameEntity.DateTime.Now; 
@@ -173,7 +173,7 @@ public class ReturnRewardCtrl : BaseCtrl
         // comparison as the end check.
         var days = (nowTimeOnlyDay - lastLogoutOnlyDay).Days;
                 
-        if (IsClose && days >= ReturnRewardCfgHelper.Const.OfflineDay)
+        if ((IsClose || GameEntity.DataCtrl.ReturnReward.ReturnRewardState == ReturnRewardStateEnum.Init) && days >= ReturnRewardCfgHelper.Const.OfflineDay)
         {
             // Old progress and task counters are cleared before opening so a new round starts at
             // day 1 with zero points.
