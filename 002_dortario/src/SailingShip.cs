@@ -236,7 +236,7 @@ public class SailingShip : ActMilestoneNodeBase
             {
                 // Once the trail reaches the stern the smoke snaps back and the shader reverses,
                 // so the next season starts from the beginning.
-                m_smokeParticle.transform.SetPositionX(SmokePosXList.First());
+                m_smokeParticle.transform.SetLocalPositionX(SmokePosXList.First());
                 m_oldShipMateril.SetFloat(m_shaderPosition, -0.5f);
                 m_newShipMateril.SetFloat(m_shaderPosition, 0.5f);
                 onComplete?.Invoke();
