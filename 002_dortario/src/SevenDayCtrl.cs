@@ -567,8 +567,7 @@ public class SevenDayCtrl : BaseCtrl
             GetTaskPointAndCombineTaskReward();
             CombinePointReward();
 
-            // The state is set to Close only when there was something to grant. With nothing to
-            // grant it stays WaitReward.
+            // The state is set to Close whether or not there is something to grant.
             if(combineProps.Count > 0)
             {
                 List<BaseRewardItem> itemList = new List<BaseRewardItem>();
@@ -582,11 +581,10 @@ public class SevenDayCtrl : BaseCtrl
                 var itemCount = itemList.Count;
                 for (int i = 0; i < itemCount; i++)
                     itemList[i].RewardGet(false, 1, Vector3.zero, Vector3.zero);
-
-
-                GameEntity.DataCtrl.SevenDay.SevenDayState = SevenDayStateEnum.Close;
-                GameEntity.EventCtrl.TriggerEvent("Evene_SevenDay_OnEndGetReward");
             }
+
+            GameEntity.DataCtrl.SevenDay.SevenDayState = SevenDayStateEnum.Close;
+            GameEntity.EventCtrl.TriggerEvent("Evene_SevenDay_OnEndGetReward");
         }
     }
 }

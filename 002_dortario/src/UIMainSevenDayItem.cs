@@ -78,7 +78,7 @@ public class UIMainSevenDayItem : UIElement
     {
         var ctrl = GameEntity.SevenDay;
         // While the event runs the tap opens the window; after it ends the tap claims directly,
-        // and does nothing if nothing is claimable.
+        // and closes the event even if nothing is left to claim.
         if (ctrl.IsOpen())
         {
             GameEntity.UICtrl.OpenWindow<UISevenDayWindow>();
@@ -86,10 +86,7 @@ public class UIMainSevenDayItem : UIElement
         }
         if (ctrl.IsWaitGetReward())
         {
-            if (ctrl.IsCanGetTaskReward() || ctrl.IsCanGetPointsReward() > 0)
-            {
-                GameEntity.SevenDay.OnActEndGetReward();
-            }
+            GameEntity.SevenDay.OnActEndGetReward();
         }
     }
 
