@@ -246,7 +246,8 @@ public class SlotMachinecfgHelper
     public static List<ActSlotMachineRankInfo> GetCurNpcRankInfo(int curScore, int circleNum)
     {
         // Returns null when the round is not configured for this map.
-        if(!GetCurTerrainCircleDic().TryGetValue(circleNum, out var list))
+        var dic = GetCurTerrainCircleDic();
+        if(dic == null || !dic.TryGetValue(circleNum, out var list))
         {
             Debug.LogError($"当前运营沙盘没有配置老虎机抽奖排行榜对应轮次，请检查！circleNum:{circleNum}");
             return null;
@@ -310,8 +311,8 @@ public class SlotMachinecfgHelper
     /// <returns></returns>
     public static List<ActSlotMachineRankInfo> RankDisorder()
     {
-        // Unlike RankSort there is no round fallback here, so round zero gives null.
-        var list = GetCurNpcRankInfo(GameEntity.DataCtrl.SlotMachine.GetRankScore(), GameEntity.DataCtrl.SlotMachine.GetRankCircleNum());
+        // A round number of zero or less falls back to round 1, as in RankSort.
+        var list = GetCurNpcRankInfo(GameEntity.DataCtrl.SlotMachine.GetRankScore(), GameEntity.DataCtrl.SlotMachine.GetRankCircleNum() <= 0 ? 1 : GameEntity.DataCtrl.SlotMachine.GetRankCircleNum());
         var count = list.Count;
         for (int i = 0; i < count; i++)
         {
@@ -380,7 +381,7 @@ public class SlotMachinecfgHelper
     {
         var dic = GetCurTerrainCircleDic();
         var list = new List<int>();
-        if (dic.TryGetValue(circleId, out var cfgList))
+        if (dic != null && dic.TryGetValue(circleId, out var cfgList))
         {
             for (int i = 0; i < cfgList.Count; i++)
             {
@@ -420,7 +421,7 @@ public class SlotMachinecfgHelper
     /// <returns></returns>
     public static bool SlotMachineHasRank(int slotMachineId)
     {
-        return slotMachineRankDuringCfgs.ContainsKey(slotMachineId);
+        return slotMachineRankDuringIds.ContainsKey(slotMachineId);
     }
 
 
