@@ -2,6 +2,7 @@ using ET;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Coffee.UIExtensions;
 using Google.Protobuf;
 using Google.Protobuf.Collections;
@@ -16,6 +17,9 @@ using Event = Spine.Event;
 
 public static partial class SpineExtension
 {
+	// Repacked texture and material last applied to each graphic by SetUIRoleSkin.
+	private static readonly ConditionalWeakTable<SkeletonGraphic, Tuple<Texture2D, Material>> repackedResources =
+			new ConditionalWeakTable<SkeletonGraphic, Tuple<Texture2D, Material>>();
 	/// <summary>
 	/// Fire-and-forget wrapper: the load runs as a detached ETTask, so callers cannot await it or
 	/// catch its exceptions; pass onComplete to act once the asset is applied.
@@ -152,6 +156,14 @@ public static partial class SpineExtension
 		skeletonGraphic.Update(0f);
 
 		skeletonGraphic.OverrideTexture = repackedAtlasTexture;
+
+		if (repackedResources.TryGetValue(skeletonGraphic, out var previousRepacked))
+		{
+			repackedResources.Remove(skeletonGraphic);
+			if (previousRepacked.Item1 != null) { UnityEngine.Object.Destroy(previousRepacked.Item1); }
+			if (previousRepacked.Item2 != null) { UnityEngine.Object.Destroy(previousRepacked.Item2); }
+		}
+		repackedResources.Add(skeletonGraphic, Tuple.Create(repackedAtlasTexture, outputMaterial));
 
 		// Clears the AttachmentTools cache so repacked textures are not kept alive between calls.
 		AtlasUtilities.ClearCache();
