@@ -98,8 +98,8 @@ public static partial class SpineExtension
 					, true);
 		}
 
-		// When no attachment was found this stores null under that name.
-		skin.SetAttachment(slotIndex, attachmentName, attachment);
+		// When no attachment was found nothing is stored under that name.
+		if (attachment != null) skin.SetAttachment(slotIndex, attachmentName, attachment);
 
 		var mat = skeletonAnimation.SkeletonDataAsset.atlasAssets[0].PrimaryMaterial;
 		// Repacks into textures of at most 1024 px with 2 px padding, RGBA32; the material and
@@ -247,8 +247,9 @@ public static partial class SpineExtension
 	{
 		var isComplete = false; // 标记动画完成
 
-		sa.Play(animationName, trackIndex)
+		var entry = sa.Play(animationName, trackIndex)
 				.OnComplete(_ => isComplete = true); // 具体动画执行完毕回调完成Task
+		entry.End += _ => isComplete = true;
 
 		await new WaitUntil(() => isComplete);
 	}
@@ -266,10 +267,9 @@ public static partial class SpineExtension
 	}
 
 	/// <summary>
-	/// Checks every track; an empty track slot is null, so t.Animation throws when any track has
-	/// nothing on it.
+	/// Checks every track; an empty track slot is null and is skipped.
 	/// </summary>
-	public static bool IsPlaying (this SkeletonAnimation sa, string animationName) => sa.AnimationState.Tracks.Any(t => t.Animation.Name == animationName);
+	public static bool IsPlaying (this SkeletonAnimation sa, string animationName) => sa.AnimationState.Tracks.Any(t => t != null && t.Animation.Name == animationName);
 
 	/// 停止动画播放
 	public static TrackEntry Stop (this SkeletonAnimation sa, float mixDuration = 0, int trackIndex = 0)
