@@ -32,17 +32,16 @@ public static partial class SpineExtension
 		// The attachment's current material; it is destroyed only if an earlier swap in this class
 		// created it.
 		var removeMaterial = oldAttachment.GetMaterial();
-		// This clone is made only to get a fresh material for tracking; the attachment that is
-		// returned is a second clone built from the old material.
-		UnityEngine.Material tMaterial = Spine.Unity.SkeletonExtensions.GetMaterial(
-					Spine.Unity.AttachmentTools.AttachmentCloneExtensions.GetRemappedClone(
-						oldAttachment,
-						newSprite,
-						removeMaterial,
-						true,
-						true,
-						true,
-						true,false,TextureFormat.RGBA32,false));
+		// The returned clone's material is the one tracked, so a later swap can destroy it.
+		var newAttachment = Spine.Unity.AttachmentTools.AttachmentCloneExtensions.GetRemappedClone(
+			oldAttachment,
+			newSprite,
+			removeMaterial,
+			true,
+			true,
+			false,
+			true,false,TextureFormat.RGBA32,false);
+		UnityEngine.Material tMaterial = Spine.Unity.SkeletonExtensions.GetMaterial(newAttachment);
 		if (isSkeletonAnimation) {
 			RemappedCloneAttachments.Add(tMaterial);
 			// Only materials this class created are destroyed, together with their texture, so
@@ -56,14 +55,7 @@ public static partial class SpineExtension
 		}
 
 
-		return Spine.Unity.AttachmentTools.AttachmentCloneExtensions.GetRemappedClone(
-			oldAttachment,
-			newSprite,
-			oldAttachment.GetMaterial(),
-			true,
-			true,
-			false,
-			true,false,TextureFormat.RGBA32,false);
+		return newAttachment;
 	}
 
 	/// <summary>
