@@ -477,6 +477,7 @@ public class SprintAct
         // of it.
         int fIndex = rankInfo.RankList[0].Index;
         bool isInsert = false;
+        bool isRemoved = false;
         for (int i = 0; i < rankInfo.RankList.Count; i++)
         {
             // The player's entry goes in before the first server entry with a strictly lower
@@ -485,16 +486,23 @@ public class SprintAct
             // shifts down.
             if (rankInfo.OwnData.Score > rankInfo.RankList[i].Score && !isInsert)
             {
-                // If the player's score is not above any listed score, OwnData is never inserted
-                // and keeps whatever Index the server sent. myRankCache then copies that value.
+                // If the player's score is not above any listed score, OwnData is appended only
+                // when its server entry was dropped; otherwise it keeps whatever Index the server
+                // sent. myRankCache then copies that value.
                 rankInfo.RankList.Insert(i, rankInfo.OwnData);
                 isInsert = true;
             }
             else if (rankInfo.RankList[i].Code == rankInfo.OwnData.Code)
             {
                 rankInfo.RankList.RemoveAt(i);
+                isRemoved = true;
                 i--;
             }
+        }
+
+        if (isRemoved && !isInsert)
+        {
+            rankInfo.RankList.Add(rankInfo.OwnData);
         }
 
         int index = fIndex; // 开始排名
