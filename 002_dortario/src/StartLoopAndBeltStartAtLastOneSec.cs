@@ -65,6 +65,7 @@ public class StartLoopAndBeltStartAtLastOneSec : WoodStackBase
         m_Product.gameObject.SetActive(true);
         // The slide lasts exactly the belt time, so the product reaches the belt end as the belt
         // stops.
+        m_ProductMove = DOTween.Sequence();
         m_ProductMove.Append(m_Product.transform.DOMove(m_BeltEndPos.transform.position, m_BeltStartAtLastOneSec).SetEase(Ease.Linear));
 
         await new WaitForSeconds(m_BeltStartAtLastOneSec);
