@@ -426,10 +426,10 @@ public static partial class StoreCfgHelper
 
     public static bool HasRedDot(StoreProductEnum product)
     {
-        // Uses the generic base entry, which exists for every product in the base table. HasRedDot
-        // then sees a StoreProductCfg rather than the detail row, so the free-prop cast in it may
-        // not match.
-        return HasRedDot(GetProductCfg<StoreProductCfg>(product));
+        // Looks up the free-prop detail row directly. Products without one have no red dot.
+        return productDetailDic.TryGetValue(product, out Dictionary<Type, StoreProductCfg> dic)
+            && dic.TryGetValue(typeof(Data_StoreFreeProp), out StoreProductCfg freeCfg)
+            && HasRedDot(freeCfg);
     }
 
     public static bool HasRedDot(StoreProductCfg product)
