@@ -35,9 +35,9 @@ public class Supervisor : GameObjectPoolItem, IClickable
 
     protected override void OnBeginUse()
     {
-        // Keyed by SupervisorId, which is only set later in OnShow; OnEndUse must build the same
-        // key from the same id, or the timer is never removed.
-        GameEntity.TimerCtrl.AddTimer($"Supervisor_{SupervisorId}_StateChange", 0, -1, PlayStateChangeAnimation);
+        // Keyed by this instance, not by SupervisorId, which is only set later in OnShow, so
+        // OnEndUse removes this supervisor's timer and no other's.
+        GameEntity.TimerCtrl.AddTimer($"Supervisor_{GetHashCode()}_StateChange", 0, -1, PlayStateChangeAnimation);
 
         GameEntity.EventCtrl.AddListener("Supervisor_StarUp", ShowStarUp);
         GameEntity.EventCtrl.AddListener("Supervisor_LevelUp", ShowLevelUp);
@@ -49,7 +49,7 @@ public class Supervisor : GameObjectPoolItem, IClickable
 
     protected override void OnEndUse()
     {
-        GameEntity.TimerCtrl.RemoveTimerByKey($"Supervisor_{SupervisorId}_StateChange");
+        GameEntity.TimerCtrl.RemoveTimerByKey($"Supervisor_{GetHashCode()}_StateChange");
 
         GameEntity.EventCtrl.RemoveListener("Supervisor_StarUp", ShowStarUp);
         GameEntity.EventCtrl.RemoveListener("Supervisor_LevelUp", ShowLevelUp);
@@ -58,6 +58,12 @@ public class Supervisor : GameObjectPoolItem, IClickable
         // not collect copies.
         GameEntity.GameObjectPool.Release(emotionHappy);
         emotionHappy = null;
+
+        if (SkinModule != null)
+        {
+            ObjectPoolKit.Despawn(SkinModule);
+            SkinModule = null;
+        }
     }
 
     public void OnShow(int supervisorId, Vector3 spawnPosition, int direction = 1)
