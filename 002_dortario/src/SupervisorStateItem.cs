@@ -33,10 +33,10 @@ public class SupervisorStateItem : UIElement
         // alpha.
         if (m_Sequence != null && m_Sequence.IsActive())
         {
-            m_Sequence.Kill();
+            m_Sequence.Kill(true);
         }
 
-        // Position and alpha are reset because a killed sequence leaves them wherever it stopped.
+        // Position and alpha are reset because a completed sequence leaves them at its end values.
         ui.CavansGroup_CanvasGroup.transform.localPosition = Vector3.zero;
         ui.CavansGroup_CanvasGroup.alpha = 1;
         
