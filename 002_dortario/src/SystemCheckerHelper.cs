@@ -153,11 +153,11 @@ public class SystemCheckerHelper : CheckerHelperBase
                                                         if (nowChapter == 1 && nowChapterLv == 1)
                                                             return false;
 
-                                                        // Both chapter and level must reach the target
-                                                        // separately. For example, a last challenge of
+                                                        // Chapter is compared first, then level within the
+                                                        // same chapter. For example, a last challenge of
                                                         // chapter 3, level 1 against a target of chapter 2,
-                                                        // level 5 fails.
-                                                        if (lastChapter >= chapterId && lastChapterLv >= lv)
+                                                        // level 5 passes.
+                                                        if (lastChapter > chapterId || (lastChapter == chapterId && lastChapterLv >= lv))
                                                             return true;
                                                         else
                                                             return false;
