@@ -69,13 +69,8 @@ public partial class SystemData
         CheckType checkType         = CheckType.DefaultClose;
         bool CircleCheckAndFindFirstFalseCheckType(SystemLinkedData data)
         {
-            // Once a leaf has failed, every later visit returns true, so no more checkers run and
-            // the recorded type is not replaced. This can change the overall result. For example,
-            // in (A and B) or C, if A fails, C is never evaluated and the result comes back true.
-            if (isRecursionFinish)
-            {
-                return true;
-            }
+            // Once a leaf has failed, the recorded type is not replaced by later failures.
+            // Evaluation continues with the usual short-circuit, so the overall result matches Check.
             if (data == null)
             {
                 return false;
@@ -84,7 +79,7 @@ public partial class SystemData
             {
                 case OpearatorType.None:
                     bool result = GameEntity.SystemCtrl.CheckByType(data.CheckEnum, data.paramsData);
-                    if (!result)
+                    if (!result && !isRecursionFinish)
                     {
                         checkType         = data.CheckEnum;
                         isRecursionFinish = true;
