@@ -19,9 +19,10 @@ public static class SystemStatusCtrlExtension
             UnityEngine.Debug.LogError("系统满足解锁条件，无法输出LockTip");
             return string.Empty;
         }
-        // If the check type is not found in the tree, param stays null and param.Length throws.
+        // If the check type is not found in the tree, param is treated as empty.
         // This includes DefaultClose when a null branch failed.
-        data.TryGetParamsByCheckType(checkType, out var param);
+        if (!data.TryGetParamsByCheckType(checkType, out var param) || param == null)
+            param = new int[0];
         var (langId, paramCount) = SystemCfgHelper.GetSystemLockTips(checkType);
         // The number of params must match the placeholder count of the language entry.
         if (param.Length != paramCount)
