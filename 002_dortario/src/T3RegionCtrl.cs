@@ -11,6 +11,7 @@ public class T3RegionCtrl : BaseCtrl
     {
         // A missing key reads as false.
         _isT3 = PlayerPrefs.GetInt(T3_KEY, 0) == 1;
+        IsT3 = _isT3;
         Debug.LogFormat("T3: {0}", _isT3);
     }
 
@@ -22,6 +23,7 @@ public class T3RegionCtrl : BaseCtrl
             return;
         }
         _isT3 = isT3;
+        IsT3 = isT3;
         PlayerPrefs.SetInt(T3_KEY, isT3 ? 1 : 0);
         Debug.LogFormat("Update T3: {0}", _isT3);
     }
