@@ -179,7 +179,7 @@ public class TerrainCtrl : BaseCtrl
                 foreach (var id in unlockedManagers)
                 {
                     var managerCfg = ManagerCfgHelper.GetManagerCfg(id);
-                    if (managerCfg == null) return;
+                    if (managerCfg == null) continue;
                     await CreateEmployeeIfExistPosition(managerCfg.EmployeeId);
                 }
             }
