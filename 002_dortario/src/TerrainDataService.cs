@@ -105,9 +105,10 @@ public class TerrainDataService
     public void GoNextTerrain()
     {
         // Clamped to 1..max terrain id, so on the last area this stays put and the InitTerrainData
-        // call below would add an existing key again.
+        // call below is skipped when the area already has an entry.
         data.CurrentScene = Mathf.Clamp(data.CurrentScene + 1, 1, TerrainCfgHelper.GetMaxTerrainId());
-        InitTerrainData(data.CurrentScene);
+        if (!data.TerrainDataDic.ContainsKey(data.CurrentScene))
+            InitTerrainData(data.CurrentScene);
     }
     /// <summary>
     /// 当前点是否是最大沙盘
