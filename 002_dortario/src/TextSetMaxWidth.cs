@@ -79,9 +79,9 @@ public class TextSetMaxWidth : MonoBehaviour
                 horizontalLayoutGroup.childControlWidth = true;
             if (sizeFitter)
                 sizeFitter.horizontalFit = ContentSizeFitter.FitMode.PreferredSize;
-            while (MaxWidth > 0 && text.preferredWidth > MaxWidth)
+            while (MaxWidth > 0 && text.preferredWidth > MaxWidth && text.fontSize > 2)
             {
-                // The font shrinks in steps of 2 until the preferred width fits.
+                // The font shrinks in steps of 2 until the preferred width fits or the size cannot drop further.
                 text.fontSize -= 2;
             }
             // This forces the rebuild now, so the size reflects the new font this frame.
