@@ -167,10 +167,10 @@ public class ThanksgivingCtrl : BaseCtrl
     }
     void checkIsActivityEnd()
     {
-        // None covers both "no activity info" and "not started yet". In either case, and after
-        // Close, leftover rewards are collected into the end-reward map and the event data is
-        // cleared.
-        if (State == ThanksgivingState.None || State == ThanksgivingState.Close)
+        // None covers both "no activity info" and "not started yet". In either case leftover
+        // rewards are collected into the end-reward map and the event data is cleared. Close
+        // already did this in the state setter.
+        if (State == ThanksgivingState.None)
         {
             updateActivityEndReward();
             clearData();
