@@ -209,6 +209,7 @@ public class TipCtrl : BaseCtrl
     /// Holds at most one finger hint; each new hint hides the previous one first.
     /// </summary>
     private UIFingerItem_AutoFollow fingerItem;
+    private int fingerRequestId;
 
     public void TipFingerWorld(Transform followTransform)
     {
@@ -219,9 +220,16 @@ public class TipCtrl : BaseCtrl
     {
         // Hides the old finger before the await, so only one finger shows while the new one loads.
         fingerItem?.Hide();
+        int requestId = ++fingerRequestId;
         // float.MaxValue is passed so the finger keeps following until HideTipFinger or the next
         // hint.
-        fingerItem = await GameEntity.AutoFollowCtrl.CreateAutoFollowEntityAsync<UIFingerItem_AutoFollow>("Assets/ResBundles/Prefabs/AutoFollow/UIFingerItem.prefab", followTransform,float.MaxValue);
+        UIFingerItem_AutoFollow item = await GameEntity.AutoFollowCtrl.CreateAutoFollowEntityAsync<UIFingerItem_AutoFollow>("Assets/ResBundles/Prefabs/AutoFollow/UIFingerItem.prefab", followTransform,float.MaxValue);
+        if (requestId != fingerRequestId)
+        {
+            item?.Hide();
+            return;
+        }
+        fingerItem = item;
         fingerItem.ShowFinger();
     }
 
@@ -233,7 +241,14 @@ public class TipCtrl : BaseCtrl
     async ETTask DoTipFinger(Transform followTransform, Vector3 offset)
     {
         fingerItem?.Hide();
-        fingerItem = await GameEntity.AutoFollowCtrl.CreateAutoFollowEntityAsync<UIFingerItem_AutoFollow>("Assets/ResBundles/Prefabs/AutoFollow/UIFingerItem.prefab", followTransform, float.MaxValue, offset);
+        int requestId = ++fingerRequestId;
+        UIFingerItem_AutoFollow item = await GameEntity.AutoFollowCtrl.CreateAutoFollowEntityAsync<UIFingerItem_AutoFollow>("Assets/ResBundles/Prefabs/AutoFollow/UIFingerItem.prefab", followTransform, float.MaxValue, offset);
+        if (requestId != fingerRequestId)
+        {
+            item?.Hide();
+            return;
+        }
+        fingerItem = item;
         fingerItem.ShowFinger();
     }
 
@@ -241,6 +256,7 @@ public class TipCtrl : BaseCtrl
     {
         // Clearing the field makes a later Hide call do nothing instead of acting on a finger
         // already hidden.
+        fingerRequestId++;
         fingerItem?.Hide();
         fingerItem = null;
     }
