@@ -18,7 +18,8 @@ public class TowerBase : DongHuaableBase
     {
         base.OnShow();
         m_Product.SetActive(false);
-        // Subscribed on every OnShow; repeated shows would add the handler more than once.
+        // Subscribed on every OnShow; any earlier subscription is removed first so the handler is added once.
+        TowerSpine.AnimationState.Event -= onTowerSpineEvent;
         TowerSpine.AnimationState.Event += onTowerSpineEvent;
     }
 
