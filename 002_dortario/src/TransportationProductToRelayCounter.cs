@@ -75,6 +75,10 @@ public class TransportationProductToRelayCounter : BehaviorDesigner.Runtime.Task
         }
 
         Counter targetCounter = m_CacheCounters[firstValueAccumulateIndex];
+        if (targetCounter == null)
+        {
+            return;
+        }
 
         //最佳位置的绑定设置处理
         if (m_Employee.TryGetModule<ProcessingAndSaleModule>(out var processingAndSaleModule))
