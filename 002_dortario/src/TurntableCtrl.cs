@@ -50,9 +50,13 @@ public class TurntableCtrl : BaseCtrl
         // Whole cooldowns passed since the last use; for example with a 300 cooldown and 950
         // elapsed, 3 spins are added and the 50 left over is dropped.
         int recoverCount = (int)((Dortario.Framework.TimeUtils.getNowTicket() - _lastUseTurntableTime) / recoverCD);
-        // This only changes a local copy; the stored last-use time stays the same.
+        // This only changes a local copy; the stored last-use time is set below.
         _lastUseTurntableTime += recoverCount * recoverCD;
-        dataService.AddTurntableCount(recoverCount);
+        if (recoverCount > 0)
+        {
+            dataService.AddTurntableCount(recoverCount);
+            dataService.SetLastUseTurntableTime();
+        }
     }
 
     private void CheckTurntableRecoverTimer()
