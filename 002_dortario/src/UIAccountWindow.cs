@@ -24,7 +24,7 @@ public class UIAccountWindow : UIWindow
         ui.btn_hasLogin.onClick.AddListener(OnClickHasLogin);
         ui.btnChangeName.AddListener(BtnChangeName);
         // Bind buttons are shown per platform only outside the T3 region; UpdateInfo later sets
-        // them again from bind state and platform without reading the region.
+        // them again from bind state, platform and region.
         bool isT3 = GameEntity.T3Region.IsT3;
         ui.btn_bindGoogle.SetActive(!isT3 && GameEntity.Platform.IsAndroid);
         ui.btn_bindApple.SetActive(!isT3 && GameEntity.Platform.IsIOS);
@@ -48,7 +48,7 @@ public class UIAccountWindow : UIWindow
         if (GameEntity.Platform.IsAndroid)
         {
             ui.btn_hasLogin.SetActive(isBindGoogle);
-            ui.btn_bindGoogle.SetActive(!isBindGoogle);
+            ui.btn_bindGoogle.SetActive(!isBindGoogle && !GameEntity.T3Region.IsT3);
             // The bubble tip follows the one-time HasBindedGoogle reward flag, not the current
             // link, so it stays hidden after an unlink.
             ui.GoogleBubbleTip.SetActive(!GameEntity.DataCtrl.PlayerData.HasBindedGoogle);
@@ -59,7 +59,7 @@ public class UIAccountWindow : UIWindow
         else if (GameEntity.Platform.IsIOS)
         {
             ui.btn_hasLogin.SetActive(isBindGoogle);
-            ui.btn_bindApple.SetActive(!isBindGoogle);
+            ui.btn_bindApple.SetActive(!isBindGoogle && !GameEntity.T3Region.IsT3);
             ui.AppleBubbleTip.SetActive(!GameEntity.DataCtrl.PlayerData.HasBindedGoogle);
             ui.btn_deleteArchive_Button.SetActive(!isBindGoogle);
             ui.btn_unbindGoogle_Button.SetActive(isBindGoogle);
