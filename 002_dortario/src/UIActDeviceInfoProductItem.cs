@@ -45,10 +45,9 @@ public class UIActDeviceInfoProductItem : UIElement
         }
 
         var (propIds, propCounts) = DeviceRenovateCfgHelper.GetDeviceRenovateNeedProps(deviceID, lv);
-        // Reads propIds[0] before the empty-array checks below, so an empty list from config fails
-        // here.
-        int pieceId = propIds[0];
-        double p = GameEntity.BackpackCtrl.GetPropsCount(pieceId);
+        // Reads propIds[0] only when the list from config is non-empty.
+        int pieceId = propIds.Length == 0 ? 0 : propIds[0];
+        double p = propIds.Length == 0 ? 0 : GameEntity.BackpackCtrl.GetPropsCount(pieceId);
         float maxP = propIds.Length == 0 || propCounts.Length == 0 ? 0 : (float)propCounts[0];
         // With no requirement the bar counts as full. Clamp01 caps overshoot, so holding 15 of 10
         // gives a full 200-unit-wide bar.
