@@ -169,7 +169,7 @@ public class UIActMainDeviceItem : UIMainTabItemBase
 
         // 可升级且变化最大的设备
         unlockDeviceIdList.Sort(SortUnlockDevice);
-        int deviceId = unlockDeviceIdList[0];
+        int deviceId = unlockDeviceIdList.Find(IsDeviceUpgrade);
         if (!IsDeviceUpgrade(deviceId) || DeviceRenovateCfgHelper.IsDeviceRenovateLvMax(deviceId))
             return -1;
 
