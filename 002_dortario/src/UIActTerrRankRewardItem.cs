@@ -22,6 +22,7 @@ public class UIActTerrRankRewardItem : UIElement
     private int m_leftRank;
 
     private List<UIActTerrRankRewardIconItem> m_rewardItemList = new List<UIActTerrRankRewardIconItem>();
+    private int m_refreshVersion;
 
     private RectTransform rewardContentRectTransform;
     private RectTransform rewardScrollRectRectTransform;
@@ -68,6 +69,7 @@ public class UIActTerrRankRewardItem : UIElement
     
     private async ETTask updateRewardItemList()
     {
+        var version = ++m_refreshVersion;
         var rewardHorLayout = ui.tranRewardList_HorizontalLayoutGroup;
         var rewardArray = m_cfg.SeasonReward;
         for (int i = 0; i < rewardArray.Length; i++)
@@ -79,6 +81,11 @@ public class UIActTerrRankRewardItem : UIElement
                 var rewardIcon = await GameEntity.UICtrl
                     .CreateElement<UIActTerrRankRewardIconItem>(rewardHorLayout.transform,
                         "Assets/ResBundles/Prefabs/UI/ActivityTerrain/Rank/UIActTerrRankRewardIconItem.prefab");
+                if (version != m_refreshVersion)
+                {
+                    rewardIcon.Destroy();
+                    return;
+                }
                 m_rewardItemList.Add(rewardIcon);
             }
 
