@@ -21,6 +21,11 @@ public class UIActTerrRankWindow : UIWindow
     /// </summary>
     private Dictionary<GameObject, UIActTerrRankItem> m_rankItemDic = new Dictionary<GameObject, UIActTerrRankItem>();
 
+    /// <summary>
+    /// Latest index asked for a row whose wrapper is still awaiting its Awake.
+    /// </summary>
+    private Dictionary<GameObject, int> m_pendingIndex = new Dictionary<GameObject, int>();
+
     private List<UIActTerrRankTop3Item> m_top3ItemList = new List<UIActTerrRankTop3Item>();
 
     private UIDoorsillRankItem uiUIDoorsillRankItem = new UIDoorsillRankItem();
@@ -138,13 +143,21 @@ public class UIActTerrRankWindow : UIWindow
     {
         async ETTask impl()
         {
-            // Awake is awaited before the row is stored; if the same row comes back during that
-            // await, the TryGetValue misses a second time and the Add throws on the duplicate key.
+            // The row is stored before Awake is awaited; if the same row comes back during that
+            // await, only its latest index is kept, and the first call binds it once Awake is done.
             if (!m_rankItemDic.TryGetValue(obj, out UIActTerrRankItem item))
             {
                 item = new UIActTerrRankItem();
-                await item.Awake(obj);
                 m_rankItemDic.Add(obj, item);
+                m_pendingIndex[obj] = index;
+                await item.Awake(obj);
+                index = m_pendingIndex[obj];
+                m_pendingIndex.Remove(obj);
+            }
+            else if (m_pendingIndex.ContainsKey(obj))
+            {
+                m_pendingIndex[obj] = index;
+                return;
             }
 
             RankItemData itemData = m_rankItemDataList[index - 1];
@@ -236,7 +249,7 @@ public class UIActTerrRankWindow : UIWindow
         if(cache == rank) return;
         
         //排名没有提升 直接覆盖
-        if (rank >= cache)
+        if (rank >= cache || rank <= 0)
         {
             GameEntity.ActivityTerrain.SelfRankCache = rank;
         }
