@@ -159,8 +159,9 @@ public class UIActivityPassActAwardItem : UIElement
         else if (isVIP)
             curGetCount = ActivityPassActCfgHelper.Const.ActivityVIPAwardCountRate;
 
-        // MultiplyCount changes rewardItem, which InitView creates once; each call to
-        // UpdateActivityPassItem multiplies that same item again.
+        // MultiplyCount changes rewardItem, so a fresh item is created from the config on each
+        // refresh before it is multiplied.
+        rewardItem = BaseRewardItem.CreateByRewardId(rewardCfg.RewardID, rewardCfg.RewardNum);
         rewardItem.MultiplyCount(curGetCount);
 
         // Timed currency shows its duration in a separate text and drops the "X" prefix from the
