@@ -27,6 +27,11 @@ public class UIActivityPassActWindow : UIWindow
     private Dictionary<GameObject, UIActivityPassActAwardItem> m_AwardItems = new Dictionary<GameObject, UIActivityPassActAwardItem>();
 
     /// <summary>
+    /// Latest index requested for a row whose wrapper is still awaiting its first setup.
+    /// </summary>
+    private Dictionary<GameObject, int> m_PendingIndex = new Dictionary<GameObject, int>();
+
+    /// <summary>
     /// Timer key shared through TimerCtrl; the existence check prevents a second one-second ticker
     /// if the window is awakened again.
     /// </summary>
@@ -231,7 +236,8 @@ public class UIActivityPassActWindow : UIWindow
     }
     
     /// <summary>
-    /// The row's wrapper is awaited only on first sight; a row seen before is rebound at once.
+    /// The row's wrapper is awaited only on first sight; a row seen before is rebound at once, unless
+    /// its wrapper is still being set up, in which case the latest index is kept for it.
     /// </summary>
     private async void CircularCallBack(GameObject go, int index)
     {
@@ -241,8 +247,16 @@ public class UIActivityPassActWindow : UIWindow
             // Added to the map before the await, so a second callback for the same row during
             // Awake does not create a duplicate wrapper.
             m_AwardItems.Add(go, item);
+            m_PendingIndex[go] = index;
 
             await item.Awake(go);
+            index = m_PendingIndex[go];
+            m_PendingIndex.Remove(go);
+        }
+        else if (m_PendingIndex.ContainsKey(go))
+        {
+            m_PendingIndex[go] = index;
+            return;
         }
         var passItem = m_AwardItems[go];
         
