@@ -96,8 +96,8 @@ public class UIArenaLogWindow: UIWindow
     {
         (var success, _, RepeatedField<BattleRecordInfo> recordList) =
                 await GameEntity.Arena.ArenaGetBattleRecord(_recordPage);
-        // An empty or failed page ends paging for this show. The in-flight flag stays set then,
-        // but the stop flag already blocks further requests.
+        // An empty or failed page ends paging for this show. The in-flight flag is cleared then,
+        // and the stop flag blocks further requests.
         if (success && recordList.Count > 0)
         {
             ++_recordPage;
@@ -112,6 +112,7 @@ public class UIArenaLogWindow: UIWindow
         else
         {
             _canContinueRequestRecord = false;
+            _requestRecordIng = false;
         }
     }
 
