@@ -127,8 +127,15 @@ public class UIArenaMainWindow: UIWindow
         for (int i = 0; i < _arenaTop3RankItems.Count; i++)
         {
             
-            // Missing extra info is filled with an empty default. Rank data is read by index with
-            // no such guard, so it must have at least as many entries as there are items.
+            // Missing extra info is filled with an empty default. Items with no rank data are
+            // hidden.
+            var hasRank = i < GameEntity.Arena.ArenaRankDataList.Count;
+            ui.tf_top3RankInfo.GetChild(i).gameObject.SetActive(hasRank);
+            if (!hasRank)
+            {
+                continue;
+            }
+
             var extraInfo = i >= GameEntity.Arena.Top3RankExtraInfoList.Count
                     ? (null, 0, false)
                     : GameEntity.Arena.Top3RankExtraInfoList[i];
