@@ -47,6 +47,8 @@ public class UIBattlePassContent : UIElement
     /// and is then reused for whatever index it shows.
     /// </summary>
     private Dictionary<GameObject, UIBattlePassRewardItem> passItems = new Dictionary<GameObject, UIBattlePassRewardItem>();
+    private Dictionary<GameObject, int> passItemIndex = new Dictionary<GameObject, int>();
+    private HashSet<GameObject> awakingPassItems = new HashSet<GameObject>();
 
     private CircularScrollView.UICircularScrollView mainSV;
     private       float priceTagOriginY;
@@ -119,19 +121,24 @@ public class UIBattlePassContent : UIElement
         async ETTask LoadPassItem()
         {
             UIBattlePassRewardItem passReward;
+            passItemIndex[go] = index;
             if (!passItems.ContainsKey(go))
             {
                 passReward = new UIBattlePassRewardItem();
                 passItems.Add(go, passReward);
+                awakingPassItems.Add(go);
                 await passReward.Awake(go);
+                awakingPassItems.Remove(go);
             }
             else
             {
+                if (awakingPassItems.Contains(go))
+                    return;
                 passReward = passItems[go];
             }
 
             // Converts the list's 1-based index to the 0-based position in the level table.
-            RefreshPassItem(passReward, index - 1);
+            RefreshPassItem(passReward, passItemIndex[go] - 1);
         }
     }
 
