@@ -130,9 +130,12 @@ public class UIBattleProgressItem : UIElement
     {
         if (args is EventArgsOne<int> eventArgs)
         {
-            // The event can arrive before InitProgressUI has made the items; the index must be in
-            // range.
-            UpdateProgress(eventArgs.param1);
+            // The event can arrive before InitProgressUI has made the items; an index past them
+            // is skipped.
+            if (eventArgs.param1 < nodeItems.Count && eventArgs.param1 <= barItems.Count)
+            {
+                UpdateProgress(eventArgs.param1);
+            }
         }
     }
 
