@@ -36,7 +36,7 @@ public class UIBirthdayOneBossRankingRewardWindow : UIWindow
         tabDict.Values.ForEach(e => e.Destroy());
         rewardItemList.ForEach(e => e.Destroy());
 
-        content.Destroy();
+        content?.Destroy();
         tabDict.Clear();
         rewardItemList.Clear();
     }
@@ -71,8 +71,8 @@ public class UIBirthdayOneBossRankingRewardWindow : UIWindow
     }
 
     /// <summary>
-    /// currentTabId is only updated after both awaits finish, so a tab event during loading still
-    /// deactivates the earlier tab.
+    /// currentTabId is updated before the awaits, so a tab event during loading deactivates the
+    /// most recently selected tab.
     /// </summary>
     private async ETTask ChangeTab(int newTabId)
     {
@@ -88,14 +88,21 @@ public class UIBirthdayOneBossRankingRewardWindow : UIWindow
             newTab.ChangeState(true);
         }
 
-        await ChangeContent(newTabId);
-        await RefreshMyRankingInfo(newTabId);
         currentTabId = newTabId;
+        await ChangeContent(newTabId);
+        if (currentTabId != newTabId)
+        {
+            return;
+        }
+        await RefreshMyRankingInfo(newTabId);
     }
 
     private async ETTask ChangeContent(int newTabId)
     {
-        await content.RefreshView(newTabId);
+        if (content != null)
+        {
+            await content.RefreshView(newTabId);
+        }
     }
 
     private async ETTask RefreshMyRankingInfo(int newTabId)
