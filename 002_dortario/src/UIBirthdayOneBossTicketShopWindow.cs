@@ -25,6 +25,11 @@ public class UIBirthdayOneBossTicketShopWindow : UIWindow
     /// reused rather than rebuilt on every scroll.
     /// </summary>
     private readonly Dictionary<GameObject, UIBirthdayOneBossTicketShopItem> itemDict = new();
+
+    /// <summary>
+    /// Latest index requested for a row whose wrapper is still awaiting its Awake.
+    /// </summary>
+    private readonly Dictionary<GameObject, int> awakingNumbers = new();
     
     protected override async ETTask OnAwake()
     {
@@ -54,16 +59,27 @@ public class UIBirthdayOneBossTicketShopWindow : UIWindow
     {
         InitItem().Coroutine();
 
-        // The wrapper is added to the dictionary only after its Awake completes, so a second
-        // callback for the same go during that await also finds nothing and creates another
-        // wrapper; Add then throws on the duplicate key.
+        // The wrapper is added to the dictionary before its Awake is awaited; a second callback
+        // for the same go during that await only records its index, which the first callback
+        // applies once Awake completes.
         async ETTask InitItem()
         {
             if (!itemDict.TryGetValue(go, out var item))
             {
                 item = new UIBirthdayOneBossTicketShopItem();
-                await item.Awake(go);
                 itemDict.Add(go, item);
+                awakingNumbers[go] = number;
+                await item.Awake(go);
+                if (awakingNumbers.TryGetValue(go, out var latest))
+                {
+                    number = latest;
+                }
+                awakingNumbers.Remove(go);
+            }
+            else if (awakingNumbers.ContainsKey(go))
+            {
+                awakingNumbers[go] = number;
+                return;
             }
 
             // number is the list index handed by the scroll view and is passed as the config
