@@ -85,7 +85,7 @@ public class UIBirthdayOneCumulativePayWindow : UIWindow
         // rewards with 3 rows adds 2.
         for (var i = rewards.Length - rewardItems.Count; i > 0; i--)
         {
-            rewardItems.Add(await GameEntity.UICtrl.CreateElement<UIBirthdayOneCumulativePayRewardItem>(ui.Content.transform, UIArenaSeasonRewardIconItem.UIPrefabPath));
+            rewardItems.Add(await GameEntity.UICtrl.CreateElement<UIBirthdayOneCumulativePayRewardItem>(ui.Content.transform, UIWindowPath.UIBirthdayOneCumulativePayRewardItem));
         }
 
         for (var index = 0; index < rewards.Length; index++)
