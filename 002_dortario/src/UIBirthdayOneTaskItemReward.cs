@@ -30,8 +30,8 @@ public class UIBirthdayOneTaskItemReward : Dortario.Framework.UIElement
 
     public void InitViewByExp(int expNum)
     {
-        // rewardItem is not reset here, so a slot reused from an item reward keeps the old click
-        // target.
+        // rewardItem is reset here, so a slot reused from an item reward opens the experience bubble.
+        rewardItem = null;
         ui.Icon.SetSpritePath(BirthdayOneConfigHelper.Const.PassExpIcon);
         ui.Count.SetCurrencyCountText(expNum);
     }
