@@ -16,6 +16,8 @@ public class UIBirthdayOneWindow : UIWindow
     private readonly Dictionary<UIBirthdayOneTabEnum, UIBirthdayOneTab> tabDict = new Dictionary<UIBirthdayOneTabEnum, UIBirthdayOneTab>();
     private readonly Dictionary<UIBirthdayOneTabEnum, UIElement> contentDict = new Dictionary<UIBirthdayOneTabEnum, UIElement>();
     private UIBirthdayOneTabEnum activeTabEnum;
+    private UIBirthdayOneTabEnum pendingTabEnum;
+    private readonly HashSet<UIBirthdayOneTabEnum> loadingSet = new HashSet<UIBirthdayOneTabEnum>();
     
     protected override async ETTask OnAwake()
     {
@@ -153,10 +155,15 @@ public class UIBirthdayOneWindow : UIWindow
         {
             oldElement.SetActivatedState(false);
         }
-        // If the same tab is chosen again while its page is still loading, the page is created
-        // twice and Add throws on the duplicate key.
+        pendingTabEnum = newTabEnum;
+        // If the same tab is chosen again while its page is still loading, the running load shows it.
+        if (loadingSet.Contains(newTabEnum))
+        {
+            return;
+        }
         if (!contentDict.TryGetValue(newTabEnum, out var newElement))
         {
+            loadingSet.Add(newTabEnum);
             newElement = newTabEnum switch
             {
                 UIBirthdayOneTabEnum.Pass => await GameEntity.UICtrl.CreateElement<UIBirthdayOnePass>(ui.ContentArea.transform, "Assets/ResBundles/Prefabs/UI/BirthdayOne/UIBirthdayOnePass.prefab"),
@@ -166,7 +173,13 @@ public class UIBirthdayOneWindow : UIWindow
                 _ => throw new ArgumentOutOfRangeException(nameof(newTabEnum), newTabEnum, null)
             };
             
+            loadingSet.Remove(newTabEnum);
             contentDict.Add(newTabEnum, newElement);
+            if (pendingTabEnum != newTabEnum)
+            {
+                newElement.SetActivatedState(false);
+                return;
+            }
         }
         newElement.SetActivatedState(true);
         // Every time a page is shown it is refreshed, including cached pages, so they reflect
