@@ -10,6 +10,8 @@ public class UIBuildGearTipWindow : UIWindow
 {
     [UIViewBinding] uiUIBuildGearTipWindow ui;
     Vector3 arrowOriginPos;
+    Sequence arrowSeq;
+    Sequence bottomSeq;
 
     protected override async ETTask OnAwake()
     {
@@ -24,6 +26,8 @@ public class UIBuildGearTipWindow : UIWindow
 
     protected override void OnDestroy()
     {
+        arrowSeq?.Kill();
+        bottomSeq?.Kill();
     }
 
     private void TopAnim()
@@ -55,7 +59,7 @@ public class UIBuildGearTipWindow : UIWindow
 
     private void ArrowAnim()
     {
-        var s = DOTween.Sequence();
+        var s = arrowSeq = DOTween.Sequence();
         s.AppendCallback(() =>
         {
             ui.arrow.SetAlpha(1);
@@ -74,7 +78,7 @@ public class UIBuildGearTipWindow : UIWindow
 
     private void BottomAnim()
     {
-        var seq = DOTween.Sequence();
+        var seq = bottomSeq = DOTween.Sequence();
         seq.AppendCallback(() =>
         {
             ui.Slider.value = 0;
