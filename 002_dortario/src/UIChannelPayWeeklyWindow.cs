@@ -113,8 +113,8 @@ public class UIChannelPayWeeklyWindow : UIWindow
                 }
                 else
                 {
-                    int cfgSub = cfg.WebPayTimes - rewardCfgs[i - 1].WebPayTimes;
-                    int webPaySub = payTimes - rewardCfgs[i - 1].WebPayTimes;
+                    int cfgSub = cfg.WebPayTimes - (i > 0 ? rewardCfgs[i - 1].WebPayTimes : 0);
+                    int webPaySub = payTimes - (i > 0 ? rewardCfgs[i - 1].WebPayTimes : 0);
 
                     // The cast makes the division floating point, so partial segments are not
                     // truncated.
