@@ -31,6 +31,8 @@ public class UIChristmasBossRankingRewardContentItem : UIElement
 
     private readonly List<UIArenaSeasonRewardIconItem> rewardItemList = new List<UIArenaSeasonRewardIconItem>();
 
+    private int initVersion;
+
     #endregion
 
     #region 组件事件
@@ -89,6 +91,7 @@ public class UIChristmasBossRankingRewardContentItem : UIElement
         
         // Tab 1 shows the daily rewards; any other tab id falls through to the season rewards.
         var awardConfigArray = tabId == 1 ? config.DailyReward : config.SeasonReward;
+        var version = ++initVersion;
         // Pooled items are hidden first so that a band with fewer rewards than the previous one
         // leaves no stale icons showing.
         rewardItemList.ForEach(e => e.SetActivatedState(false));
@@ -105,6 +108,11 @@ public class UIChristmasBossRankingRewardContentItem : UIElement
             else
             {
                 item = await GameEntity.UICtrl.CreateElement<UIArenaSeasonRewardIconItem>(ui.ItemArea_ContentSizeFitter.transform,   "Assets/ResBundles/Prefabs/UI/Arena/UIArenaSeasonRewardIconItem.prefab");
+                if (version != initVersion)
+                {
+                    item.Destroy();
+                    return;
+                }
                 rewardItemList.Add(item);
             }
 
