@@ -32,7 +32,7 @@ public class UIChristmasBossRankingRewardWindow : UIWindow
     {
         tabDict.Values.ForEach(e => e.Destroy());
         rewardItemList.ForEach(e => e.Destroy());
-        content.Destroy();
+        content?.Destroy();
         tabDict.Clear();
         rewardItemList.Clear();
     }
@@ -100,8 +100,8 @@ public class UIChristmasBossRankingRewardWindow : UIWindow
     }
     
     /// <summary>
-    /// The old tab is deselected through currentTabId, which is updated only after both awaits
-    /// finish.
+    /// The old tab is deselected through currentTabId, which is updated before the awaits, so a
+    /// switch during loading deselects the most recently selected tab.
     /// </summary>
     private async ETTask ChangeTab(int newTabId)
     {
@@ -115,17 +115,21 @@ public class UIChristmasBossRankingRewardWindow : UIWindow
             newTab.ChangeState(true);
         }
 
-        await ChangeContent(newTabId);
-        await RefreshMyRankingInfo(newTabId);
-
-        // If the tab is switched again during those awaits, the next call still sees the old id
-        // here.
         currentTabId = newTabId;
+        await ChangeContent(newTabId);
+        if (currentTabId != newTabId)
+        {
+            return;
+        }
+        await RefreshMyRankingInfo(newTabId);
     }
 
     private async ETTask ChangeContent(int newTabId)
     {
-        await content.RefreshView(newTabId);
+        if (content != null)
+        {
+            await content.RefreshView(newTabId);
+        }
     }
 
     private async ETTask RefreshMyRankingInfo(int newTabId)
