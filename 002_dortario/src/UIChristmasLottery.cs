@@ -555,6 +555,10 @@ public class UIChristmasLottery : UIElement
             PlayAnim();
             ui.rewardNode.SetActive(false);
         }
+        else
+        {
+            GetReward();
+        }
     }
 
     private void CheckIsSpecial(ChristmasSlotMachineRewardType resultId)
