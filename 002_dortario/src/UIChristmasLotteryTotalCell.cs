@@ -29,9 +29,6 @@ public class UIChristmasLotteryTotalCell : UIElement {
         reward = BaseRewardItem.CreateByRewardId(currentConfig.RewardId, currentConfig.RewardNumber);
         switch (reward) {
             case Blueprint_DynamicLv_RewardItem:
-                // This adds a second click listener on top of OnClickCommon from OnAwake, so each
-                // InitView call on this branch stacks one more handler.
-                ui.CommonBackground.AddListener(() => { reward.OnClick(transform); });
                 ui.TacticalBackground_Image.SetActive(false);
                 ui.EquipBackground_Image.SetActive(true);
                 ui.EquipIcon.SetSpritePath(reward.IconPath);
