@@ -18,6 +18,11 @@ public class UIChristmasPackWindow : UIElement
     private Dictionary<GameObject, UIChristmasPackItem> m_packItemDic = new Dictionary<GameObject, UIChristmasPackItem>();
 
     private List<Data_ChristmasPack> m_packItemDataList = new List<Data_ChristmasPack>();
+
+    /// <summary>
+    /// Latest requested index for rows whose first Awake is still pending.
+    /// </summary>
+    private Dictionary<GameObject, int> m_pendingIndexDic = new Dictionary<GameObject, int>();
     
     protected override async ETTask OnAwake()
     {
@@ -54,8 +59,16 @@ public class UIChristmasPackWindow : UIElement
             // directly.
             if (!m_packItemDic.TryGetValue(obj, out item))
             {
+                bool pending = m_pendingIndexDic.ContainsKey(obj);
+                m_pendingIndexDic[obj] = index;
+                if (pending)
+                {
+                    return;
+                }
                 item = new UIChristmasPackItem();
                 await item.Awake(obj);
+                index = m_pendingIndexDic[obj];
+                m_pendingIndexDic.Remove(obj);
                 m_packItemDic.Add(obj, item);
             }
             
