@@ -92,15 +92,12 @@ public class UIChristmasPassTaskItem : UIElement
 
     private async ETTask UpdateItemList()
     {
-        if (cfg.TaskAwards.Length==0||cfg.TaskAwardNums.Length==0)
-        {
-            return;
-        }
-
-        var items = BaseRewardItem.CreateByRewardIds(cfg.TaskAwards, cfg.TaskAwardNums);
+        var items = cfg.TaskAwards.Length==0||cfg.TaskAwardNums.Length==0
+            ? null
+            : BaseRewardItem.CreateByRewardIds(cfg.TaskAwards, cfg.TaskAwardNums);
         // One extra slot beyond the configured rewards holds the pass experience reward, always
         // placed last.
-        var showCount = items.Length+1;
+        var showCount = (items?.Length ?? 0)+1;
         if (showCount > itemList.Count)
         {
             int createCount = showCount - itemList.Count;
