@@ -35,11 +35,12 @@ public class UIChristmasTaskRewardItem : UIElement
     }
 
     /// <summary>
-    /// rewardItem is not reset here, so a reused slot that last held a reward keeps that reward's
-    /// tap action.
+    /// rewardItem is cleared here, so a reused slot that last held a reward shows the experience
+    /// tip on tap.
     /// </summary>
     public void InitViewByExp(int expNum)
     {
+        rewardItem = null;
         ui.Icon.SetSpritePath(ChristmasCfgHelper.Const.PassExpIcon);
         ui.Count.SetCurrencyCountText(expNum);
     }
