@@ -122,6 +122,7 @@ public class UIChristmasWindow : UIWindow
         {
             oldWindow.SetActivatedState(false);
         }
+        m_selectPage = page;
         // An existing sub-window is reactivated and refreshed rather than rebuilt, so its state
         // persists across tab switches.
         if(m_subWindowDic.TryGetValue(page, out var newWindow)) // 已经创建
@@ -161,6 +162,10 @@ public class UIChristmasWindow : UIWindow
         else
         {
             m_subWindowDic.Add(UIChristmasPageEnum.Lottery, lottery);
+            if(m_selectPage != UIChristmasPageEnum.Lottery)
+            {
+                lottery.SetActivatedState(false);
+            }
         }
     }
 
@@ -177,6 +182,10 @@ public class UIChristmasWindow : UIWindow
         else
         {
             m_subWindowDic.Add(UIChristmasPageEnum.Pack, pack);
+            if(m_selectPage != UIChristmasPageEnum.Pack)
+            {
+                pack.SetActivatedState(false);
+            }
         }
         pack.InitView();
     }
@@ -192,6 +201,10 @@ public class UIChristmasWindow : UIWindow
         else
         {
             m_subWindowDic.Add(UIChristmasPageEnum.Task, task);
+            if(m_selectPage != UIChristmasPageEnum.Task)
+            {
+                task.SetActivatedState(false);
+            }
         }
         task.InitView().Coroutine();
     }
@@ -207,6 +220,10 @@ public class UIChristmasWindow : UIWindow
         else
         {
             m_subWindowDic.Add(UIChristmasPageEnum.Pass, pass);
+            if(m_selectPage != UIChristmasPageEnum.Pass)
+            {
+                pass.SetActivatedState(false);
+            }
         }
         pass.InitView();
     }
