@@ -71,17 +71,17 @@ public class UICoachRewardWindow : UIWindow
             ui.ReawrdParent.SetActive(true);
             bigCoachItem.SetActivatedState(false);
             ui.Group0.SetActive(true);
-            // The second row is shown only when the ids exceed the first row's slot count; it is
-            // never hidden here.
-            if (coachIds.Length > ui.Group0.transform.childCount)
+            // The second row is shown only when the ids exceed the first row's slot count.
+            ui.Group1.SetActive(coachIds.Length > ui.Group0.transform.childCount);
+            // Assumes no more ids than slots in both rows; slots beyond the ids are hidden.
+            for (int i = 0; i < coachItems.Count; i++)
             {
-                ui.Group1.SetActive(true);
-            }
-            // Assumes no more ids than slots in both rows; slots beyond the ids keep whatever they
-            // showed before.
-            for (int i = 0; i < coachIds.Length; i++)
-            {
-                coachItems[i].InitView(coachIds[i]);
+                bool used = i < coachIds.Length;
+                coachItems[i].SetActivatedState(used);
+                if (used)
+                {
+                    coachItems[i].InitView(coachIds[i]);
+                }
             }
         }
 
