@@ -153,6 +153,7 @@ public class UICommonNotification:UIWindow
         {
             act2?.Invoke();
         }
+        select = 1;
         base.ToCloseWindow();
     }
 
