@@ -26,10 +26,10 @@ using Dortario.Game.Battle;
 
         private static DungeonDataService dataService => GameEntity.DataCtrl.Dungeon;
         /// <summary>
-        /// A fixed key, so every row shares one timer; AddTimer skips creating it when it already
+        /// A per-row key, so every row has its own timer; AddTimer skips creating it when it already
         /// exists.
         /// </summary>
-        private string TK_TicketRestock = "TK_TicketRestock";
+        private string TK_TicketRestock = "TK_TicketRestock" + Guid.NewGuid();
         
         /// <summary>
         /// Both Get methods return targets for the guide (tutorial) system.
@@ -261,7 +261,7 @@ using Dortario.Game.Battle;
         }
 
         /// <summary>
-        /// Removes the shared key, so destroying any one row stops the timer for every row.
+        /// Removes this row's key, so destroying a row stops only its own timer.
         /// </summary>
         private void RemoveTimer(String timerKey)
         {
