@@ -268,7 +268,7 @@ public class UIDungeonDetail1 : UIElement
 
         // The anchor is the last reward reached, or the first one when none has been passed. An
         // empty reward list would throw here.
-        var offset = rewardItemList[passLevelCount > 0 ? passLevelCount - 1 : 0]
+        var offset = rewardItemList[passLevelCount > 0 ? Math.Min(passLevelCount, itemCount) - 1 : 0]
             .transform.GetComponent<RectTransform>().anchoredPosition.x;
 
         var rewardContainer = ui.RewardContainer_ContentSizeFitter.GetComponent<RectTransform>();
@@ -381,7 +381,7 @@ public class UIDungeonDetail2 : UIElement
         for (int i = 0; i < currentConfig.RewardIDs.Length; i++)
         {
             // Reward elements are reused between levels and new ones are created only when needed.
-            // If a level has fewer rewards, the extra elements keep their old content.
+            // If a level has fewer rewards, the extra elements are hidden.
             if (i > rewardItemList.Count - 1)
             {
                 var rewardItem = await GameEntity.UICtrl.CreateElement<UIDungeonFirstTimeReward>(ui.RewardContainer_ContentSizeFitter.transform,"Assets/ResBundles/Prefabs/UI/Dungeon/UIDungeonFirstTimeReward.prefab");
@@ -389,7 +389,12 @@ public class UIDungeonDetail2 : UIElement
                 rewardItemList.Add(rewardItem);
             }
 
+            rewardItemList[i].transform.gameObject.SetActive(true);
             rewardItemList[i].InitView(currentConfig.RewardIDs[i], (int)currentConfig.RewardNums[i], receivedFlag);
+        }
+        for (int i = currentConfig.RewardIDs.Length; i < rewardItemList.Count; i++)
+        {
+            rewardItemList[i].transform.gameObject.SetActive(false);
         }
     }
 
