@@ -47,8 +47,8 @@ public class UIEasterPackContent : UIElement
         {
             var packConfigA = EasterConfigHelper.GetPackConfigById(a);
             var packConfigB = EasterConfigHelper.GetPackConfigById(b);
-            var isSoldOutA = GameEntity.Easter.GetPackBuyCount(packConfigA.Id) >= packConfigA.LimitNum;
-            var isSoldOutB = GameEntity.Easter.GetPackBuyCount(packConfigB.Id) >= packConfigB.LimitNum;
+            var isSoldOutA = packConfigA.LimitNum > 0 && GameEntity.Easter.GetPackBuyCount(packConfigA.Id) >= packConfigA.LimitNum;
+            var isSoldOutB = packConfigB.LimitNum > 0 && GameEntity.Easter.GetPackBuyCount(packConfigB.Id) >= packConfigB.LimitNum;
             return isSoldOutA.CompareTo(isSoldOutB);
         });
 
