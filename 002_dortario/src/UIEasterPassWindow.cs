@@ -34,6 +34,8 @@ public class UIEasterPassWindow : UIWindow
 
     private Dictionary<TabType, UIElement> contentsDict;
 
+    private readonly HashSet<TabType> creatingTabs = new HashSet<TabType>();
+
     protected override async ETTask OnAwake()
     {
         // ??= keeps any existing dictionaries if OnAwake runs again on the same instance. InitTabs
@@ -179,7 +181,7 @@ public class UIEasterPassWindow : UIWindow
                 break;
         }
         // Fire and forget. A rapid second click can start another ShowContent while the first is
-        // still awaiting creation. Both could then Add the same key, which would throw.
+        // still awaiting creation. ShowContent skips a tab whose creation is already in progress.
         ShowContent().Coroutine();
     }
 
@@ -195,9 +197,11 @@ public class UIEasterPassWindow : UIWindow
     {
         // The first visit to a tab creates its prefab under ContentArea. Later visits reuse the
         // cached element and only refresh it.
-        if (!contentsDict.TryGetValue(currentTabType, out var current))
+        var showType = currentTabType;
+        if (!contentsDict.TryGetValue(showType, out var current))
         {
-            switch (currentTabType)
+            if (!creatingTabs.Add(showType)) return;
+            switch (showType)
             {
                 case TabType.Pass:
                     current = await GameEntity.UICtrl.CreateElement<UIEasterPassContent>(ui.ContentArea.transform,
@@ -217,6 +221,12 @@ public class UIEasterPassWindow : UIWindow
                     current = await GameEntity.UICtrl.CreateElement<UIEasterPackContent>(ui.ContentArea.transform, "Assets/ResBundles/Prefabs/UI/Easter/PassWindow/Pack/UIEasterPackContent.prefab");
                     contentsDict.Add(TabType.Pack, current);
                     break;
+            }
+            creatingTabs.Remove(showType);
+            if (currentTabType != showType)
+            {
+                current?.SetActivatedState(false);
+                return;
             }
         }
         // Refresh runs on every show, including after a cached reuse, so the content reflects
