@@ -47,9 +47,6 @@ public class UIEasterSpinReward : UIElement
                 ui.TaticalIcon.SetSpritePath(tacticalReward.TacticalConfig.IconPath);
                 break;
             case Blueprint_DynamicLv_RewardItem:
-                // Adds a second listener on top of the one from OnAwake, so a blueprint click runs
-                // OnClick twice, once with each transform.
-                ui.CommonBackground.AddListener(() => { reward.OnClick(transform); });
                 ui.TacticalBackground_Image.SetActive(false);
                 ui.EquipBackground_Image.SetActive(true);
                 ui.EquipIcon.SetSpritePath(reward.IconPath);
