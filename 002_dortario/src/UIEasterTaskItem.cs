@@ -22,6 +22,9 @@ using UnityEngine.UI;
         {
             this.ui.ClaimButton.AddListener(OnClickClaim);
             this.ui.JumpButton.AddListener(OnClickJump);
+            // The claimed mark sits under the claim button in the prefab; move it beside the button
+            // so it stays visible while the button is hidden.
+            this.ui.ClaimedMark.transform.SetParent(this.ui.ClaimButton.transform.parent, true);
         }
         
         protected override void OnDestroy()
