@@ -16,6 +16,8 @@ using UnityEngine.UI;
         private uiUIEmailItem ui;
         
         private MailData _itemData;
+        // The reward currently shown by each preview slot; a slot's click handler reads it here.
+        private readonly Dictionary<Transform, BaseRewardItem> _slotRewards = new Dictionary<Transform, BaseRewardItem>();
         public MailData ItemData
         {
             get => _itemData;
@@ -147,9 +149,11 @@ using UnityEngine.UI;
             }
             
             numText.SetText("x" + UnitUtils.ConvertCurrencyFormatDynamic(count, false, false));
-            // Listeners are added without removing old ones, so each redraw of a reused slot adds
-            // another click handler.
-            button.AddListener(()=> {prop.OnClick(tf);});
+            // Each slot gets one click handler, added the first time it is drawn; it uses the
+            // slot's current reward.
+            if (!_slotRewards.ContainsKey(tf))
+                button.AddListener(()=> {_slotRewards[tf].OnClick(tf);});
+            _slotRewards[tf] = prop;
         }
     }
 
