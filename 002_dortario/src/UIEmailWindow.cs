@@ -24,6 +24,8 @@ public class UIEmailWindow : UIWindow
     private Text2DOutline btnOutline;
     private List<UIEmailItem> itemScripts = new List<UIEmailItem>();
     private Dictionary<GameObject, UIEmailItem> emailItems = new Dictionary<GameObject, UIEmailItem>();
+    private Dictionary<GameObject, int> itemIndexes = new Dictionary<GameObject, int>();
+    private HashSet<GameObject> loadingItems = new HashSet<GameObject>();
     private CircularScrollView.UICircularScrollView mainSV;
     
     #region 生命周期函数
@@ -75,15 +77,22 @@ public class UIEmailWindow : UIWindow
 
         async ETTask RefreshItem()
         {
+            itemIndexes[go] = index;
             if (!emailItems.ContainsKey(go))
             {
                 var each = new UIEmailItem();
                 emailItems.Add(go,each);
+                loadingItems.Add(go);
                 await each.Awake(go);
+                loadingItems.Remove(go);
+            }
+            else if (loadingItems.Contains(go))
+            {
+                return;
             }
             // Cell indices from the scroll view are used 1-based here. Index 1 maps to
             // MailData[0].
-            RefreshPassItem(emailItems[go],index-1);
+            RefreshPassItem(emailItems[go],itemIndexes[go]-1);
         }
     }
     
