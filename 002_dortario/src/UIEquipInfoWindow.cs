@@ -64,14 +64,17 @@ public class UIEquipInfoWindow : UIWindow
     var equipCfg = dropEquipId.GetEquipCfg();
     if (equipCfg != null)
     {
-      // On a missing config isDressedEquip keeps its last value, and the Slot() call below still
-      // uses the null config.
+      // On a missing config isDressedEquip keeps its last value, and the worn side is not
+      // initialised.
       isDressedEquip = GameEntity.DataCtrl.Equip.IsSlotExistEquip(equipCfg.Slot());
     }
 
     // 当前装备
     ui.Placeholder.gameObject.SetActive(isDressedEquip);
-    uiCurrEquipItem.InitUI(equipCfg.Slot());
+    if (equipCfg != null)
+    {
+      uiCurrEquipItem.InitUI(equipCfg.Slot());
+    }
   }
 
   // 掉落装备
