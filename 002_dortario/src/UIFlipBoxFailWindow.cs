@@ -45,6 +45,7 @@ public class UIFlipBoxFailWindow : UIWindow
     {
         // Fires on every close, so listeners always get exactly one continue or give up answer.
         GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("FlipBox_ContinueGame",watchVideo));
+        watchVideo = false;
     }
 
     protected override async ETTask OnAfterShow(object[] args)
