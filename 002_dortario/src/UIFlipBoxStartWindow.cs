@@ -54,6 +54,7 @@ public class UIFlipBoxStartWindow : UIWindow
             else
             {
                 ui.cdText.SetTextID("");
+                RefreshUI();
             }
         }
     }
