@@ -17,8 +17,7 @@ public class UIGearBagCircItem : UIElement
     #region Property
 
     /// <summary>
-    /// Print views set this false and nothing shown sets it back, so a reused slot keeps ignoring
-    /// taps after switching to another type.
+    /// Print views set this false; the gear, material and fragment Init methods set it back to true.
     /// </summary>
     private bool isShowTip = true;//是否显示tips，光点的时候，需要直接显示UIGearDetailWindow,不需要显示tips
     
@@ -88,6 +87,7 @@ public class UIGearBagCircItem : UIElement
     /// <param name="gearInfo"></param>
     public void InitView(GearInfo gearInfo)
     {
+        isShowTip = true;
         ItemType = UIGearBagCircItemType.Gear;
         GearInfo = gearInfo;
         UpdateUI();
@@ -122,6 +122,7 @@ public class UIGearBagCircItem : UIElement
 
     public void InitGearFragmentView(int propId)
     {
+        isShowTip = true;
         FragmentPropId = propId;
         var propCfg = GamePropCfgHelper.GetPropCfgByID(propId);
         ItemType = UIGearBagCircItemType.GearFragment;
@@ -148,6 +149,7 @@ public class UIGearBagCircItem : UIElement
     /// <param name="gearMaterialPropId"></param>
     public void InitView(int gearMaterialPropId)
     {
+        isShowTip = true;
         ItemType = UIGearBagCircItemType.GearMaterial;
         GearMaterialPropId = gearMaterialPropId;
         UpdateUI();
