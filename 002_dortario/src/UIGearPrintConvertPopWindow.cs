@@ -28,6 +28,8 @@ public class UIGearPrintConvertPopWindow : UIWindow
     private List<PrintInfoWithCount> printInfos = new List<PrintInfoWithCount>(); 
 
     private Vector3 arrowOriginPos;
+
+    private Sequence arrowSequence;
     
     protected override async ETTask OnAwake()
     {
@@ -43,6 +45,8 @@ public class UIGearPrintConvertPopWindow : UIWindow
 
     protected override void OnDestroy()
     {
+        arrowSequence?.Kill();
+        arrowSequence = null;
         printItems.Values.ForEach(x => x.Destroy());
         gearItems.Values.ForEach(x => x.Destroy());
         printItems = null;
@@ -85,7 +89,7 @@ public class UIGearPrintConvertPopWindow : UIWindow
         {
             //模拟抽奖中奖获得的图纸,要让其置顶
             if (a.info.BlueprintId == BlueprintCfgHelper.GetRandomPrintId())
-                return -1;
+                return b.info.BlueprintId == BlueprintCfgHelper.GetRandomPrintId() ? 0 : -1;
             if (b.info.BlueprintId == BlueprintCfgHelper.GetRandomPrintId())
                 return 1;
             // The cache is keyed by UniqueId, so two entries sharing one UniqueId share one key
@@ -192,7 +196,9 @@ public class UIGearPrintConvertPopWindow : UIWindow
     {
         // Endless loop: show, move down 50 units over 1s, fade out over 0.3s, then jump back to
         // the start.
+        arrowSequence?.Kill();
         Sequence sequence = DOTween.Sequence();
+        arrowSequence = sequence;
         sequence.AppendCallback(() => { ui.arrow.SetAlpha(1); });
         sequence.AppendCallback(() => { ui.arrow.transform.localPosition = arrowOriginPos; });
         sequence.Append(ui.arrow.transform.DOLocalMoveY(arrowOriginPos.y - 50f, 1f).SetEase(Ease.Linear));
