@@ -77,12 +77,9 @@ public class UIGrowthPackBtn : UIElement
 
     void UpdateShowStatus()
     {
-        // Hides the entry for good once every reward in the current scene is claimed. Nothing here
-        // ever shows it again.
-        if (ActGrowthPackCfgHelper.IsAllRewardsClaimed(GameEntity.DataCtrl.TerrainData.CurrentActivityScene))
-        {
-            this.SetActivatedState(false);
-        }
+        // Hides the entry once every reward in the current scene is claimed, and shows it again
+        // while the current scene still has unclaimed rewards.
+        this.SetActivatedState(!ActGrowthPackCfgHelper.IsAllRewardsClaimed(GameEntity.DataCtrl.TerrainData.CurrentActivityScene));
     }
     
     void OnClick()
