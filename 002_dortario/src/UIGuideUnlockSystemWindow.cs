@@ -41,6 +41,7 @@ public class UIGuideUnlockSystemWindow : UIWindow
     /// <param name="taskGroupId"></param>
     public void InitView(int taskGroupId)
     {
+        currentSystemIdEnum = SystemIDEnum.None;
         cfg = GuideCfgHelper.GetTaskPhaseCfg(taskGroupId);
 
         //如果没有这个任务阶段，直接关闭界面
