@@ -338,7 +338,7 @@ public class UIGuideWindow : UIWindow
                 // with 1 word left, ix is 2.
                 int ix = numGuideRoles - sayWords.Count;
 
-                if ((ix >= 0 && ix < numGuideRoles) || sayWords.Count == 1)
+                if (ix >= 0 && ix < numGuideRoles)
                 {
                     // 角色
                     var guideRole = data.GuideRoleId[ix];
