@@ -19,6 +19,7 @@ public class UIHallowmasBossRankingRewardWindow: UIWindow
     /// calls instead of created again.
     /// </summary>
     private readonly List<UIHallowmasBossRankingRewardItem> currentRankingRewardList = new List<UIHallowmasBossRankingRewardItem>();
+    private bool isCreatingRankingReward;
 
     protected override async ET.ETTask OnAwake()
     {
@@ -134,24 +135,53 @@ public class UIHallowmasBossRankingRewardWindow: UIWindow
         this.ui.RankText.text = GameEntity.DataCtrl.Hallowmas.GetCurrentBossRanking().ToString();
 
         // The tab's numeric value (Daily 1, Season 2) is passed as the ranking argument.
-        var (pathArray, countArray) = HallowmasCfgHelper.GetItemPathAndCountByRanking((int)this.currentTabType);
-        // When reward items already exist, they are reinitialised in place. The loop uses the list
-        // count, so the arrays must be at least that long.
+        var tabType = this.currentTabType;
+        var (pathArray, countArray) = HallowmasCfgHelper.GetItemPathAndCountByRanking((int)tabType);
+        // While reward items are being created, the creating call fills them.
+        if (this.isCreatingRankingReward)
+        {
+            return;
+        }
+
+        // When reward items already exist, they are reinitialised in place. Items beyond the arrays
+        // are hidden, and missing ones are created below.
         if (this.ui.RewardArea_HorizontalLayoutGroup.transform.childCount != 0)
         {
             for (int i = 0; i < currentRankingRewardList.Count; i++)
             {
-                currentRankingRewardList[i].InitView(pathArray[i], countArray[i]);
+                var hasReward = i < pathArray.Length;
+                this.ui.RewardArea_HorizontalLayoutGroup.transform.GetChild(i).gameObject.SetActive(hasReward);
+                if (hasReward)
+                {
+                    currentRankingRewardList[i].InitView(pathArray[i], countArray[i]);
+                }
             }
 
-            return;
+            if (currentRankingRewardList.Count >= pathArray.Length)
+            {
+                return;
+            }
         }
 
-        for (int i = 0; i < pathArray.Length; i++)
+        this.isCreatingRankingReward = true;
+        try
         {
-            var rewardItem = await GameEntity.UICtrl.CreateElement<UIHallowmasBossRankingRewardItem>(this.ui.RewardArea_HorizontalLayoutGroup.transform, "Assets/ResBundles/Prefabs/UI/Hallowmas/UIHallowmasBossRankingRewardItem.prefab", null);
-            rewardItem.InitView(pathArray[i], countArray[i]);
-            currentRankingRewardList.Add(rewardItem);
+            for (int i = currentRankingRewardList.Count; i < pathArray.Length; i++)
+            {
+                var rewardItem = await GameEntity.UICtrl.CreateElement<UIHallowmasBossRankingRewardItem>(this.ui.RewardArea_HorizontalLayoutGroup.transform, "Assets/ResBundles/Prefabs/UI/Hallowmas/UIHallowmasBossRankingRewardItem.prefab", null);
+                rewardItem.InitView(pathArray[i], countArray[i]);
+                currentRankingRewardList.Add(rewardItem);
+            }
+        }
+        finally
+        {
+            this.isCreatingRankingReward = false;
+        }
+
+        // A tab picked while the items were being created is filled in now.
+        if (tabType != this.currentTabType)
+        {
+            SwitchRankingReward().Coroutine();
         }
     }
 
