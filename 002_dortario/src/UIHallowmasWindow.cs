@@ -177,13 +177,22 @@ public class UIHallowmasWindow : UIWindow
     }
 
     /// <summary>
-    /// Unlike the other creators this adds without checking, so a second creation of the lottery
-    /// before the first finishes would make Add throw on the duplicate key.
+    /// Like the other creators, a second creation of the lottery that finishes after the first is
+    /// destroyed so the dictionary holds one instance.
     /// </summary>
     async ETTask CreateLotterySubWindow()
     {
         var item = await GameEntity.UICtrl.CreateElement<UIHallowmasLottery>(ui.tranContent.transform, "Assets/ResBundles/Prefabs/UI/Hallowmas/UIHallowmasLottery.prefab");
+        if (m_subWindowDic.ContainsKey(UIHallowmasPageEnum.Lottery))
+        {
+            item.Destroy();
+            return;
+        }
         m_subWindowDic.Add(UIHallowmasPageEnum.Lottery, item);
+        if (m_selectPage != UIHallowmasPageEnum.Lottery)
+        {
+            item.SetActivatedState(false);
+        }
     }
 
     async ETTask createPackSubWindow()
@@ -199,6 +208,12 @@ public class UIHallowmasWindow : UIWindow
         else
         {
             m_subWindowDic.Add(UIHallowmasPageEnum.Pack, item);
+        }
+
+        if (m_selectPage != UIHallowmasPageEnum.Pack)
+        {
+            item.SetActivatedState(false);
+            return;
         }
 
         item.InitView();
@@ -218,6 +233,12 @@ public class UIHallowmasWindow : UIWindow
             m_subWindowDic.Add(UIHallowmasPageEnum.Task, item);
         }
 
+        if (m_selectPage != UIHallowmasPageEnum.Task)
+        {
+            item.SetActivatedState(false);
+            return;
+        }
+
         item.InitView().Coroutine();
     }
 
@@ -232,6 +253,12 @@ public class UIHallowmasWindow : UIWindow
         else
         {
             m_subWindowDic.Add(UIHallowmasPageEnum.Pass, item);
+        }
+
+        if (m_selectPage != UIHallowmasPageEnum.Pass)
+        {
+            item.SetActivatedState(false);
+            return;
         }
 
         item.InitView();
