@@ -56,9 +56,9 @@ public class UIImageBlinkTip : UIWindow
 
     private void PlayTipLightAnim(Image tipLight)
     {
-        // Killing the previous sequence fires its OnKill, which hides the light and closes the
-        // window.
-        seq?.Kill();
+        // The previous sequence's OnKill is cleared before it is killed, so restarting the blink
+        // does not close the window.
+        seq?.OnKill(null).Kill();
         seq = DOTween.Sequence();
         // Activation and zero alpha happen inside the sequence, so the light is only shown once
         // playback starts.
