@@ -35,6 +35,7 @@ public class UIMainSprintActItem : UIElement
 
     protected override void OnDestroy()
     {
+        GameEntity.TimerCtrl.RemoveTimerByKey(UIMainSprintActItemCountDownTimer);
 
     }
 
