@@ -245,8 +245,8 @@ public class UIMainTaskBtnItem : UIElement
         var myArgs = args as EventArgsOne<int>;
         if (myArgs == null) return;
         int slotId = myArgs.param1;
-        // taskCfg is not checked for null here, unlike the other handlers.
-        if (taskCfg.IsDeviceOrProductTaskRelatedToSlotId(slotId))
+        // taskCfg is null when no valid task is set.
+        if (taskCfg != null && taskCfg.IsDeviceOrProductTaskRelatedToSlotId(slotId))
         {
             UpdateTaskDescAndIconPath();
         }
@@ -270,7 +270,7 @@ public class UIMainTaskBtnItem : UIElement
     {
         var myArgs = args as EventArgsOne<int>;
         if (myArgs == null) return;
-        if (myArgs.param1 == currTask)
+        if (taskCfg != null && myArgs.param1 == currTask)
         {
             RefreshUI();
         }
@@ -286,7 +286,7 @@ public class UIMainTaskBtnItem : UIElement
         if (myArgs == null) return;
         // Only when the task just claimed is the one shown does the next task get its "start"
         // animation.
-        if (myArgs.param1 == currTask) //如果是完成当前任务
+        if (taskCfg != null && myArgs.param1 == currTask) //如果是完成当前任务
         {
             canShowCompleteAnim = true;
         }
