@@ -379,6 +379,10 @@ public class UIManagerDetailWindow : UIWindow
     [EventBinding("Manager_Piece_Change")]
     private void OnNeedRefresh(BaseEventArgs args)
     {
+        curLv = GameEntity.DataCtrl.Manager.GetManagerLv(managerID);
+        nextLv = curLv + 1 > maxLv ? maxLv : curLv + 1;
+        curPieceNum = GameEntity.DataCtrl.Manager.GetManagerPieceNum(managerID);
+        pieceNum2Upgrade = ManagerCfgHelper.GetUpgradePieceNum(managerID, nextLv);
         SetProgress();
         RefreshBtnNode(curLv < 1);
     }
