@@ -150,12 +150,12 @@ public class UIManagerUpgradeLackWindow : UIWindow
     }
     #endregion
     /// <summary>
-    /// Either count changing redraws from the stored fields.
+    /// Either count changing reloads the level and counts, then redraws.
     /// </summary>
     [EventBinding("Event_UpgradePropNumChange")]
     [EventBinding("Manager_Piece_Change")]
     void OnNeedRefresh(BaseEventArgs args)
     {
-        RefreshUI();
+        ManagerID = ManagerID;
     }
 }
