@@ -15,6 +15,7 @@ public class UIMothersDayBossTicketShopWindow : UIWindow
 
     private UICircularScrollView circularScrollView;
     private readonly Dictionary<GameObject, UIMothersDayBossTicketShopItem> itemDict = new Dictionary<GameObject, UIMothersDayBossTicketShopItem>();
+    private readonly Dictionary<GameObject, int> pendingRowDict = new Dictionary<GameObject, int>();
 
     private static WorldBossDataService dataService => GameEntity.DataCtrl.WorldBoss;
 
@@ -43,16 +44,26 @@ public class UIMothersDayBossTicketShopWindow : UIWindow
     {
         async ETTask ShowItem()
         {
+            var row = number;
             if (!itemDict.TryGetValue(go, out var item))
             {
+                if (pendingRowDict.ContainsKey(go))
+                {
+                    pendingRowDict[go] = number;
+                    return;
+                }
+
+                pendingRowDict[go] = number;
                 item = new UIMothersDayBossTicketShopItem();
                 // Added to the cache only after Awake completes; a second callback for the same
-                // object before then would create another view.
+                // object before then only records the latest row number to show.
                 await item.Awake(go);
                 itemDict.Add(go, item);
+                row = pendingRowDict[go];
+                pendingRowDict.Remove(go);
             }
 
-            item.InitView(WorldBossCfgHelper.GetPackShopConfigById(dataService.CurActivityId, number));
+            item.InitView(WorldBossCfgHelper.GetPackShopConfigById(dataService.CurActivityId, row));
         }
 
         ShowItem().Coroutine();
