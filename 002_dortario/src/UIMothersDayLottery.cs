@@ -373,7 +373,7 @@ private void RefreshTurntableRotation()
     {
         var addedRotation = 360;
         var currIndex = MothersDayConfigHelper.GetLotteryItemConfigById(currTurntableId).Id;
-        var targetIndex = MothersDayConfigHelper.GetLotteryItemConfigById(targetTurntableId).Id - 1;
+        var targetIndex = MothersDayConfigHelper.GetLotteryItemConfigById(targetTurntableId).Id;
         int count;
         if (currTurntableId <= targetIndex)
         {
