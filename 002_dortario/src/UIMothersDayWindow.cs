@@ -30,6 +30,8 @@ public class UIMothersDayWindow : UIWindow
 
     private UIMothersDayTabEnum activeTabEnum;
 
+    private UIMothersDayTabEnum contentTabEnum; //最近一次请求显示的Content
+
     // 当界面对象被构建时执行
     protected override async ETTask OnAwake()
     {
@@ -164,6 +166,7 @@ public class UIMothersDayWindow : UIWindow
     private async ETTask SetContent(UIMothersDayTabEnum newTabEnum)
     {
         // This runs before any await, so activeTabEnum still names the previous tab at this point.
+        contentTabEnum = newTabEnum;
         if (contentDict.TryGetValue(activeTabEnum, out var preElement)) preElement.SetActivatedState(false);
         // Content is built only on the first visit. Two quick selections of an unbuilt tab can
         // both reach the create step before either one adds the element.
@@ -181,7 +184,17 @@ public class UIMothersDayWindow : UIWindow
                     "Assets/ResBundles/Prefabs/UI/MothersDay/UIMothersDayPack.prefab"),
                 _ => throw new ArgumentOutOfRangeException(nameof(newTabEnum), newTabEnum, null)
             };
-            contentDict.Add(newTabEnum, element);
+            if (contentDict.TryGetValue(newTabEnum, out var existing))
+            {
+                element.Destroy();
+                element = existing;
+            }
+            else contentDict.Add(newTabEnum, element);
+            if (contentTabEnum != newTabEnum)
+            {
+                element.SetActivatedState(false);
+                return;
+            }
         }
         element.SetActivatedState(true);
         // RefreshView runs on every selection, including cached content, so reopened tabs show
