@@ -12,6 +12,7 @@ public class UINewYearBossTicketShopItem : UIElement
     
     private readonly List<UIRewardItem2> rewardItemList = new List<UIRewardItem2>();
     private Data_WorldBoss_PackShop currentConfig;
+    private int rewardUpdateVersion;
     
     protected override async ETTask OnAwake()
     {
@@ -46,6 +47,7 @@ public class UINewYearBossTicketShopItem : UIElement
     {
         // Reward ids and amounts are paired by index into one list of rewards.
         var rewards = BaseRewardItem.CreateByRewardIds(this.currentConfig.RewardIds, this.currentConfig.RewardNums);
+        var version = ++this.rewardUpdateVersion;
         
         for (int i = 0; i < rewards.Length; i++)
         {
@@ -55,6 +57,11 @@ public class UINewYearBossTicketShopItem : UIElement
                     "Assets/ResBundles/Prefabs/UI/Common/UIRewardItem2.prefab",
                     null);
                 this.rewardItemList.Add(item);
+                if (version != this.rewardUpdateVersion)
+                {
+                    item.SetActivatedState(false);
+                    return;
+                }
             }
 
             var listItem = this.rewardItemList[i];
