@@ -440,7 +440,7 @@ public class UINewYearLottery : UIElement
     private Vector3 GetEndRotation()
     {
         var baseIndex = NewYearConfigHelper.GetLotteryConfigById(currTurntableId).Id;
-        var targetIndex = NewYearConfigHelper.GetLotteryConfigById(targetTurntableId).Id - 1;
+        var targetIndex = NewYearConfigHelper.GetLotteryConfigById(targetTurntableId).Id;
 
         int spacing;
         // When the target is behind the current slot, rewardMaxCount is added so the spacing stays
