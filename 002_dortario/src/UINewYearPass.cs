@@ -19,6 +19,10 @@ public class UINewYearPass : UIElement
     /// re-initialised.
     /// </summary>
     private readonly Dictionary<UnityEngine.GameObject, UINewYearPassItem> passItemDict = new();
+    /// <summary>
+    /// Latest requested row number for row objects whose view is still awaking.
+    /// </summary>
+    private readonly Dictionary<UnityEngine.GameObject, int> pendingRowNumbers = new();
     private readonly UINewYearPassItem specialPassItem = new();
     
     protected override async ETTask OnAwake()
@@ -196,10 +200,18 @@ public class UINewYearPass : UIElement
         {
             if (!passItemDict.TryGetValue(go, out var item))
             {
+                if (pendingRowNumbers.ContainsKey(go))
+                {
+                    pendingRowNumbers[go] = number;
+                    return;
+                }
+                pendingRowNumbers[go] = number;
                 item = new UINewYearPassItem();
                 await item.Awake(go);
                 
                 passItemDict.Add(go, item);
+                number = pendingRowNumbers[go];
+                pendingRowNumbers.Remove(go);
             }
             item.InitView(NewYearConfigHelper.GetPassConfigById(number));
         }
