@@ -175,18 +175,18 @@ public class UINewYearWindow : UIWindow
             nextTab.SetSelectPage(true);
         }
 
-        // The content switch runs without being awaited, and currentTabEnum is set before any
-        // await in it resumes, so ChangeContent reads the old tab on entry.
-        ChangeContent(newTabEnum).Coroutine();
+        // The content switch runs without being awaited, and currentTabEnum is set first so a
+        // page that finishes loading after a later switch can tell it is no longer wanted.
         currentTabEnum = newTabEnum;
+        ChangeContent(newTabEnum).Coroutine();
     }
 
     private async ETTask ChangeContent(UINewYearTabEnum newTabEnum)
     {
         // 取消当前选择
-        if (contentItemDict.TryGetValue(currentTabEnum, out var lastTab))
+        foreach (var pair in contentItemDict)
         {
-            lastTab.SetActivatedState(false);
+            if (pair.Key != newTabEnum) pair.Value.SetActivatedState(false);
         }
 
         // 设置新的选择
@@ -214,9 +214,23 @@ public class UINewYearWindow : UIWindow
                     throw new ArgumentOutOfRangeException(nameof(newTabEnum), newTabEnum, null);
             }
 
-            // Two quick switches to an uncreated tab can both reach this point while creating, and
-            // the second Add would throw on the duplicate key.
-            contentItemDict.Add(newTabEnum, nextTab);
+            // Two quick switches to an uncreated tab can both reach this point while creating, so
+            // the later copy is dropped in favour of the page already stored.
+            if (contentItemDict.TryGetValue(newTabEnum, out var created))
+            {
+                nextTab.Destroy();
+                nextTab = created;
+            }
+            else
+            {
+                contentItemDict.Add(newTabEnum, nextTab);
+            }
+
+            if (currentTabEnum != newTabEnum)
+            {
+                nextTab.SetActivatedState(false);
+                return;
+            }
         }
 
         nextTab.SetActivatedState(true);
