@@ -124,7 +124,7 @@ public class UIOrderWindow : UIWindow
             }
 
             // Item views are only ever added, never removed, so orderItems can hold more entries
-            // than orders. Views left over from an earlier, longer list keep their old data.
+            // than orders. Views left over from an earlier, longer list are hidden below.
             if(orders.Count > orderItems.Count)
             {
                 await new WaitForUpdate();
@@ -142,10 +142,16 @@ public class UIOrderWindow : UIWindow
             for (int i = 0; i < orders.Count; i++)
             {
                 var orderItem = orderItems[i];
+                orderItem.gameObject.SetActive(true);
                 // The recommended flag goes only to index 0 and only while the order guide is
                 // active.
                 bool isRecommend = GameEntity.GuideCtrl.IsInGuide(GuideGroupEnum.Order) && i == 0;
                 orderItem.InitView(orders[i], isRecommend);
+            }
+
+            for (int i = orders.Count; i < orderItems.Count; i++)
+            {
+                orderItems[i].gameObject.SetActive(false);
             }
 
             UpdateLabel();
@@ -218,6 +224,10 @@ public class UIOrderWindow : UIWindow
         {
             UIOrderItem item = orderItems[i];
             item.SetLabel(OrderLabel.None);
+            if (!item.gameObject.activeSelf)
+            {
+                continue;
+            }
 
             if (item.Order.OrderType == OrderType.Vip)
             {
