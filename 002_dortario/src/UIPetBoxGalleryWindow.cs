@@ -52,10 +52,13 @@ public class UIPetBoxGalleryWindow : UIWindow
         // The drawn pool list is padded in place with -1 placeholders.
         m_DataIds = PetCfgHelper.GetPetIdDrawPool();
         UpdateDataIds();
-        UpdateSV().Coroutine();
+        RefreshViewAsync().Coroutine();
+    }
 
-        // Runs before UpdateSV finishes creating slots, so the content height may not yet include
-        // them.
+    // Resizes only after UpdateSV has created all slots, so the content height includes them.
+    private async ETTask RefreshViewAsync()
+    {
+        await UpdateSV();
         UpdateWindowHeight();
     }
 
