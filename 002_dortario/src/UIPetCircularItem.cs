@@ -80,8 +80,8 @@ public class UIPetCircularItem : UIElement
 	/// </summary>
 	public void ShowRedDot()
 	{
-		// Only negative ids skip the lookup; an id of zero still goes on to GetPetByUid.
-		if (PetOnlyId < 0)
+		// Ids of zero or less skip the lookup, matching the empty cell in RefreshUI.
+		if (PetOnlyId <= 0)
 		{
 			ui.RedDot.gameObject.SetActive(false);
 			return;
