@@ -151,4 +151,17 @@ public class UiTests
         Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIStoreWindow>()?.CurrSelectedPage == StorePageEnum.CurrencyAndTickets, 3));
         StartedGame.Home();
     }
+
+    [Fact]
+    public void TheTopBarsCoinCounterShowsThousandsWithTheirTwoDecimals()
+    {
+        StartedGame.Home();
+        var counter = GameEntity.UICtrl.GetOpenWindow<UITopWindow>().transform.Find("imgBg/ui#UIMainCurrencyItem/#/UIMainCoinItem#/TotalCoins").GetComponent<Text>();
+        double coins = GameStart.Coins();
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Coin, 1150);
+        StartedGame.Wait(0.1f);
+        string shown = counter.text;
+        GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Coin, coins);
+        Assert.Equal("1.15k", shown);
+    }
 }
