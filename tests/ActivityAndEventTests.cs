@@ -114,6 +114,44 @@ public class ActivityAndEventTests
     }
 
     [Fact]
+    public void J8_ActivityPassEndRewardsClaimOnceAndTheCloseMetAgainOffersNoMore()
+    {
+        StartedGame.Home();
+        Unlock(SystemIDEnum.ActivityPass);
+        // level 2 or more, whose level rewards are unclaimed (the level test claims level 1 only)
+        if (GameEntity.DataCtrl.ActivityPass.CurrentLevel < 2) GameEntity.ActivityPass.AddPassExp(15);
+        // season 1's pass closed yesterday, in its cool-down: the server's entry before the shipped one
+        string closed = $"[{{\"id\":6,\"season\":1,\"start\":\"2024-12-01T00:00:00Z\",\"end\":\"{DateTime.UtcNow.AddDays(-1):O}\",\"cdEndAt\":\"{DateTime.UtcNow.AddDays(9):O}\",\"ext\":{{\"passportId\":1}}}}]";
+        var entry = GameEntity.UICtrl.GetOpenWindow<MainWindow>().transform.Find("Panel/RightBottom/ui#UIMainActivePassItem");
+        try
+        {
+            WithCalendar(closed, () =>
+            {
+                GameEntity.ActivityPass.InitCtrl();
+                Assert.True(GameEntity.ActivityPass.HaveRewardCanGet);
+                StartedGame.Tap(entry.Find("Btn"));
+                StartedGame.Wait(1);
+                Assert.False(GameEntity.ActivityPass.HaveRewardCanGet);
+            });
+            // the pass open under the shipped calendar, then its close met again, as the next start meets it
+            Await(GameEntity.Activity.GetAllActivityInfo());
+            GameEntity.ActivityPass.InitCtrl();
+            WithCalendar(closed, () =>
+            {
+                GameEntity.ActivityPass.InitCtrl();
+                Assert.False(GameEntity.ActivityPass.HaveRewardCanGet);
+                Assert.False(entry.gameObject.activeSelf);
+            });
+        }
+        finally
+        {
+            Await(GameEntity.Activity.GetAllActivityInfo());
+            GameEntity.ActivityPass.InitCtrl();
+            StartedGame.ClosePopUps();
+        }
+    }
+
+    [Fact]
     public void K1_HallowmasCandyDrawGrantsByTheTableAndTenDrawsWantTenCandies() => OnHallowmasPage(UIHallowmasPageEnum.Lottery, window =>
     {
         // one candy: candies an earlier test got (the ad pack) are spent first
