@@ -112,7 +112,7 @@ public partial class ActivityTerrainCtrl
 
             // ✅ 玩家
             var (isOk, res, _) = await GameEntity.WebRequest.RequestGetArenaPlayerInfo(rankData.Code);
-            if (isOk)
+            if (isOk && res.Info != null)
             {
                 Top3RankDataList.Add((rankData, res.Info.Detail.EquipData, res.Info.Detail.PetData.Id, res.Info.Detail.IsShowSkin));
             }
