@@ -372,6 +372,31 @@ public class ActivityAndEventTests
     }
 
     [Fact]
+    public void K7_ANewAnniversarySeasonStartsItsPassAfreshWhileTheLastBundleWaits()
+    {
+        var data = GameEntity.DataCtrl.BirthdayOne;
+        string season = Open(14).TrimEnd('}') + ",\"season\":";
+        try
+        {
+            // Season 1: a pass reward claimed, and the bundle left from before it not yet claimed.
+            WithCalendar("[" + season + "1}]", () => GameEntity.BirthdayOne.InitCtrl());
+            data.AllExp = 50;
+            data.AddClaimedCommonRewardId(1);
+            data.SetTotalReward(1, 5);
+            // Season 2 begins: its pass starts from nothing, and the waiting bundle stays to be claimed.
+            WithCalendar("[" + season + "2}]", () => GameEntity.BirthdayOne.InitCtrl());
+            Assert.Equal(2, data.CurrentSeasonId);
+            Assert.Equal(0, data.AllExp);
+            Assert.False(data.HasClaimedCommonReward(1));
+            Assert.Equal(5, data.GetTotalRewardCountById(1));
+        }
+        finally
+        {
+            data.ClearTotalRewardData();
+        }
+    }
+
+    [Fact]
     public void K8_AnEggSmashFromTheSpinPanelSpendsAMalletCountsASpinAndGrantsByTheTable()
     {
         Unlock(SystemIDEnum.Easter);
