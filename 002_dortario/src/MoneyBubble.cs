@@ -34,13 +34,13 @@ class MoneyBubble:AutoFollowEntity
 
     protected override void OnInScreenView()
     {
-        btn.image.enabled = true;
+        if (btn != null) btn.image.enabled = true;
         coinImg.enabled = true;
     }
 
     protected override void OnOutScreenView()
     {
-        btn.image.enabled = false;
+        if (btn != null) btn.image.enabled = false;
         coinImg.enabled = false;
     }
 
