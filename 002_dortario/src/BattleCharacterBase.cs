@@ -526,12 +526,16 @@ public abstract class BattleCharacterBase : GameObjectPoolItem
     {
         T module = ObjectPoolKit.Spawn<T>();
         module.SetOwner(gameObject);
-        // Keyed by runtime type, so adding a second module of the same type throws from
-        // Dictionary.Add, since only the instance is checked.
-        if (!m_Modules.ContainsValue(module))
+        // Keyed by runtime type; a second module of the same type is released and the existing one
+        // is used instead.
+        if (!m_Modules.ContainsKey(module.GetType()))
             m_Modules.Add(module.GetType(), module);
         else
+        {
             Debug.Log("重复添加模块");
+            module.Dispose();
+            module = (T)m_Modules[typeof(T)];
+        }
         return module;
     }
 

@@ -1243,13 +1243,13 @@ public partial class Device : GameObjectPoolItem, IClickable
         var module = ObjectPoolKit.Spawn<T>();
         module.SetOwner(gameObject);
 
-        // Modules are keyed by runtime type, so adding the same type twice with a different
-        // instance would throw in Add.
-        if (!m_Modules.ContainsValue(module))
+        // Modules are keyed by runtime type; a second module of the same type is released and the
+        // existing one is used instead.
+        if (!m_Modules.ContainsKey(module.GetType()))
         {
             m_Modules.Add(module.GetType(), module);
         }
-        else { Debug.Log("重复添加模块"); }
+        else { Debug.Log("重复添加模块"); module.Dispose(); module = (T)m_Modules[typeof(T)]; }
 
         // The caller resumes only once the module reports itself initialised.
         await new WaitUntil(() => module.IsInited);

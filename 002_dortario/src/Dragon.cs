@@ -342,15 +342,17 @@ public class Dragon : ActMilestoneNodeBase, IDamageable, IModuleable
         }
         T module = ObjectPoolKit.Spawn<T>();
         module.SetOwner(gameObject);
-        // Modules are keyed by type, so adding a second module of the same type throws even though
-        // it is a different instance.
-        if (!m_Modules.ContainsValue(module))
+        // Modules are keyed by type; a second module of the same type is released and the existing
+        // one is used instead.
+        if (!m_Modules.ContainsKey(module.GetType()))
         {
             m_Modules.Add(module.GetType(), module);
         }
         else
         {
             Debug.Log("重复添加模块");
+            module.Dispose();
+            module = (T)m_Modules[typeof(T)];
         }
         // Waits for the module to finish initialising before returning it.
         await new WaitUntil(()=> module.IsInited);

@@ -327,18 +327,20 @@ namespace Dortario.Game
                 return null;
             }
 
-            // Modules come from a pool; a second module of the same type would throw in
-            // Dictionary.Add, since the check looks at the instance, not the key.
+            // Modules come from a pool; a second module of the same type is released and the
+            // existing one is used instead.
             var module = ObjectPoolKit.Spawn<T>();
             module.SetOwner(gameObject);
 
-            if (!m_Modules.ContainsValue(module))
+            if (!m_Modules.ContainsKey(module.GetType()))
             {
                 m_Modules.Add(module.GetType(), module);
             }
             else
             {
                 Debug.Log("重复添加模块");
+                module.Dispose();
+                module = (T)m_Modules[typeof(T)];
             }
 
             // Callers resume only after the module reports IsInited.
