@@ -62,7 +62,7 @@ public class UIAFKIncomeBtn : UIElement
         // period.
         double[] coinReward = afkFixedProp.Item2;
 
-        ui.incomeTxt.SetText($"{UnitUtils.ConvertCurrencyFormatDynamic(coinReward[0], false, false)}/{BattleAFKIncomeCfgHelper.GetAFKTime()}min");
+        ui.incomeTxt.SetText($"{UnitUtils.ConvertCurrencyFormatDynamic(coinReward?[0] ?? 0, false, false)}/{BattleAFKIncomeCfgHelper.GetAFKTime()}min");
     }
 
     private void OnClickBtn()

@@ -89,7 +89,7 @@ public class UIAFKIncomeWindow : UIWindow
 
         double[] reward = BattleAFKIncomeCfgHelper.GetAFKFixedProp(worldId, dungeonId).Item2;
         // Only the first entry of the fixed reward is shown, as an amount per AFK-time minutes.
-        ui.incomeTxt.SetText($"{UnitUtils.ConvertCurrencyFormat(reward[0])}/{BattleAFKIncomeCfgHelper.GetAFKTime()}min");
+        ui.incomeTxt.SetText($"{UnitUtils.ConvertCurrencyFormat(reward?[0] ?? 0)}/{BattleAFKIncomeCfgHelper.GetAFKTime()}min");
         UpdateScorllView();
     }
     
