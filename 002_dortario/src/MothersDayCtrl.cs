@@ -84,10 +84,13 @@ public class MothersDayCtrl : BaseCtrl
         }
 
         //存储的活动 Season 和从服务端收到的活动 Season 不一致
-        if (activityInfo.SeasonId != dataService.CurrentSeasonId && dataService.GetTotalRewardIdCount() == 0)
+        if (activityInfo.SeasonId != dataService.CurrentSeasonId)
         {
             //将还未领取的奖励更新到总奖励中
-            UpdateTotalReward();
+            if (dataService.GetTotalRewardIdCount() == 0)
+            {
+                UpdateTotalReward();
+            }
             //清除上一期的活动数据
             ClearData();
         }

@@ -63,10 +63,12 @@ namespace Dortario.Game
             }
 
             //更改赛季状态
-            if (activityInfo.SeasonId != dataService.CurrentSeasonId &&
-                dataService.GetTotalRewardIdCount() == 0)
+            if (activityInfo.SeasonId != dataService.CurrentSeasonId)
             {
-                UpdateTotalReward();
+                if (dataService.GetTotalRewardIdCount() == 0)
+                {
+                    UpdateTotalReward();
+                }
                 ClearData();
             }
             // ClearData sets the id to -1, so this assignment must run after it.
