@@ -338,6 +338,58 @@ public class ActivityAndEventTests
     }
 
     [Fact]
+    public void K5_NewYearEndRewardsBankedAtTheCloseAreStillThereAtTheNextStart()
+    {
+        string closed = $"{{\"id\":12,\"start\":\"{DateTime.UtcNow.AddDays(-12):O}\",\"end\":\"{DateTime.UtcNow.AddDays(-4):O}\",\"showEndAt\":\"{DateTime.UtcNow.AddDays(-1):O}\",\"cdEndAt\":\"{DateTime.UtcNow.AddDays(9):O}\"}}";
+        var data = GameEntity.DataCtrl.NewYear;
+        // each start makes its controller anew on the same save
+        var firstStart = new GameObject("NewYearFirstStart").AddComponent<NewYearCtrl>();
+        var nextStart = new GameObject("NewYearNextStart").AddComponent<NewYearCtrl>();
+        try
+        {
+            WithCalendar("[" + closed + "]", () =>
+            {
+                GameEntity.NewYear.AddAllExp(NewYearConfigHelper.GetPassMaxExp());
+                firstStart.InitCtrl();                   // the close banks the pass's levels and wipes the pass
+                int banked = data.GetActivityEndRewardCount(2);
+                Assert.True(banked > 10);                // Data_NewYearPass: levels 1 and 3 give 10 + 30 diamonds
+                nextStart.InitCtrl();
+                Assert.Equal(banked, data.GetActivityEndRewardCount(2));
+                double diamonds = GameStart.Diamonds();
+                nextStart.GetActivityEndReward();
+                Assert.Equal(diamonds + banked, GameStart.Diamonds());
+            });
+        }
+        finally
+        {
+            GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+            UnityEngine.Object.Destroy(firstStart.gameObject);
+            UnityEngine.Object.Destroy(nextStart.gameObject);
+            Await(GameEntity.Activity.GetAllActivityInfo());
+        }
+    }
+
+    [Fact]
+    public void K5_NewYearOpensAtItsStartWhileTheGameRunsFromBefore()
+    {
+        string soon = $"{{\"id\":12,\"start\":\"{DateTime.UtcNow.AddSeconds(3):O}\",\"end\":\"{DateTime.UtcNow.AddDays(9):O}\",\"showEndAt\":\"{DateTime.UtcNow.AddDays(12):O}\"}}";
+        try
+        {
+            WithCalendar("[" + soon + "]", () =>
+            {
+                GameEntity.NewYear.InitCtrl();
+                Assert.Equal(NewYearState.None, GameEntity.NewYear.State);
+                Assert.True(GameStart.RunUntil(() => GameEntity.NewYear.State == NewYearState.Open, 10));
+            });
+        }
+        finally
+        {
+            Await(GameEntity.Activity.GetAllActivityInfo());
+            GameEntity.NewYear.InitCtrl();
+        }
+    }
+
+    [Fact]
     public void K6_ValentineRosesCommitAndThePersonalRewardClaimsOnce()
     {
         WithCalendar("[" + Open(13) + "]", () =>
