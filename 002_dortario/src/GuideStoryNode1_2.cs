@@ -213,7 +213,7 @@ public class GuideStoryNode1_2 : MonoEventBinder
 
     private void ShowTaskDesc()
     {
-        taskDesc.Show(true);
+        taskDesc?.Show(true);
     }
 
     private void OnAreaClick(PointerEventData pointEventData)

@@ -271,9 +271,9 @@ public class GuideStoryNode1_4 : MonoBehaviour
     
     private void ShowTaskDesc()
     {
-        // taskDesc is null until its load finishes or after group 1042 clears it, so this call
-        // needs it to be set.
-        taskDesc.Show(true);
+        // taskDesc is null until its load finishes or after group 1042 clears it; a click then does
+        // nothing.
+        taskDesc?.Show(true);
     }
     
     private void InitTaskAutoFollow()

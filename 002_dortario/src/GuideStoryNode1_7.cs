@@ -145,8 +145,8 @@ public class GuideStoryNode1_7 : MonoEventBinder
 
     private void ShowTaskDesc()
     {
-        // This throws if clicked before InitTaskDesc has finished or after the group ended.
-        taskDesc.Show(true);
+        // A click before InitTaskDesc has finished or after the group ended does nothing.
+        taskDesc?.Show(true);
     }
 
     private void OnAreaClick(PointerEventData pointEventData)
