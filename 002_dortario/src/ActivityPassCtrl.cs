@@ -157,6 +157,7 @@ public class ActivityPassCtrl : BaseCtrl
             return;
         }
         State = ActivityPassState.None;
+        UpdateStateChangeTimer();
     }
     /// <summary>
     /// 获取并解析服务器附加参数
@@ -227,12 +228,16 @@ public class ActivityPassCtrl : BaseCtrl
     private void UpdateStateChangeTimer()
     {
 
-        if (State == ActivityPassState.None) return;
+        if (State == ActivityPassState.None && ActivityInfo == null) return;
 
         long targetTime = 0;
         ActivityPassState nextState = ActivityPassState.None;
         switch (State)
         {
+            case ActivityPassState.None:
+                targetTime = ActivityInfo.StartTime;
+                nextState = ActivityPassState.Open;
+                break;
             case ActivityPassState.Open:
                 targetTime = ActivityInfo.KeepAt;
                 nextState = ActivityPassState.Close;

@@ -99,6 +99,7 @@ public class ThanksgivingCtrl : BaseCtrl
             else
             {
                 State = ThanksgivingState.None;
+                updateStateChangeTimer();
             }
         }
     }
@@ -123,7 +124,7 @@ public class ThanksgivingCtrl : BaseCtrl
     }
     void updateStateChangeTimer()
     {
-        if (State == ThanksgivingState.None)
+        if (State == ThanksgivingState.None && ActivityInfo == null)
         {
             return;
         }
@@ -131,6 +132,10 @@ public class ThanksgivingCtrl : BaseCtrl
         ThanksgivingState nextState = ThanksgivingState.None;
         switch (State)
         {
+            case ThanksgivingState.None:
+                targetTime = ActivityInfo.StartTime;
+                nextState = ThanksgivingState.Open;
+                break;
             case ThanksgivingState.Open:
                 targetTime = ActivityInfo.KeepAt;
                 nextState = ThanksgivingState.CloseAndShow;

@@ -99,7 +99,7 @@ public class ValentinesDayCtrl : BaseCtrl
         }
         long timestamp = GameEntity.DateTimeServer.TimeStamp;
         // Checked from the latest boundary down, so a late login lands straight in Close or Keep.
-        // Before StartTimestamp the state stays None.
+        // Before StartTimestamp the state stays None until the timer opens it.
         if (timestamp >= EndTimestamp)
         {
             State = ValentinesDayState.Close;
@@ -115,6 +115,7 @@ public class ValentinesDayCtrl : BaseCtrl
             State = ValentinesDayState.Open;
             return;
         }
+        OnActivityStateChange();
     }
 
     private void OnActivityStateChange()
@@ -124,8 +125,8 @@ public class ValentinesDayCtrl : BaseCtrl
             GameEntity.UICtrl.CloseWindow<UIValentinesDayWindow>();
             return;
         }
-        // Each open phase arms a one-second polling timer toward the next boundary. Open goes to
-        // Keep at KeepAt, and Keep goes to Close at ShowEndAt.
+        // Each phase before Close arms a one-second polling timer toward the next boundary. None
+        // goes to Open at StartTime, Open to Keep at KeepAt, and Keep to Close at ShowEndAt.
         long targetTime;
         ValentinesDayState nextState;
         switch (State)
@@ -139,6 +140,9 @@ public class ValentinesDayCtrl : BaseCtrl
                 nextState = ValentinesDayState.Close;
                 break;
             case ValentinesDayState.None:
+                targetTime = activityInfo.StartTime;
+                nextState = ValentinesDayState.Open;
+                break;
             case ValentinesDayState.Close:
                 return;
             default:

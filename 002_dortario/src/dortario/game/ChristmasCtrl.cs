@@ -101,6 +101,7 @@ namespace Dortario.Game
             else
             {
                 State = ChristmasState.None;
+                updateStateChangeTimer();
             }
         }
 
@@ -149,13 +150,17 @@ namespace Dortario.Game
         /// </summary>
         void updateStateChangeTimer()
         {
-            // None has no next state, so no countdown timer is set up.
-            if (State == ChristmasState.None) return;
+            // Without activity info None has no next state, so no countdown timer is set up.
+            if (State == ChristmasState.None && ActivityInfo == null) return;
 
             var targetTime = 0L;
             var nextState = ChristmasState.None;
             switch (State)
             {
+                case ChristmasState.None:
+                    targetTime = ActivityInfo.StartTime;
+                    nextState = ChristmasState.Open;
+                    break;
                 case ChristmasState.Open:
                     targetTime = ActivityInfo.KeepAt;
                     nextState = ChristmasState.CloseAndShow;

@@ -119,8 +119,9 @@ namespace Dortario.Game
             }
             else
             {
-                // Before StartTime the state stays None and no timer is scheduled.
+                // Before StartTime the state stays None until the timer opens it.
                 State = HallowmasState.None;
+                updateStateChangeTimer();
             }
         }
         
@@ -155,7 +156,7 @@ namespace Dortario.Game
         /// </summary>
         private void updateStateChangeTimer()
         {
-            if (State == HallowmasState.None)
+            if (State == HallowmasState.None && ActivityInfo == null)
             {
                 return;
             }
@@ -164,6 +165,10 @@ namespace Dortario.Game
             HallowmasState nextState = HallowmasState.None;
             switch (State)
             {
+                case HallowmasState.None:
+                    targetTime = ActivityInfo.StartTime;
+                    nextState = HallowmasState.Open;
+                    break;
                 case HallowmasState.Open:
                     targetTime = ActivityInfo.KeepAt;
                     nextState = HallowmasState.CloseAndShow;
