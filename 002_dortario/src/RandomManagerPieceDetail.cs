@@ -159,7 +159,7 @@ public class RandomManagerPieceDetail : BasePropDetail
         {
             // This bound checks against the full id count, not the non-epic count; the clamp on
             // the next line limits the result to the non-epic list.
-            if (lastUnlockedIndex < managerIds.Length - 1 && lastUnlockedIndex > 0)
+            if (lastUnlockedIndex <= managerIds.Length - 1 && lastUnlockedIndex > 0)
                 lastUnlockedIndex--;
 
             lastUnlockedIndex = (lastUnlockedIndex >= onyyEpic.Count - 1) ? onyyEpic.Count - 1 : lastUnlockedIndex;
