@@ -683,12 +683,13 @@ public class WorldBossCtrl : BaseCtrl {
         //本地更新排行
         int firstIndex = RankInfoData.RankList[0].Index;
         bool ownInserted = false;
+        bool ownRemoved = false;
 
         for (int i = 0; i < RankInfoData.RankList.Count; i++)
         {
             // The player's entry is inserted before the first lower score. Any server copy with
             // the same Code is removed, including one after the insert point. A player who scores
-            // no higher than anyone is not inserted, and the old server entry is dropped.
+            // no higher than anyone is appended at the end when the old server entry was dropped.
             if (RankInfoData.OwnData.Score > RankInfoData.RankList[i].Score && !ownInserted)
             {
                 RankInfoData.RankList.Insert(i, RankInfoData.OwnData);
@@ -697,8 +698,14 @@ public class WorldBossCtrl : BaseCtrl {
             else if (RankInfoData.RankList[i].Code == RankInfoData.OwnData.Code)
             {
                 RankInfoData.RankList.RemoveAt(i);
+                ownRemoved = true;
                 i--;
             }
+        }
+
+        if (ownRemoved && !ownInserted)
+        {
+            RankInfoData.RankList.Add(RankInfoData.OwnData);
         }
 
         int beginIndex = firstIndex;
@@ -719,7 +726,7 @@ public class WorldBossCtrl : BaseCtrl {
             beginIndex++;
         }
 
-        // If the player was not inserted, OwnData keeps whatever Index it already had.
+        // If the player is not in the list, OwnData keeps whatever Index it already had.
         SelfRankCache = RankInfoData.OwnData.Index;
 
         GameEntity.EventCtrl.TriggerEvent("WorldBoss_RankList_Refresh");
