@@ -99,6 +99,7 @@ public class WoodChipperMachine : WoodStackBase
         m_Product.transform.position = m_StartPos;
         m_Product.SetActive(true);
         
+        m_ProductJump = DOTween.Sequence();
         m_ProductJump.Append(m_Product.transform.DOJump(m_EndPos.position, 1, 1, hitDuration));
         
         m_ProductJump.SetAutoKill(true);
