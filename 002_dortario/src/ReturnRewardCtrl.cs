@@ -883,11 +883,10 @@ public class ReturnRewardCtrl : BaseCtrl
                 // Items are granted without a fly effect since the summary window shows them.
                 itemList[i].RewardGet(false);
             }
-            
-            // The event closes only when something was granted; with nothing to grant the state is
-            // left as it is.
-            ChangeState(ReturnRewardStateEnum.Close);
         }
+
+        // The event closes whether or not there was something to grant.
+        ChangeState(ReturnRewardStateEnum.Close);
     }
     #endregion
 }
