@@ -506,6 +506,53 @@ public class DailyAndProfileTests
     }
 
     [Fact]
+    public void ReturnEventsUnclaimedSignInDayIsGrantedAtItsEndOnceAndALaterLoginLeavesItClosed()
+    {
+        var ret = GameEntity.ReturnRewardCtrl;
+        var data = GameEntity.DataCtrl.ReturnReward;
+        var baseData = GameEntity.DataCtrl.BaseData;
+        var logout = baseData.LastLogoutTime;
+        if (!GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.ReturnReward))
+        {
+            var terrain = GameEntity.DataCtrl.TerrainData;
+            terrain.UpgradeDeviceLvl(1, 1, 2 - terrain.GetDeviceLvlById(1, 1));
+            GameEntity.SystemCtrl.TryUnlockSystemByID(SystemIDEnum.ReturnReward);
+        }
+        var main = GameEntity.UICtrl.GetOpenWindow<MainWindow>();
+        // An earlier round is settled first (its end, then the main item's claim).
+        if (ret.IsOpen) ret.GMCloseAct();
+        if (ret.IsWaitReward) Click(main, "Panel/LeftTop/ui#UIMainReturnItem/#/btn");
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+        Assert.True(ret.IsClose);
+
+        // Away OfflineDay (3) days: a round opens with day 1's sign-in (300 coins) to claim.
+        baseData.LastLogoutTime = GameEntity.DateTime.Now.AddDays(-ReturnRewardCfgHelper.Const.OfflineDay);
+        ret.InitCtrl();
+        Assert.True(ret.IsOpen && ret.HasReceiveState());
+        // Its end comes with the day unclaimed: it waits, and the main item's tap grants the day's 300 coins with
+        // the 20-point milestone's 300 (task 1, done from the start, brings its points).
+        data.RecordEndTime(0);
+        StartedGame.Wait(1.2f);
+        Assert.True(ret.IsWaitReward);
+        int grants = StartedGame.CoinGrants(300);
+        Click(main, "Panel/LeftTop/ui#UIMainReturnItem/#/btn");
+        StartedGame.Wait(1.5f);
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+        Assert.True(ret.IsClose);
+        Assert.Equal(grants + 2, StartedGame.CoinGrants(300));
+
+        // A login the same day, within the offline window, leaves it closed: the item's tap grants the day no more.
+        baseData.LastLogoutTime = GameEntity.DateTime.Now;
+        ret.InitCtrl();
+        baseData.LastLogoutTime = logout;
+        Click(main, "Panel/LeftTop/ui#UIMainReturnItem/#/btn");
+        StartedGame.Wait(1.5f);
+        GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
+        Assert.Equal(grants + 2, StartedGame.CoinGrants(300));
+        Assert.True(ret.IsClose);
+    }
+
+    [Fact]
     public void WeeklyRankRacesTheTableRobotsAndTheWeekEndGrantsThePlacesReward()
     {
         var rank = GameEntity.DataCtrl.WeeklyRank;
