@@ -190,6 +190,30 @@ public class DailyAndProfileTests
     }
 
     [Fact]
+    public void WheelSpinsRecoveredWhileAwayAreGrantedOnceOverTwoStarts()
+    {
+        var saved = GameEntity.DataCtrl.UserData.TurntableData;
+        var wheel = GameEntity.DataCtrl.Turntable;
+        (int count, long last) = (saved.UnusedTurntableCount, saved.LastUseTurntableTime);
+        try
+        {
+            // No spins left, the last one two cooldowns and a minute ago: the start gives back two of three.
+            saved.UnusedTurntableCount = 0;
+            saved.LastUseTurntableTime = TimeUtils.getNowTicket() - 2 * TurntableCfgHelper.GetAdTurntableRecoverCD() - 60;
+            new GameObject("Start1").AddComponent<TurntableCtrl>().InitCtrl();
+            Assert.Equal(2, wheel.GetUnusedTurntableCount());
+            // The game started again at once, and a second of play: nothing more has recovered.
+            new GameObject("Start2").AddComponent<TurntableCtrl>().InitCtrl();
+            StartedGame.Wait(1.5f);
+            Assert.Equal(2, wheel.GetUnusedTurntableCount());
+        }
+        finally
+        {
+            (saved.UnusedTurntableCount, saved.LastUseTurntableTime) = (count, last);
+        }
+    }
+
+    [Fact]
     public void DailyTasksFromAnAdSpinEarnPointsThatOpenTheChestsAndTheDayResetsThem()
     {
         var tasks = GameEntity.DataCtrl.DailyTask;
