@@ -47,8 +47,8 @@ public class UIBirthdayOnePack : UIElement{
 		{
 			var aConfig = BirthdayOneConfigHelper.GetPackConfigById(a);
 			var bConfig = BirthdayOneConfigHelper.GetPackConfigById(b);
-			bool aMax = GameEntity.BirthdayOne.GetPackBuyCount(aConfig.Id) >= aConfig.LimitNum;
-			bool bMax = GameEntity.BirthdayOne.GetPackBuyCount(bConfig.Id) >= bConfig.LimitNum;
+			bool aMax = aConfig.LimitNum > 0 && GameEntity.BirthdayOne.GetPackBuyCount(aConfig.Id) >= aConfig.LimitNum;
+			bool bMax = bConfig.LimitNum > 0 && GameEntity.BirthdayOne.GetPackBuyCount(bConfig.Id) >= bConfig.LimitNum;
 			// false sorts before true, so packs still on sale come first and sold-out packs last.
 			return aMax.CompareTo(bMax);
 		});

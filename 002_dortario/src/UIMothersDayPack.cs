@@ -41,8 +41,8 @@ public class UIMothersDayPack : UIElement {
 		packConfigIdList.Sort((a, b) => {
 			Data_MothersDayPack configA = MothersDayConfigHelper.GetPackConfigById(a);
 			Data_MothersDayPack configB = MothersDayConfigHelper.GetPackConfigById(b);
-			bool aBoughtAll = GameEntity.MothersDay.GetPackBuyCount(configA.Id) >= configA.LimitNum;
-			bool bBoughtAll = GameEntity.MothersDay.GetPackBuyCount(configB.Id) >= configB.LimitNum;
+			bool aBoughtAll = configA.LimitNum > 0 && GameEntity.MothersDay.GetPackBuyCount(configA.Id) >= configA.LimitNum;
+			bool bBoughtAll = configB.LimitNum > 0 && GameEntity.MothersDay.GetPackBuyCount(configB.Id) >= configB.LimitNum;
 			return aBoughtAll.CompareTo(bBoughtAll);
 		});
 		scrollView.UpdateList();

@@ -43,8 +43,8 @@ namespace Dortario
                 var config1 = NewYearConfigHelper.GetPackConfigById(a);
                 var config2 = NewYearConfigHelper.GetPackConfigById(b);
 
-                var isAFinished = GameEntity.NewYear.GetPackBuyCount(config1.Id) >= config1.LimitNum;
-                var isBFinished = GameEntity.NewYear.GetPackBuyCount(config2.Id) >= config2.LimitNum;
+                var isAFinished = config1.LimitNum > 0 && GameEntity.NewYear.GetPackBuyCount(config1.Id) >= config1.LimitNum;
+                var isBFinished = config2.LimitNum > 0 && GameEntity.NewYear.GetPackBuyCount(config2.Id) >= config2.LimitNum;
 
                 // false sorts before true, so unfinished packs come first. List.Sort is not
                 // stable, so packs in the same group may change order between refreshes.
