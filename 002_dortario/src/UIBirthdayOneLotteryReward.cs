@@ -17,7 +17,7 @@ public class UIBirthdayOneLotteryReward : UIElement{
 	protected override async ET.ETTask OnAwake() {
 		// 在这里赋值就行了
 		ui.CommonBackground.AddListener(OnClickCommon);
-		// These listeners are attached once in OnAwake. InitView may add more to CommonBackground.
+		// These listeners are attached once in OnAwake.
 		ui.CanReceiveBackground.AddListener(OnCLickCanReceive);
     }
 
@@ -51,11 +51,6 @@ public class UIBirthdayOneLotteryReward : UIElement{
 				ui.TaticalIcon.SetSpritePath(tactical.TacticalConfig.IconPath);
 				break;
 			case Blueprint_DynamicLv_RewardItem:
-				// 蓝图装备设置为点击可以查看装备详情
-				ui.CommonBackground.AddListener(() =>
-				{
-					reward.OnClick((transform));
-				});
 				ui.TacticalBackground_Image.SetActive(false);
 				ui.EquipBackground_Image.SetActive(true);
 				ui.EquipIcon.SetSpritePath(reward.IconPath);

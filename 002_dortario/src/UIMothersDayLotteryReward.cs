@@ -16,8 +16,7 @@ public class UIMothersDayLotteryReward : UIElement {
 	private BaseRewardItem reward;
 
 	/// <summary>
-	/// Listeners are added once per element; InitView may add more on CommonBackground, see the
-	/// equip case.
+	/// Listeners are added once per element.
 	/// </summary>
 	protected override async ETTask OnAwake() {
 		ui.CommonBackground.AddListener(OnClickCommon);
@@ -48,11 +47,6 @@ public class UIMothersDayLotteryReward : UIElement {
 				break;
 			}
 			case Blueprint_DynamicLv_RewardItem equip: {
-				// This listener adds to the one from OnAwake, so a click on an equip reward runs
-				// OnClick twice.
-				ui.CommonBackground.AddListener(() => {
-					reward.OnClick(transform);	
-				});
 				ui.TacticalBackground_Image.SetActive(false);
 				ui.EquipBackground_Image.SetActive(true);
 				ui.EquipIcon.SetSpritePath(reward.IconPath, false);

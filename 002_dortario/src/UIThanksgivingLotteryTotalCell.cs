@@ -21,8 +21,7 @@ public class UIThanksgivingLotteryTotalCell : UIElement
 
     protected override async ETTask OnAwake()
     {
-        // Listeners are added once here; InitView can add another on CommonBackground for rare
-        // creatures, so both fire on that button.
+        // Listeners are added once here.
         ui.CommonBackground.AddListener(OnClickCommon);
         ui.CanReceiveBackground.AddListener(OnCLickCanReceive);
     }
@@ -56,9 +55,6 @@ public class UIThanksgivingLotteryTotalCell : UIElement
                 break;
             // 进入此分支表示是稀有生物
             case Blueprint_DynamicLv_RewardItem petItem:
-                // Captures the field reward, so a later InitView with a new config makes this
-                // listener use the new reward.
-                ui.CommonBackground.AddListener(() => { reward.OnClick(transform); });
                 ui.TacticalBackground_Image.gameObject.SetActive(false);
                 ui.EquipBackground_Image.gameObject.SetActive(true);
                 ui.EquipIcon.SetSpritePath(reward.IconPath);

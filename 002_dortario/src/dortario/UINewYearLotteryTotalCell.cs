@@ -16,8 +16,7 @@ namespace Dortario
 
         protected override async ETTask OnAwake()
         {
-            // Listeners are added once here; InitView can run again on the same cell, so any
-            // listener added there stacks up.
+            // Listeners are added once here.
             ui.CommonBackground.AddListener(OnClickCommon);
             ui.CanReceiveBackground.AddListener(OnCLickCanReceive);
         }
@@ -59,13 +58,6 @@ namespace Dortario
                 }
                 case Blueprint_DynamicLv_RewardItem:
                 {
-                    // This adds a second click handler on top of OnClickCommon from OnAwake, so a
-                    // blueprint reward's OnClick runs twice per click, once with this cell's
-                    // transform and once with CommonBackground's.
-                    ui.CommonBackground.AddListener(() =>
-                    {
-                        reward.OnClick(transform);
-                    });
                     ui.TacticalBackground_Image.SetActive(false);
                     ui.EquipBackground_Image.SetActive(true);
                     ui.EquipIcon.SetSpritePath(reward.IconPath);

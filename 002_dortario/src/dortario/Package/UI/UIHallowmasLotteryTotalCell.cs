@@ -65,13 +65,6 @@ namespace Dortario.Package.UI
 			}
 			else if (this.reward is Blueprint_DynamicLv_RewardItem bpReward)
 			{
-				// For blueprint rewards this handler fires in addition to OnClickCommon, so both
-				// run on one tap.
-				this.ui.CommonBackground.AddListener(() =>
-				{
-					this.reward.OnClick(this.transform);
-				});
-
 				this.ui.TacticalBackground_Image.SetActive(false);
 				this.ui.EquipBackground_Image.SetActive(true);
 				this.ui.EquipIcon.SetSpritePath(this.reward.IconPath);
