@@ -21,6 +21,9 @@ public class UIBirthdayOneTaskItem : UIElement
     {
         ui.ClaimButton.AddListener(OnClickClaim);
         ui.JumpButton.AddListener(OnClickJump);
+        // The claimed mark sits under the claim button in the prefab; move it beside the button
+        // so it stays visible while the button is hidden.
+        ui.ClaimedMark.transform.SetParent(ui.ClaimButton.transform.parent, true);
     }
 
     protected override void OnDestroy()

@@ -24,8 +24,7 @@ public class uiUIBirthdayOneTaskItem: MonoBehaviour
 		ProgressText = transform.Find("#Background/#Top/#ProgressBar/ProgressText").GetComponent<MyText>();
 		Content = transform.Find("#Background/#Center/Content").GetComponent<HorizontalLayoutGroup>();
 		ClaimButton = transform.Find("#Background/#Center/ClaimButton").GetComponent<ButtonPress>();
-		// ClaimedMark is a child of ClaimButton, yet it is enabled while ClaimButton is disabled
-		// in the claimed state.
+		// ClaimedMark is a child of ClaimButton; UIBirthdayOneTaskItem moves it beside the button.
 		ClaimedMark = transform.Find("#Background/#Center/ClaimButton/ClaimedMark").GetComponent<Image>();
 		JumpButton = transform.Find("#Background/#Center/JumpButton").GetComponent<ButtonPress>();
     }
