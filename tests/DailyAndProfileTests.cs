@@ -479,6 +479,24 @@ public class DailyAndProfileTests
     }
 
     [Fact]
+    public void FlipBoxStartButtonComesBackWhenTheCooldownEndsWithTheWindowOpen()
+    {
+        var flip = GameEntity.DataCtrl.FlipBox;
+        GameEntity.DataCtrl.SystemStatus.AddSystemToUnlockSet(SystemIDEnum.FlipBox);
+        flip.ResetTodayAlreadyTimes();
+        // The first of the day's two attempts starts the 3 s cooldown (Data_FlipBoxCfg).
+        GameEntity.FlipBox.StartFlipBox();
+        var start = Open<UIFlipBoxStartWindow>();
+        Assert.False(start.transform.Find("startBtn").gameObject.activeSelf);
+        Assert.True(GameStart.RunUntil(() => GameEntity.FlipBox.IsFlipBoxEnable(), 5));
+        StartedGame.Wait(1.2f);
+        Assert.True(start.transform.Find("startBtn").gameObject.activeSelf);
+        Assert.False(start.transform.Find("grayBtn").gameObject.activeSelf);
+        GameEntity.UICtrl.CloseWindow(start);
+        flip.ResetTodayAlreadyTimes();
+    }
+
+    [Fact]
     public void ReturnEventGrantsItsTaskAndPointsAndItsFreePackWhileTheCashPackStaysUnpaid()
     {
         var ret = GameEntity.ReturnRewardCtrl;
