@@ -156,14 +156,23 @@ public class UIThanksgivingWindow : UIWindow
     }
 
     /// <summary>
-    /// Unlike the other creators, this one has no duplicate check, so two overlapping creations
-    /// make Add throw.
+    /// Like the other creators, a second creation of the lottery that finishes after the first is
+    /// destroyed so the dictionary holds one instance.
     /// </summary>
     async ETTask CreateLotterySubWindow()
     {
         UIThanksgivingLottery item = await GameEntity.UICtrl.CreateElement<UIThanksgivingLottery>(
             ui.tranContent.transform, "Assets/ResBundles/Prefabs/UI/Thanksgiving/UIThanksgivingLottery.prefab");
+        if (m_subWindowDic.ContainsKey(UIThanksgivingPageEnum.Lottery))
+        {
+            item.Destroy();
+            return;
+        }
         m_subWindowDic.Add(UIThanksgivingPageEnum.Lottery,item);
+        if (m_selectPage != UIThanksgivingPageEnum.Lottery)
+        {
+            item.SetActivatedState(false);
+        }
     }
     
     async ETTask createPackSubWindow()
@@ -181,6 +190,11 @@ public class UIThanksgivingWindow : UIWindow
         {
             m_subWindowDic.Add(UIThanksgivingPageEnum.Pack,item);
         }
+        if (m_selectPage != UIThanksgivingPageEnum.Pack)
+        {
+            item.SetActivatedState(false);
+            return;
+        }
         item.InitView();
     }
 
@@ -197,6 +211,11 @@ public class UIThanksgivingWindow : UIWindow
         {
             m_subWindowDic.Add(UIThanksgivingPageEnum.Task,item);
         }
+        if (m_selectPage != UIThanksgivingPageEnum.Task)
+        {
+            item.SetActivatedState(false);
+            return;
+        }
         item.InitView().Coroutine();
     }
     
@@ -212,6 +231,11 @@ public class UIThanksgivingWindow : UIWindow
         else
         {
             m_subWindowDic.Add(UIThanksgivingPageEnum.Pass,item);
+        }
+        if (m_selectPage != UIThanksgivingPageEnum.Pass)
+        {
+            item.SetActivatedState(false);
+            return;
         }
         item.InitView();
     }
