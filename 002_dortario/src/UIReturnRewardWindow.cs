@@ -167,6 +167,10 @@ public class UIReturnRewardWindow : UIWindow
         else{
             tabWinDic.Add(UIReturnRewardTabEnum.Task, item);
         }
+        if(curSelectTabEnum != UIReturnRewardTabEnum.Task)
+        {
+            item.SetActivatedState(false);
+        }
         item.InitView();
     }
 
@@ -182,6 +186,10 @@ public class UIReturnRewardWindow : UIWindow
             tabWinDic.Add(UIReturnRewardTabEnum.SignIn, item);
         }
         
+        if(curSelectTabEnum != UIReturnRewardTabEnum.SignIn)
+        {
+            item.SetActivatedState(false);
+        }
         item.InitView().Coroutine();
     }
 
@@ -197,6 +205,10 @@ public class UIReturnRewardWindow : UIWindow
             tabWinDic.Add(UIReturnRewardTabEnum.DoubleIncome, item);
         }
         (item.transform as RectTransform).AddAnchoredPosY(-10f);
+        if(curSelectTabEnum != UIReturnRewardTabEnum.DoubleIncome)
+        {
+            item.SetActivatedState(false);
+        }
         item.InitView();
     }
 
