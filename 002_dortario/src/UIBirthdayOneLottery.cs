@@ -511,8 +511,7 @@ using System.Collections.Generic;
         private Vector3 GetEndRotation()
         {
             var currConfigId = BirthdayOneConfigHelper.GetLotteryItemConfigById(currTurntableId).Id;
-            // The target Id is shifted down by one, while the current Id is used as it is.
-            var targetConfigId = BirthdayOneConfigHelper.GetLotteryItemConfigById(targetTurntableId).Id - 1;
+            var targetConfigId = BirthdayOneConfigHelper.GetLotteryItemConfigById(targetTurntableId).Id;
 
             int finalOffset;
             // This branch wraps past the end of the wheel. For example, with rewardMaxCount 10,

@@ -389,15 +389,15 @@ public class UIThanksgivingLottery : UIElement
     
     /// <summary>
     /// Returns how far to turn the wheel from the current cell to the target cell, plus eight full
-    /// turns (2880°). Example with 10 cells: current Id 3 and target Id 7 give a target index of 6
-    /// and 3 steps, so z = -(2880 + 3 × 36) = -2988°. When the target comes before the current
+    /// turns (2880°). Example with 10 cells: current Id 3 and target Id 7 give 4 steps, so
+    /// z = -(2880 + 4 × 36) = -3024°. When the target comes before the current
     /// cell, RewardMaxCount is added so the wheel still turns forward.
     /// </summary>
     private Vector3 GetEndRotation()
     {
         var targetId = 0;
         var currentId = allRewardConfigList[currTurntableId].Id;
-        var newTargetCultivationId = allRewardConfigList[targetTurntableId].Id - 1;
+        var newTargetCultivationId = allRewardConfigList[targetTurntableId].Id;
         
         if (currTurntableId <= newTargetCultivationId)
         {
