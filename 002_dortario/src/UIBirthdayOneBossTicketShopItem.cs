@@ -12,6 +12,7 @@ public class UIBirthdayOneBossTicketShopItem : UIElement
 
     private Data_WorldBoss_PackShop currentConfig;
     private readonly List<UIRewardItem2> rewardItemList = new();
+    private int rewardUpdateVersion;
 
 
     protected override async ETTask OnAwake()
@@ -42,6 +43,7 @@ public class UIBirthdayOneBossTicketShopItem : UIElement
     private async ETTask UpdateRewardPackItemList()
     {
         var rewards = BaseRewardItem.CreateByRewardIds(currentConfig.RewardIds, currentConfig.RewardNums);
+        var version = ++rewardUpdateVersion;
 
         // Reuses pooled reward items, creating only as many as the list lacks.
         for (var i = 0; i < rewards.Length; i++)
@@ -50,6 +52,11 @@ public class UIBirthdayOneBossTicketShopItem : UIElement
             {
                 var rewardItem = await GameEntity.UICtrl.CreateElement<UIRewardItem2>(ui.tranRewardItemList_ContentSizeFitter.transform, "Assets/ResBundles/Prefabs/UI/Common/UIRewardItem2.prefab");
                 rewardItemList.Add(rewardItem);
+                if (version != rewardUpdateVersion)
+                {
+                    rewardItem.SetActivatedState(false);
+                    return;
+                }
             }
 
             var item = rewardItemList[i];

@@ -19,6 +19,7 @@ public class UIBirthdayOnePackItem : UIElement
     /// list only hides the extra ones.
     /// </summary>
     private readonly List<UIRewardItem2> m_rewardItemList = new List<UIRewardItem2>();
+    private int rewardUpdateVersion;
 
     protected override async ETTask OnAwake()
     {
@@ -49,6 +50,7 @@ public class UIBirthdayOnePackItem : UIElement
     private async ETTask UpdateRewardPackItemList()
     {
         var rewards = BaseRewardItem.CreateByRewardIds(currentConfig.RewardIds, currentConfig.RewardNums);
+        var version = ++rewardUpdateVersion;
 
 
         for (int i = 0; i < rewards.Length; i++)
@@ -60,6 +62,11 @@ public class UIBirthdayOnePackItem : UIElement
                 UIRewardItem2 infoItem = await GameEntity.UICtrl.CreateElement<UIRewardItem2>(
                     ui.tranRewardItemList_ContentSizeFitter.transform, "Assets/ResBundles/Prefabs/UI/Common/UIRewardItem2.prefab");
                 m_rewardItemList.Add(infoItem);
+                if (version != rewardUpdateVersion)
+                {
+                    infoItem.SetActivatedState(false);
+                    return;
+                }
             }
 
             UIRewardItem2 itemUI = m_rewardItemList[i];

@@ -13,6 +13,7 @@ public class UIBirthdayOneTokenShopItem : UIElement
     [UIViewBinding] private uiUIBirthdayOneTokenShopItem ui;
     
     private readonly System.Collections.Generic.List<UIRewardItem2> rewardItemList = new System.Collections.Generic.List<UIRewardItem2>();
+    private int rewardUpdateVersion;
     private Data_BirthdayOneTokenPack currentConfig;
     
     protected override async ETTask OnAwake()
@@ -45,6 +46,7 @@ public class UIBirthdayOneTokenShopItem : UIElement
     private async ETTask UpdateRewardPackItemList()
     {
         var rewards = BaseRewardItem.CreateByRewardIds(currentConfig.RewardIds, currentConfig.RewardNums);
+        var version = ++rewardUpdateVersion;
         for (int i = 0; i < rewards.Length; i++)
         {
             if (i >= rewardItemList.Count)
@@ -52,6 +54,11 @@ public class UIBirthdayOneTokenShopItem : UIElement
                 var rewardItem = await GameEntity.UICtrl.CreateElement<UIRewardItem2>(ui.tranRewardItemList_ContentSizeFitter.transform,
                     "Assets/ResBundles/Prefabs/UI/Common/UIRewardItem2.prefab");
                 rewardItemList.Add(rewardItem);
+                if (version != rewardUpdateVersion)
+                {
+                    rewardItem.SetActivatedState(false);
+                    return;
+                }
             }
             var item = rewardItemList[i];
             item.SetActivatedState(true);

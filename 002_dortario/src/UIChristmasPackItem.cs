@@ -11,6 +11,7 @@ public class UIChristmasPackItem : UIElement
     [UIViewBinding] private uiUIChristmasPackItem ui;
     
     private List<UIRewardItem2> m_rewardItemList = new List<UIRewardItem2>();
+    private int rewardUpdateVersion;
     
     private Data_ChristmasPack m_packCfg;
     
@@ -46,6 +47,7 @@ public class UIChristmasPackItem : UIElement
     private async ETTask updateRewardPackItemList()
     {
         BaseRewardItem[] rewards = BaseRewardItem.CreateByRewardIds(m_packCfg.RewardIds, m_packCfg.RewardNums);
+        var version = ++rewardUpdateVersion;
         for (int i = 0; i < rewards.Length; i++)
         {
             UIRewardItem2 item;
@@ -55,6 +57,11 @@ public class UIChristmasPackItem : UIElement
             {
                 item = await GameEntity.UICtrl.CreateElement<UIRewardItem2>(ui.tranRewardItemList_ContentSizeFitter.transform, "Assets/ResBundles/Prefabs/UI/Common/UIRewardItem2.prefab");
                 m_rewardItemList.Add(item);
+                if (version != rewardUpdateVersion)
+                {
+                    item.SetActivatedState(false);
+                    return;
+                }
             }
 
             // Read back from the pool so reused and newly created icons go through the same setup.

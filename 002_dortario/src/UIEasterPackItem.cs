@@ -15,6 +15,7 @@ public class UIEasterPackItem : UIElement
     private uiUIEasterPackItem ui = null;
     
     private readonly List<UIRewardItem2> m_rewardItemList = new List<UIRewardItem2>();
+    private int rewardUpdateVersion;
 
     private Data_EasterPack currentConfig;
     
@@ -47,6 +48,7 @@ public class UIEasterPackItem : UIElement
     private async ETTask UpdateRewardPackItemList()
     {
         var rewards = BaseRewardItem.CreateByRewardIds(currentConfig.RewardIds, currentConfig.RewardNums);
+        var version = ++rewardUpdateVersion;
 
         // Reward views are pooled. New ones are created only when this pack has more rewards than
         // any earlier pack shown in this row.
@@ -56,6 +58,11 @@ public class UIEasterPackItem : UIElement
             {
                 var rewardItem = await GameEntity.UICtrl.CreateElement<UIRewardItem2>(ui.tranRewardItemList_ContentSizeFitter.transform, "Assets/ResBundles/Prefabs/UI/Common/UIRewardItem2.prefab");
                 m_rewardItemList.Add(rewardItem);
+                if (version != rewardUpdateVersion)
+                {
+                    rewardItem.SetActivatedState(false);
+                    return;
+                }
             }
 
             var item = m_rewardItemList[i];

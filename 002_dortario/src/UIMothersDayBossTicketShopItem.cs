@@ -16,6 +16,7 @@ public class UIMothersDayBossTicketShopItem : UIElement
 
     private Data_WorldBoss_PackShop currentConfig;
     private readonly List<UIRewardItem2> rewardItemList = new List<UIRewardItem2>();
+    private int rewardUpdateVersion;
 
     protected override async ETTask OnAwake()
     {
@@ -29,8 +30,8 @@ public class UIMothersDayBossTicketShopItem : UIElement
     public void InitView(Data_WorldBoss_PackShop config)
     {
         currentConfig = config;
-        // Started without being awaited; OnPackBuySuccess also restarts it, so two refreshes may
-        // overlap.
+        // Started without being awaited; OnPackBuySuccess also restarts it, and of two overlapping
+        // refreshes the earlier stops at its next created icon.
         RefreshView().Coroutine();
     }
 
@@ -44,12 +45,18 @@ public class UIMothersDayBossTicketShopItem : UIElement
     private async ETTask UpdateRewardPackItemList()
     {
         var rewards = BaseRewardItem.CreateByRewardIds(currentConfig.RewardIds, currentConfig.RewardNums);
+        var version = ++rewardUpdateVersion;
         for (int i = 0; i < rewards.Length; i++)
         {
             if (i >= rewardItemList.Count)
             {
                 var item = await GameEntity.UICtrl.CreateElement<UIRewardItem2>(ui.tranRewardItemList_ContentSizeFitter.transform, "Assets/ResBundles/Prefabs/UI/Common/UIRewardItem2.prefab");
                 rewardItemList.Add(item);
+                if (version != rewardUpdateVersion)
+                {
+                    item.SetActivatedState(false);
+                    return;
+                }
             }
 
             var rewardItem = rewardItemList[i];

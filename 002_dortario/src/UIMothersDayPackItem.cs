@@ -18,6 +18,7 @@ public class UIMothersDayPackItem : UIElement
     [UIViewBinding] private uiUIMothersDayPackItem ui;
 
     private readonly List<UIRewardItem2> m_rewardItemList = new();
+    private int rewardUpdateVersion;
     private Data_MothersDayPack currentConfig;
 
     protected override async ETTask OnAwake()
@@ -58,6 +59,7 @@ public class UIMothersDayPackItem : UIElement
     private async ETTask UpdateRewardPackItemList()
     {
         var rewards = BaseRewardItem.CreateByRewardIds(currentConfig.RewardIds, currentConfig.RewardNums);
+        var version = ++rewardUpdateVersion;
         for (var i = 0; i < rewards.Length; i++)
         {
             if (i >= m_rewardItemList.Count)
@@ -66,6 +68,11 @@ public class UIMothersDayPackItem : UIElement
                     await GameEntity.UICtrl.CreateElement<UIRewardItem2>(ui.tranRewardItemList_ContentSizeFitter
                         .transform, "Assets/ResBundles/Prefabs/UI/Common/UIRewardItem2.prefab");
                 m_rewardItemList.Add(item);
+                if (version != rewardUpdateVersion)
+                {
+                    item.SetActivatedState(false);
+                    return;
+                }
             }
 
             var propItem = m_rewardItemList[i];

@@ -15,6 +15,7 @@ public class UINewYearPackItem : UIElement
     /// than destroyed.
     /// </summary>
     private readonly List<UIRewardItem2> m_rewardItemList = new List<UIRewardItem2>();
+    private int rewardUpdateVersion;
 
     protected override async ETTask OnAwake()
     {
@@ -44,6 +45,7 @@ public class UINewYearPackItem : UIElement
     private async ETTask UpdateRewardPackItemList()
     {
         var rewards = BaseRewardItem.CreateByRewardIds(currentConfig.RewardIds, currentConfig.RewardNums);
+        var version = ++rewardUpdateVersion;
         
         for (int i = 0; i < rewards.Length; i++)
         {
@@ -54,6 +56,11 @@ public class UINewYearPackItem : UIElement
                 var eff = await GameEntity.UICtrl.CreateElement<UIRewardItem2>(ui.tranRewardItemList_ContentSizeFitter.transform
                     , "Assets/ResBundles/Prefabs/UI/Common/UIRewardItem2.prefab");
                 m_rewardItemList.Add(eff);
+                if (version != rewardUpdateVersion)
+                {
+                    eff.SetActivatedState(false);
+                    return;
+                }
             }
             var item = m_rewardItemList[i];
             item.SetActivatedState(true);

@@ -47,6 +47,7 @@ public class UIThanksgivingPackItem : UIElement
     private async ETTask updateRewardPackItemList()
     {
         var rewards = BaseRewardItem.CreateByRewardIds( m_packCfg.RewardIds, m_packCfg.RewardNums );
+        var version = ++rewardUpdateVersion;
         for ( int i = 0; i < rewards.Length; i++ )
         {
             // Creation is awaited inside the loop so views are added in index order and
@@ -55,6 +56,11 @@ public class UIThanksgivingPackItem : UIElement
             {
                 var item = await GameEntity.UICtrl.CreateElement<UIRewardItem2>( this.ui.tranRewardItemList_ContentSizeFitter.transform, "Assets/ResBundles/Prefabs/UI/Common/UIRewardItem2.prefab" );
                 m_rewardItemList.Add( item );
+                if (version != rewardUpdateVersion)
+                {
+                    item.SetActivatedState(false);
+                    return;
+                }
             }
             var rewardItem = m_rewardItemList[i];
             rewardItem.SetActivatedState( true );
@@ -159,4 +165,5 @@ public class UIThanksgivingPackItem : UIElement
 
     private Data_ThanksgivingPack m_packCfg = null;
     private List<UIRewardItem2> m_rewardItemList = new List<UIRewardItem2>();
+    private int rewardUpdateVersion;
 }

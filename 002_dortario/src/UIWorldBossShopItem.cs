@@ -60,6 +60,7 @@ public class UIWorldBossShopItem : UIElement
     /// destroyed when a pack has fewer rewards.
     /// </summary>
     private readonly List<UIRewardItem2> rewardItemList = new List<UIRewardItem2>();
+    private int rewardUpdateVersion;
     private Data_WorldBoss_PackShop currentConfig;
     
     protected override async ETTask OnAwake()
@@ -74,7 +75,7 @@ public class UIWorldBossShopItem : UIElement
     public void InitView(Data_WorldBoss_PackShop config)
     {
         currentConfig = config;
-        // Runs without awaiting, so two quick calls can interleave their reward list builds.
+        // Runs without awaiting; a build that a second quick call overtakes stops at its next icon.
         updateView().Coroutine();
     }
 
@@ -88,6 +89,7 @@ public class UIWorldBossShopItem : UIElement
     private async ETTask UpdateRewardPackItemList()
     {
         var rewards = BaseRewardItem.CreateByRewardIds(currentConfig.RewardIds, currentConfig.RewardNums);
+        var version = ++rewardUpdateVersion;
         for(int i = 0; i < rewards.Length; i++)
         {
             // Cells are only appended, so index i always exists after this block; creation is
@@ -97,6 +99,11 @@ public class UIWorldBossShopItem : UIElement
                 var item = await GameEntity.UICtrl.CreateElement<UIRewardItem2>(ui.tranRewardItemList_ContentSizeFitter.transform,
                     "Assets/ResBundles/Prefabs/UI/Common/UIRewardItem2.prefab");
                 rewardItemList.Add(item);
+                if (version != rewardUpdateVersion)
+                {
+                    item.SetActivatedState(false);
+                    return;
+                }
             }
             var rewardItem = rewardItemList[i];
             rewardItem.SetActivatedState(true);
