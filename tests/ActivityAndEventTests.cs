@@ -322,6 +322,34 @@ public class ActivityAndEventTests
     }
 
     [Fact]
+    public void K2_ThanksgivingWheelStopsOnTheCellTheReopenedLotteryShows()
+    {
+        Unlock(SystemIDEnum.Thanksgiving);
+        UIThanksgivingWindow window = null;
+        void Open() => GameEntity.UICtrl.OpenWindow<UIThanksgivingWindow>(win => { window = win; win.InitView(UIThanksgivingPageEnum.Lottery); });
+        Transform Wheel() => window.transform.GetComponentsInChildren<Transform>().First(t => t.name == "ImgInternal");
+        Open();
+        try
+        {
+            StartedGame.Wait(1);
+            GameEntity.BackpackCtrl.AddProps((int)PropsIdEnum.Wheat, 1);
+            StartedGame.Tap(window, "DrawOnce");
+            StartedGame.Wait(7);
+            float stopped = Wheel().localEulerAngles.z;
+            // opened again, the lottery sets its wheel on the drawn prize's cell, where the spin stopped
+            StartedGame.Tap(window, "btnClose");
+            StartedGame.Wait(1);
+            Open();
+            StartedGame.Wait(1);
+            Assert.InRange(Mathf.Abs(Mathf.DeltaAngle(stopped, Wheel().localEulerAngles.z)), 0f, 1.5f);
+        }
+        finally
+        {
+            GameEntity.UICtrl.CloseWindow<UIThanksgivingWindow>();
+        }
+    }
+
+    [Fact]
     public void K5_NewYearPassLevelBoughtWithDiamondsAndItsRewardClaimsOnce()
     {
         var data = GameEntity.DataCtrl.NewYear;
