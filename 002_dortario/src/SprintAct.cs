@@ -550,7 +550,7 @@ public class SprintAct
             else
             {
                 var (isSuccess, response, error) = await GameEntity.WebRequest.RequestGetArenaPlayerInfo(item.Code);
-                if (isSuccess)
+                if (isSuccess && response.Info != null)
                 {
                     temp.Add((response.Info.Detail.EquipData, response.Info.Detail.PetData.Id, response.Info.Detail.IsShowSkin));
                 }
