@@ -38,9 +38,8 @@ public class UIMothersDayBossRankingRewardWindow : UIWindow
     {
         tabDict.Values.ForEach(e => e.Destroy());
         rewardItemList.ForEach(e => e.Destroy());
-        // content is assigned in OnAwake, so this assumes InitView has finished before the window
-        // is destroyed.
-        content.Destroy();
+        // content is assigned in OnAwake and may be null here if the window is destroyed first.
+        content?.Destroy();
         tabDict.Clear();
         rewardItemList.Clear();
     }
@@ -77,7 +76,7 @@ public class UIMothersDayBossRankingRewardWindow : UIWindow
 
     private async ETTask ChangeTab(int newTabId)
     {
-        // This looks up currentTabId before it is reassigned at the end, so the old tab is the one
+        // This looks up currentTabId before it is reassigned, so the old tab is the one
         // deactivated.
         if (tabDict.TryGetValue(currentTabId, out var tab))
         {
@@ -88,16 +87,23 @@ public class UIMothersDayBossRankingRewardWindow : UIWindow
         {
             newTab.ChangeState(true);
         }
-        await ChangeContent(newTabId);
-        await RefreshMyRankingInfo(newTabId);
-        // This is assigned only after both awaits finish; a tab click during the refresh would
-        // still deactivate the earlier tab.
+        // This is assigned before the awaits, so a tab click during the refresh deactivates this
+        // tab.
         currentTabId = newTabId;
+        await ChangeContent(newTabId);
+        if (currentTabId != newTabId)
+        {
+            return;
+        }
+        await RefreshMyRankingInfo(newTabId);
     }
 
     private async ETTask ChangeContent(int newTabId)
     {
-        await content.RefreshView(newTabId);
+        if (content != null)
+        {
+            await content.RefreshView(newTabId);
+        }
     }
 
     private async ETTask RefreshMyRankingInfo(int newTabId)

@@ -36,7 +36,7 @@ public class UINewYearBossRankingRewardWindow: UIWindow
         // without a reference.
         this.tabDict.Values.ForEach(e=>e.Destroy());
         this.rewardItemList.ForEach(e=>e.Destroy());
-        this.content.Destroy();
+        this.content?.Destroy();
         this.tabDict.Clear();
         this.rewardItemList.Clear();
     }
@@ -87,18 +87,24 @@ public class UINewYearBossRankingRewardWindow: UIWindow
             currTab.ChangeState(true);
         }
         
+        // Updated before the refreshes are awaited.
+        this.currentTabId = newTabId;
         await this.ChangeContent(newTabId);
+        if (this.currentTabId != newTabId)
+        {
+            return;
+        }
         
         //我的排名
         await this.RefreshMyRankingInfo(newTabId);
-        
-        // Updated only after both refreshes have been awaited.
-        this.currentTabId = newTabId;
     }
     
     private async ETTask ChangeContent(int newTabId)
     {
-        await this.content.RefreshView(newTabId);
+        if (this.content != null)
+        {
+            await this.content.RefreshView(newTabId);
+        }
     }
 
     /// <summary>

@@ -29,11 +29,11 @@ namespace Dortario.Game
 
         protected override void OnDestroy()
         {
-            // Destroys every child element this window created; content is assumed set because
-            // InitView ran in OnAwake.
+            // Destroys every child element this window created; content is still null if the
+            // window is destroyed before InitView created it.
             tabDict.Values.ForEach(e => e.Destroy());
             rewardItemList.ForEach(e => e.Destroy());
-            content.Destroy();
+            content?.Destroy();
             
             tabDict.Clear();
             rewardItemList.Clear();
@@ -85,17 +85,22 @@ namespace Dortario.Game
                 newTab.ChangeState(true);
             }
 
-            await ChangeContent(newTabId);
-            await RefreshMyRankingInfo(newTabId);
-
-            // Updated only after both awaits finish, so a second switch during loading deselects
-            // the tab that was current before the first switch.
+            // Updated before the awaits, so a second switch during loading deselects this tab.
             currentTabId = newTabId;
+            await ChangeContent(newTabId);
+            if (currentTabId != newTabId)
+            {
+                return;
+            }
+            await RefreshMyRankingInfo(newTabId);
         }
 
         private async ETTask ChangeContent(int newTabId)
         {
-            await content.RefreshView(newTabId);
+            if (content != null)
+            {
+                await content.RefreshView(newTabId);
+            }
         }
 
         /// <summary>
