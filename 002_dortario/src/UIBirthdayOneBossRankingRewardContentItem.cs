@@ -12,6 +12,7 @@ public class UIBirthdayOneBossRankingRewardContentItem : UIElement
     [UIViewBinding] private uiUIBirthdayOneBossRankingRewardContentItem ui; //指向Bind组件
 
     private readonly List<UIArenaSeasonRewardIconItem> rewardItemList = new();
+    private int initVersion;
 
     protected override async ETTask OnAwake()
     {
@@ -73,6 +74,7 @@ public class UIBirthdayOneBossRankingRewardContentItem : UIElement
         }
 
         var awardConfigArray = tabId == 1 ? config.DailyReward : config.SeasonReward;
+        var version = ++initVersion;
         // Hide every pooled item first so leftovers from a longer previous list stay hidden when
         // this list is shorter.
         rewardItemList.ForEach(e => e.SetActivatedState(false));
@@ -88,6 +90,11 @@ public class UIBirthdayOneBossRankingRewardContentItem : UIElement
                 // Only created when the pool is too small, so the pool only grows and is released
                 // in OnDestroy.
                 item = await GameEntity.UICtrl.CreateElement<UIArenaSeasonRewardIconItem>(ui.ItemArea_ContentSizeFitter.transform, "Assets/ResBundles/Prefabs/UI/Arena/UIArenaSeasonRewardIconItem.prefab");
+                if (version != initVersion)
+                {
+                    item.Destroy();
+                    return;
+                }
                 rewardItemList.Add(item);
             }
             item.SetActivatedState(true);

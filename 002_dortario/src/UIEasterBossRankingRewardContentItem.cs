@@ -13,6 +13,7 @@ public class UIEasterBossRankingRewardContentItem : UIElement
     private uiUIEasterBossRankingRewardContentItem ui;
 
     private readonly List<UIArenaSeasonRewardIconItem> rewardItemList = new();
+    private int initVersion;
     
     protected override async ETTask OnAwake()
     {
@@ -59,6 +60,7 @@ public class UIEasterBossRankingRewardContentItem : UIElement
 
         // Tab id 1 selects the daily rewards and any other id selects the season rewards.
         int[][] awardConfigArray = tabId == 1 ? config.DailyReward : config.SeasonReward;
+        var version = ++initVersion;
         // Icons are pooled across refreshes: all are hidden first, then only the first
         // awardConfigArray.Length are shown again, so surplus icons stay hidden and are not
         // destroyed.
@@ -77,6 +79,11 @@ public class UIEasterBossRankingRewardContentItem : UIElement
                 item = await GameEntity.UICtrl.CreateElement<UIArenaSeasonRewardIconItem>(
                     ui.ItemArea.content.transform,
                     "Assets/ResBundles/Prefabs/UI/Arena/UIArenaSeasonRewardIconItem.prefab");
+                if (version != initVersion)
+                {
+                    item.Destroy();
+                    return;
+                }
                 rewardItemList.Add(item);
             }
             item.SetActivatedState(true);

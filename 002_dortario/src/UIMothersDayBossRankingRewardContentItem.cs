@@ -14,6 +14,7 @@ public class UIMothersDayBossRankingRewardContentItem : UIElement
 {
     [UIViewBinding] private uiUIMothersDayBossRankingRewardContentItem ui;
     private readonly List<UIArenaSeasonRewardIconItem> rewardItemList = new List<UIArenaSeasonRewardIconItem>();
+    private int initVersion;
 
     protected override async ETTask OnAwake()
     {
@@ -64,6 +65,7 @@ public class UIMothersDayBossRankingRewardContentItem : UIElement
 
         // 奖励
         var awardConfigArray = tabId == (int)UIMothersDayBossTabType.Daily ? config.DailyReward : config.SeasonReward;
+        var version = ++initVersion;
         // Pooled icons are all hidden first so that a row reused with fewer rewards does not keep
         // stale icons visible.
         rewardItemList.ForEach(e => e.SetActivatedState(false));
@@ -79,6 +81,11 @@ public class UIMothersDayBossRankingRewardContentItem : UIElement
             else
             {
                 item = await GameEntity.UICtrl.CreateElement<UIArenaSeasonRewardIconItem>(ui.ItemArea.content.transform, "Assets/ResBundles/Prefabs/UI/Arena/UIArenaSeasonRewardIconItem.prefab");
+                if (version != initVersion)
+                {
+                    item.Destroy();
+                    return;
+                }
                 rewardItemList.Add(item);
             }
 

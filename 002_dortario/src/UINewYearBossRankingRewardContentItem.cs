@@ -65,6 +65,7 @@ public async ETTask InitView(Data_WolrdBoss_Reward config, int tabId)
 // Each entry is a pair {reward id, count}; the same tab rule as the panel applies, 1 for daily,
 // anything else for season.
 int[][] awardConfigArray = tabId == 1 ? config.DailyReward : config.SeasonReward;
+var version = ++this.initVersion;
 
 // Hide every icon first, so pooled icons beyond the new reward count stay hidden when a shorter
 // list is shown.
@@ -82,6 +83,11 @@ uiArenaSeasonRewardIconItem = this.rewardItemList[i];
 else
 {
 uiArenaSeasonRewardIconItem = await GameEntity.UICtrl.CreateElement<UIArenaSeasonRewardIconItem>(this.ui.ItemArea_ContentSizeFitter.transform, "Assets/ResBundles/Prefabs/UI/Arena/UIArenaSeasonRewardIconItem.prefab");
+if (version != this.initVersion)
+{
+uiArenaSeasonRewardIconItem.Destroy();
+return;
+}
 this.rewardItemList.Add(uiArenaSeasonRewardIconItem);
 }
 uiArenaSeasonRewardIconItem.SetActivatedState(true);
@@ -90,4 +96,5 @@ uiArenaSeasonRewardIconItem.InitView(BaseRewardItem.CreateByRewardId(awardConfig
 }
 
 private readonly List<UIArenaSeasonRewardIconItem> rewardItemList = new List<UIArenaSeasonRewardIconItem>();
+private int initVersion;
 }
