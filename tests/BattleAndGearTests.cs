@@ -805,6 +805,30 @@ public class BattleAndGearTests
     }
 
     [Fact]
+    public void WorldBossRankingRewardsShowEachBandsRewardsOnce()
+    {
+        EnterWorldBoss();
+        Click(Win<UIWorldBossMainWindow>(), "#Top/BtnRewards");
+        StartedGame.Wait(1);
+        var rewards = Win<UIChristmasBossRankingRewardWindow>();
+        try
+        {
+            // The window opens on the day's tab: each band shows its day rewards, one icon a reward.
+            int activity = GameEntity.DataCtrl.WorldBoss.CurActivityId, bands = WorldBossCfgHelper.GetWorldBossRewardCount(activity);
+            int expected = Enumerable.Range(1, bands).Sum(n => WorldBossCfgHelper.GetWorldBossRewardCfg(activity, n).DailyReward.Length);
+            var rows = rewards.transform.GetComponentInChildren<CircularScrollView.UICircularScrollView>().GetComponent<ScrollRect>().content.Cast<Transform>().Where(r => r.gameObject.activeSelf).ToList();
+            Assert.Equal(bands, rows.Count);
+            Assert.Equal(expected, rows.Sum(r => r.Find("Content/ItemArea").Cast<Transform>().Count(i => i.gameObject.activeSelf)));
+        }
+        finally
+        {
+            GameEntity.UICtrl.CloseWindow(rewards);
+            CloseAll<UIWorldBossMainWindow>();
+            GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+        }
+    }
+
+    [Fact]
     public void WorldBossBuffAdDoublesTheNextFightsHpAndAttackForAHigherScore()
     {
         var boss = GameEntity.WorldBoss;
