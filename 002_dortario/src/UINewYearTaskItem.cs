@@ -97,12 +97,11 @@ public class UINewYearTaskItem : UIElement
     /// </summary>
     private async ETTask UpdateItemList()
     {
-        // Rows without task awards keep whatever slots they had from an earlier bind.
-        if (cfg.TaskAwards.Length == 0 || cfg.TaskAwardNums.Length == 0)
-            return;
-
-        var items = BaseRewardItem.CreateByRewardIds(cfg.TaskAwards, cfg.TaskAwardNums);
-        var count = items.Length + 1;
+        // Rows without task awards show the experience slot alone.
+        var items = cfg.TaskAwards.Length == 0 || cfg.TaskAwardNums.Length == 0
+            ? null
+            : BaseRewardItem.CreateByRewardIds(cfg.TaskAwards, cfg.TaskAwardNums);
+        var count = (items?.Length ?? 0) + 1;
         if (count > itemList.Count)
         {
             var createCount = count - itemList.Count;

@@ -103,14 +103,11 @@ public class UIThanksgivingPassTaskItem:UIElement
     /// </summary>
     async ETTask UpdateItemList()
     {
-        // With no awards the experience icon is skipped too, and icons from a previous task stay
-        // as they were.
-        if (cfg.TaskAwards.Length == 0 || cfg.TaskAwardNums.Length == 0)
-        {
-            return;
-        }
-        BaseRewardItem[] items = BaseRewardItem.CreateByRewardIds(cfg.TaskAwards, cfg.TaskAwardNums);
-        int c = items.Length + 1;
+        // With no awards the experience icon is shown alone.
+        BaseRewardItem[] items = cfg.TaskAwards.Length == 0 || cfg.TaskAwardNums.Length == 0
+            ? null
+            : BaseRewardItem.CreateByRewardIds(cfg.TaskAwards, cfg.TaskAwardNums);
+        int c = (items?.Length ?? 0) + 1;
         if (c > itemList.Count)
         {
             int create = c - itemList.Count;

@@ -102,16 +102,12 @@ namespace Dortario
 
         private async ETTask UpdateItemList()
         {
-            // When either array is empty the reward icons are left as they were, including any
-            // from the row's previous task.
-            if (cfg.TaskAwards.Length == 0 || cfg.TaskAwardNums.Length == 0)
-            {
-                return;
-            }
-
-            var items = BaseRewardItem.CreateByRewardIds(cfg.TaskAwards, cfg.TaskAwardNums);
+            // When either array is empty only the pass exp reward is shown.
+            var items = cfg.TaskAwards.Length == 0 || cfg.TaskAwardNums.Length == 0
+                ? null
+                : BaseRewardItem.CreateByRewardIds(cfg.TaskAwards, cfg.TaskAwardNums);
             // The extra slot is the pass exp reward, which always comes last.
-            var count = items.Length + 1;
+            var count = (items?.Length ?? 0) + 1;
             if (count > itemList.Count)
             {
                 var createCount = count - itemList.Count;
