@@ -37,11 +37,11 @@ using UnityEngine.UI;
         }
 
         /// <summary>
-        /// Leaves rewardItem as it was, so a slot last used by InitView keeps that item's click
-        /// behaviour.
+        /// Clears rewardItem, so a slot last used by InitView shows the experience tip on click.
         /// </summary>
         public void InitViewByExp(int expNum)
         {
+            this.rewardItem = null;
             this.ui.Icon.SetSpritePath(EasterConfigHelper.Const.PassExpIcon);
             this.ui.Count.SetCurrencyCountText(expNum);
         }

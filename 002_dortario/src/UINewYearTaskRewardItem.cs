@@ -35,11 +35,12 @@ public class UINewYearTaskRewardItem : UIElement
     }
 
     /// <summary>
-    /// The item is not cleared here, so calling this on an element already bound by InitView keeps
-    /// the old item's click behaviour.
+    /// The item is cleared here, so an element already bound by InitView shows the experience tip
+    /// on click.
     /// </summary>
     public void InitViewByExp(int expNum)
     {
+        rewardItem = null;
         ui.Icon.SetSpritePath(NewYearConfigHelper.Const.PassExpIcon);
         ui.Count.SetCurrencyCountText(expNum);
     }

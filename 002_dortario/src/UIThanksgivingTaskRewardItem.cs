@@ -36,11 +36,11 @@ public class UIThanksgivingTaskRewardItem:UIElement
     }
 
     /// <summary>
-    /// rewardItem is not cleared here, but the shown code gives this path no earlier reward, as
-    /// rows keep their slot index.
+    /// rewardItem is cleared here, so a slot that showed a reward before shows the experience tip.
     /// </summary>
     public void InitViewByExp(int expNum)
     {
+        rewardItem = null;
         ui.Icon.SetSpritePath(ThanksgivingCfgHelper.Const.PassExpIcon,false);
         ui.Count.SetCurrencyCountText(expNum,"");
     }

@@ -37,6 +37,7 @@ namespace Dortario.Framework
 
         public void InitViewByExp(int expNum)
         {
+            rewardItem = null;
             ui.Icon.SetSpritePath(MothersDayConfigHelper.Const.PassExpIcon);
             ui.Count.SetCurrencyCountText(expNum);
         }
