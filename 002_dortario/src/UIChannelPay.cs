@@ -133,8 +133,8 @@ public class UIChannelPay : UIWindow
                 {
                     // Partial segment: the share of the gap between the previous threshold and
                     // this one, scaled to 160.
-                    int cfgSub = cfg.WebPayTimes - rewardCfgs[i - 1].WebPayTimes;
-                    int webPaySub = webPayTimesThisWeek - rewardCfgs[i - 1].WebPayTimes;
+                    int cfgSub = cfg.WebPayTimes - (i > 0 ? rewardCfgs[i - 1].WebPayTimes : 0);
+                    int webPaySub = webPayTimesThisWeek - (i > 0 ? rewardCfgs[i - 1].WebPayTimes : 0);
 
                     fillWidth += webPaySub * 160f / cfgSub;
 
