@@ -218,19 +218,8 @@ public class TipCtrl : BaseCtrl
 
     async ETTask DoTipFinger(Transform followTransform)
     {
-        // Hides the old finger before the await, so only one finger shows while the new one loads.
-        fingerItem?.Hide();
-        int requestId = ++fingerRequestId;
-        // float.MaxValue is passed so the finger keeps following until HideTipFinger or the next
-        // hint.
-        UIFingerItem_AutoFollow item = await GameEntity.AutoFollowCtrl.CreateAutoFollowEntityAsync<UIFingerItem_AutoFollow>("Assets/ResBundles/Prefabs/AutoFollow/UIFingerItem.prefab", followTransform,float.MaxValue);
-        if (requestId != fingerRequestId)
-        {
-            item?.Hide();
-            return;
-        }
-        fingerItem = item;
-        fingerItem.ShowFinger();
+        // The follow offset defaults to zero.
+        await DoTipFinger(followTransform, default);
     }
 
     public void TipFingerWorld(Transform followTransform, Vector3 offset)
@@ -240,8 +229,11 @@ public class TipCtrl : BaseCtrl
 
     async ETTask DoTipFinger(Transform followTransform, Vector3 offset)
     {
+        // Hides the old finger before the await, so only one finger shows while the new one loads.
         fingerItem?.Hide();
         int requestId = ++fingerRequestId;
+        // float.MaxValue is passed so the finger keeps following until HideTipFinger or the next
+        // hint; a finger whose request was overtaken meanwhile is hidden again.
         UIFingerItem_AutoFollow item = await GameEntity.AutoFollowCtrl.CreateAutoFollowEntityAsync<UIFingerItem_AutoFollow>("Assets/ResBundles/Prefabs/AutoFollow/UIFingerItem.prefab", followTransform, float.MaxValue, offset);
         if (requestId != fingerRequestId)
         {
