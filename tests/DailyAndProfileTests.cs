@@ -496,6 +496,15 @@ public class DailyAndProfileTests
         flip.ResetTodayAlreadyTimes();
     }
 
+    /// <summary>The return event unlocked by its rule (device 1 at level 2), as the start unlocks it.</summary>
+    static void UnlockTheReturnEvent()
+    {
+        if (GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.ReturnReward)) return;
+        var terrain = GameEntity.DataCtrl.TerrainData;
+        terrain.UpgradeDeviceLvl(1, 1, 2 - terrain.GetDeviceLvlById(1, 1));
+        GameEntity.SystemCtrl.TryUnlockSystemByID(SystemIDEnum.ReturnReward);
+    }
+
     [Fact]
     public void ReturnEventGrantsItsTaskAndPointsAndItsFreePackWhileTheCashPackStaysUnpaid()
     {
@@ -510,12 +519,7 @@ public class DailyAndProfileTests
         baseData.LastLogoutTime = GameEntity.DateTime.Now.AddDays(1 - away);
         ret.InitCtrl();
         Assert.True(ret.IsClose);
-        if (!GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.ReturnReward))
-        {
-            var terrain = GameEntity.DataCtrl.TerrainData;
-            terrain.UpgradeDeviceLvl(1, 1, 2 - terrain.GetDeviceLvlById(1, 1));
-            GameEntity.SystemCtrl.TryUnlockSystemByID(SystemIDEnum.ReturnReward);
-        }
+        UnlockTheReturnEvent();
         baseData.LastLogoutTime = GameEntity.DateTime.Now.AddDays(-away);
         ret.InitCtrl();
         baseData.LastLogoutTime = logout;
@@ -554,12 +558,7 @@ public class DailyAndProfileTests
         var data = GameEntity.DataCtrl.ReturnReward;
         var baseData = GameEntity.DataCtrl.BaseData;
         var logout = baseData.LastLogoutTime;
-        if (!GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.ReturnReward))
-        {
-            var terrain = GameEntity.DataCtrl.TerrainData;
-            terrain.UpgradeDeviceLvl(1, 1, 2 - terrain.GetDeviceLvlById(1, 1));
-            GameEntity.SystemCtrl.TryUnlockSystemByID(SystemIDEnum.ReturnReward);
-        }
+        UnlockTheReturnEvent();
         var main = GameEntity.UICtrl.GetOpenWindow<MainWindow>();
         // An earlier round is settled first (its end, then the main item's claim).
         if (ret.IsOpen) ret.GMCloseAct();
