@@ -243,11 +243,11 @@ public class UIPrintBagItem : UIElement
         // then higher quality, higher level, and lower slot.
         allPrintList.Sort((a, b) =>
         {
-            // This branch is checked for a before b, so two random prints always compare as -1 and
-            // the comparison is not symmetric.
+            // This branch is checked for a before b; two random prints compare as equal so the
+            // comparison stays symmetric.
             if (a.info.BlueprintId == BlueprintCfgHelper.GetRandomPrintId())
             {
-                return -1;
+                return b.info.BlueprintId == BlueprintCfgHelper.GetRandomPrintId() ? 0 : -1;
             }
             if (b.info.BlueprintId == BlueprintCfgHelper.GetRandomPrintId())
             {
