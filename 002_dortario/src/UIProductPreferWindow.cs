@@ -81,8 +81,11 @@ public class UIProductPreferWindow : UIWindow
             case ProductPreferStateEnum.NotStart:
                 InitViewByNotStart();
                 // Items must exist before this call, since it indexes itemList; with no devices
-                // itemList may be empty and index 0 would throw.
-                OnClickItem(0);
+                // itemList may be empty, so the first item is selected only when one exists.
+                if (itemList.Count > 0)
+                {
+                    OnClickItem(0);
+                }
                 break;
             case ProductPreferStateEnum.Start:
                 InitViewByStart();
