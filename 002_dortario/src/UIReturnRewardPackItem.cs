@@ -22,6 +22,9 @@ public class UIReturnRewardPackItem : UIElement
     /// never destroyed.
     /// </summary>
     private List<UIRewardItem2>       m_rewardItemList      = new List<UIRewardItem2>();
+
+    private bool                      m_isUpdating;
+    private bool                      m_needUpdate;
     
     protected override async ETTask OnAwake()
     {
@@ -43,9 +46,27 @@ public class UIReturnRewardPackItem : UIElement
 
     private async ETTask updateView()
     {
-        await updateRewardPackItemList();
-        SetGiftBtnNode();
-        ui.txtName.SetTextID(m_packCfg.Name, m_packCfg.Id);
+        if (m_isUpdating)
+        {
+            m_needUpdate = true;
+            return;
+        }
+
+        m_isUpdating = true;
+        try
+        {
+            do
+            {
+                m_needUpdate = false;
+                await updateRewardPackItemList();
+                SetGiftBtnNode();
+                ui.txtName.SetTextID(m_packCfg.Name, m_packCfg.Id);
+            } while (m_needUpdate);
+        }
+        finally
+        {
+            m_isUpdating = false;
+        }
     }
 
     private async ETTask updateRewardPackItemList()
