@@ -105,8 +105,8 @@ public class UIReturnRewardTaskNode : UIElement
     private void UpdateSelectTab(TabEnum tab)
     {
         (ui.content.transform as RectTransform).SetAnchoredPosY(0);
-        // Clears the old highlight before selectedTab changes; the task list reloads on both
-        // calls.
+        // Clears the old highlight before selectedTab changes; the task list reloads only on the
+        // select call.
         UpdateSelectTabItem(false);
         selectedTab = tab;
         UpdateSelectTabItem(true);
@@ -121,7 +121,10 @@ public class UIReturnRewardTaskNode : UIElement
         }
 
         tabItemList[(int)selectedTab - 1].UpdateSelect(isSelect);
-        InitTaskItem().Coroutine();
+        if (isSelect)
+        {
+            InitTaskItem().Coroutine();
+        }
     }
 
     /// <summary>
