@@ -104,6 +104,7 @@ public class UISignInWindow : UIWindow
                     }
                 }
                 //领取奖励
+                btn.onClick.RemoveAllListeners();
                 btn.onClick.AddListener(() => 
                 {
                     // A claim goes through only for the day right after the signed count, and only
