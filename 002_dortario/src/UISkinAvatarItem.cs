@@ -13,6 +13,7 @@ public class UISkinAvatarItem : UIElement
     [UIViewBinding]
     private uiUISkinAvatarItem ui;
     private Data_Player_Avatar currentConfig;
+    private int? previewedAvatarId;
 
     /// <summary>
     /// Taken once when the object is built, so GameEntity.DataCtrl must already exist before any
@@ -45,10 +46,9 @@ public class UISkinAvatarItem : UIElement
         // The selection overlay uses the same quality background as the button.
         ui.SelectedNode.SetSpritePath(bgPath);
 
-        // The highlight is cleared on rebind. It returns only on the next
-        // Player_Avatar_Active_Change, so a recycled row does not keep the previous avatar's
-        // highlight.
-        ui.ActiveNode.SetActive(false);
+        // The highlight is set on rebind from the last Player_Avatar_Active_Change this row
+        // received, so a recycled row does not keep the previous avatar's highlight.
+        ui.ActiveNode.SetActive(previewedAvatarId == avatarId);
         ui.streamLight.SetActive(PlayerCfgHelper.IsAvatarShowStreamLight(avatarId));
 
         if (PlayerCfgHelper.IsAvatarHasSpine(avatarId))
@@ -95,6 +95,7 @@ public class UISkinAvatarItem : UIElement
 
     private void RefreshActiveNode(int avatarId)
     {
+        previewedAvatarId = avatarId;
         ui.ActiveNode.SetActive(currentConfig.Id == avatarId);
     }
 
