@@ -104,8 +104,9 @@ public class UIStoreSpecialPackPageItem : UIElement
         List<StoreSubPageConfig> pageList = StoreCfgHelper.GetStorePage(StorePageEnum.SpecialOffer).GetAllSubPages().ToList();
         // This walks the first packs.Count subpages by index, so it relies on the same ordering as
         // Init.
-        for (int i = 0; i < packs.Count; i++)
+        for (int i = 0; i < pageList.Count; i++)
         {
+            if (!packs.ContainsKey(pageList[i].subPage.Id)) { continue; }
             bool isActive = StoreCfgHelper.IsStoreSubPageShow(pageList[i].subPage.Id);
             packs[pageList[i].subPage.Id].gameObject.SetActive(isActive);
             if (isActive)
