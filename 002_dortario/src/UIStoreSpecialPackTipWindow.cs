@@ -92,10 +92,10 @@ public class UIStoreSpecialPackTipWindow : UIWindow
             var title = GameEntity.LanguageCtrl.GetById("StoreSonTitle_41", Language.Default) + $" +{(float)offlineTime / 60}h";
             ui.Desc1.SetText(title);
             title = GameEntity.LanguageCtrl.GetById("UIIdleWindow_1", Language.Default) + $" +{(float)battleTime / 60}h";
-            ui.Desc2.SetTextID(title);
+            ui.Desc2.SetText(title);
             title = GameEntity.LanguageCtrl.GetById("Common_55", Language.Default) +
                     $" x{CoachCfgHelper.GetIncomeMultiplierByIncomeCoach()}";
-            ui.Desc3.SetTextID(title);
+            ui.Desc3.SetText(title);
         }
         else
         {
