@@ -37,9 +37,13 @@ public class UIStoryWindow : UIWindow
 
     protected override async ETTask OnAfterHide()
     {
-        // story is set only by PlayStory, so hiding before a story has loaded meets a null
-        // reference.
-        Object.Destroy(story.gameObject);
+        // story is set only by PlayStory, so it may be null when hiding before a story has
+        // loaded.
+        if (story != null)
+        {
+            Object.Destroy(story.gameObject);
+        }
+        story = null;
     }
 
     public async ETTask PlayStory(int id)
