@@ -795,11 +795,12 @@ public class UISucai : MonoBehaviour
     {
         // Relies on the group's enum name matching a child under BaseRoot/UICanvas. If none is
         // found, nothing happens.
-        GameObject go = GameObject.Find($"BaseRoot/UICanvas/{groupType}");
+        GameObject root = GameObject.Find("BaseRoot/UICanvas");
+        Transform groupTran = root ? root.transform.Find(groupType.ToString()) : null;
+        GameObject go = groupTran ? groupTran.gameObject : null;
         if (go)
         {
-            // GameObject.Find doesn't return inactive objects, so once hidden, a group can't be
-            // shown again through this path.
+            // Transform.Find also returns inactive children, so a hidden group can be shown again.
             go.gameObject.SetActive(isShow);
         }
     }
@@ -908,6 +909,8 @@ public class UISucai : MonoBehaviour
             {
                 //冒险者类型
                 Toggle toggle = tran.Find("Toggle").GetComponent<Toggle>();
+                toggle.onValueChanged.RemoveAllListeners();
+                toggle.SetIsOnWithoutNotify(true);
                 // Captured per row, so later changes to the pool don't change which type a row
                 // controls.
                 AdventurerType adventureType = adventurerTypePool[i];
@@ -941,14 +944,9 @@ public class UISucai : MonoBehaviour
     /// </summary>
     private void UpdateAdventureContent()
     {
-        // The pool is reset to the new terrain's defaults. Row labels and toggle states are not
-        // rebuilt, and only the row count is updated.
-        adventurerTypePool = DeviceCfgHelper.GetAdventurerTypePool(m_TerrainId);
-        for (int i = 0; i < adventureSettingItemContent.childCount; i++)
-        {
-            var trans = adventureSettingItemContent.GetChild(i);
-            trans.gameObject.SetActive(i < adventurerTypePool.Count);
-        }
+        // The pool is reset to the new terrain's defaults, and the rows, labels and toggle states
+        // are rebuilt from it.
+        InitAdventureSetting();
     }
 
     private string GetAdventureTypeName(AdventurerType type)
