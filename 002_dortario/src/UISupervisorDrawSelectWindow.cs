@@ -163,7 +163,7 @@ public class UISupervisorDrawSelectWindow : UIWindow
         GameEntity.Supervisor.ResetSuperDrawCount();
         GameEntity.UICtrl.OpenWindow<UISupervisorLotteryResultsWindow>(win =>
         {
-            win.RefreshWindowWithoutAnim(selectedSlot.SupervisorId, isNew, originCount);
+            win.RefreshWindowWithoutAnim(supervisor.Id, isNew, originCount);
             win.SetConvertToOthers(hasRemain);
         });
         // The caller's callback runs after the results window opens, and the window then closes
