@@ -66,8 +66,12 @@ public class UISupervisorPackItemSlot : UIElement
         {
             EquipQuality quality = tRewardItem.TacticalConfig.Quality;
             // One star already exists in the prefab, so GetStar() - 1 copies are added, for
-            // example 3 stars gives 2 copies. Stars from an earlier Refresh are never removed, so
-            // they pile up if Refresh is called again.
+            // example 3 stars gives 2 copies. Copies from an earlier Refresh are removed first.
+            foreach (UnityEngine.Transform child in ui.StarArea.transform)
+            {
+                if (child.gameObject != ui.Star.gameObject)
+                    UnityEngine.Object.Destroy(child.gameObject);
+            }
             for (int i = 0; i < quality.GetStar() - 1; i++)
             {
                 UnityEngine.Object.Instantiate(ui.Star.gameObject, ui.StarArea.transform);
