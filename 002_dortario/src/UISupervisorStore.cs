@@ -123,11 +123,11 @@ public class UISupervisorStore: UIElement
         if (!rateUpSlotDict.TryGetValue(go, out var slot))
         {
             slot = new UISupervisorRateUpSlot();
-            // Refresh is awaited after Awake finishes, so a row that arrives again before that
-            // while the slot is still awaiting misses the cache and can create a second slot for
-            // the same GameObject.
-            await slot.Awake(go);
+            // Refresh is awaited after Awake finishes. The slot is cached before Awake, so a row
+            // that arrives again while the slot is still awaiting reuses it instead of creating a
+            // second slot for the same GameObject.
             rateUpSlotDict.Add(go, slot);
+            await slot.Awake(go);
         }
         // The circular view passes a 1-based index, so item number 1 maps to rateUpIds[0].
         slot.Refresh(rateUpIds[number - 1]);
@@ -168,11 +168,11 @@ public class UISupervisorStore: UIElement
             }
         }
         ui.SpineFinger.rectTransform.localPosition = ui.transform.InverseTransformPoint(targetPos);
-        ui.SpineFinger.gameObject.SetActive(true);
         // Killing with complete=true finishes the previous delayed call right away, which runs
-        // HideFinger before the new call is set. The finger was activated just above, so the new
-        // tween must be assigned after this line.
+        // HideFinger before the new call is set. The finger is activated after this line, so the
+        // new tween is assigned after that.
         fingerTween?.Kill(true);
+        ui.SpineFinger.gameObject.SetActive(true);
         fingerTween = DOVirtual.DelayedCall(FINGER_DURATION, HideFinger);
     }
 
@@ -662,11 +662,10 @@ public class UISupervisorStore: UIElement
     
     private void OnFreeDrawClick()
     {
-        // The free draw is granted first and the daily free count is used after it. CommonDraw's
-        // Refresh therefore runs while the free state is still set, and the button stays until the
-        // next tick or refresh.
-        CommonDraw(1);
+        // The daily free count is used first and the free draw is granted after it. CommonDraw's
+        // Refresh therefore runs with the free state already consumed.
         GameEntity.Supervisor.CostTodayFreeDrawTimes();
+        CommonDraw(1);
         HideFinger();
     }
 
