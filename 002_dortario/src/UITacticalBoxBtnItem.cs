@@ -13,8 +13,8 @@ public class UITacticalBoxBtnItem : UIElement
     private Text2DOutline twentyOutline;
     private Func<ETTask> onDraw;
     /// <summary>
-    /// Set when a draw starts and cleared only by Tactical_Draw_End, so a second click cannot start
-    /// another draw while the chest animation or draw is running.
+    /// Set when a draw starts and cleared by Tactical_Draw_End (or while an ad waits for its reward),
+    /// so a second click cannot start another draw while the chest animation or draw is running.
     /// </summary>
     private bool drawMutex;
 
@@ -241,8 +241,10 @@ public class UITacticalBoxBtnItem : UIElement
         await onDraw?.Invoke();
 
         // The draw is granted only in the ad reward callback.
+        drawMutex = false;
         GameEntity.AdsCtrl.ShowReward(ETVideoType.tactical_ad_draw, new VideoCallBacks(new VideoCallBack(() =>
         {
+            drawMutex = true;
             GameEntity.Tactical.ADDraw();
         })));
 
@@ -291,7 +293,7 @@ public class UITacticalBoxBtnItem : UIElement
     }
         
     /// <summary>
-    /// Only draw end releases the mutex, so a draw that never ends keeps every draw button blocked.
+    /// Draw end releases the mutex, so a draw that never ends keeps every draw button blocked.
     /// </summary>
     [EventBinding("Tactical_Draw_End")]
     private void OnDrawEnd(BaseEventArgs args)
