@@ -96,8 +96,7 @@ public class UITerrainUpgradeImmediatelyGetItem : UIElement
         if (curUpgradeCfg.Type == TerrainUpgradeType.HireNewEmployee)
         {
             string empName = EmployeeCfgHelper.GetEmployeeName((int)curUpgradeCfg.Params_1);
-            string empNameDisplayContent = GameEntity.LanguageCtrl.GetById(empName, GameEntity.LanguageCtrl.CurrentLanguage);
-            ui.UpgradeItemName.SetTextID(empNameDisplayContent);
+            ui.UpgradeItemName.SetText(empName);
         }
         else
         {
