@@ -82,8 +82,8 @@ public class UITotalRevenueBlueprintItem : UIElement
     }
 
     /// <summary>
-    /// Closes this window first, then switches to the gear bag tab; the lock tip does not stop the
-    /// tab switch.
+    /// Closes this window first, then switches to the gear bag tab; if the tab is locked only the
+    /// lock tip is shown.
     /// </summary>
     private void OnClickGoBtn()
     {
@@ -93,6 +93,7 @@ public class UITotalRevenueBlueprintItem : UIElement
         if (!MainTabCfgHelper.IsTabUnlock(tabEnum))
         {
             GameEntity.TipCtrl.TabLockTip(tabEnum);
+            return;
         }
         if (!GameEntity.MainTab.CurrentTab.Equals(tabEnum))
         {
