@@ -171,11 +171,11 @@ public class UITotalRevenueEvaluaeItem : UIElement
             case TotalRevenueEvaluateEnum.Lousy:
                 return CalcPercent(0);
             case TotalRevenueEvaluateEnum.Normal:
-                // Normal and Good call into multiples indices 1 and 2, so the Good case needs a
-                // third entry in multiples.
+                // Normal and Good call into multiples indices 1 and 2; the Good case uses the last
+                // entry when multiples holds no third entry.
                 return CalcPercent(1);
             case TotalRevenueEvaluateEnum.Good:
-                return CalcPercent(2);
+                return CalcPercent(Math.Min(2, multiples.Length - 1));
         }
 
         // An unlisted rating leaves the arrow at the bar start.
