@@ -272,7 +272,7 @@ public class UIWeeklyRankWindow : UIWindow
     private async ETTask UpdateOtherItems()
     {
         await CreateRankItems();
-        for (int i = 0; i < otherItems.Count; i++)
+        for (int i = 0; i < otherInfos.Count; i++)
         {
             otherItems[i].InitView(otherInfos[i], i + 4);
             if (GameEntity.WeeklyRank.IsPlayAnimation)
@@ -284,7 +284,7 @@ public class UIWeeklyRankWindow : UIWindow
 
     /// <summary>
     /// Only adds items, never removes them: when the list shrinks, the surplus items stay and
-    /// UpdateOtherItems still indexes otherInfos for each of them.
+    /// UpdateOtherItems draws only as many as otherInfos holds.
     /// </summary>
     private async ETTask CreateRankItems()
     {
