@@ -111,6 +111,7 @@ public class Zombie : ZombieBase
 
     private void updateHpBar()
     {
+        if (HpBar == null) return;
         double hpLv1 = LevelCfg.ZombieHp;
         // Shown as a fraction of the level's base zombie HP; for example 30 HP out of 60 fills
         // half the bar.
@@ -118,6 +119,7 @@ public class Zombie : ZombieBase
     }
     private void showHpBar()
     {
+        if (HpBar == null) return;
         HpBar.SetActive(true);
         // Each new hit restarts the timer, so the bar hides that long after the last hit.
         GameEntity.TimerCtrl.RemoveTimerByKey(m_showHpBarTimerKey);
