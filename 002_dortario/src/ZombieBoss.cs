@@ -99,6 +99,7 @@ public class ZombieBoss : ZombieBase
     
     private void updateHpBar()
     {
+        if (HpBar == null) return;
         double totalHealth = LevelCfg.BossHpArray[m_bossIndex];
         HpBar.UpdateHpBar((float)(Health/totalHealth));
     }
