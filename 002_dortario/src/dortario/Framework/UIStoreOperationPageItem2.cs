@@ -28,6 +28,7 @@ namespace Dortario.Framework
             // Only the sub-page elements this page created are destroyed; the prefab children are
             // left alone.
             subPageItems.ForEach(d => d.Destroy());
+            GameEntity.TimerCtrl.RemoveTimerByKey("cdTimer");
         }
 
         /// <summary>
