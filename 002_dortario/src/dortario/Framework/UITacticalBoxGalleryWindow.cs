@@ -70,7 +70,7 @@ namespace Dortario.Framework
             m_DataIds = TacticalCfgHelper.GetTacsByQuality(quality).ToList();
             UpdateDataIds();
             // UpdateSV is not awaited, so UpdateWindowHeight runs before the asynchronously
-            // created slots exist. The rebuilt layout may therefore not yet include them.
+            // created slots exist. UpdateSV runs it again once the slots have been created.
             UpdateSV().Coroutine();
             UpdateWindowHeight();
         }
@@ -156,6 +156,8 @@ namespace Dortario.Framework
                     m_SlotItems[i].SetActivatedState(false);
                 }
             }
+
+            UpdateWindowHeight();
         }
 
         void UpdateWindowHeight()
