@@ -148,7 +148,7 @@ namespace Dortario.PB {
       if (other.CurrentSkinId != 0) {
         CurrentSkinId = other.CurrentSkinId;
       }
-      skinAcquisitionMap_.Add(other.skinAcquisitionMap_);
+      skinAcquisitionMap_.MergeFrom(other.skinAcquisitionMap_);
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }
 
