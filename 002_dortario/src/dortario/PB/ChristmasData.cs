@@ -330,7 +330,7 @@ namespace Dortario.PB {
       }
       // Map merge overwrites keys that already exist with the source's values and adds new keys;
       // existing keys missing from the source are kept.
-      giftBuyCountMap_.Add(other.giftBuyCountMap_);
+      giftBuyCountMap_.MergeFrom(other.giftBuyCountMap_);
       if (other.passInfo_ != null) {
         if (passInfo_ == null) {
           PassInfo = new global::Dortario.PB.ChristmasPassInfo();
@@ -340,8 +340,8 @@ namespace Dortario.PB {
       if (other.TotalDrawTimes != 0) {
         TotalDrawTimes = other.TotalDrawTimes;
       }
-      totalRewardReceivedMap_.Add(other.totalRewardReceivedMap_);
-      activityEndRewardMap_.Add(other.activityEndRewardMap_);
+      totalRewardReceivedMap_.MergeFrom(other.totalRewardReceivedMap_);
+      activityEndRewardMap_.MergeFrom(other.activityEndRewardMap_);
       if (other.treeInfo_ != null) {
         if (treeInfo_ == null) {
           TreeInfo = new global::Dortario.PB.ChristmasTreeInfo();
