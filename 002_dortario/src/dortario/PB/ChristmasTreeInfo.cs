@@ -365,7 +365,7 @@ public sealed class ChristmasTreeInfo : pb::IMessage<ChristmasTreeInfo>
     }
     inviteNewRewardGetList_.Add(other.inviteNewRewardGetList_);
     // A key that exists in both maps takes the value from the source.
-    inviteCodeRewardGetList_.Add(other.inviteCodeRewardGetList_);
+    inviteCodeRewardGetList_.MergeFrom(other.inviteCodeRewardGetList_);
     if (other.ServerProgressType != 0) {
       ServerProgressType = other.ServerProgressType;
     }
