@@ -313,7 +313,7 @@ namespace Dortario.PB {
         LevelCount = other.LevelCount;
       }
       // Keys in both maps take the incoming value.
-      hasReceivedRewardMap_.Add(other.hasReceivedRewardMap_);
+      hasReceivedRewardMap_.MergeFrom(other.hasReceivedRewardMap_);
       if (other.HasOpenedInstruction != false) {
         HasOpenedInstruction = other.HasOpenedInstruction;
       }
