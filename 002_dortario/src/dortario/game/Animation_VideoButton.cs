@@ -14,6 +14,8 @@ namespace Dortario.Game
         {
             // Only the pulse loop starts; TweenScale and TweenShake are not called from any shown
             // code.
+            CancelInvoke("TweenScale2");
+            transform.DOKill();
             TweenScale2();
         }
 
