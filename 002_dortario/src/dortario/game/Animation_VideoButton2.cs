@@ -18,9 +18,9 @@ namespace Dortario.Game
         void Move()
         {
             RectTransform rect = GetComponent<RectTransform>();
-            // The object starts at half its own width on x; y comes from the world position, not
-            // the local one.
-            transform.localPosition = new Vector3(rect.sizeDelta.x / 2, rect.position.y, rect.transform.localPosition.z);
+            // The object starts at half its own width on x; y comes from the local position, not
+            // the world one.
+            transform.localPosition = new Vector3(rect.sizeDelta.x / 2, rect.localPosition.y, rect.transform.localPosition.z);
             // Slides in to x over 0.3 seconds every time the object is enabled.
             transform.DOLocalMoveX(x, 0.30f);
         }
