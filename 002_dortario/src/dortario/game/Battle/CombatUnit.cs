@@ -118,6 +118,12 @@ namespace Dortario.Game.Battle
                     // run synchronously inside Hit before its first await, so target.IsDie is
                     // already current at the check below.
                     target.Hit(damage, isTriggerCrit, isTriggerDodge).Coroutine();
+                    if (!isTriggerDodge)
+                    {
+                        this.Steal(damage,
+                            TurnBasedBattleHelper.GetAttributeCorrectionValue(this.Info.Steal,
+                                target.Info.Anti_Steal)).Coroutine();
+                    }
                 }
                 else
                 {
