@@ -177,7 +177,7 @@ namespace Dortario.Game
         public void AddExpiredTime(double addHours)
         {
             // A negative addHours shortens the pass instead of extending it.
-            m_data.BattlePassInfo.ExpiredTime = m_data.BattlePassInfo.ExpiredTime.ToLocalDateTime().AddHours(addHours).ToTimestamp();
+            m_data.BattlePassInfo.ExpiredTime = m_data.BattlePassInfo.ExpiredTime.ToDateTime().AddHours(addHours).ToTimestamp();
         }
 
         public DateTime GetStartTime()
