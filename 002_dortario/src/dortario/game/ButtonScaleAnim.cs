@@ -63,6 +63,7 @@ namespace Dortario.Game
 
             int playIndex = 0;
             scaleTweener = transform.DOScale(normalLocalScale * setExpandRatio, setExpandDuration);
+            Tweener loopTweener = scaleTweener;
             // Auto-kill is turned off so the same tweener can be restarted for every pulse.
             scaleTweener.SetAutoKill(false);
 
@@ -70,6 +71,10 @@ namespace Dortario.Game
             {
                 transform.DOScale(normalLocalScale, setRestoreDuration).OnComplete(() =>
                 {
+                    if (scaleTweener != loopTweener)
+                    {
+                        return;
+                    }
                     playIndex++;
                     // After each shrink the next pulse starts until the count is reached; a count
                     // of 0 still plays one pulse.
