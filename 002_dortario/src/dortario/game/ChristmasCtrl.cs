@@ -204,7 +204,9 @@ namespace Dortario.Game
         void checkIsActivityEnd()
         {
             // 活动已经展定结束，要求玩家领取展示后的奖励
-            if (State is ChristmasState.Close or ChristmasState.None)
+            // Close computed them and cleared data in the state change, so only None does it here,
+            // and not again over rewards already stored.
+            if (State is ChristmasState.None && !HaveRewardCanGet)
             {
                 updateActivityEndReward();
             }
