@@ -220,8 +220,8 @@ namespace Dortario.Game
                 // If the player did not die the current bar was not cleared, so rewards use the
                 // previous bar, e.g. hpBarID 5 alive settles bar 4.
                 hpBarID = combatInfo.isDie ? combatInfo.hpBarID : combatInfo.hpBarID - 1;
-                // The highest level is raised to hpBarID itself, not to the settled bar.
-                SetDungeon1Lv(combatInfo.hpBarID);
+                // The highest level is raised to the settled bar.
+                SetDungeon1Lv(hpBarID);
                 GameEntity.DataCtrl.Dungeon.SetDungeon1MaxDamage(combatInfo.totalDamageReceived);
             }
             
