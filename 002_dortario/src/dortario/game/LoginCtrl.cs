@@ -153,8 +153,12 @@ namespace Dortario.Game
                 await FetchRemoteData();
             }
             
-            // Raised only after the archive is chosen, so listeners see the loaded data.
-            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_LoginSuccess", isNewUser));
+            // Raised only after the archive is chosen, so listeners see the loaded data. Returning
+            // users get it from FetchRemoteData once their archive is set.
+            if (isNewUser)
+            {
+                GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_LoginSuccess", isNewUser));
+            }
         }
 
         void OnLoginFail(LoginResData data, WebErrorInfo err)
@@ -301,6 +305,7 @@ namespace Dortario.Game
             {
                 //返回0查询正常 但是会优先使用本地数据
                 OnSetArchiveFinish(null, true);
+                GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_LoginSuccess", false));
                 return;
             }
 
@@ -326,6 +331,7 @@ namespace Dortario.Game
             var targetData = useLocal ? lastUpdateTimeLocal : userData;
             // A local save that wins is uploaded so the cloud catches up.
             OnSetArchiveFinish(targetData, useLocal);
+            GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("Event_LoginSuccess", false));
         }
 
         /// <param name="data">可能为空</param>
