@@ -872,4 +872,30 @@ public class BattleAndGearTests
         StartedGame.Wait(1);
         return GameEntity.DataCtrl.WorldBoss.Score - score;
     }
+    [Fact]
+    public void AutoExploreLeftRunningForAnotherTerrainStartsAgainOnReturnAndDigsUntilTheShovelsRunOut()
+    {
+        OnTab(MainTabEnum.Explore);
+        GameEntity.BackpackCtrl.SetProp((int)PropsIdEnum.Shovel, 3);
+        GameEntity.Loot.AutoLooter.SetMinimumEquipQuality(EquipQuality.Relic1);
+        GameEntity.Loot.AutoLooter.SetQualityAndPowerSelectType(AutoLooterSelectType.And);
+        void StartAuto()
+        {
+            Click(Win<UIExploreWindow>(), "#bg/ui#UIExploreAutoBtnItem/Btn");
+            StartedGame.Wait(1);
+            Click(Win<UIAutoExploreWindow>(), "#Bg/BtnStart");
+        }
+        StartAuto();
+        StartedGame.Wait(0.5f);
+        // The terrain change stops the run mid-dig; back on explore the player starts auto-explore again.
+        StartedGame.InTheActivityTerrain(() => StartedGame.Wait(2));
+        OnTab(MainTabEnum.Explore);
+        Assert.False(GameEntity.Loot.IsAutoLooting);
+        StartAuto();
+        Assert.True(GameStart.RunUntil(() => !GameEntity.Loot.IsAutoLooting, 15));
+        Assert.Equal(0, Count(PropsIdEnum.Shovel));
+        GameEntity.Loot.AutoLooter.SetMinimumEquipQuality(EquipQuality.Normal1);
+        GameEntity.Loot.AutoLooter.SetQualityAndPowerSelectType(AutoLooterSelectType.Or);
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
 }

@@ -26,6 +26,7 @@ namespace Dortario.Game.Loot
             }
         }
 
+        private bool isRunLive;
         private Queue<EquipInfo> equipInfoQueue = new Queue<EquipInfo>();
         private AutoLootSettings settings = new AutoLootSettings();
         private FSM<AutoLootState> fsm;
@@ -38,7 +39,8 @@ namespace Dortario.Game.Loot
         #region 核心功能
 
         /// <summary>
-        /// Does nothing if a run is already going or the player holds fewer than one shovel.
+        /// Does nothing if auto looting is already on or the player holds fewer than one shovel;
+        /// if the previous run is still finishing, it is kept going instead of starting another.
         /// </summary>
         public void AutoLootStart()
         {
@@ -51,6 +53,12 @@ namespace Dortario.Game.Loot
                 return;
             
             this.IsAutoLooting = true;
+            // A run that a terrain change stopped (StopLooting clears IsLooting) never reaches its
+            // cleanup, so it is cleared here instead of kept.
+            if (this.isRunLive && GameEntity.Loot.IsLooting)
+                return;
+            EndFsmAndClearData();
+            this.isRunLive = true;
             // The listener flips isCurLootEnd when the current equip's result is closed; it is
             // removed only in EndFsmAndClearData, so a second start without that cleanup would add
             // it twice.
@@ -74,6 +82,7 @@ namespace Dortario.Game.Loot
             this.fsm.EndFsm();
             this.equipInfoQueue.Clear();
             GameEntity.EventCtrl.RemoveListener("Loot_LootEnd", this.OnLootEnd);
+            this.isRunLive = false;
         }
 
         #endregion
@@ -205,6 +214,11 @@ namespace Dortario.Game.Loot
         {
             await GameEntity.Loot.LootOverBack();
             EndFsmAndClearData();
+            if (this.IsAutoLooting)
+            {
+                this.IsAutoLooting = false;
+                AutoLootStart();
+            }
         }
 
         /// <summary>
