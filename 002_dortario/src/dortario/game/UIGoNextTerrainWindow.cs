@@ -63,7 +63,7 @@ namespace Dortario.Game
             
             // The next-map image is tinted grey while a next map exists, and untinted on the last
             // map.
-            ColorUtility.TryParseHtmlString(isEndTerrain ? "FFFFFF" : "#9C9C9C", out Color newColor);
+            ColorUtility.TryParseHtmlString(isEndTerrain ? "#FFFFFF" : "#9C9C9C", out Color newColor);
 
             // On the last map, the whole center block (requirements, rewards and button) is
             // hidden.
