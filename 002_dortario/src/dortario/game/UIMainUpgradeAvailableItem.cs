@@ -77,13 +77,20 @@ namespace Dortario.Game
         /// </summary>
         private void OnClickUpgradeButton()
         {
-            // Coins are spent first; if the cost fails, no upgrade is added.
-            if (!GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Coin, upgradeItemConfig.NeedCoin))
+            var config = upgradeItemConfig;
+            if (config == null)
             {
                 return;
             }
 
-            GameEntity.Terrain.AddUpgrade(upgradeItemConfig.UpgradeId);
+            // Coins are spent first; if the cost fails, no upgrade is added.
+            if (!GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Coin, config.NeedCoin))
+            {
+                return;
+            }
+
+            upgradeItemConfig = null;
+            GameEntity.Terrain.AddUpgrade(config.UpgradeId);
         }
         
         /// <summary>
