@@ -24,6 +24,7 @@ namespace Dortario.Game
 
         private List<UISevenDayTabItem> tabItemList = new List<UISevenDayTabItem>();
         private List<UISevenDayTaskItem> taskItemList = new List<UISevenDayTaskItem>();
+        private int pendingTaskItemCount;
 
         private TabEnum selectedTab = TabEnum.Day1;
 
@@ -192,10 +193,19 @@ namespace Dortario.Game
             int newCount = taskIds.Count;
 
             // 道具数量超出已有数量,需要新创建
-            if (newCount > taskItemList.Count)
+            if (newCount > taskItemList.Count + pendingTaskItemCount)
             {
-                var needCount = newCount - taskItemList.Count;
+                var needCount = newCount - taskItemList.Count - pendingTaskItemCount;
+                pendingTaskItemCount += needCount;
                 await CreateTasksItems(needCount);
+                pendingTaskItemCount -= needCount;
+                taskIds = SevenDayCfgHelper.GetTaskIdsByDay((int)selectedTab);
+                if (taskIds == null)
+                {
+                    return;
+                }
+                taskIds.Sort(SortCfg);
+                newCount = taskIds.Count;
             }
 
             for (var i = 0; i < taskItemList.Count; i++)
