@@ -19,6 +19,8 @@ namespace Dortario.Game
         
         private ActSlotMachineRankInfo currentRankInfo;
 
+        private bool isDestroyed;
+
         protected override async ETTask OnAwake()
         {
             await playerAvatarItem.Awake(ui.PlayerAvatar.gameObject, null);
@@ -28,6 +30,7 @@ namespace Dortario.Game
         {
             // The timer key must match the one built in InitView; currentRankInfo is null if
             // InitView never ran.
+            isDestroyed = true;
             GameEntity.TimerCtrl.RemoveTimerByKey(string.Format("UISlotMachineWishingRankItem{0}", currentRankInfo.rankId));
             playerAvatarItem.Destroy();
             productItemQueue.ForEach(e => e.Destroy());
@@ -42,7 +45,13 @@ namespace Dortario.Game
         {
             // Staggering by rankId times 0.5 seconds keeps the six belts out of phase, e.g. rank 3
             // starts at 1.5s, then every 2s forever.
-            GameEntity.TimerCtrl.Delay(rankInfo.rankId * 0.5f, () => GameEntity.TimerCtrl.AddTimer(string.Format("UISlotMachineWishingRankItem{0}", rankInfo.rankId), 2f, -1, PlayProductAnimation));
+            GameEntity.TimerCtrl.Delay(rankInfo.rankId * 0.5f, () =>
+            {
+                if (!isDestroyed)
+                {
+                    GameEntity.TimerCtrl.AddTimer(string.Format("UISlotMachineWishingRankItem{0}", rankInfo.rankId), 2f, -1, PlayProductAnimation);
+                }
+            });
             RefreshView(rankInfo);
         }
 
