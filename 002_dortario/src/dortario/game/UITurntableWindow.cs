@@ -212,7 +212,7 @@ namespace Dortario.Game
             
             // Picks the forward slot count, wrapping past index 9 when the target comes before the
             // current slot.
-            if (currTurntableId <= targetIndex)
+            if (currIndex <= targetIndex)
             {
                 rotationCount = targetIndex - currIndex;
             }
