@@ -132,7 +132,7 @@ namespace Dortario.Game
                 for (int i = 0; i < 4; i++)
                 {
                     // Stops at the first worn slot with this id.
-                    var eq = _detailInfo.TacticalEquipData[i];
+                    _detailInfo.TacticalEquipData.TryGetValue(i, out var eq);
                     if (eq != null && eq.Id == id)
                     {
                         _detailInfo.TacticalEquipData[i] = equipInSlot;
