@@ -17,7 +17,7 @@ public partial class uiUISupervisorCumulativeRewardSlot : MonoBehaviour
 		Job = transform.Find("Job").GetComponent<Image>();
 
 		var tempRedotNew = transform.Find("RedotNew");
-		RedotNew = tempRedotNew.GetComponent<RectTransform>();
+		RedotNew = tempRedotNew.GetComponent<Image>();
 
 		// CheckBackground is nested under "_CheckShadow", so the path must include both names.
 		var tempCheckBackground = transform.Find("_CheckShadow/CheckBackground");
