@@ -629,4 +629,28 @@ public class DailyAndProfileTests
         Assert.Equal((WeeklyRankState.InProgress, 0), (rank.State, rank.PlayerScore));
         GameEntity.UICtrl.CloseWindow<UIWeeklyRankWindow>();
     }
+
+    [Fact]
+    public void SevenDayWindowOpenedOnDayTwoListsDayTwosTasks()
+    {
+        var sevenDay = GameEntity.DataCtrl.SevenDay;
+        int day = sevenDay.GetDay();
+        sevenDay.AddDay(2 - day);
+        try
+        {
+            // A first show (the window released, as the game releases a closed one after a while) builds its rows.
+            GameEntity.UICtrl.DestoryWindow<UISevenDayWindow>();
+            var win = Open<UISevenDayWindow>();
+            StartedGame.Wait(1f);
+            var list = win.transform.Find("scrollView/#/taskContent");
+            var rows = Enumerable.Range(0, list.childCount).Select(list.GetChild).Where(t => t.gameObject.activeSelf);
+            Assert.Equal(new[] { SevenDayCfgHelper.GetSevenDayTaskCfg(201).GetTaskDesc() },
+                rows.Select(t => t.Find("desc").GetComponent<Text>().text));
+            GameEntity.UICtrl.CloseWindow(win);
+        }
+        finally
+        {
+            sevenDay.AddDay(day - 2);
+        }
+    }
 }
