@@ -18,6 +18,7 @@ namespace Dortario.Package.UI
 		private Data_HallowmasPack m_packCfg;
 		// 奖励组件
 		private List<UIRewardItem2> m_rewardItemList = new List<UIRewardItem2>();
+		private int rewardUpdateVersion;
 		
 		protected override async ETTask OnAwake()
 		{
@@ -57,6 +58,7 @@ namespace Dortario.Package.UI
         private async ETTask updateRewardPackItemList()
         {
             BaseRewardItem[] rewards = BaseRewardItem.CreateByRewardIds(m_packCfg.RewardIds, m_packCfg.RewardNums);
+            var version = ++rewardUpdateVersion;
             for (int i = 0; i < rewards.Length; i++)
             {
                 // New reward elements are created only when the pool is too small; existing ones
@@ -65,6 +67,11 @@ namespace Dortario.Package.UI
                 {
                     var item = await GameEntity.UICtrl.CreateElement<UIRewardItem2>(ui.tranRewardItemList_ContentSizeFitter.transform, "Assets/ResBundles/Prefabs/UI/Common/UIRewardItem2.prefab");
                     m_rewardItemList.Add(item);
+                    if (version != rewardUpdateVersion)
+                    {
+                        item.SetActivatedState(false);
+                        return;
+                    }
                 }
 
                 UIRewardItem2 rewardItem = m_rewardItemList[i];
