@@ -790,4 +790,31 @@ public class StoreAndSupervisorTests
         Assert.True(GameStart.RunUntil(() => CountDown()?.EndsWith(ToMonday()) == true, 5), CountDown());
         StartedGame.Home();
     }
+
+    static uiUISupervisorStore SupervisorShop(UIStoreWindow store)
+    {
+        Assert.True(GameStart.RunUntil(() => store.gameObject.GetComponentsInChildren<uiUISupervisorStore>().Length == 1, 5));
+        StartedGame.Wait(0.3f);
+        return store.gameObject.GetComponentsInChildren<uiUISupervisorStore>()[0];
+    }
+
+    [Fact]
+    public void SupervisorsFreeDrawTappedTwiceQuicklyDrawsOnce()
+    {
+        HomeWithTheStoreReleased();
+        var data = GameEntity.DataCtrl.Supervisor;
+        data.NewDay();
+        var store = Open<UIStoreWindow>(w => w.InitView(StorePageEnum.Supervisor, StoreSubPageEnum.SupervisorShop));
+        var free = SupervisorShop(store).FreeDraw.gameObject;
+        int common = data.GetCommonDrawCount();
+        // Two clicks as the EventSystem hands them, the second before the panel's next one-second refresh.
+        ExecuteEvents.Execute(free, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+        ExecuteEvents.Execute(free, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+        StartedGame.Wait(0.3f);
+        Assert.Equal(common + 1, data.GetCommonDrawCount());
+        Assert.False(free.activeSelf);
+        GameEntity.UICtrl.CloseWindow<UISupervisorLotteryResultsWindow>();
+        GameEntity.UICtrl.CloseWindow(store);
+    }
+
 }
