@@ -817,4 +817,27 @@ public class StoreAndSupervisorTests
         GameEntity.UICtrl.CloseWindow(store);
     }
 
+    [Fact]
+    public void SupervisorsCumulativeRewardClaimShowsTheChosenSupervisorAlone()
+    {
+        HomeWithTheStoreReleased();
+        var store = Open<UIStoreWindow>(w => w.InitView(StorePageEnum.Supervisor, StoreSubPageEnum.SupervisorShop));
+        var shop = SupervisorShop(store);
+        GameEntity.Supervisor.AddSuperDraw(SupervisorConfigHelper.GetSuperCumulativeNeedCount());
+        shop.CumulativeRewardCard.OnPointerClick(new PointerEventData(EventSystem.current));
+        StartedGame.Wait(0.5f);
+        var select = GameEntity.UICtrl.GetOpenWindow<UISupervisorDrawSelectWindow>();
+        select.gameObject.GetComponentsInChildren<uiUISupervisorCumulativeRewardSlot>().First().CharacterIcon.OnPointerClick(new PointerEventData(EventSystem.current));
+        Click(select, "#Main/ClaimButton");
+        StartedGame.Wait(0.5f);
+
+        // The results window shows the one claimed supervisor, without the draw's book.
+        var results = GameEntity.UICtrl.GetOpenWindow<UISupervisorLotteryResultsWindow>();
+        Assert.True(results.IsOpening);
+        Assert.False(results.transform.Find("#Main/Book").gameObject.activeSelf);
+        Assert.Equal(1, results.transform.Find("#Main/Group#").Cast<Transform>().Count(t => t.gameObject.activeSelf));
+        Assert.False(GameEntity.Supervisor.CanClaimSuperDrawReward());
+        GameEntity.UICtrl.CloseWindow(results);
+        GameEntity.UICtrl.CloseWindow(store);
+    }
 }
