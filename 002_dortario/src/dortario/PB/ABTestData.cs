@@ -189,7 +189,7 @@ namespace Dortario.PB
             }
             // Entries from the other map are added to this one; whether a key already present here
             // is replaced or rejected depends on MapField.Add, not on this class.
-            aBTestParams_.Add(other.aBTestParams_);
+            aBTestParams_.MergeFrom(other.aBTestParams_);
             _unknownFields = UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
         }
 

@@ -287,7 +287,7 @@ namespace Dortario.PB {
           }
           // Map Add from another MapField throws on a key that already exists here. Both maps must
           // have no shared keys before merging, or the merge fails partway through.
-          todayWatchBubbleAdCountDic_.Add(other.todayWatchBubbleAdCountDic_);
+          todayWatchBubbleAdCountDic_.MergeFrom(other.todayWatchBubbleAdCountDic_);
           // Scalars are only copied when non-zero in the source. Merging therefore never resets a
           // field to 0, so a count that was cleared to 0 in other leaves this object's old value
           // in place.
@@ -317,7 +317,7 @@ namespace Dortario.PB {
             }
             DoubleRevenueStartTimeStamp.MergeFrom(other.DoubleRevenueStartTimeStamp);
           }
-          lastWatchADDic_.Add(other.lastWatchADDic_);
+          lastWatchADDic_.MergeFrom(other.lastWatchADDic_);
           _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
         }
 

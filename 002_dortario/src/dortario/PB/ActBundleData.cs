@@ -254,15 +254,15 @@ namespace Dortario.PB
             }
             // Maps merge entry by entry, while the lists at 636 and 637 append, so merging the
             // same source twice duplicates their elements.
-            bundleSellingDic_.Add(other.bundleSellingDic_);
-            groupBundleSellingDic_.Add(other.groupBundleSellingDic_);
+            bundleSellingDic_.MergeFrom(other.bundleSellingDic_);
+            groupBundleSellingDic_.MergeFrom(other.groupBundleSellingDic_);
             // A 0 in the source keeps the current count here instead of clearing it.
             if (other.TodayTotalTriggerCount != 0)
             {
                 TodayTotalTriggerCount = other.TodayTotalTriggerCount;
             }
-            todayBundleGroupTriggerCountDic_.Add(other.todayBundleGroupTriggerCountDic_);
-            bundlePurchaseCountDic_.Add(other.bundlePurchaseCountDic_);
+            todayBundleGroupTriggerCountDic_.MergeFrom(other.todayBundleGroupTriggerCountDic_);
+            bundlePurchaseCountDic_.MergeFrom(other.bundlePurchaseCountDic_);
             selledBundleList_.Add(other.selledBundleList_);
             combineBundleList_.Add(other.combineBundleList_);
             _unknownFields = UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);

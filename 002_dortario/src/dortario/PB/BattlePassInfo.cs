@@ -589,9 +589,9 @@ namespace Dortario.PB {
       }
       // Map entries with a key that already exists are overwritten by other's entry. New keys are
       // added.
-      normalRewardDic_.Add(other.normalRewardDic_);
-      lowVipRewardDic_.Add(other.lowVipRewardDic_);
-      highVipRewardDic_.Add(other.highVipRewardDic_);
+      normalRewardDic_.MergeFrom(other.normalRewardDic_);
+      lowVipRewardDic_.MergeFrom(other.lowVipRewardDic_);
+      highVipRewardDic_.MergeFrom(other.highVipRewardDic_);
       // Repeated reward ids are appended, not deduplicated. Merging the same claimed list twice
       // therefore doubles its entries.
       alreadyGetNormalReward_.Add(other.alreadyGetNormalReward_);

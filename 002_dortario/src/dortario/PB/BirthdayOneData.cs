@@ -662,7 +662,7 @@ namespace Dortario.PB {
       }
       // Map entries from the other record are added to this one. For a key present in both, the
       // result depends on MapField.Add.
-      totalRewardMap_.Add(other.totalRewardMap_);
+      totalRewardMap_.MergeFrom(other.totalRewardMap_);
       if (other.IsVip != false) {
         IsVip = other.IsVip;
       }
@@ -701,7 +701,7 @@ namespace Dortario.PB {
         }
         ClaimedDrawRewardIdSet.MergeFrom(other.ClaimedDrawRewardIdSet);
       }
-      packBuyCountMap_.Add(other.packBuyCountMap_);
+      packBuyCountMap_.MergeFrom(other.packBuyCountMap_);
       if (other.PersonalRoseCount != 0) {
         PersonalRoseCount = other.PersonalRoseCount;
       }
@@ -727,7 +727,7 @@ namespace Dortario.PB {
       if (other.LastLoginTime != 0L) {
         LastLoginTime = other.LastLoginTime;
       }
-      tokenPackBuyCountMap_.Add(other.tokenPackBuyCountMap_);
+      tokenPackBuyCountMap_.MergeFrom(other.tokenPackBuyCountMap_);
       // Unknown fields from both records are combined.
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }

@@ -756,7 +756,7 @@ public sealed partial class BlueprintData : global::Dortario.Framework.IBaseData
       ProficiencyLvUpgradeStartTime.MergeFrom(other.ProficiencyLvUpgradeStartTime);
     }
     // Maps are combined entry by entry, not replaced as a whole.
-    blueprints_.Add(other.blueprints_);
+    blueprints_.MergeFrom(other.blueprints_);
     if (other.uniqueIdsPrint_ != null) {
       if (uniqueIdsPrint_ == null) {
         UniqueIdsPrint = new global::Dortario.PB.StackInt();
@@ -778,9 +778,9 @@ public sealed partial class BlueprintData : global::Dortario.Framework.IBaseData
     if (other.RandomPrintNum != 0) {
       RandomPrintNum = other.RandomPrintNum;
     }
-    dressedGears_.Add(other.dressedGears_);
-    dressedGearsReverse_.Add(other.dressedGearsReverse_);
-    gears_.Add(other.gears_);
+    dressedGears_.MergeFrom(other.dressedGears_);
+    dressedGearsReverse_.MergeFrom(other.dressedGearsReverse_);
+    gears_.MergeFrom(other.gears_);
     if (other.uniqueIdsGear_ != null) {
       if (uniqueIdsGear_ == null) {
         UniqueIdsGear = new global::Dortario.PB.StackInt();

@@ -212,9 +212,9 @@ namespace Dortario.PB {
       }
       // Merging adds the other message's entries to the maps. The list is appended, so duplicates
       // in ManagerDisplayNew are kept.
-      managerPieceData_.Add(other.managerPieceData_);
-      managerLevelData_.Add(other.managerLevelData_);
-      isManagerAutomaic_.Add(other.isManagerAutomaic_);
+      managerPieceData_.MergeFrom(other.managerPieceData_);
+      managerLevelData_.MergeFrom(other.managerLevelData_);
+      isManagerAutomaic_.MergeFrom(other.isManagerAutomaic_);
       managerDisplayNew_.Add(other.managerDisplayNew_);
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }

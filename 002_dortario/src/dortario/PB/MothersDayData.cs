@@ -378,7 +378,7 @@ namespace Dortario.PB {
       }
       // MapField.Add throws if a key already exists here. Merging two maps that share a key fails
       // rather than overwriting.
-      totalRewardMap_.Add(other.totalRewardMap_);
+      totalRewardMap_.MergeFrom(other.totalRewardMap_);
       if (other.IsVip != false) {
         IsVip = other.IsVip;
       }
@@ -416,7 +416,7 @@ namespace Dortario.PB {
         }
         ClaimedDrawRewardIdSet.MergeFrom(other.ClaimedDrawRewardIdSet);
       }
-      packBuyCountMap_.Add(other.packBuyCountMap_);
+      packBuyCountMap_.MergeFrom(other.packBuyCountMap_);
       // Unknown fields from both messages are combined.
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }

@@ -384,11 +384,11 @@ namespace Dortario.PB {
       // Entries are added one by one with Add, which throws an ArgumentException when a key is
       // already present in this map. For this reason, merging two instances that share a gift ID
       // is not a sum or an overwrite.
-      giftBuyCountMap_.Add(other.giftBuyCountMap_);
+      giftBuyCountMap_.MergeFrom(other.giftBuyCountMap_);
       if (other.SignInDaysCount != 0) {
         SignInDaysCount = other.SignInDaysCount;
       }
-      receivedMap_.Add(other.receivedMap_);
+      receivedMap_.MergeFrom(other.receivedMap_);
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }
 

@@ -457,7 +457,7 @@ namespace Dortario.PB {
       }
       // Map entries are added one key at a time. With the protobuf MapField, a key already present
       // here makes Add throw, rather than being overwritten.
-      rankNpcNameDic_.Add(other.rankNpcNameDic_);
+      rankNpcNameDic_.MergeFrom(other.rankNpcNameDic_);
       if (other.CircleNum != 0) {
         CircleNum = other.CircleNum;
       }
@@ -474,7 +474,7 @@ namespace Dortario.PB {
       if (other.CurRankId != 0) {
         CurRankId = other.CurRankId;
       }
-      rankNpcHeadIconDic_.Add(other.rankNpcHeadIconDic_);
+      rankNpcHeadIconDic_.MergeFrom(other.rankNpcHeadIconDic_);
       if (other.rankCDTime_ != null) {
         if (rankCDTime_ == null) {
           RankCDTime = new global::Google.Protobuf.WellKnownTypes.Timestamp();
@@ -710,7 +710,7 @@ namespace Dortario.PB {
       }
       // Adding an entry whose key already exists here makes the protobuf MapField throw. Callers
       // that merge overlapping maps should remove the shared keys first.
-      sprintActDataMap_.Add(other.sprintActDataMap_);
+      sprintActDataMap_.MergeFrom(other.sprintActDataMap_);
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }
 

@@ -364,7 +364,7 @@ public sealed class SprintActInfo : pb::IMessage<SprintActInfo>
     if (other.HasSprintActReward != false) {
       HasSprintActReward = other.HasSprintActReward;
     }
-    giftBuyCountMap_.Add(other.giftBuyCountMap_);
+    giftBuyCountMap_.MergeFrom(other.giftBuyCountMap_);
     if (other.CurrentCircleId != 0) {
       CurrentCircleId = other.CurrentCircleId;
     }
@@ -379,7 +379,7 @@ public sealed class SprintActInfo : pb::IMessage<SprintActInfo>
     }
     getRewardTaskIds_.Add(other.getRewardTaskIds_);
     getRewardCirleId_.Add(other.getRewardCirleId_);
-    convertMap_.Add(other.convertMap_);
+    convertMap_.MergeFrom(other.convertMap_);
     getRewardTipsCache_.Add(other.getRewardTipsCache_);
     _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
   }

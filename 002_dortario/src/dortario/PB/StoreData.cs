@@ -818,8 +818,8 @@ namespace Dortario.PB {
       }
       // MapField.Add with a whole map throws on a key already present here. Merging two states
       // that share a period or product key will fail rather than overwrite.
-      purchasedCountDicTimeCycle_.Add(other.purchasedCountDicTimeCycle_);
-      productDiscountDic_.Add(other.productDiscountDic_);
+      purchasedCountDicTimeCycle_.MergeFrom(other.purchasedCountDicTimeCycle_);
+      productDiscountDic_.MergeFrom(other.productDiscountDic_);
       if (other.TodayOpenStoreCount != 0) {
         TodayOpenStoreCount = other.TodayOpenStoreCount;
       }
@@ -844,7 +844,7 @@ namespace Dortario.PB {
         }
         BundleData.MergeFrom(other.BundleData);
       }
-      nonePurchaseProductDataDic_.Add(other.nonePurchaseProductDataDic_);
+      nonePurchaseProductDataDic_.MergeFrom(other.nonePurchaseProductDataDic_);
       if (other.IsPurchaseForeverDoubleRevenuePack != false) {
         IsPurchaseForeverDoubleRevenuePack = other.IsPurchaseForeverDoubleRevenuePack;
       }
@@ -884,7 +884,7 @@ namespace Dortario.PB {
       // This appends rather than replaces, so merging the same state twice duplicates the stage
       // entries.
       boughtHelmentPackStage_.Add(other.boughtHelmentPackStage_);
-      pushPackPopInfoDic_.Add(other.pushPackPopInfoDic_);
+      pushPackPopInfoDic_.MergeFrom(other.pushPackPopInfoDic_);
       if (other.LastGainActivityDailyFreeChestTime != 0L) {
         LastGainActivityDailyFreeChestTime = other.LastGainActivityDailyFreeChestTime;
       }

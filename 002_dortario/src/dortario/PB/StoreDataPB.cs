@@ -540,7 +540,7 @@ namespace Dortario.PB {
       }
       // Entries from the other map are added into this one; existing keys not present in the
       // source are left untouched.
-      purchaseCountDic_.Add(other.purchaseCountDic_);
+      purchaseCountDic_.MergeFrom(other.purchaseCountDic_);
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }
 

@@ -1144,10 +1144,10 @@ namespace Dortario.PB {
       }
       // Map entries from the source are added into this map. Existing keys that the source does
       // not mention are kept.
-      hasSupervisor_.Add(other.hasSupervisor_);
-      supervisorLevelData_.Add(other.supervisorLevelData_);
-      supervisorStarData_.Add(other.supervisorStarData_);
-      supervisorIsWorking_.Add(other.supervisorIsWorking_);
+      hasSupervisor_.MergeFrom(other.hasSupervisor_);
+      supervisorLevelData_.MergeFrom(other.supervisorLevelData_);
+      supervisorStarData_.MergeFrom(other.supervisorStarData_);
+      supervisorIsWorking_.MergeFrom(other.supervisorIsWorking_);
       if (other.NormalDrawCount != 0) {
         NormalDrawCount = other.NormalDrawCount;
       }
@@ -1249,7 +1249,7 @@ namespace Dortario.PB {
       if (other.HasParticipatedPass != false) {
         HasParticipatedPass = other.HasParticipatedPass;
       }
-      supervisorUpgradePropDict_.Add(other.supervisorUpgradePropDict_);
+      supervisorUpgradePropDict_.MergeFrom(other.supervisorUpgradePropDict_);
       if (other.LastHasBoughtDrawPackLoop != 0) {
         LastHasBoughtDrawPackLoop = other.LastHasBoughtDrawPackLoop;
       }
@@ -1274,8 +1274,8 @@ namespace Dortario.PB {
         }
         ClaimedGrowthPackIdSet.MergeFrom(other.ClaimedGrowthPackIdSet);
       }
-      claimableRewardMap_.Add(other.claimableRewardMap_);
-      piecePropPackBuyingData_.Add(other.piecePropPackBuyingData_);
+      claimableRewardMap_.MergeFrom(other.claimableRewardMap_);
+      piecePropPackBuyingData_.MergeFrom(other.piecePropPackBuyingData_);
       if (other.PiecePropPackLoop != 0) {
         PiecePropPackLoop = other.PiecePropPackLoop;
       }

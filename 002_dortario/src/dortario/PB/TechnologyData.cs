@@ -148,7 +148,7 @@ namespace Dortario.PB
                 return;
             }
             // Entries from other are added into this map rather than replacing it.
-            buffLvl_.Add(other.buffLvl_);
+            buffLvl_.MergeFrom(other.buffLvl_);
             _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
         }
 

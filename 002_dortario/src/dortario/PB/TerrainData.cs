@@ -319,7 +319,7 @@ namespace Dortario.PB
                 TerrainComData.MergeFrom(other.TerrainComData);
             }
             // Map entries from other are added into this map rather than replacing the whole map.
-            terrainDataDic_.Add(other.terrainDataDic_);
+            terrainDataDic_.MergeFrom(other.terrainDataDic_);
             if (other.IsReceiveCurrTerrainReward != false) {
                 IsReceiveCurrTerrainReward = other.IsReceiveCurrTerrainReward;
             }

@@ -237,7 +237,7 @@ namespace Dortario.PB {
         }
         EndTimestamp.MergeFrom(other.EndTimestamp);
       }
-      giftBuyCountMap_.Add(other.giftBuyCountMap_);
+      giftBuyCountMap_.MergeFrom(other.giftBuyCountMap_);
       if (other.passInfo_ != null) {
         if (passInfo_ == null) {
           PassInfo = new global::Dortario.PB.ThanksgivingPassInfo();
@@ -247,8 +247,8 @@ namespace Dortario.PB {
       if (other.TotalDrawTimes != 0) {
         TotalDrawTimes = other.TotalDrawTimes;
       }
-      totalRewardReceivedMap_.Add(other.totalRewardReceivedMap_);
-      activityEndRewardMap_.Add(other.activityEndRewardMap_);
+      totalRewardReceivedMap_.MergeFrom(other.totalRewardReceivedMap_);
+      activityEndRewardMap_.MergeFrom(other.activityEndRewardMap_);
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }
 

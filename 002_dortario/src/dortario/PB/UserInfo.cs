@@ -656,8 +656,8 @@ public sealed class UserDetailInfo : pb::IMessage<UserDetailInfo> {
     // MapField.Add with a map inserts every entry of other. A key already present here causes an
     // exception instead of being overwritten, unlike the overwriting behaviour of AddEntriesFrom
     // during parsing.
-    equipData_.Add(other.equipData_);
-    tacticalEquipData_.Add(other.tacticalEquipData_);
+    equipData_.MergeFrom(other.equipData_);
+    tacticalEquipData_.MergeFrom(other.tacticalEquipData_);
     if (other.petData_ != null) {
       // A missing sub-message is created before merging so the values from other are folded in
       // field by field rather than replacing the whole object.
@@ -675,7 +675,7 @@ public sealed class UserDetailInfo : pb::IMessage<UserDetailInfo> {
     // The list is appended to, not replaced, so merging the same source twice duplicates its
     // entries.
     hasTacticalEquipDataList_.Add(other.hasTacticalEquipDataList_);
-    ownedRoles_.Add(other.ownedRoles_);
+    ownedRoles_.MergeFrom(other.ownedRoles_);
     if (other.IsShowSkin != false) {
       IsShowSkin = other.IsShowSkin;
     }

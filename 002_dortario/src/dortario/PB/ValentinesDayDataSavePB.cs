@@ -306,7 +306,7 @@ namespace Dortario.PB {
       personalRewardGetList_.Add(other.personalRewardGetList_);
       globalRewardGetList_.Add(other.globalRewardGetList_);
       invitationRewardGetList_.Add(other.invitationRewardGetList_);
-      inviteCodeRewardGetList_.Add(other.inviteCodeRewardGetList_);
+      inviteCodeRewardGetList_.MergeFrom(other.inviteCodeRewardGetList_);
       _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
     }
 

@@ -310,7 +310,7 @@ namespace Dortario.PB {
       if (other == null) {
         return;
       }
-      collectionMap_.Add(other.collectionMap_);
+      collectionMap_.MergeFrom(other.collectionMap_);
       // PassInfo is merged field by field rather than overwritten. A null PassInfo in other leaves
       // this record's PassInfo untouched.
       if (other.passInfo_ != null) {
@@ -319,7 +319,7 @@ namespace Dortario.PB {
         }
         PassInfo.MergeFrom(other.PassInfo);
       }
-      activityEndRewardMap_.Add(other.activityEndRewardMap_);
+      activityEndRewardMap_.MergeFrom(other.activityEndRewardMap_);
       if (other.TodayCollectionCount != 0) {
         TodayCollectionCount = other.TodayCollectionCount;
       }
@@ -633,7 +633,7 @@ namespace Dortario.PB {
       if (other == null) {
         return;
       }
-      collectionMap_.Add(other.collectionMap_);
+      collectionMap_.MergeFrom(other.collectionMap_);
       if (other.passInfo_ != null) {
         if (passInfo_ == null) {
           PassInfo = new global::Dortario.PB.ActivitPassActInfo();
