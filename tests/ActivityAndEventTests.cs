@@ -825,4 +825,23 @@ public class ActivityAndEventTests
             Assert.Equal(watched + 1, ads.GetTodayAdCountByType(ETVideoType.invest_cash_1));
         });
     }
+
+    [Fact]
+    public void K4_ChristmasClosedAtTheStartKeepsTheEndRewardsItsCloseComputed()
+    {
+        var data = GameEntity.DataCtrl.Christmas;
+        // a start while it was open, the pass a level up with nothing claimed since
+        WithCalendar("[" + Open(9) + "]", () => GameEntity.Christmas.InitCtrl());
+        data.SetActivityEndRewardMap(null);
+        data.AddCurrentLevel(1);
+        static string Sum(System.Collections.Generic.IEnumerable<BaseRewardItem> items) =>
+            string.Join(",", items.GroupBy(r => r.RewardId).OrderBy(g => g.Key).Select(g => $"{g.Key}:{g.Sum(r => r.Count)}"));
+        string expected = Sum(GameEntity.Christmas.GetFinshPassRewardItem().Concat(ChristmasCfgHelper.GetAllUnreceivedTotalRewardItem() ?? new BaseRewardItem[0]));
+        // the next start comes after its show ended: the close pays those once, and the data is cleared
+        string closed = $"{{\"id\":9,\"start\":\"{DateTime.UtcNow.AddDays(-12):O}\",\"end\":\"{DateTime.UtcNow.AddDays(-5):O}\",\"showEndAt\":\"{DateTime.UtcNow.AddDays(-1):O}\",\"cdEndAt\":\"{DateTime.UtcNow.AddDays(1):O}\"}}";
+        WithCalendar("[" + closed + "]", () => GameEntity.Christmas.InitCtrl());
+        Assert.Equal(ChristmasState.Close, GameEntity.Christmas.State);
+        Assert.Equal(expected, Sum(data.GetActivityEndRewards()));
+        data.SetActivityEndRewardMap(null);
+    }
 }
