@@ -337,7 +337,7 @@ public class UIGearBagItem : UIElement
             // The random blueprint is always placed first, ahead of every other print.
             if (a.info.BlueprintId == BlueprintCfgHelper.GetRandomPrintId())
             {
-                return -1;
+                return b.info.BlueprintId == BlueprintCfgHelper.GetRandomPrintId() ? 0 : -1;
             }
 
             if (b.info.BlueprintId == BlueprintCfgHelper.GetRandomPrintId())
