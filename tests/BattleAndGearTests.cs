@@ -898,4 +898,39 @@ public class BattleAndGearTests
         GameEntity.Loot.AutoLooter.SetQualityAndPowerSelectType(AutoLooterSelectType.Or);
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
+
+    [Fact]
+    public void TacticalAdClosedEarlyGrantsNoDrawAndTheAdButtonTakesTheNextTap()
+    {
+        var tac = GameEntity.DataCtrl.Tactical;
+        int watched = tac.DailyWatchAdCount, drawn = tac.TotalDrawCount;
+        OnTab(MainTabEnum.Explore);
+        Click(Win<UIExploreWindow>(), "#bg/ui#UIExploreTacticalsItem/Btn");
+        StartedGame.Wait(0.3f);
+        Click(Win<UITacticalEquipWindow>(), "#Bg/GetMoreBtn");
+        StartedGame.Wait(0.3f);
+        var lottery = Win<UITacticalBoxLotteryWindow>();
+
+        // Ads closed after 2 s, under the 5 s minimum: no draw, and a second tap starts another ad.
+        AndroidPlayer.RewardShowSeconds = 2;
+        try
+        {
+            for (int ad = 1; ad <= 2; ad++)
+            {
+                Assert.True(GameStart.RunUntil(() => GameEntity.AdsCtrl.IsReadyReward(), 3));
+                Click(lottery, "#Bg/ui#UITacticalBoxBtnItem/WatchAdBtn");
+                StartedGame.Wait(4f);
+                Assert.Equal(watched + ad, tac.DailyWatchAdCount);
+            }
+            Assert.Equal(drawn, tac.TotalDrawCount);
+        }
+        finally
+        {
+            AndroidPlayer.RewardShowSeconds = 6;
+            // (The day's count is put back, for the tests after.)
+            tac.DailyWatchAdCount = watched;
+        }
+        GameEntity.UICtrl.CloseAllWindow();
+        GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
+    }
 }
