@@ -638,4 +638,26 @@ public class TerrainJobsTests : System.IDisposable
         Assert.Equal(diamonds + CoachCfgHelper.GetConvertDimaond(coach), GameStart.Diamonds());
         Assert.Equal(offline, GameEntity.OfflineIncome.GetOfflineMaxMinutes());
     }
+
+    [Fact]
+    public void B13_OnTheLastOpenTerrainTheGoNextWindowShowsTheLockedNextMapUntinted()
+    {
+        OnTheTerrain();
+        // The terrain the player is on as the last one the build opens.
+        int highest = NormalCfgHelper.Data.OpenHighestTerrainId;
+        NormalCfgHelper.Data.OpenHighestTerrainId = GameEntity.DataCtrl.TerrainData.CurrentScene;
+        try
+        {
+            GameEntity.UICtrl.OpenWindow<UIGoNextTerrainWindow>(win => win.RefreshUI());
+            StartedGame.Wait(0.3f);
+            var win = GameEntity.UICtrl.GetOpenWindow<UIGoNextTerrainWindow>().transform;
+            Assert.False(win.Find("Bg/Center").gameObject.activeSelf);
+            Assert.Equal(Color.white, win.Find("Bg/Top/#/Next/NextImg").GetComponent<Image>().color);
+        }
+        finally
+        {
+            NormalCfgHelper.Data.OpenHighestTerrainId = highest;
+            OnTheTerrain();
+        }
+    }
 }
