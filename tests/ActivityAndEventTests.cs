@@ -844,4 +844,17 @@ public class ActivityAndEventTests
         Assert.Equal(expected, Sum(data.GetActivityEndRewards()));
         data.SetActivityEndRewardMap(null);
     }
+
+    [Fact]
+    public void J12_TwoTapsOnTheWishingBoardLeaveOneBeltTimerPerRow()
+    {
+        StartedGame.InTheActivityTerrain(() =>
+        {
+            // two taps in one frame load the board twice and the second copy is dropped; its rows start no belts
+            GameEntity.UICtrl.OpenWindow<UISlotMachineWishingRankWindow>(null);
+            GameEntity.UICtrl.OpenWindow<UISlotMachineWishingRankWindow>(null);
+            StartedGame.Wait(3.5f);
+            Assert.Equal(1, GameEntity.TimerCtrl.m_timers.Count(t => t.m_key == "UISlotMachineWishingRankItem6" && !t.m_isComplete));
+        });
+    }
 }
