@@ -214,8 +214,8 @@ namespace Dortario.Game
         private void checkIsActivityEnd()
         {
             // None also triggers the snapshot and clear, so a player logging in before or without
-            // the event gets leftovers collected and data reset.
-            if (State == HallowmasState.None || State == HallowmasState.Close)
+            // the event gets leftovers collected and data reset. Close did both in the state change.
+            if (State == HallowmasState.None)
             {
                 updateActivityEndReward();
                 clearData();
