@@ -23,8 +23,7 @@ public class UIReturnRewardPackItem : UIElement
     /// </summary>
     private List<UIRewardItem2>       m_rewardItemList      = new List<UIRewardItem2>();
 
-    private bool                      m_isUpdating;
-    private bool                      m_needUpdate;
+    private int                       rewardUpdateVersion;
     
     protected override async ETTask OnAwake()
     {
@@ -46,32 +45,15 @@ public class UIReturnRewardPackItem : UIElement
 
     private async ETTask updateView()
     {
-        if (m_isUpdating)
-        {
-            m_needUpdate = true;
-            return;
-        }
-
-        m_isUpdating = true;
-        try
-        {
-            do
-            {
-                m_needUpdate = false;
-                await updateRewardPackItemList();
-                SetGiftBtnNode();
-                ui.txtName.SetTextID(m_packCfg.Name, m_packCfg.Id);
-            } while (m_needUpdate);
-        }
-        finally
-        {
-            m_isUpdating = false;
-        }
+        await updateRewardPackItemList();
+        SetGiftBtnNode();
+        ui.txtName.SetTextID(m_packCfg.Name, m_packCfg.Id);
     }
 
     private async ETTask updateRewardPackItemList()
     {
         var rewards = BaseRewardItem.CreateByRewardIds(m_packCfg.RewardIds, m_packCfg.RewardNums);
+        var version = ++rewardUpdateVersion;
         for (int i = 0; i < rewards.Length; i++)
         {
             // Creates a cell only when the pool is smaller than the reward count; otherwise it
@@ -80,6 +62,11 @@ public class UIReturnRewardPackItem : UIElement
             {
                 UIRewardItem2 newItem = await GameEntity.UICtrl.CreateElement<UIRewardItem2>(ui.tranRewardItemList_ContentSizeFitter.transform, "Assets/ResBundles/Prefabs/UI/Common/UIRewardItem2.prefab");
                 m_rewardItemList.Add(newItem);
+                if (version != rewardUpdateVersion)
+                {
+                    newItem.SetActivatedState(false);
+                    return;
+                }
             }
 
             UIRewardItem2 item = m_rewardItemList[i];
