@@ -291,16 +291,6 @@ public class UISprintActEntranceItem : UIElement
         if (!IsOpening)
             return;
         
-        ui.btnEnterRed.SetActive(SprintActCfgHelper.IsSprintActHasRed(actInfo));
-        SetItemGrayByState(actInfo.State);
-        SetCountDownTimer();
-        RefreshRankNode();
-        if (actInfo.State == SprintActState.WaitGetReward)
-        {
-            ui.sprintCountDown?.SetActive(true);
-            ui.sprintCountDown.SetTextID("SprintAct_23");
-            ui.btnEnterRed.SetActive(GameEntity.DataCtrl.SprintAct.HasReward((int)itemActivityEnum));
-        }
-        CheShowBubble();
+        SetItemByActID(itemActivityEnum);
     }
 }

@@ -199,13 +199,9 @@ namespace Dortario.Game
                 pendingTaskItemCount += needCount;
                 await CreateTasksItems(needCount);
                 pendingTaskItemCount -= needCount;
-                taskIds = SevenDayCfgHelper.GetTaskIdsByDay((int)selectedTab);
-                if (taskIds == null)
-                {
-                    return;
-                }
-                taskIds.Sort(SortCfg);
-                newCount = taskIds.Count;
+                // The day may have changed meanwhile, so the list is drawn for the current one.
+                await InitTaskItem();
+                return;
             }
 
             for (var i = 0; i < taskItemList.Count; i++)
