@@ -371,17 +371,23 @@ public class BattleAndGearTests
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
 
-    [Fact]
-    public void TacticalCardsAreDrawnForTicketsAndAnAdWithAGuaranteeAndAreDressedAndEnhanced()
+    /// <summary>The tactical chest window, opened from the explore tab through the tactical item's "get more".</summary>
+    static UITacticalBoxLotteryWindow OpenTheTacticalLottery()
     {
-        var tac = GameEntity.DataCtrl.Tactical;
-        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.TacticalTicket, 30 - Count(PropsIdEnum.TacticalTicket));
         OnTab(MainTabEnum.Explore);
         Click(Win<UIExploreWindow>(), "#bg/ui#UIExploreTacticalsItem/Btn");
         StartedGame.Wait(0.3f);
         Click(Win<UITacticalEquipWindow>(), "#Bg/GetMoreBtn");
         StartedGame.Wait(0.3f);
-        var lottery = Win<UITacticalBoxLotteryWindow>();
+        return Win<UITacticalBoxLotteryWindow>();
+    }
+
+    [Fact]
+    public void TacticalCardsAreDrawnForTicketsAndAnAdWithAGuaranteeAndAreDressedAndEnhanced()
+    {
+        var tac = GameEntity.DataCtrl.Tactical;
+        GameEntity.BackpackCtrl.AddProps(PropsIdEnum.TacticalTicket, 30 - Count(PropsIdEnum.TacticalTicket));
+        var lottery = OpenTheTacticalLottery();
 
         // Ten draws cost ten tickets; the chest plays its opening, then the cards are shown.
         Click(lottery, "#Bg/ui#UITacticalBoxBtnItem/TenLotteryBtn");
@@ -904,12 +910,7 @@ public class BattleAndGearTests
     {
         var tac = GameEntity.DataCtrl.Tactical;
         int watched = tac.DailyWatchAdCount, drawn = tac.TotalDrawCount;
-        OnTab(MainTabEnum.Explore);
-        Click(Win<UIExploreWindow>(), "#bg/ui#UIExploreTacticalsItem/Btn");
-        StartedGame.Wait(0.3f);
-        Click(Win<UITacticalEquipWindow>(), "#Bg/GetMoreBtn");
-        StartedGame.Wait(0.3f);
-        var lottery = Win<UITacticalBoxLotteryWindow>();
+        var lottery = OpenTheTacticalLottery();
 
         // Ads closed after 2 s, under the 5 s minimum: no draw, and a second tap starts another ad.
         AndroidPlayer.RewardShowSeconds = 2;
