@@ -7,8 +7,8 @@ using UnityEngine;
 namespace Dortario.Framework
 {
     /// <summary>
-    /// The window lists that ShowWindowAsync and CloseWindowAsync (UICtrl.2.cs) work on: open
-    /// instances by window name and by group.
+    /// The window lists that ShowWindowAsync and CloseWindowAsync (UICtrl.ShowClose.cs) work on:
+    /// open instances by window name and by group.
     /// </summary>
     public partial class UICtrl
     {
