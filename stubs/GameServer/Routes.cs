@@ -360,17 +360,17 @@ namespace GameServer
             string code = req.RedeemCode.Trim().ToUpperInvariant();
             if (state.Shares.TryGetValue(code, out var share))
             {
-                if (share.Owner == u.Uid) return Fail(1307, "own code");
+                if (share.Owner == u.Uid) return Fail((int)RedeemCodeResEnum.SelfCodeNotAllowed, "own code");
                 if (share.UsedBy.ContainsKey(u.Uid) || state.Shares.Values.Count(s => s.Type == share.Type && s.UsedBy.TryGetValue(u.Uid, out long at) && Day(at) == Day(Now)) >= data.ShareUseLimit)
-                    return Fail(1301, "used");
+                    return Fail((int)RedeemCodeResEnum.CodeAlreadyUsed, "used");
                 share.UsedBy[u.Uid] = Now;
                 return Rewarded(data.ShareRewards.GetValueOrDefault(share.Type.ToString()), (ShareType)share.Type);
             }
             var c = data.Codes.FirstOrDefault(kv => kv.Key.ToUpperInvariant() == code).Value;
-            if (c == null) return Fail(1300, "no such code");
-            if (c.Start != null && Now < Seconds(c.Start.Value)) return Fail(1305, "not active");
-            if (c.End != null && Now > Seconds(c.End.Value)) return Fail(1304, "expired");
-            if (u.CodesUsed.Contains(code) || c.MaxUses > 0 && state.CodeUses.GetValueOrDefault(code) >= c.MaxUses) return Fail(1301, "used");
+            if (c == null) return Fail((int)RedeemCodeResEnum.CodeNotExist, "no such code");
+            if (c.Start != null && Now < Seconds(c.Start.Value)) return Fail((int)RedeemCodeResEnum.CodeNotActive, "not active");
+            if (c.End != null && Now > Seconds(c.End.Value)) return Fail((int)RedeemCodeResEnum.CodeExpired, "expired");
+            if (u.CodesUsed.Contains(code) || c.MaxUses > 0 && state.CodeUses.GetValueOrDefault(code) >= c.MaxUses) return Fail((int)RedeemCodeResEnum.CodeAlreadyUsed, "used");
             u.CodesUsed.Add(code);
             state.CodeUses[code] = state.CodeUses.GetValueOrDefault(code) + 1;
             return Rewarded(c.Rewards, ShareType.None);
