@@ -62,11 +62,13 @@ namespace UnityEngine
         public RuntimeInitializeOnLoadMethodAttribute(RuntimeInitializeLoadType loadType) { this.loadType = loadType; }
         public RuntimeInitializeLoadType loadType { get; }
     }
+}
+
+namespace UnityEngine.Scripting
+{
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Method | AttributeTargets.Field | AttributeTargets.Property | AttributeTargets.Struct | AttributeTargets.Enum | AttributeTargets.Interface | AttributeTargets.Constructor | AttributeTargets.Delegate, Inherited = false)]
     public class PreserveAttribute : Attribute { }
 }
-
-namespace UnityEngine.Scripting { public class PreserveAttribute : UnityEngine.PreserveAttribute { } }
 
 namespace UnityEngine.Serialization
 {
