@@ -199,15 +199,15 @@ public static class HostCommands
             {
                 case Text x: output.WriteLine($"text {path}: {Quote(x.text)}"); break;
                 case TextMeshProUGUI x: output.WriteLine($"text {path}: {Quote(x.text)}"); break;
-                case Toggle x: output.WriteLine($"toggle {path} {(x.isOn ? "on" : "off")}{Off(x)}"); break;
-                case InputField x: output.WriteLine($"input {path}: {Quote(x.text)}{Off(x)}"); break;
-                case Button x: output.WriteLine($"button {path}{Off(x)}"); break;
+                case Toggle x: output.WriteLine($"toggle {path} {(x.isOn ? "on" : "off")}{NotInteractable(x)}"); break;
+                case InputField x: output.WriteLine($"input {path}: {Quote(x.text)}{NotInteractable(x)}"); break;
+                case Button x: output.WriteLine($"button {path}{NotInteractable(x)}"); break;
             }
         }
         for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), output);
     }
 
-    static string Off(Selectable s) => s.IsInteractable() ? "" : " (not interactable)";
+    static string NotInteractable(Selectable s) => s.IsInteractable() ? "" : " (not interactable)";
     static string Quote(string s) => "\"" + new StringBuilder(s).Replace("\\", "\\\\").Replace("\n", "\\n").Replace("\"", "\\\"") + "\"";
 
     // Typing: the field takes the selection, gets the text (onValueChanged) and loses the selection (onEndEdit).
