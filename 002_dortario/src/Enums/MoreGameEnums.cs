@@ -112,7 +112,7 @@ public static class EmailTraceIdEnum
 
 namespace Dortario.Game.Battle
 {
-    /// <summary>Keys of TurnbasedBattleHelper's target-less battle commands.</summary>
+    /// <summary>Keys of TurnBasedBattleHelper's target-less battle commands.</summary>
     public enum AimlessCommandEnum
     {
     }
