@@ -46,7 +46,7 @@ public class ArenaRankItem : UIElement {
         // also gives 4 or 5.
         int currRank = data.Index > 0 && data.Index <= 3 ? data.Index : isSelf ? 5 : 4;
 
-        ui.img_bg.color = ((string)_rankBgColorMap[currRank]).ParseColor();
+        ui.img_bg.color = _rankBgColorMap[currRank].ParseColor();
 
         ui.img_rank.SetActive(data.Index > 0 && data.Index <= 3);
 

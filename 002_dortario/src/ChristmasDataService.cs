@@ -95,7 +95,7 @@ public partial class ChristmasDataService
         BaseRewardItem rewardItem;
         foreach (var one in data.ActivityEndRewardMap)
         {
-            rewardItem = BaseRewardItem.CreateByRewardId(one.Key, (int)one.Value);
+            rewardItem = BaseRewardItem.CreateByRewardId(one.Key, one.Value);
             if (rewardItem is PetRewardItem pet)
             {
                 pet.SetPetLv(GameEntity.DataCtrl.Pet.GetCurrentMaxLvPet());

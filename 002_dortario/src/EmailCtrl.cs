@@ -704,12 +704,12 @@ public class EmailCtrl : BaseCtrl
         mg.Content =
             "测试内容1：如果你的RectTransform受到布局系统的影响（例如，使用了ContentSizeFitter或GridLayoutGroup），rect.height可能返回0或不准确的值。这时，你需要使用sizeDelta.y来获取高度。sizeDelta表示RectTransform相对于其父对象的尺寸，不受锚点和父对象尺寸的影响。\n选择哪种方法取决于你的具体场景：如果你的RectTransform很简单，没有复杂的布局系统，rect.height就足够了。\n如果你的RectTransform受到布局系统的影响，或者你需要像素精确的高度，则需要使用其他方法。\n对于使用ContentSizeFitter的情况，需要特别注意布局更新的时机。\n测试内容1：如果你的RectTransform受到布局系统的影响（例如，使用了ContentSizeFitter或GridLayoutGroup），rect.height可能返回0或不准确的值。这时，你需要使用sizeDelta.y来获取高度。sizeDelta表示RectTransform相对于其父对象的尺寸，不受锚点和父对象尺寸的影响。\n选择哪种方法取决于你的具体场景：如果你的RectTransform很简单，没有复杂的布局系统，rect.height就足够了。\n如果你的RectTransform受到布局系统的影响，或者你需要像素精确的高度，则需要使用其他方法。\n对于使用ContentSizeFitter的情况，需要特别注意布局更新的时机。";
         mg.Inscribe = "落款1";
-        mail1.Multilingual[(int)0] = mg;
+        mail1.Multilingual[0] = mg;
 
         var mail2 = new MailData();
         mail2.Id = "id2";
         mail2.LeftTime = 1738394316;
-        mail2.Multilingual[(int)0] = mg;
+        mail2.Multilingual[0] = mg;
         mail2.Reward[1002] = 1;
         mail2.Reward[2] = 2000;
         

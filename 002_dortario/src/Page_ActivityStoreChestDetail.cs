@@ -89,7 +89,7 @@ public class ActivityStoreChestDetail : BasePropDetail
         if (cfg.CoinPropIds.Length == 0) return;
         for (var i = 0; i < cfg.CoinPropIds.Length; i++)
         {
-            AddInListInfo(new OperationInfo((PropsIdEnum)cfg.CoinPropIds[i], (int)cfg.CoinNums[i]));
+            AddInListInfo(new OperationInfo((PropsIdEnum)cfg.CoinPropIds[i], cfg.CoinNums[i]));
         }
     }
 

@@ -435,9 +435,9 @@ public static partial class SpineExtension
 		{
 			// A non-short-circuit OR: base-look entries always win when isShowSkin is true, and
 			// otherwise only fill slots with no equipped item.
-			if (!gearingEquipPath.ContainsKey((EquipSlot)item.Key) | isShowSkin)
+			if (!gearingEquipPath.ContainsKey(item.Key) | isShowSkin)
 			{
-				gearingEquipPath[(EquipSlot)item.Key] = item.Value;
+				gearingEquipPath[item.Key] = item.Value;
 			}
 		}
 
@@ -515,9 +515,9 @@ public static partial class SpineExtension
 		var equipSpinePath = PlayerCfgHelper.GetRoleBaseEquipSpine(roleId);
 		foreach (var item in equipSpinePath)
 		{
-			if (!gearingEquipPath.ContainsKey((EquipSlot)item.Key) | isShowSkin)
+			if (!gearingEquipPath.ContainsKey(item.Key) | isShowSkin)
 			{
-				gearingEquipPath[(EquipSlot)item.Key] = item.Value;
+				gearingEquipPath[item.Key] = item.Value;
 			}
 		}
 

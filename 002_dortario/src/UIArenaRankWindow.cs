@@ -27,7 +27,7 @@ public class UIArenaRankWindow : UIWindow
     private Vector2 _myRankItem_sizeDela = Vector2.zero;
     protected override async ETTask OnAwake()
     {
-        _circular_rank = (UICircularScrollView)ui.circular_rank.GetComponent<UICircularScrollView>();
+        _circular_rank = ui.circular_rank.GetComponent<UICircularScrollView>();
         _rect_circular = ui.circular_rank.GetComponent<RectTransform>();
         _circular_rank.Init(UpdateRankItem);
         ui.btn_close.onClick.AddListener(ToCloseWindow);

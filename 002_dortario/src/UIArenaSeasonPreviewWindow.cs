@@ -22,7 +22,7 @@ public class UIArenaSeasonPreviewWindow : UIWindow
     {
         ui.btn_close.onClick.AddListener(ToCloseWindow);
         ui.btnInfo.AddListener(OnClickInfo);
-        _cicular_preview = (UICircularScrollView)ui.circular_preview.GetComponent<UICircularScrollView>();
+        _cicular_preview = ui.circular_preview.GetComponent<UICircularScrollView>();
         _cicular_preview.Init(OnUpdatePreviewItem);
     }
 

@@ -195,7 +195,7 @@ public class UIExploreLevelWindow : UIWindow
     {
         // Picks the largest whole unit: 90 seconds shows "-1m", 7200 shows "-2h"; remainders are
         // dropped.
-        int subTime = (int)LootCfgHelper.Const.ADSpeedUpSeconds;
+        int subTime = LootCfgHelper.Const.ADSpeedUpSeconds;
         string subTimeStr = "";
         if (subTime / 60 <= 0)
         {

@@ -62,9 +62,8 @@ public class UIMainOtherCurrencyItem : UICurrencyBaseItem
         }
 
         Vector3 pos = ui.OthersInfo.transform.position;
-        // The window is placed at the info icon's world position; the null callback is cast so the
-        // intended overload is chosen.
-        GameEntity.UICtrl.OpenWindow<UITopPropPoolWindow>((Action<UITopPropPoolWindow>)null, new object[] { pos });
+        // The window is placed at the info icon's world position.
+        GameEntity.UICtrl.OpenWindow<UITopPropPoolWindow>(null, new object[] { pos });
     }
 
     [SystemStatusEventBinding(SystemIDEnum.OthersResColumn)]

@@ -54,7 +54,7 @@ public class UIManagerDetailWindow : UIWindow
         }
     }
 
-    int CurUpgradePropId => (int)GameEntity.Manager.CurUpgradePropId;
+    int CurUpgradePropId => GameEntity.Manager.CurUpgradePropId;
 
     protected override async ETTask OnAwake()
     {

@@ -244,7 +244,7 @@ public class UIMothersDayWindow : UIWindow
     private void OnGamePropsNumChanged(BaseEventArgs args)
     {
         // param1 holds the prop id. Only prop 1029 updates the counter.
-        if (args is EventArgsThree<int, bool, double> funcArgsThree && (int)funcArgsThree.param1 == 1029)
+        if (args is EventArgsThree<int, bool, double> funcArgsThree && funcArgsThree.param1 == 1029)
             RefreshPropCount();
     }
     

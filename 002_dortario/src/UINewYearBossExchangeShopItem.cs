@@ -146,7 +146,7 @@ public class UINewYearBossExchangeShopItem : UIElement
     {
         if (args is EventArgsThree<int, bool, double> funcArgsThree)
         {
-            var propsId = (int)funcArgsThree.param1;
+            var propsId = funcArgsThree.param1;
             // The coin prop id is resolved again on each event because it depends on the current
             // server activity id.
             if (propsId == WorldBossCfgHelper.GetActivityStoreCoinPropID(GameEntity.WorldBoss.ServerActivityId))

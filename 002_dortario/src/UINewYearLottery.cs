@@ -105,9 +105,9 @@ public class UINewYearLottery : UIElement
             var cell = await GameEntity.UICtrl.CreateElement<UINewYearLotteryCell>(groupTransform,
                 "Assets/ResBundles/Prefabs/UI/NewYear/UINewYearLotteryCell.prefab");
 
-            cell.InitView(NewYearConfigHelper.GetLotteryConfigById((int)i + 1));
+            cell.InitView(NewYearConfigHelper.GetLotteryConfigById(i + 1));
             ui.LotteryArea.GetChild(i).Find("Count").GetComponent<MyText>()
-                .SetText(NewYearConfigHelper.GetLotteryConfigById((int)(i + 1)).RewardNumber.ToString());
+                .SetText(NewYearConfigHelper.GetLotteryConfigById(i + 1).RewardNumber.ToString());
             cellList.Add(cell);
         }
     }

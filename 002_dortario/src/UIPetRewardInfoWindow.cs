@@ -75,7 +75,7 @@ public class UIPetRewardInfoWindow : UIWindow
     {
         // Wraps a pet id and quality in a PetRewardItem so both entry points share one rendering
         // path.
-        PetRewardItem petRewardItem = (PetRewardItem)PetRewardItem.CreateByPetInfo(new PetInfo(0, petId, 1, 0, quality, false));
+        PetRewardItem petRewardItem = PetRewardItem.CreateByPetInfo(new PetInfo(0, petId, 1, 0, quality, false));
         InitView(petRewardItem);
     }
 

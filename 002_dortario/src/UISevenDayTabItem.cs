@@ -47,7 +47,7 @@ public class UISevenDayTabItem : UIElement
     void UpdateTabState()
     {
         // The comparison relies on TabEnum values being numbered like day counts.
-        if ((int)GameEntity.DataCtrl.SevenDay.GetDay() < (int)tab)
+        if (GameEntity.DataCtrl.SevenDay.GetDay() < (int)tab)
         {
             state = TabState.Lock;
         }

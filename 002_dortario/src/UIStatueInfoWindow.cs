@@ -28,7 +28,7 @@ public class UIStatueInfoWindow : UIWindow
         ui.txtStatueDesc.SetTextID(cfg.Desc);
         // Income per hour is 60 / OutputInterval * DiamondIncome, e.g. interval 10 and income 5
         // gives 30/h; a zero interval yields infinity text.
-        ui.txtIncom.SetText($"{60 / (float)cfg.OutputInterval * cfg.DiamondIncome}/h");
+        ui.txtIncom.SetText($"{60 / cfg.OutputInterval * cfg.DiamondIncome}/h");
         ui.txtUpperLimit.SetText($"{cfg.DiamondSaveUpperLimit}");
         
         // 每隔随机时间，播放一次待机动画

@@ -162,7 +162,7 @@ public class UIStoreSpecialPackItem : UIElement
         {
             
             ui.tabNode.SetActive(true);
-            Data_StoreSpecialPack pack = productCfg as Data_StoreSpecialPack;
+            Data_StoreSpecialPack pack = productCfg;
             int[] rewardCoach = pack.ImmediatelyGetRewardsId;
             int rewardCoachCount = rewardCoach.Length;
             float offline = 0.000f;

@@ -31,7 +31,7 @@ public class UITopPropItem : UIElement
     {
         this.propUnlockId = propUnlockId;
         Data_GamePropUnlock unlockCfg = GamePropCfgHelper.GetPropUnlockCfg(propUnlockId);
-        ui.PropIcon.SetPropSprite((PropsIdEnum)unlockCfg.PropId, false);
+        ui.PropIcon.SetPropSprite(unlockCfg.PropId, false);
         if (unlockCfg.PropId == PropsIdEnum.ArenaTicket)
         {
             // The arena ticket count comes from the dungeon ticket pool, not the backpack.

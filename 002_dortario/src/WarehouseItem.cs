@@ -31,7 +31,7 @@ public class WarehouseItem : UIElement
     //显示原料
     public void OnShow(Warehouse warehouse)
     {
-        Data_Rawmaterial rawmaterialCfg = GatheringPointCfgHelper.GetRawmaterialCfg((int)warehouse.RawmaterialId);
+        Data_Rawmaterial rawmaterialCfg = GatheringPointCfgHelper.GetRawmaterialCfg(warehouse.RawmaterialId);
 
         ui.Icon.SetSpritePath(rawmaterialCfg.Icon);
     }

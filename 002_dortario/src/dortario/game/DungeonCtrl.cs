@@ -247,7 +247,7 @@ namespace Dortario.Game
                 }
                 
                 // 触发通关难度更新事件
-                GameEntity.EventCtrl.TriggerEvent((BaseEventArgs)EventArgsPool.Args1(GameEventDefines.OnDungeonDataChanged, dungeon1Id));
+                GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.OnDungeonDataChanged, dungeon1Id));
             }
 
             // 记录奖励领取记录（扫荡/通关区分）
@@ -330,7 +330,7 @@ namespace Dortario.Game
                 GameEntity.DataCtrl.Dungeon.SetReceivedReward(dungeon2Id, challengeLv, true);
 
                 // 抛出新记录事件，用于红点刷新等事情
-                GameEntity.EventCtrl.TriggerEvent((BaseEventArgs)EventArgsPool.Args1(GameEventDefines.OnDungeonDataChanged, dungeon2Id));
+                GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.OnDungeonDataChanged, dungeon2Id));
                 
                 // 领取弹窗对应奖励
                 (rewardIds, rewardNums) = DungeonCfgHelper.GetDungeon2RewardByLv(challengeLv);

@@ -93,7 +93,7 @@ namespace Dortario.Game.Battle
                 // from the data controller's IsUsingPet; the two conditions need to agree.
                 CombatUnitPet combatUnit_pet = GetCombatUnit<CombatUnitPet>(player.m_Pet, PetCfgHelper.GetCurrentPetCombatBattleInfo());
 
-                ((CombatUnitCharacter)combatUnit_player).SetPet(combatUnit_pet);
+                combatUnit_player.SetPet(combatUnit_pet);
             }
             //副本1Boss
             combatUnit_monster = GetCombatUnit<CombatUnitDungeon1Boss>(monster, DungeonCfgHelper.GetDungeon1BossBattleInfo(1));
