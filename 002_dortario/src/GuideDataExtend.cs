@@ -95,7 +95,7 @@ public static class GuideDataExtend
                     return GameEntity.DataCtrl.Pet.PetUidList.Length == 0;
                 case GuideCheckType.AfterClickMoreTactical:
                 default:
-                    if ((int)checkType >= 1001 && (int)checkType <= 1004) return CheckArgs(1) && cfgParam == args[0];
+                    if (checkType >= GuideCheckType.UIWindowBeforeShow && checkType <= GuideCheckType.UIWindowAfterHide) return CheckArgs(1) && cfgParam == args[0];
                     UnityEngine.Debug.LogError($"漏处理的类型：{checkType},必须补全！！");
                     break;
             }

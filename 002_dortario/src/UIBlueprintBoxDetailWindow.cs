@@ -144,7 +144,7 @@ public class UIBlueprintBoxDetailWindow : UIWindow
     private void updateWindowHeight()
     {
         var scvRect = this.ui.scvBlueprintList.transform as RectTransform;
-        if (m_blueprintIdList.Count / ROW_ITEM_NUM >= 6) //当前行数超过滚动面板则不拉大窗口 代码里暂时用硬编码
+        if (m_blueprintIdList.Count / ROW_ITEM_NUM >= MAX_SHOW_ROW) //当前行数超过滚动面板则不拉大窗口
         {
             scvRect.SetSizeDeltaY(scvBaseHeight);
             ui.imgBg.rectTransform.SetSizeDeltaY(winBaseHeight);

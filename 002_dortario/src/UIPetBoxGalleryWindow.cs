@@ -150,7 +150,7 @@ public class UIPetBoxGalleryWindow : UIWindow
     {
         var rt = ui.SV.transform as RectTransform;
         //如果显示的行数 >= 6
-        if (m_DataIds.Count / 4 >= MAX_SHOW_ROW)
+        if (m_DataIds.Count / ROW_ITEM_NUM >= MAX_SHOW_ROW)
         {
             rt.SetSizeDeltaY(scvBaseHeight);
             ui.imgBg.rectTransform.SetSizeDeltaY(winBaseHeight);

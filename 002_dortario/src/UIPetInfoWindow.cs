@@ -62,7 +62,7 @@ public class UIPetInfoWindow : UIWindow
     {
         foreach (EquipQuality quality in Enum.GetValues(typeof(EquipQuality)))
         {
-            if (quality != EquipQuality.None && (int)quality <= 52)
+            if (quality != EquipQuality.None && quality <= EquipQuality.Exotic2)
             {
                 qualitys.Add(quality);
             }

@@ -61,8 +61,8 @@ public class UIStoreOperationPageItem : UIElement
 
     private void JumpToSubPage(StoreSubPageEnum pageEnum)
     {
-        // Zero is None, meaning stay at the top.
-        if( (int)pageEnum == 0 ) return ;
+        // None means stay at the top.
+        if( pageEnum == StoreSubPageEnum.None ) return ;
         foreach (var item in subPageItems)
         {
             if (item.Id == pageEnum)
