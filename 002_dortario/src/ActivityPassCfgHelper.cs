@@ -206,7 +206,6 @@ public static class ActivityPassCfgHelper
     {
         var maxLv = GetPassMaxLevel(passId);
         // Any level at or above the top level counts as max.
-        var res = level >= maxLv;
-        return res;
+        return level >= maxLv;
     }
 }

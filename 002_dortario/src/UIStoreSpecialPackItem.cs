@@ -162,8 +162,7 @@ public class UIStoreSpecialPackItem : UIElement
         {
             
             ui.tabNode.SetActive(true);
-            Data_StoreSpecialPack pack = productCfg;
-            int[] rewardCoach = pack.ImmediatelyGetRewardsId;
+            int[] rewardCoach = productCfg.ImmediatelyGetRewardsId;
             int rewardCoachCount = rewardCoach.Length;
             float offline = 0.000f;
             float income = 0.000f;

@@ -172,9 +172,7 @@ namespace Dortario
                 return 1;
             }
             
-            var sortValueA = x;
-            var sortValueB = y;
-            return sortValueA - sortValueB;
+            return x - y;
         }
         
         private async ETTask CreateItem(int createCount)
