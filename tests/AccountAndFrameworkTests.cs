@@ -36,7 +36,7 @@ public class AccountAndFrameworkTests
     }
 
     [Fact]
-    public void A1_LoginTakesTheNewerSaveAndAnUnreachableServerRetriesThenAsks()
+    public void LoginTakesTheNewerSaveAndAnUnreachableServerRetriesThenAsks()
     {
         StartedGame.Home();
         var own = GameEntity.DataCtrl.UserData;
@@ -86,7 +86,7 @@ public class AccountAndFrameworkTests
     }
 
     [Fact]
-    public void A3_PauseSavesToTheServerAutoSavesStayLocalAndTheDayCheckResetsDailyAndWeeklyData()
+    public void PauseSavesToTheServerAutoSavesStayLocalAndTheDayCheckResetsDailyAndWeeklyData()
     {
         var data = GameEntity.DataCtrl;
         EngineLoop.ApplicationPause(true);
@@ -116,7 +116,7 @@ public class AccountAndFrameworkTests
         GameEntity.UICtrl.GetAllOpenWindows(UIGroupEnum.Tip).Last().gameObject.GetComponentsInChildren<UnityEngine.UI.Text>()[0].text;
 
     [Fact]
-    public void L5_TabsLockOpenTheirScreenCameraAndMusicAndTheTerrainCameraPansInsideItsLimits()
+    public void TabsLockOpenTheirScreenCameraAndMusicAndTheTerrainCameraPansInsideItsLimits()
     {
         StartedGame.Home();
         var bottom = GameEntity.UICtrl.GetOpenWindow<UIBottomWindow>().transform;
@@ -170,7 +170,7 @@ public class AccountAndFrameworkTests
     }
 
     [Fact]
-    public void FW1_AWindowAnimatesInClosesByItsMaskAndTheBackKeyAndReopensFromItsCache()
+    public void AWindowAnimatesInClosesByItsMaskAndTheBackKeyAndReopensFromItsCache()
     {
         StartedGame.Home();
         GameEntity.UICtrl.OpenWindow<UISettingGroupWindow>();
@@ -196,7 +196,7 @@ public class AccountAndFrameworkTests
     }
 
     [Fact]
-    public void FW9_EveryTableConfigCtrlLoadsParsesAndItsHelpersAnswerFromTheRows()
+    public void EveryTableConfigCtrlLoadsParsesAndItsHelpersAnswerFromTheRows()
     {
         var loaders = typeof(ConfigCtrl).GetMethods(BindingFlags.Public | BindingFlags.Static).Where(m => m.Name.StartsWith("InitData_")).ToList();
         Assert.True(loaders.Count > 300);
@@ -211,7 +211,7 @@ public class AccountAndFrameworkTests
     enum Light { Off, On }
 
     [Fact]
-    public void FW11_AnFsmFromFsmCtrlLeavesEntersAndUpdatesItsStateOnTheFrames()
+    public void AnFsmFromFsmCtrlLeavesEntersAndUpdatesItsStateOnTheFrames()
     {
         var log = new System.Collections.Generic.List<string>();
         int ticks = 0;
@@ -232,7 +232,7 @@ public class AccountAndFrameworkTests
     }
 
     [Fact]
-    public void L1_ARewardFliesToItsCounterAShortSpendOpensItsNotEnoughWindowAndTheRedDotFollowsTheCoins()
+    public void ARewardFliesToItsCounterAShortSpendOpensItsNotEnoughWindowAndTheRedDotFollowsTheCoins()
     {
         StartedGame.Home();
         var bp = GameEntity.BackpackCtrl;
@@ -267,7 +267,7 @@ public class AccountAndFrameworkTests
     }
 
     [Fact]
-    public void M4_TheSettingsCodeTurnsTestModeOnAndASwipeDownUpOpensTheGMPanelWhoseCommandsChangeTheSave()
+    public void TheSettingsCodeTurnsTestModeOnAndASwipeDownUpOpensTheGMPanelWhoseCommandsChangeTheSave()
     {
         StartedGame.Home();
         GameEntity.UICtrl.OpenWindow<UISettingWindow>();
@@ -326,7 +326,7 @@ public class AccountAndFrameworkTests
         ["Users"][GameEntity.Account.AccountInfo.Uid.ToString()]["Reports"]);
 
     [Fact]
-    public void M2_GameTimeOutrunningTheClockAShortAdAndAnImplausibleDiamondGainAreReportedAndTheShortAdGrantsNothing()
+    public void GameTimeOutrunningTheClockAShortAdAndAnImplausibleDiamondGainAreReportedAndTheShortAdGrantsNothing()
     {
         Assert.False(GameEntity.TestCtrl.IsTest);
         // 30 s of game time in no time: reported, and the box that ends play.
@@ -365,7 +365,7 @@ public class AccountAndFrameworkTests
         Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(game.SaveFolder, "server-state.json")))[key];
 
     [Fact]
-    public void A2_BindingRewardsOnceAnAccountHoldingAnotherSaveAsksWhichToKeepAndUnbindFreesIt()
+    public void BindingRewardsOnceAnAccountHoldingAnotherSaveAsksWhichToKeepAndUnbindFreesIt()
     {
         StartedGame.Home();
         // Another device's player, with a save, holds the account "A2-held".
@@ -424,7 +424,7 @@ public class AccountAndFrameworkTests
     }
 
     [Fact]
-    public void M1_ATrackedEventReachesTheAnalyticsWithTheTerrainAndTheAndroidSideAsJson()
+    public void ATrackedEventReachesTheAnalyticsWithTheTerrainAndTheAndroidSideAsJson()
     {
         var ta = (ThinkingAnalysticMgr)typeof(EventTrackCtrl).GetField("taMgr", BindingFlags.NonPublic | BindingFlags.Instance)
             .GetValue(GameEntity.EventTrackCtrl);
@@ -437,7 +437,7 @@ public class AccountAndFrameworkTests
     }
 
     [Fact]
-    public void M3_TheNativeAttributionMakesAHighValueUserPricedFromTheABTableAndTheNativeABValuesSetTheGroup()
+    public void TheNativeAttributionMakesAHighValueUserPricedFromTheABTableAndTheNativeABValuesSetTheGroup()
     {
         StartedGame.Home();
         AndroidPlayer.Info["GetHwAttributionValue"] = "1";
@@ -463,7 +463,7 @@ public class AccountAndFrameworkTests
     }
 
     [Fact]
-    public void L4_ATipShowsItsTextTheBoxRunsTheTappedButtonsCallbackAndThePowerGainShowsAfterItsDelay()
+    public void ATipShowsItsTextTheBoxRunsTheTappedButtonsCallbackAndThePowerGainShowsAfterItsDelay()
     {
         StartedGame.Home();
         GameEntity.TipCtrl.Tip("Tips_10");
@@ -491,7 +491,7 @@ public class AccountAndFrameworkTests
     }
 
     [Fact]
-    public void L3_AfterATerrainLoadThePopQueueOpensItsWindowsOneAtATimeInOrder()
+    public void AfterATerrainLoadThePopQueueOpensItsWindowsOneAtATimeInOrder()
     {
         StartedGame.Home();
         // The Sword bench at level 5 opens the club (the privilege offer); the terrain was left two hours ago.
@@ -547,7 +547,7 @@ public class AccountAndFrameworkTests
     }
 
     [Fact]
-    public void L2_AChestInTheBackpackOpensThroughItsWindowsWithTheRewardsOfItsTable()
+    public void AChestInTheBackpackOpensThroughItsWindowsWithTheRewardsOfItsTable()
     {
         StartedGame.Home();
         var bp = GameEntity.BackpackCtrl;
@@ -585,7 +585,7 @@ public class AccountAndFrameworkTests
     }
 
     [Fact]
-    public void FW4_TheSaveStoreReadsItsTypesBackThroughPlayerPrefsAndATestArchiveSlotRestoresThem()
+    public void TheSaveStoreReadsItsTypesBackThroughPlayerPrefsAndATestArchiveSlotRestoresThem()
     {
         // The game's store (DataCtrl gave it the PlayerPrefs adapter), given a type.
         var store = BaseEntity.DataSaveCtrl;
@@ -607,7 +607,7 @@ public class AccountAndFrameworkTests
     }
 
     [Fact]
-    public void FW5_ARepeatPausesWithItsTimeRateTheServerClockFiresItsDayAndWeekAndRemainingTimesRead()
+    public void ARepeatPausesWithItsTimeRateTheServerClockFiresItsDayAndWeekAndRemainingTimesRead()
     {
         int fired = 0;
         if (!BaseEntity.TimeRateCtrl.IsExistTimeRate("FW5")) BaseEntity.TimeRateCtrl.AddTimeRate("FW5", TimeDefineType.Default, 1);
@@ -647,7 +647,7 @@ public class AccountAndFrameworkTests
     }
 
     [Fact]
-    public void FW7_APooledObjectIsReusedAfterItsReleaseThePoolClearsOnSceneLoadAndEventArgsReturnToTheirPool()
+    public void APooledObjectIsReusedAfterItsReleaseThePoolClearsOnSceneLoadAndEventArgsReturnToTheirPool()
     {
         var pools = BaseEntity.GameObjectPool;
         pools.AddNewPool("FW7", "Assets/ResBundles/Prefabs/FW7Item.prefab", 2, PoolIsFullGetStrategy.ReturnNull, PoolAutoClearType.DestroyOnLoadNewScene);
@@ -673,7 +673,7 @@ public class AccountAndFrameworkTests
     }
 
     [Fact]
-    public void FW10_TheBundleCheckFindsNothingToDownloadAndTheDownloadFinishes()
+    public void TheBundleCheckFindsNothingToDownloadAndTheDownloadFinishes()
     {
         bool finished = false;
         BaseEntity.DownloadCtrl.StartDownLoad(new System.Collections.Generic.Dictionary<string, bool> { ["Main"] = true }, null,

@@ -106,7 +106,7 @@ public class StoreAndSupervisorTests
     }
 
     [Fact]
-    public void B10_SpecialOffersSellTheSingleCoachesUnpaidAndTheCoachPackTipReadsItsValues()
+    public void SpecialOffersSellTheSingleCoachesUnpaidAndTheCoachPackTipReadsItsValues()
     {
         var store = Open<UIStoreWindow>(w => w.InitView(StorePageEnum.SpecialOffer, StoreSubPageEnum.CoachSingle));
         Assert.True(GameStart.RunUntil(() => store.gameObject.GetComponentsInChildren<uiUIStoreSpeciaCoachItem>().Length == 2, 5));

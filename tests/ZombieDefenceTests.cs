@@ -28,7 +28,7 @@ public class ZombieDefenceTests
     static void Press(Transform button) => button.GetComponent<ButtonPress>().OnPointerClick(new PointerEventData(EventSystem.current));
 
     [Fact]
-    public void J4_ZombiesWalkTheTowerKillsThemForScoreAndTheBossFightIsLostThenWon()
+    public void ZombiesWalkTheTowerKillsThemForScoreAndTheBossFightIsLostThenWon()
     {
         var data = GameEntity.DataCtrl.ActivityTerrain;
         int season = data.CurTerrainId;
