@@ -395,7 +395,7 @@ public class AccountAndFrameworkTests
             StartedGame.Wait(0.5f);
             Assert.Equal(uid, (string)ServerState("Binds")["2:A2-own"]);
             Assert.Equal(diamonds + 10, GameStart.Diamonds());
-            // The sign-in's e-mail is reported to the server (M1).
+            // The sign-in's e-mail is reported to the server.
             Assert.Equal(AndroidPlayer.AccountEmail, (string)ServerState("Users")[uid]["Email"]);
             GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
             StartedGame.Tap(Open().transform.Find("#bg/btn_unbindGoogle"));

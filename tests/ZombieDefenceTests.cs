@@ -9,7 +9,7 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Zombie defence in activity terrain 104 (issue 21, J4), on the started game. The activity terrain is
+/// <summary>Zombie defence in activity terrain 104, on the started game. The activity terrain is
 /// pointed at 104 for the test (the calendar's season keeps 101) and pointed back after.</summary>
 [Collection("EngineLoop")]
 public class ZombieDefenceTests
