@@ -577,11 +577,11 @@ public class AccountAndFrameworkTests
         GameEntity.UICtrl.CloseAllWindow();
     }
 
-    public class FW4Counter : IBaseData
+    public class SavedCounter : IBaseData
     {
         public int count;
         public override void OnCreate() => count = 1;
-        public override string GetSaveKey() => nameof(FW4Counter);
+        public override string GetSaveKey() => nameof(SavedCounter);
     }
 
     [Fact]
@@ -589,20 +589,20 @@ public class AccountAndFrameworkTests
     {
         // The game's store (DataCtrl gave it the PlayerPrefs adapter), given a type.
         var store = BaseEntity.DataSaveCtrl;
-        store.SetSaveDataTypes(new[] { typeof(FW4Counter) });
-        store.GetData<FW4Counter>().count = 7;
+        store.SetSaveDataTypes(new[] { typeof(SavedCounter) });
+        store.GetData<SavedCounter>().count = 7;
         store.SaveAllDatas();
         BaseEntity.TestArchiveCtrl.AddArchive("seven");
         int slot = BaseEntity.TestArchiveCtrl.GetAllArchiveIDs().Last();
 
-        store.GetData<FW4Counter>().count = 9;
+        store.GetData<SavedCounter>().count = 9;
         store.SaveAllDatas();
         store.SetSaveDataTypes(new Type[0]);
-        Assert.Equal(9, store.GetData<FW4Counter>().count);
+        Assert.Equal(9, store.GetData<SavedCounter>().count);
 
         BaseEntity.TestArchiveCtrl.UseArchive(slot);
         store.SetSaveDataTypes(new Type[0]);
-        Assert.Equal(7, store.GetData<FW4Counter>().count);
+        Assert.Equal(7, store.GetData<SavedCounter>().count);
         Assert.Equal("seven", BaseEntity.TestArchiveCtrl.GetArchiveName(slot));
     }
 
