@@ -215,7 +215,7 @@ public class AccountAndFrameworkTests
     {
         var log = new System.Collections.Generic.List<string>();
         int ticks = 0;
-        var fsm = GameEntity.FsmCtrl.CreateFSM<Light>("FW11");
+        var fsm = GameEntity.FsmCtrl.CreateFSM<Light>("Light");
         fsm.AddState(new FsmState<Light>(Light.Off).OnLeave(() => log.Add("leave off")));
         fsm.AddState(new FsmState<Light>(Light.On).OnEnter(() => log.Add("enter on")).OnUpdate(() => ticks++));
         fsm.StartFsm(Light.Off);
@@ -368,15 +368,15 @@ public class AccountAndFrameworkTests
     public void BindingRewardsOnceAnAccountHoldingAnotherSaveAsksWhichToKeepAndUnbindFreesIt()
     {
         StartedGame.Home();
-        // Another device's player, with a save, holds the account "A2-held".
+        // Another device's player, with a save, holds the account "held".
         var other = new GameObject("OtherDevice").AddComponent<WebRequestCtrl>();
         other.InitCtrl();
-        var login = Await(other.RequestAsync<LoginReq, LoginRes>("/login/device", new LoginReq { Id = "A2-other-device" })).Item2;
+        var login = Await(other.RequestAsync<LoginReq, LoginRes>("/login/device", new LoginReq { Id = "other-device" })).Item2;
         other.SetHeader("token", login.Data.Token);
         var save = new UserUpdateData { UpdateTime = 3 };
         save.PlayerData = new PlayerData { Name = "Other" };
         Await(other.RequestUpdatePlayerDataReq(save));
-        Await(other.RequestGoogleBind("A2-other-device", "A2-held", 2));
+        Await(other.RequestGoogleBind("other-device", "held", 2));
         UnityEngine.Object.Destroy(other.gameObject);
 
         string uid = GameEntity.Account.AccountInfo.Uid.ToString();
@@ -390,21 +390,21 @@ public class AccountAndFrameworkTests
         try
         {
             // A free account: bound at once, 10 diamonds the first time.
-            AndroidPlayer.AccountId = "A2-own";
+            AndroidPlayer.AccountId = "own";
             StartedGame.Tap(Open().transform.Find("#bg/btn_bindGoogle"));
             StartedGame.Wait(0.5f);
-            Assert.Equal(uid, (string)ServerState("Binds")["2:A2-own"]);
+            Assert.Equal(uid, (string)ServerState("Binds")["2:own"]);
             Assert.Equal(diamonds + 10, GameStart.Diamonds());
             // The sign-in's e-mail is reported to the server.
             Assert.Equal(AndroidPlayer.AccountEmail, (string)ServerState("Users")[uid]["Email"]);
             GameEntity.UICtrl.CloseWindow<UICommonRewardWindow>();
             StartedGame.Tap(Open().transform.Find("#bg/btn_unbindGoogle"));
             StartedGame.Wait(0.5f);
-            Assert.Null(ServerState("Binds")["2:A2-own"]);
+            Assert.Null(ServerState("Binds")["2:own"]);
             GameEntity.UICtrl.CloseWindow<UIAccountWindow>();
 
             // The held account: both saves are shown; keeping the current one moves the account to it. No second reward.
-            AndroidPlayer.AccountId = "A2-held";
+            AndroidPlayer.AccountId = "held";
             StartedGame.Tap(Open().transform.Find("#bg/btn_bindGoogle"));
             Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.GetOpenWindow<UIArchiveSelectWindow>() != null, 3));
             StartedGame.Wait(0.3f);
@@ -413,7 +413,7 @@ public class AccountAndFrameworkTests
             StartedGame.Tap(choice.Find("#bg/#item1#"));
             StartedGame.Tap(choice.Find("#bg/btn_confirm"));
             StartedGame.Wait(0.5f);
-            Assert.Equal(uid, (string)ServerState("Binds")["2:A2-held"]);
+            Assert.Equal(uid, (string)ServerState("Binds")["2:held"]);
             Assert.Equal(diamonds + 10, GameStart.Diamonds());
         }
         finally
@@ -610,14 +610,14 @@ public class AccountAndFrameworkTests
     public void ARepeatPausesWithItsTimeRateTheServerClockFiresItsDayAndWeekAndRemainingTimesRead()
     {
         int fired = 0;
-        if (!BaseEntity.TimeRateCtrl.IsExistTimeRate("FW5")) BaseEntity.TimeRateCtrl.AddTimeRate("FW5", TimeDefineType.Default, 1);
-        GameEntity.TimerCtrl.AddTimer("FW5", 0.2f, 3, () => fired++, "FW5");
+        if (!BaseEntity.TimeRateCtrl.IsExistTimeRate("Repeat")) BaseEntity.TimeRateCtrl.AddTimeRate("Repeat", TimeDefineType.Default, 1);
+        GameEntity.TimerCtrl.AddTimer("Repeat", 0.2f, 3, () => fired++, "Repeat");
         StartedGame.Wait(0.5f);
         Assert.Equal(2, fired);
-        BaseEntity.TimeRateCtrl.ChangeTimeRate("FW5", 0);
+        BaseEntity.TimeRateCtrl.ChangeTimeRate("Repeat", 0);
         StartedGame.Wait(0.5f);
         Assert.Equal(2, fired);
-        BaseEntity.TimeRateCtrl.ChangeTimeRate("FW5", 1);
+        BaseEntity.TimeRateCtrl.ChangeTimeRate("Repeat", 1);
         StartedGame.Wait(0.6f);
         Assert.Equal(3, fired);
 
@@ -650,12 +650,12 @@ public class AccountAndFrameworkTests
     public void APooledObjectIsReusedAfterItsReleaseThePoolClearsOnSceneLoadAndEventArgsReturnToTheirPool()
     {
         var pools = BaseEntity.GameObjectPool;
-        pools.AddNewPool("FW7", "Assets/ResBundles/Prefabs/FW7Item.prefab", 2, PoolIsFullGetStrategy.ReturnNull, PoolAutoClearType.DestroyOnLoadNewScene);
-        var first = Await(pools.Get("FW7"));
-        Assert.NotSame(first, Await(pools.Get("FW7")));
-        Assert.Null(Await(pools.Get("FW7")));
+        pools.AddNewPool("Pooled", "Assets/ResBundles/Prefabs/PooledItem.prefab", 2, PoolIsFullGetStrategy.ReturnNull, PoolAutoClearType.DestroyOnLoadNewScene);
+        var first = Await(pools.Get("Pooled"));
+        Assert.NotSame(first, Await(pools.Get("Pooled")));
+        Assert.Null(Await(pools.Get("Pooled")));
         pools.Release(first);
-        Assert.Same(first, Await(pools.Get("FW7")));
+        Assert.Same(first, Await(pools.Get("Pooled")));
         // What a scene load runs.
         pools.AutoClearOnLoadScene();
         StartedGame.Wait(0.1f);
@@ -663,13 +663,13 @@ public class AccountAndFrameworkTests
 
         // Args in use while their event runs are not handed out again; afterwards they are.
         EventArgsOne<int> inner = null;
-        void Listener(BaseEventArgs a) => inner = EventArgsPool.Args1("FW7_Inner", 2);
-        GameEntity.EventCtrl.AddListener("FW7", Listener);
-        var outer = EventArgsPool.Args1("FW7", 1);
+        void Listener(BaseEventArgs a) => inner = EventArgsPool.Args1("Pooled_Inner", 2);
+        GameEntity.EventCtrl.AddListener("Pooled", Listener);
+        var outer = EventArgsPool.Args1("Pooled", 1);
         GameEntity.EventCtrl.TriggerEvent(outer);
-        GameEntity.EventCtrl.RemoveListener("FW7", Listener);
+        GameEntity.EventCtrl.RemoveListener("Pooled", Listener);
         Assert.NotSame(outer, inner);
-        Assert.Same(outer, EventArgsPool.Args1("FW7", 3));
+        Assert.Same(outer, EventArgsPool.Args1("Pooled", 3));
     }
 
     [Fact]
