@@ -164,4 +164,34 @@ public class UiTests
         GameEntity.BackpackCtrl.SetProp(PropsIdEnum.Coin, coins);
         Assert.Equal("1.15k", shown);
     }
+
+    [Fact]
+    public void TheRewardWindowOpenedWithInfoAndItemsFliesThoseItemsOnClose()
+    {
+        StartedGame.Home();
+        var flown = new System.Collections.Generic.List<int>();
+        void Fly(BaseEventArgs a) { if (a is EventArgsTwo<int, bool> { param2: true } f) flown.Add(f.param1); }
+        void OpenAndClose(System.Action<UICommonRewardWindow> init)
+        {
+            GameEntity.UICtrl.OpenWindow<UICommonRewardWindow>(init);
+            Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UICommonRewardWindow>(), 3));
+            StartedGame.Wait(0.3f);
+            StartedGame.Tap(GameEntity.UICtrl.GetOpenWindow<UICommonRewardWindow>(), "BtnSure");
+            StartedGame.Wait(0.5f);
+        }
+        GameEntity.EventCtrl.AddListener("ImgFly_PropFly", Fly);
+        try
+        {
+            // A plain list of coins first, then the info-plus-items opening (as the idle income's claim) with diamonds.
+            OpenAndClose(win => win.InitView(new[] { BaseRewardItem.CreateByRewardId((int)PropsIdEnum.Coin, 5) }));
+            flown.Clear();
+            OpenAndClose(win => win.InitView(new PrintInfoWithCount[0], new[] { BaseRewardItem.CreateByRewardId((int)PropsIdEnum.Diamond, 5) }));
+            Assert.Contains((int)PropsIdEnum.Diamond, flown);
+        }
+        finally
+        {
+            GameEntity.EventCtrl.RemoveListener("ImgFly_PropFly", Fly);
+            StartedGame.Home();
+        }
+    }
 }

@@ -72,7 +72,8 @@ public class UICommonRewardWindow : UIWindow
     private async ETTask InitRewardsWithTipSync(PrintInfoWithCount[] infoList, BaseRewardItem[] itemList)
     {
         // Info entries come first, then item rewards, in one grid. Only item rewards fly away on
-        // close, and this path does not set baseReward.
+        // close.
+        baseReward = itemList;
         ClearRewardItems();
         showCount = infoList.Length + itemList.Length;
         await CreateRewardItem(showCount);
