@@ -194,4 +194,27 @@ public class UiTests
             StartedGame.Home();
         }
     }
+
+    [Fact]
+    public void FeedbackThatFailsToSendKeepsItsTextAndSaysSo()
+    {
+        StartedGame.Home();
+        GameEntity.UICtrl.OpenWindow<UIFeedbackWindow>();
+        Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UIFeedbackWindow>(), 3));
+        var win = GameEntity.UICtrl.GetOpenWindow<UIFeedbackWindow>().transform;
+        var input = win.Find("#Bg/InputField").GetComponent<InputField>();
+        input.text = "The coins stop";
+        string[] Tips() => GameEntity.UICtrl.GetAllOpenWindows(UIGroupEnum.Tip)?.Select(w => w.gameObject.GetComponentsInChildren<Text>()[0].text).ToArray() ?? new string[0];
+        try
+        {
+            // The feedback address is empty here, so the post fails.
+            StartedGame.Tap(win.Find("#Bg/Post").gameObject);
+            Assert.True(GameStart.RunUntil(() => Tips().Contains("Could not send, try again"), 3));
+            Assert.Equal("The coins stop", input.text);
+        }
+        finally
+        {
+            StartedGame.Home();
+        }
+    }
 }

@@ -50,12 +50,9 @@ public class UIFeedbackWindow:UIWindow
         }
         if(m_CanPost)
         {
-            // The request is started without awaiting, so the success path below runs before any
-            // reply arrives.
+            // The request is started without awaiting; its reply shows the tip, and only a success
+            // clears the input and starts the 60-second cooldown.
             PostFeedbackAsync().Coroutine();
-            // This clears the input and starts the 60-second cooldown at once; the async success
-            // repeats the tip and resets the timer again.
-            OnPostSuccess();
         }
         else
         {
