@@ -9,8 +9,7 @@ public class Fee : GameObjectPoolItem,IClickable
     private double m_FeeNum { get; set; }
     private CurrencyItem_AutoFollow m_CurrencyItemAutoFollow;
     /// <summary>
-    /// Places the pickup, sets its amount and attaches a coin balloon that follows it; the counter
-    /// is set last, only after the terrain check passes.
+    /// Places the pickup, sets its amount and counter and attaches a coin balloon that follows it.
     /// </summary>
     public async ETTask OnShow(Vector3 spawnPosition,double feeNum,Counter parentCounter)
     {
@@ -18,6 +17,7 @@ public class Fee : GameObjectPoolItem,IClickable
 
         //增加费用
         m_FeeNum = feeNum;
+        m_ParentCounter = parentCounter;
 
         int tempId = GameEntity.Terrain.CurrentTerrainId;
         //显示自动跟随的气球
@@ -29,16 +29,13 @@ public class Fee : GameObjectPoolItem,IClickable
             Vector3.zero,
             "Default"
         );
-        // The terrain may change while the balloon loads; if so the balloon is hidden and the
-        // parent counter is never stored, so this fee stays unbound.
+        // The terrain may change while the balloon loads; if so the balloon is hidden.
         if (tempId != GameEntity.Terrain.CurrentTerrainId)
         {
             m_CurrencyItemAutoFollow.Hide();
             return;
         }
         m_CurrencyItemAutoFollow.OnShow(m_FeeNum,false,"Assets/GameMain/ArmyRes/UISpritesInAtlas/Props/Icon_Coin_M.png");
-
-        m_ParentCounter = parentCounter;
     }
 
     /// <summary>
