@@ -31,9 +31,9 @@ public class BackToWarehouse : Action {
         }
 
         var tmpPos = warehouse.GetWarehouseNearby(m_Employee.transform);
-        // Running is set before the position check, so a null position leaves the task running
-        // forever without moving.
-        m_IsSuccess = TaskStatus.Running;
+        // No position means the employee already stands within the submit offset: the task succeeds
+        // at once; otherwise the employee is sent there and the task reports Running.
+        m_IsSuccess = tmpPos == null ? TaskStatus.Success : TaskStatus.Running;
         if (tmpPos == null) {
             return;
         }
