@@ -222,6 +222,7 @@ namespace Dortario.Framework
             }
             catch (Exception ex)
             {
+                content.IsLoading = false;
                 Debug.LogError(ex);
             }
         }
