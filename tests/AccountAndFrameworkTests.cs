@@ -193,6 +193,27 @@ public class AccountAndFrameworkTests
         Input.SetKey(KeyCode.Escape, false);
         StartedGame.Wait(0.3f);
         Assert.False(win.IsOpening);
+
+        // Two of a window that may be open several times: the newer closed, closing by name closes the one still open.
+        GameEntity.UICtrl.AddUIAttribute(new UIAttributeData(TwinWindow.Id, nameof(TwinWindow), "Assets/ResBundles/Prefabs/UI/TwinWindow.prefab",
+            true, 0, (int)UIGroupEnum.Main, false, (int)UIAnimType.None, false, -1, false));
+        GameEntity.UICtrl.ShowWindowAsync<TwinWindow>().Coroutine();
+        GameEntity.UICtrl.ShowWindowAsync<TwinWindow>().Coroutine();
+        StartedGame.Wait(0.3f);
+        var (older, newer) = (TwinWindow.Made[^2], TwinWindow.Made[^1]);
+        GameEntity.UICtrl.CloseWindowAsync(newer).Coroutine();
+        GameEntity.UICtrl.CloseWindowAsync(typeof(TwinWindow).FullName).Coroutine();
+        StartedGame.Wait(0.3f);
+        Assert.False(older.IsOpening);
+    }
+
+    [UIWindowConfigBinding(Id)]
+    class TwinWindow : UIWindow
+    {
+        public const int Id = 9001;
+        public static readonly System.Collections.Generic.List<TwinWindow> Made = new();
+        protected override ETTask OnAwake() { Made.Add(this); return ETTask.CompletedTask; }
+        protected override void OnDestroy() { }
     }
 
     [Fact]

@@ -148,9 +148,16 @@ namespace Dortario.Framework
             LinkedList<UIWindow> list = GetUIWindowsByName(name);
             if (list != null && list.Count> 0)
             {
-                // Closes the newest instance with this name.
-                UIWindow window = list.Last.Value;
-                CloseGroupWindow(window);
+                // Closes the newest open instance with this name.
+                LinkedListNode<UIWindow> node = list.Last;
+                while (node != null && !node.Value.IsOpening)
+                {
+                    node = node.Previous;
+                }
+                if (node != null)
+                {
+                    CloseGroupWindow(node.Value);
+                }
             }     
             await ETTask.CompletedTask;
         }
