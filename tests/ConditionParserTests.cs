@@ -18,6 +18,12 @@ public class ConditionParserTests
         Assert.Equal("lv", or.Left.Left.VariableName);
         Assert.Equal(12, or.Left.Right.Value);
         Assert.Equal("vip", or.Right.VariableName);
+
+        // Without brackets the comparisons bind tighter than the and.
+        Assert.True(SymbolParseHelper.TryParse("lv>=12&vip<3", out SymbolLinkedNode both));
+        Assert.Equal(OpearatorType.And, both.Operator);
+        Assert.Equal(OpearatorType.BiggerEqualThan, both.Left.Operator);
+        Assert.Equal(OpearatorType.SmallThan, both.Right.Operator);
     }
 
     [Theory]

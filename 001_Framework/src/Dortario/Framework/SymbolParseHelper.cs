@@ -241,6 +241,7 @@ namespace Dortario.Framework
             int operatorIndex = -1;
             int lastBracketLevel = 99999;
             int bracketLevel = 0;
+            bool isLogicOperator = false;
 
             int digitCount = 0;
             int lastDigitIndex = -1;
@@ -256,10 +257,14 @@ namespace Dortario.Framework
                 }
                 else if (type == SymbolType.Operate)
                 {
-                    if (bracketLevel <= lastBracketLevel)
+                    // At one bracket level an and/or binds looser than a comparison, so the split is made there.
+                    var operate = (list[i] as OperateSymbol).Operate;
+                    bool isLogic = operate == OpearatorType.And || operate == OpearatorType.Or;
+                    if (bracketLevel < lastBracketLevel || (bracketLevel == lastBracketLevel && (isLogic || !isLogicOperator)))
                     {
                         operatorIndex = i;
                         lastBracketLevel = bracketLevel;
+                        isLogicOperator = isLogic;
                     }
                 }
                 else if (type == SymbolType.Digit || type == SymbolType.Variable)
