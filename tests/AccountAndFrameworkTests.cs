@@ -469,6 +469,10 @@ public class AccountAndFrameworkTests
             GameEntity.ABTest.TryGetAndChangeUserIAPValueType();
             typeof(ABTestCtrl).GetMethod("GetAndSaveABTestParamsAgain", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(GameEntity.ABTest, null);
             Assert.Equal(ABTestGroup.B, ABTestCfgHelper.GetABTestGroup("numbertest"));
+            // A value that is neither "a" nor "b" is Base, as the fetched parameter itself reads.
+            AndroidPlayer.Info["GetHwABTestValue"] = ((string)AndroidPlayer.Info["GetHwABTestValue"]).Replace("\"value\":\"b\"", "\"value\":\"c\"");
+            typeof(ABTestCtrl).GetMethod("GetAndSaveABTestParamsAgain", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(GameEntity.ABTest, null);
+            Assert.Equal(ABTestGroup.Base, ABTestCfgHelper.GetABTestGroup("numbertest"));
             // A value type changed under an open window waits for the windows to close.
             GameEntity.UICtrl.CloseAllWindow();
             StartedGame.Wait(0.3f);

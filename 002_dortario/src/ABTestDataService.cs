@@ -38,10 +38,8 @@ public class ABTestDataService
         if (data.ABTestParams.ContainsKey(key))
         {
             string value = data.ABTestParams[key].Value; ;
-            // Only "a" maps to Base here, while GetGroup maps only "b" to B, so values other than
-            // "a" or "b" read differently on each side and SaveABTestParam sees a change every
-            // time.
-            if ("a".Equals(value))
+            // As in GetGroup, only "b" is B; any other value, including null, is Base.
+            if (!"b".Equals(value))
             {
                 return ABTestGroup.Base;
             }
