@@ -1,6 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
 using Dortario.Framework;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 [Collection("EngineLoop")]
 public class FrameworkTests
@@ -26,5 +30,12 @@ public class FrameworkTests
         Object.DestroyImmediate(listener.gameObject);
         BaseEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1("FrameworkTests_A", 8));
         Assert.Equal(7, listener.a);
+    }
+
+    [Fact]
+    public void ATypeIsFoundInALoadedAssemblyThatNoOtherAssemblyReferences()
+    {
+        // As the game's own assembly in the player, this test assembly is loaded but referenced by none.
+        Assert.Equal(typeof(FrameworkTests), AssemblyUtils.FindTypeInDomain(AppDomain.CurrentDomain, nameof(FrameworkTests)));
     }
 }

@@ -21,8 +21,8 @@ namespace Dortario.Framework
         };
 
         /// <summary>
-        /// Walks each loaded assembly's references depth-first. The returned list holds only
-        /// assemblies that are referenced, each one once.
+        /// Walks each loaded assembly's references depth-first. The returned list holds the loaded
+        /// assemblies and the ones they reference, each one once.
         /// </summary>
         public static List<Assembly> GetReferanceAssemblies(AppDomain domain) // AppDomain.CurrentDomain
         {
@@ -51,6 +51,10 @@ namespace Dortario.Framework
             var assmalbys = domain.GetAssemblies();
             foreach( var assembly in assmalbys )
             {
+                if (!rtn.Contains(assembly))
+                {
+                    rtn.Add(assembly);
+                }
                 GetReferanceAssemblies(assembly, rtn);
             }
             return rtn;
