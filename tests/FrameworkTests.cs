@@ -38,4 +38,19 @@ public class FrameworkTests
         // As the game's own assembly in the player, this test assembly is loaded but referenced by none.
         Assert.Equal(typeof(FrameworkTests), AssemblyUtils.FindTypeInDomain(AppDomain.CurrentDomain, nameof(FrameworkTests)));
     }
+
+    [Fact]
+    public void AnAsyncSceneLoadReportsItsProgressOnTheFramesWhileItLoads()
+    {
+        // A load under way, as LoadSceneAsync leaves it (its scene not yet loaded).
+        var scenes = new GameObject("Scenes").AddComponent<SceneCtrl>();
+        var progress = new List<float>();
+        var content = (SceneContent)typeof(SceneCtrl).GetField("content", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scenes);
+        content.SetContent("Next", null, progress.Add, null, null);
+        content.IsLoading = true;
+        typeof(SceneCtrl).GetField("loadSceneOperation", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(scenes, new AsyncOperation());
+        EngineLoop.Step(0.02f);
+        Assert.Equal(new[] { 0f }, progress);
+        Object.DestroyImmediate(scenes.gameObject);
+    }
 }

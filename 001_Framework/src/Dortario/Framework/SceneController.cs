@@ -139,6 +139,7 @@ namespace Dortario.Framework
                 return;
             }
 
+            content.OnLoadProgress(loadSceneOperation.progress);
             if (loadSceneOperation.isDone)
             {
                 content.IsLoading = false;
