@@ -605,6 +605,12 @@ public class ActivityAndEventTests
             Assert.Equal(SlotMachineRewardType.None, GameEntity.SlotMachine.StartRaffle());
             Assert.Equal(score + (ranking ? 1 : 0), data.GetRankScore());
             Assert.Equal(diamonds, GameStart.Diamonds());
+
+            // a single-match prize shows its icon on one reel and two other icons of the machine's 1,2,3 on the rest
+            var table = new SlotMachineRewardCfgBase();
+            table.rewardDic[SlotMachineRewardType.Manager1Design] = new Data_SlotMachineReward(new[] { "5", "11", "10", "1", "1112", "1", "1" });
+            int[] reels = table.GetDesigns(SlotMachineRewardType.Manager1Design);
+            Assert.Equal(new[] { 1, 2, 3 }, reels.OrderBy(d => d));
         });
     }
 

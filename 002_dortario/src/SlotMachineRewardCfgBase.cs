@@ -61,7 +61,7 @@ public class SlotMachineRewardCfgBase
     }
 
     /// <summary>
-    /// Returns three icon ids for the reels: all different, two matching, or three matching the
+    /// Returns three icon ids for the reels: all different, or one, two or three matching the
     /// reward's main icon; unknown types return null.
     /// </summary>
     public int[] GetDesigns(SlotMachineRewardType rewardType)
@@ -74,6 +74,11 @@ public class SlotMachineRewardCfgBase
         {
             case SlotMachineRewardType.Differ:
                 finalDesignIds = RandomDiffer();
+                break;
+            case SlotMachineRewardType.Upgeade1Design:
+            case SlotMachineRewardType.Manager1Design:
+            case SlotMachineRewardType.Device1Design:
+                finalDesignIds = Random1Design(mainDesignId);
                 break;
             case SlotMachineRewardType.Manager2Design:
             case SlotMachineRewardType.Device2Design:
@@ -109,6 +114,19 @@ public class SlotMachineRewardCfgBase
             finalDesignIds[i] = designPool[idxList[i]];
         }
         return finalDesignIds;
+    }
+
+    /// <summary>
+    /// The main icon on one random reel and two other different icons on the rest.
+    /// </summary>
+    private int[] Random1Design(int mainDesignId)
+    {
+        var designPool = GameEntity.SlotMachine.GetSlotMachineData().IconShow.ToList();
+        designPool.Remove(mainDesignId);
+        var idxList = GameEntity.SlotMachine.GetRandomUniqueElements(designPool, 2);
+        var finalDesignIds = new List<int> { designPool[idxList[0]], designPool[idxList[1]] };
+        finalDesignIds.Insert(UnityEngine.Random.Range(0, 3), mainDesignId);
+        return finalDesignIds.ToArray();
     }
 
     private int[] Random2Design(int mainDesignId)
