@@ -319,6 +319,25 @@ public class ActivityAndEventTests
         {
             GameEntity.UICtrl.CloseWindow<UIThanksgivingWindow>();
         }
+
+        // at a start while the event is open, the main screen's entry counts down to its end in the player's language
+        var ctrl = GameEntity.Thanksgiving;
+        var countdown = GameEntity.UICtrl.GetOpenWindow<MainWindow>().transform.Find("Panel/LeftTop/ui#UIMainThanksgivingItem/#/imgCountDownBg/txtCountDown").GetComponent<MyText>();
+        try
+        {
+            WithCalendar("[" + Open(7) + "]", () =>
+            {
+                typeof(ThanksgivingCtrl).GetField("m_isInit", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ctrl, false);
+                ctrl.InitCtrl();
+                Assert.Equal(ThanksgivingState.Open, ctrl.State);
+                Assert.Equal(GameEntity.DateTimeServer.GetRemainingTimeString(ctrl.ActivityEndTime), countdown.text);
+            });
+        }
+        finally
+        {
+            Await(GameEntity.Activity.GetAllActivityInfo());
+            typeof(ThanksgivingCtrl).GetProperty("State").SetValue(ctrl, ThanksgivingState.None);
+        }
     }
 
     [Fact]

@@ -59,8 +59,8 @@ public class UIMainThanksgivingItem : UIElement
 
     void updateCountdown()
     {
-        // The same language value is always passed to the remaining-time format.
-        var language = Language.Turkish;
+        // The remaining time is formatted in the player's current language.
+        var language = Language.Default;
         if (GameEntity.Thanksgiving.State == ThanksgivingState.None ||
             GameEntity.Thanksgiving.State == ThanksgivingState.Close)
         {
