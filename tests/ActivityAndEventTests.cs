@@ -811,6 +811,30 @@ public class ActivityAndEventTests
             Assert.Equal(limit, pot.GetActAccumulateCount());
             Assert.Equal(coins, GameEntity.BackpackCtrl.GetPropsCount(1102));
         });
+
+        // the diamond pot: a start in its closed countdown, after an open round that saved diamonds, finds it empty as a close in play leaves it
+        var diamondPot = GameEntity.DataCtrl.SavingPot;
+        bool unlocked = GameEntity.SystemCtrl.IsSystemUnlock(SystemIDEnum.SavingPot);
+        long openTime = diamondPot.GetOpenTime();
+        int diamondsSaved = diamondPot.GetAccumulateDiamondCount();
+        Unlock(SystemIDEnum.SavingPot);
+        try
+        {
+            diamondPot.AddDiamondCount(SavingPotCfgHelper.GetAccumulateDiamondCount());
+            diamondPot.SetOpenTime(GameEntity.DateTime.Now.GetLongTimeStamp() - (SavingPotCfgHelper.GetSavingPotDurationMinutes() + 1) * 60);
+            GameEntity.SavingPot.InitCtrl();
+            Assert.Equal(0, diamondPot.GetAccumulateDiamondCount());
+        }
+        finally
+        {
+            GameEntity.TimerCtrl.RemoveTimerByKey("SavingPot_OpenDurationTimer");
+            GameEntity.TimerCtrl.RemoveTimerByKey("SavingPot_OpenCountDownTimer");
+            diamondPot.SetOpenTime(openTime);
+            diamondPot.ResetAccumulateDiamondCount();
+            diamondPot.AddDiamondCount(diamondsSaved);
+            if (unlocked) GameEntity.SavingPot.InitCtrl();
+            else GameEntity.DataCtrl.SystemStatus.GetUnlockSystems().Remove((int)SystemIDEnum.SavingPot);
+        }
     }
 
     [Fact]

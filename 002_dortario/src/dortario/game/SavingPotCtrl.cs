@@ -50,10 +50,15 @@ namespace Dortario.Game
             if (PlayerPassCycleCount > 0)
             {
 
-                // Purchase state and diamonds reset only when a cycle boundary was crossed, not on
-                // every start.
+                // Purchase state resets only when a cycle boundary was crossed, not on every
+                // start.
                 savingPotDataService.SetOpenTime(curOpentime + PlayerPassCycleCount * playerAllDurationMinute * 60);
                 savingPotDataService.ResetPurchaseState();
+                savingPotDataService.ResetAccumulateDiamondCount();
+            }
+            // A close that passed while away empties the pot as the close in play does.
+            if (savingPotDataService.GetSavingPotOpenDuration() <= 0)
+            {
                 savingPotDataService.ResetAccumulateDiamondCount();
             }
         }
