@@ -382,6 +382,14 @@ public class ActivityAndEventTests
         GameEntity.BackpackCtrl.CostProps(PropsIdEnum.Diamond, GameStart.Diamonds());
         Assert.False(GameEntity.NewYear.TryBuyPassExp());
         GameEntity.BackpackCtrl.AddProps(PropsIdEnum.Diamond, diamonds);
+
+        // the event window's role animation timer goes with the window when the game releases it
+        GameEntity.UICtrl.OpenWindow<UINewYearWindow>();
+        Assert.True(GameStart.RunUntil(() => GameEntity.TimerCtrl.ExistTimer("UINewYearWindowRoleSpine"), 5));
+        GameEntity.UICtrl.CloseWindow<UINewYearWindow>();
+        GameEntity.UICtrl.DestoryWindow<UINewYearWindow>();
+        StartedGame.Wait(0.5f);
+        Assert.False(GameEntity.TimerCtrl.ExistTimer("UINewYearWindowRoleSpine"));
     }
 
     [Fact]

@@ -49,6 +49,7 @@ public class UINewYearWindow : UIWindow
 
     protected override void OnDestroy()
     {
+        GameEntity.TimerCtrl.RemoveTimerByKey(TimerKey);
         tabItemDict.Values.ToList().ForEach(x => x.Destroy());
         contentItemDict.Values.ToList().ForEach(x => x.Destroy());
         tabItemDict.Clear();
