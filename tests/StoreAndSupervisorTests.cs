@@ -309,6 +309,21 @@ public class StoreAndSupervisorTests
         GameEntity.UICtrl.CloseWindow(pack);
         GameEntity.UICtrl.CloseWindow<UISupervisorLotteryResultsWindow>();
         GameEntity.UICtrl.CloseWindow(store);
+
+        // Draws for a stage with no pool config (2) leave a later stage's supervisor in the list of all of them.
+        var third = SupervisorConfigHelper.GetSupervisorConfigById(3);
+        int stage = third.StageId;
+        third.StageId = GameEntity.Terrain.CurrentTerrainId + 1;
+        try
+        {
+            GameEntity.Supervisor.GetRandomOneQualityCardInCommonLevelPool(2, SupervisorQuality.Rare);
+            GameEntity.Supervisor.GetRandomOneQualityCardWithRateUpInSuperLevelPool(2, SupervisorQuality.Rare);
+            Assert.Contains(3, SupervisorConfigHelper.AllSupervisorIds);
+        }
+        finally
+        {
+            third.StageId = stage;
+        }
     }
 
     [Fact]

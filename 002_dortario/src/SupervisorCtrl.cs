@@ -880,9 +880,7 @@ public class SupervisorCtrl : BaseCtrl
         }
         else
         {
-            // Without a pool config, this list is AllSupervisorIds itself, not a copy. The removal
-            // below then changes the shared list, unlike ToList on the configured pools.
-            poolList = SupervisorConfigHelper.AllSupervisorIds;
+            poolList = SupervisorConfigHelper.AllSupervisorIds.ToList();
         }
         //剔除超过当前关卡的随从
         int curLevelTerrain = GameEntity.Terrain.CurrentTerrainId;
@@ -925,7 +923,7 @@ public class SupervisorCtrl : BaseCtrl
         }
         else
         {
-            poolList = SupervisorConfigHelper.AllSupervisorIds;
+            poolList = SupervisorConfigHelper.AllSupervisorIds.ToList();
         }
         //剔除超过当前关卡的随从
         int curLevelTerrain = GameEntity.Terrain.CurrentTerrainId;
