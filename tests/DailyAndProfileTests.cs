@@ -264,6 +264,13 @@ public class DailyAndProfileTests
         var player = GameEntity.DataCtrl.PlayerData;
         var skins = Open<UISkinWindow>();
         StartedGame.Wait(0.3f);
+        // Locked role 2's detail window keeps its locked layout when another role (1) is upgraded.
+        GameEntity.UICtrl.OpenWindow<UISkinDetailWindow>(w => w.InitView(PlayerCfgHelper.GetRoleCfg(2)));
+        StartedGame.Wait(0.2f);
+        var locked = GameEntity.UICtrl.GetOpenWindow<UISkinDetailWindow>();
+        GameEntity.EventCtrl.TriggerEvent(EventArgsPool.Args1(GameEventDefines.Player_Role_Upgrade, 1));
+        Assert.False(locked.transform.Find("#Background/ButtonGroup").gameObject.activeSelf);
+        GameEntity.UICtrl.CloseWindow(locked);
         // A piece of role 2 (prop 1202) unlocks it; as its character item opens the detail window.
         GameEntity.BackpackCtrl.AddProps(1202, 1);
         Assert.True(player.IsRoleUnlock(2));

@@ -460,11 +460,17 @@ public class UISkinDetailWindow : UIWindow
 
 
     /// <summary>
-    /// Unfiltered, so an upgrade of any role refreshes this screen for the current role.
+    /// Only an upgrade of this role refreshes, as for the unlock above.
     /// </summary>
     [EventBindingAttribute(GameEventDefines.Player_Role_Upgrade)]
     private void OnRoleUpgrade(BaseEventArgs args)
     {
+        var cast = args as EventArgsOne<int>;
+        if (cast == null || cast.param1 != currentConfig.Id)
+        {
+            return;
+        }
+
         RefreshStarInfo();
     }
 
