@@ -87,8 +87,8 @@ public class UIFlagUpgradeSuccWindow : UIWindow
       MyText attrPreValue = attrItem.Find("#PreValue").GetComponent<MyText>();
       MyText attrCurrValue = attrItem.Find("#CurrValue").GetComponent<MyText>();
       
-      // The name is looked up in Chinese explicitly, then given a full-width colon.
-      attrName.SetText(GameEntity.LanguageCtrl.GetById(name, Language.ChineseSimplified) + "：");
+      // The name comes already looked up, and is given a full-width colon.
+      attrName.SetText(name + "：");
       attrPreValue.SetText("+" + preValue);
       attrCurrValue.SetText("+" + currValue);
    }
