@@ -331,6 +331,21 @@ public class ActivityAndEventTests
                 ctrl.InitCtrl();
                 Assert.Equal(ThanksgivingState.Open, ctrl.State);
                 Assert.Equal(GameEntity.DateTimeServer.GetRemainingTimeString(ctrl.ActivityEndTime), countdown.text);
+                // and so does the event window's countdown, for a German player too
+                var language = GameEntity.LanguageCtrl.CurrentLanguage;
+                GameEntity.LanguageCtrl.CurrentLanguage = Language.German;
+                try
+                {
+                    GameEntity.UICtrl.OpenWindow<UIThanksgivingWindow>(win => window = win);
+                    StartedGame.Wait(1);
+                    var text = window.transform.GetComponentsInChildren<MyText>(true).First(t => t.name == "txtCountDown").text;
+                    Assert.Contains(GameEntity.DateTimeServer.GetRemainingTimeString(ctrl.ActivityEndTime), text);
+                }
+                finally
+                {
+                    GameEntity.UICtrl.CloseWindow<UIThanksgivingWindow>();
+                    GameEntity.LanguageCtrl.CurrentLanguage = language;
+                }
             });
         }
         finally

@@ -249,12 +249,12 @@ public class UIThanksgivingWindow : UIWindow
         if (GameEntity.Thanksgiving.State == ThanksgivingState.Open)
         {
             var remainingTimeStr = GameEntity.DateTimeServer.
-                GetRemainingTimeString(GameEntity.Thanksgiving.ActivityEndTime, Dortario.Framework.Language.English);
+                GetRemainingTimeString(GameEntity.Thanksgiving.ActivityEndTime, Dortario.Framework.Language.Default);
             ui.txtCountDown.SetTextID("Halloween_19", remainingTimeStr);
         }
         else if (GameEntity.Thanksgiving.State == ThanksgivingState.CloseAndShow)
         {
-            var countdown = GameEntity.DateTimeServer.GetRemainingTimeString(GameEntity.Thanksgiving.ActivityCloseTime,Dortario.Framework.Language.English);
+            var countdown = GameEntity.DateTimeServer.GetRemainingTimeString(GameEntity.Thanksgiving.ActivityCloseTime,Dortario.Framework.Language.Default);
             ui.txtCountDown.SetTextID("Halloween_20",countdown);
         }
     }
