@@ -231,6 +231,13 @@ public class BattleAndGearTests
         Assert.True(data.GetAllGears().Length <= 2);
         Assert.True(data.TryGetDressedGearUniqueId(1, out _));
         GameEntity.UICtrl.CloseWindow(decompose);
+
+        // A tab's tap marks it, and only it, as selected.
+        Tap("BtnSelect_Print#");
+        Assert.True(bag.Find("BtnSelect_Print#/SelectNode").gameObject.activeSelf);
+        Assert.False(bag.Find("BtnSelect_Print#/NoSelectNode").gameObject.activeSelf);
+        Assert.False(bag.Find("BtnSelect_All#/SelectNode").gameObject.activeSelf);
+        Tap("BtnSelect_All#");
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
 

@@ -605,6 +605,7 @@ public class UIGearBagItem : UIElement
 
         curSelectTab = tab;
         UpdateBtns();
+        UpdateTabBtn();
         UpdateCircularScrollView();
     }
 
