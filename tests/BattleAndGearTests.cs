@@ -4,6 +4,7 @@ using Dortario.Framework;
 using Dortario.Game;
 using Dortario.Game.Battle;
 using Dortario.PB;
+using ET;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -143,6 +144,21 @@ public class BattleAndGearTests
         Assert.Equal((1, 3), battle.GetChallengingChapterAndLv());
         Assert.True(GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<UICommonBattleFail>(), 10));   // the defeat window opens a little after the battle ends
         CloseAll<UICommonBattleFail>();
+
+        // A unit's HP bar: the same value again while the trailing layer still moves lets it arrive.
+        BattleUnitHPBar_AutoFollow bar = null;
+        async ETTask NewBar() => bar = await GameEntity.AutoFollowCtrl.CreateAutoFollowEntityAsync<BattleUnitHPBar_AutoFollow>(
+            "Assets/ResBundles/Prefabs/AutoFollow/CombatUnitHPBar.prefab", GameEntity.EffectCtrl.transform, float.MaxValue);
+        NewBar().Coroutine();
+        Assert.True(GameStart.RunUntil(() => bar != null, 5));
+        bar.SetProgress(1, false);
+        bar.SetProgress(0.5f);
+        StartedGame.Wait(0.3f);
+        bar.SetProgress(0.5f);
+        StartedGame.Wait(0.5f);
+        Assert.Equal(0.5f, bar.transform.Find("Slider").GetComponent<Slider>().value);
+        bar.Hide();
+
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
 

@@ -25,9 +25,6 @@ public class CombatUnitHPBar: UIElement
 
 	public void SetProgress(float progress, bool showAnim)
 	{
-		// Stops any earlier tween first so an older animation cannot overwrite the new target.
-		ui.Slider.DOKill(false);
-		
 		progress = Mathf.Clamp01(progress);
 		// Compared against Slider2 because it always holds the latest target, even while Slider is
 		// still animating.
@@ -35,6 +32,9 @@ public class CombatUnitHPBar: UIElement
 		{
 			return;
 		}
+
+		// Stops any earlier tween first so an older animation cannot overwrite the new target.
+		ui.Slider.DOKill(false);
 
 		if (showAnim)
 		{
