@@ -159,6 +159,11 @@ public class BattleAndGearTests
         Assert.Equal(0.5f, bar.transform.Find("Slider").GetComponent<Slider>().value);
         bar.Hide();
 
+        // A hit effect played with its own scale and angle keeps them.
+        GameEntity.EffectCtrl.Play<EffectController>(EffectEnum.Hit_Default, Vector3.zero, null, Vector3.one * 3, new Vector3(0, 0, 90));
+        StartedGame.Wait(0.2f);
+        Assert.Contains(GameEntity.EffectCtrl.GetComponentsInChildren<EffectController>(),
+            e => e.isPlaying && e.transform.localScale == Vector3.one * 3 && Mathf.Approximately(e.transform.eulerAngles.z, 90));
         GameEntity.MainTab.SetTab(MainTabEnum.Terrain);
     }
 

@@ -46,9 +46,7 @@ public class EffectCtrl : BaseCtrl
         Vector3 eulerAngle = new(), Transform rootNode = null, bool isOptimize = true, float time = 0)
         where T : EffectController
     {
-        // This overload ignores the scale and eulerAngle arguments and passes zero vectors
-        // instead.
-        PlayAsync<T>(effectID, worldPos, new Vector3(), new Vector3(), paramsArray, rootNode,
+        PlayAsync<T>(effectID, worldPos, scale, eulerAngle, paramsArray, rootNode,
             isOptimize, time).Coroutine();
     }
 
