@@ -15,6 +15,7 @@ public class DailyAndProfileTests
     static T Open<T>(object[] args = null) where T : UIWindow
     {
         GameEntity.UICtrl.OpenWindow<T>(args);
+        GameStart.RunUntil(() => GameEntity.UICtrl.HasOpen<T>(), 5);
         StartedGame.Wait(0.2f);
         return GameEntity.UICtrl.GetOpenWindow<T>();
     }
