@@ -927,6 +927,9 @@ public class ActivityAndEventTests
             GameEntity.UICtrl.OpenWindow<UISlotMachineWishingRankWindow>(null);
             StartedGame.Wait(3.5f);
             Assert.Equal(1, GameEntity.TimerCtrl.m_timers.Count(t => t.m_key == "UISlotMachineWishingRankItem6" && !t.m_isComplete));
+            // the first row's belt fired at 2.5s: its first pot, still loading then, rides once loaded and the belt goes on
+            Assert.Contains(GameEntity.TimerCtrl.m_timers, t => t.m_key == "UISlotMachineWishingRankItem1" && !t.m_isComplete);
+            Assert.NotEmpty(UnityEngine.Object.FindObjectsByType<uiUISlotMachineWishingRankProduct>(FindObjectsSortMode.None));
         });
     }
 }

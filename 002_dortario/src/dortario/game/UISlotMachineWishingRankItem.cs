@@ -49,7 +49,7 @@ namespace Dortario.Game
             {
                 if (!isDestroyed)
                 {
-                    GameEntity.TimerCtrl.AddTimer(string.Format("UISlotMachineWishingRankItem{0}", rankInfo.rankId), 2f, -1, PlayProductAnimation);
+                    GameEntity.TimerCtrl.AddTimer(string.Format("UISlotMachineWishingRankItem{0}", rankInfo.rankId), 2f, -1, () => PlayProductAnimation().Coroutine());
                 }
             });
             RefreshView(rankInfo);
@@ -110,7 +110,7 @@ namespace Dortario.Game
             }
         }
 
-        private void PlayProductAnimation()
+        private async ETTask PlayProductAnimation()
         {
             // Skipped while hidden, so no pots are spawned or moved for an inactive row.
             if (!ui.gameObject.activeInHierarchy)
@@ -121,9 +121,8 @@ namespace Dortario.Game
             // Pots are pooled; a new one is created only when none has finished its run.
             if (!productItemQueue.TryDequeue(out var productItem))
             {
-                // GetResult reads the task synchronously, so this relies on the element being
-                // ready when the call returns.
-                productItem = GameEntity.UICtrl.CreateElement<UISlotMachineWishingRankProduct>(ui.ProductArea.transform, "Assets/ResBundles/Prefabs/UI/SlotMachine/Act9/UISlotMachineWishingRankProduct.prefab").GetResult();
+                // The prefab loads asynchronously, so the new pot is awaited before it is used.
+                productItem = await GameEntity.UICtrl.CreateElement<UISlotMachineWishingRankProduct>(ui.ProductArea.transform, "Assets/ResBundles/Prefabs/UI/SlotMachine/Act9/UISlotMachineWishingRankProduct.prefab");
             }
 
             productItem.SetActivatedState(true);
