@@ -62,7 +62,34 @@ public class DeviceUnlockChestTests
             // The fair's device: its chest is an operation box, whose rewards hold the fair's upgrade prop.
             StartedGame.InTheActivityTerrain(() =>
             {
-                TheFirstBuildOpensTheChestAndGrantsItOnce(GameEntity.Device.GetDeviceById(1001), ActivityTerrainCfgHelper.GetUpgradePropId(101));
+                // The box also pays a minute of coin income (prop 101): it grants the coins that minute earns, and on the
+                // close the coins fly to the coin bar as that many icons (ten at most), not as one icon for the minute.
+                var box = GamePropCfgHelper.GetOperationBoxCfgByPropId(DeviceCfgHelper.GetDeviceCfg(1001).RewardId);
+                var (coinProps, coinNums) = (box.CoinPropIds, box.CoinNums);
+                box.CoinPropIds = new[] { 101 };
+                box.CoinNums = new[] { 1 };
+                int coinIcons = 0, coinIconsDue = -1;
+                void Fly(BaseEventArgs a)
+                {
+                    if (a is not EventArgsTwo<int, bool> { param1: (int)PropsIdEnum.Coin, param2: true }) return;
+                    var coinBar = GameEntity.FlyAnim.GetAnimTarget((int)PropsIdEnum.Coin);
+                    coinIconsDue = (int)System.Math.Min(10, System.Math.Ceiling(BasePropDetail.Create(101, 1).AwardPropCount));
+                    foreach (var p in Object.FindObjectsOfType<AssetKits.ParticleImage.ParticleImage>().Where(p => p.isPlaying && p.attractorTarget == coinBar))
+                        p.onParticleFinish.AddListener(() => coinIcons++);
+                }
+                GameEntity.EventCtrl.AddListener("ImgFly_PropFly", Fly);
+                try
+                {
+                    TheFirstBuildOpensTheChestAndGrantsItOnce(GameEntity.Device.GetDeviceById(1001), ActivityTerrainCfgHelper.GetUpgradePropId(101));
+                    StartedGame.Wait(0.5f);
+                    Assert.NotEqual(1, coinIconsDue);
+                    Assert.Equal(coinIconsDue, coinIcons);
+                }
+                finally
+                {
+                    GameEntity.EventCtrl.RemoveListener("ImgFly_PropFly", Fly);
+                    (box.CoinPropIds, box.CoinNums) = (coinProps, coinNums);
+                }
                 terrains.UpgradeDeviceLvl(101, 1001, fair - 1);
             });
             // Back on terrain 1: the bench's chest is a blueprint chest, whose rewards hold gear material.

@@ -191,7 +191,7 @@ public class FlyRewardItemInActivity : UIElement
             return;
         }
         propId = detail.AwardPropID;
-        propCount = detail.PropCount;
+        propCount = detail.AwardPropCount;
     }
 
     public void PlayAnim()
