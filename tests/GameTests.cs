@@ -13,5 +13,7 @@ public class GameTests
         Assert.Equal("FF000080", c.CfgToString());
         // Six digits are opaque.
         Assert.Equal(1f, "00FF00".ParseColor().a);
+        // A Color32 reads back with its alpha.
+        Assert.Equal((byte)128, new Color32(255, 0, 0, 128).CfgToString().ParseColor32().a);
     }
 }

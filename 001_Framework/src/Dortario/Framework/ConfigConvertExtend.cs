@@ -273,9 +273,8 @@ namespace Dortario.Framework
         public static string CfgToString(this Color32 val)
         {
             var sp = ConfigConvertExtend.VectorSeparator;
-            // Alpha isn't written, so reading this back through ParseColor32 always gives alpha
-            // 255.
-            return string.Format("({0} {1} {2})", val.r,val.g,val.b);
+            // Alpha is written as the fourth part, which ParseColor32 reads back.
+            return string.Format("({0} {1} {2} {3})", val.r,val.g,val.b,val.a);
         }
         public static string CfgToString(this Color val)
         {
