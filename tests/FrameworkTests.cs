@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using Dortario.Framework;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -51,6 +52,35 @@ public class FrameworkTests
         typeof(SceneCtrl).GetField("loadSceneOperation", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(scenes, new AsyncOperation());
         EngineLoop.Step(0.02f);
         Assert.Equal(new[] { 0f }, progress);
+
+        // An awaited load is under way, a second load refused, until its scene has loaded. The world's scene objects
+        // wait it out under a holder kept across loads, and go back after.
+        content.IsLoading = false;
+        typeof(SceneCtrl).GetField("loadSceneOperation", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(scenes, null);
+        var holder = new GameObject("FrameworkTests_Holder");
+        Object.DontDestroyOnLoad(holder);
+        var roots = SceneManager.GetActiveScene().GetRootGameObjects();
+        foreach (var root in roots) root.transform.SetParent(holder.transform);
+        try
+        {
+            var loading = scenes.LoadSceneAsync("FrameworkTests_Next", "Assets/Scenes/FrameworkTests_Next.unity");
+            Assert.True(scenes.IsLoadingScene);
+            scenes.LoadSceneAsync("FrameworkTests_Other", "Assets/Scenes/FrameworkTests_Other.unity");
+            for (int i = 0; i < 10 && !loading.IsCompleted; i++)
+            {
+                Assert.True(scenes.IsLoadingScene);
+                EngineLoop.Step(0.02f);
+            }
+            Assert.True(loading.IsCompleted);
+            Assert.Equal("FrameworkTests_Next", SceneManager.GetActiveScene().name);
+            Assert.False(scenes.IsLoadingScene);
+            Assert.Equal("FrameworkTests_Next", scenes.CurrentSceneName);
+        }
+        finally
+        {
+            foreach (var root in roots) root.transform.SetParent(null);
+            Object.DestroyImmediate(holder);
+        }
         Object.DestroyImmediate(scenes.gameObject);
     }
 }

@@ -185,8 +185,19 @@ namespace Dortario.Framework
             if (CheckIsLoadingScene(sceneName))
                 return;
 
-            await BM.AssetComponent.LoadSceneAsync(scenePath);
-            SceneManager.LoadSceneAsync(sceneName);
+            //设置状态为加载中，场景加载完才结束
+            content.SceneName = sceneName;
+            content.IsLoading = true;
+            try
+            {
+                await BM.AssetComponent.LoadSceneAsync(scenePath);
+                AsyncOperation operation = SceneManager.LoadSceneAsync(sceneName);
+                await new WaitUntil(() => operation.isDone);
+            }
+            finally
+            {
+                content.IsLoading = false;
+            }
         }
 
         /// <summary>
