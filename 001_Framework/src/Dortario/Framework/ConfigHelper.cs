@@ -238,7 +238,7 @@ namespace Dortario.Framework
                     if (type == typeof(DateTime)) return new DateTime().CfgToString();
                     if (type == typeof(Vector2)) return new Vector2().CfgToString();
                     if (type == typeof(Vector3)) return new Vector3().CfgToString();
-                    // Written as "(0 0 0)", which reads back with alpha 255.
+                    // Written as "(0 0 0 0)", which reads back as the same transparent default.
                     if (type == typeof(Color32)) return new Color32().CfgToString();
                     if (type == typeof(Color)) return new Color().CfgToString();
                     break;
