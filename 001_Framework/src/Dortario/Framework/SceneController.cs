@@ -192,7 +192,7 @@ namespace Dortario.Framework
             {
                 await BM.AssetComponent.LoadSceneAsync(scenePath);
                 AsyncOperation operation = SceneManager.LoadSceneAsync(sceneName);
-                await new WaitUntil(() => operation.isDone);
+                await ETTaskUtils.WaitUntil(() => operation.isDone);
             }
             finally
             {
